@@ -1,0 +1,43 @@
+using System.Data;
+using DBUtility.PhoneInterface;
+namespace BLL.Interface
+{
+    public class UpdateRalmevelDatabase
+    {
+        /// <summary>
+        /// 图片的连接地址
+        /// </summary>
+        /// <param name="EditionName"></param>
+        /// <param name="DbName"></param>
+        /// <returns></returns>
+        public string images(string EditionName, string DbName, string ptypeid)
+        {
+            BasePhoneInterface Phoneinterface = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
+            DataTable dt = new DataTable();
+            return Phoneinterface.images(DbName, ptypeid);
+        }
+        public string UpdateRalmevelDatabases(string dbname, string EditionName)
+        {
+            DBUtility.PhoneInterface.UpdateRalmevelDatabase updatx = new DBUtility.PhoneInterface.UpdateRalmevelDatabase();
+            return updatx.UpdateRalmevelDatabases(dbname, EditionName);
+        }
+        public object GetRalmevelCYDatabase(string EditionName,string xiwamaxtime, string xiwamaxnumber, string Table, string DbName)
+        {
+            DBUtility.PhoneInterface.UpdateRalmevelDatabase updatx = new DBUtility.PhoneInterface.UpdateRalmevelDatabase();
+            return updatx.GetRalmevelCYDatabase(EditionName,xiwamaxtime,xiwamaxnumber,Table,DbName);
+        }
+        /// <summary>
+        /// 转换图片
+        /// </summary>
+        public string UpdateRalmevelPicDatabases(string dbname, string EditionName)
+        {
+            DBUtility.PhoneInterface.UpdateRalmevelDatabase updatx = new DBUtility.PhoneInterface.UpdateRalmevelDatabase();
+            return updatx.UpdateRalmevelPicDatabases(dbname, EditionName);
+        }
+        public DataTable GetPTypeImage(string dbname, string EditionName, string ptypeid, string nubcount)
+        {
+            DBUtility.PhoneInterface.UpdateRalmevelDatabase updatx = new DBUtility.PhoneInterface.UpdateRalmevelDatabase();
+            return updatx.GetPTypeImage(dbname, EditionName, ptypeid, nubcount);
+        }
+    }
+}

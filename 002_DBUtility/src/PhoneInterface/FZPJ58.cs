@@ -1,0 +1,11 @@
+using System.Data.SQLite;
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>
+    /// Declares no members, so every call runs FZPJ55's inherited code.
+    /// </summary>
+    class FZPJ58:FZPJ55
+    {
+    }
+}

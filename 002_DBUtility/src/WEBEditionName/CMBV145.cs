@@ -1,0 +1,8 @@
+using DBUtility.DBManager;
+
+namespace DBUtility.WEBEditionName
+{
+    public class CMBV145 : CMBV13
+    {
+    }
+}

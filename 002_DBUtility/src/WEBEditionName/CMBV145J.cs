@@ -1,0 +1,8 @@
+using DBUtility.DBManager;
+
+namespace DBUtility.WEBEditionName
+{
+    public class CMBV145J : CMBV13
+    {
+    }
+}

@@ -1,0 +1,55 @@
+namespace EVTAVIA
+{
+	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
+
+	/// <summary>
+	/// The mapping declares no key and Id may be null, so LINQ to SQL treats these rows as
+	/// read-only at SubmitChanges.
+	/// </summary>
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Ac_AuditType")]
+	public class Ac_AuditType
+	{
+		
+		private System.Nullable<int> _Id;
+		
+		private string _Comment;
+		
+		public Ac_AuditType()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id", DbType="Int")]
+		public System.Nullable<int> Id
+		{
+			get
+			{
+				return this._Id;
+			}
+			set
+			{
+				if ((this._Id != value))
+				{
+					this._Id = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Comment", DbType="VarChar(200)")]
+		public string Comment
+		{
+			get
+			{
+				return this._Comment;
+			}
+			set
+			{
+				if ((this._Comment != value))
+				{
+					this._Comment = value;
+				}
+			}
+		}
+	}
+
+}

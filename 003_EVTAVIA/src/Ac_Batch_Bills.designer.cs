@@ -1,0 +1,36 @@
+namespace EVTAVIA
+{
+	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
+	using System.Data;
+	using System.Linq.Expressions;
+
+
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Ac_Batch_Bills")]
+	public class Ac_Batch_Bills
+	{
+		
+		private System.Nullable<int> _BillNumberId;
+		
+		public Ac_Batch_Bills()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BillNumberId", DbType="Int")]
+		public System.Nullable<int> BillNumberId
+		{
+			get
+			{
+				return this._BillNumberId;
+			}
+			set
+			{
+				if ((this._BillNumberId != value))
+				{
+					this._BillNumberId = value;
+				}
+			}
+		}
+	}
+}
+#pragma warning restore 1591

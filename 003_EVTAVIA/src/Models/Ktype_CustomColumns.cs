@@ -1,0 +1,434 @@
+namespace EVTAVIA.Models
+{
+	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
+
+	/// <summary>
+	/// Maps rows of dbo.Ktype_CustomColumns. No member sets IsPrimaryKey, so LINQ to SQL reads
+	/// these rows without tracking them. Edits to a loaded object are not saved, and InsertOnSubmit
+	/// or DeleteOnSubmit throw.
+	/// </summary>
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Ktype_CustomColumns")]
+	public class Ktype_CustomColumns
+	{
+		
+		private long _ID;
+		
+		private string _typeid;
+		
+		private string _Costom1;
+		
+		private string _Costom2;
+		
+		private string _Costom3;
+		
+		private string _Costom4;
+		
+		private string _Costom5;
+		
+		private string _Costom6;
+		
+		private string _Costom7;
+		
+		private string _Costom8;
+		
+		private string _Costom9;
+		
+		private string _Costom10;
+		
+		private string _Costom11;
+		
+		private string _Costom12;
+		
+		private string _Costom13;
+		
+		private string _Costom14;
+		
+		private string _Costom15;
+		
+		private string _Costom16;
+		
+		private string _Costom17;
+		
+		private string _Costom18;
+		
+		private string _Costom19;
+		
+		private string _Costom20;
+		
+		/// <summary>
+		/// LINQ to SQL needs this parameterless constructor to build objects from query results.
+		/// </summary>
+		public Ktype_CustomColumns()
+		{
+		}
+		
+		/// <summary>
+		/// IsDbGenerated means the database supplies this identity value, so any insert LINQ to SQL
+		/// builds leaves it out. AutoSync.Always reads the stored value back into the object.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="BigInt NOT NULL IDENTITY", IsDbGenerated=true)]
+		public long ID
+		{
+			get
+			{
+				return this._ID;
+			}
+			set
+			{
+				// The setter only skips an unchanged write. The class raises no change events, so
+				// assignment has no other effect here or in any setter below.
+				if ((this._ID != value))
+				{
+					this._ID = value;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// This column is nullable and holds at most 100 characters, half the width of
+		/// ktype_l.typeid. A longer key from there cannot match a row here.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_typeid", DbType="VarChar(100)")]
+		public string typeid
+		{
+			get
+			{
+				return this._typeid;
+			}
+			set
+			{
+				if ((this._typeid != value))
+				{
+					this._typeid = value;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Costom1 to Costom20 share this mapping: nullable VarChar(600). VarChar is not Unicode,
+		/// so characters outside the database code page do not survive a round trip. The database
+		/// enforces the 600-character limit; this class does not.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom1", DbType="VarChar(600)")]
+		public string Costom1
+		{
+			get
+			{
+				return this._Costom1;
+			}
+			set
+			{
+				if ((this._Costom1 != value))
+				{
+					this._Costom1 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom2", DbType="VarChar(600)")]
+		public string Costom2
+		{
+			get
+			{
+				return this._Costom2;
+			}
+			set
+			{
+				if ((this._Costom2 != value))
+				{
+					this._Costom2 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom3", DbType="VarChar(600)")]
+		public string Costom3
+		{
+			get
+			{
+				return this._Costom3;
+			}
+			set
+			{
+				if ((this._Costom3 != value))
+				{
+					this._Costom3 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom4", DbType="VarChar(600)")]
+		public string Costom4
+		{
+			get
+			{
+				return this._Costom4;
+			}
+			set
+			{
+				if ((this._Costom4 != value))
+				{
+					this._Costom4 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom5", DbType="VarChar(600)")]
+		public string Costom5
+		{
+			get
+			{
+				return this._Costom5;
+			}
+			set
+			{
+				if ((this._Costom5 != value))
+				{
+					this._Costom5 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom6", DbType="VarChar(600)")]
+		public string Costom6
+		{
+			get
+			{
+				return this._Costom6;
+			}
+			set
+			{
+				if ((this._Costom6 != value))
+				{
+					this._Costom6 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom7", DbType="VarChar(600)")]
+		public string Costom7
+		{
+			get
+			{
+				return this._Costom7;
+			}
+			set
+			{
+				if ((this._Costom7 != value))
+				{
+					this._Costom7 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom8", DbType="VarChar(600)")]
+		public string Costom8
+		{
+			get
+			{
+				return this._Costom8;
+			}
+			set
+			{
+				if ((this._Costom8 != value))
+				{
+					this._Costom8 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom9", DbType="VarChar(600)")]
+		public string Costom9
+		{
+			get
+			{
+				return this._Costom9;
+			}
+			set
+			{
+				if ((this._Costom9 != value))
+				{
+					this._Costom9 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom10", DbType="VarChar(600)")]
+		public string Costom10
+		{
+			get
+			{
+				return this._Costom10;
+			}
+			set
+			{
+				if ((this._Costom10 != value))
+				{
+					this._Costom10 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom11", DbType="VarChar(600)")]
+		public string Costom11
+		{
+			get
+			{
+				return this._Costom11;
+			}
+			set
+			{
+				if ((this._Costom11 != value))
+				{
+					this._Costom11 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom12", DbType="VarChar(600)")]
+		public string Costom12
+		{
+			get
+			{
+				return this._Costom12;
+			}
+			set
+			{
+				if ((this._Costom12 != value))
+				{
+					this._Costom12 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom13", DbType="VarChar(600)")]
+		public string Costom13
+		{
+			get
+			{
+				return this._Costom13;
+			}
+			set
+			{
+				if ((this._Costom13 != value))
+				{
+					this._Costom13 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom14", DbType="VarChar(600)")]
+		public string Costom14
+		{
+			get
+			{
+				return this._Costom14;
+			}
+			set
+			{
+				if ((this._Costom14 != value))
+				{
+					this._Costom14 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom15", DbType="VarChar(600)")]
+		public string Costom15
+		{
+			get
+			{
+				return this._Costom15;
+			}
+			set
+			{
+				if ((this._Costom15 != value))
+				{
+					this._Costom15 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom16", DbType="VarChar(600)")]
+		public string Costom16
+		{
+			get
+			{
+				return this._Costom16;
+			}
+			set
+			{
+				if ((this._Costom16 != value))
+				{
+					this._Costom16 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom17", DbType="VarChar(600)")]
+		public string Costom17
+		{
+			get
+			{
+				return this._Costom17;
+			}
+			set
+			{
+				if ((this._Costom17 != value))
+				{
+					this._Costom17 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom18", DbType="VarChar(600)")]
+		public string Costom18
+		{
+			get
+			{
+				return this._Costom18;
+			}
+			set
+			{
+				if ((this._Costom18 != value))
+				{
+					this._Costom18 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom19", DbType="VarChar(600)")]
+		public string Costom19
+		{
+			get
+			{
+				return this._Costom19;
+			}
+			set
+			{
+				if ((this._Costom19 != value))
+				{
+					this._Costom19 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom20", DbType="VarChar(600)")]
+		public string Costom20
+		{
+			get
+			{
+				return this._Costom20;
+			}
+			set
+			{
+				if ((this._Costom20 != value))
+				{
+					this._Costom20 = value;
+				}
+			}
+		}
+	}
+}
+#pragma warning restore 1591

@@ -1,0 +1,232 @@
+namespace EVTAVIA.Models
+{
+	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
+
+	/// <summary>
+	/// Rows of dbo.PriceTrack_SType_Appraisal. Unlike the Quote, Sale and SaleOrder records, every
+	/// column is NOT NULL and maps to a non-nullable CLR type. No column is a primary key, so LINQ
+	/// to SQL only reads it.
+	/// </summary>
+	[Table(Name="dbo.PriceTrack_SType_Appraisal")]
+	public class PriceTrack_SType_Appraisal
+	{
+		
+		private string _BTypeID;
+		
+		private int _BTypeFlag;
+		
+		private string _PTypeID;
+		
+		/// <summary>
+		/// An unset decimal or int property reads 0, which cannot be told apart from a stored zero.
+		/// </summary>
+		private decimal _Price;
+		
+		private decimal _DiscountRate;
+		
+		private decimal _DiscountPrice;
+		
+		private int _UID;
+		
+		private int _CID;
+		
+		private decimal _Tax;
+		
+		private decimal _TaxPrice;
+		
+		private System.DateTime _TrackTime;
+		
+		public PriceTrack_SType_Appraisal()
+		{
+		}
+		
+		/// <summary>
+		/// CanBeNull=false matches the NOT NULL column, so a null BTypeID is rejected when the row
+		/// is written.
+		/// </summary>
+		[Column(Storage="_BTypeID", DbType="VarChar(100) NOT NULL", CanBeNull=false)]
+		public string BTypeID
+		{
+			get
+			{
+				return this._BTypeID;
+			}
+			set
+			{
+                if ((this._BTypeID != value) )
+				{
+					this._BTypeID = value;
+				}
+			}
+		}
+		
+		[Column(Storage="_BTypeFlag", DbType="Int NOT NULL")]
+		public int BTypeFlag
+		{
+			get
+			{
+				return this._BTypeFlag;
+			}
+			set
+			{
+				if ((this._BTypeFlag != value))
+				{
+					this._BTypeFlag = value;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// VarChar(50) is half the width of the product ids in the Quote, Sale and SaleOrder
+		/// tables, so a longer id from there does not fit.
+		/// </summary>
+		[Column(Storage="_PTypeID", DbType="VarChar(50) NOT NULL", CanBeNull=false)]
+		public string PTypeID
+		{
+			get
+			{
+				return this._PTypeID;
+			}
+			set
+			{
+				if ((this._PTypeID != value))
+				{
+					this._PTypeID = value;
+				}
+			}
+		}
+		
+		[Column(Storage="_Price", DbType="Decimal(24,10) NOT NULL")]
+		public decimal Price
+		{
+			get
+			{
+				return this._Price;
+			}
+			set
+			{
+				if ((this._Price != value))
+				{
+					this._Price = value;
+				}
+			}
+		}
+		
+		[Column(Storage="_DiscountRate", DbType="Decimal(24,10) NOT NULL")]
+		public decimal DiscountRate
+		{
+			get
+			{
+				return this._DiscountRate;
+			}
+			set
+			{
+				if ((this._DiscountRate != value))
+				{
+					this._DiscountRate = value;
+				}
+			}
+		}
+		
+		[Column(Storage="_DiscountPrice", DbType="Decimal(24,10) NOT NULL")]
+		public decimal DiscountPrice
+		{
+			get
+			{
+				return this._DiscountPrice;
+			}
+			set
+			{
+				if ((this._DiscountPrice != value))
+				{
+					this._DiscountPrice = value;
+				}
+			}
+		}
+		
+		[Column(Storage="_UID", DbType="Int NOT NULL")]
+		public int UID
+		{
+			get
+			{
+				return this._UID;
+			}
+			set
+			{
+				if ((this._UID != value))
+				{
+					this._UID = value;
+				}
+			}
+		}
+		
+		[Column(Storage="_CID", DbType="Int NOT NULL")]
+		public int CID
+		{
+			get
+			{
+				return this._CID;
+			}
+			set
+			{
+				if ((this._CID != value))
+				{
+					this._CID = value;
+				}
+			}
+		}
+		
+		[Column(Storage="_Tax", DbType="Decimal(24,10) NOT NULL")]
+		public decimal Tax
+		{
+			get
+			{
+				return this._Tax;
+			}
+			set
+			{
+				if ((this._Tax != value))
+				{
+					this._Tax = value;
+				}
+			}
+		}
+		
+		[Column(Storage="_TaxPrice", DbType="Decimal(24,10) NOT NULL")]
+		public decimal TaxPrice
+		{
+			get
+			{
+				return this._TaxPrice;
+			}
+			set
+			{
+				if ((this._TaxPrice != value))
+				{
+					this._TaxPrice = value;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// If left unset, TrackTime is DateTime.MinValue, which lies below the range SQL Server
+		/// datetime accepts, so the write fails.
+		/// </summary>
+		[Column(Storage="_TrackTime", DbType="DateTime NOT NULL")]
+		public System.DateTime TrackTime
+		{
+			get
+			{
+				return this._TrackTime;
+			}
+			set
+			{
+				if ((this._TrackTime != value))
+				{
+					this._TrackTime = value;
+				}
+			}
+		}
+	}
+}

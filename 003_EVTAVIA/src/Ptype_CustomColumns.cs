@@ -1,0 +1,439 @@
+namespace EVTAVIA
+{
+	using System.Data.Linq;
+	using System.Data.Linq.Mapping;
+	using System.Data;
+	using System.Linq.Expressions;
+
+	/// <summary>
+	/// No column is marked as primary key, so LINQ to SQL treats this table as read-only. Rows can
+	/// be queried, but inserts, updates and deletes through a DataContext are refused.
+	/// </summary>
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Ptype_CustomColumns")]
+	public class Ptype_CustomColumns
+	{
+		
+		/// <summary>
+		/// ID is the only non-null field. Every other field starts as null on a new instance and
+		/// maps to a nullable column.
+		/// </summary>
+		private long _ID;
+		
+		/// <summary>
+		/// Nothing in this mapping makes typeid unique or required, so a query by it can yield no
+		/// rows or several.
+		/// </summary>
+		private string _typeid;
+		
+		private string _Costom1;
+		
+		private string _Costom2;
+		
+		private string _Costom3;
+		
+		private string _Costom4;
+		
+		private string _Costom5;
+		
+		private string _Costom6;
+		
+		private string _Costom7;
+		
+		private string _Costom8;
+		
+		private string _Costom9;
+		
+		private string _Costom10;
+		
+		private string _Costom11;
+		
+		private string _Costom12;
+		
+		private string _Costom13;
+		
+		private string _Costom14;
+		
+		private string _Costom15;
+		
+		private string _Costom16;
+		
+		private string _Costom17;
+		
+		private string _Costom18;
+		
+		private string _Costom19;
+		
+		private string _Costom20;
+		
+		/// <summary>
+		/// LINQ to SQL needs this parameterless constructor to build an instance for each row it
+		/// reads.
+		/// </summary>
+		public Ptype_CustomColumns()
+		{
+		}
+		
+		/// <summary>
+		/// The database assigns this identity value, and LINQ to SQL does not write a value set
+		/// here. BigInt and long have the same range, so every identity value fits.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="BigInt NOT NULL IDENTITY", IsDbGenerated=true)]
+		public long ID
+		{
+			get
+			{
+				return this._ID;
+			}
+			set
+			{
+				if ((this._ID != value))
+				{
+					this._ID = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_typeid", DbType="VarChar(100)")]
+		public string typeid
+		{
+			get
+			{
+				return this._typeid;
+			}
+			set
+			{
+				if ((this._typeid != value))
+				{
+					this._typeid = value;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// All twenty Costom columns are VarChar(600): up to 600 bytes of non-Unicode text.
+		/// Characters outside the database code page do not survive a round trip. Each column is
+		/// nullable, and null means no value is stored.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom1", DbType="VarChar(600)")]
+		public string Costom1
+		{
+			get
+			{
+				return this._Costom1;
+			}
+			set
+			{
+				// Strings compare by content here, so assigning an equal string keeps the stored
+				// instance. Null and an empty string count as different values.
+				if ((this._Costom1 != value))
+				{
+					this._Costom1 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom2", DbType="VarChar(600)")]
+		public string Costom2
+		{
+			get
+			{
+				return this._Costom2;
+			}
+			set
+			{
+				if ((this._Costom2 != value))
+				{
+					this._Costom2 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom3", DbType="VarChar(600)")]
+		public string Costom3
+		{
+			get
+			{
+				return this._Costom3;
+			}
+			set
+			{
+				if ((this._Costom3 != value))
+				{
+					this._Costom3 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom4", DbType="VarChar(600)")]
+		public string Costom4
+		{
+			get
+			{
+				return this._Costom4;
+			}
+			set
+			{
+				if ((this._Costom4 != value))
+				{
+					this._Costom4 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom5", DbType="VarChar(600)")]
+		public string Costom5
+		{
+			get
+			{
+				return this._Costom5;
+			}
+			set
+			{
+				if ((this._Costom5 != value))
+				{
+					this._Costom5 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom6", DbType="VarChar(600)")]
+		public string Costom6
+		{
+			get
+			{
+				return this._Costom6;
+			}
+			set
+			{
+				if ((this._Costom6 != value))
+				{
+					this._Costom6 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom7", DbType="VarChar(600)")]
+		public string Costom7
+		{
+			get
+			{
+				return this._Costom7;
+			}
+			set
+			{
+				if ((this._Costom7 != value))
+				{
+					this._Costom7 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom8", DbType="VarChar(600)")]
+		public string Costom8
+		{
+			get
+			{
+				return this._Costom8;
+			}
+			set
+			{
+				if ((this._Costom8 != value))
+				{
+					this._Costom8 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom9", DbType="VarChar(600)")]
+		public string Costom9
+		{
+			get
+			{
+				return this._Costom9;
+			}
+			set
+			{
+				if ((this._Costom9 != value))
+				{
+					this._Costom9 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom10", DbType="VarChar(600)")]
+		public string Costom10
+		{
+			get
+			{
+				return this._Costom10;
+			}
+			set
+			{
+				if ((this._Costom10 != value))
+				{
+					this._Costom10 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom11", DbType="VarChar(600)")]
+		public string Costom11
+		{
+			get
+			{
+				return this._Costom11;
+			}
+			set
+			{
+				if ((this._Costom11 != value))
+				{
+					this._Costom11 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom12", DbType="VarChar(600)")]
+		public string Costom12
+		{
+			get
+			{
+				return this._Costom12;
+			}
+			set
+			{
+				if ((this._Costom12 != value))
+				{
+					this._Costom12 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom13", DbType="VarChar(600)")]
+		public string Costom13
+		{
+			get
+			{
+				return this._Costom13;
+			}
+			set
+			{
+				if ((this._Costom13 != value))
+				{
+					this._Costom13 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom14", DbType="VarChar(600)")]
+		public string Costom14
+		{
+			get
+			{
+				return this._Costom14;
+			}
+			set
+			{
+				if ((this._Costom14 != value))
+				{
+					this._Costom14 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom15", DbType="VarChar(600)")]
+		public string Costom15
+		{
+			get
+			{
+				return this._Costom15;
+			}
+			set
+			{
+				if ((this._Costom15 != value))
+				{
+					this._Costom15 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom16", DbType="VarChar(600)")]
+		public string Costom16
+		{
+			get
+			{
+				return this._Costom16;
+			}
+			set
+			{
+				if ((this._Costom16 != value))
+				{
+					this._Costom16 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom17", DbType="VarChar(600)")]
+		public string Costom17
+		{
+			get
+			{
+				return this._Costom17;
+			}
+			set
+			{
+				if ((this._Costom17 != value))
+				{
+					this._Costom17 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom18", DbType="VarChar(600)")]
+		public string Costom18
+		{
+			get
+			{
+				return this._Costom18;
+			}
+			set
+			{
+				if ((this._Costom18 != value))
+				{
+					this._Costom18 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom19", DbType="VarChar(600)")]
+		public string Costom19
+		{
+			get
+			{
+				return this._Costom19;
+			}
+			set
+			{
+				if ((this._Costom19 != value))
+				{
+					this._Costom19 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Costom20", DbType="VarChar(600)")]
+		public string Costom20
+		{
+			get
+			{
+				return this._Costom20;
+			}
+			set
+			{
+				if ((this._Costom20 != value))
+				{
+					this._Costom20 = value;
+				}
+			}
+		}
+	}
+}
