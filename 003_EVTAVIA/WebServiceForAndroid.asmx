@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="WebServiceForAndroid.asmx.cs" Class="EVTAVIA.AndroidWebSevice" %>
