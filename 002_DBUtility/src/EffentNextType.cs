@@ -1,5 +1,4 @@
 using DBUtility.DBManager;
-using System.Web.Script.Serialization;
 
 namespace DBUtility
 {

@@ -9,7 +9,7 @@ namespace DBUtility
 {
     namespace WEBEditionName
     {
-        public class QPTopV40 : BaseWEBEditionName
+        public partial class QPTopV40 : BaseWEBEditionName
         {
             /// <summary>
             /// 转义SQL字符串中的单引号

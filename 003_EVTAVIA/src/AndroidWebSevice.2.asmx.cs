@@ -12,8 +12,6 @@ using System.Data.OleDb;
 using Model.JsonClass;
 using Newtonsoft.Json;
 using BLL.Interface;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
 namespace EVTAVIA
 {
     public partial class AndroidWebSevice : System.Web.Services.WebService

@@ -151,7 +151,7 @@ namespace EVTAVIA
             dsql.connectionString = DBStr;
             try
             {
-                List<LookBtypeImage> Items = new List<LookBtypeImage>();
+                List<BLL.Interface.AddBtypeBLL.LookBtypee> Items = new List<BLL.Interface.AddBtypeBLL.LookBtypee>();
                 Items = new BLL.Interface.AddBtypeBLL().GetData(obj.DbName, obj.BTypeID_);
                 string ReturnJson = JsonConvert.SerializeObject(Items);
                 return ReturnJson;
@@ -316,7 +316,7 @@ namespace EVTAVIA
             {
                 return JsonConvert.SerializeObject("error");
             }
-            List<TodayData> Items = new List<TodayData>();
+            List<BLL.Interface.TodayData.TodayDatas> Items = new List<BLL.Interface.TodayData.TodayDatas>();
             Items = new BLL.Interface.TodayData().TodayyData(obj.DbName, obj.EditionName, obj.STypeID_, obj.BeginDate, obj.EndDate);
             string ReturnJson = JsonConvert.SerializeObject(Items);
             return ReturnJson;
@@ -335,7 +335,7 @@ namespace EVTAVIA
             {
                 return JsonConvert.SerializeObject("error");
             }
-            List<fzTodayData> Items = new List<fzTodayData>();
+            List<BLL.Interface.TodayData.TodayDatafz> Items = new List<BLL.Interface.TodayData.TodayDatafz>();
             Items = new BLL.Interface.TodayData().GetListFZ(obj.DbName, obj.EditionName, obj.STypeID_, obj.BeginDate, obj.EndDate,obj.Type,obj.LoginID);
             string ReturnJson = JsonConvert.SerializeObject(Items);
             return ReturnJson;
@@ -518,7 +518,7 @@ namespace EVTAVIA
                 return JsonConvert.SerializeObject("error");
             }
             BLL.Interface.GetCostReport bll_object = new BLL.Interface.GetCostReport();
-            List<GetCostReport> Items = new List<GetCostReport>();
+            List<BLL.Interface.GetCostReport.GetCostReportt> Items = new List<BLL.Interface.GetCostReport.GetCostReportt>();
             Items = bll_object.GetList(obj.DbName, obj.EditionName, obj.STypeID_, obj.BeginDate, obj.EndDate, obj.ETypeID_, obj.ATypeID_, obj.CountNub, obj.LoginID);
             string ReturnJson = JsonConvert.SerializeObject(Items);
             return ReturnJson ;
@@ -650,7 +650,7 @@ namespace EVTAVIA
         {
             GetTodaySaleInfoRootObject obj = JsonConvert.DeserializeObject(BelratorValue, typeof(GetTodaySaleInfoRootObject)) as GetTodaySaleInfoRootObject;//将Json类型转成对应对象
 
-            List<GetSaleInfo> Items = new List<GetSaleInfo>();
+            List<BLL.Interface.GetSaleInfo.GetSaleInfoo> Items = new List<BLL.Interface.GetSaleInfo.GetSaleInfoo>();
             Items = new BLL.Interface.GetSaleInfo().GetTodaySaleInfo(obj.DbName, obj.EditionName, obj.STypeID_, obj.Cmode, obj.ETypeID_);
             string ReturnJson = JsonConvert.SerializeObject(Items);
             return ReturnJson;

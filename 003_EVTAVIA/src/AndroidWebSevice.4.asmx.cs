@@ -13,10 +13,10 @@ using System.Data.SqlClient;
 using System.Xml;
 using Model;
 using DBUtility;
-using ClassLibraryMD;
 using BLL;
 using Newtonsoft.Json;
-using EVTAVIA.Model.JsonClass;
+using Model.JsonClass;
+using Interface = BLL.Interface;
 using Newtonsoft.Json.Linq;
 using System.Web.Services;
 using System.Web.Script.Services;
@@ -25,11 +25,6 @@ namespace EVTAVIA
     /// <summary>
     /// AndroidWebSevice 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
-    // 若要允许使用 ASP.NET AJAX 从脚本中调用此 Web 服务，请取消注释以下行。
-     [System.Web.Script.Services.ScriptService]
     public partial class AndroidWebSevice : System.Web.Services.WebService
     {
 
@@ -42,7 +37,7 @@ namespace EVTAVIA
             GetTodaySaleInfoRootObject obj = (GetTodaySaleInfoRootObject)JsonConvert.DeserializeObject(BelratorValue, typeof(GetTodaySaleInfoRootObject));
 
             Interface.GetSaleInfo getsaleinfo = new Interface.GetSaleInfo();
-            List<GetTodaySaleInfo> list = getsaleinfo.GetMonthSaleInfo(obj.DbName, obj.EditionName, obj.STypeID_, obj.Cmode, obj.ETypeID_);
+            List<Interface.GetSaleInfo.GetMonthSaleInfoo> list = getsaleinfo.GetMonthSaleInfo(obj.DbName, obj.EditionName, obj.STypeID_, obj.Cmode, obj.ETypeID_);
             return JsonConvert.SerializeObject(list);
 
         }
@@ -140,7 +135,7 @@ namespace EVTAVIA
         {
             try
             {
-                string url = "http://api.map.baidu.com/geocoder/v2/?ak=YOUR_BAIDU_AK&callback=renderReverse&location=" + lat + "," + lng + "&output=xml&pois=1";
+                string url = System.Configuration.ConfigurationManager.AppSettings["GeocoderUrl"] + "?ak=YOUR_BAIDU_AK&callback=renderReverse&location=" + lat + "," + lng + "&output=xml&pois=1";
                 System.Net.WebRequest request = System.Net.WebRequest.Create(url);
                 request.Method = "POST";
                 string PostContent = new XmlDocument().InnerXml;

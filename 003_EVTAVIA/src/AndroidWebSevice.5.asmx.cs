@@ -11,17 +11,8 @@ using System.Web.Script.Services;
 
 namespace EVTAVIA
 {
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
-    [System.Web.Script.Services.ScriptService]
-    public class AndroidWebSevice : System.Web.Services.WebService
+    public partial class AndroidWebSevice : System.Web.Services.WebService
     {
-        public class ReturnValue
-        {
-            public string ReturnValues { get; set; }
-        }
-
         /// <summary>
         /// 商品收藏增加
         /// </summary>
@@ -233,7 +224,7 @@ namespace EVTAVIA
         public string GetSignTotalData(string BelratorValue)
         {
             GetSignTotalDataObject _GetSignTotalObject = (GetSignTotalDataObject)JsonConvert.DeserializeObject(BelratorValue, typeof(GetSignTotalDataObject));
-            BLL.Interface.Belrator_Signing DAL = new Belrator_Signing();
+            BLL.Interface.Belrator_Signing DAL = new BLL.Interface.Belrator_Signing();
             if (_GetSignTotalObject.CodeWord.Trim() != "CODE_WORD_PLACEHOLDER")
             {
                 return JsonConvert.SerializeObject("error");
@@ -256,7 +247,7 @@ namespace EVTAVIA
             {
                 return "";
             }
-            DBUtility.PhoneInterface.Belrator_DealersNotice _GBilllist = new DBUtility.PhoneInterface.Belrator_DealersNotice();
+            global::DBUtility.PhoneInterface.Belrator_DealersNotice _GBilllist = new global::DBUtility.PhoneInterface.Belrator_DealersNotice();
             return JsonConvert.SerializeObject(_GBilllist.GetDealersNotice(_GetDealers.LoginID_,
                                                _GetDealers.BeginDate, _GetDealers.EndDate, _GetDealers.DbName));
         }
@@ -441,7 +432,7 @@ namespace EVTAVIA
                 strEditionName = "LanriRix";
             }
 
-            DBUtility.PhoneInterface.IPhoneInterfaceVersion IPIObj = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(strEditionName);
+            global::DBUtility.PhoneInterface.IPhoneInterfaceVersion IPIObj = global::DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(strEditionName);
             
             return JsonConvert.SerializeObject(IPIObj.GetListWeChat(_reportObj.DbName, _reportObj.UserLimitType, _reportObj.YZM));       
         }

@@ -7,20 +7,16 @@ using System.Web.Services;
 using System.Web.Script.Serialization;
 using DBUtility;
 using System.Data.SqlClient;
-using EntityClass;
 using System.Data;
 using BLL.Interface;
-using BLL.Report.Inface;
 using Model.JsonClass;
+using JsonClass = Model.JsonClass;
 using Newtonsoft.Json;
 using System.Web.UI;
 using Newtonsoft.Json.Converters;
 using System.Data.SqlTypes;
 using System.Runtime.CompilerServices;
-using Model.Report.Entities;
 using System.Net.Mail;
-using System.Windows.Forms;
-using ClassLibraryMD;
 
 namespace EVTAVIA
 {

@@ -17,7 +17,6 @@ using BLL.Interface;
 using BLL;
 using Model;
 using System.Drawing;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Net.NetworkInformation;
 using System.Web.Script.Serialization;
 using System.Web.Services.Protocols;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Text;
 using System;
 using System.Data.OleDb;
-using Common;
 using System.Collections.Generic;
 using DBUtility.DBManager;
 namespace DBUtility.PhoneInterface

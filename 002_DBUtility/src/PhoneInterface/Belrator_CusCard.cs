@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
         /// <summary>
         /// 增加一条数据
         /// </summary>
-        public int Add(string DbName, Belrator_BillIndex model)
+        public int Add(string DbName, Model.Belrator_BillIndex model)
         {
             var strSql = new StringBuilder();
             var strField = new StringBuilder();

@@ -1,4 +1,3 @@
-using Aspose.Cells;
 using Model.JsonClass;
 using System;
 using System.Collections.Generic;
@@ -40,7 +39,7 @@ namespace DBUtility.PhoneInterface
                                                     new SqlParameter("@BeginDate",BeginDate),
                                                     new SqlParameter("@EndDate",EndDate)
                                                 };
-                   if (DBManager.SQLDBManger.getDbHelper(DbName).IsRunProcedureuu("PR_Belrator_DateTest", parameters))
+                   if (DBManager.SQLDBManger.getDbHelper(DbName).IsRunProcedure("PR_Belrator_DateTest", parameters))
                    {
                        isruncenss = true;
                    }

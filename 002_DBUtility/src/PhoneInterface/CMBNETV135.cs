@@ -4,12 +4,9 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Data;
 using Newtonsoft.Json.Linq;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using DBUtility.DBManager;
-using DBUtility.Common;
-using Model.PhoneInterface;
 
 namespace DBUtility.PhoneInterface
 {

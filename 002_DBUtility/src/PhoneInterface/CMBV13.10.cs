@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
     /// through the helper for DbName. String values placed inside quoted literals are passed
     /// through EscapeSqlValue first.
     /// </summary>
-    class CMBV13 : BasePhoneInterface
+    partial class CMBV13 : BasePhoneInterface
     {
         /// <summary>
         /// Returns stock quantity and cost grouped by the first five characters of the product id.

@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
             }
             string str4 = "";
             string str5 = "";
-            string editionName = BasePhoneInterface.EditionName;
+            string editionName = this.EditionName;
             string str6 = "";
             string str7 = "";
             string str8 = string.Empty;

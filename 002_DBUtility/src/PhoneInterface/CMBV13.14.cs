@@ -7,7 +7,7 @@ namespace DBUtility.PhoneInterface
     /// administrator flag, then picks an unrestricted query or one joined to the matching rights
     /// table.
     /// </summary>
-    class CMBV13 : BasePhoneInterface
+    partial class CMBV13 : BasePhoneInterface
     {
        
 
@@ -257,13 +257,6 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetSTypeList(string DBName,string loginid,string parid)
         {
             return null;
-        }
-
-        private static string EscapeSql(string value)
-        {
-            // Doubles single quotes so a value stays inside its SQL string literal, e.g. O'Neil
-            // becomes O''Neil. Null returns null, which concatenates as an empty string.
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
 using DBUtility.DBManager;
-using System.Data.SQLite;
 
 namespace DBUtility.PhoneInterface
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using DBUtility.DBManager;
-using System.Data.SQLite;
 namespace DBUtility.PhoneInterface
 {
     internal partial class CMBV13 : BasePhoneInterface
@@ -296,7 +295,7 @@ namespace DBUtility.PhoneInterface
             sqlstr = @"      select ff.*,btype.fullname fullname,btype .Area address,BTYPE.comment COMMENT,Btype.TelAndAddress from ( SELECT a.etypeid,b.BtypeID,a.BillDate FROM (SELECT a.etypeid, b.Customerid,a.BillDate FROM Belrator_EmBaiCusPlan a,   Belrator_EmBaiCusPlan_list b WHERE a.billid=b.billid and SUBSTRING(a.billdate,1,11) ='" + EscapeSql(edate) + "' " + Etypeid + ") a,  (SELECT  EmployeeID,BtypeID,COUNT(*) Num,SUBSTRING(Time,1,11) datetime FROM Belrator_Signing WHERE BtypeID!='' and   SUBSTRING(Time,1,11)" +
                         " ='" + EscapeSql(edate) + "' " + sqid1 + "  group BY EmployeeID,BtypeID,SUBSTRING(Time,1,11) ) b    WHERE " +
 "a.ETypeid=b.EmployeeID AND a.Customerid=b.BtypeID and b.datetime=a.BillDate  GROUP BY a.etypeid,a.BillDate,b.BtypeID)ff left join    btype on btype.typeid =ff.BtypeID  ";
-            return DBManger.SQLDBManger.getDbHelper(DbName).sql_table(sqlstr, dt);
+            return DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sqlstr, dt);
         }
         /// <summary>
         /// 获取拜访未访客户
@@ -318,7 +317,7 @@ namespace DBUtility.PhoneInterface
             }
             string sqlstrif = " select BtypeID from Belrator_Signing where SUBSTRING([Time],1,11)='" + EscapeSql(edate) + "'  " + Etypeid2 + "  and btypeid!='' ";
             DataTable dtif = new DataTable();
-            dtif = DBManger.SQLDBManger.getDbHelper(DbName).sql_table(sqlstrif.ToString(), dtif);
+            dtif = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sqlstrif.ToString(), dtif);
             if (dtif.Rows.Count > 0)
             {
                 if (dtif.Rows[0][0].ToString() != "")
@@ -328,7 +327,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             { sqlstr = @"      select c.Customerid,c.ETypeid,g.FullName ,g.area Address,g.comment COMMENT,g.TelAndAddress  from(       SELECT aa.etypeid,b.Customerid FROM Belrator_EmBaiCusPlan aa,  Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid  " + Etypeid + " and aa.BillDate='" + EscapeSql(edate) + "'   group by aa.etypeid,b.Customerid) c left join btype g on c.Customerid =g.TypeID    group by c.Customerid,c.ETypeid,g.FullName ,g.area,g.comment,g.TelAndAddress  "; }
-            return DBManger.SQLDBManger.getDbHelper(DbName).sql_table(sqlstr, dt);
+            return DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sqlstr, dt);
         }
         /// <summary>
         /// 填充价格

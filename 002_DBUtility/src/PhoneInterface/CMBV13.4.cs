@@ -8,12 +8,8 @@ using Model;
 
 namespace DBUtility.PhoneInterface
 {
-    class CMBV13 : BasePhoneInterface
+    partial class CMBV13 : BasePhoneInterface
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         /// <summary>
         /// 首页经营数据接口

@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
         {
           
-                string BillTypeStr = DBUtility.PhoneInterface.Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
+                string BillTypeStr = DBUtility.Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
                 if (BillTypeID != null)
                 {
                     // Single quotes are doubled because the value is placed inside a quoted SQL

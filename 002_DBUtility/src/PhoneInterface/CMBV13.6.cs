@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
     /// Phone interface that builds business bill summary queries against the database named by the
     /// caller.
     /// </summary>
-    class CMBV13 : BasePhoneInterface
+    partial class CMBV13 : BasePhoneInterface
     {
 
         #region 获取业务单据

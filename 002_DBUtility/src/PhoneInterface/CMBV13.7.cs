@@ -12,7 +12,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
-    class CMBV13 : BasePhoneInterface
+    partial class CMBV13 : BasePhoneInterface
     {
         /// <summary>
         /// 业务表 
@@ -685,11 +685,6 @@ namespace DBUtility.PhoneInterface
                 }
             }
             return dt;
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
     }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using System.Data.SQLite;
 using Model;
 using DBUtility.DBManager;
 
@@ -14,7 +13,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 1.5补丁包
     /// </summary>
-    class CMBV13 : BasePhoneInterface
+    partial class CMBV13 : BasePhoneInterface
     {
         private static string SqlText(string value)
         {

@@ -14,7 +14,7 @@ using Model.JsonClass;
 
 namespace DBUtility.PhoneInterface
 {
-    class CMBV13 : BasePhoneInterface
+    partial class CMBV13 : BasePhoneInterface
     {
 
         #region 自动获取流水记录、成本变动

@@ -4,10 +4,8 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using System.Data.SQLite;
 using System.Web;
 using System.Security.Cryptography;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Text.RegularExpressions;
 using DBUtility.PhoneInterface;
 

@@ -5,7 +5,6 @@ using System.Web;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using System.Data.SQLite;
 using System.Text;
 using DBUtility;
 using System.Security.Cryptography;

@@ -3,16 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Data.SqlClient;
-using DBUtility.LocalGoShop;
 using DBUtility.DBManager;
-using CSharpDB.CSharpDB;
-using System.Data.SQLite;
 using System.Runtime.Serialization.Json;
 using System.Security.Cryptography;
 using Model;
 using System.Text.RegularExpressions;
-using CreateChineseSpell;
-using DBUtility.DB.Sqlite;
 
 namespace DBUtility.PhoneInterface
 {

@@ -199,7 +199,7 @@ namespace DBUtility.PhoneInterface
         {
             Dictionary<string, object> para = new Dictionary<string, object>();
             DataTable dt = new DataTable();
-            JsonClass.InsertP rd = (JsonClass.InsertP)JsonConvert.DeserializeObject(BelratorValue, typeof(JsonClass.InsertP));
+            Model.JsonClass.InsertP rd = (Model.JsonClass.InsertP)JsonConvert.DeserializeObject(BelratorValue, typeof(Model.JsonClass.InsertP));
             Dictionary<string, object> dic = new Dictionary<string, object>();
             dic["Parid"] = rd.Parid;
             dic["dbname"] = "Ptype";

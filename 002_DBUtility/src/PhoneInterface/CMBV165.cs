@@ -10,7 +10,6 @@ using Newtonsoft.Json;//JSON 处理库
 using System.Drawing;
 using System.IO;
 
-using System.Data.SQLite;
 
 namespace DBUtility.PhoneInterface
 {

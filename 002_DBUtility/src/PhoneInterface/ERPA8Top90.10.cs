@@ -9,12 +9,8 @@ using System.Data.OleDb;
 using System.Web;
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Top90 : BasePhoneInterface
+    public partial class ERPA8Top90 : BasePhoneInterface
     {
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         #region 取员工销售
         /// <summary>

@@ -895,12 +895,5 @@ namespace DBUtility.PhoneInterface
                 return false;
             }
         }
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            // Doubling each single quote keeps the value one T-SQL string literal once wrapped in
-            // quotes. Null is returned as null.
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -10,12 +10,8 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 90号板
     /// </summary>
-    public class ERPA8Top90 : BasePhoneInterface
+    public partial class ERPA8Top90 : BasePhoneInterface
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         /// <summary>
         /// 库存分类报表

@@ -8,14 +8,10 @@ using Model;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Top90 : BasePhoneInterface
+    public partial class ERPA8Top90 : BasePhoneInterface
     {
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
-        private static string SqlInList(string value)
+        private static string SqlInListRaw(string value)
         {
             if (value == null)
             {
@@ -395,7 +391,7 @@ namespace DBUtility.PhoneInterface
             }
             if (STypeID_ != "")
             {
-                strWheres4 = " and a.stypeid in (" + SqlInList(STypeID_) + ")";
+                strWheres4 = " and a.stypeid in (" + SqlInListRaw(STypeID_) + ")";
             }
             //销售订单
 

@@ -2,21 +2,17 @@ using System;
 using System.Linq;
 using System.Data;
 using Model;
-using System.Data.SQLite;
 using System.Data.SqlClient;
 using DBUtility.DBManager;
-using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
 using System.Web;
-using Aspose.Cells;
-using DBUtility.Web;
 using System.Drawing.Printing;
 
 
 namespace DBUtility.PhoneInterface
 {
     //功能函数。
-    public class ERPA8Top90 : BasePhoneInterface
+    public partial class ERPA8Top90 : BasePhoneInterface
     {
         /// <summary>
         /// 转义SQL字符串中的单引号

@@ -1,8 +1,6 @@
 using DBUtility.DBManager;
-using DBUtility.EquipmentInterface;
 using Model;
 using Model.JsonClass;
-using Model.Json;
 using Newtonsoft.Json;
 using System;
 using System.Collections;
@@ -298,11 +296,6 @@ namespace DBUtility.PhoneInterface
                 }
             }
             return result;
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string BuildSqlTextList(string value)

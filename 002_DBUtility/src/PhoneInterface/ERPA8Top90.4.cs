@@ -3,9 +3,6 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Text;
 using DBUtility.DBManager;
-using DBUtility.DBManager.Oracle;
-using DBUtility.Initialization;
-using DBUtility.DBManager.Sqlite;
 using Model;
 namespace DBUtility.PhoneInterface
 {

@@ -1,15 +1,4 @@
-using Aspose.Cells;
-using Comm;
 using DBUtility.DBManager;
-using Model.OP.Agri;
-using Model.OP.Files;
-using Model.Other;
-using Model.OtherQuery;
-using Model.People;
-using Model.Report;
-using Model.Reports;
-using Model.Reports.Q;
-using Model.Reports.U;
 using System;
 using System.Data;
 using System.Text;

@@ -3,23 +3,15 @@ using DBUtility.DBManager;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using Aspose.Cells;
 using Newtonsoft.Json;
-using DBUtility.Model;
 using System.Web;
-using DBUtility.Log;
 using System.Web.Security;
 
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Top90 : BasePhoneInterface
+    public partial class ERPA8Top90 : BasePhoneInterface
     {
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         #region 客户往来统计表（通用走势）
 

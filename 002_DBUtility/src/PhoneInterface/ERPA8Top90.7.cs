@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.SessionState;
 using DBUtility;
 using Model;
-using DBUtility.PasswordEncrypt;
 using System.Text.RegularExpressions;
 using System.Data.SqlClient;
 
@@ -17,7 +16,7 @@ namespace DBUtility.PhoneInterface
     /// tables by IsBusiness and BillTypeID. Numbers come back as text and the column set differs
     /// between layouts, so callers read columns by name.
     /// </summary>
-    public class ERPA8Top90 : BasePhoneInterface
+    public partial class ERPA8Top90 : BasePhoneInterface
     {
 
         /// <summary>

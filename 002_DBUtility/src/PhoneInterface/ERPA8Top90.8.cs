@@ -7,7 +7,7 @@ namespace DBUtility.PhoneInterface
     /// Builds the header report of one or more bills for the phone interface, choosing the source
     /// table and columns from the bill type and from the bill state requested.
     /// </summary>
-    public class ERPA8Top90: BasePhoneInterface
+    public partial class ERPA8Top90: BasePhoneInterface
     {
         #region 按单据编号查询单据报表
         /// <summary>

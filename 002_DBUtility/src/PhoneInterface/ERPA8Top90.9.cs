@@ -6,13 +6,8 @@ using Model;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Top90: BasePhoneInterface
+    public partial class ERPA8Top90: BasePhoneInterface
     {
-
-       private static string EscapeSql(string value)
-       {
-           return value == null ? null : value.Replace("'", "''");
-       }
        
        /// <summary>
        ///  获取采购、销售、退货记录

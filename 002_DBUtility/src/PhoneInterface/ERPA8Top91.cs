@@ -1,14 +1,10 @@
 using System;
 using System.Data;
 using Model;
-using System.Data.SQLite;
 using System.Data.SqlClient;
 using DBUtility.DBManager;
-using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
 using System.Web;
-using Aspose.Cells;
-using DBUtility.Web;
 using System.Drawing.Printing;
 
 

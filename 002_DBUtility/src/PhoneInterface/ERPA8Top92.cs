@@ -7,7 +7,6 @@ using System.Data;
 using Newtonsoft.Json;
 using Model.JsonClass;
 using DBUtility.DBManager;
-using DBUtility.Import;
 
 namespace DBUtility.PhoneInterface
 {

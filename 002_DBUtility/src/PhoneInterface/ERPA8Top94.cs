@@ -1,4 +1,3 @@
-using Aspose.Cells;
 using DBUtility;
 using DBUtility.DBManager;
 using DBUtility.PhoneInterface;

@@ -1,5 +1,4 @@
 using DBUtility.DBManager;
-using DBUtility.PhoneInterface.Interface;
 using Model.JsonClass;
 using Newtonsoft.Json;
 using System;

@@ -10,9 +10,6 @@ using Newtonsoft.Json;
 using Model.JsonClass;
 using System.Drawing;
 using Newtonsoft.Json.Linq;
-using DBUtility.FileTransfer;
-using System.Data.SQLite;
-using DBUtility.Import;
 
 namespace DBUtility.PhoneInterface
 {

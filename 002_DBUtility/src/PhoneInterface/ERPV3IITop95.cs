@@ -11,7 +11,6 @@ using System.Data.SqlClient;
 using Model;
 using System.Web;
 using System.Linq.Expressions;
-using Model.ModelTop33;
 using Newtonsoft.Json;
 using Model.JsonClass;
 

@@ -7,12 +7,7 @@ using Model.JsonClass;
 using DBUtility.DBManager;
 using Newtonsoft.Json.Linq;
 using System.IO;
-using Aspose.Cells;
-using Base.Common;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Drawing;
-using WebMarket;
-using DBUtility.PhoneInterface.Common;
 using System.Web;
 using System.Globalization;
 namespace DBUtility.PhoneInterface

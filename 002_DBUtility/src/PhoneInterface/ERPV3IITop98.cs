@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
             // pictures. Returns the new typeid, or an empty string if it cannot be found uniquely.
             DataTable Dtc = new DataTable();
 
-            JsonClass.InsertP PL = (JsonClass.InsertP)JsonConvert.DeserializeObject(BelratorValue, typeof(JsonClass.InsertP));
+            Model.JsonClass.InsertP PL = (Model.JsonClass.InsertP)JsonConvert.DeserializeObject(BelratorValue, typeof(Model.JsonClass.InsertP));
             Dictionary<string, object> P_N = new Dictionary<string, object>();
             P_N["customitemid"] = "";   //自定义项目
             P_N["customitemfrom"] = "";

@@ -8,10 +8,6 @@ namespace DBUtility.PhoneInterface
 {
     partial class FZNetII66 : BasePhoneInterface
     {
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         public override DataTable GetLinearList(string EditionName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, int j, string UserId, string DbName, int NotZreo)
         {

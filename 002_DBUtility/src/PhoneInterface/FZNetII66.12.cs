@@ -13,12 +13,8 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Data.OleDb;
-using Aspose.Cells;
-using System.Data.SQLite;
-using ICSharpCode.SharpZipLib.Zip;
 using DBUtility.DBManager;
 using System.Runtime.Serialization.Json;
-using ICSharpCode.SharpZipLib.Checksums;
 
 
 namespace DBUtility.PhoneInterface

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using DBUtility.DBManager;
-using DBUtility.Util;
-using DBUtility.DBHelper;
 using Model;
 using System.Data;
 
@@ -14,7 +12,7 @@ namespace DBUtility.PhoneInterface
     /// Mobile-client queries for stock, master-data lists and card-holder purchases. Every query is
     /// built as SQL text, so each user value passes through SqlEscape first.
     /// </summary>
-    class FZNetII66 : BasePhoneInterface
+    partial class FZNetII66 : BasePhoneInterface
     {
         /// <summary>
         /// 转义SQL字符串中的单引号

@@ -5,16 +5,14 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using DBUtility.DBManager;
-using DBUtility.PhoneClass;
 using Model.JsonClass;
 using Newtonsoft.Json;
-using Model.Model;
 using System.Web;
 using System.IO;
 using System.Drawing;
 namespace DBUtility.PhoneInterface
 {
-    class FZNetII66 : BasePhoneInterface
+    partial class FZNetII66 : BasePhoneInterface
     {
         /// <summary>
         /// Returns true when the bill is not fully backed by detail rows. That means the index has
@@ -137,7 +135,7 @@ namespace DBUtility.PhoneInterface
         public string GetBillcode(string DbName,string billnumberid)
         { 
             string sql = "";
-            sql = " select top 1 Vchcode from Belrator_BillIndex  where BillNumberID='" + SqlText(billnumberid) + "'  order by num desc ";
+            sql = " select top 1 Vchcode from Belrator_BillIndex  where BillNumberID='" + SqlTextOrEmpty(billnumberid) + "'  order by num desc ";
             return SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0].Rows[0][0].ToString();
             
         }
@@ -150,11 +148,11 @@ namespace DBUtility.PhoneInterface
             bool result = false;
             string sql2 = "";
             string ndxsql = "";
-            sql2 = " select top 1 BillCode from Belrator_BillIndex  where BillNumberID='" + SqlText(billnumberid) + "'  order by num desc ";
+            sql2 = " select top 1 BillCode from Belrator_BillIndex  where BillNumberID='" + SqlTextOrEmpty(billnumberid) + "'  order by num desc ";
             DataTable dt = SQLDBManger.getDbHelper(DbName).Query(sql2).Tables[0];
             if (dt.Rows.Count > 0)
             {
-                ndxsql = " select top 1 * from dlyndx where Number='" + SqlText(dt.Rows[0][0].ToString()) + "' AND draft='2' ";
+                ndxsql = " select top 1 * from dlyndx where Number='" + SqlTextOrEmpty(dt.Rows[0][0].ToString()) + "' AND draft='2' ";
             }
             // ndxsql stays empty when the bill number has no index row. This skips the second
             // query and returns false.
@@ -173,7 +171,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql1 = new StringBuilder();
             if (billtypeid == "7" || billtypeid == "8")
             {
-                strSql1.Append(" SELECT  CAST(SUM(ToQty)  AS DECIMAL(10,0)) AS ToQty FROM DlyNdxOrder WHERE  vchcode='" + SqlText(vchcode) + "' ");
+                strSql1.Append(" SELECT  CAST(SUM(ToQty)  AS DECIMAL(10,0)) AS ToQty FROM DlyNdxOrder WHERE  vchcode='" + SqlTextOrEmpty(vchcode) + "' ");
 
             }
 
@@ -197,7 +195,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql1 = new StringBuilder();
             if (billtypeid == "7" || billtypeid == "8")
             {
-                strSql1.Append(" SELECT  CAST(SUM(ToQty)  AS DECIMAL(10,0)) AS ToQty FROM DlyNdxOrder WHERE  vchcode='" + SqlText(vchcode) + "' ");
+                strSql1.Append(" SELECT  CAST(SUM(ToQty)  AS DECIMAL(10,0)) AS ToQty FROM DlyNdxOrder WHERE  vchcode='" + SqlTextOrEmpty(vchcode) + "' ");
 
             }
 
@@ -220,12 +218,12 @@ namespace DBUtility.PhoneInterface
             if (billtypeid == "7" || billtypeid == "8")
             {
                 strSql1.Append("select count(*) count from dlyndxorder ");
-                strSql1.Append(" where vchcode='" + SqlText(vchcode) + "'   ");
+                strSql1.Append(" where vchcode='" + SqlTextOrEmpty(vchcode) + "'   ");
             }
             else
             {
                 strSql1.Append("select count(*) count from DlyNdx");
-                strSql1.Append(" where vchcode='" + SqlText(vchcode) + "' ");
+                strSql1.Append(" where vchcode='" + SqlTextOrEmpty(vchcode) + "' ");
             }
 
             bool result = false;
@@ -255,12 +253,12 @@ namespace DBUtility.PhoneInterface
             {
                 if (LM.UserCode.ToString() != "")
                 {
-                    string selectnum = "  SELECT COUNT(*) num FROM dbo.Ptype WHERE UserCode='" + SqlText(LM.UserCode.ToString()) + "'  ";
+                    string selectnum = "  SELECT COUNT(*) num FROM dbo.Ptype WHERE UserCode='" + SqlTextOrEmpty(LM.UserCode.ToString()) + "'  ";
                     if (int.Parse(SQLDBManger.getDbHelper(DbName).Query(selectnum).Tables[0].Rows[0][0].ToString()) > 0)
                     {
                         return "UsercodeRepeat";
                     }
-                    selectnum = " SELECT COUNT(*) num FROM ptype WHERE BarCode='" + SqlText(LM.Barcode) + "'   ";
+                    selectnum = " SELECT COUNT(*) num FROM ptype WHERE BarCode='" + SqlTextOrEmpty(LM.Barcode) + "'   ";
                     if (int.Parse(SQLDBManger.getDbHelper(DbName).Query(selectnum).Tables[0].Rows[0][0].ToString()) > 0)
                     {
                         return "BarCodeRepeat";
@@ -441,7 +439,7 @@ namespace DBUtility.PhoneInterface
             // FzInsertP does not hand back the new id here. It is read back afterwards by user
             // code and full name.
             ds = SQLDBManger.getDbHelper(DbName).sql_table_fznet92("FzInsertP", ds, di).Copy();
-            string select = "select typeid from ptype where usercode='" + SqlText(LM.UserCode) + "' and fullname='" + SqlText(LM.FullName) + "' ";
+            string select = "select typeid from ptype where usercode='" + SqlTextOrEmpty(LM.UserCode) + "' and fullname='" + SqlTextOrEmpty(LM.FullName) + "' ";
             DataTable dtt = SQLDBManger.getDbHelper(DbName).Query(select).Tables[0];
             // The follow-up steps run only when exactly one product matches this user code and
             // full name. With several matches, the first typeid is returned and no barcodes,
@@ -450,7 +448,7 @@ namespace DBUtility.PhoneInterface
             {
                 // GeneratePtypeBar runs only when this count is zero. Any error it raises is
                 // ignored, and the product is still returned with its colours, sizes and prices.
-                string selectnum = " SELECT COUNT(*) num FROM ptype WHERE BarCode='" + SqlText(dtt.Rows[0][0].ToString()) + "' and TypeID!='" + SqlText(dtt.Rows[0][0].ToString()) + "'  "; 
+                string selectnum = " SELECT COUNT(*) num FROM ptype WHERE BarCode='" + SqlTextOrEmpty(dtt.Rows[0][0].ToString()) + "' and TypeID!='" + SqlTextOrEmpty(dtt.Rows[0][0].ToString()) + "'  "; 
                 if (int.Parse(SQLDBManger.getDbHelper(DbName).Query(selectnum).Tables[0].Rows[0][0].ToString()) <= 0)
                 {
                     try
@@ -497,12 +495,12 @@ namespace DBUtility.PhoneInterface
                             string[] colorids = LM.ColorIdList.Split(',');
                             for (int i = 0; i < colorids.Length; i++)
                             {
-                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeColor ( PtypeId, ColorId, TransferFlag ) VALUES  ( '" + SqlText(dtt.Rows[0][0].ToString()) + "','" + SqlText(colorids[i].ToString()) + "', '0' ) ");
+                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeColor ( PtypeId, ColorId, TransferFlag ) VALUES  ( '" + SqlTextOrEmpty(dtt.Rows[0][0].ToString()) + "','" + SqlTextOrEmpty(colorids[i].ToString()) + "', '0' ) ");
                             }
                         }
                         else
                         {
-                            SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeColor ( PtypeId, ColorId, TransferFlag ) VALUES  ( '" + SqlText(dtt.Rows[0][0].ToString()) + "','" + SqlText(LM.ColorIdList) + "', '0' ) ");
+                            SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeColor ( PtypeId, ColorId, TransferFlag ) VALUES  ( '" + SqlTextOrEmpty(dtt.Rows[0][0].ToString()) + "','" + SqlTextOrEmpty(LM.ColorIdList) + "', '0' ) ");
                         }
                     }
                 }
@@ -518,12 +516,12 @@ namespace DBUtility.PhoneInterface
                             string[] sizeids = LM.SizeIdList.Split(',');
                             for (int i = 0; i < sizeids.Length; i++)
                             {
-                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeSize ( PtypeId, SizeId, TransferFlag ) VALUES  ( '" + SqlText(dtt.Rows[0][0].ToString()) + "','" + SqlText(sizeids[i].ToString()) + "', '0' ) ");
+                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeSize ( PtypeId, SizeId, TransferFlag ) VALUES  ( '" + SqlTextOrEmpty(dtt.Rows[0][0].ToString()) + "','" + SqlTextOrEmpty(sizeids[i].ToString()) + "', '0' ) ");
                             }
                         }
                         else
                         {
-                            SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeSize ( PtypeId, SizeId, TransferFlag ) VALUES  ( '" + SqlText(dtt.Rows[0][0].ToString()) + "','" + SqlText(LM.SizeIdList) + "', '0' ) ");
+                            SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeSize ( PtypeId, SizeId, TransferFlag ) VALUES  ( '" + SqlTextOrEmpty(dtt.Rows[0][0].ToString()) + "','" + SqlTextOrEmpty(LM.SizeIdList) + "', '0' ) ");
                         }
 
                     }
@@ -648,14 +646,14 @@ namespace DBUtility.PhoneInterface
                             // There is one image row per product with NubCount 1. It is updated if
                             // present and inserted otherwise, so a repeated upload replaces the
                             // bytes instead of adding a row.
-                            string strSql3 = "select * from Belrator_PtypeImage where ptypeid_='" + SqlText(dtt.Rows[0][0].ToString()) + "'  and NubCount='" + 1 + "'  ";
+                            string strSql3 = "select * from Belrator_PtypeImage where ptypeid_='" + SqlTextOrEmpty(dtt.Rows[0][0].ToString()) + "'  and NubCount='" + 1 + "'  ";
                             if (SQLDBManger.getDbHelper(DbName).Query(strSql3).Tables[0].Rows.Count > 0)
                             {
-                                strSql3 = "  update  Belrator_PtypeImage set Image=@image where ptypeid_='" + SqlText(dtt.Rows[0][0].ToString()) + "' and  NubCount='" + 1 + "'  ";
+                                strSql3 = "  update  Belrator_PtypeImage set Image=@image where ptypeid_='" + SqlTextOrEmpty(dtt.Rows[0][0].ToString()) + "' and  NubCount='" + 1 + "'  ";
                             }
                             else
                             {
-                                strSql3 = string.Format("insert into  Belrator_PtypeImage values('{0}','{1}',@image,'{2}')", SqlText(dtt.Rows[0][0].ToString()), 1, DateTime.Now.ToString());
+                                strSql3 = string.Format("insert into  Belrator_PtypeImage values('{0}','{1}',@image,'{2}')", SqlTextOrEmpty(dtt.Rows[0][0].ToString()), 1, DateTime.Now.ToString());
                             }
                             SQLDBManger.getDbHelper(DbName).Writre(strSql3, fileByte);
                         }
@@ -675,9 +673,9 @@ namespace DBUtility.PhoneInterface
                         // The row is created with only PTypeID, and Graph is then filled through
                         // the @image parameter. This way the picture bytes never go into the SQL
                         // text.
-                        selectnum = "insert into PTypeGraph (PTypeID)  values ('" + SqlText(dtt.Rows[0][0].ToString()) + "') ";
+                        selectnum = "insert into PTypeGraph (PTypeID)  values ('" + SqlTextOrEmpty(dtt.Rows[0][0].ToString()) + "') ";
                         SQLDBManger.getDbHelper(DbName).ExecuteSql(selectnum);
-                        selectnum = " update    PTypeGraph  set PTypeID='" + SqlText(dtt.Rows[0][0].ToString()) + "',Graph=@image  where PTypeID ='" + SqlText(dtt.Rows[0][0].ToString()) + "'";
+                        selectnum = " update    PTypeGraph  set PTypeID='" + SqlTextOrEmpty(dtt.Rows[0][0].ToString()) + "',Graph=@image  where PTypeID ='" + SqlTextOrEmpty(dtt.Rows[0][0].ToString()) + "'";
                         SQLDBManger.getDbHelper(DbName).ExecuteSql(selectnum.ToString(), sp);
                     }
                     catch
@@ -695,7 +693,7 @@ namespace DBUtility.PhoneInterface
         /// Doubles single quotes so the value can sit inside a '...' literal; for example, O'Neil
         /// becomes O''Neil. A null becomes the empty string.
         /// </summary>
-        private static string SqlText(string value)
+        private static string SqlTextOrEmpty(string value)
         {
             return value == null ? "" : value.Replace("'", "''");
         }

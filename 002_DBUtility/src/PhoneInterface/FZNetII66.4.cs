@@ -4,8 +4,6 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Data;
 using DBUtility.DBManager;
-using Model.EditEnty;
-using Aspose.Cells;
 using DBUtility;
 
 namespace DBUtility.PhoneInterface
@@ -14,7 +12,7 @@ namespace DBUtility.PhoneInterface
     /// Phone interface that copies back-office data into the handheld database and builds the sales
     /// detail reports.
     /// </summary>
-    class FZNetII66 : BasePhoneInterface
+    partial class FZNetII66 : BasePhoneInterface
     {
 
         /// <summary>
@@ -213,16 +211,6 @@ namespace DBUtility.PhoneInterface
                 #endregion
 
                         return true;
-        }
-
-        /// <summary>
-        /// Doubles single quotes so a value stays inside its quoted literal; null stays null and
-        /// concatenates as an empty string. The % and _ characters pass through unchanged and act
-        /// as LIKE wildcards.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         /// <summary>

@@ -11,12 +11,8 @@ using DBUtility.DBManager;
 using Model;
 using System.Net.Cache;
 using System.Text.RegularExpressions;
-using Aspose.Cells;
 
 using System.Security.Cryptography;
-using ICSharpCode.SharpZipLib.Zip;
-using zlib;
-using System.Data.SQLite;
 
 using System.Net.Sockets;
 
@@ -25,14 +21,6 @@ namespace DBUtility.PhoneInterface
 {
     internal partial class FZNetII66 : BasePhoneInterface
     {
-        /// <summary>
-        /// Doubles each single quote so the value stays inside a T-SQL string literal. Null passes
-        /// through, and concatenating null adds nothing, which leaves ''.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
         public override DataTable GetFZFZGetBillCourse(string DbName, string BeginDate, string EndDate, string State, string EtypeID_, string BillCode, string KtypeID_, string KtypeID2_, string PtypeID_, string SaveBeginDate, string SaveEnddate, string LoginID, string StypeID_)
         {
             DataTable dataTable = new DataTable();

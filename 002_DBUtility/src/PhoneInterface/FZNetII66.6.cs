@@ -8,13 +8,8 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class FZNetII66 : BasePhoneInterface
+    internal partial class FZNetII66 : BasePhoneInterface
     {
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         /// <summary>
         /// 销售汇总表

@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
             return value == null ? null : value.Replace("'", "''");
         }
 
-        private static string ToSqlInList(string escapedValues)
+        private static string ToSqlInListEscaped(string escapedValues)
         {
             if (escapedValues == null) return null;
             return "'" + string.Join("','", escapedValues.Split(',').Select(v => v.Trim())) + "'";
@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
         {
             BillTypeID = EscapeSqlText(BillTypeID);
             BillNumberID = EscapeSqlText(BillNumberID);
-            string billNumberList = ToSqlInList(BillNumberID);
+            string billNumberList = ToSqlInListEscaped(BillNumberID);
 
             //Ordersql：排序sql语句
             System.Text.StringBuilder stb = new System.Text.StringBuilder();

@@ -9,10 +9,6 @@ namespace DBUtility.PhoneInterface
 {
     internal partial class FZNetII66 : BasePhoneInterface
     {
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         public override DataTable GetProcurementDetailStat(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId)
         {

@@ -5,8 +5,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
-using ICSharpCode.SharpZipLib.Tar;
-using ICSharpCode.SharpZipLib;
 
 //如果用数据库来查询，就必须引用 System.Data.OleDb 命名空间。
 using System.Data.OleDb;
@@ -16,7 +14,7 @@ using Newtonsoft.Json;
 using DBUtility.DBManager;
 namespace DBUtility.PhoneInterface
 {
-    class FZNetII66 : BasePhoneInterface
+    partial class FZNetII66 : BasePhoneInterface
     {
         private static string SqlText(object value)
         {

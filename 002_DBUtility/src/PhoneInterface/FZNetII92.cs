@@ -3,8 +3,6 @@ using System.Web;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using DBUtility.Tool;
-using DBUtility.Security;
 
 namespace DBUtility.PhoneInterface
 {

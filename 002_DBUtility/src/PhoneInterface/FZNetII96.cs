@@ -1,13 +1,6 @@
 using System.Data.SqlClient;
-using Aspose.Cells;
 using Model;
-using Model.PAD;
-using Model.YW;
-using Model.ZD;
-using Model.XTGL;
-using Model.DataEntity;
 using System.Web;
-using Model.WLPZ;
 
 namespace DBUtility.PhoneInterface
 {

@@ -6,7 +6,7 @@ using DBUtility.DBManager;
 
 namespace DBUtility.PhoneInterface
 {
-    class FZSIIV30 : BasePhoneInterface
+    partial class FZSIIV30 : BasePhoneInterface
     {
         #region 获取分支机构列表
         public override DataTable GetSTypeList(string DBName, string loginid, string parid)

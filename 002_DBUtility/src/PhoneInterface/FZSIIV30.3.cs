@@ -5,10 +5,7 @@ using System.Data;
 using DBUtility.DBManager;
 using DBUtility;
 using System.Data.SqlClient;
-using CYVATIX.XPhone.Model;
-using SqlServerToSQLite;
 using System.Text.RegularExpressions;
-using System.Data.SQLite;
 
 namespace DBUtility.PhoneInterface
 {
@@ -359,11 +356,6 @@ namespace DBUtility.PhoneInterface
         }
 
         #endregion
-
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
         #endregion
     }
 }

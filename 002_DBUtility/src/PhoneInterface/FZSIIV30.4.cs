@@ -3,18 +3,12 @@ using System.Linq;
 using System.Text;
 using DBUtility.DBManager;
 using System.Data;
-using System.Data.SQLite;
 using System.Data.OleDb;
-using Aspose.Cells;
 using System.Data.SqlClient;
 namespace DBUtility.PhoneInterface
 {
-    class FZSIIV30 : BasePhoneInterface
+    partial class FZSIIV30 : BasePhoneInterface
     {
-        private static string SqlEscape(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_,
                        string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)

@@ -8,7 +8,7 @@ using System.Data.Common;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class FZSIIV30 : BasePhoneInterface
+    internal partial class FZSIIV30 : BasePhoneInterface
     {
         /// <summary>
         /// 查询要单据详细信息

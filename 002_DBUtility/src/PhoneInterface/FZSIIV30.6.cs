@@ -1,11 +1,10 @@
 using System;
 using System.Data;
-using System.Data.SQLite;
 using DBUtility;
 using System.Data.SqlClient;
 namespace DBUtility.PhoneInterface
 {
-    class FZSIIV30 : BasePhoneInterface
+    partial class FZSIIV30 : BasePhoneInterface
     {
 
 

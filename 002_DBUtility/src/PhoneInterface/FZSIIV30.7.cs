@@ -7,7 +7,7 @@ using DBUtility.DBManager;
 
 namespace DBUtility.PhoneInterface
 {
-    class FZSIIV30:BasePhoneInterface
+    partial class FZSIIV30:BasePhoneInterface
         {
         private static string EscapeSql(string value)
         {

@@ -361,11 +361,6 @@ namespace DBUtility.PhoneInterface
             return "-1";
         }
 
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static string SqlInList(string list)
         {
             string[] items = list.Split(',');

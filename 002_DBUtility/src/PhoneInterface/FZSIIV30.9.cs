@@ -5,7 +5,6 @@ using System.Data;
 using DBUtility.DBManager;
 using Model;
 using System.Data.Common;
-using DBUtility.Alg;
 using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface

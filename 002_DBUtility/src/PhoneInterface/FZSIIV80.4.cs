@@ -2,15 +2,12 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data;
-using Aspose.Cells;
 using Model;
-using System.Data.SQLite;
-using ICSharpCode.SharpZipLib.Zip;
 using DBUtility.DBManager;
 
 namespace DBUtility.PhoneInterface
 {
-    class FZSIIV80 : FZSIIV30
+    partial class FZSIIV80 : FZSIIV30
     {
         /// <summary>
         /// Doubles each single quote so the value can sit inside a '...' SQL literal; null comes

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using DBUtility.DBManager;
-using DBUtility.Interface.Modal;
 
 namespace DBUtility.PhoneInterface
 {

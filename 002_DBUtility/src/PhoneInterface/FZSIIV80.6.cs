@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using AspNetForumSolution.Components;
 using System.IO;
 
 namespace DBUtility.PhoneInterface
@@ -452,11 +451,6 @@ c.usercode BTypeCode,c.fullname BTypeName,f.usercode ETypeCode,f.fullname ETypeN
             return SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt2);
         }
         #endregion
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         private static string QuoteSqlList(string value)
         {

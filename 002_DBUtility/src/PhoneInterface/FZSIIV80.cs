@@ -9,7 +9,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
-    class FZSIIV80 : DBUtility.PhoneInterface.FZSIIV30
+    partial class FZSIIV80 : DBUtility.PhoneInterface.FZSIIV30
     {
         /// <summary>
         /// Doubles single quotes so the value can sit inside a quoted T-SQL literal. Null becomes

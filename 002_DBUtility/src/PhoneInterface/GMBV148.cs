@@ -2,7 +2,6 @@ using DBUtility.DBManager;
 using DBUtility.PhoneInterface;
 using System;
 using System.Data;
-using System.Data.SQLite;
 using System.Text;
 
 namespace DBUtility.PhoneInterface

@@ -1,4 +1,3 @@
-using Aspose.Cells;
 using System.Data.OleDb;
 
 namespace DBUtility.PhoneInterface

@@ -1,9 +1,5 @@
 using System.Data.SqlClient;
 using System.IO.Compression;
-using ICSharpCode.SharpZipLib;
-using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.GZip;
-using ICSharpCode.SharpZipLib.Checksums;
 using DBUtility.DBManager;
 
 namespace DBUtility.PhoneInterface

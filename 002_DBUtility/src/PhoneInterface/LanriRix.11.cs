@@ -587,13 +587,5 @@ namespace DBUtility.PhoneInterface
                              "  where 1=1 " + where_contion + "    and    user1.Deleted='0' and user1.IsStop='0' and user2.Deleted='0' and user2.IsStop='0'     order by notedate desc  ";
                 return SQLDBManger.getDbHelper(DbName).sql_table(sql, dt_ceshi);
         }
-
-        /// <summary>
-        /// 转义SQL字符串常量中的单引号
-        /// </summary>
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
-        }
     }
 }

@@ -7,13 +7,11 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text;
-using DBUtility.CommonClass;
 using DBUtility.DBManager;
-using DBUtility.Encrypt;
 using Model;
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix: BasePhoneInterface
+    public partial class LanriRix: BasePhoneInterface
     {
         /// <summary>
         /// 获取报表单据

@@ -7,9 +7,7 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Security.Cryptography;
 using Model;
-using Model.Bean;
 using Model.JsonClass;
-using Model.hh;
 using Newtonsoft.Json;
 using System.Web;
 using System.IO;
@@ -17,7 +15,7 @@ using System.Drawing;
 using System.Globalization;
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
         private static string SqlText(string value)
         {

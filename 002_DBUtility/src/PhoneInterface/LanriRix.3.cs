@@ -6,7 +6,7 @@ using System.Web;
 
 namespace DBUtility.PhoneInterface 
 {
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
         /// <summary>
         /// Doubles single quotes so the value can sit inside a '...' literal, so O'Neil becomes
@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
         /// string and null all throw ArgumentException. The trim is needed because the style allows
         /// no surrounding whitespace.
         /// </summary>
-        private static string SqlNumber(string value)
+        private static string SqlNumberChecked(string value)
         {
             decimal number;
             if (value == null || !decimal.TryParse(value.Trim(), NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out number))
@@ -242,7 +242,7 @@ namespace DBUtility.PhoneInterface
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             // SysRow is '1' only for the barcode with OrdID '0'. Unit names are matched after
             // trimming Unit1.
-            strSql.Append("   Select B.PTypeID as PTypeID_,C.BarCode as FullBarCode,'' as ColorID,'' as ColorBar,'' as SizeID,'' as SizeBar,A.UnitID_, Case C.OrdID When '0' Then '1' Else '0' End AS SysRow, '' AS Comment From Belrator_Units A,xw_PtypeUnit B,xw_PtypeBarCode C   where A.FullName = LTrim(RTrim(B.Unit1))  and B.PTypeID=C.PTypeID and B.OrdID=C.UnitID AND C.PTypeID IN (SELECT PTypeID FROM   PTYPE where PTYPE.PTypeID=C.PTypeID AND PTYPE.updatetag>" + SqlNumber(strWhere) + ") ");
+            strSql.Append("   Select B.PTypeID as PTypeID_,C.BarCode as FullBarCode,'' as ColorID,'' as ColorBar,'' as SizeID,'' as SizeBar,A.UnitID_, Case C.OrdID When '0' Then '1' Else '0' End AS SysRow, '' AS Comment From Belrator_Units A,xw_PtypeUnit B,xw_PtypeBarCode C   where A.FullName = LTrim(RTrim(B.Unit1))  and B.PTypeID=C.PTypeID and B.OrdID=C.UnitID AND C.PTypeID IN (SELECT PTypeID FROM   PTYPE where PTYPE.PTypeID=C.PTypeID AND PTYPE.updatetag>" + SqlNumberChecked(strWhere) + ") ");
 
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
         }
@@ -252,7 +252,7 @@ namespace DBUtility.PhoneInterface
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             // UnitNum is OrdID + 1, so ordinal 0 becomes 1. Units with no Belrator_PTypeUnits row
             // still appear, with a NULL unitprice.
-            strSql.Append("  select  kk.*,f.unitprice from (Select A.PTypeID as PTypeID_,B.UnitID_,OrdID+1 as UnitNum,B.FullName as UnitName, C.URate as UnitRate,'0' as RateType,IsBase as IsDefault,C.Comment as Comment From PType A,Belrator_Units B,xw_PtypeUnit C where A.PTypeID = C.PTypeID and a.updatetag>" + SqlNumber(strWhere) + "  And B.FullName = LTrim(RTrim(C.Unit1)))kk left join Belrator_PTypeUnits f on kk.PTypeID_=f.PTypeID_ and kk.UnitID_=f.UnitID_  ");
+            strSql.Append("  select  kk.*,f.unitprice from (Select A.PTypeID as PTypeID_,B.UnitID_,OrdID+1 as UnitNum,B.FullName as UnitName, C.URate as UnitRate,'0' as RateType,IsBase as IsDefault,C.Comment as Comment From PType A,Belrator_Units B,xw_PtypeUnit C where A.PTypeID = C.PTypeID and a.updatetag>" + SqlNumberChecked(strWhere) + "  And B.FullName = LTrim(RTrim(C.Unit1)))kk left join Belrator_PTypeUnits f on kk.PTypeID_=f.PTypeID_ and kk.UnitID_=f.UnitID_  ");
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
         }
         public override DataTable GetDepartmentCYList(string DbName, string strWhere)
@@ -260,7 +260,7 @@ namespace DBUtility.PhoneInterface
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             System.Data.DataTable dt = new DataTable();
             // parid '0' rows are excluded, so the root department is never sent.
-            strSql.Append(" Select '00001' as STypeID_,DTypeID as TypeID_,ParID,Leveal,Dsonnum as Sonnum,Soncount,DUserCode as UserCode,DFullName as FullName,DNamePy AS NamePy,DComment AS Comment,updatetag  IxveRixMaxNumber,ROWINDEX From Department where deleted='0' and parid<>'0' and updatetag> " + SqlNumber(strWhere));
+            strSql.Append(" Select '00001' as STypeID_,DTypeID as TypeID_,ParID,Leveal,Dsonnum as Sonnum,Soncount,DUserCode as UserCode,DFullName as FullName,DNamePy AS NamePy,DComment AS Comment,updatetag  IxveRixMaxNumber,ROWINDEX From Department where deleted='0' and parid<>'0' and updatetag> " + SqlNumberChecked(strWhere));
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
         }
         public override DataTable GetPTypeCYList(string DbName, string strWhere)
@@ -270,7 +270,7 @@ namespace DBUtility.PhoneInterface
             // The inner join on the base unit drops products without an IsBase '1' unit row. The
             // barcode comes only from unit 0, ordinal 0, and is empty when there is none. The
             // price columns are constant '0'.
-            strSql.Append(" Select A.PTypeID as TypeID_,ParID,Leveal,psonnum as Sonnum,Soncount,pUserCode as UserCode,IsNull(C.BarCode,'') as BarCode,pFullName as FullName,Standard,Type,  Area,pnamepy AS NamePy,B.Unit1 as Unit1,IsNull(UseFulLifeDay,0) as UseLifeDay,'' as PerMitNo,'' as ColorIdList,'' as SizeIdList,'0' as Preprice1,'0' as Preprice2,  '0' as Preprice3,'0' AS RetailPrice,'0' as BuyPrice,'0' as MinSalePrice,PComment AS Comment,a.ROWINDEX,'' IssueDate,A.updatetag  IxveRixMaxNumber   From PType A   Left Join xw_PtypeBarCode C On C.PTypeID=A.PTypeID and C.UnitID='0' and C.OrdID='0' ,xw_PtypeUnit B  where A.PTypeID<>'00000'  and B.IsBase='1' and a.PTypeID=b.PTypeID and A.isstop='0' and A.deleted='0' AND A.updatetag>" + SqlNumber(strWhere));
+            strSql.Append(" Select A.PTypeID as TypeID_,ParID,Leveal,psonnum as Sonnum,Soncount,pUserCode as UserCode,IsNull(C.BarCode,'') as BarCode,pFullName as FullName,Standard,Type,  Area,pnamepy AS NamePy,B.Unit1 as Unit1,IsNull(UseFulLifeDay,0) as UseLifeDay,'' as PerMitNo,'' as ColorIdList,'' as SizeIdList,'0' as Preprice1,'0' as Preprice2,  '0' as Preprice3,'0' AS RetailPrice,'0' as BuyPrice,'0' as MinSalePrice,PComment AS Comment,a.ROWINDEX,'' IssueDate,A.updatetag  IxveRixMaxNumber   From PType A   Left Join xw_PtypeBarCode C On C.PTypeID=A.PTypeID and C.UnitID='0' and C.OrdID='0' ,xw_PtypeUnit B  where A.PTypeID<>'00000'  and B.IsBase='1' and a.PTypeID=b.PTypeID and A.isstop='0' and A.deleted='0' AND A.updatetag>" + SqlNumberChecked(strWhere));
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
         }
         public override DataTable GetBelratorLatitudeCYList(string DbName, string strWhere)
@@ -278,7 +278,7 @@ namespace DBUtility.PhoneInterface
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             // Filters on BType.xiwamaxnumber, not updatetag. The condition on b.deleted also drops
             // coordinates whose BType is missing, despite the LEFT JOIN.
-            strSql.Append(" select btypeid,Longitude,Latitude,xiwamaxtime from  Belrator_Latitude a  left join  BType b ON a.Btypeid=b.btypeId WHERE bTypeID<>'00000' and deleted='0' and b.xiwamaxnumber>" + SqlNumber(strWhere));
+            strSql.Append(" select btypeid,Longitude,Latitude,xiwamaxtime from  Belrator_Latitude a  left join  BType b ON a.Btypeid=b.btypeId WHERE bTypeID<>'00000' and deleted='0' and b.xiwamaxnumber>" + SqlNumberChecked(strWhere));
             System.Data.DataTable dt = new DataTable();
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
         }
@@ -290,14 +290,14 @@ namespace DBUtility.PhoneInterface
             strSql.Append(" Person,MoPhone MoPhone,PostCode,TaxNumber,BankAccounts as BankAccount,BankAndAcount as BankName,Fax,Email,bNamePy as NamePy,");
             strSql.Append(" isnull(B.PRTypeID,'') as PriceType,BComment as Comment,ARTotal,APTotal,SKQX AS ArApDate,'0' as IsClient,A.updatetag  IxveRixMaxNumber,Area address ,RowIndex,DefInput ETypeID From BType A");
             strSql.Append(" left join xw_P_PtypeBPrice C on C.BTypeID=A.BTypeID left join xw_P_PriceType B on B.PRTypeID=C.PRTypeID ");
-            strSql.Append(" where A.BTypeID<>'00000' and A.deleted='0' and A.updatetag>" + SqlNumber(strWhere));
+            strSql.Append(" where A.BTypeID<>'00000' and A.deleted='0' and A.updatetag>" + SqlNumberChecked(strWhere));
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
         }
         public override DataTable GetStockCYList(string DbName, string strWhere)
         {
             System.Data.DataTable dt = new DataTable();
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
-            strSql.Append(" Select '00001' as STypeID_,KTypeID as TypeID_,ParID,Leveal,Ksonnum as Sonnum,Soncount,KUserCode as UserCode,KFullName as FullName,KNamePy AS NamePy,KComment AS Comment,updatetag  IxveRixMaxNumber,RowIndex From Stock where deleted='0' and isStop='0' and updatetag>" + SqlNumber(strWhere));
+            strSql.Append(" Select '00001' as STypeID_,KTypeID as TypeID_,ParID,Leveal,Ksonnum as Sonnum,Soncount,KUserCode as UserCode,KFullName as FullName,KNamePy AS NamePy,KComment AS Comment,updatetag  IxveRixMaxNumber,RowIndex From Stock where deleted='0' and isStop='0' and updatetag>" + SqlNumberChecked(strWhere));
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
         }
         public override DataTable GetEmployeeCYList(string DbName, string strWhere)
@@ -306,7 +306,7 @@ namespace DBUtility.PhoneInterface
             System.Data.DataTable dt = new DataTable();
             // ETypeID '00000' is marked IsEmployee '0', and every other employee is marked '1'.
             strSql.Append(" Select '00001' as STypeID_,Case when ETypeID='00000' Then '0' Else '1' End as IsEmployee,");
-            strSql.Append(" ETypeID as TypeID_,ParID,Leveal,Esonnum as Sonnum,Soncount,EUserCode as UserCode,EFullName as FullName,Tel,address as Area,Birthday,eNamePy AS NamePy,EComment AS Comment,updatetag  IxveRixMaxNumber,RowIndex From Employee where deleted='0' and isStop='0' AND updatetag>" + SqlNumber(strWhere));
+            strSql.Append(" ETypeID as TypeID_,ParID,Leveal,Esonnum as Sonnum,Soncount,EUserCode as UserCode,EFullName as FullName,Tel,address as Area,Birthday,eNamePy AS NamePy,EComment AS Comment,updatetag  IxveRixMaxNumber,RowIndex From Employee where deleted='0' and isStop='0' AND updatetag>" + SqlNumberChecked(strWhere));
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
         }
     }

@@ -1,26 +1,16 @@
 using System;
 using System.Text;
 using System.Data;
-using System.Data.SQLite;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using DBUtility.DBManager;
 using Model;
-using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
 
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
-        private static string EscapeSql(string value)
-        {
-            if (value == null)
-            {
-                return value;
-            }
-            return value.Replace("'", "''");
-        }
 
         public override bool Belrator_PriceType_BasicInfoData_FillSqlite(string DbName, string connectstr, string typeid, string EditionName)
         {

@@ -4,14 +4,9 @@ using System.Web;
 using System.Security;
 using System.Text;
 using DBUtility;
-using DBUtility.CommonTableManager;
 using Model;
-using DBUtility.CommonTableManager.Bill;
-using DBUtility.CommonTableManager.BuyBill;
 using DBUtility.DBManager;
-using DBUtility.CommonBasePage;
 using System.Web.UI;
-using Model.ManageModel;
 using System.Net.Security;
 using System.Text.RegularExpressions;
 
@@ -20,13 +15,6 @@ namespace DBUtility.PhoneInterface
     public partial class LanriRix : BasePhoneInterface
     {
         #region Common
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
         /// <summary>
         /// 获取业务往来客户应收款列表
         /// </summary>

@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
                 {
                     leftStr = " BType BT  left join Belrator_BRight W on W.RightID=BT.BtypeId  ";
 
-                    ControlStr = " and w.Etypeid='" + EscapeSqlText(UserId) + "'   ";
+                    ControlStr = " and w.Etypeid='" + EscapeSqlTextOrEmpty(UserId) + "'   ";
 
                 }
                 if (PNum == "1")
@@ -87,11 +87,11 @@ namespace DBUtility.PhoneInterface
                 {
                     // ControlStr2 must end in "where" or "and" because the voucher conditions are
                     // appended directly after it.
-                    ControlStr2 = " Belrator_PRight wp , PType P where wp.RightID=P.PtypeId and wp.Etypeid='" + EscapeSqlText(UserId) + "' and ";
+                    ControlStr2 = " Belrator_PRight wp , PType P where wp.RightID=P.PtypeId and wp.Etypeid='" + EscapeSqlTextOrEmpty(UserId) + "' and ";
                 }
                 else
                 {
-                    ControlStr2 = " Belrator_BRight w,Belrator_PRight wp , PType P where wp.RightID=P.PtypeId and b.bTypeID=w.RightID and w.Etypeid='" + EscapeSqlText(UserId) + "' and wp.Etypeid='" + EscapeSqlText(UserId) + "' and ";
+                    ControlStr2 = " Belrator_BRight w,Belrator_PRight wp , PType P where wp.RightID=P.PtypeId and b.bTypeID=w.RightID and w.Etypeid='" + EscapeSqlTextOrEmpty(UserId) + "' and wp.Etypeid='" + EscapeSqlTextOrEmpty(UserId) + "' and ";
                 }
 
 
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
                 {
                     // This join is placed right after "DlyNdx A", so it may only refer to alias A.
                     ERightJoinStr = " left join Belrator_ERight WE    on WE.RightID=A.EtypeId ";
-                    ERightWhereStr = " and WE.Etypeid='" + EscapeSqlText(UserId) + "' ";
+                    ERightWhereStr = " and WE.Etypeid='" + EscapeSqlTextOrEmpty(UserId) + "' ";
                 }
             }
             Sql.Append("Select BT.BTypeID AS BTypeID_,BT.ParID as ParID,BT.BSonnum as Sonnum, ");
@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
             // Sales roll up to the partner ID cut to len(BTypeID_)+j characters. For example, a
             // 5-character BTypeID_ with j=5 keeps 10 characters. The GROUP BY and the ON clause
             // must use the same expression.
-            Sql.Append("  Select SubString(B.bTypeID,1,len('" + EscapeSqlText(BTypeID_) + "')+" + j + ") as BTypeID,'' as Unit1,Sum(-B.Qty) as Qty, ");
+            Sql.Append("  Select SubString(B.bTypeID,1,len('" + EscapeSqlTextOrEmpty(BTypeID_) + "')+" + j + ") as BTypeID,'' as Unit1,Sum(-B.Qty) as Qty, ");
             // Price divides the sums before negation, so the two signs cancel. The CASE prevents a
             // division by zero.
             Sql.Append(" Case When Sum(B.QTY)<>0 Then IsNull(Sum(B.DiscountTotal)/Sum(B.Qty),'0') Else '0' End as Price, ");
@@ -129,17 +129,17 @@ namespace DBUtility.PhoneInterface
             Sql.Append("  -Sum(B.DiscountTotal) as Total,(-Sum(B.DiscountTotal)-(-Sum(B.CostTotal))) as MTotal ");
             Sql.Append("  From DlyNdx A  " + ERightJoinStr + " ,DlySale B," + ControlStr2 + " (A.VchType='11' Or A.VchType='45' or A.VchType='142') and RedOld='F' and A.Draft='2' ");
             Sql.Append("  and A.Vchcode=B.Vchcode and B.PTypeID=P.PTypeID And P.Deleted='0' " + ERightWhereStr);
-            Sql.Append("  and A.Date>='" + EscapeSqlText(BeginDate) + "' and A.Date<='" + EscapeSqlText(EndDate) + "' and P.PTypeID LIKE '" + EscapeSqlText(PTypeID_) + "%' ");
-            Sql.Append("  And A.KTypeID like '" + EscapeSqlText(KTypeID_) + "%' AND A.DeptID LIKE '" + EscapeSqlText(DTypeID_) + "%' and A.ETypeID like '" + EscapeSqlText(ETypeID) + "%' ");
-            Sql.Append("  and B.Qty<>0 Group By SubString(B.bTypeID,1,len('" + EscapeSqlText(BTypeID_) + "')+" + j + ") ");
-            Sql.Append("  ) B On BT.BTypeID=SubString(B.bTypeID,1,len('" + EscapeSqlText(BTypeID_) + "')+" + j + ")  ");
+            Sql.Append("  and A.Date>='" + EscapeSqlTextOrEmpty(BeginDate) + "' and A.Date<='" + EscapeSqlTextOrEmpty(EndDate) + "' and P.PTypeID LIKE '" + EscapeSqlTextOrEmpty(PTypeID_) + "%' ");
+            Sql.Append("  And A.KTypeID like '" + EscapeSqlTextOrEmpty(KTypeID_) + "%' AND A.DeptID LIKE '" + EscapeSqlTextOrEmpty(DTypeID_) + "%' and A.ETypeID like '" + EscapeSqlTextOrEmpty(ETypeID) + "%' ");
+            Sql.Append("  and B.Qty<>0 Group By SubString(B.bTypeID,1,len('" + EscapeSqlTextOrEmpty(BTypeID_) + "')+" + j + ") ");
+            Sql.Append("  ) B On BT.BTypeID=SubString(B.bTypeID,1,len('" + EscapeSqlTextOrEmpty(BTypeID_) + "')+" + j + ")  ");
             // Lists the direct children of BTypeID_, or BTypeID_ itself when it has no children.
-            Sql.Append("  Where  (BT.ParID ='" + EscapeSqlText(BTypeID_) + "' Or (BT.BTypeID='" + EscapeSqlText(BTypeID_) + "' and BT.Bsonnum='0'))  " + ControlStr + OrderByStr);
+            Sql.Append("  Where  (BT.ParID ='" + EscapeSqlTextOrEmpty(BTypeID_) + "' Or (BT.BTypeID='" + EscapeSqlTextOrEmpty(BTypeID_) + "' and BT.Bsonnum='0'))  " + ControlStr + OrderByStr);
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(Sql.ToString(), dtt);
            
         }
 
-        private static string EscapeSqlText(string value)
+        private static string EscapeSqlTextOrEmpty(string value)
         {
             // Doubles single quotes so the value can sit inside an SQL literal. Null becomes an
             // empty literal.

@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
     /// Phone-interface implementation that builds the document summary query as one SQL string and
     /// runs it against the database the caller names.
     /// </summary>
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
         /// <summary>
         /// Returns the documents whose ids are in BillNumberID and whose type is BillTypeID, with
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
                     }
                 }
 
-                Model.SysBill model = Billtype.GetBillTypeid(BillTypeID, EditionName);//调用获取单据类型方法
+                string model = Billtype.GetBillTypeid(BillTypeID, EditionName);//调用获取单据类型方法
 
                 // Every IN (...) list below takes BillNumberID as raw text, so it is reduced to a
                 // plain list of ids first.

@@ -5,13 +5,10 @@ using System.Net.Sockets;
 using System.Web;
 using System.Security.Cryptography;
 using DBUtility.DBManager;
-using DBUtility.UpdateManager;
 using DBUtility.PhoneInterface;
-using DBUtility.CommonUtility;
 using Model;
 using Newtonsoft.Json.Linq;
 using System.Data.SqlClient;
-using DBUtility.Business;
 namespace DBUtility.PhoneInterface
 {
 	/// <summary>

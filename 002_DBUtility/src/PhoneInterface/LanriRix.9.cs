@@ -5,15 +5,6 @@ namespace DBUtility.PhoneInterface
 {
     public partial class LanriRix : BasePhoneInterface
     {
-        /// <summary>
-        /// Doubles every single quote so the value can be placed inside a T-SQL string literal.
-        /// Null returns null, and concatenating null in C# adds nothing, so a null filter becomes
-        /// '' in the query text.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
         private static string SqlTextList(string values)
         {
             string[] items = values.Split(',');

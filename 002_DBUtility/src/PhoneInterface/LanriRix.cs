@@ -3,7 +3,6 @@ using System.Data;
 using System.Reflection;
 using DBUtility;
 using DBUtility.DBManager;
-using DBUtility.Order;
 using System.Text;
 using System.Collections.Generic;
 using System.Collections;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows;
-using Aspose.Cells;
 using DBUtility.DBManager;
 using System.Security.Cryptography;
 
@@ -12,7 +11,7 @@ namespace DBUtility.PhoneInterface
         /// lists are narrowed to the user's rights only when the UserPower setting is on and the
         /// user is not systype "1".
         /// </summary>
-        public class PELTEZA : BasePhoneInterface
+        public partial class PELTEZA : BasePhoneInterface
             {
                 #region APP操作通用方法
                 /// <summary>
@@ -313,16 +312,6 @@ namespace DBUtility.PhoneInterface
                     }
 
                 #endregion
-
-                /// <summary>
-                /// 转义SQL字符串中的单引号
-                /// </summary>
-                private static string EscapeSql(string value)
-                    {
-                        // Doubling quotes keeps the value inside its '...' literal, e.g. O'Neil
-                        // becomes O''Neil. null passes through and concatenates as empty text.
-                        return value == null ? null : value.Replace("'", "''");
-                    }
 
             }
     }

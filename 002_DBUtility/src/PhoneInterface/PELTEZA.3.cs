@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// Partner sales summary (22031) for the mobile client, built as a single SQL statement.
     /// </summary>
-    public class PELTEZA : BasePhoneInterface
+    public partial class PELTEZA : BasePhoneInterface
     {
 
 
@@ -140,15 +140,6 @@ namespace DBUtility.PhoneInterface
 
 
             return SQLDBManger.getDbHelper(DbName).sql_table(stb.ToString(), dt_);
-        }
-
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            // Doubles single quotes so values stay inside their SQL literals; null passes through.
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -9,11 +9,6 @@ namespace DBUtility.PhoneInterface
     public partial class PELTEZA : BasePhoneInterface
     {
 
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static string SqlInList(string value)
         {
             if (value == null)

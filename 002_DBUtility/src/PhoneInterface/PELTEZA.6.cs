@@ -8,10 +8,7 @@ namespace DBUtility.PhoneInterface
     using System.Data.SqlClient;
     using DBUtility.PhoneInterface;
     using DBUtility.DBManager;
-    using DBUtility.Common;
     using System.Linq;
-    using DBUtility.Login;
-    using Metadata;
     public partial class PELTEZA : BasePhoneInterface
     {
         private static string EscapeSqlLiteral(string value)

@@ -421,10 +421,5 @@ ELSE CAST(cast(sum(Tmp.kctotal+Tmp.cgtotal+Tmp.xstotal+Tmp.listtotal) as decimal
         }
         #endregion
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
     }
 }

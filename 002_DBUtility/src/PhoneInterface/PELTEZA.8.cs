@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class PELTEZA : BasePhoneInterface
+    public partial class PELTEZA : BasePhoneInterface
     {
         /// <summary>
         /// 将文本值中的单引号转义后用于SQL字符串

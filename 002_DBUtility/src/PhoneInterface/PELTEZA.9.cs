@@ -7,7 +7,7 @@ using DBUtility.DBManager;
 
 namespace DBUtility.PhoneInterface
 {
-    public class PELTEZA:BasePhoneInterface
+    public partial class PELTEZA:BasePhoneInterface
     {
         private static string EscapeSql(string value)
         {

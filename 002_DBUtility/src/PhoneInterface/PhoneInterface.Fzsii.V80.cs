@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using DBUtility.DBManager;
-using Aspose.Cells;
 using System.Drawing;
 
 namespace DBUtility.PhoneInterface

@@ -120,11 +120,6 @@ namespace DBUtility.PhoneInterface
             return string.Format("{0:x}", i - DateTime.Now.Ticks);
         }
 
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static bool IsInsideFolder(string path, string folder)
         {
             // The trailing separator stops a sibling folder from passing as the folder itself. For

@@ -1,12 +1,10 @@
 using DBUtility.DBManager;
-using DBUtility.ExtensionClass;
 using Model;
 using Model.JsonClass;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SQLite;
 using System.IO.Compression;
 using System.Linq;
 using System.Text;

@@ -6,7 +6,7 @@ using System.Web;
 
 namespace DBUtility.PhoneInterface
 {
-    public class QPTopV40 : BasePhoneInterface
+    public partial class QPTopV40 : BasePhoneInterface
     {
         private static string EscapeSql(string value)
         {

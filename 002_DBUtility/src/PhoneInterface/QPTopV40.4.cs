@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using System.Data.SQLite;
 using DBUtility.DBManager;
 using Model;
 
@@ -780,16 +779,6 @@ namespace DBUtility.PhoneInterface
 
             dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table_erpv(@"pr_TodaySale", dt, prams).Copy();
             return dt;
-        }
-
-        /// <summary>
-        /// Doubles single quotes so a value stays inside its SQL literal; for example, O'Neil
-        /// becomes O''Neil. Null stays null. % and _ are left as they are and still act as LIKE
-        /// wildcards in the prefix filters.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
 

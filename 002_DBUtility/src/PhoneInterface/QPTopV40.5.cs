@@ -483,16 +483,6 @@ namespace DBUtility.PhoneInterface
         #endregion
 
         /// <summary>
-        /// Doubles single quotes so the value stays inside a SQL string literal. % and _ are not
-        /// escaped and still act as LIKE wildcards. Null returns null, which C# concatenation
-        /// treats as empty, so a LIKE filter then matches everything.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// Round-trips through long so only an optional sign and digits reach the SQL text: " 0042
         /// " becomes "42". Null throws NullReferenceException, non-numeric text throws
         /// FormatException, and values outside long throw OverflowException.

@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
     /// runs it against the database named by DbName. Quoted values are passed through SqlEscape
     /// first.
     /// </summary>
-    public class QPTopV40 : BasePhoneInterface
+    public partial class QPTopV40 : BasePhoneInterface
     {
 
         // 1  获取经销商业务单据  返回数据集

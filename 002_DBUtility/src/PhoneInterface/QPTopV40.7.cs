@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
 	        return value == null ? null : value.Replace("'", "''");
 	    }
 
-	    private static string ToSqlNumber(string value)
+	    private static string ToSqlNumberPlain(string value)
 	    {
 	        NumberStyles styles = NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint;
 	        return decimal.Parse(value, styles, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
 	    public override bool GetReview(string DbName, string STypeID_, string OperatorId, string nBillID, string AudStat, string AudExplain, string BillIndexType, string strReturnBillCode)
 	    {
 
-	        if (Model.Billtype.GetBillTypeid(BillIndexType, EditionName).Trim() == "")
+	        if (DBUtility.Billtype.GetBillTypeid(BillIndexType, EditionName).Trim() == "")
 	        {
 
 	        }
@@ -239,7 +239,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@" Select TypeID as TypeID_,ParID,Leveal,Sonnum,Soncount,UserCode,rtrim(ltrim(Entrycode)) as BarCode,FullName,Standard,Type,");
             strSql.Append(@" Area,PyCode as NamePy,Unit1,IsNull(UseFulLifeDay,0) as UseLifeDay,'' as PerMitNo,'' as ColorIdList,'' as SizeIdList,Preprice1,Preprice2,Preprice3,");
-            strSql.Append(@" Preprice4 AS RetailPrice,recprice AS BuyPrice,0 AS MinSalePrice,Comment,p.RowIndex ROWINDEX,'' IssueDate,updatetag  IxveRixMaxNumber  From PType  where TypeID<>'00000'  and deleted='0' AND updatetag>" + ToSqlNumber(strWhere));
+            strSql.Append(@" Preprice4 AS RetailPrice,recprice AS BuyPrice,0 AS MinSalePrice,Comment,p.RowIndex ROWINDEX,'' IssueDate,updatetag  IxveRixMaxNumber  From PType  where TypeID<>'00000'  and deleted='0' AND updatetag>" + ToSqlNumberPlain(strWhere));
             dt = SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
             return dt;
 
@@ -251,7 +251,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@"  Select B.PTypeID_ as PTypeID_,rtrim(ltrim(A.BarCode))as FullBarCode,'' as ColorID,'' as ColorBar, ");
             strSql.Append(@"  '' as SizeID,'' as SizeBar,B.UnitID_,Case B.UnitNum When '1' Then '1' Else '0' End AS SysRow,'' as Comment From ");
-            strSql.Append(@" PType A,Belrator_PTypeUnits B where A.BarCode<>'' and A.TypeID=B.PTypeID_ And B.UnitNum='1' AND A.updatetag>" + ToSqlNumber(strWhere));
+            strSql.Append(@" PType A,Belrator_PTypeUnits B where A.BarCode<>'' and A.TypeID=B.PTypeID_ And B.UnitNum='1' AND A.updatetag>" + ToSqlNumberPlain(strWhere));
             dt = SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
             return dt;
         }
@@ -557,7 +557,7 @@ namespace DBUtility.PhoneInterface
 
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(@"  Select  PTypeID_,UnitID_,UnitNum,UnitName,UnitRate,RateType,IsDefault,Comment,unitprice From Belrator_PTypeUnits  where  PTypeID_ in (select TypeID from  ptype where ptype.TypeID=Belrator_PTypeUnits.PTypeID_ and   ptype.updatetag>" + ToSqlNumber(strWhere) + ")");
+            strSql.Append(@"  Select  PTypeID_,UnitID_,UnitNum,UnitName,UnitRate,RateType,IsDefault,Comment,unitprice From Belrator_PTypeUnits  where  PTypeID_ in (select TypeID from  ptype where ptype.TypeID=Belrator_PTypeUnits.PTypeID_ and   ptype.updatetag>" + ToSqlNumberPlain(strWhere) + ")");
             dt = SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
             return dt;
 

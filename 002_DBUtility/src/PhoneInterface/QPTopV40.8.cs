@@ -447,15 +447,5 @@ namespace DBUtility.PhoneInterface
             
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sbTemp.ToString(), dt);
 		}
-
-		/// <summary>
-		/// Doubles each single quote so the value can sit inside a '...' SQL literal, e.g. ab'c
-		/// becomes ab''c; null is returned as null. It only guards values that stay inside quotes
-		/// in the SQL text.
-		/// </summary>
-		private static string EscapeSqlLiteral(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
-		}
 	}
 }

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using DBUtility.PhoneInterface;
-using System.Data.SQLite;
 
 namespace DBUtility.PhoneInterface
 {
@@ -420,6 +419,15 @@ namespace DBUtility.PhoneInterface
                     break;
                 case "Belrator_BRight":
                     sqllitestr = "select Etypeid,RightID,RState,xiwamaxtime from Belrator_BRight;";
+                    break;
+                case "Ralmevel_BRight":
+                    sqllitestr = "select Etypeid,RightID,RState from Ralmevel_BRight;";
+                    break;
+                case "Ralmevel_PRight":
+                    sqllitestr = "select Etypeid,RightID,RState from Ralmevel_PRight;";
+                    break;
+                case "Ralmevel_KRight":
+                    sqllitestr = "select Etypeid,RightID,RState from Ralmevel_KRight;";
                     break;
                 case "Belrator_ARight":
                     sqllitestr = "select Etypeid,RightID,RState,xiwamaxtime from Belrator_ARight;";

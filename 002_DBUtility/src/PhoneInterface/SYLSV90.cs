@@ -1,5 +1,4 @@
 using System.Windows;
-using Aspose.Cells;
 using DBUtility.DBManager;
 using System.Security.Cryptography;
 

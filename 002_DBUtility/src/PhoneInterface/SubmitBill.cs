@@ -2,7 +2,6 @@ using DBUtility.DBManager;
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Web;

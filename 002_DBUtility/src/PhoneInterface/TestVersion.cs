@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web;
 
 using DBUtility.DBManager;
-using Aspose.Cells;
 
 
 

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Web;
 
 using DBUtility.DBManager;
-using Aspose.Cells;
 
 
 

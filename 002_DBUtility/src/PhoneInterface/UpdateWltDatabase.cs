@@ -1,13 +1,9 @@
 using System;
 using System.Data;
-using System.Data.SQLite;
 using System.IO;
 using DBUtility.SQLite;
 using System.Data.SqlClient;
-using Model.SQLite;
-using ICSharpCode.SharpZipLib;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.GZip;
 using System.Configuration;
 using DBUtility.DBManager;
 namespace DBUtility.PhoneInterface
@@ -296,6 +292,14 @@ namespace DBUtility.PhoneInterface
 			  DataTable dt = new DataTable();
 
 			  return SQLDBManger.getDbHelper(dbname).Query(sql).Tables[0];
+		}
+
+		/// <summary>
+		/// 获取商品的全部图片（GetImages 调用）
+		/// </summary>
+		public DataTable images(string EditionName, string DbName, string PtypeID_)
+		{
+			return GetPTypeImage(DbName, EditionName, PtypeID_, "0");
 		}
 
 		private static string SqlText(string value)

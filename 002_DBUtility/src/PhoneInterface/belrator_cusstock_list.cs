@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
             return SQLDBManger.getDbHelper(DbName).Exists(builder.ToString());
         }
 
-        public int Add(string DbName, Belrator_BillIndex_List model)
+        public int Add(string DbName, Model.Belrator_BillIndex_List model)
         {
             StringBuilder builder = new StringBuilder();
             StringBuilder builder2 = new StringBuilder();

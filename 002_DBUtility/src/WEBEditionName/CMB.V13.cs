@@ -11,7 +11,6 @@ using System.Xml.Serialization;
 using System.Data.SqlClient;
 using Model;
 using DBUtility;
-using System.Data.SQLite;
 using DBUtility.DBManager;
 
 namespace DBUtility.WEBEditionName
@@ -177,7 +176,7 @@ namespace DBUtility.WEBEditionName
         /// <returns>bool</returns>
         public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string DBName)
         {
-            string Sql = string.Format(@"update HttpPromoPtype set {0}='{1}' where typeId_='{2}'", SqlName(field), SqlText(value), SqlText(tyepid));
+            string Sql = string.Format(@"update HttpPromoPtype set {0}='{1}' where typeId_='{2}'", SqlTrimmedName(field), SqlText(value), SqlText(tyepid));
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(Sql) > 0;
         }
         /// <summary>
@@ -858,7 +857,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// 将列名以方括号限定并转义其中的右方括号
         /// </summary>
-        private static string SqlName(string value)
+        private static string SqlTrimmedName(string value)
         {
             return "[" + Convert.ToString(value).Trim().Replace("]", "]]") + "]";
         }

@@ -1,12 +1,8 @@
 using System.Data.SqlClient;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Data.OleDb;
 using System.Net.NetworkInformation;
-using System.Data.SQLite;
-using zlib;
 using System.Web;
 using System.Drawing.Imaging;
-using Aspose.Cells;
 
 namespace DBUtility.WEBEditionName
 {

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class CMBV13 : BaseWEBEditionName
+    public partial class CMBV13 : BaseWEBEditionName
     {
         /// <summary>
         /// 转义SQL字符串中的单引号

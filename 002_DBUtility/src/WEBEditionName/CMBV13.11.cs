@@ -9,21 +9,8 @@ namespace DBUtility.WEBEditionName
     /// 客户定制项目
     /// 如发现该项目新需求,请统一从这里继续添加
     /// </summary>
-    public class CMBV13 : BaseWEBEditionName
+    public partial class CMBV13 : BaseWEBEditionName
     {
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        /// <param name="value"></param>
-        /// <returns></returns>
-        private static string EscapeSql(string value)
-        {
-            // Doubles single quotes so the value can sit inside a quoted SQL literal: O'Neil
-            // becomes O''Neil. Null comes back as null, which string concatenation writes as
-            // nothing, giving ''.
-            return value == null ? value : value.Replace("'", "''");
-        }
-
         #region 客户进销存表
 
        

@@ -12,15 +12,6 @@ namespace DBUtility.WEBEditionName
     public partial class CMBV13 : BaseWEBEditionName
     {
         /// <summary>
-        /// Doubles single quotes so the value can sit inside a '...' literal; a null object becomes
-        /// an empty string. LIKE wildcards are not escaped.
-        /// </summary>
-        private static string SqlText(object value)
-        {
-            return Convert.ToString(value).Replace("'", "''");
-        }
-
-        /// <summary>
         /// Wraps a name as a bracketed identifier, doubling any ], e.g. a]b becomes [a]]b].
         /// </summary>
         private static string SqlName(string name)

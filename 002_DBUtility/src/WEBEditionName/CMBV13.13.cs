@@ -2,22 +2,13 @@ using Model;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SQLite;
 using System.Text;
 using System.Web;
-using DBUtility.SQLiteDBManager;
 using Model;
-using DBUtility.XML;
-using Model.MainPage;
 namespace DBUtility.WEBEditionName
 {
     public partial class CMBV13 : BaseWEBEditionName
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static string QuoteIdentifier(string name)
         {
             return name == null ? null : "[" + name.Replace("]", "]]") + "]";

@@ -6,13 +6,8 @@ using DBUtility.DBManager;
 
 namespace DBUtility.WEBEditionName
 {
-	public class CMBV13:BaseWEBEditionName
+	public partial class CMBV13:BaseWEBEditionName
 	{
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         #region Dealer_UserManage
         public override int InsertDealerUsers(DataTable dt, string DBName)
         {

@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
     /// flat DataTable with the newest first. Every query is built by joining strings, so each value
     /// placed inside a literal goes through SqlEscape.
     /// </summary>
-    public class CMBV13 : BaseWEBEditionName
+    public partial class CMBV13 : BaseWEBEditionName
     {
         /// <summary>
         /// Doubles each single quote so the value stays inside one '...' literal; for example, it's

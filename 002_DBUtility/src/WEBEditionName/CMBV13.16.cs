@@ -3,23 +3,14 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using DBUtility.DBManager;
-using System.Data.SQLite;
 
 namespace DBUtility.WEBEditionName
 {
     /// <summary>
     /// 智慧宝
     /// </summary>
-    public class CMBV13 : DBUtility.WEBEditionName.BaseWEBEditionName
+    public partial class CMBV13 : DBUtility.WEBEditionName.BaseWEBEditionName
     {
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// 获取图片详情 URL
         /// </summary>

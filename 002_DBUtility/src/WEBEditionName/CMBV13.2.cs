@@ -9,11 +9,6 @@ namespace DBUtility.WEBEditionName
 
     public partial class CMBV13 : BaseWEBEditionName
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override int ExistsRelationship(string ptypeid, string classid, string DBName)
         {
             StringBuilder strSql = new StringBuilder();

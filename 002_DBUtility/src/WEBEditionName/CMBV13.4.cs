@@ -6,13 +6,8 @@ using System.Linq;
 using System.Text;
 using DBUtility.DBManager;
 using System.Data.Common;
-using DBUtility.BusyType;
 namespace DBUtility.WEBEditionName {
-    public class CMBV13 : BaseWEBEditionName {
-        private static string SqlText(object value) {
-            return value == null ? string.Empty : value.ToString().Replace("'", "''");
-        }
-
+    public partial class CMBV13 : BaseWEBEditionName {
         public override DataTable GetAutoCheckInList(int page, int pagesize, ref int count, string DBName) {
             string countSql = @"SELECT COUNT(*) FROM Belrator_AutoSignSet left join belrator_user 
                                 on belrator_user.LoginID = Belrator_AutoSignSet.Loginid  and deleted = 0";

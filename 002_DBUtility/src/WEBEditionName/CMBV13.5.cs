@@ -5,7 +5,7 @@ using System.Data;
 using System.Text;
 namespace DBUtility.WEBEditionName
 {
-    public class CMBV13 : BaseWEBEditionName
+    public partial class CMBV13 : BaseWEBEditionName
     {
         #region 获取所有登录用户
         /// <summary>

@@ -8,7 +8,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 鎴愬氨椹冲畞
     /// </summary>
-     public class CMBV13 : BaseWEBEditionName
+     public partial class CMBV13 : BaseWEBEditionName
     {
         /// <summary>
         /// 涓€瑙ゅ紡锛氶€夋嫨鍖哄煙鍒嗙被

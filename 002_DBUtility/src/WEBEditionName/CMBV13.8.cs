@@ -8,7 +8,7 @@ using DBUtility.DBManager;
 
 namespace DBUtility.WEBEditionName
 {
-    public class CMBV13 : BaseWEBEditionName
+    public partial class CMBV13 : BaseWEBEditionName
      {
          private static string SqlText(string value)
          {

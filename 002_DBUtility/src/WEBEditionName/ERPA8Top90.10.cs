@@ -740,14 +740,6 @@ namespace DBUtility.WEBEditionName
       }
 
       /// <summary>
-      /// 转义SQL字符串中的单引号
-      /// </summary>
-      private static string SqlText(string value)
-      {
-          return value == null ? null : value.Replace("'", "''");
-      }
-
-      /// <summary>
       /// 将列名包在方括号中作为SQL标识符
       /// </summary>
       private static string SqlName(string name)

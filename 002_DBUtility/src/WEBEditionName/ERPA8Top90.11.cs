@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
 /// Promotion sync and device maintenance against the database named by DBName on each call. All SQL
 /// is built with string.Format, and text values pass through SqlText first.
 /// </summary>
-public class ERPA8Top90:BaseWEBEditionName
+public partial class ERPA8Top90:BaseWEBEditionName
 {
     public override bool EditSavePeriod(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename,
             string txtbfullname, string rsRemark, string billNid, string billnumberId,string LoginId,string DBName)
@@ -44,17 +44,6 @@ public class ERPA8Top90:BaseWEBEditionName
                                             SqlText(billnumberId),DBName);
         // True only if a Belrator_PromoRule row with this BillNumberID exists.
         return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sql1) > 0;
-    }
-    /// <summary>
-    /// 转义SQL字符串中的单引号
-    /// </summary>
-    /// <param name="value"></param>
-    /// <returns></returns>
-    private static string SqlText(string value)
-    {
-        // Only doubles single quotes. A null stays null, and string.Format writes a null argument
-        // as an empty string, so the quoted field becomes ''.
-        return value == null ? null : value.Replace("'", "''");
     }
     /// <summary>
     /// APP段-----活动投放商品(此方法使用)

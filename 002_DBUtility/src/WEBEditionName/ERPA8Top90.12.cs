@@ -9,7 +9,7 @@ using System.Linq;
 using System.Text;
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Top90 : BaseWEBEditionName
+    public partial class ERPA8Top90 : BaseWEBEditionName
     {
         public override DataTable GetPromoGive(string ptypeId, string strDateLD, string endDateLD, string strDateCX, string endDateCX, int pageSize, int page, ref int counts, string DBName)
         {
@@ -553,16 +553,6 @@ namespace DBUtility.WEBEditionName
                                               fullname='{4}',Typeid_='{5}',password='{6}',comment='{7}' 
                                                where loginid='{8}' and deleted='0'", SqlText(clientname), SqlText(clientid), SqlText(empname), SqlText(empid), SqlText(salname), SqlText(salid), SqlText(password), SqlText(comment), SqlText(LoginName)));
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        private static string SqlName(string name)
-        {
-            return "[" + (name ?? string.Empty).Replace("]", "]]") + "]";
         }
     }
 }

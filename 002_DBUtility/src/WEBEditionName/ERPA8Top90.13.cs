@@ -1,6 +1,6 @@
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Top90 : BaseWEBEditionName
+    public partial class ERPA8Top90 : BaseWEBEditionName
     {
         /// <summary>
         /// 获取权限列表
@@ -587,11 +587,6 @@ namespace DBUtility.WEBEditionName
             string sqlstr = string.Format(@"update Belrator_HttpBillindex_list set deleted='1' where BillId ='{0}';
                                          update Belrator_HttpBillindex set deleted='1' where BillId='{0}';", SqlText(billid));
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sqlstr) > 0;
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
     }

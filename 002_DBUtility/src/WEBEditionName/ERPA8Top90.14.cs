@@ -10,16 +10,8 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 标准版本的
     /// </summary>
-    public class ERPA8Top90 : BaseWEBEditionName
+    public partial class ERPA8Top90 : BaseWEBEditionName
     {
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// 索引表信息
         /// </summary>

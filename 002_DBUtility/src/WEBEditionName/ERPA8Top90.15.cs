@@ -11,17 +11,8 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     ///工作通语法A8产品
     /// </summary>
-    public class ERPA8Top90 : BaseWEBEditionName
+    public partial class ERPA8Top90 : BaseWEBEditionName
     {
-        /// <summary>
-        /// Doubles single quotes so a value can sit inside a quoted SQL literal. Null comes back as
-        /// null, which string concatenation turns into nothing.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         #region 获取客户事件列表
         /// <summary>
         ///  获取客户事件列表

@@ -4,11 +4,10 @@ using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
 using DBUtility.DBManager;
-using DBUtility.BaseDataInterface;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Top90 : BaseWEBEditionName
+    public partial class ERPA8Top90 : BaseWEBEditionName
     {
         private static string Literal(string value)
         {

@@ -6,7 +6,6 @@ using System.Text;
 using System.Data;
 using System.Data.Common;
 using DBUtility.DBManager;
-using Model.WebService;
 using Newtonsoft.Json.Linq;
 
 namespace DBUtility.WEBEditionName

@@ -8,7 +8,7 @@ using DBUtility.DBManager;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Top90 : BaseWEBEditionName
+    public partial class ERPA8Top90 : BaseWEBEditionName
     {
          #region
         public override DataTable GetCustomeresByLode(string strWhere,string DBName)

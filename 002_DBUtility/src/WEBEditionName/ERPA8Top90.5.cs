@@ -6,7 +6,7 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Top90 : BaseWEBEditionName
+    public partial class ERPA8Top90 : BaseWEBEditionName
     {
         #region 获取所有拜访计划 即销售方案
         /// <summary>

@@ -6,10 +6,9 @@ using System.Text;
 using System.Data;
 using DBUtility.DBManager;
 using Model;
-using DBUtility.ResponseModel;
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Top90 : BaseWEBEditionName
+    public partial class ERPA8Top90 : BaseWEBEditionName
     {
         /// <summary>
         /// Returns true when no settings row exists. Otherwise it tests whether the stored text

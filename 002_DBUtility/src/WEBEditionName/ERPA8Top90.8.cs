@@ -5,7 +5,6 @@ using System.Data;
 using Model;
 using System.Text;
 using System.Data.SqlClient;
-using System.Data.SQLite;
 using System.Web;
 using Newtonsoft.Json;
 
@@ -14,16 +13,8 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// A8+v9.0版本
     /// </summary>
-    public class ERPA8Top90 : BaseWEBEditionName
+    public partial class ERPA8Top90 : BaseWEBEditionName
     {
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         #region 机器注册
         /// <summary>
         /// 注册数据提交

@@ -1,5 +1,4 @@
 using DBUtility.DBManager;
-using Model.WEBEntityName;
 using System;
 using System.Collections.Generic;
 using System.Data;

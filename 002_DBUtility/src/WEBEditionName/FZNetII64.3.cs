@@ -2,13 +2,11 @@ using System;
 using System.Collections.Concurrent;
 using System.Data;
 using System.Data.Common;
-using System.Data.SQLite;
 using System.Text;
 using System.Security.Cryptography;
 using Microsoft.Win32;
 using DBUtility;
 using DBUtility.DBManager;
-using DBUtility.BelratorPrice;
 namespace DBUtility.WEBEditionName
 {
     public partial class FZNetII64 : BaseWEBEditionName

@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 飞藏接口
     /// </summary>
-    public class FZNetII64 : BaseWEBEditionName
+    public partial class FZNetII64 : BaseWEBEditionName
     {
         #region 区域管理
 

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
     /// string, 0 or true. Registration queries filter by Virtual. A non-empty name must match
     /// exactly. A null or empty name matches rows whose Virtual is NULL or ''.
     /// </summary>
-    public class FZNetII64 : BaseWEBEditionName
+    public partial class FZNetII64 : BaseWEBEditionName
     {
         /// <summary>
         /// 考勤统计列表

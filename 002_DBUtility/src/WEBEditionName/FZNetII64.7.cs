@@ -418,13 +418,13 @@ namespace DBUtility.WEBEditionName
         {
             // The column name is bracketed by EscapeSqlName and the value quoted by EscapeSqlText.
             // The match is on TypeId_ alone, across all bills.
-            string sql = string.Format(" update PromoPtype_List set {1}='{2}' where TypeId_='{0}';", EscapeSqlText(typeid), EscapeSqlName(fieldName), EscapeSqlText(fieldValue));
+            string sql = string.Format(" update PromoPtype_List set {1}='{2}' where TypeId_='{0}';", EscapeSqlText(typeid), EscapeSqlNameOrEmpty(fieldName), EscapeSqlText(fieldValue));
 
             // The second column is only updated when it has a non-empty value; both updates run in
             // one batch.
             if (!string.IsNullOrEmpty(fieldValue2))
             {
-                sql += string.Format(" update PromoPtype_List set {1}='{2}' where TypeId_='{0}';", EscapeSqlText(typeid), EscapeSqlName(fieldName2), EscapeSqlText(fieldValue2));
+                sql += string.Format(" update PromoPtype_List set {1}='{2}' where TypeId_='{0}';", EscapeSqlText(typeid), EscapeSqlNameOrEmpty(fieldName2), EscapeSqlText(fieldValue2));
             }
 
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sql) > 0;
@@ -814,7 +814,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// 转义SQL列名
         /// </summary>
-        private static string EscapeSqlName(string name)
+        private static string EscapeSqlNameOrEmpty(string name)
         {
             // Wraps the name in brackets and doubles any ']' so it stays one identifier; null
             // gives "[]".

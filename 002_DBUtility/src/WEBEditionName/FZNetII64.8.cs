@@ -6,14 +6,13 @@ using DBUtility;
 using DBUtility.DBManager;
 using System.Data.OleDb;
 using Microsoft.Win32;
-using System.Data.SQLite;
 
 namespace DBUtility.WEBEditionName
 {
     /// <summary>
     /// FZNetII64 版本
     /// </summary>
-    public class FZNetII64 : BaseWEBEditionName
+    public partial class FZNetII64 : BaseWEBEditionName
     {
         /// <summary>
         /// 转义SQL字符串值中的单引号
@@ -61,7 +60,7 @@ namespace DBUtility.WEBEditionName
             }
 
             //操作数据库
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             // All rows reach the database as one batch in a single call.
             return dbm.ExcueNoQuery(sb.ToString());
 
@@ -80,7 +79,7 @@ namespace DBUtility.WEBEditionName
             str.Append(" update  Belrator_DealersUser set   ETypeID_='" + SqlValue(id) + "',EFullName='" + SqlValue(name) + "',loginuserid='" + SqlValue(id) + "',loginusername='" + SqlValue(name) + "' where  loginuserid='' ");
 
             //操作数据库
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             return dbm.ExcueNoQuery(str.ToString());
         }
 
@@ -98,7 +97,7 @@ namespace DBUtility.WEBEditionName
             str.Append(" update  Belrator_DealersUser set   TypeID_='" + SqlValue(btypeid) + "',FullName='" + SqlValue(fullname) + "'  where TypeID_=''  AND SysType!='8' ");
 
             //操作数据库
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             return dbm.ExcueNoQuery(str.ToString());
         }
 
@@ -127,7 +126,7 @@ namespace DBUtility.WEBEditionName
                                                  SqlValue(clientname), SqlValue(clientid), SqlValue(empname), SqlValue(empid), SqlValue(salname), SqlValue(salid), SqlValue(password), SqlValue(comment), SqlValue(LoginName)));
 
             //操作数据库
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             return dbm.ExcueNoQuery(str.ToString());
         }
 
@@ -194,7 +193,7 @@ namespace DBUtility.WEBEditionName
             new SqlParameter("@EditionName",EditionName)
 	    };
 
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             // The procedure's outcome is not inspected, and the method returns 1 either way.
             dbm.IsRunProcedure("Belrator_DealersSetBaseRight", paras);
 
@@ -216,7 +215,7 @@ namespace DBUtility.WEBEditionName
             new SqlParameter("@EditionName",EditionName)
 	    };
 
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             dbm.IsRunProcedure("Belrator_DealersSetBaseRight", paras);
 
             return 1;
@@ -237,7 +236,7 @@ namespace DBUtility.WEBEditionName
             new SqlParameter("@EditionName",EditionName)
 	    };
 
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             dbm.IsRunProcedure("Belrator_DealersSetBaseRight", paras);
 
             return 1;
@@ -270,7 +269,7 @@ namespace DBUtility.WEBEditionName
             //插入添加新设置的信息 
             sb.Append(string.Format(@"insert into Belrator_DealersUserLimit(TypeID_,Sort,SortName,LimitType,LimitName,LimitValue,Deleted,Comment,Feld1,Feld2,Feld3,Feld4,Feld5)  select '{0}',Sort,SortName,LimitType,LimitName,LimitValue,Deleted,Comment,Feld1,Feld2,Feld3,Feld4,Feld5 from Belrator_DealersUserLimit WHERE TypeID_='{1}'"
                 , SqlValue(loginid), SqlValue(fromid)));
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             return dbm.ExcueNoQuery(sb.ToString());
         }
 
@@ -289,7 +288,7 @@ namespace DBUtility.WEBEditionName
                       string.Format(@"insert into Belrator_DealersSRight (etypeid,rightid,rstate,xiwamaxtime) select '{0}',rightid,rstate,'{1}' from Belrator_DealersSRight where etypeid='{2}'; ", SqlValue(loginid), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), SqlValue(fromid)) +
                       string.Format(@"insert into Belrator_DealersARight (etypeid,rightid,rstate,xiwamaxtime) select '{0}',rightid,rstate,'{1}' from Belrator_DealersARight where etypeid='{2}'; ", SqlValue(loginid), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), SqlValue(fromid)) +
                        string.Format(@"insert into Belrator_DealersPRight (etypeid,rightid,rstate,xiwamaxtime) select '{0}',rightid,rstate,'{1}' from Belrator_DealersPRight where etypeid='{2}';", SqlValue(loginid), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), SqlValue(fromid)));
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             //操作数据库
             return dbm.ExcueNoQuery(sb.ToString());
         }
@@ -307,7 +306,7 @@ namespace DBUtility.WEBEditionName
             sb.Append(
                string.Format(@" delete from Belrator_UserPriceLimit where loginid = '{0}';", SqlValue(loginid)) +
                string.Format(@"  insert into Belrator_UserPriceLimit (loginid,pricetype,fullname) select '{0}',pricetype,fullname from Belrator_UserPriceLimit where loginid='{1}';", SqlValue(loginid), SqlValue(fromid)));
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             //操作数据库
             return dbm.ExcueNoQuery(sb.ToString());
         }
@@ -324,7 +323,7 @@ namespace DBUtility.WEBEditionName
             // Only changes an existing limit row. An unknown limittype affects zero rows and adds
             // nothing.
             sb.Append(string.Format(@" update Belrator_DealersUserLimit set limitvalue='{0}' where typeid_='{1}' and limittype='{2}';", SqlValue(limitvalue), SqlValue(userid), SqlValue(limittype)));
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             //操作数据库
             return dbm.ExcueNoQuery(sb.ToString());
         }
@@ -394,7 +393,7 @@ namespace DBUtility.WEBEditionName
             // "1=1" lets the filter, which always starts with AND or is blank, be appended
             // unchanged.
             countStr.Append("SELECT COUNT(*) FROM BELRATOR_DEALERSNOTICE WHERE 1=1" + sbWhere);
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             object obj = dbm.GetFirstCell(countStr.ToString());
             // COUNT(*) yields an SQL int, which arrives as a boxed Int32, so this unboxing cast
             // matches it exactly.
@@ -419,7 +418,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("INSERT INTO BELRATOR_DEALERSNOTICE(NOTICEID,LOGINID,CREATETIME,BEGINDATE,ENDDATE,NOTICETITLE,NOTICECONTENT,IMAGE,XIWAMAXTIME) VALUES('" + SqlValue(noticeid) + "','" + SqlValue(loginid) + "','" + SqlValue(createtime) + "','" + SqlValue(begindate) + "','" + SqlValue(enddate) + "','" + SqlValue(title) + "','" + SqlValue(content) + "','" + SqlValue(imageBytes) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')");
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             return dbm.ExcueNoQuery(strSql.ToString());
         }
         /// <summary>
@@ -439,7 +438,7 @@ namespace DBUtility.WEBEditionName
                     strSql.Append("UPDATE BELRATOR_DEALERSNOTICE  SET LOGINID='" + SqlValue(loginid) + "',BEGINDATE='" + SqlValue(begindate) + "',ENDDATE='" + SqlValue(enddate) + "',NOTICETITLE='" + SqlValue(title) + "',NOTICECONTENT='" + SqlValue(content)
                         + "',IMAGE=NULL,XIWAMAXTIME='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE NOTICEID='" + SqlValue(noticeid) + "'");
                     //操作数据库
-                    DbHelper dbm1 = SQLDBManger.getDbHelper(DBName);
+                    DbHelperSQL dbm1 = SQLDBManger.getDbHelper(DBName);
                     return dbm1.ExcueNoQuery(strSql.ToString());
                 }
                 //替换新图片
@@ -448,7 +447,7 @@ namespace DBUtility.WEBEditionName
                     strSql.Append("UPDATE BELRATOR_DEALERSNOTICE  SET LOGINID='" + SqlValue(loginid) + "',BEGINDATE='" + SqlValue(begindate) + "',ENDDATE='" + SqlValue(enddate) + "',NOTICETITLE='" + SqlValue(title) + "',NOTICECONTENT='" + SqlValue(content)
                         + "',XIWAMAXTIME='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',IMAGE='" + SqlValue(imageBytes) + "' WHERE NOTICEID='" + SqlValue(noticeid) + "'");
                     //操作数据库
-                    DbHelper dbm2 = SQLDBManger.getDbHelper(DBName);
+                    DbHelperSQL dbm2 = SQLDBManger.getDbHelper(DBName);
                     return dbm2.ExcueNoQuery(strSql.ToString());
                 }
             }
@@ -457,7 +456,7 @@ namespace DBUtility.WEBEditionName
             {
                 strSql.Append("UPDATE BELRATOR_DEALERSNOTICE  SET LOGINID='" + SqlValue(loginid) + "',BEGINDATE='" + SqlValue(begindate) + "',ENDDATE='" + SqlValue(enddate) + "',NOTICETITLE='" + SqlValue(title) + "',NOTICECONTENT='" + SqlValue(content)
                      + "',IMAGE='" + SqlValue(imageBytes) + "',XIWAMAXTIME='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE NOTICEID='" + SqlValue(noticeid) + "'");
-                DbHelper dbm3 = SQLDBManger.getDbHelper(DBName);
+                DbHelperSQL dbm3 = SQLDBManger.getDbHelper(DBName);
                 return dbm3.ExcueNoQuery(strSql.ToString());
             }
 
@@ -475,7 +474,7 @@ namespace DBUtility.WEBEditionName
 
 
             //操作数据库
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             return dbm.ExcueNoQuery(strSql.ToString());
 
         }
@@ -491,7 +490,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append("SELECT * FROM Belrator_DealersNotice WHERE NOTICEID='" + SqlValue(noticeid) + "'");
 
             //操作数据库
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             return dbm.Query(strSql.ToString()).Tables[0];
         }
 
@@ -506,7 +505,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             strSql.Append("DELETE FROM Belrator_DealersNotice WHERE NOTICEID='" + SqlValue(noticeid) + "'");
             //操作数据库
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             return dbm.ExcueNoQuery(strSql.ToString());
         }
 
@@ -531,7 +530,7 @@ namespace DBUtility.WEBEditionName
                                         from  belrator_userkaoqin where LoginID='{0}'  and SignType='{1}' and Image2!=''  and Date='{2}' ORDER BY loginid,src DESC;"
                                         , SqlValue(loginID), SqlValue(aFlag), SqlValue(aQDate));
 
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
 
             return dbm.Query(strWhere).Tables[0];
         }
@@ -572,7 +571,7 @@ namespace DBUtility.WEBEditionName
             string sqlwhere = string.Format(@"update Belrator_HttpBillindex_list set deleted='1' where BillId ='{0}';
                                          update Belrator_HttpBillindex set deleted='1' where BillId='{0}';", SqlValue(billid));
             //操作数据库
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             return dbm.ExcueNoQuery(sqlwhere) > 0;
         }
 
@@ -619,7 +618,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string saveParidType = string.Format(@"select typeId from btype where {0}", sql);
-            DbHelper dbm2 = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm2 = SQLDBManger.getDbHelper(DBName);
             DataTable dt = dbm2.Query(saveParidType).Tables[0];
             //如果存在选中的门店
             if (dt != null && dt.Rows.Count > 0)
@@ -637,7 +636,7 @@ namespace DBUtility.WEBEditionName
                                                 select '{3}',Ptypeid,httpprice,httpqty,comment,deleted,isstop,'{2}' 
                                                 from Belrator_HttpBillindex_list where BillId='{0}'", SqlValue(billNid), SqlValue(item["typeId"].ToString()), DateTime.Now, CreateNewID());
 
-                    DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+                    DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
                     dbm.ExcueNoQuery(copyql);
                 }
             }
@@ -654,7 +653,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder str = new StringBuilder();
             string sql = "Select Count(*) From sysobjects where name='HttpPromoPtype'";
-            DbHelper dbm3 = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm3 = SQLDBManger.getDbHelper(DBName);
             // The table counts as present when exactly one sysobjects row has this name, and then
             // nothing is created.
             if (dbm3.GetFirstCell(sql).ToString() == "1")
@@ -678,7 +677,7 @@ namespace DBUtility.WEBEditionName
           .Append(" [TypeId_]  [varchar] (100) default '' );  ");
 
             //操作数据库
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             dbm.ExcueNoQuery(str.ToString());
             return true;
         }
@@ -718,7 +717,7 @@ namespace DBUtility.WEBEditionName
                 string valuesSql = string.Format("select '{1}',FullName,UserCode,typeId,case when recPrice is not null then recPrice else '0.00' end,'0','' from ptype where {0}", sql, SqlValue(billNid));
                 string saveParidType = string.Format(@"insert into HttpPromoPtype(BillNumberID,TypeName,UserCode,TypeId_,Price,qty,Comment) {0}", valuesSql);
                 //操作数据库
-                DbHelper dbm4 = SQLDBManger.getDbHelper(DBName);
+                DbHelperSQL dbm4 = SQLDBManger.getDbHelper(DBName);
                 dbm4.ExcueNoQuery(saveParidType);
                 return true;
             }
@@ -745,7 +744,7 @@ namespace DBUtility.WEBEditionName
             // Writes the same price and quantity to every product row of the bill.
             string strsql = string.Format(@"update HttpPromoPtype set qty='{0}' , price='{1}' where billnumberid='{2}'", SqlValue(qty), SqlValue(price), SqlValue(billNid));
             //操作数据库
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             return dbm.ExcueNoQuery(strsql) > 0;
         }
 
@@ -758,7 +757,7 @@ namespace DBUtility.WEBEditionName
             // held in the table.
             string sqlwhere = string.Format(@"update HttpPromoPtype set {0}='{1}' where typeId_='{2}'", SqlName(field), SqlValue(value), SqlValue(tyepid));
             //操作数据库
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             return dbm.ExcueNoQuery(sqlwhere) > 0;
         }
 
@@ -772,7 +771,7 @@ namespace DBUtility.WEBEditionName
             string sqlwhere = string.Format(@"select COUNT(*)  from HttpPromoPtype 
                                     where BillNumberID='{0}' AND (CAST(Price as float) <=0 or CAST(qty as int)<=0)", SqlValue(billnumberId));
             //操作数据库
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             // True when at least one product row of the bill has a price or quantity of zero or
             // less.
             return Convert.ToInt32(dbm.GetFirstCell(sqlwhere)) > 0;
@@ -813,7 +812,7 @@ namespace DBUtility.WEBEditionName
                                         select BillId,PTypeid,httpprice,httpqty,comment from Belrator_HttpBillindex_list where BillId='{0}' and deleted='0'
                                         )t left join ptype p on p.typeId=t.PTypeid ", SqlValue(billNid));
             //操作数据库
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             return dbm.ExcueNoQuery(sql) > 0;
         }
 
@@ -826,7 +825,7 @@ namespace DBUtility.WEBEditionName
             // Removes one product from one bill only.
             string sqlwhere = string.Format(@"delete HttpPromoPtype where BillNumberID='{0}' and TypeId_='{1}'", SqlValue(billnid), SqlValue(typeid));
             //操作数据库
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             return dbm.ExcueNoQuery(sqlwhere) > 0;
         }
 
@@ -840,7 +839,7 @@ namespace DBUtility.WEBEditionName
             string sqlquery = string.Format(@"IF  EXISTS (SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(N'HttpPromoPtype') AND type in (N'U'))
                                                 delete HttpPromoPtype");
             //操作数据库
-            DbHelper dbm = SQLDBManger.getDbHelper(DBName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             //操作数据库
             if (dbm.ExcueNoQuery(sqlquery) <= 0)
             {
@@ -870,7 +869,7 @@ namespace DBUtility.WEBEditionName
         {
             // Matches any object with this name, whatever its type.
             string sql = "Select Name From sysobjects where name='Belrator_DealersData'";
-            DbHelper dbm = SQLDBManger.getDbHelper(DbName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DbName);
             if (dbm.Query(sql).Tables[0].Rows.Count > 0)
             {
                 return true;
@@ -936,7 +935,7 @@ namespace DBUtility.WEBEditionName
             // The Virtual filter is wrapped in parentheses because its blank branch contains OR,
             // which would otherwise escape the RegisterUniqueID condition.
             string strWhere = " update belrator_DealersImieInfo set Cusercode='" + SqlValue(Cusercode) + "',Company='" + SqlValue(Company) + "',Sheng='" + SqlValue(Sheng) + "',Shi='" + SqlValue(Shi) + "',RegisterType='" + SqlValue(RegisterType) + "',Person='" + SqlValue(Person) + "', Tel='" + SqlValue(Tel) + "',Usercount='" + SqlValue(Usercount) + "',Payfor='" + SqlValue(Payfor) + "',banben='" + SqlValue(banben) + "' where RegisterUniqueID='" + SqlValue(id) + "' and (" + VirualName + ") ";
-            DbHelper dbm = SQLDBManger.getDbHelper(DbName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DbName);
             // Zero matched rows still counts as success. Only a negative result gives false.
             if (dbm.ExcueNoQuery(strWhere) < 0)
             {
@@ -981,7 +980,7 @@ namespace DBUtility.WEBEditionName
             bool msg = false;
             //判断是否有相同的可用的电脑编号
             string sqlQueryNum = " select count(*) num from belrator_DealersImieInfo   where RegisterUniqueID='" + SqlValue(uniqueid) + "' and IsStop='0' ";
-            DbHelper dbm = SQLDBManger.getDbHelper(DbName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DbName);
             DataTable dt = dbm.Query(sqlQueryNum).Tables[0];
             //如果有
             if (dt.Rows.Count > 0)
@@ -1093,7 +1092,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append(" where pchardwareinfo='" + SqlValue(Convert.ToString(model.Pchardware)) + "'  " + VirualName);
 
 
-            DbHelper dbm = SQLDBManger.getDbHelper(DbName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DbName);
             if (dbm.ExcueNoQuery(strSql.ToString()) > 0)
             {
                 return true;
@@ -1125,7 +1124,7 @@ namespace DBUtility.WEBEditionName
             // drop those rows.
             string sql = "select count(*) from Belrator_DealersRegisterUser where (deleted!='1' or deleted is null) " + VirualName + " ;";
 
-            DbHelper dbm = SQLDBManger.getDbHelper(DbName);
+            DbHelperSQL dbm = SQLDBManger.getDbHelper(DbName);
 
             // COUNT(*) always returns exactly one row, so Rows[0] exists.
             return int.Parse(dbm.Query(sql).Tables[0].Rows[0][0].ToString());

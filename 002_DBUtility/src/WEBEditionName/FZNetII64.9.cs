@@ -9,7 +9,7 @@ using DBUtility.DBManager;
 namespace DBUtility.WEBEditionName
 {
     //19张：FZNET II  64分
-    public class FZNetII64 : BaseWEBEditionName
+    public partial class FZNetII64 : BaseWEBEditionName
     {
         /// <summary>
         /// Doubles single quotes so a value cannot close the quoted SQL literal it is placed in:

@@ -6,7 +6,7 @@ using DBUtility.DBManager;
 
 namespace DBUtility.WEBEditionName
 {
-    public class FZNetII64 : BaseWEBEditionName
+    public partial class FZNetII64 : BaseWEBEditionName
     {
         private static string Esc(string value)
         {

@@ -815,15 +815,5 @@ namespace DBUtility.WEBEditionName
         }
         #endregion
 
-        /// <summary>
-        /// 转义SQL字符串值中的单引号
-        /// </summary>
-        /// <param name="value"></param>
-        /// <returns></returns>
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
     }
 }

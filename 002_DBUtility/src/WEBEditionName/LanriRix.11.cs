@@ -8,18 +8,8 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 其他客户个性工程
     /// </summary>
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        /// <param name="value">要拼入SQL的值</param>
-        /// <returns>转义后的值</returns>
-        private static string SqlEscape(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         #region 客户地图查询
         /// <summary>
         /// 获取客户列表数据
@@ -93,7 +83,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="page">页码</param>
         /// <param name="count">返回的总记录</param>
         /// <param name="DBName">连接数据的字符串</param>
-        public override DataTable GetContent(string loginId, string cusname, string nub, int pageSize, int page, out int count, string DBName)
+        public override DataTable GetContent(string loginId, string cusname, string nub, int pageSize, int page, ref int count, string DBName)
         {
             string countionStr = "";
             #region   生成查询条件
@@ -145,7 +135,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="count">记录总数</param>
         /// <param name="DBName">连接数据的字符串</param>
         /// <returns>客户乐扫流金额列表</returns>
-        public override DataTable GetCustomerCard(string begindate, string enddate, string btypeid, string loginid, int pageSize, int page, out int count, string DBName)
+        public override DataTable GetCustomerCard(string begindate, string enddate, string btypeid, string loginid, int pageSize, int page, ref int count, string DBName)
         {
             string countionStr = "";
             if (!string.IsNullOrEmpty(btypeid))
@@ -182,7 +172,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="dtTitle">客户产品类表</param>
         /// <param name="DBName">连接数据的字符串</param>
         /// <returns>新的客户产品统计表</returns>
-        public override DataTable GetCustomerCardStat(string contion, out DataTable dtTitle, string DBName)
+        public override DataTable GetCustomerCardStat(string contion, ref DataTable dtTitle, string DBName)
         {
             StringBuilder str = new StringBuilder();
             string str_s = "Select Count(*) From sysobjects where name='BtypeCardCount'";
@@ -271,7 +261,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="page">页码</param>
         /// <param name="count">总条数</param>
         /// <param name="DBName">连接数据的字符串</param>
-        public override DataTable GetDetails(string billnumberid, int pageSize, int page, out int count, string DBName)
+        public override DataTable GetDetails(string billnumberid, int pageSize, int page, ref int count, string DBName)
         {
 
             string strSql = @" select top " + pageSize + " ptypename,ptypeid,qty,comment from   Belrator_BtypeCardBillindex_list  where ptypeid not in (select top " + page + " ptypeid from Belrator_BtypeCardBillindex_list where Billnumberid = '" + SqlEscape(billnumberid) + "') and  Billnumberid ='" + SqlEscape(billnumberid) + "' ";
@@ -295,7 +285,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="pIndex">页码</param>
         /// <param name="recordCount">总条数</param>
         /// <param name="DBName">连接数据的字符串</param>
-        public override DataTable GetBillListData(string btypeid, string loginid, int pageSize, int pIndex, out int recordCount, string DBName)
+        public override DataTable GetBillListData(string btypeid, string loginid, int pageSize, int pIndex, ref int recordCount, string DBName)
         {
             string countionStr = "";
 
@@ -495,7 +485,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="count">总条数(总页数)</param>
         /// <param name="DBName">连接数据库的字符串</param>
         /// <returns>DataTable</returns>
-        public override DataTable GetPtypeStock(string StartTime, string EndTime, string cusid, string empid, int pageSize, int page, out int count, string DBName)
+        public override DataTable GetPtypeStock(string StartTime, string EndTime, string cusid, string empid, int pageSize, int page, ref int count, string DBName)
         {
 
             StringBuilder sb = new StringBuilder();

@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
     /// pass through EscapeSql before being placed between quotes, and page sizes and counts are
     /// formatted in directly.
     /// </summary>
-    public class LanriRix :BaseWEBEditionName
+    public partial class LanriRix :BaseWEBEditionName
     {
         /// <summary>
         /// 转义SQL字符串中的单引号

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
-using DBUtility.SQLHelper;
 using System.Data;
 using System.Data.OleDb;
-using System.Data.SQLite;
 using DBUtility.DBManager;
 
 namespace DBUtility.WEBEditionName
@@ -16,13 +14,6 @@ namespace DBUtility.WEBEditionName
     /// </summary>
     public partial class LanriRix : BaseWEBEditionName
     {
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
         /// <summary>
         /// 以方括号引用SQL标识符
         /// </summary>

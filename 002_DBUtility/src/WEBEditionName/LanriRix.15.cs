@@ -33,11 +33,6 @@ namespace DBUtility.WEBEditionName
              return flage;
           }  
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override string IsDealerUserPower(string DBName)
         {
             string sql = "  Select COUNT(*) From Belrator_DealersSysdata where TypeName='UserPower' and TypeValues='是'";

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
          #region 删除通知公告
         /// <summary>

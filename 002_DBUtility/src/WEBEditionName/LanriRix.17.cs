@@ -8,7 +8,7 @@ using DBUtility.DBManager;
 
 namespace DBUtility.WEBEditionName
 {
-   public class LanriRix: BaseWEBEditionName
+   public partial class LanriRix: BaseWEBEditionName
     {
         /// <summary>
         ///根据客户信息查询出的图片列表
@@ -477,14 +477,6 @@ namespace DBUtility.WEBEditionName
             }
             string SQLSTRING = "  SELECT  REPLACE(imgin,'\\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + CAST + ",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list  l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and SUBSTRING(u.billdate,0,11)  ='" + Esc(Date) + "'   group by ImgIn,l.COMMENT,t.Typename,s.LoginName,u.etypeid,l.times,u.billdate   ORDER BY billdate DESC , imgin  ";
             return SQLDBManger.getDbHelper(DbName).Query(SQLSTRING).Tables[0];
-        }
-
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string Esc(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

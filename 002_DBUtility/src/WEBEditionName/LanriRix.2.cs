@@ -1,16 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Model.WEBEditionName;
 using DBUtility.DBManager;
 using System.Data;
-using Model.Extend;
 using System.Data.SqlClient;
-using Model.GhzFartLib;
 using System.Data.OleDb;
-using System.Data.SQLite;
 using System.Web;
-using DBUtility.DBEcology;
 using System.Linq;
 
 namespace DBUtility.WEBEditionName

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
     /// SQL Server queries for the web edition. Each method builds SQL text and runs it through the
     /// helper for the named database.
     /// </summary>
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         /// <summary>
         /// Doubles single quotes so the value can sit inside a '...' literal. A null stays null,

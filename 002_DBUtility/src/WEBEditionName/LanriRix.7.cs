@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
 	///<summary>
 	///拜访计划接口类
 	///</summary>
-	public class LanriRix : BaseWEBEditionName
+	public partial class LanriRix : BaseWEBEditionName
 	{
 		#region 访销计划
         /// <summary>

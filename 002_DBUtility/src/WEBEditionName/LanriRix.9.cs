@@ -2,13 +2,8 @@ using System;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix: BaseWEBEditionName
+    public partial class LanriRix: BaseWEBEditionName
     {
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// 获取考勤统计
         /// </summary>

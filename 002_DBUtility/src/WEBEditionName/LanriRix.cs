@@ -4,7 +4,6 @@ using System.Linq;
 
 using System.Text;
 using DBUtility.DBManager;
-using DBUtility.Tools;
 using System.Data;
 using System.Security;
 using Model;

@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
     /// SQLDBManger.getDbHelper. Register data is scoped by the Virtual column, where NULL or '' is
     /// the default scope.
     /// </summary>
-    public class PELTEZA : BaseWEBEditionName
+    public partial class PELTEZA : BaseWEBEditionName
     {
         /// <summary>
         /// Doubles single quotes so the value can sit inside a quoted SQL literal: O'Neil becomes

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Web;
-using System.Data.SQLite;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Linq;

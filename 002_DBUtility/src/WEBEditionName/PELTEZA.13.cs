@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
    /// Overrides of BaseWEBEditionName data access. Every method takes the database name and builds
    /// its SQL as text, passing quoted values through SqlText.
    /// </summary>
-   public class PELTEZA:BaseWEBEditionName
+   public partial class PELTEZA:BaseWEBEditionName
     {
         #region 评分项 
         /// <summary>
@@ -693,16 +693,5 @@ namespace DBUtility.WEBEditionName
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(wherewhere).Tables[0];
         }
         #endregion
-
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            // Doubles single quotes so a value can sit inside '...': it's becomes it''s. A null
-            // stays null, and null concatenates as an empty string, so a null argument ends up
-            // compared with ''.
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -11,18 +11,8 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// BJII74工厂版后台WEB方法实现类
     /// </summary>
-    public class PELTEZA : BaseWEBEditionName 
+    public partial class PELTEZA : BaseWEBEditionName 
     {
-        /// <summary>
-        /// 转义SQL文本中的单引号
-        /// </summary>
-        /// <param name="value">原始值</param>
-        /// <returns>string</returns>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// 转义SQL字段名
         /// </summary>

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class PELTEZA:BaseWEBEditionName
+    public partial class PELTEZA:BaseWEBEditionName
     {
 
         /// <summary>

@@ -6,25 +6,14 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using System.Text;
-using Aspose.Cells;
 namespace DBUtility.WEBEditionName
 {
     /// <summary>
     /// Each method builds its SQL by text concatenation for the database named by DbName, so every
     /// caller-supplied value must go through SqlText before it is embedded.
     /// </summary>
-    public class PELTEZA : BaseWEBEditionName
+    public partial class PELTEZA : BaseWEBEditionName
     {
-        /// <summary>
-        /// Doubles each single quote so the value can sit inside a '...' literal, for example
-        /// O'Neil becomes O''Neil. A null stays null, and C# concatenation then adds nothing for
-        /// it.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// 获取按类型分类图片
         /// </summary>

@@ -8,16 +8,8 @@ using System.Data.SqlClient;
 
 namespace DBUtility.WEBEditionName
 {
-    public class PELTEZA : BaseWEBEditionName
+    public partial class PELTEZA : BaseWEBEditionName
     {
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         #region 商品标签
         /// <summary>
         /// 删除商品标签

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.WEBEditionName
 {
-    public class PELTEZA : BaseWEBEditionName
+    public partial class PELTEZA : BaseWEBEditionName
     {
         private static string SafeSql(string value)
         {

@@ -785,16 +785,6 @@ namespace DBUtility.WEBEditionName
         #endregion
 
         /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        /// <param name="value">原始值</param>
-        /// <returns>可放入单引号内的值</returns>
-        private static string SafeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// 将数值字符串转换为SQL数值文本
         /// </summary>
         /// <param name="value">原始值</param>

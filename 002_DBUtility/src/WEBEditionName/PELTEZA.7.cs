@@ -7,13 +7,8 @@ using DBUtility.DBManager;
 
 namespace DBUtility.WEBEditionName
 {
-    public class PELTEZA : BaseWEBEditionName
+    public partial class PELTEZA : BaseWEBEditionName
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override System.Data.DataTable GetCallPlanningDetailList(int page, int pagesize, ref int count, string loginid, string date, string DBName)
         {
             string strsql = string.Format(@"SELECT COUNT(*) FROM BELRATOR_EMBAICUSPLAN BILLINDEX         

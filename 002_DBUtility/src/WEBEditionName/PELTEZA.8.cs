@@ -1,7 +1,6 @@
 using DBUtility.DBManager;
 using System;
 using System.Data;
-using System.Data.SQLite;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Web;
@@ -11,7 +10,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 企发百加二十四版本
     /// </summary>
-    public class PELTEZA : BaseWEBEditionName
+    public partial class PELTEZA : BaseWEBEditionName
     {
         public override bool SaveUserConfiguration(string DefaultStock, string UsePriceTrack, string IfNewDataUpdate, string DefaultPriceWay, string Defaultpriceset,
                 string UserPower, string StockStandards, string IsDefaultPrice, string DBName)

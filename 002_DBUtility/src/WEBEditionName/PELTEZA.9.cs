@@ -11,17 +11,8 @@ using System.Web;
 
 namespace DBUtility.WEBEditionName
 {
-    public class PELTEZA : BaseWEBEditionName
+    public partial class PELTEZA : BaseWEBEditionName
     {
-        /// <summary>
-        /// Doubles single quotes so the value can sit inside a T-SQL string literal; null is
-        /// returned as null.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         #region 考勤统计
         /// <summary>
         /// Builds the monthly attendance grid: one row per employee, a mark per day, and totals.

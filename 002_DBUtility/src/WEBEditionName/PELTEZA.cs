@@ -8,7 +8,7 @@ namespace DBUtility.WEBEditionName
 	/// <summary>
 	/// QFBJ白酒批发
 	/// </summary>
-	public class PELTEZA : BaseWEBEditionName
+	public partial class PELTEZA : BaseWEBEditionName
 	{
 		/// <summary>
 		/// 转义SQL字符串中的单引号

@@ -698,16 +698,6 @@ namespace DBUtility.WEBEditionName
         #endregion
 
         /// <summary>
-        /// Doubles single quotes, so the result is only valid inside a quoted SQL literal, for
-        /// example a'b becomes a''b. A null input stays null, and string.Format writes it as empty
-        /// text.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// Allows only ASCII letters, digits and underscores, and the name may not start with a
         /// digit.
         /// </summary>

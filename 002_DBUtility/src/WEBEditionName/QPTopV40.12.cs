@@ -12,16 +12,8 @@ using System.Web;
 
 namespace DBUtility.WEBEditionName
 {
-    public class QPTopV40 : BaseWEBEditionName
+    public partial class QPTopV40 : BaseWEBEditionName
     {
-
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         /// <summary>
         /// 得到考勤信息

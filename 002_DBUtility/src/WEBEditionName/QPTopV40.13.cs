@@ -10,13 +10,8 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 群拼通V40系统(群拼通电商系统)
     /// </summary>
-    public class QPTopV40 : BaseWEBEditionName
+    public partial class QPTopV40 : BaseWEBEditionName
     {
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         #region 经销商权限设置 2015-7-12AV
         public override DataTable GetDealerBankSelector(string typeId, string UserId, string aparidd, string DBName)
         {
@@ -305,7 +300,7 @@ namespace DBUtility.WEBEditionName
             return SQLDBManger.getDbHelper(DBName).Query(uSql.ToString()).Tables[0];
         }
         //2017-5-20BaseWEB 经销商公告信息List
-        public override DataTable DealersNoticesList(int page, int pagesize, out int count, string begindate, string enddate, string title, string DBName)
+        public override DataTable DealersNoticesList(int page, int pagesize, ref int count, string begindate, string enddate, string title, string DBName)
         {
             begindate = SqlText(begindate);
             enddate = SqlText(enddate);
@@ -447,7 +442,7 @@ namespace DBUtility.WEBEditionName
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sql) > 0;
         }
 
-        public override DataTable GetHttpBillindex(string btypeid, string date, string endate, int pageSize, int page, out int count, string DBName)
+        public override DataTable GetHttpBillindex(string btypeid, string date, string endate, int pageSize, int page, ref int count, string DBName)
         {
             string where=string.Empty;
             if (!string.IsNullOrEmpty(btypeid))

@@ -6,7 +6,7 @@ namespace DBUtility.WEBEditionName
     using System.Text;
     using System.Data;
 
-    public class QPTopV40:BaseWEBEditionName
+    public partial class QPTopV40:BaseWEBEditionName
     {
         /// <summary>
         /// 创建

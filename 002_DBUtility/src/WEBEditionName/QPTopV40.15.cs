@@ -11,16 +11,8 @@ namespace DBUtility.WEBEditionName
     /// Reads and updates the visit-photo tables. The grouped listings build the temporary work
     /// table Upimage in the target database.
     /// </summary>
-    public class QPTopV40 : BaseWEBEditionName
+    public partial class QPTopV40 : BaseWEBEditionName
     {
-       //转义SQL字符串中的单引号
-       private static string SqlText(string value)
-       {
-           // A null input stays null. When it is concatenated into a literal it becomes empty
-           // text, so '...' + null + '...' yields ''.
-           return value == null ? null : value.Replace("'", "''");
-       }
-
        /// <summary>
        /// Lists an employee's non-deleted photos grouped by truncated billdate. It returns one
        /// model per group, each holding that group's images. dateType "today" groups by day, and

@@ -757,13 +757,5 @@ namespace DBUtility.WEBEditionName
                 return 0;
             }
         }
-
-        /// <summary>
-        /// 转义SQL字符串常量中的单引号
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -6,16 +6,8 @@ using DBUtility.DBManager;
 using System.Text;
 namespace DBUtility.WEBEditionName
 {
-    public class QPTopV40 : BaseWEBEditionName
+    public partial class QPTopV40 : BaseWEBEditionName
     {
-        /// <summary>
-        /// 转义SQL文本值中的单引号
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// 将数值参数规范化,非数值时返回NULL
         /// </summary>

@@ -11,7 +11,7 @@ using System.Linq.Expressions;
 
 namespace DBUtility.WEBEditionName
 {
-    public class QPTopV40 : BaseWEBEditionName
+    public partial class QPTopV40 : BaseWEBEditionName
     {
         private static string EscapeSqlValue(string value)
         {

@@ -8,11 +8,6 @@ namespace DBUtility.WEBEditionName
 {
     public partial class QPTopV40 : BaseWEBEditionName
     {
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         #region 树
 
         public override DataTable GetStoreBack(int pagesize, int page, string parid, string DBName)

@@ -4,8 +4,6 @@ using System.Data;
 using System.Collections;
 using DBUtility.DBManager;
 using System.Text;
-using System.Data.SQLite;
-using Aspose.Cells;
 using Model;
 
 namespace DBUtility.WEBEditionName

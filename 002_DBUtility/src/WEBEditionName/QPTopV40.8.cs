@@ -7,7 +7,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 数据访问类:Customer
     /// </summary>
-    public class QPTopV40 : BaseWEBEditionName
+    public partial class QPTopV40 : BaseWEBEditionName
     {
         /// <summary>
         /// 转义SQL字符串中的单引号

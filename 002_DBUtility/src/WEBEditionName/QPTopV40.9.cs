@@ -8,16 +8,8 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 启品通功能扩展
     /// </summary>
-    public class QPTopV40 : BaseWEBEditionName
+    public partial class QPTopV40 : BaseWEBEditionName
     {
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string SafeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// 获取客户产品预警设置
         /// </summary>

@@ -5,7 +5,6 @@ using DBUtility.DBManager;
 using Model;
 using System.Data.SqlClient;
 using System.Drawing;
-using DBUtility.Model;
 namespace DBUtility.WEBEditionName
 {
     public partial class QPTopV40 : BaseWEBEditionName

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
     /// Data access for one database layout. Every method builds SQL text and runs it through the
     /// helper that getDbHelper(DBName) returns, embedding text values with SqlText.
     /// </summary>
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         /// <summary>
         /// Doubles every single quote so the value can sit inside a '...' literal; a null value
@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="chk1">a已删除 b未删除</param>
         /// <param name="count">总记录条数</param>
         public override DataTable GetPhotoQueryList(string bdate, string edate, string etypeid, string btypeid, string imagetype,
-            string chk1, int pagesize, int page, out int count, string DBName)
+            string chk1, int pagesize, int page, ref int count, string DBName)
         {
 
             StringBuilder strwhere = new StringBuilder();
@@ -901,7 +901,7 @@ namespace DBUtility.WEBEditionName
             }
         }
 
-        public override DataTable GetData(string loginId, string cusname, string nub, int pageSize, int page, out int count, string DBName)
+        public override DataTable GetData(string loginId, string cusname, string nub, int pageSize, int page, ref int count, string DBName)
         {
             string sqlwhere = "";
             if (!string.IsNullOrEmpty(loginId))

@@ -8,7 +8,7 @@ using System.Data.SqlClient;
 using Model;
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         /// <summary>
         /// 转义SQL字符串中的单引号

@@ -8,21 +8,8 @@ namespace DBUtility.WEBEditionName
     ///<summary>
     ///HHFood
     ///</summary>
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        /// <param name="value"></param>
-        /// <returns></returns>
-        private static string SafeSql(string value)
-        {
-            // Doubles every single quote so a value can sit inside a single-quoted SQL literal, so
-            // O'Neil becomes O''Neil. Null stays null, and callers then embed an empty text in its
-            // place.
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// 修改
         /// </summary>
@@ -86,7 +73,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="recordCount"></param>
         /// <param name="order"></param>
         /// <returns></returns>
-        public override DataTable GetPunchListByUser(string aLoginID, string aStrDate, string aEndDate, string aType, int pageSize, int page, out int recordCount, string order, string DBName)
+        public override DataTable GetPunchListByUser(string aLoginID, string aStrDate, string aEndDate, string aType, int pageSize, int page, ref int recordCount, string order, string DBName)
         {
             // yearMonth falls back to today when aStrDate is empty and is always formatted as
             // yyyy-MM. A text that DateTime.Parse cannot read throws FormatException.

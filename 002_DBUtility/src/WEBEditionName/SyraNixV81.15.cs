@@ -7,13 +7,8 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static readonly string[] HttpPromoPtypeEditableColumns = { "Price", "qty", "Comment" };
 
         /// <summary>

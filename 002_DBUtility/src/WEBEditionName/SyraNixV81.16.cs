@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using Model;
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81:BaseWEBEditionName
+    public partial class SyraNixV81:BaseWEBEditionName
     {
         #region 【http字段】
 
@@ -748,13 +748,5 @@ namespace DBUtility.WEBEditionName
 
         #endregion
         #endregion
-
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

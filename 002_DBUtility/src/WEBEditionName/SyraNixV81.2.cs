@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
 using DBUtility.DBManager;
-using DBUtility.Model.emp;
 using System.Data.OleDb;
 
 namespace DBUtility.WEBEditionName

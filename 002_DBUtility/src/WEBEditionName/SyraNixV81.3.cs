@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using DBUtility.DBManager;
 using System.Data;
-using Model.Helper;
 using Model;
 using System.Data.SqlClient;
 
@@ -12,16 +11,8 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 8.1定制版本的数据访问实现（权限、商品组、用户与签到管理）
     /// </summary>
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
-        }
-
         #region 银商权限
         /// <summary>
         /// 获取银商的权限列表信息

@@ -2,13 +2,10 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using Aspose.Cells;
 using System.Text;
-using DBUtility.Table;
 using DBUtility;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Web;
 namespace DBUtility.WEBEditionName
 {

@@ -7,7 +7,7 @@ using System.IO;
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
 
         private static string SqlValue(string value)

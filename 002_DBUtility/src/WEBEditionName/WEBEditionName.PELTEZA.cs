@@ -6,17 +6,8 @@ using System.Web;
 
 namespace DBUtility.WEBEditionName
 {
-   public class PELTEZA : BaseWEBEditionName
+   public partial class PELTEZA : BaseWEBEditionName
     {
-       /// <summary>
-       /// Doubles single quotes so a value can sit inside a quoted SQL literal; null stays null,
-       /// and concatenating null adds nothing.
-       /// </summary>
-       private static string EscapeSql(string value)
-       {
-           return value == null ? null : value.Replace("'", "''");
-       }
-
        #region 经销商客户库存清洗
        public override DataTable GetExcelPtypeStock(string StartTime, string EndTime, string cusid, string empid, string DBName)
        {

@@ -11,7 +11,7 @@ using System.Linq;
 using DBUtility;
 using DBUtility.WEBEditionName;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using System.Text;

@@ -23,7 +23,6 @@ using Model;
 using Newtonsoft.Json;
 using EVTAVIA.DBUtility;
 using EVTAVIA.Models;
-using EVTAVIA.WebServices;
 
 
 namespace EVTAVIA.Controllers
@@ -45,8 +44,8 @@ namespace EVTAVIA.Controllers
         public ActionResult GetDealersSysdata()
         {
             DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetDealersSysdata(DBName);
-            AjaxListResult<Belrator_DealersSysdata> list = new AjaxListResult<Belrator_DealersSysdata>();
-            list.List = SqlHelper.ToList<Belrator_DealersSysdata>(dt).ToList();
+            AjaxListResult<Belrator_DealersSysData> list = new AjaxListResult<Belrator_DealersSysData>();
+            list.List = SqlHelper.ToList<Belrator_DealersSysData>(dt).ToList();
             list.Result = true;
             return Content(JsonConvert.SerializeObject(list));
         }
@@ -1412,7 +1411,7 @@ namespace EVTAVIA.Controllers
                     parameters.Add("RegType", zctypes);
 
 
-                    XmlNodeList retList = SeviceHelperr.QuerySoapWebService("http://reg.service.example/MD5Decrypt.asmx", "RegMessSixTwoData", parameters).DocumentElement.ChildNodes;
+                    XmlNodeList retList = SeviceHelperr.QuerySoapWebService("http://" + System.Configuration.ConfigurationManager.AppSettings["RegServiceHost"] + "/MD5Decrypt.asmx", "RegMessSixTwoData", parameters).DocumentElement.ChildNodes;
                     string str = string.Empty;
                     foreach (XmlNode ret in retList)
                     {
@@ -1719,22 +1718,22 @@ namespace EVTAVIA.Controllers
             //判断当前访问域名可用性
             try
             {
-                string getIP = GetDate("reg.service.example");
+                string getIP = GetDate(System.Configuration.ConfigurationManager.AppSettings["RegServiceHost"]);
                 if (getIP == "false" || getIP == "")
                 {
-                    string getIP1 = GetDate("203.0.113.10");
+                    string getIP1 = GetDate(System.Configuration.ConfigurationManager.AppSettings["RegServiceBackupHost"]);
                     if (getIP1 == "false" || getIP1 == "")
                     {
                         return "false";
                     }
                     else
                     {
-                        return "203.0.113.10";
+                        return System.Configuration.ConfigurationManager.AppSettings["RegServiceBackupHost"];
                     }
                 }
                 else
                 {
-                    return "reg.service.example";
+                    return System.Configuration.ConfigurationManager.AppSettings["RegServiceHost"];
                 }
             }
             catch
@@ -1974,7 +1973,7 @@ namespace EVTAVIA.Controllers
             hashzc.Add("ztcode", ZTCode);
             hashzc.Add("states", state);
             hashzc.Add("zctype", "1");
-            XmlNodeList retList = Lineway.QuerySoapWebService("http://reg.service.example/MD5Decrypt.asmx", "ExchangeMobileSixTwo", hashzc).DocumentElement.ChildNodes;
+            XmlNodeList retList = Lineway.QuerySoapWebService("http://" + System.Configuration.ConfigurationManager.AppSettings["RegServiceHost"] + "/MD5Decrypt.asmx", "ExchangeMobileSixTwo", hashzc).DocumentElement.ChildNodes;
             string strr = string.Empty;
             foreach (XmlNode ret in retList)
             {
@@ -2083,7 +2082,7 @@ namespace EVTAVIA.Controllers
             hashzc.Add("MobileNumber", sloallmac);
             hashzc.Add("ztcode", ZTCode);
             hashzc.Add("zctype", "1");
-            XmlNodeList retList = Lineway.QuerySoapWebService("http://reg.service.example/MD5Decrypt.asmx", "RecoveryExchangeMobile", hashzc).DocumentElement.ChildNodes;
+            XmlNodeList retList = Lineway.QuerySoapWebService("http://" + System.Configuration.ConfigurationManager.AppSettings["RegServiceHost"] + "/MD5Decrypt.asmx", "RecoveryExchangeMobile", hashzc).DocumentElement.ChildNodes;
             string str = string.Empty;
             foreach (XmlNode ret in retList)
             {
@@ -2152,7 +2151,7 @@ namespace EVTAVIA.Controllers
         /// 获取硬件信息
         /// </summary>
         /// <returns></returns>
-        public string GetPCMACaddress()
+        private string GetPCMACaddress()
         {
             string uNameMac = "";
             try

@@ -6,15 +6,13 @@ using System.Data;
 using System.Text;
 using Newtonsoft.Json;
 using DBUtility.WEBEditionName;
-using Common.TordeTor.Model;
-using Common.TordeTor.Common;
 using EVTAVIA.DBUtility;
-using Common.TordeTor.BLL.Common;
 
 namespace EVTAVIA.Controllers
 {
     public partial class RALMEVELManageController : BaseController
     {
+        private JsonHelper DataToJson = new JsonHelper();
         //场秀单单号
         public string GetNewBillCode()
         {
@@ -419,6 +417,35 @@ namespace EVTAVIA.Controllers
             else
             {
                 return "false";
+            }
+        }
+
+        private bool IsFzLimit()
+        {
+            switch (EditionName)
+            {
+                case "FZNetII64":
+                case "FZNetII66":
+                case "FZNetII81":
+                case "FZNetII90":
+                case "FZNetII92":
+                case "FZNetII93":
+                case "FZNetII95":
+                case "FZNetII96":
+                case "FZNetII97":
+                case "FZSIIV87":
+                case "FZSIIV88":
+                case "FZSIIV54":
+                case "FZPJ55":
+                case "FZSIIV30":
+                case "FZSIIV80":
+                case "FZPJ58":
+                case "FZBANV58":
+                case "FZBANV30":
+                case "FZBANV55":
+                    return true;
+                default:
+                    return false;
             }
         }
         //设置标准规格 

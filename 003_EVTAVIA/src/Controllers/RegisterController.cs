@@ -1,6 +1,5 @@
 using ClassLibraryMD;
 using DBUtility;
-using ICSharpCode.SharpZipLib.Zip;
 using Model;
 using Newtonsoft.Json;
 using System;
@@ -41,9 +40,9 @@ namespace EVTAVIA.Controllers
         }
         public ActionResult GetRegisteList(int pagesize, int page)
         {
-            if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetRegister("master"))
+            if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetRegister("master"))
             {
-                DataTable data = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetRegisteList(readataVirual(), "master");
+                DataTable data = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetRegisteList(readataVirual(), "master");
                 if (data.Rows.Count <= 0)
                     return View();
                 if (data.Rows[0]["RegisterEndTime"].ToString() == "")
@@ -134,11 +133,11 @@ namespace EVTAVIA.Controllers
 
             var isfree = "";
             var regNum = "";
-            if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetRegister("master"))
+            if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetRegister("master"))
             {
                 try
                 {
-                    DataTable dt = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetRegisteList(readataVirual(), "master");
+                    DataTable dt = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetRegisteList(readataVirual(), "master");
                     if (dt.Rows.Count > 0)
                     {
                         if (dt.Rows[0]["type"].ToString() != "")
@@ -169,7 +168,7 @@ namespace EVTAVIA.Controllers
                 isfree = "试用";
             }
 
-            if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetTijiao("master") == "1")
+            if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetTijiao("master") == "1")
             {
                 if (shoqtype == "1")
                 {
@@ -189,7 +188,7 @@ namespace EVTAVIA.Controllers
                     ViewBag.label1 = "已注册";
                     try
                     {
-                        DataTable data1 = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetRegisteList(readataVirual(), "master");
+                        DataTable data1 = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetRegisteList(readataVirual(), "master");
                         regNum = data1.Rows[0]["RegisterUsercount"].ToString();
                     }
                     catch
@@ -197,7 +196,7 @@ namespace EVTAVIA.Controllers
                 }
 
             }
-            else if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetTijiao("master") == "0")
+            else if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetTijiao("master") == "0")
             {
                 ViewBag.btnSave = true;
                 if (shoqtype == "999" || shoqtype == "100")
@@ -216,7 +215,7 @@ namespace EVTAVIA.Controllers
                 ViewBag.label1 = "已提交";
                 try
                 {
-                    DataTable data1 = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetRegisteList(readataVirual(), "master");
+                    DataTable data1 = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetRegisteList(readataVirual(), "master");
                     regNum = data1.Rows[0]["RegisterUsercount"].ToString();
                 }
                 catch
@@ -224,7 +223,7 @@ namespace EVTAVIA.Controllers
             }
             else
             {
-                if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetIfRegister("master") == "已注册")
+                if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetIfRegister("master") == "已注册")
                 {
                     ViewBag.label1 = "已注册";
                     ViewBag.btnSave = true;
@@ -264,7 +263,7 @@ namespace EVTAVIA.Controllers
 
         private bool IsFzLimit()
         {
-            string edition = BaseController.EditionName;
+            string edition = EditionName;
             switch (edition)
             {
                 case "FZSIIV80":
@@ -295,7 +294,7 @@ namespace EVTAVIA.Controllers
         public ActionResult GetRegister()
         {
 
-            DataTable Dt = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetAllRegisterInfo(readataVirual(), "master");
+            DataTable Dt = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetAllRegisterInfo(readataVirual(), "master");
             return base.Json(DataToJson.ToJson(Dt));
         }
 
@@ -384,13 +383,13 @@ namespace EVTAVIA.Controllers
                 string province = Request.Form["province"].ToString();
                 string city = Request.Form["city"].ToString();
                 string chkObjs = Request.Form["chkObjs"].ToString();
-                DataTable dtReg = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetRegisterIDIstop(readataVirual(), "master");
+                DataTable dtReg = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetRegisterIDIstop(readataVirual(), "master");
 
                 //获取当前注册ID号
                 if (dtReg != null && dtReg.Rows.Count != 0)
                 {
                     autoServiceID = dtReg.Rows[0][0].ToString();
-                    global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).UpdateGetRegisterID(btypeId, compary, province, city, zctype, person, mobile, num, regtype, chkObjs, autoServiceID, readataVirual(), "master");
+                    global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).UpdateGetRegisterID(btypeId, compary, province, city, zctype, person, mobile, num, regtype, chkObjs, autoServiceID, readataVirual(), "master");
                 }
                 else if (zctype == "0001000001" || zctype == "0001000003")//买断或试用 
                 {
@@ -399,16 +398,16 @@ namespace EVTAVIA.Controllers
                 else
                 {
 
-                    DataTable regIdTable = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetRegisterIDIstop(readataVirual(), "master");
+                    DataTable regIdTable = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetRegisterIDIstop(readataVirual(), "master");
                     if (regIdTable.Rows.Count > 0)
                     {
                         autoServiceID = regIdTable.Rows[0][0].ToString();
-                        global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).SaveRegSoftware(btypeId, compary, province, city, zctype, person, mobile, num, regtype, chkObjs, autoServiceID, readataVirual(), "master");
+                        global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).SaveRegSoftware(btypeId, compary, province, city, zctype, person, mobile, num, regtype, chkObjs, autoServiceID, readataVirual(), "master");
                     }
                 }
                 //加密硬件序列号
                 weblogic_code = GetPCMACaddress(readataVirual());
-                if (EVTAVIA.Controllers.BaseController.EditionName.Contains("FZ"))
+                if (EditionName.Contains("FZ"))
                 {
                     weblogic_code = "WLTGY" + weblogic_code;
                 }
@@ -428,7 +427,7 @@ namespace EVTAVIA.Controllers
                     HeadList.Add("Num", num);
                     HeadList.Add("Series", chkObjs);
                     HeadList.Add("RegType", zctype);
-                    XmlNodeList DataNode = SeviceHelperr.QuerySoapWebService("http://register.example/MD5Decrypt.asmx", "RegMessSixTwoData", HeadList).DocumentElement.ChildNodes;
+                    XmlNodeList DataNode = SeviceHelperr.QuerySoapWebService(System.Configuration.ConfigurationManager.AppSettings["RegisterUrl"], "RegMessSixTwoData", HeadList).DocumentElement.ChildNodes;
                     string stemp = string.Empty;
 
                     foreach (XmlNode TextNode in DataNode)
@@ -445,7 +444,7 @@ namespace EVTAVIA.Controllers
                 //保存本地数据
                 if (_registercode[0].ToString() == "FAL" || _registercode[0].ToString() == "ZCMD")
                 {
-                    if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).UpdateRegisterData(zctype, autoServiceID, weblogic_code, btypeId, compary, province, city, person, mobile, num, regtype, chkObjs, readataVirual(), "master"))
+                    if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).UpdateRegisterData(zctype, autoServiceID, weblogic_code, btypeId, compary, province, city, person, mobile, num, regtype, chkObjs, readataVirual(), "master"))
                     {
                         return Content("注册申请正在提交，请稍后！");
                     }
@@ -487,13 +486,13 @@ namespace EVTAVIA.Controllers
                 string province = Request.Form["province"].ToString();
                 string city = Request.Form["city"].ToString();
                 string chkObjs = Request.Form["chkObjs"].ToString();
-                DataTable dtReg = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetAllRegisterInfo(readataVirual(), "master");
+                DataTable dtReg = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetAllRegisterInfo(readataVirual(), "master");
 
                 //获取当前注册ID号
                 if (dtReg != null && dtReg.Rows.Count != 0)
                 {
                     autoServiceID = dtReg.Rows[0][0].ToString();
-                    global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).SaveRegSoftware(btypeId, compary, province, city, zctype, person, mobile, num, regtype, chkObjs, autoServiceID, readataVirual(), "master");
+                    global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).SaveRegSoftware(btypeId, compary, province, city, zctype, person, mobile, num, regtype, chkObjs, autoServiceID, readataVirual(), "master");
                 }
                 else if (zctype == "0001000001" && zctype == "0001000003")//买断或试用 
                 {
@@ -506,7 +505,7 @@ namespace EVTAVIA.Controllers
                     if (regIdTable.Rows.Count > 0)
                     {
                         autoServiceID = regIdTable.Rows[0][0].ToString();
-                        global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).SaveRegSoftware(btypeId, compary, province, city, zctype, person, mobile, num, regtype, chkObjs, autoServiceID, readataVirual(), "master");
+                        global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).SaveRegSoftware(btypeId, compary, province, city, zctype, person, mobile, num, regtype, chkObjs, autoServiceID, readataVirual(), "master");
                     }
                     else
                     {
@@ -522,7 +521,7 @@ namespace EVTAVIA.Controllers
                 }
                 //加密硬件序列号
                 weblogic_code = GetPCMACaddress(readataVirual());
-                if (EVTAVIA.Controllers.BaseController.EditionName.Contains("FZ"))
+                if (EditionName.Contains("FZ"))
                 {
                     weblogic_code = "WLTGY" + weblogic_code;
                 }
@@ -542,7 +541,7 @@ namespace EVTAVIA.Controllers
                     HeadList.Add("Num", num);
                     HeadList.Add("Series", chkObjs);
                     HeadList.Add("RegType", regtype);
-                    XmlNodeList DataNode = SeviceHelperr.QuerySoapWebService("http://register.example/MD5Decrypt.asmx", "GetActivateRegInfo", HeadList).DocumentElement.ChildNodes;
+                    XmlNodeList DataNode = SeviceHelperr.QuerySoapWebService(System.Configuration.ConfigurationManager.AppSettings["RegisterUrl"], "GetActivateRegInfo", HeadList).DocumentElement.ChildNodes;
                     string stemp = string.Empty;
 
                     foreach (XmlNode TextNode in DataNode)
@@ -557,9 +556,9 @@ namespace EVTAVIA.Controllers
                 }
 
 
-                if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetRegister("master"))
+                if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetRegister("master"))
                 {
-                    DataTable LifeAndEffective = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetUserLife(readataVirual(), "master");
+                    DataTable LifeAndEffective = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetUserLife(readataVirual(), "master");
                     try
                     {
                         if (LifeAndEffective.Rows.Count > 0)
@@ -582,7 +581,7 @@ namespace EVTAVIA.Controllers
                 //修改本地数据
                 if (_registercode[0].ToString() == "FAL")
                 {
-                    if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).Updatep(zctype, autoServiceID, weblogic_code, btypeId, compary, province, city, person, mobile, num, regtype, chkObjs, readataVirual(), "master") == true)
+                    if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).Updatep(zctype, autoServiceID, weblogic_code, btypeId, compary, province, city, person, mobile, num, regtype, chkObjs, readataVirual(), "master") == true)
                     {
                         return Content("注册申请正在提交，请稍后！");
                     }
@@ -608,7 +607,7 @@ namespace EVTAVIA.Controllers
                             Model.Belrator_Register shibieInfo = new Model.Belrator_Register();
                             try
                             {
-                                DataTable data = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetDataBy(readataVirual(), "master");
+                                DataTable data = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetDataBy(readataVirual(), "master");
                                 shibieInfo.Pchardware = data.Rows[0][0].ToString();
                             }
                             catch
@@ -621,23 +620,23 @@ namespace EVTAVIA.Controllers
                             shibieInfo.RegisterUsercount = Reg_Usercount.ToString();
                             shibieInfo.RegisterHardWareInfo = Reg_HardWareInfo.ToString();
                             shibieInfo.Type = regtype.ToString();
-                            if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetRegister("master"))
+                            if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetRegister("master"))
                             {
-                                IsSuccess = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).UpdateWltdata(shibieInfo, readataVirual(), "master");
+                                IsSuccess = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).UpdateWltdata(shibieInfo, readataVirual(), "master");
                                 IsSuccess = true; 
                             }
 
-                            int registerCount = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetUserRegisterCount(readataVirual(), DBName);
+                            int registerCount = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetUserRegisterCount(readataVirual(), DBName);
                             if (IsSuccess == true)
                             {
-                                if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).DelImieInfo(weblogic_code, autoServiceID, readataVirual(), "master") == true)
+                                if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).DelImieInfo(weblogic_code, autoServiceID, readataVirual(), "master") == true)
                                 {
                                     if (registerCount > Reg_Usercount)
                                     {
                                         //如果是入买断方式
                                         if (Reg_EndTime == "")
                                         {
-                                            if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).DelAllRegisterUser(readataVirual(), DBName))
+                                            if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).DelAllRegisterUser(readataVirual(), DBName))
                                             {
                                                 return Content("激活成功，感谢您使用物联通产品！");
                                             }
@@ -654,7 +653,7 @@ namespace EVTAVIA.Controllers
                                 }
                                 else
                                 {
-                                    global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).IsNullRegisterData(zctype, autoServiceID, weblogic_code, btypeId, compary, province, city, person, mobile, num, regtype, chkObjs, readataVirual(), "master");
+                                    global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).IsNullRegisterData(zctype, autoServiceID, weblogic_code, btypeId, compary, province, city, person, mobile, num, regtype, chkObjs, readataVirual(), "master");
                                     return Content("激活成功，感谢您使用物联通产品！");
                                 }
 
@@ -766,7 +765,7 @@ namespace EVTAVIA.Controllers
             ret.ToString();
             return ret.ToString();
         }
-        public string GetPCMACaddress()//获取本地网卡物理地址
+        private string GetPCMACaddress()//获取本地网卡物理地址
         {
             string sMac = string.Empty;
             try
@@ -872,9 +871,9 @@ namespace EVTAVIA.Controllers
             GetServiceDeviceID();//设备ID去重验证
 
             DataTable Datatable = new DataTable();
-            if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetRegister("master"))
+            if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetRegister("master"))
             {
-                Datatable = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetLoginData(telnumber, username, telxno, telno, solutionVirualName, DBName);
+                Datatable = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetLoginData(telnumber, username, telxno, telno, solutionVirualName, DBName);
 
             }
 
@@ -938,7 +937,7 @@ namespace EVTAVIA.Controllers
             string[] strDtTemp = tijiaozc(billnumberid, id, imiee, loginname, "1");
             if (strDtTemp[0].ToString() == "FAL")
             {
-                if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).UpdateUserUpID(id, billnumberid, solutionVirualName, DBName))
+                if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).UpdateUserUpID(id, billnumberid, solutionVirualName, DBName))
                 {
                     return Content(strDtTemp[1] + "设备解除成功！");
                 }
@@ -949,7 +948,7 @@ namespace EVTAVIA.Controllers
             }
             else if (strDtTemp[0].ToString() == "ACCESS")
             {
-                if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).UpdateOne(imiee, solutionVirualName, DBName))
+                if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).UpdateOne(imiee, solutionVirualName, DBName))
                 {
                     return Content(strDtTemp[1] + "设备解除成功！");
                 }
@@ -967,7 +966,7 @@ namespace EVTAVIA.Controllers
         private string[] tijiaozc(string billnumberid, string guuid, string imiee, string loginname, string state)
         {
             string physicalAddress = GetPCMACaddress(readataVirual()).Trim();
-            if (EVTAVIA.Controllers.BaseController.EditionName.Contains("FZ"))
+            if (EditionName.Contains("FZ"))
             {
                 physicalAddress = "WLTGY" + physicalAddress;
             }
@@ -981,7 +980,7 @@ namespace EVTAVIA.Controllers
             HeadList.Add("ztcode", ZTCode);
             HeadList.Add("states", state);
             HeadList.Add("zctype", "0");
-            XmlNodeList DataNode = Lineway.QuerySoapWebService("http://register.example/MD5Decrypt.asmx", "ExchangeMobileSixTwo", HeadList).DocumentElement.ChildNodes;
+            XmlNodeList DataNode = Lineway.QuerySoapWebService(System.Configuration.ConfigurationManager.AppSettings["RegisterUrl"], "ExchangeMobileSixTwo", HeadList).DocumentElement.ChildNodes;
             string stemp = string.Empty;
             foreach (XmlNode TextNode in DataNode)
             {
@@ -1039,12 +1038,12 @@ namespace EVTAVIA.Controllers
             if (deleted == "0")
             {
                 tijiaozc(billnumberid, id, imiee, loginname, "2");
-                isSec = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).LeavingorRestong(id, "1", solutionVirualName, DBName);
+                isSec = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).LeavingorRestong(id, "1", solutionVirualName, DBName);
             }
             else
             {
                 Recovery(jiebangstring);
-                isSec = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).LeavingorRestong(id, "0", solutionVirualName, DBName);
+                isSec = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).LeavingorRestong(id, "0", solutionVirualName, DBName);
             }
             if (isSec)
             {
@@ -1074,7 +1073,7 @@ namespace EVTAVIA.Controllers
                 billnumberid = jiebangs[1];
             }
             string physicalAddress = GetPCMACaddress(readataVirual()).Trim();
-            if (EVTAVIA.Controllers.BaseController.EditionName.Contains("FZ"))
+            if (EditionName.Contains("FZ"))
             {
                 physicalAddress = "WLTGY" + physicalAddress;
             }
@@ -1083,7 +1082,7 @@ namespace EVTAVIA.Controllers
             HeadList.Add("MobileNumber", imiee1);
             HeadList.Add("ztcode", ZTCode);
             HeadList.Add("zctype", "0");
-            XmlNodeList DataNode = Lineway.QuerySoapWebService("http://register.example/MD5Decrypt.asmx", "RecoveryExchangeMobile", HeadList).DocumentElement.ChildNodes;
+            XmlNodeList DataNode = Lineway.QuerySoapWebService(System.Configuration.ConfigurationManager.AppSettings["RegisterUrl"], "RecoveryExchangeMobile", HeadList).DocumentElement.ChildNodes;
             string stemp = string.Empty;
             foreach (XmlNode TextNode in DataNode)
             {
@@ -1099,7 +1098,7 @@ namespace EVTAVIA.Controllers
             HeadList.Add("IsDealer", "0");
             HeadList.Add("ZTCode", ZTCode);
             HeadList.Add("Skey", "YOUR_SERVICE_KEY");
-            XmlNodeList DataNode = SeviceHelperr.QuerySoapWebService("http://register.example/MD5Decrypt.asmx", "GetDeviceList", HeadList).DocumentElement.ChildNodes;
+            XmlNodeList DataNode = SeviceHelperr.QuerySoapWebService(System.Configuration.ConfigurationManager.AppSettings["RegisterUrl"], "GetDeviceList", HeadList).DocumentElement.ChildNodes;
             string stemp = string.Empty;
             foreach (XmlNode TextNode in DataNode)
             {
@@ -1110,7 +1109,7 @@ namespace EVTAVIA.Controllers
                 List<RegisterUserInfo> DeviceList = JsonConvert.DeserializeObject(stemp, typeof(List<RegisterUserInfo>)) as List<RegisterUserInfo>;
                 for (int i = 0; i < DeviceList.Count; i++)
                 {
-                    if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EVTAVIA.Controllers.BaseController.EditionName).GetLoginData(DeviceList[i].DeviceID, readataVirual(), DBName).Rows.Count <= 0)
+                    if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetLoginData(DeviceList[i].DeviceID, readataVirual(), DBName).Rows.Count <= 0)
                     {
                         string isStop = "0";
                         if (DeviceList[i].State == "2")

@@ -14,8 +14,6 @@ using DBUtility.DBManager;
 using EVTAVIA.DBUtility;
 using NPOI.SS.UserModel;
 using NPOI.HSSF.UserModel;
-using Maticsoft.DBUtility;
-using DBUtility.BaseManger;
 
 namespace EVTAVIA.Controllers
 {

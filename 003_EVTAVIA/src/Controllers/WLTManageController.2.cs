@@ -3,8 +3,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Security;
-using WLT.Common;
-using WLT.MODEL;
 using Newtonsoft.Json;
 using System.Data;
 using System.Text;

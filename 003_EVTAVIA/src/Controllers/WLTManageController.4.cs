@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.Security;
 using System.Data.SqlClient;
 using Newtonsoft.Json.Linq;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;

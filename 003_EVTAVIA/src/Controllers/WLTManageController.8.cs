@@ -2,10 +2,7 @@ using System.Web.UI;
 using System.Security.Cryptography;
 using System.Web.Security;
 using System.Web.Mvc;
-using EVTAVIA.BLL;
-using EVTAVIA.Common;
 using System.IO.Compression;
-using EVTAVIA.ComWltFunc;
 using DBUtility;
 namespace EVTAVIA.Controllers
 {

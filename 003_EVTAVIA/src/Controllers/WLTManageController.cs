@@ -157,8 +157,8 @@ namespace EVTAVIA.Controllers
         public ActionResult GetFrontDeskGlobalConfiguration()
         {
             var dtData = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).GetFrontDeskGlobalConfiguration(DBName);
-            AjaxListResult<Belrator_Sysdata> pg = new AjaxListResult<Belrator_Sysdata>();
-            pg.List = SqlHelper.ToList<Belrator_Sysdata>(dtData).ToList();
+            AjaxListResult<Model.Belrator_SysData> pg = new AjaxListResult<Model.Belrator_SysData>();
+            pg.List = SqlHelper.ToList<Model.Belrator_SysData>(dtData).ToList();
             pg.Result = true;
             pg.Total = dtData.Rows.Count;
             return Content(JsonConvert.SerializeObject(pg));

@@ -86,7 +86,7 @@ namespace EVTAVIA.Controllers
             model.State = dt.Rows[0]["State"].ToString();
             model.Comment = dt.Rows[0]["Comment"].ToString();
             model.Cfilldt = dt.Rows[0]["Cfilldt"].ToString();
-            string url = "wechat-assistant.example";
+            string url = System.Configuration.ConfigurationManager.AppSettings["WXSerUrl"];
             string newjson = JsonConvert.SerializeObject(model, new DataTableConverter());
             DataTable xell = newweb.Newgetdatatable(" 1=1 and virtual='" + newvirtualmname + "' ");
             if (xell != null && xell.Rows.Count > 0 && !string.IsNullOrEmpty(xell.Rows[0]["WXSerUrl"].ToString()))
@@ -141,7 +141,7 @@ namespace EVTAVIA.Controllers
                 ViewBag.persontel = dscgs.Rows[0]["mobile"].ToString();
                 if (string.IsNullOrEmpty(dscgs.Rows[0]["WXSerUrl"].ToString()))
                 {
-                    ViewBag.WXSerUrl = "wechat-assistant.example";
+                    ViewBag.WXSerUrl = System.Configuration.ConfigurationManager.AppSettings["WXSerUrl"];
                 }
                 else
                 {
@@ -154,7 +154,7 @@ namespace EVTAVIA.Controllers
             }
 
             ViewBag.comparyid = Guid.NewGuid().ToString();
-            ViewBag.WXSerUrl = "wechat-assistant.example";
+            ViewBag.WXSerUrl = System.Configuration.ConfigurationManager.AppSettings["WXSerUrl"];
             return false;
         }
 
@@ -254,7 +254,7 @@ namespace EVTAVIA.Controllers
         /// <param name="dt"></param>
         private void setcompapi(DataTable dt)
         {
-            string url = "wechat-assistant.example";
+            string url = System.Configuration.ConfigurationManager.AppSettings["WXSerUrl"];
             Belrator_UserPCInfoModel comparyModel = new Belrator_UserPCInfoModel();
             string pcid = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetPCMACaddress(readataVirual());
             string edition = "V7.0.0";
@@ -449,7 +449,7 @@ namespace EVTAVIA.Controllers
         {
             BaseWEBEditionName newweb = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName);
             DataTable getztname = newweb.NewGetlistVirtual(EditionName, readataVirual(), DBName);
-            string url = "wechat-assistant.example";
+            string url = System.Configuration.ConfigurationManager.AppSettings["WXSerUrl"];
             Belrator_UserWeChatModel model = new Belrator_UserWeChatModel();
             string pcid = newweb.GetPCMACaddress(readataVirual());
             string newvirtualmname = readataVirual();
@@ -485,7 +485,7 @@ namespace EVTAVIA.Controllers
             string pcid = newweb.GetPCMACaddress(readataVirual());
             if (EditionName.Contains("FZ")) { pcid = "ELBERIX" + pcid; }
             string pcidd = pcid;
-            string url = "wechat-assistant.example";
+            string url = System.Configuration.ConfigurationManager.AppSettings["WXSerUrl"];
             DataTable xell = newweb.Newgetdatatable(" 1=1 and virtual='" + virtualname + "' ");
             if (xell != null && xell.Rows.Count > 0 && !string.IsNullOrEmpty(xell.Rows[0]["WXSerUrl"].ToString()))
             {

@@ -2,10 +2,6 @@ using System.Data;
 using System.Security.Cryptography;
 using System.Web.Security;
 using System.Web.Mvc;
-using EVTAVIA.BLL;
-using EVTAVIA.Common;
-using EVTAVIA.ComWltFunc;
-using ClassLibraryMD;
 using System.Web;
 
 namespace EVTAVIA.Controllers
@@ -20,7 +16,7 @@ namespace EVTAVIA.Controllers
 
         public ActionResult GetTableSet()
         {
-            System.Data.DataTable dt = DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetTableSet(DBName);
+            System.Data.DataTable dt = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetTableSet(DBName);
             AjaxTableResult<object> result = new AjaxTableResult<object>();
             result.dTable = dt;
             // Total is the row count of the returned table, so it is 0 when no tables are
@@ -33,7 +29,7 @@ namespace EVTAVIA.Controllers
         {
             // Both tables' numbers and sort values are passed through unchanged so the data layer
             // can swap their order. The client gets the plain text "ok" or "err".
-            if (DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).TabSetMove(Num, Sort, Numon, Sorton, DBName))
+            if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).TabSetMove(Num, Sort, Numon, Sorton, DBName))
                 return Content("ok");
             else
                 return Content("err");
@@ -47,7 +43,7 @@ namespace EVTAVIA.Controllers
         [HttpPost]
         public ActionResult SetTabSetings()
         {
-            System.Data.DataTable dt = DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetTableSetAll(DBName);
+            System.Data.DataTable dt = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetTableSetAll(DBName);
             // Cells are appended with plain string concatenation, three per row. Example: 7 tables
             // give rows of 3, 3 and 1 cells, and the last row is left without its closing tr
             // before the table is closed.
@@ -75,7 +71,7 @@ namespace EVTAVIA.Controllers
 
         public ActionResult UpdataSetIshied(string isHide, string BillName)
         {
-            if (DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).UpdatSetIsHide(isHide, BillName, DBName))
+            if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).UpdatSetIsHide(isHide, BillName, DBName))
                 return Content("ok");
             else
                 return Content("err");

@@ -1,0 +1,805 @@
+// The SQL side of the SQL Server stand-in: T-SQL batches run on SQLite files, one file per database.
+//
+// Rewrites of T-SQL that SQLite lacks (all of them; see Rewrite and the functions in Engine.Use):
+//  1. N'..' -> '..';  [name] -> "name";  0xABCD -> X'ABCD';  #temp names quoted, CREATE TABLE #t -> CREATE TEMP TABLE
+//  2. dbo.t -> t;  db.dbo.t / db..t -> t in the current database, else "db".t with db's file ATTACHed as db
+//  3. table hints WITH (NOLOCK ...) / (NOLOCK) dropped
+//  4. SELECT [DISTINCT] TOP n / TOP (n) [PERCENT] -> LIMIT n at the end of that SELECT (statement or subquery)
+//  5. ISNULL( -> IFNULL(;  @@IDENTITY, SCOPE_IDENTITY(), IDENT_CURRENT(..) -> last_insert_rowid();  @@ROWCOUNT -> changes()
+//  6. DATEDIFF/DATEADD/DATEPART(unit, ..) -> the same function with 'unit' quoted (functions below)
+//  7. CONVERT(type, x[, style]) and CAST(x AS type) -> tsql_convert('type', x[, style])
+//  8. `+` -> `||` in a chain of `+` (one level of parentheses) that holds a string literal or a string function
+//  9. OBJECT_ID('x') -> (SELECT id FROM sysobjects WHERE name='x');  sys.objects -> sys_objects
+// 10. CREATE/ALTER TABLE: <int type> IDENTITY(a,b) -> INTEGER PRIMARY KEY AUTOINCREMENT (other PRIMARY KEY dropped);
+//     (MAX), CLUSTERED, NONCLUSTERED, ON [PRIMARY], TEXTIMAGE_ON [PRIMARY], WITH (...) dropped;
+//     text columns get COLLATE NOCASE (SQL Server's _CI_ collation); DEFAULT f() -> DEFAULT (f())
+// 11. TRUNCATE TABLE t -> DELETE FROM t;  BEGIN TRAN / COMMIT TRAN / ROLLBACK TRAN -> BEGIN / COMMIT / ROLLBACK
+// Functions added to SQLite: getdate, getutcdate, newid, len, charindex, datediff, dateadd, datepart, year, month, day,
+//   left, right, tsql_convert; views sysobjects (name, id, xtype U/V/P) and sys_objects (name, object_id, type).
+// Handled here, not by SQLite: USE db; DECLARE @v type [= x]; SET @v = x; SELECT @v = x[, ..] [FROM ..];
+//   IF cond stmt|BEGIN..END [ELSE ..]; EXEC[UTE] proc args; EXEC sp_executesql; RETURN [n]; SET options and PRINT (ignored);
+//   CREATE/ALTER PROC[EDURE] name [params] AS body (stored in table __procs of the database); DROP PROC[EDURE] name.
+// Anything else SQLite rejects goes back to the caller as an error.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Microsoft.Data.Sqlite;
+using SQLitePCL;
+
+namespace SqlServerStandIn
+{
+    class Tok
+    {
+        public string T; public char K; public int Pos; // K: w word, q quoted name, s string, n number, v @variable, p punctuation
+        public Tok(string t, char k, int pos) { T = t; K = k; Pos = pos; }
+        public string U { get { return K == 'w' ? T.ToUpperInvariant() : T; } }
+        public bool Is(string word) { return K == 'w' && string.Equals(T, word, StringComparison.OrdinalIgnoreCase); }
+        public override string ToString() { return T; }
+    }
+
+    class ReturnSignal : Exception { public int Status; public ReturnSignal(int s) { Status = s; } }
+
+    class Engine
+    {
+        static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
+        readonly string folder;
+        SqliteConnection conn; sqlite3 db;
+        public string Db;
+        readonly HashSet<string> attached = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+        public Engine(string folder) { this.folder = folder; }
+
+        string FileOf(string name)
+        {
+            string safe = new string(name.Select(c => Path.GetInvalidFileNameChars().Contains(c) ? '_' : c).ToArray());
+            string found = Directory.GetFiles(folder, "*.db").FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), safe, StringComparison.OrdinalIgnoreCase));
+            return found ?? Path.Combine(folder, safe + ".db");
+        }
+
+        public void Close() { if (conn != null) conn.Dispose(); conn = null; }
+
+        public void Use(string name)
+        {
+            Close(); attached.Clear();
+            conn = new SqliteConnection("Data Source=" + FileOf(name));
+            conn.Open(); db = conn.Handle; Db = name;
+            raw.sqlite3_busy_timeout(db, 10000);
+            Exec("CREATE TABLE IF NOT EXISTS __procs (name TEXT PRIMARY KEY COLLATE NOCASE, params TEXT, body TEXT)");
+            Exec("CREATE TEMP VIEW sysobjects AS SELECT name, rowid AS id, CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' ELSE 'X' END AS xtype FROM main.sqlite_master WHERE type IN ('table','view') UNION ALL SELECT name, -rowid, 'P' FROM main.__procs");
+            Exec("CREATE TEMP VIEW sys_objects AS SELECT name, id AS object_id, xtype AS type FROM sysobjects");
+            conn.CreateFunction("getdate", () => Fmt(DateTime.Now));
+            conn.CreateFunction("getutcdate", () => Fmt(DateTime.UtcNow));
+            conn.CreateFunction("newid", () => Guid.NewGuid().ToString().ToUpperInvariant());
+            conn.CreateFunction("len", (string s) => s == null ? (long?)null : s.TrimEnd(' ').Length);
+            conn.CreateFunction("left", (string s, long n) => s == null ? null : s.Substring(0, (int)Math.Min(n, s.Length)));
+            conn.CreateFunction("right", (string s, long n) => s == null ? null : s.Substring(s.Length - (int)Math.Min(n, s.Length)));
+            conn.CreateFunction("charindex", (object[] a) => a[0] is DBNull || a[1] is DBNull || a[0] == null || a[1] == null ? (object)DBNull.Value :
+                (long)(Str(a[1]).IndexOf(Str(a[0]), a.Length > 2 ? Math.Max(0, (int)System.Convert.ToInt64(a[2]) - 1) : 0, StringComparison.OrdinalIgnoreCase) + 1));
+            conn.CreateFunction("year", (object d) => Null(d) ? (long?)null : Date(d).Year);
+            conn.CreateFunction("month", (object d) => Null(d) ? (long?)null : Date(d).Month);
+            conn.CreateFunction("day", (object d) => Null(d) ? (long?)null : Date(d).Day);
+            conn.CreateFunction("datepart", (string u, object d) => Null(d) ? (long?)null : DatePart(u, Date(d)));
+            conn.CreateFunction("dateadd", (string u, long n, object d) => Null(d) ? null : Fmt(DateAdd(u, n, Date(d))));
+            conn.CreateFunction("datediff", (string u, object a, object b) => Null(a) || Null(b) ? (long?)null : DateDiff(u, Date(a), Date(b)));
+            conn.CreateFunction("tsql_convert", (object[] a) => Convert(Str(a[0]), a[1], a.Length > 2 && !Null(a[2]) ? System.Convert.ToInt32(a[2]) : -1));
+        }
+
+        // ---------- values ----------
+        static bool Null(object v) { return v == null || v is DBNull; }
+        static string Str(object v) { return v is double d ? d.ToString("R", Inv) : System.Convert.ToString(v, Inv); }
+        public static string Fmt(DateTime t) { return t.ToString("yyyy-MM-dd HH:mm:ss.fff", Inv); }
+        static readonly string[] DateFormats = { "yyyy-MM-dd HH:mm:ss.fff", "yyyy-MM-dd HH:mm:ss", "yyyy-MM-dd", "yyyyMMdd", "yyyy-MM-ddTHH:mm:ss.fff", "yyyy-MM-ddTHH:mm:ss" };
+        static DateTime Date(object v)
+        {
+            string s = Str(v).Trim(); DateTime t;
+            if (DateTime.TryParseExact(s, DateFormats, Inv, DateTimeStyles.None, out t) || DateTime.TryParse(s, Inv, DateTimeStyles.None, out t)) return t;
+            throw new SqlFail("Conversion failed when converting date and/or time from character string.", 241);
+        }
+        static string Unit(string u)
+        {
+            switch (u.ToLowerInvariant())
+            {
+                case "year": case "yy": case "yyyy": return "y";
+                case "quarter": case "qq": case "q": return "q";
+                case "month": case "mm": case "m": return "M";
+                case "dayofyear": case "dy": case "y": return "dy";
+                case "day": case "dd": case "d": return "d";
+                case "week": case "wk": case "ww": return "w";
+                case "weekday": case "dw": return "dw";
+                case "hour": case "hh": return "h";
+                case "minute": case "mi": case "n": return "mi";
+                case "second": case "ss": case "s": return "s";
+                case "millisecond": case "ms": return "ms";
+            }
+            throw new SqlFail("'" + u + "' is not a recognized datepart option.", 155);
+        }
+        static long DatePart(string u, DateTime t)
+        {
+            switch (Unit(u))
+            {
+                case "y": return t.Year; case "q": return (t.Month + 2) / 3; case "M": return t.Month; case "dy": return t.DayOfYear;
+                case "d": return t.Day; case "w": return (t.DayOfYear + (int)new DateTime(t.Year, 1, 1).DayOfWeek - 1) / 7 + 1;
+                case "dw": return (int)t.DayOfWeek + 1; case "h": return t.Hour; case "mi": return t.Minute; case "s": return t.Second;
+                default: return t.Millisecond;
+            }
+        }
+        static DateTime DateAdd(string u, long n, DateTime t)
+        {
+            switch (Unit(u))
+            {
+                case "y": return t.AddYears((int)n); case "q": return t.AddMonths(3 * (int)n); case "M": return t.AddMonths((int)n);
+                case "d": case "dy": case "dw": return t.AddDays(n); case "w": return t.AddDays(7 * n); case "h": return t.AddHours(n);
+                case "mi": return t.AddMinutes(n); case "s": return t.AddSeconds(n); default: return t.AddMilliseconds(n);
+            }
+        }
+        static long DateDiff(string u, DateTime a, DateTime b)
+        {
+            switch (Unit(u))
+            {
+                case "y": return b.Year - a.Year; case "q": return (b.Year - a.Year) * 4 + (b.Month - 1) / 3 - (a.Month - 1) / 3;
+                case "M": return (b.Year - a.Year) * 12 + b.Month - a.Month;
+                case "d": case "dy": case "dw": return (long)(b.Date - a.Date).TotalDays;
+                case "w": return ((long)(b.Date - a.Date).TotalDays + (int)a.DayOfWeek) / 7;
+                case "h": return (long)(Trunc(b, TimeSpan.TicksPerHour) - Trunc(a, TimeSpan.TicksPerHour)) / TimeSpan.TicksPerHour;
+                case "mi": return (long)(Trunc(b, TimeSpan.TicksPerMinute) - Trunc(a, TimeSpan.TicksPerMinute)) / TimeSpan.TicksPerMinute;
+                case "s": return (long)(Trunc(b, TimeSpan.TicksPerSecond) - Trunc(a, TimeSpan.TicksPerSecond)) / TimeSpan.TicksPerSecond;
+                default: return (long)(b - a).TotalMilliseconds;
+            }
+        }
+        static long Trunc(DateTime t, long unit) { return t.Ticks - t.Ticks % unit; }
+
+        // CONVERT(type, v, style) / CAST(v AS type)
+        static object Convert(string type, object v, int style)
+        {
+            if (Null(v)) return DBNull.Value;
+            type = type.ToLowerInvariant().Replace(" ", "");
+            int paren = type.IndexOf('('); string baseType = paren < 0 ? type : type.Substring(0, paren);
+            string[] args = paren < 0 ? new string[0] : type.Substring(paren + 1).TrimEnd(')').Split(',');
+            switch (baseType)
+            {
+                case "char": case "varchar": case "nchar": case "nvarchar": case "text": case "ntext": case "sysname":
+                    {
+                        string s;
+                        if (style >= 0 && !(v is long) && !(v is double)) s = DateStyle(Date(v), style);
+                        else s = v is byte[] b ? Encoding.UTF8.GetString(b) : Str(v);
+                        int n = args.Length == 0 ? 30 : args[0] == "max" ? int.MaxValue : int.Parse(args[0]);
+                        return s.Length > n ? s.Substring(0, n) : s;
+                    }
+                case "int": case "bigint": case "smallint": case "tinyint":
+                    {
+                        if (v is long) return v;
+                        if (v is double d) return (long)Math.Truncate(d);
+                        long l;
+                        if (long.TryParse(Str(v).Trim(), NumberStyles.Integer, Inv, out l)) return l;
+                        throw new SqlFail("Conversion failed when converting the varchar value '" + Str(v) + "' to data type " + baseType + ".", 245);
+                    }
+                case "decimal": case "numeric": case "money": case "smallmoney":
+                    {
+                        decimal m;
+                        if (!decimal.TryParse(Str(v).Trim(), NumberStyles.Float, Inv, out m)) throw new SqlFail("Error converting data type varchar to numeric.", 8114);
+                        int scale = baseType.EndsWith("money") ? 4 : args.Length > 1 ? int.Parse(args[1]) : 0;
+                        return (double)Math.Round(m, scale, MidpointRounding.AwayFromZero);
+                    }
+                case "float": case "real":
+                    {
+                        double d;
+                        if (v is long || v is double) return System.Convert.ToDouble(v);
+                        if (double.TryParse(Str(v).Trim(), NumberStyles.Float, Inv, out d)) return d;
+                        throw new SqlFail("Error converting data type varchar to float.", 8114);
+                    }
+                case "datetime": case "smalldatetime": case "date": case "datetime2":
+                    return Fmt(baseType == "date" ? Date(v).Date : Date(v));
+                case "bit": return v is string s2 ? (s2.Equals("true", StringComparison.OrdinalIgnoreCase) || s2.Trim() == "1" ? 1L : 0L) : (System.Convert.ToDouble(v) != 0 ? 1L : 0L);
+                case "uniqueidentifier": return Str(v);
+                case "varbinary": case "binary": case "image": return v is byte[] ? v : Encoding.UTF8.GetBytes(Str(v));
+            }
+            throw new SqlFail("Type " + type + " is not supported by the SQL Server stand-in.", 243);
+        }
+        static string DateStyle(DateTime t, int style)
+        {
+            string f;
+            switch (style)
+            {
+                case 20: case 120: f = "yyyy-MM-dd HH:mm:ss"; break;
+                case 21: case 25: case 121: f = "yyyy-MM-dd HH:mm:ss.fff"; break;
+                case 23: f = "yyyy-MM-dd"; break;
+                case 101: f = "MM/dd/yyyy"; break;
+                case 102: f = "yyyy.MM.dd"; break;
+                case 103: f = "dd/MM/yyyy"; break;
+                case 111: f = "yyyy/MM/dd"; break;
+                case 112: f = "yyyyMMdd"; break;
+                case 8: case 24: case 108: f = "HH:mm:ss"; break;
+                case 126: f = "yyyy-MM-ddTHH:mm:ss.fff"; break;
+                default: throw new SqlFail("Date style " + style + " is not supported by the SQL Server stand-in.", 281);
+            }
+            return t.ToString(f, Inv);
+        }
+
+        // ---------- tokens ----------
+        static bool WordChar(char c) { return char.IsLetterOrDigit(c) || c == '_' || c == '#' || c == '$'; }
+
+        public static List<Tok> Tokenize(string s)
+        {
+            var r = new List<Tok>(); int i = 0;
+            while (i < s.Length)
+            {
+                char c = s[i]; int st = i;
+                if (char.IsWhiteSpace(c)) { i++; continue; }
+                if (c == '-' && i + 1 < s.Length && s[i + 1] == '-') { while (i < s.Length && s[i] != '\n') i++; continue; }
+                if (c == '/' && i + 1 < s.Length && s[i + 1] == '*') { int e = s.IndexOf("*/", i + 2); i = e < 0 ? s.Length : e + 2; continue; }
+                if (c == '\'' || ((c == 'N' || c == 'n') && i + 1 < s.Length && s[i + 1] == '\''))
+                {
+                    if (c != '\'') i++;
+                    int j = i + 1;
+                    while (j < s.Length) { if (s[j] == '\'') { if (j + 1 < s.Length && s[j + 1] == '\'') j += 2; else break; } else j++; }
+                    if (j >= s.Length) throw new SqlFail("Unclosed quotation mark after the character string '" + s.Substring(i + 1) + "'.", 105);
+                    r.Add(new Tok(s.Substring(i, j - i + 1), 's', st)); i = j + 1; continue;
+                }
+                if (c == '[' || c == '"')
+                {
+                    char close = c == '[' ? ']' : '"'; int j = s.IndexOf(close, i + 1);
+                    if (j < 0) throw new SqlFail("Unclosed quoted name.", 105);
+                    r.Add(new Tok("\"" + s.Substring(i + 1, j - i - 1).Replace("\"", "\"\"") + "\"", 'q', st)); i = j + 1; continue;
+                }
+                if (c == '0' && i + 1 < s.Length && (s[i + 1] == 'x' || s[i + 1] == 'X'))
+                {
+                    int j = i + 2; while (j < s.Length && Uri.IsHexDigit(s[j])) j++;
+                    string hex = s.Substring(i + 2, j - i - 2); if (hex.Length % 2 == 1) hex = "0" + hex;
+                    r.Add(new Tok("X'" + hex + "'", 's', st)); i = j; continue;
+                }
+                if (char.IsDigit(c) || (c == '.' && i + 1 < s.Length && char.IsDigit(s[i + 1])))
+                {
+                    int j = i; while (j < s.Length && (char.IsDigit(s[j]) || s[j] == '.')) j++;
+                    if (j < s.Length && (s[j] == 'e' || s[j] == 'E') && j + 1 < s.Length && (char.IsDigit(s[j + 1]) || s[j + 1] == '-' || s[j + 1] == '+')) { j += 2; while (j < s.Length && char.IsDigit(s[j])) j++; }
+                    r.Add(new Tok(s.Substring(i, j - i), 'n', st)); i = j; continue;
+                }
+                if (c == '@')
+                {
+                    int j = i + 1; while (j < s.Length && (WordChar(s[j]) || s[j] == '@')) j++;
+                    r.Add(new Tok(s.Substring(i, j - i), 'v', st)); i = j; continue;
+                }
+                if (WordChar(c))
+                {
+                    int j = i; while (j < s.Length && WordChar(s[j])) j++;
+                    string w = s.Substring(i, j - i);
+                    r.Add(w.Contains('#') ? new Tok("\"" + w + "\"", 'q', st) : new Tok(w, 'w', st)); i = j; continue;
+                }
+                string two = i + 1 < s.Length ? s.Substring(i, 2) : "";
+                if (two == "<>" || two == "!=" || two == ">=" || two == "<=" || two == "||" || two == "!<" || two == "!>") { r.Add(new Tok(two, 'p', st)); i += 2; continue; }
+                r.Add(new Tok(c.ToString(), 'p', st)); i++;
+            }
+            return r;
+        }
+
+        static int Close(List<Tok> t, int open) // index of the ')' matching t[open] == '('
+        {
+            int d = 0;
+            for (int i = open; i < t.Count; i++) { if (t[i].T == "(") d++; else if (t[i].T == ")" && --d == 0) return i; }
+            throw new SqlFail("Incorrect syntax: missing ')'.", 102);
+        }
+
+        // ---------- splitting a batch into statements ----------
+        static readonly HashSet<string> Starters = new HashSet<string> { "SELECT", "INSERT", "UPDATE", "DELETE", "CREATE", "DROP", "ALTER", "USE", "EXEC", "EXECUTE", "SET", "DECLARE", "IF", "ELSE", "BEGIN", "END", "TRUNCATE", "PRINT", "RETURN", "COMMIT", "ROLLBACK", "WHILE" };
+
+        static List<List<Tok>> Split(List<Tok> toks)
+        {
+            var res = new List<List<Tok>>(); var cur = new List<Tok>(); int depth = 0, caseDepth = 0;
+            Action flush = () => { if (cur.Count > 0) res.Add(cur); cur = new List<Tok>(); };
+            foreach (var t in toks)
+            {
+                string u = t.U;
+                if (depth == 0 && (t.T == ";" || t.Is("GO"))) { flush(); continue; }
+                if (depth == 0 && t.K == 'w' && Starters.Contains(u) && Starts(u, cur, caseDepth)) flush();
+                if (t.Is("CASE")) caseDepth++;
+                else if (t.Is("END") && caseDepth > 0) caseDepth--;
+                if (t.T == "(") depth++; else if (t.T == ")") depth--;
+                cur.Add(t);
+            }
+            flush();
+            return res;
+        }
+
+        static bool Starts(string u, List<Tok> cur, int caseDepth)
+        {
+            if (cur.Count == 0) return false;
+            string first = cur[0].U, prev = cur[cur.Count - 1].U;
+            if (cur.Count == 1 && (first == "ELSE" || first == "END")) return true;
+            if (cur.Count == 1 && first == "BEGIN") return u != "TRAN" && u != "TRANSACTION";
+            bool atTop(string w) { int d = 0; foreach (var x in cur) { if (x.T == "(") d++; else if (x.T == ")") d--; else if (d == 0 && x.Is(w)) return true; } return false; }
+            switch (u)
+            {
+                case "SELECT":
+                    if (prev == "UNION" || prev == "ALL" || prev == "EXCEPT" || prev == "INTERSECT" || prev == "AS") return false;
+                    if (first == "INSERT" && !atTop("VALUES") && !atTop("SELECT")) return false;
+                    return true;
+                case "INSERT": case "UPDATE": case "DELETE": return prev != "ON" && prev != ",";
+                case "SET": return !(first == "UPDATE" && !atTop("SET"));
+                case "EXEC": case "EXECUTE": return !(first == "INSERT" && !atTop("VALUES") && !atTop("SELECT"));
+                case "IF": return prev != "TABLE" && prev != "VIEW" && prev != "PROCEDURE" && prev != "PROC" && prev != "INDEX";
+                case "ELSE": case "END": return caseDepth == 0;
+                default: return true;
+            }
+        }
+
+        // ---------- rewriting one statement for SQLite ----------
+        static readonly HashSet<string> StringFuncs = new HashSet<string> { "REPLACE", "SUBSTRING", "LTRIM", "RTRIM", "UPPER", "LOWER", "LEFT", "RIGHT", "NEWID", "CHAR", "NCHAR", "SPACE", "REPLICATE" };
+        static readonly HashSet<string> Hints = new HashSet<string> { "NOLOCK", "READPAST", "ROWLOCK", "UPDLOCK", "HOLDLOCK", "TABLOCK", "TABLOCKX", "READUNCOMMITTED", "XLOCK", "PAGLOCK", "READCOMMITTED", "NOWAIT" };
+        static readonly HashSet<string> TextTypes = new HashSet<string> { "CHAR", "VARCHAR", "NCHAR", "NVARCHAR", "TEXT", "NTEXT", "SYSNAME" };
+        static readonly HashSet<string> Types = new HashSet<string> { "CHAR", "VARCHAR", "NCHAR", "NVARCHAR", "TEXT", "NTEXT", "SYSNAME", "INT", "BIGINT", "SMALLINT", "TINYINT", "BIT", "DECIMAL", "NUMERIC", "MONEY", "SMALLMONEY", "FLOAT", "REAL", "DATETIME", "SMALLDATETIME", "DATE", "DATETIME2", "TIME", "VARBINARY", "BINARY", "IMAGE", "UNIQUEIDENTIFIER", "XML", "TIMESTAMP" };
+        static readonly HashSet<string> ChainStop = new HashSet<string> { "SELECT", "FROM", "WHERE", "AND", "OR", "NOT", "ON", "AS", "THEN", "ELSE", "WHEN", "CASE", "END", "SET", "VALUES", "BY", "IN", "LIKE", "IS", "BETWEEN", "JOIN", "HAVING", "ORDER", "GROUP", "UNION", "ALL", "DISTINCT", "INTO", "LIMIT", "ASC", "DESC", "EXISTS", "INNER", "OUTER", "CROSS", "FULL" };
+
+        static string TypeText(List<Tok> t, int i, out int next) // a type name at t[i], with (n[,m]) if given
+        {
+            string s = t[i].K == 'q' ? t[i].T.Trim('"') : t[i].T; next = i + 1;
+            if (next < t.Count && t[next].T == "(") { int c = Close(t, next); s += "(" + string.Join(",", t.Skip(next + 1).Take(c - next - 1).Where(x => x.T != ",").Select(x => x.T)) + ")"; next = c + 1; }
+            return s;
+        }
+
+        string Rewrite(List<Tok> src)
+        {
+            var t = new List<Tok>(src);
+            bool isTable = t.Count > 2 && (t[0].Is("CREATE") || t[0].Is("ALTER")) && t[1].Is("TABLE");
+            if (t.Count > 2 && t[0].Is("CREATE") && t[1].Is("TABLE") && t[2].T.StartsWith("\"#")) t.Insert(1, new Tok("TEMP", 'w', 0));
+            if (t.Count > 1 && t[0].Is("TRUNCATE") && t[1].Is("TABLE")) { t[0] = new Tok("DELETE", 'w', 0); t[1] = new Tok("FROM", 'w', 0); }
+            if (t.Count > 0 && (t[0].Is("BEGIN") || t[0].Is("COMMIT") || t[0].Is("ROLLBACK"))) return t[0].T;
+            for (int i = 0; i < t.Count; i++)
+            {
+                Tok a = t[i], b = i + 1 < t.Count ? t[i + 1] : null;
+                string u = a.U;
+                bool call = b != null && b.T == "(";
+                // 2. database and schema prefixes
+                if ((a.K == 'w' || a.K == 'q') && b != null && b.T == "." && i + 2 < t.Count && (t[i + 2].T == "." || (t[i + 2].Is("dbo") && i + 3 < t.Count && t[i + 3].T == ".")) && (i == 0 || t[i - 1].T != "."))
+                {
+                    string name = a.K == 'q' ? a.T.Substring(1, a.T.Length - 2) : a.T;
+                    t.RemoveRange(i, t[i + 2].T == "." ? 2 : 3); // leaves ". table"
+                    if (string.Equals(name, Db, StringComparison.OrdinalIgnoreCase)) t.RemoveAt(i);
+                    else { Attach(name); t.Insert(i, new Tok("\"" + name + "\"", 'q', 0)); }
+                    continue;
+                }
+                if (a.Is("dbo") && b != null && b.T == "." && (i == 0 || t[i - 1].T != ".")) { t.RemoveRange(i, 2); i--; continue; }
+                if (a.Is("sys") && b != null && b.T == "." && i + 2 < t.Count && t[i + 2].Is("objects")) { t.RemoveRange(i, 3); t.Insert(i, new Tok("sys_objects", 'w', 0)); continue; }
+                // 3. table hints
+                if (call && i + 2 < t.Count && Hints.Contains(t[i + 2].U) && (u == "WITH" || (a.K == 'w' || a.K == 'q') && !ChainStop.Contains(u)))
+                {
+                    int c = Close(t, i + 1);
+                    if (u == "WITH") { t.RemoveRange(i, c - i + 1); i--; } else t.RemoveRange(i + 1, c - i);
+                    continue;
+                }
+                // 4. TOP n
+                if (u == "TOP" && i > 0 && (t[i - 1].Is("SELECT") || t[i - 1].Is("DISTINCT")))
+                {
+                    int end = i + 2; string n;
+                    if (b.T == "(") { end = Close(t, i + 1) + 1; n = string.Join(" ", t.Skip(i + 2).Take(end - i - 3)); } else n = b.T;
+                    if (end < t.Count && t[end].Is("PERCENT")) { end++; n = null; }
+                    t.RemoveRange(i, end - i);
+                    if (n != null)
+                    {
+                        int d = 0, j = i;
+                        for (; j < t.Count; j++) { if (t[j].T == "(") d++; else if (t[j].T == ")" && --d < 0) break; }
+                        t.Insert(j, new Tok("LIMIT " + n, 'w', 0));
+                    }
+                    i--; continue;
+                }
+                // 5. functions and globals
+                if (u == "ISNULL" && call) t[i] = new Tok("IFNULL", 'w', a.Pos);
+                if (u == "@@IDENTITY" || (u == "SCOPE_IDENTITY" || u == "IDENT_CURRENT") && call)
+                {
+                    if (u != "@@IDENTITY") t.RemoveRange(i + 1, Close(t, i + 1) - i);
+                    t[i] = new Tok("last_insert_rowid()", 'w', 0);
+                }
+                if (u == "@@ROWCOUNT") t[i] = new Tok("changes()", 'w', 0);
+                // 6. date units
+                if ((u == "DATEDIFF" || u == "DATEADD" || u == "DATEPART") && call && i + 2 < t.Count && t[i + 2].K == 'w') t[i + 2] = new Tok("'" + t[i + 2].T + "'", 's', 0);
+                // 7. CONVERT / CAST
+                if (u == "CONVERT" && call)
+                {
+                    int next; string type = TypeText(t, i + 2, out next);
+                    t.RemoveRange(i, next - i);
+                    t.InsertRange(i, new[] { new Tok("tsql_convert", 'w', 0), new Tok("(", 'p', 0), new Tok("'" + type + "'", 's', 0) });
+                    continue;
+                }
+                if (u == "CAST" && call)
+                {
+                    int c = Close(t, i + 1), d = 0, asAt = -1;
+                    for (int j = i + 2; j < c; j++) { if (t[j].T == "(") d++; else if (t[j].T == ")") d--; else if (d == 0 && t[j].Is("AS")) asAt = j; }
+                    if (asAt < 0) throw new SqlFail("Incorrect syntax near 'CAST'.", 102);
+                    int next; string type = TypeText(t, asAt + 1, out next);
+                    t.RemoveRange(asAt, c - asAt);
+                    t.InsertRange(i + 2, new[] { new Tok("'" + type + "'", 's', 0), new Tok(",", 'p', 0) });
+                    t[i] = new Tok("tsql_convert", 'w', 0);
+                    continue;
+                }
+                // 9. OBJECT_ID('name')
+                if (u == "OBJECT_ID" && call && i + 2 < t.Count && t[i + 2].K == 's')
+                {
+                    string name = t[i + 2].T.Trim('\'').Replace("[", "").Replace("]", "").Replace("dbo.", "");
+                    t.RemoveRange(i, Close(t, i + 1) - i + 1);
+                    t.Insert(i, new Tok("(SELECT id FROM sysobjects WHERE name='" + name + "')", 'w', 0));
+                }
+                // 10. table definitions
+                if (isTable)
+                {
+                    if (u == "CLUSTERED" || u == "NONCLUSTERED") { t.RemoveAt(i); i--; continue; }
+                    if ((u == "ON" || u == "TEXTIMAGE_ON") && b != null && b.T.Trim('"').Equals("PRIMARY", StringComparison.OrdinalIgnoreCase)) { t.RemoveRange(i, 2); i--; continue; }
+                    if (u == "WITH" && call) { t.RemoveRange(i, Close(t, i + 1) - i + 1); i--; continue; }
+                    if (a.K == 'q' && Types.Contains(a.T.Trim('"').ToUpperInvariant()) && i > 0 && (t[i - 1].K == 'w' || t[i - 1].K == 'q')) t[i] = a = new Tok(a.T.Trim('"'), 'w', a.Pos);
+                    if (a.K == 'w' && TextTypes.Contains(a.U) && i > 0 && t[i - 1].T != "(" && t[i - 1].T != ",")
+                    {
+                        int j = i + 1;
+                        if (j < t.Count && t[j].T == "(") { if (t[j + 1].Is("MAX")) t.RemoveRange(j, 3); else j = Close(t, j) + 1; }
+                        t.InsertRange(j, new[] { new Tok("COLLATE", 'w', 0), new Tok("NOCASE", 'w', 0) });
+                    }
+                    if (a.Is("MAX") && i > 0 && t[i - 1].T == "(") { t.RemoveRange(i - 1, 3); i -= 2; continue; }
+                    if (u == "DEFAULT" && b != null && b.K == 'w' && i + 2 < t.Count && t[i + 2].T == "(")
+                    {
+                        int c = Close(t, i + 2); t.Insert(c + 1, new Tok(")", 'p', 0)); t.Insert(i + 1, new Tok("(", 'p', 0));
+                    }
+                    if (u == "IDENTITY")
+                    {
+                        int end = call ? Close(t, i + 1) + 1 : i + 1, ti = i - 1;
+                        if (t[ti].T == ")") while (t[ti].T != "(") ti--;
+                        if (t[ti].T == "(") ti--;
+                        t.RemoveRange(i, end - i);
+                        t.InsertRange(i, new[] { new Tok("PRIMARY", 'w', 0), new Tok("KEY", 'w', 0), new Tok("AUTOINCREMENT", 'w', 0) });
+                        t.RemoveRange(ti, i - ti); t.Insert(ti, new Tok("INTEGER", 'w', 0));
+                        i = ti + 3;
+                        for (int j = 0; j < t.Count - 1; j++) // other PRIMARY KEY clauses go
+                        {
+                            if (j == i - 2 || !t[j].Is("PRIMARY") || !t[j + 1].Is("KEY")) continue;
+                            int e = j + 2; if (e < t.Count && t[e].T == "(") e = Close(t, e) + 1;
+                            int s0 = j; if (j >= 2 && t[j - 2].Is("CONSTRAINT")) s0 = j - 2;
+                            if (e - s0 > 2 && s0 > 0 && t[s0 - 1].T == ",") s0--;
+                            t.RemoveRange(s0, e - s0); if (s0 < i) i -= e - s0; j = s0 - 1;
+                        }
+                        continue;
+                    }
+                }
+            }
+            Concat(t, 0, t.Count);
+            return string.Join(" ", t.Select(x => x.T));
+        }
+
+        // 8. `+` chains that hold strings become `||`
+        static void Concat(List<Tok> t, int from, int to)
+        {
+            var plus = new List<int>(); bool text = false;
+            for (int i = from; i <= to; i++)
+            {
+                Tok a = i < to ? t[i] : null;
+                if (a != null && a.T == "(")
+                {
+                    int c = Close(t, i); Concat(t, i + 1, c);
+                    if (i > from && (StringFuncs.Contains(t[i - 1].U) || t[i - 1].T == "tsql_convert" && i + 1 < c && t[i + 1].K == 's' && t[i + 1].T.ToUpperInvariant().Contains("CHAR"))) text = true;
+                    i = c; continue;
+                }
+                if (a != null && a.T == "+") { plus.Add(i); continue; }
+                if (a != null && (a.K == 's' && !a.T.StartsWith("X'") || a.K == 'n' || a.K == 'v' || a.K == 'q' || a.T == "." || a.T == "-" || a.T == "*" || a.T == "/" || a.T == "%" || a.K == 'w' && !ChainStop.Contains(a.U)))
+                {
+                    if (a.K == 's') text = true;
+                    continue;
+                }
+                if (text) foreach (int p in plus) t[p] = new Tok("||", 'p', t[p].Pos);
+                plus.Clear(); text = false;
+            }
+        }
+
+        void Attach(string name)
+        {
+            if (attached.Contains(name)) return;
+            Exec("ATTACH DATABASE '" + FileOf(name).Replace("'", "''") + "' AS \"" + name + "\"");
+            attached.Add(name);
+        }
+
+        // ---------- running ----------
+        public void Exec(string sql) { Run(sql, new Scope(), null, false); }
+
+        class Scope { public Dictionary<string, object> Vars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase); }
+
+        // Runs one SQLite statement; sends its result set and DONE to w (if any); returns the rows.
+        List<object[]> Run(string sql, Scope sc, TdsWriter w, bool inProc, List<Col> colsOut = null)
+        {
+            sqlite3_stmt st; string tail;
+            if (raw.sqlite3_prepare_v2(db, sql, out st, out tail) != raw.SQLITE_OK) throw new SqlFail(raw.sqlite3_errmsg(db).utf8_to_string() + " [" + sql + "]", 102);
+            try
+            {
+                if (st == null || st.IsInvalid) return new List<object[]>();
+                if (!string.IsNullOrWhiteSpace(tail)) throw new SqlFail("Incorrect syntax near '" + tail.Trim() + "'.", 102);
+                for (int i = 1; i <= raw.sqlite3_bind_parameter_count(st); i++)
+                {
+                    string name = raw.sqlite3_bind_parameter_name(st, i).utf8_to_string(); object v;
+                    if (!sc.Vars.TryGetValue(name, out v)) throw new SqlFail("Must declare the scalar variable \"" + name + "\".", 137);
+                    Bind(st, i, v);
+                }
+                int n = raw.sqlite3_column_count(st), rc;
+                var rows = new List<object[]>();
+                while ((rc = raw.sqlite3_step(st)) == raw.SQLITE_ROW)
+                {
+                    var row = new object[n];
+                    for (int i = 0; i < n; i++)
+                        switch (raw.sqlite3_column_type(st, i))
+                        {
+                            case raw.SQLITE_INTEGER: row[i] = raw.sqlite3_column_int64(st, i); break;
+                            case raw.SQLITE_FLOAT: row[i] = raw.sqlite3_column_double(st, i); break;
+                            case raw.SQLITE_TEXT: row[i] = raw.sqlite3_column_text(st, i).utf8_to_string(); break;
+                            case raw.SQLITE_BLOB: row[i] = raw.sqlite3_column_blob(st, i).ToArray(); break;
+                        }
+                    rows.Add(row);
+                }
+                if (rc != raw.SQLITE_DONE) throw new SqlFail(raw.sqlite3_errmsg(db).utf8_to_string(), 50000);
+                byte done = inProc ? (byte)0xFF : (byte)0xFD;
+                if (n > 0)
+                {
+                    var cols = new List<Col>();
+                    for (int i = 0; i < n; i++) cols.Add(Decide(raw.sqlite3_column_name(st, i).utf8_to_string(), raw.sqlite3_column_decltype(st, i).utf8_to_string(), rows, i));
+                    colsOut?.AddRange(cols);
+                    if (w != null)
+                    {
+                        w.ColMetadata(cols);
+                        foreach (var r in rows) w.Row(cols, r);
+                        w.Done(done, 0x11, 0xC1, rows.Count);
+                    }
+                }
+                else if (w != null)
+                {
+                    string verb = sql.TrimStart().Split(' ')[0].ToUpperInvariant();
+                    int cmd = verb == "INSERT" ? 0xC3 : verb == "DELETE" ? 0xC4 : verb == "UPDATE" ? 0xC5 : 0;
+                    w.Done(done, cmd != 0 ? 0x11 : 0x01, cmd, cmd != 0 ? raw.sqlite3_changes(db) : 0);
+                }
+                return rows;
+            }
+            finally { st?.Dispose(); }
+        }
+
+        static void Bind(sqlite3_stmt st, int i, object v)
+        {
+            switch (v)
+            {
+                case null: raw.sqlite3_bind_null(st, i); break;
+                case string s: raw.sqlite3_bind_text(st, i, s); break;
+                case bool b: raw.sqlite3_bind_int64(st, i, b ? 1 : 0); break;
+                case byte _: case short _: case int _: case long _: raw.sqlite3_bind_int64(st, i, System.Convert.ToInt64(v)); break;
+                case double _: case float _: case decimal _: raw.sqlite3_bind_double(st, i, System.Convert.ToDouble(v)); break;
+                case DateTime t: raw.sqlite3_bind_text(st, i, Fmt(t)); break;
+                case byte[] b: raw.sqlite3_bind_blob(st, i, b); break;
+                default: raw.sqlite3_bind_text(st, i, Str(v)); break;
+            }
+        }
+
+        // The SQL Server type of a result column: from the declared column type, else from the values.
+        // Values are converted in place to what TdsWriter.Row expects for that kind.
+        static Col Decide(string name, string decl, List<object[]> rows, int i)
+        {
+            var c = new Col { Name = name ?? "" };
+            string d = (decl ?? "").ToLowerInvariant().Trim('"');
+            if (d.Contains("bigint")) c.Kind = 'l';
+            else if (d.Contains("smallint")) c.Kind = 's';
+            else if (d.Contains("tinyint")) c.Kind = 't';
+            else if (d.Contains("int")) c.Kind = 'i';
+            else if (d.StartsWith("bit")) c.Kind = 'b';
+            else if (d.Contains("dec") || d.Contains("numeric") || d.Contains("money"))
+            {
+                c.Kind = 'm';
+                var m = System.Text.RegularExpressions.Regex.Match(d, @"\((\d+)\s*(?:,\s*(\d+))?\)");
+                if (d.Contains("money")) { c.Prec = 19; c.Scale = 4; }
+                else if (m.Success) { c.Prec = byte.Parse(m.Groups[1].Value); c.Scale = m.Groups[2].Success ? byte.Parse(m.Groups[2].Value) : (byte)0; }
+            }
+            else if (d.Contains("float") || d.Contains("real") || d.Contains("double")) c.Kind = 'f';
+            else if (d.Contains("date") || d.Contains("time")) c.Kind = 'd';
+            else if (d.Contains("char") || d.Contains("text") || d.Contains("clob") || d.Contains("xml") || d.Contains("uniqueidentifier") || d.Contains("sysname")) c.Kind = 'n';
+            else if (d.Contains("binary") || d.Contains("image") || d.Contains("blob")) c.Kind = 'x';
+            else
+            {
+                var vals = rows.Select(r => r[i]).Where(v => v != null).ToList();
+                if (vals.Count > 0 && vals.All(v => v is long)) c.Kind = vals.All(v => (long)v >= int.MinValue && (long)v <= int.MaxValue) ? 'i' : 'l';
+                else if (vals.Count > 0 && vals.All(v => v is long || v is double)) c.Kind = 'f';
+                else if (vals.Count > 0 && vals.All(v => v is byte[])) c.Kind = 'x';
+                else c.Kind = 'n';
+            }
+            foreach (var r in rows)
+            {
+                object v = r[i];
+                if (v == null) continue;
+                try
+                {
+                    switch (c.Kind)
+                    {
+                        case 'i': r[i] = System.Convert.ToInt32(v is string ? long.Parse((string)v, Inv) : v); break;
+                        case 'l': r[i] = System.Convert.ToInt64(v, Inv); break;
+                        case 's': r[i] = System.Convert.ToInt16(v, Inv); break;
+                        case 't': r[i] = System.Convert.ToByte(v, Inv); break;
+                        case 'b': r[i] = v is string s ? (s == "1" || s.Equals("true", StringComparison.OrdinalIgnoreCase)) : System.Convert.ToDouble(v) != 0; break;
+                        case 'f': r[i] = System.Convert.ToDouble(v, Inv); break;
+                        case 'm': r[i] = v is double dd ? (decimal)dd : System.Convert.ToDecimal(v, Inv); break;
+                        case 'd': r[i] = Date(v); break;
+                        case 'n': r[i] = v is byte[] b ? BitConverter.ToString(b).Replace("-", "") : Str(v); if (((string)r[i]).Length > 4000) c.Max = true; break;
+                        case 'x': r[i] = v is byte[] ? v : Encoding.UTF8.GetBytes(Str(v)); if (((byte[])r[i]).Length > 8000) c.Max = true; break;
+                    }
+                }
+                catch (FormatException) { throw new SqlFail("Conversion failed when converting the value '" + Str(v) + "' of column '" + name + "' to " + decl + ".", 245); }
+                catch (OverflowException) { throw new SqlFail("Arithmetic overflow converting the value '" + Str(v) + "' of column '" + name + "' to " + decl + ".", 8115); }
+            }
+            return c;
+        }
+
+        // ---------- batches, control flow, procedures ----------
+        public void RunBatch(string sql, Dictionary<string, object> pars, TdsWriter w, bool inProc)
+        {
+            var sc = new Scope();
+            if (pars != null) foreach (var p in pars) sc.Vars[p.Key] = p.Value;
+            var toks = Tokenize(sql);
+            int k = 0;
+            if (toks.Count > 2 && (toks[0].Is("CREATE") || toks[0].Is("ALTER")) && (toks[1].Is("PROC") || toks[1].Is("PROCEDURE"))) { DefineProc(sql, toks, w); return; }
+            var st = Split(toks);
+            while (k < st.Count) k = Step(st, k, sc, w, inProc, true);
+        }
+
+        void DefineProc(string sql, List<Tok> t, TdsWriter w)
+        {
+            int i = 2; string name = t[i].T.Trim('"');
+            while (i + 2 < t.Count && t[i + 1].T == ".") { i += 2; name = t[i].T.Trim('"'); }
+            int asAt = i + 1; while (asAt < t.Count && !t[asAt].Is("AS")) asAt++;
+            if (asAt >= t.Count) throw new SqlFail("Incorrect syntax: CREATE PROCEDURE without AS.", 102);
+            string ps = asAt > i + 1 ? sql.Substring(t[i + 1].Pos, t[asAt].Pos - t[i + 1].Pos).Trim() : "";
+            if (ps.StartsWith("(") && ps.EndsWith(")")) ps = ps.Substring(1, ps.Length - 2);
+            string body = asAt + 1 < t.Count ? sql.Substring(t[asAt + 1].Pos) : "";
+            if (t[0].Is("CREATE") && Run("SELECT 1 FROM __procs WHERE name = @n", new Scope { Vars = { ["@n"] = name } }, null, false).Count > 0)
+                throw new SqlFail("There is already an object named '" + name + "' in the database.", 2714);
+            Run("INSERT OR REPLACE INTO __procs (name, params, body) VALUES (@n, @p, @b)", new Scope { Vars = { ["@n"] = name, ["@p"] = ps, ["@b"] = body } }, null, false);
+            w?.Done(0xFD, 0x01, 0, 0);
+        }
+
+        // Runs the statement at k (an IF with its branches, a BEGIN..END block, or one statement); returns the next index.
+        int Step(List<List<Tok>> st, int k, Scope sc, TdsWriter w, bool inProc, bool run)
+        {
+            var s = st[k];
+            if (s[0].Is("IF"))
+            {
+                bool c = run && Scalar("CASE WHEN " + Rewrite(s.Skip(1).ToList()) + " THEN 1 ELSE 0 END", sc) is long l && l == 1;
+                k = Step(st, k + 1, sc, w, inProc, run && c);
+                if (k < st.Count && st[k].Count == 1 && st[k][0].Is("ELSE")) k = Step(st, k + 1, sc, w, inProc, run && !c);
+                return k;
+            }
+            if (s.Count == 1 && s[0].Is("BEGIN"))
+            {
+                k++;
+                while (k < st.Count && !(st[k].Count == 1 && st[k][0].Is("END"))) k = Step(st, k, sc, w, inProc, run);
+                return k + 1;
+            }
+            if (run) Simple(s, sc, w, inProc);
+            return k + 1;
+        }
+
+        object Scalar(string expr, Scope sc)
+        {
+            var rows = Run("SELECT " + expr, sc, null, false);
+            return rows.Count > 0 ? rows[0][0] : null;
+        }
+
+        void Simple(List<Tok> s, Scope sc, TdsWriter w, bool inProc)
+        {
+            string u = s[0].U;
+            byte done = inProc ? (byte)0xFF : (byte)0xFD;
+            switch (u)
+            {
+                case "USE":
+                    {
+                        string name = s[1].T.Trim('"'); string old = Db;
+                        Use(name); w?.EnvChange(1, name, old); w?.Done(done, 0x01, 0, 0); return;
+                    }
+                case "SET":
+                    if (s.Count > 2 && s[1].K == 'v' && s[2].T == "=") sc.Vars[s[1].T] = Scalar(Rewrite(s.Skip(3).ToList()), sc);
+                    return; // SET NOCOUNT, ANSI_NULLS, XACT_ABORT ... ignored
+                case "PRINT": return;
+                case "RETURN": throw new ReturnSignal(s.Count > 1 ? System.Convert.ToInt32(Scalar(Rewrite(s.Skip(1).ToList()), sc)) : 0);
+                case "WHILE": throw new SqlFail("WHILE is not supported by the SQL Server stand-in.", 156);
+                case "DECLARE":
+                    {
+                        int i = 1;
+                        while (i < s.Count && s[i].K == 'v')
+                        {
+                            string name = s[i].T; int d = 0, j = i + 1, eq = -1;
+                            for (; j < s.Count; j++) { if (s[j].T == "(") d++; else if (s[j].T == ")") d--; else if (d == 0 && s[j].T == ",") break; else if (d == 0 && s[j].T == "=" && eq < 0) eq = j; }
+                            sc.Vars[name] = eq < 0 ? null : Scalar(Rewrite(s.Skip(eq + 1).Take(j - eq - 1).ToList()), sc);
+                            i = j + 1;
+                        }
+                        return;
+                    }
+                case "EXEC": case "EXECUTE": Exec(s, sc, w); return;
+                case "DROP":
+                    if (s.Count > 2 && (s[1].Is("PROC") || s[1].Is("PROCEDURE")))
+                    {
+                        string name = s[s.Count - 1].T.Trim('"');
+                        Run("DELETE FROM __procs WHERE name = @n", new Scope { Vars = { ["@n"] = name } }, null, false);
+                        if (raw.sqlite3_changes(db) == 0) throw new SqlFail("Cannot drop the procedure '" + name + "', because it does not exist.", 3701);
+                        w?.Done(done, 0x01, 0, 0); return;
+                    }
+                    break;
+                case "SELECT":
+                    if (s.Count > 2 && s[1].K == 'v' && s[2].T == "=") { SelectAssign(s, sc); return; }
+                    break;
+            }
+            Run(Rewrite(s), sc, w, inProc);
+        }
+
+        // SELECT @a = x, @b = y [FROM ...]: the last row's values go to the variables
+        void SelectAssign(List<Tok> s, Scope sc)
+        {
+            var names = new List<string>(); var q = new List<Tok> { s[0] };
+            int d = 0;
+            for (int i = 1; i < s.Count; i++)
+            {
+                if (s[i].T == "(") d++; else if (s[i].T == ")") d--;
+                if (d == 0 && (i == 1 || s[i - 1].T == ",") && s[i].K == 'v' && i + 1 < s.Count && s[i + 1].T == "=" && names.Count == q.Count(x => x.T == ",") ) { names.Add(s[i].T); i++; continue; }
+                q.Add(s[i]);
+            }
+            var rows = Run(Rewrite(q), sc, null, false);
+            if (rows.Count > 0) for (int i = 0; i < names.Count; i++) sc.Vars[names[i]] = rows[rows.Count - 1][i];
+        }
+
+        // EXEC name arg, @p = arg ...  |  EXEC (@sql)  |  EXEC sp_executesql N'..', N'@a int', @a = 1
+        void Exec(List<Tok> s, Scope sc, TdsWriter w)
+        {
+            if (s.Count > 1 && s[1].T == "(")
+            {
+                RunBatch(System.Convert.ToString(Scalar(Rewrite(s.Skip(1).ToList()), sc)), sc.Vars, w, false);
+                return;
+            }
+            int i = 1; string name = s[i].T.Trim('"');
+            while (i + 2 < s.Count && s[i + 1].T == ".") { i += 2; name = s[i].T.Trim('"'); }
+            if (i + 1 < s.Count && s[i + 1].T == ".") throw new SqlFail("Could not find stored procedure '" + string.Join("", s.Skip(1).Select(x => x.T)) + "'.", 2812);
+            var args = new List<KeyValuePair<string, object>>();
+            i++;
+            while (i < s.Count)
+            {
+                int d = 0, j = i; string pname = "";
+                if (s[i].K == 'v' && i + 1 < s.Count && s[i + 1].T == "=") { pname = s[i].T; i += 2; j = i; }
+                for (; j < s.Count; j++) { if (s[j].T == "(") d++; else if (s[j].T == ")") d--; else if (d == 0 && s[j].T == ",") break; }
+                var expr = s.Skip(i).Take(j - i).Where(x => !x.Is("OUTPUT") && !x.Is("OUT")).ToList();
+                args.Add(new KeyValuePair<string, object>(pname, Scalar(Rewrite(expr), sc)));
+                i = j + 1;
+            }
+            int status = CallProc(name, args, w);
+            w?.ReturnStatus(status);
+        }
+
+        // sp_executesql or a stored procedure from __procs, with the call's arguments bound by name (or by position).
+        public int CallProc(string proc, List<KeyValuePair<string, object>> args, TdsWriter w)
+        {
+            string name = proc.Split('.').Last().Trim('[', ']', '"');
+            var pars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            string body;
+            if (name.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
+            {
+                if (args.Count == 0) throw new SqlFail("Procedure 'sp_executesql' expects parameter '@statement'.", 201);
+                body = System.Convert.ToString(args[0].Value);
+                foreach (var a in args.Skip(2)) pars[a.Key] = a.Value;
+            }
+            else
+            {
+                var rows = Run("SELECT params, body FROM __procs WHERE name = @n", new Scope { Vars = { ["@n"] = name } }, null, false);
+                if (rows.Count == 0) throw new SqlFail("Could not find stored procedure '" + name + "'.", 2812);
+                body = (string)rows[0][1];
+                var decl = Tokenize((string)rows[0][0] ?? "");
+                int pos = 0;
+                for (int i = 0; i < decl.Count; i++)
+                {
+                    if (decl[i].K != 'v') continue;
+                    string p = decl[i].T; int d = 0, j = i + 1, eq = -1;
+                    for (; j < decl.Count; j++) { if (decl[j].T == "(") d++; else if (decl[j].T == ")") d--; else if (d == 0 && decl[j].T == ",") break; else if (d == 0 && decl[j].T == "=" && eq < 0) eq = j; }
+                    var given = args.FirstOrDefault(a => a.Key.Equals(p, StringComparison.OrdinalIgnoreCase));
+                    if (given.Key != null) pars[p] = given.Value;
+                    else if (pos < args.Count && args[pos].Key == "") pars[p] = args[pos].Value;
+                    else if (eq >= 0) pars[p] = Scalar(Rewrite(decl.Skip(eq + 1).Take(j - eq - 1).Where(x => !x.Is("OUTPUT") && !x.Is("OUT")).ToList()), new Scope());
+                    else throw new SqlFail("Procedure or function '" + name + "' expects parameter '" + p + "', which was not supplied.", 201);
+                    pos++; i = j;
+                }
+            }
+            try { RunBatch(body, pars, w, true); }
+            catch (ReturnSignal r) { return r.Status; }
+            return 0;
+        }
+    }
+}
