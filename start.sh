@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Starts the site: the stand-ins (stubs/), fastcgi-mono-server4 on 003_EVTAVIA/ and nginx on 127.0.0.1:8080.
+# Starts the site: the stand-ins (stubs/: Hosts on 127.0.0.1:8090), fastcgi-mono-server4 on 003_EVTAVIA/ and nginx on 127.0.0.1:8080.
 # Usage: ./start.sh [stop]   (run the build first: see README.md)
 set -e
 ROOT="$(cd "$(dirname "$0")" && pwd)"
@@ -14,7 +14,11 @@ stop() {
 }
 if [ "$1" = stop ]; then stop; exit 0; fi
 stop
+dotnet "$ROOT/stubs/Hosts/bin/Debug/net10.0/Hosts.dll" 8090 "$RUN/hosts" > "$RUN/hosts.log" 2>&1 &
+echo $! > "$RUN/hosts.pid"
 export MONO_IOMAP=all
+cd "$ROOT/003_EVTAVIA"   # the site's relative folders (SqliteFileData) are under the site root
+mkdir -p App_Data
 fastcgi-mono-server4 /applications=/:"$ROOT/003_EVTAVIA" /socket=tcp:127.0.0.1:$FCGI_PORT \
   > "$RUN/fastcgi.log" 2>&1 &
 echo $! > "$RUN/fastcgi.pid"

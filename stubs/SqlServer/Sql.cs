@@ -64,7 +64,7 @@ namespace SqlServerStandIn
         public void Use(string name)
         {
             Close(); attached.Clear();
-            conn = new SqliteConnection("Data Source=" + FileOf(name));
+            conn = new SqliteConnection("Pooling=False;Data Source=" + FileOf(name));
             conn.Open(); db = conn.Handle; Db = name;
             raw.sqlite3_busy_timeout(db, 10000);
             Exec("CREATE TABLE IF NOT EXISTS __procs (name TEXT PRIMARY KEY COLLATE NOCASE, params TEXT, body TEXT)");
@@ -338,10 +338,12 @@ namespace SqlServerStandIn
             return s;
         }
 
+        static bool IsName(Tok a, string n) { return a.Is(n) || a.K == 'q' && a.T.Equals("\"" + n + "\"", StringComparison.OrdinalIgnoreCase); }
+
         string Rewrite(List<Tok> src)
         {
             var t = new List<Tok>(src);
-            bool isTable = t.Count > 2 && (t[0].Is("CREATE") || t[0].Is("ALTER")) && t[1].Is("TABLE");
+            bool identity = false, isTable = t.Count > 2 && (t[0].Is("CREATE") || t[0].Is("ALTER")) && t[1].Is("TABLE");
             if (t.Count > 2 && t[0].Is("CREATE") && t[1].Is("TABLE") && t[2].T.StartsWith("\"#")) t.Insert(1, new Tok("TEMP", 'w', 0));
             if (t.Count > 1 && t[0].Is("TRUNCATE") && t[1].Is("TABLE")) { t[0] = new Tok("DELETE", 'w', 0); t[1] = new Tok("FROM", 'w', 0); }
             if (t.Count > 0 && (t[0].Is("BEGIN") || t[0].Is("COMMIT") || t[0].Is("ROLLBACK"))) return t[0].T;
@@ -351,7 +353,7 @@ namespace SqlServerStandIn
                 string u = a.U;
                 bool call = b != null && b.T == "(";
                 // 2. database and schema prefixes
-                if ((a.K == 'w' || a.K == 'q') && b != null && b.T == "." && i + 2 < t.Count && (t[i + 2].T == "." || (t[i + 2].Is("dbo") && i + 3 < t.Count && t[i + 3].T == ".")) && (i == 0 || t[i - 1].T != "."))
+                if ((a.K == 'w' || a.K == 'q') && b != null && b.T == "." && i + 2 < t.Count && (t[i + 2].T == "." || (IsName(t[i + 2], "dbo") && i + 3 < t.Count && t[i + 3].T == ".")) && (i == 0 || t[i - 1].T != "."))
                 {
                     string name = a.K == 'q' ? a.T.Substring(1, a.T.Length - 2) : a.T;
                     t.RemoveRange(i, t[i + 2].T == "." ? 2 : 3); // leaves ". table"
@@ -359,7 +361,7 @@ namespace SqlServerStandIn
                     else { Attach(name); t.Insert(i, new Tok("\"" + name + "\"", 'q', 0)); }
                     continue;
                 }
-                if (a.Is("dbo") && b != null && b.T == "." && (i == 0 || t[i - 1].T != ".")) { t.RemoveRange(i, 2); i--; continue; }
+                if (IsName(a, "dbo") && b != null && b.T == "." && (i == 0 || t[i - 1].T != ".")) { t.RemoveRange(i, 2); i--; continue; }
                 if (a.Is("sys") && b != null && b.T == "." && i + 2 < t.Count && t[i + 2].Is("objects")) { t.RemoveRange(i, 3); t.Insert(i, new Tok("sys_objects", 'w', 0)); continue; }
                 // 3. table hints
                 if (call && i + 2 < t.Count && Hints.Contains(t[i + 2].U) && (u == "WITH" || (a.K == 'w' || a.K == 'q') && !ChainStop.Contains(u)))
@@ -445,18 +447,18 @@ namespace SqlServerStandIn
                         t.RemoveRange(i, end - i);
                         t.InsertRange(i, new[] { new Tok("PRIMARY", 'w', 0), new Tok("KEY", 'w', 0), new Tok("AUTOINCREMENT", 'w', 0) });
                         t.RemoveRange(ti, i - ti); t.Insert(ti, new Tok("INTEGER", 'w', 0));
-                        i = ti + 3;
-                        for (int j = 0; j < t.Count - 1; j++) // other PRIMARY KEY clauses go
-                        {
-                            if (j == i - 2 || !t[j].Is("PRIMARY") || !t[j + 1].Is("KEY")) continue;
-                            int e = j + 2; if (e < t.Count && t[e].T == "(") e = Close(t, e) + 1;
-                            int s0 = j; if (j >= 2 && t[j - 2].Is("CONSTRAINT")) s0 = j - 2;
-                            if (e - s0 > 2 && s0 > 0 && t[s0 - 1].T == ",") s0--;
-                            t.RemoveRange(s0, e - s0); if (s0 < i) i -= e - s0; j = s0 - 1;
-                        }
+                        i = ti + 3; identity = true;
                         continue;
                     }
                 }
+            }
+            for (int j = 0; identity && j < t.Count - 1; j++) // with an IDENTITY column, other PRIMARY KEY clauses go
+            {
+                if (!t[j].Is("PRIMARY") || !t[j + 1].Is("KEY") || j + 2 < t.Count && t[j + 2].Is("AUTOINCREMENT")) continue;
+                int e = j + 2; if (e < t.Count && t[e].T == "(") e = Close(t, e) + 1;
+                int s0 = j; if (j >= 2 && t[j - 2].Is("CONSTRAINT")) s0 = j - 2;
+                if (e - s0 > 2 && s0 > 0 && t[s0 - 1].T == ",") s0--;
+                t.RemoveRange(s0, e - s0); j = s0 - 1;
             }
             Concat(t, 0, t.Count);
             return string.Join(" ", t.Select(x => x.T));
@@ -582,7 +584,7 @@ namespace SqlServerStandIn
             else if (d.Contains("dec") || d.Contains("numeric") || d.Contains("money"))
             {
                 c.Kind = 'm';
-                var m = System.Text.RegularExpressions.Regex.Match(d, @"\((\d+)\s*(?:,\s*(\d+))?\)");
+                var m = System.Text.RegularExpressions.Regex.Match(d, @"\(\s*(\d+)\s*(?:,\s*(\d+)\s*)?\)");
                 if (d.Contains("money")) { c.Prec = 19; c.Scale = 4; }
                 else if (m.Success) { c.Prec = byte.Parse(m.Groups[1].Value); c.Scale = m.Groups[2].Success ? byte.Parse(m.Groups[2].Value) : (byte)0; }
             }
