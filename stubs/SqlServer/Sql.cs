@@ -13,8 +13,9 @@
 // 10. CREATE/ALTER TABLE: <int type> IDENTITY(a,b) -> INTEGER PRIMARY KEY AUTOINCREMENT (other PRIMARY KEY dropped);
 //     (MAX), CLUSTERED, NONCLUSTERED, ON [PRIMARY], TEXTIMAGE_ON [PRIMARY], WITH (...) dropped;
 //     text columns get COLLATE NOCASE (SQL Server's _CI_ collation); DEFAULT f() -> DEFAULT (f())
-// 11. TRUNCATE TABLE t -> DELETE FROM t;  BEGIN TRAN / COMMIT TRAN / ROLLBACK TRAN -> BEGIN / COMMIT / ROLLBACK
-// Functions added to SQLite: getdate, getutcdate, newid, len, charindex, datediff, dateadd, datepart, year, month, day,
+// 11. INSERT t -> INSERT INTO t;  TRUNCATE TABLE t -> DELETE FROM t;  BEGIN TRAN / COMMIT TRAN / ROLLBACK TRAN -> BEGIN / COMMIT / ROLLBACK
+// 12. INSERT [INTO] t VALUES (..) with one value fewer than t's columns and an IDENTITY column: the other columns listed
+// Functions added to SQLite: getdate, getutcdate, newid, len, datalength, charindex, datediff, dateadd, datepart, year, month, day,
 //   left, right, tsql_convert; views sysobjects (name, id, xtype U/V/P) and sys_objects (name, object_id, type).
 // Handled here, not by SQLite: USE db; DECLARE @v type [= x]; SET @v = x; SELECT @v = x[, ..] [FROM ..];
 //   IF cond stmt|BEGIN..END [ELSE ..]; EXEC[UTE] proc args; EXEC sp_executesql; RETURN [n]; SET options and PRINT (ignored);
@@ -35,7 +36,7 @@ namespace SqlServerStandIn
     {
         public string T; public char K; public int Pos; // K: w word, q quoted name, s string, n number, v @variable, p punctuation
         public Tok(string t, char k, int pos) { T = t; K = k; Pos = pos; }
-        public string U { get { return K == 'w' ? T.ToUpperInvariant() : T; } }
+        public string U { get { return K == 'w' || K == 'v' ? T.ToUpperInvariant() : T; } }
         public bool Is(string word) { return K == 'w' && string.Equals(T, word, StringComparison.OrdinalIgnoreCase); }
         public override string ToString() { return T; }
     }
@@ -78,6 +79,7 @@ namespace SqlServerStandIn
             conn.CreateFunction("right", (string s, long n) => s == null ? null : s.Substring(s.Length - (int)Math.Min(n, s.Length)));
             conn.CreateFunction("charindex", (object[] a) => a[0] is DBNull || a[1] is DBNull || a[0] == null || a[1] == null ? (object)DBNull.Value :
                 (long)(Str(a[1]).IndexOf(Str(a[0]), a.Length > 2 ? Math.Max(0, (int)System.Convert.ToInt64(a[2]) - 1) : 0, StringComparison.OrdinalIgnoreCase) + 1));
+            conn.CreateFunction("datalength", (object v) => Null(v) ? (long?)null : v is byte[] b ? b.Length : Encoding.Unicode.GetByteCount(Str(v)));
             conn.CreateFunction("year", (object d) => Null(d) ? (long?)null : Date(d).Year);
             conn.CreateFunction("month", (object d) => Null(d) ? (long?)null : Date(d).Month);
             conn.CreateFunction("day", (object d) => Null(d) ? (long?)null : Date(d).Day);
@@ -163,7 +165,8 @@ namespace SqlServerStandIn
                 case "char": case "varchar": case "nchar": case "nvarchar": case "text": case "ntext": case "sysname":
                     {
                         string s;
-                        if (style >= 0 && !(v is long) && !(v is double)) s = DateStyle(Date(v), style);
+                        DateTime dt;
+                        if (style >= 0 && v is string ds && DateTime.TryParse(ds, Inv, DateTimeStyles.None, out dt)) s = DateStyle(dt, style);
                         else s = v is byte[] b ? Encoding.UTF8.GetString(b) : Str(v);
                         int n = args.Length == 0 ? 30 : args[0] == "max" ? int.MaxValue : int.Parse(args[0]);
                         return s.Length > n ? s.Substring(0, n) : s;
@@ -345,6 +348,7 @@ namespace SqlServerStandIn
             var t = new List<Tok>(src);
             bool identity = false, isTable = t.Count > 2 && (t[0].Is("CREATE") || t[0].Is("ALTER")) && t[1].Is("TABLE");
             if (t.Count > 2 && t[0].Is("CREATE") && t[1].Is("TABLE") && t[2].T.StartsWith("\"#")) t.Insert(1, new Tok("TEMP", 'w', 0));
+            if (t.Count > 1 && t[0].Is("INSERT") && !t[1].Is("INTO")) t.Insert(1, new Tok("INTO", 'w', 0));
             if (t.Count > 1 && t[0].Is("TRUNCATE") && t[1].Is("TABLE")) { t[0] = new Tok("DELETE", 'w', 0); t[1] = new Tok("FROM", 'w', 0); }
             if (t.Count > 0 && (t[0].Is("BEGIN") || t[0].Is("COMMIT") || t[0].Is("ROLLBACK"))) return t[0].T;
             for (int i = 0; i < t.Count; i++)
@@ -459,6 +463,18 @@ namespace SqlServerStandIn
                 int s0 = j; if (j >= 2 && t[j - 2].Is("CONSTRAINT")) s0 = j - 2;
                 if (e - s0 > 2 && s0 > 0 && t[s0 - 1].T == ",") s0--;
                 t.RemoveRange(s0, e - s0); j = s0 - 1;
+            }
+            int ti2 = t.Count > 2 && t[0].Is("INSERT") ? (t[1].Is("INTO") ? 2 : 1) : -1; // 12. INSERT t VALUES (..) skips an IDENTITY column
+            if (ti2 > 0 && ti2 + 3 < t.Count && t[ti2 + 1].T == "." ) ti2 += 2;
+            if (ti2 > 0 && ti2 + 2 < t.Count && t[ti2 + 1].Is("VALUES") && t[ti2 + 2].T == "(")
+            {
+                string schema = t[ti2 - 1].T == "." ? t[ti2 - 2].T + "." : "";
+                var info = Run("SELECT name, pk, type FROM " + schema + "pragma_table_info('" + t[ti2].T.Trim('"').Replace("'", "''") + "')", new Scope(), null, false);
+                int given = 1, d = 0, c = Close(t, ti2 + 2);
+                for (int j = ti2 + 3; j < c; j++) { if (t[j].T == "(") d++; else if (t[j].T == ")") d--; else if (d == 0 && t[j].T == ",") given++; }
+                var auto = info.FirstOrDefault(r => System.Convert.ToInt32(r[1]) == 1 && string.Equals((string)r[2], "INTEGER", StringComparison.OrdinalIgnoreCase));
+                if (auto != null && given == info.Count - 1)
+                    t.Insert(ti2 + 1, new Tok("(" + string.Join(",", info.Where(r => r != auto).Select(r => "\"" + r[0] + "\"")) + ")", 'w', 0));
             }
             Concat(t, 0, t.Count);
             return string.Join(" ", t.Select(x => x.T));
@@ -598,12 +614,15 @@ namespace SqlServerStandIn
                 if (vals.Count > 0 && vals.All(v => v is long)) c.Kind = vals.All(v => (long)v >= int.MinValue && (long)v <= int.MaxValue) ? 'i' : 'l';
                 else if (vals.Count > 0 && vals.All(v => v is long || v is double)) c.Kind = 'f';
                 else if (vals.Count > 0 && vals.All(v => v is byte[])) c.Kind = 'x';
+                else if (vals.Count > 0 && vals.All(v => v is string x && x.Length == 23 && DateTime.TryParseExact(x, DateFormats[0], Inv, DateTimeStyles.None, out _))) c.Kind = 'd';
                 else c.Kind = 'n';
             }
             foreach (var r in rows)
             {
                 object v = r[i];
                 if (v == null) continue;
+                if (v is string e && e.Length == 0 && "ilstb".IndexOf(c.Kind) >= 0) v = 0L;   // as SQL Server stores '' in these types
+                if (v is string e2 && e2.Length == 0 && c.Kind == 'd') v = "1900-01-01";
                 try
                 {
                     switch (c.Kind)
@@ -659,7 +678,7 @@ namespace SqlServerStandIn
             var s = st[k];
             if (s[0].Is("IF"))
             {
-                bool c = run && Scalar("CASE WHEN " + Rewrite(s.Skip(1).ToList()) + " THEN 1 ELSE 0 END", sc) is long l && l == 1;
+                bool c = run && System.Convert.ToInt32(Scalar("CASE WHEN " + Rewrite(s.Skip(1).ToList()) + " THEN 1 ELSE 0 END", sc)) == 1;
                 k = Step(st, k + 1, sc, w, inProc, run && c);
                 if (k < st.Count && st[k].Count == 1 && st[k][0].Is("ELSE")) k = Step(st, k + 1, sc, w, inProc, run && !c);
                 return k;
@@ -798,6 +817,9 @@ namespace SqlServerStandIn
                     else throw new SqlFail("Procedure or function '" + name + "' expects parameter '" + p + "', which was not supplied.", 201);
                     pos++; i = j;
                 }
+                foreach (var a in args.Where(a => a.Key != "" && !pars.ContainsKey(a.Key)))
+                    throw new SqlFail(a.Key + " is not a parameter for procedure " + name + ".", 8145);
+                if (args.Count(a => a.Key == "") > pos) throw new SqlFail("Procedure or function " + name + " has too many arguments specified.", 8144);
             }
             try { RunBatch(body, pars, w, true); }
             catch (ReturnSignal r) { return r.Status; }
