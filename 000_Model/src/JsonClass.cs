@@ -3,10 +3,15 @@ using System.Collections.Generic;
 namespace Model.JsonClass
 {
     /// <summary>
-    /// One element of a visit plan list sent by the phone. No reader of its members exists yet.
+    /// One customer of a visit plan sent by the phone (AddBTypeVisit); written to Belrator_EmBaiCusPlan_list.
     /// </summary>
     public class AddBTypeVisitLisit
     {
+        public string CustomerID { get; set; }
+        public string CustomerName { get; set; }
+        public string Sort { get; set; }
+        public string LodeID { get; set; }
+        public string Comment { get; set; }
     }
 
     /// <summary>
@@ -1689,10 +1694,15 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// One element of a visit plan list sent by the phone. No reader of its members exists yet.
+    /// One customer of a visit plan sent by the phone (VisitPlan); written to Belrator_EmBaiCusPlan_list.
     /// </summary>
     public class VisitPlan
     {
+        public string CustomerID { get; set; }
+        public string CustomerName { get; set; }
+        public string Sort { get; set; }
+        public string LodeID { get; set; }
+        public string Comment { get; set; }
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ namespace BLL.Interface
 {
     public class Belrator_Data
     {
-        private readonly DBUtility.PhoneInterface.Belrator_Data dal = new DBUtility.PhoneInterface.Belrator_Data();
+        private readonly DBUtility.PhoneInterface.NEWBelrator_Data dal = new DBUtility.PhoneInterface.NEWBelrator_Data();
         public bool deleted(string DbName, string Guid, string deleted)
         {
             return dal.deleted(DbName, Guid, deleted);

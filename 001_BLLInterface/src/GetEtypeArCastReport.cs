@@ -1,5 +1,4 @@
 using DBUtility.PhoneInterface;
-using Model.Interface;
 
 namespace BLL.Interface
 {

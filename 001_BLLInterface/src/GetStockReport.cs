@@ -1452,7 +1452,7 @@ namespace BLL.Interface
             // GetBillTypeName adds the BillTypeName column before anything else runs. For that
             // reason the Contains check below never adds it on this path. dt_ysye carries the
             // opening balance in its first cell.
-            dt = GetBillTypeName(EditionName, Version.GetReceivableListfz(DbName, STypeID_, BeginDate, EndDate, BTypeID_, out dt_ysye));
+            dt = GetBillTypeName(EditionName, Version.GetReceivableListfz(DbName, STypeID_, BeginDate, EndDate, BTypeID_, ref dt_ysye));
             if (!dt.Columns.Contains("nystotal"))
             {
                 dt.Columns.Add("nystotal", typeof(decimal));
@@ -1566,7 +1566,7 @@ namespace BLL.Interface
             BasePhoneInterface Version = PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             DataTable dt = new DataTable();
             DataTable dt_ysye = new DataTable();
-            dt = GetBillTypeName(EditionName, Version.GetPayableListfz(DbName, STypeID_, BeginDate, EndDate, BTypeID_, out dt_ysye));
+            dt = GetBillTypeName(EditionName, Version.GetPayableListfz(DbName, STypeID_, BeginDate, EndDate, BTypeID_, ref dt_ysye));
 
             if (!dt.Columns.Contains("nystotal"))
             {

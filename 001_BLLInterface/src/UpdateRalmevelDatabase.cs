@@ -18,25 +18,25 @@ namespace BLL.Interface
         }
         public string UpdateRalmevelDatabases(string dbname, string EditionName)
         {
-            DBUtility.PhoneInterface.UpdateRalmevelDatabase updatx = new DBUtility.PhoneInterface.UpdateRalmevelDatabase();
-            return updatx.UpdateRalmevelDatabases(dbname, EditionName);
+            DBUtility.PhoneInterface.UpdateWltDatabase updatx = new DBUtility.PhoneInterface.UpdateWltDatabase();
+            return updatx.UpdateWltDatabases(dbname, EditionName);
         }
         public object GetRalmevelCYDatabase(string EditionName,string xiwamaxtime, string xiwamaxnumber, string Table, string DbName)
         {
-            DBUtility.PhoneInterface.UpdateRalmevelDatabase updatx = new DBUtility.PhoneInterface.UpdateRalmevelDatabase();
-            return updatx.GetRalmevelCYDatabase(EditionName,xiwamaxtime,xiwamaxnumber,Table,DbName);
+            DBUtility.PhoneInterface.UpdateWltDatabase updatx = new DBUtility.PhoneInterface.UpdateWltDatabase();
+            return updatx.GetWltCYDatabase(EditionName,xiwamaxtime,xiwamaxnumber,Table,DbName);
         }
         /// <summary>
         /// 转换图片
         /// </summary>
         public string UpdateRalmevelPicDatabases(string dbname, string EditionName)
         {
-            DBUtility.PhoneInterface.UpdateRalmevelDatabase updatx = new DBUtility.PhoneInterface.UpdateRalmevelDatabase();
-            return updatx.UpdateRalmevelPicDatabases(dbname, EditionName);
+            DBUtility.PhoneInterface.UpdateWltDatabase updatx = new DBUtility.PhoneInterface.UpdateWltDatabase();
+            return updatx.UpdateWltPicDatabases(dbname, EditionName);
         }
         public DataTable GetPTypeImage(string dbname, string EditionName, string ptypeid, string nubcount)
         {
-            DBUtility.PhoneInterface.UpdateRalmevelDatabase updatx = new DBUtility.PhoneInterface.UpdateRalmevelDatabase();
+            DBUtility.PhoneInterface.UpdateWltDatabase updatx = new DBUtility.PhoneInterface.UpdateWltDatabase();
             return updatx.GetPTypeImage(dbname, EditionName, ptypeid, nubcount);
         }
     }
