@@ -12,6 +12,7 @@ using System.Data.OleDb;
 using Model.JsonClass;
 using Newtonsoft.Json;
 using BLL.Interface;
+using UpdateWltDatabase = global::DBUtility.PhoneInterface.UpdateWltDatabase;
 namespace EVTAVIA
 {
     public partial class AndroidWebSevice : System.Web.Services.WebService
@@ -446,7 +447,7 @@ namespace EVTAVIA
                 SuccessList.Add(new Successs() { Success = "-1" });
                 return JsonConvert.SerializeObject(SuccessList);
             }
-            string Result = new BLL.Interface.UpdateWltDatabase().UpdateWltDatabases(Json.DbName, Json.EditionName);
+            string Result = new UpdateWltDatabase().UpdateWltDatabases(Json.DbName, Json.EditionName);
             SuccessList.Add(new Successs() { Success = Result });
             return JsonConvert.SerializeObject(SuccessList);
         }

@@ -432,7 +432,7 @@ namespace EVTAVIA
                 strEditionName = "LanriRix";
             }
 
-            global::DBUtility.PhoneInterface.IPhoneInterfaceVersion IPIObj = global::DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(strEditionName);
+            global::DBUtility.PhoneInterface.BasePhoneInterface IPIObj = global::DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(strEditionName);
             
             return JsonConvert.SerializeObject(IPIObj.GetListWeChat(_reportObj.DbName, _reportObj.UserLimitType, _reportObj.YZM));       
         }

@@ -18,15 +18,19 @@ namespace EVTAVIA.Tests
         public const string Url = "http://127.0.0.1:8080";
         public const string Sql = "server=127.0.0.1,14330;uid=sa;pwd=sa;Pooling=false";
 
+        // EVTAVIA_SITE_RUNNING=1: use the site that is already running (databases kept) instead of a fresh one
+        static readonly bool Running = Environment.GetEnvironmentVariable("EVTAVIA_SITE_RUNNING") == "1";
+
         public Site()
         {
+            if (Running) return;
             Run("stop");
             var data = Path.Combine(Root, ".run", "sqldata");
             if (Directory.Exists(data)) Directory.Delete(data, true);
             Run("");
         }
 
-        public void Dispose() { Run("stop"); }
+        public void Dispose() { if (!Running) Run("stop"); }
 
         static void Run(string arg)
         {

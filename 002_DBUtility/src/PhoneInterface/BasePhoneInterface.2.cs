@@ -455,6 +455,16 @@ namespace DBUtility.PhoneInterface
                 + "inner join belrator_wxusertable w on w.userid=l.TypeID_ where w.Wxno=@Wxno order by l.Sort";
             return SQLDBManger.getDbHelper(DBName).Query(sql, Params("@Wxno", YZM)).Tables[0];
         }
+
+        /// <summary>
+        /// 微信号（YZM）绑定的操作员在一类功能（LimitType）下的权限（Belrator_UserLimit）
+        /// </summary>
+        public virtual DataTable GetListWeChat(string DBName, string UserLimitType, string YZM)
+        {
+            string sql = "select l.Num,l.TypeID_,l.Sort,l.SortName,l.LimitType,l.LimitName,l.LimitValue,l.Comment from Belrator_UserLimit l "
+                + "inner join belrator_wxusertable w on w.userid=l.TypeID_ where w.Wxno=@Wxno and l.LimitType=@LimitType order by l.Sort";
+            return SQLDBManger.getDbHelper(DBName).Query(sql, Params("@Wxno", YZM, "@LimitType", UserLimitType)).Tables[0];
+        }
         #endregion
 
         #region 拜访计划（Belrator_EmBaiCusPlan、Belrator_EmBaiCusPlan_list）

@@ -542,9 +542,13 @@ namespace DBUtility.WEBEditionName
         public abstract string IsDealerUserPower(string DBName);
         public abstract bool IsHaveDealersData(string DbName);
         public abstract int IsHavePerson(string LoginID, string DBName);
+        /// <summary>
+        /// 高清晰模式：设置行 isHighModle 的 typevalues 为“是”（Home/Default 每个版本都调用；LanriRix、ERPA8Top90、SyraNixV81 用此默认）
+        /// </summary>
         public virtual bool isHighModle(string DbName)
         {
-            throw NotInEdition("isHighModle");
+            DataTable dt = SQLDBManger.getDbHelper(DbName).Query(" select * from Belrator_Sysdata where typename='isHighModle'").Tables[0];
+            return dt.Rows.Count != 0 && dt.Rows[0]["typevalues"].ToString() == "是";
         }
         public abstract bool IsImgType(string typename, string DBName);
         public abstract bool IsOrStopBranch(string EditionName);

@@ -747,6 +747,7 @@ namespace EVTAVIA.Controllers
             try
             {
                 //创建当前文件夹
+                s.NameTransform = null;         //项名原样写入（SharpZipLib 1.x 默认的名称转换不接受 “/”）
                 entry = new ZipEntry(@"/");     //加上 “/” 才会当成是文件夹创建
                 s.PutNextEntry(entry);
                 s.Flush();

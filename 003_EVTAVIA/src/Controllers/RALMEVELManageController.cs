@@ -12,34 +12,6 @@ namespace EVTAVIA.Controllers
 {
     public partial class RALMEVELManageController : BaseController
     {
-        private JsonHelper DataToJson = new JsonHelper();
-        //场秀单单号
-        public string GetNewBillCode()
-        {
-            string NewBillcode = string.Empty;
-            DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).GetMaxBIllcode("0", DBName);
-            string str = dt.Rows[0][0].ToString() == "" ? System.DateTime.Now.ToString("yyyy-MM-dd") : dt.Rows[0][0].ToString().Substring(4);
-            string billno = string.Empty;
-            if (str != "0")
-            {
-                string currday = str.Substring(0, 8);
-                int No = int.Parse(str.Substring(8));
-                if (currday == System.DateTime.Now.ToString("yyyyMMdd"))
-                {
-                    No++;
-                    billno = currday + No.ToString("00000000");
-                }
-                else
-                {
-                    billno = System.DateTime.Now.ToString("yyyyMMdd") + "00000001";
-                }
-            }
-            if (dt.Rows.Count > 0)
-            {
-                NewBillcode = "Cxd-" + billno;
-            }
-            return NewBillcode;
-        }
 
         public ActionResult InsertIntoPromo(string billNumberID)
         {
@@ -59,7 +31,7 @@ namespace EVTAVIA.Controllers
                 billNid = Request["billNid"];
             }
             int total = 0;
-            DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).GetPromoPtype(btypeid, billNid, pagesize, page, out total, DBName);
+            DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).GetPromoPtype(btypeid, billNid, pagesize, page, ref total, DBName);
             AjaxTableResult<object> tableResult = new AjaxTableResult<object>();
             tableResult.dTable = dt;
             tableResult.Total = total;
@@ -124,7 +96,7 @@ namespace EVTAVIA.Controllers
                 billNid = Request["billNid"];
             }
             int total = 0;
-            DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).GetPromoStock(btypeid, billNid, pagesize, page, out total, DBName);
+            DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).GetPromoStock(btypeid, billNid, pagesize, page, ref total, DBName);
             AjaxTableResult<object> tableResult = new AjaxTableResult<object>();
             tableResult.dTable = dt;
             tableResult.Total = total;
@@ -152,7 +124,7 @@ namespace EVTAVIA.Controllers
                 billNid = Request["billNid"];
             }
             int total = 0;
-            DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).GetPromoBtype(btypeid, billNid, pagesize, page, out total, DBName);
+            DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).GetPromoBtype(btypeid, billNid, pagesize, page, ref total, DBName);
             AjaxTableResult<object> tableResult = new AjaxTableResult<object>();
             tableResult.dTable = dt;
             tableResult.Total = total;
@@ -181,7 +153,7 @@ namespace EVTAVIA.Controllers
                 billNid = Request["billNid"];
             }
             int total = 0;
-            DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).GetPromoEtype(btypeid, billNid, pagesize, page, out total, DBName);
+            DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).GetPromoEtype(btypeid, billNid, pagesize, page, ref total, DBName);
             AjaxTableResult<object> tableResult = new AjaxTableResult<object>();
             tableResult.dTable = dt;
             tableResult.Total = total;
@@ -223,51 +195,6 @@ namespace EVTAVIA.Controllers
             return Content("err");
         }
 
-        private bool isHHorERPorA8()
-        {
-            switch (EditionName)
-            {
-                case "ERPV3IITop90":
-                case "ERPV3IITop91":
-                case "ERPV3IITop92":
-                case "ERPV3IITop93":
-                case "ERPV3IITop94":
-                case "ERPV3IITop95":
-                case "ERPV3IITop96":
-                case "ERPV3IITop97":
-                case "ERPV3IITop98":
-                case "ERPV3IITop981":
-                case "ERPA8Top90":
-                case "ERPA8Top91":
-                case "ERPA8Top92":
-                case "ERPA8Top94":
-                case "ERPA8Top95":
-                case "ERPA8Top96":
-                case "ERPA8Top97":
-                case "ERPA8Top98":
-                case "ERPA8Top981":
-                case "LanriRix":
-                case "IxreDex102":
-                case "IxreDex103":
-                case "IxreDex105":
-                case "IxreDex106":
-                case "IxreDex107":
-                case "IxreDex110":
-                case "IxreDex120":
-                case "IxreDex125":
-                case "IxreDex126":
-                case "IxreDexOnline100":
-                case "IxreDexOnline103":
-                case "IxreDexOnline105":
-                case "TellaVo916":
-                case "TellaVo1206":
-                    return true;
-                default:
-                    return false;
-            }
-
-        }
-
         public ActionResult SavePromoGive(string btypeid, string billNid, int pagesize, int page)
         {
             if (string.IsNullOrEmpty(billNid))
@@ -275,7 +202,7 @@ namespace EVTAVIA.Controllers
                 billNid = Request["billNid"];
             }
             int total = 0;
-            DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).SavePromoGive(out total, btypeid, billNid, pagesize, page, DBName);
+            DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).SavePromoGive(ref total, btypeid, billNid, pagesize, page, DBName);
             AjaxTableResult<object> tableResult = new AjaxTableResult<object>();
             tableResult.dTable = dt;
             tableResult.Total = total;
@@ -318,7 +245,7 @@ namespace EVTAVIA.Controllers
         public ActionResult GetPromoGive(string ptypeId, string strDateLD, string endDateLD, string strDateCX, string endDateCX, int pageSize, int page)
         {
             int totalCount = 0;
-            DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).GetPromoGive(ptypeId, strDateLD, endDateLD, strDateCX, endDateCX, pageSize, page, out totalCount, DBName);
+            DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).GetPromoGive(ptypeId, strDateLD, endDateLD, strDateCX, endDateCX, pageSize, page, ref totalCount, DBName);
             return Content(DataToJson.ToJson(dt, totalCount));
         }
 
@@ -383,7 +310,7 @@ namespace EVTAVIA.Controllers
             try
             {
                 int totalcount = 0;
-                DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).GetCommoditiesInfo(page, pagesize, out totalcount, Request["parid"], Request["typeid"], Request["con"], Request["search"], DBName);
+                DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).GetCommoditiesInfo(page, pagesize, ref totalcount, Request["parid"], Request["typeid"], Request["con"], Request["search"], DBName);
                 if (dt.Rows.Count > 0)
                 {
                     foreach (DataRow dr in dt.Rows)
@@ -417,35 +344,6 @@ namespace EVTAVIA.Controllers
             else
             {
                 return "false";
-            }
-        }
-
-        private bool IsFzLimit()
-        {
-            switch (EditionName)
-            {
-                case "FZNetII64":
-                case "FZNetII66":
-                case "FZNetII81":
-                case "FZNetII90":
-                case "FZNetII92":
-                case "FZNetII93":
-                case "FZNetII95":
-                case "FZNetII96":
-                case "FZNetII97":
-                case "FZSIIV87":
-                case "FZSIIV88":
-                case "FZSIIV54":
-                case "FZPJ55":
-                case "FZSIIV30":
-                case "FZSIIV80":
-                case "FZPJ58":
-                case "FZBANV58":
-                case "FZBANV30":
-                case "FZBANV55":
-                    return true;
-                default:
-                    return false;
             }
         }
         //设置标准规格 
@@ -516,7 +414,7 @@ namespace EVTAVIA.Controllers
                 {
                     strWhere.Append(" AND CLASSNAME LIKE '%" + Request["strwhere"].Replace("'", "''") + "%'");
                 }
-                DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).GetTagsList(page, pagesize, out totalcount, strWhere.ToString(), DBName);
+                DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(this.EditionName).GetTagsList(page, pagesize, ref totalcount, strWhere.ToString(), DBName);
                 AjaxTableResult<object> tableResult = new AjaxTableResult<object>();
                 tableResult.dTable = dt;
                 tableResult.Total = totalcount;

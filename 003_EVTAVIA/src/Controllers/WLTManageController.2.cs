@@ -203,7 +203,7 @@ namespace EVTAVIA.Controllers
                 {
                     sb.Append(" and b.sort='A'");
                 }
-                DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetWLTRightsSetting(page, pagesize, out total, sb.ToString(), DBName);
+                DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetWLTRightsSetting(page, pagesize, ref total, sb.ToString(), DBName);
                 AjaxTableResult<Object> result = new AjaxTableResult<Object>();
                 result.dTable = dt;
                 result.Total = total;

@@ -273,7 +273,7 @@ namespace EVTAVIA.Controllers
         public ActionResult GetRightsGroup(int pagesize,int page)
         {
             int TotalRows = 0;
-            DataTable dt = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetRightsGroup(DBName, pagesize,page, out TotalRows);
+            DataTable dt = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetRightsGroup(DBName, pagesize,page, ref TotalRows);
             AjaxTableResult<object> rd = new AjaxTableResult<object>();
             rd.dTable = dt;
             rd.Total = TotalRows;
@@ -341,7 +341,7 @@ namespace EVTAVIA.Controllers
         public ActionResult GetLimitGroupSet(int pagesize, int page, string LimitId)
         {
             int TotalRows = 0;
-            DataTable dt = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetLimitGroupSet(pagesize, page, LimitId, out TotalRows, DBName);
+            DataTable dt = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetLimitGroupSet(pagesize, page, LimitId, ref TotalRows, DBName);
             AjaxTableResult<object> rd = new AjaxTableResult<object>();
             rd.dTable = dt;
             rd.Total = TotalRows;
@@ -378,7 +378,7 @@ namespace EVTAVIA.Controllers
         public ActionResult GetBelrator_UserLimitType(string sort, int pagesize, int page,string LimitId)
         {
             int TotalRows = 0;
-            DataTable dt = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetBelrator_UserLimitType(sort, DBName, out TotalRows, pagesize, page, LimitId);
+            DataTable dt = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetBelrator_UserLimitType(sort, DBName, ref TotalRows, pagesize, page, LimitId);
             AjaxTableResult<object> rd = new AjaxTableResult<object>();
             rd.dTable = dt;
             rd.Total = TotalRows;
@@ -418,7 +418,7 @@ namespace EVTAVIA.Controllers
         public ActionResult GetPtypeGroup(int pagesize, int page)
         {
             int TotalRows = 0;
-            DataTable dt = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetPtypeGroup(pagesize, page, out TotalRows, DBName);
+            DataTable dt = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetPtypeGroup(pagesize, page, ref TotalRows, DBName);
             AjaxTableResult<object> rd = new AjaxTableResult<object>();
             rd.dTable = dt;
             rd.Total = TotalRows;
@@ -429,7 +429,7 @@ namespace EVTAVIA.Controllers
         public ActionResult GetPtypeGroupSet(string ptypeCode, int pagesize, int page)
         {
             int TotalRows = 0;
-            DataTable dt = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetPtypeGroupSet(ptypeCode, pagesize, page, out TotalRows, DBName);
+            DataTable dt = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetPtypeGroupSet(ptypeCode, pagesize, page, ref TotalRows, DBName);
             AjaxTableResult<object> rd = new AjaxTableResult<object>();
             rd.dTable = dt;
             rd.Total = TotalRows;
@@ -576,7 +576,7 @@ namespace EVTAVIA.Controllers
             try
             {
                 int totalcount = 0;
-                DataTable CheckInPersonList = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetAutoCheckInList(page, pagesize, out totalcount, DBName);
+                DataTable CheckInPersonList = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetAutoCheckInList(page, pagesize, ref totalcount, DBName);
                 AjaxTableResult<object> rd = new AjaxTableResult<object>();
                 rd.dTable = CheckInPersonList;
                 rd.Total = totalcount;
@@ -639,7 +639,7 @@ namespace EVTAVIA.Controllers
                 {
                     strWhere.Append(" AND A.LOGINNAME LIKE '%" + personname.Replace("'", "''") + "%' ");
                 }
-                DataTable StaffMembersTable = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetNewAutoCheckInPersonList(page, pagesize, out TotalRows, strWhere.ToString(), DBName);
+                DataTable StaffMembersTable = global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetNewAutoCheckInPersonList(page, pagesize, ref TotalRows, strWhere.ToString(), DBName);
                 AjaxTableResult<object> rd = new AjaxTableResult<object>();
                 rd.dTable = StaffMembersTable;
                 rd.Result = true;

@@ -221,7 +221,7 @@ namespace EVTAVIA.Controllers
             try
             {
                 int recordCount = 0;
-                DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetCustomersInfo(page, pagesize, out recordCount, Request["typeid"], Request["leveal"], DBName);
+                DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetCustomersInfo(page, pagesize, ref recordCount, Request["typeid"], Request["leveal"], DBName);
                 AjaxTableResult<object> tableResult = new AjaxTableResult<object>();
                 tableResult.dTable = dt;
                 tableResult.Total = recordCount;

@@ -13,7 +13,6 @@ namespace EVTAVIA.Controllers
 {
     public partial class WLTManageController : BaseController
     {
-        private JsonHelper DataToJson = new JsonHelper();
 
         #region 修改被投保人信息
 

@@ -23,35 +23,6 @@ namespace EVTAVIA.Controllers
             return View();
         }
 
-        private bool IsFzLimit()
-        {
-            switch (EditionName)
-            {
-                case "FZNetII64":
-                case "FZNetII66":
-                case "FZNetII81":
-                case "FZNetII90":
-                case "FZNetII92":
-                case "FZNetII93":
-                case "FZNetII95":
-                case "FZNetII96":
-                case "FZNetII97":
-                case "FZSIIV87":
-                case "FZSIIV88":
-                case "FZSIIV54":
-                case "FZPJ55":
-                case "FZSIIV30":
-                case "FZSIIV80":
-                case "FZPJ58":
-                case "FZBANV58":
-                case "FZBANV30":
-                case "FZBANV55":
-                    return true;
-                default:
-                    return false;
-            }
-        }
-
 
         /// <summary>
         /// 消息配置
