@@ -23,11 +23,14 @@ namespace EVTAVIA.Tests
 
         public Site()
         {
-            if (Running) return;
-            Run("stop");
-            var data = Path.Combine(Root, ".run", "sqldata");
-            if (Directory.Exists(data)) Directory.Delete(data, true);
-            Run("");
+            if (!Running)
+            {
+                Run("stop");
+                var data = Path.Combine(Root, ".run", "sqldata");
+                if (Directory.Exists(data)) Directory.Delete(data, true);
+                Run("");
+            }
+            Seed("RalmevelSystemData", "system.sql");
         }
 
         public void Dispose() { if (!Running) Run("stop"); }
@@ -56,6 +59,26 @@ namespace EVTAVIA.Tests
                 new SqlDataAdapter(cmd).Fill(dt);
                 return dt;
             }
+        }
+
+        /// <summary>Runs a seed file of tests/EVTAVIA.Tests/seed (batches split at lines "GO") on a database.</summary>
+        public static void Seed(string db, string file)
+        {
+            var text = File.ReadAllText(Path.Combine(Root, "tests", "EVTAVIA.Tests", "seed", file));
+            foreach (var batch in System.Text.RegularExpressions.Regex.Split(text, @"^\s*GO\s*$", System.Text.RegularExpressions.RegexOptions.Multiline))
+                if (batch.Trim().Length > 0) Db(db, batch);
+        }
+
+        /// <summary>A browser logged in to the site at /Login/getLogin, as the login page posts it; keeps the forms cookie.</summary>
+        public static HttpClient Browser(string ztcode, string username, string password)
+        {
+            var http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() }) { BaseAddress = new Uri(Url) };
+            var form = new FormUrlEncodedContent(new[] {
+                new KeyValuePair<string, string>("ztcode", ztcode), new KeyValuePair<string, string>("zt", "zt"),
+                new KeyValuePair<string, string>("username", username), new KeyValuePair<string, string>("password", password) });
+            var body = http.PostAsync("/Login/getLogin", form).Result.Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Result\":true", body);
+            return http;
         }
 
         /// <summary>The phone's call: HTTP POST of form fields to /AndroidWebSevice.asmx/Method; returns the text of the answer.</summary>
