@@ -54,6 +54,7 @@ namespace BLL.Interface
                     {
                         nub = GetBillSchedulechs.Rows[i]["Nub"].ToString().Trim(),
                         PTypeID_ = GetBillSchedulechs.Rows[i]["PtypeID_"].ToString().Trim(),
+                        NubCount = GetBillSchedulechs.Rows[i]["NubCount"].ToString().Trim(),
                         Image = GetBillSchedulechs.Rows[i]["Image"].ToString().Trim()
                     });
                 }

@@ -368,7 +368,7 @@ namespace DBUtility
         #endregion
 
         /// <summary>
-        /// 构建 SqlCommand；值为 null 的输入参数改为 DBNull（否则 SqlClient 不发送该参数）
+        /// 构建 SqlCommand；数组中的 null 项跳过；值为 null 的输入参数改为 DBNull（否则 SqlClient 不发送该参数）
         /// </summary>
         private static SqlCommand BuildCommand(SqlConnection connection, string text, CommandType type, IDataParameter[] parameters)
         {
@@ -378,6 +378,7 @@ namespace DBUtility
             {
                 foreach (IDataParameter parameter in parameters)
                 {
+                    if (parameter == null) continue; // callers leave null slots in their arrays (SubmitBill.FZPosting)
                     if ((parameter.Direction == ParameterDirection.InputOutput || parameter.Direction == ParameterDirection.Input) && parameter.Value == null)
                     {
                         parameter.Value = DBNull.Value;

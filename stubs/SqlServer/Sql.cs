@@ -10,13 +10,14 @@
 //  7. CONVERT(type, x[, style]) and CAST(x AS type) -> tsql_convert('type', x[, style])
 //  8. `+` -> `||` in a chain of `+` (one level of parentheses) that holds a string literal or a string function
 //  9. OBJECT_ID('x') -> (SELECT id FROM sysobjects WHERE name='x');  sys.objects -> sys_objects
-// 10. CREATE/ALTER TABLE: <int type> IDENTITY(a,b) -> INTEGER PRIMARY KEY AUTOINCREMENT (other PRIMARY KEY dropped);
+// 10. CREATE/ALTER TABLE: <int type> [PRIMARY KEY] IDENTITY(a,b) -> INTEGER PRIMARY KEY AUTOINCREMENT (other PRIMARY KEY dropped);
 //     (MAX), CLUSTERED, NONCLUSTERED, ON [PRIMARY], TEXTIMAGE_ON [PRIMARY], WITH (...) dropped;
 //     text columns get COLLATE NOCASE (SQL Server's _CI_ collation); DEFAULT f() -> DEFAULT (f())
 // 11. INSERT t -> INSERT INTO t;  TRUNCATE TABLE t -> DELETE FROM t;  BEGIN TRAN / COMMIT TRAN / ROLLBACK TRAN -> BEGIN / COMMIT / ROLLBACK
 // 12. INSERT [INTO] t VALUES (..) with one value fewer than t's columns and an IDENTITY column: the other columns listed
+// 13. DELETE t WHERE .. (no FROM) -> DELETE FROM t WHERE ..;  SELECT name = expr, .. -> SELECT expr AS name, ..
 // Functions added to SQLite: getdate, getutcdate, newid, len, datalength, charindex, datediff, dateadd, datepart, year, month, day,
-//   left, right, tsql_convert; views sysobjects (name, id, xtype U/V/P) and sys_objects (name, object_id, type).
+//   left, right, stuff, tsql_convert; views sysobjects (name, id, xtype U/V/P; name compared case-insensitively) and sys_objects (name, object_id, type).
 // Handled here, not by SQLite: USE db; DECLARE @v type [= x]; SET @v = x; SELECT @v = x[, ..] [FROM ..];
 //   IF cond stmt|BEGIN..END [ELSE ..]; EXEC[UTE] proc args; EXEC sp_executesql; RETURN [n]; SET options and PRINT (ignored);
 //   CREATE/ALTER PROC[EDURE] name [params] AS body (stored in table __procs of the database); DROP PROC[EDURE] name.
@@ -69,7 +70,7 @@ namespace SqlServerStandIn
             conn.Open(); db = conn.Handle; Db = name;
             raw.sqlite3_busy_timeout(db, 10000);
             Exec("CREATE TABLE IF NOT EXISTS __procs (name TEXT PRIMARY KEY COLLATE NOCASE, params TEXT, body TEXT)");
-            Exec("CREATE TEMP VIEW sysobjects AS SELECT name, rowid AS id, CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' ELSE 'X' END AS xtype FROM main.sqlite_master WHERE type IN ('table','view') UNION ALL SELECT name, -rowid, 'P' FROM main.__procs");
+            Exec("CREATE TEMP VIEW sysobjects AS SELECT name COLLATE NOCASE AS name, rowid AS id, CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' ELSE 'X' END AS xtype FROM main.sqlite_master WHERE type IN ('table','view') UNION ALL SELECT name, -rowid, 'P' FROM main.__procs");
             Exec("CREATE TEMP VIEW sys_objects AS SELECT name, id AS object_id, xtype AS type FROM sysobjects");
             conn.CreateFunction("getdate", () => Fmt(DateTime.Now));
             conn.CreateFunction("getutcdate", () => Fmt(DateTime.UtcNow));
@@ -77,6 +78,7 @@ namespace SqlServerStandIn
             conn.CreateFunction("len", (string s) => s == null ? (long?)null : s.TrimEnd(' ').Length);
             conn.CreateFunction("left", (string s, long n) => s == null ? null : s.Substring(0, (int)Math.Min(n, s.Length)));
             conn.CreateFunction("right", (string s, long n) => s == null ? null : s.Substring(s.Length - (int)Math.Min(n, s.Length)));
+            conn.CreateFunction("stuff", (string s, long start, long n, string r) => s == null || start < 1 || start > s.Length || n < 0 ? null : s.Substring(0, (int)start - 1) + r + s.Substring((int)Math.Min(s.Length, start - 1 + n)));
             conn.CreateFunction("charindex", (object[] a) => a[0] is DBNull || a[1] is DBNull || a[0] == null || a[1] == null ? (object)DBNull.Value :
                 (long)(Str(a[1]).IndexOf(Str(a[0]), a.Length > 2 ? Math.Max(0, (int)System.Convert.ToInt64(a[2]) - 1) : 0, StringComparison.OrdinalIgnoreCase) + 1));
             conn.CreateFunction("datalength", (object v) => Null(v) ? (long?)null : v is byte[] b ? b.Length : Encoding.Unicode.GetByteCount(Str(v)));
@@ -349,6 +351,8 @@ namespace SqlServerStandIn
             bool identity = false, isTable = t.Count > 2 && (t[0].Is("CREATE") || t[0].Is("ALTER")) && t[1].Is("TABLE");
             if (t.Count > 2 && t[0].Is("CREATE") && t[1].Is("TABLE") && t[2].T.StartsWith("\"#")) t.Insert(1, new Tok("TEMP", 'w', 0));
             if (t.Count > 1 && t[0].Is("INSERT") && !t[1].Is("INTO")) t.Insert(1, new Tok("INTO", 'w', 0));
+            if (t.Count > 1 && t[0].Is("DELETE") && !t[1].Is("FROM") && !AtTop(t, 0, "FROM")) t.Insert(1, new Tok("FROM", 'w', 0));
+            SelectAliases(t);
             if (t.Count > 1 && t[0].Is("TRUNCATE") && t[1].Is("TABLE")) { t[0] = new Tok("DELETE", 'w', 0); t[1] = new Tok("FROM", 'w', 0); }
             if (t.Count > 0 && (t[0].Is("BEGIN") || t[0].Is("COMMIT") || t[0].Is("ROLLBACK"))) return t[0].T;
             for (int i = 0; i < t.Count; i++)
@@ -445,6 +449,7 @@ namespace SqlServerStandIn
                     }
                     if (u == "IDENTITY")
                     {
+                        if (i >= 2 && t[i - 1].Is("KEY") && t[i - 2].Is("PRIMARY")) { t.RemoveRange(i - 2, 2); i -= 2; } // INT PRIMARY KEY IDENTITY(1,1)
                         int end = call ? Close(t, i + 1) + 1 : i + 1, ti = i - 1;
                         if (t[ti].T == ")") while (t[ti].T != "(") ti--;
                         if (t[ti].T == "(") ti--;
@@ -478,6 +483,36 @@ namespace SqlServerStandIn
             }
             Concat(t, 0, t.Count);
             return string.Join(" ", t.Select(x => x.T));
+        }
+
+        static bool AtTop(List<Tok> t, int from, string w) { int d = 0; for (int i = from; i < t.Count; i++) { if (t[i].T == "(") d++; else if (t[i].T == ")") d--; else if (d == 0 && t[i].Is(w)) return true; } return false; }
+
+        // 13. select-list items `name = expr` become `expr AS name`
+        static void SelectAliases(List<Tok> t)
+        {
+            for (int i = 0; i < t.Count; i++)
+            {
+                if (!t[i].Is("SELECT")) continue;
+                int s = i + 1;
+                if (s < t.Count && (t[s].Is("DISTINCT") || t[s].Is("ALL"))) s++;
+                if (s < t.Count && t[s].Is("TOP")) { s += s + 1 < t.Count && t[s + 1].T == "(" ? Close(t, s + 1) - s + 1 : 2; if (s < t.Count && t[s].Is("PERCENT")) s++; }
+                while (s + 1 < t.Count)
+                {
+                    int e = s, d = 0;
+                    for (; e < t.Count; e++)
+                    {
+                        if (t[e].T == "(") d++; else if (t[e].T == ")" && --d < 0) break;
+                        else if (d == 0 && (t[e].T == "," || t[e].Is("FROM") || t[e].Is("INTO") || t[e].Is("UNION") || t[e].Is("WHERE") || t[e].Is("ORDER") || t[e].Is("GROUP"))) break;
+                    }
+                    if ((t[s].K == 'w' && !ChainStop.Contains(t[s].U) || t[s].K == 'q') && t[s + 1].T == "=" && e > s + 2)
+                    {
+                        Tok name = t[s]; t.RemoveRange(s, 2); e -= 2;
+                        t.InsertRange(e, new[] { new Tok("AS", 'w', 0), name }); e += 2;
+                    }
+                    if (e >= t.Count || t[e].T != ",") break;
+                    s = e + 1;
+                }
+            }
         }
 
         // 8. `+` chains that hold strings become `||`

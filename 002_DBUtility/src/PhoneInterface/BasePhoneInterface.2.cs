@@ -304,12 +304,19 @@ namespace DBUtility.PhoneInterface
         }
 
         /// <summary>
-        /// 商品的全部图片（Belrator_PtypeImage）
+        /// 商品的全部图片（Belrator_PtypeImage）；Image 列存的是图片字节，这里转成 Base64 文本交给手机
         /// </summary>
         public virtual DataTable GetPtypeImages(string DbName, string Ptypeid)
         {
-            return SQLDBManger.getDbHelper(DbName).Query("select Nub,PtypeID_,NubCount,Image from Belrator_PtypeImage where PtypeID_=@PtypeID_ order by NubCount",
+            DataTable dt = SQLDBManger.getDbHelper(DbName).Query("select Nub,PtypeID_,NubCount,Image from Belrator_PtypeImage where PtypeID_=@PtypeID_ order by NubCount",
                 Params("@PtypeID_", Ptypeid)).Tables[0];
+            DataTable result = dt.Clone();
+            result.Columns["Image"].DataType = typeof(string);
+            foreach (DataRow row in dt.Rows)
+            {
+                result.Rows.Add(row["Nub"], row["PtypeID_"], row["NubCount"], row["Image"] is byte[] ? Convert.ToBase64String((byte[])row["Image"]) : row["Image"].ToString());
+            }
+            return result;
         }
         #endregion
 

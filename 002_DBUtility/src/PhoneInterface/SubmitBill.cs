@@ -141,7 +141,7 @@ namespace DBUtility.PhoneInterface
             {
                 IDataParameter[] paramsDataParameters = new IDataParameter[]  
 				{
-	                   new SqlParameter("@BillNumberID ", BillNumberID)
+	                   new SqlParameter("@BillNumberID", BillNumberID)
        			 
        			      } ;
                 if (SQLDBManger.getDbHelper(DbName).IsRunProcedure("WLT_DistributionYS", paramsDataParameters))

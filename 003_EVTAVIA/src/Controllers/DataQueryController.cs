@@ -1447,8 +1447,8 @@ namespace EVTAVIA.Controllers
                 str = str + "|" + dt.Rows[rowscount - 1]["longitude"].ToString().Trim() + "," + dt.Rows[rowscount - 1]["latitude"].ToString().Trim() +
                       "," + Convert.ToDateTime(dt.Rows[rowscount - 1]["Time"].ToString()).ToString("yyyy-MM-dd HH:mm") + "   " + dt.Rows[rowscount - 1]["fullname"].ToString().Trim() + "   " + rowscount + "  *"
                     + dt.Rows[rowscount - 1]["EmployeeName"].ToString().Trim();
-                ViewBag.str = str;
             }
+            ViewBag.str = str;
             return View();
 
         }

@@ -1359,7 +1359,7 @@ namespace EVTAVIA.Controllers
                 DataTable dhardctab = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetDealersRegisterInfo(readataVirual(), "master");//只能注册前从master中获取数据
                 if (dhardctab != null && dhardctab.Rows.Count != 0)
                 {
-                    subnumber = dhardctab.Rows[0][0].ToString();
+                    subnumber = dhardctab.Rows[0]["RegisterUniqueID"].ToString();
                     WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).UpdateDealersRegisterInfo(usercodes, username, shi, shiname, zctypes, persons, percontel, countnum, zrytype, chksBObjs, subnumber, readataVirual(), "master");
                 }
                 else
@@ -1575,12 +1575,12 @@ namespace EVTAVIA.Controllers
             DataTable dhardctab = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetDealersRegisterInfo(readataVirual(), "master");
             if (dhardctab != null && dhardctab.Rows.Count != 0)
             {
-                subnumber = dhardctab.Rows[0][0].ToString();
+                subnumber = dhardctab.Rows[0]["RegisterUniqueID"].ToString();
                 WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).UpdateDealersRegisterInfo(usercodes, username, shi, shiname, zctypes, persons, percontel, countnum, zrytype, chksBObjs, subnumber, readataVirual(), "master");
             }
             else
             {
-                if (zctypes == "0001000003" && zctypes == "0001000001")//直接默认为全新激活为虚拟机没有调取的文件时，生成子编号
+                if (zctypes == "0001000003" || zctypes == "0001000001")//直接默认为全新激活为虚拟机没有调取的文件时，生成子编号
                 {
                     subnumber = GenerateId();
                 }

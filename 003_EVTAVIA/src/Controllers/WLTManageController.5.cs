@@ -145,7 +145,7 @@ namespace EVTAVIA.Controllers
                     LonLat = X + "," + Y;
                 }
 
-                if (WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).SaveAttendanceData(radiotype, strdate, enddate, date1, date2, date3, date4, Address, LonLat, Error, week, DBName))
+                if (WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).SaveAttendanceData(week, strdate, enddate, date1, date2, date3, date4, Address, LonLat, Error, radiotype, DBName))
                 {
                     return Content("保存成功！");
                 }

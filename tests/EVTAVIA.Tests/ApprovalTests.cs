@@ -1,0 +1,58 @@
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace EVTAVIA.Tests
+{
+    /// <summary>J08: approving and un-approving bills from the phone (GetApproved, GetNoApproved, GetReview, GetSplit, GetAndits,
+    /// GetAudit) on a LanriRix database (J08Data); a bill's approval history (GetBillDateorPerson), which LanriRix lacks, on QPTopV40 (J08QPData).</summary>
+    [Collection("site")]
+    public class ApprovalTests
+    {
+        public ApprovalTests() { Site.Seed("J08Data", "J08.sql"); Site.Seed("J08QPData", "J08QP.sql"); }
+
+        const string Who = "\"DbName\":\"J08Data\",\"EditionName\":\"LanriRix\",\"STypeID_\":\"00000\",\"ETypeID_\":\"00001\"";
+
+        static string Call(string method, string fields) { return Site.Phone(method, "BelratorValue", "{" + Who + "," + fields + "}"); }
+
+        static string[] Bills(string method, string ifAudit)
+        {
+            var list = JArray.Parse(Call(method, "\"IfAudit\":\"" + ifAudit + "\",\"BeginDate\":\"2026-12-01\",\"EndDate\":\"2026-12-31\",\"BillCode\":\"\",\"BillTypeID\":\"\",\"Comment\":\"\""));
+            return list.Select(b => (string)b["BillNumberID"] + ":" + (string)b["AudType"]).ToArray();
+        }
+
+        static string Bill(string id, string type) { return "\"BillNumberId\":\"" + id + "\",\"BillIndexType\":\"" + type + "\""; }
+
+        [Fact]
+        public void ManagerApprovesAndUnapprovesABill()
+        {
+            Assert.Equal(new[] { "801:待审核", "802:待审核", "803:审核完成" }, Bills("GetApproved", "1"));
+
+            Assert.Equal("SUC", Call("GetReview", "\"NBillID\":\"801\",\"AudStat\":\"1\",\"AudExplain\":\"\",\"BillIndexType\":\"11\",\"strReturnBillCode\":\"XS-2026-0801\""));
+            Assert.Equal(new[] { "801:审核完成", "803:审核完成" }, Bills("GetNoApproved", "3"));
+            Assert.Equal("张三", (string)JArray.Parse(Call("GetSplit", Bill("801", "11")))[0]["FullName"]);
+            Assert.Equal("张三", (string)JArray.Parse(Call("GetAndits", Bill("801", "11")))[0]["Auditing"]);
+
+            Assert.Equal("SUC", Call("GetAudit", Bill("801", "11")));
+            Assert.Equal("[]", Call("GetSplit", Bill("801", "11")));
+            Assert.Equal("1", Site.Db("J08Data", "SELECT AudType FROM AuditingBill WHERE Vchcode = 801").Rows[0][0].ToString());
+        }
+
+        [Fact]
+        public void OrdersAreNotApprovedFromThePhone()
+        {
+            // LanriRix sends only bills (not orders, types 7/8) to the ERP's approval; the phone still gets "SUC"
+            Assert.Equal("SUC", Call("GetReview", "\"NBillID\":\"802\",\"AudStat\":\"1\",\"AudExplain\":\"\",\"BillIndexType\":\"8\",\"strReturnBillCode\":\"\""));
+            Assert.Equal("SUC", Call("GetAudit", Bill("803", "8")));
+            Assert.Equal(new[] { "803:审核完成" }, Bills("GetNoApproved", "3"));
+        }
+
+        [Fact]
+        public void ApprovalHistoryOfABill()
+        {
+            var log = JArray.Parse(Site.Phone("GetBillDateorPerson", "BelratorValue",
+                "{\"DbName\":\"J08QPData\",\"EditionName\":\"QPTopV40\",\"STypeID_\":\"00000\",\"ETypeID_\":\"00001\",\"BillTypeID\":\"Sale\",\"NBillID\":\"803\"}"));
+            Assert.Equal(new[] { "审核通过:张三:", "审核不通过:王五:价格不对" }, log.Select(a => a["Audstate"] + ":" + a["EFullName"] + ":" + a["AuditReson"]).ToArray());
+        }
+    }
+}

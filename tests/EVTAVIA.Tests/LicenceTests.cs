@@ -1,0 +1,110 @@
+using System;
+using System.Net.Http;
+using System.Collections.Generic;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace EVTAVIA.Tests
+{
+    /// <summary>J02: the phone registers against the licence seats (PhoneChecked, DelarsPhoneChecked); the site lists, unbinds and binds the phones.</summary>
+    [Collection("site")]
+    public class LicenceTests
+    {
+        public LicenceTests()
+        {
+            Site.Seed("WltSystemData", "J02Wlt.sql");
+            Site.Seed("J02Data", "J02Data.sql");
+        }
+
+        static string Check(string method, string imei, string codeWord = "WltWord")
+        {
+            return Site.Phone(method, "BelratorValue", "{\"CodeWord\":\"" + codeWord + "\",\"DbName\":\"J02Data\",\"IfUpdate\":\"0\",\"PhoneNum\":\"" + imei
+                + "\",\"PhoneType\":\"MI 8\",\"PhoneTel\":\"13900000001\",\"LoginID\":\"U01\",\"LoginName\":\"张三\",\"UsePeople\":\"张三\"}");
+        }
+
+        static void Licence(string firstStart, string endTime, string users)
+        {
+            Site.Db("WltSystemData", "UPDATE Belrator_Data SET FirstStartTime=@p0, RegisterEndTime=@p1, RegisterUsercount=@p2 WHERE Virtual IS NULL OR Virtual=''", firstStart, endTime, users);
+        }
+
+        static string Bound(string imei)
+        {
+            var rows = Site.Db("J02Data", "SELECT Loginid FROM Belrator_RegisterUser WHERE Imie=@p0 AND Deleted='0'", imei);
+            return rows.Rows.Count == 0 ? null : rows.Rows[0][0].ToString();
+        }
+
+        [Fact]
+        public void PhoneRegistersInTrialOfNewInstallation()
+        {
+            Assert.Equal("错误代码002", Check("PhoneChecked", "IMEI-A"));
+            Assert.Equal("U01", Bound("IMEI-A"));
+            Assert.Equal("错误代码002", Check("DelarsPhoneChecked", "IMEI-D"));
+            Assert.Equal("U01", Bound("IMEI-D"));
+        }
+
+        [Fact]
+        public void TrialGuards()
+        {
+            Assert.Equal("错误代码003", Check("PhoneChecked", "IMEI-A", "wrong"));
+            Assert.Equal("错误代码003", Check("DelarsPhoneChecked", "IMEI-A", "wrong"));
+            Assert.Null(Bound("IMEI-A"));
+            Assert.Equal("错误代码006", Check("PhoneChecked", "IMEI-LEFT"));
+            // 16 days after the first start the trial is over
+            Licence(DateTime.Now.AddDays(-16).ToString("yyyy-MM-dd HH:mm:ss"), "", "");
+            Assert.Equal("错误代码001", Check("PhoneChecked", "IMEI-A"));
+            Assert.Equal("错误代码001", Check("DelarsPhoneChecked", "IMEI-A"));
+            Assert.Null(Bound("IMEI-A"));
+        }
+
+        [Fact]
+        public void RegisteredLicenceCountsSeatsAndExpires()
+        {
+            string old = DateTime.Now.AddDays(-100).ToString("yyyy-MM-dd HH:mm:ss");
+            Licence(old, DateTime.Now.AddDays(30).ToString("yyyy-MM-dd"), "1");
+            Assert.Equal("错误代码002", Check("PhoneChecked", "IMEI-A"));
+            Assert.Equal("错误代码002", Check("PhoneChecked", "IMEI-A"));   // the bound phone again, seats full
+            Assert.Equal("错误代码005", Check("PhoneChecked", "IMEI-B"));
+            Assert.Null(Bound("IMEI-B"));
+            Licence(old, DateTime.Now.AddDays(30).ToString("yyyy-MM-dd"), "2");
+            Assert.Equal("错误代码002", Check("PhoneChecked", "IMEI-B"));
+            Assert.Equal("U01", Bound("IMEI-B"));
+            Licence(old, DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"), "5");
+            Assert.Equal("错误代码001", Check("PhoneChecked", "IMEI-C"));
+            Assert.Null(Bound("IMEI-C"));
+        }
+
+        [Fact]
+        public void SiteListsUnbindsAndBindsPhones()
+        {
+            Site.Seed("RalmevelSystemData", "J01.sql");
+            Site.Seed("master", "J02Master.sql");
+            Assert.Equal("错误代码002", Check("PhoneChecked", "IMEI-A"));
+            var guid = Site.Db("J02Data", "SELECT Guid FROM Belrator_RegisterUser WHERE Imie='IMEI-A'").Rows[0][0].ToString();
+            var web = Site.Browser("J02", "U01", "123");
+
+            var list = JObject.Parse(web.GetStringAsync("/Register/GetLoginData?username=&telxno=&telnumber=&telno=&pagesize=10&page=0").Result);
+            Assert.Equal(2, (int)list["Total"]);
+            Assert.Contains(list["dTable"], r => (string)r["Imie"] == "IMEI-A" && (string)r["deleted1"] == "离职");
+
+            // the registration server refuses the unbinding: the phone stays bound
+            Assert.Equal("设备解除失败！", Post(web, "/Register/jiebang", "jiebangstring", guid + ",,IMEI-A,张三"));
+            Assert.Equal("U01", Bound("IMEI-A"));
+
+            // binding mode: the operator U01 is tied to the phone IMEI-A, then set free
+            Assert.Equal("ok", Post(web, "/WLTManage/updateBindingPnoneMode", "userid", "U01", "guid", guid));
+            Assert.Equal("IMEI-A", Site.Db("J02Data", "SELECT BindingPnoneMode FROM Belrator_User WHERE LoginID='U01'").Rows[0][0]);
+            var phones = JObject.Parse(web.GetStringAsync("/WLTManage/GetBindingPnoneMode?pagesize=10&page=0&typeid=U01").Result);
+            Assert.Contains(phones["dTable"], r => (string)r["IMIE"] == "IMEI-A" && (string)r["BINDINGPNONEMODE"] == "IMEI-A");
+            Assert.Equal("ok", Post(web, "/WLTManage/delBindingPnoneMode", "userid", "U01"));
+            Assert.Equal("", Site.Db("J02Data", "SELECT BindingPnoneMode FROM Belrator_User WHERE LoginID='U01'").Rows[0][0]);
+            Assert.Equal("err", Post(web, "/WLTManage/delBindingPnoneMode", "userid", "NOBODY"));
+        }
+
+        static string Post(HttpClient web, string url, params string[] fields)
+        {
+            var form = new List<KeyValuePair<string, string>>();
+            for (int i = 0; i + 1 < fields.Length; i += 2) form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
+            return web.PostAsync(url, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+        }
+    }
+}

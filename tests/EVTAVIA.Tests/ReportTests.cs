@@ -1,0 +1,129 @@
+using System;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace EVTAVIA.Tests
+{
+    /// <summary>J09-J14: the phone's reports (business history, stock, sales/purchase, finance, today's summary, serial/batch)
+    /// on a LanriRix database (J11Data) holding the ERP's tables and the procedures the reports call.</summary>
+    [Collection("site")]
+    public class ReportTests
+    {
+        public ReportTests() { Site.Seed("J11Data", "J11Data.sql"); }
+
+        // the fields the report methods read (they Trim them, so the phone sends them even when empty)
+        const string Who = "\"DbName\":\"J11Data\",\"EditionName\":\"LanriRix\",\"LoginID\":\"00001\",\"STypeID_\":\"\",\"BTypeID_\":\"\",\"PTypeID_\":\"\","
+            + "\"KTypeID_\":\"\",\"ETypeID_\":\"\",\"ETypeID2_\":\"\",\"DTypeID_\":\"\",\"ATypeID_\":\"\",\"BillCode\":\"\",\"BillType\":\"\",\"Comment\":\"\","
+            + "\"JHBeginDate\":\"\",\"JHEndDate\":\"\",\"ZT\":\"\",\"DJTQ\":\"\",\"SortID\":\"\",\"NotZreo\":\"0\",\"BeginDate\":\"2026-05-01\",\"EndDate\":\"2026-05-31\"";
+
+        static string Call(string method, string fields) { return Site.Phone(method, "BelratorValue", "{" + Who + "," + fields + "}"); }
+
+        static JArray Rows(string method, string fields) { return JArray.Parse(Call(method, fields)); }
+
+        static string[] Col(JArray rows, string name) { return rows.Select(r => (string)r[name]).ToArray(); }
+
+        static JToken Row(JArray rows, string key, string value) { return rows.Single(r => (string)r[key] == value); }
+
+        [Fact]
+        public void J09_BusinessHistoryListsTheBillsAndOpensOne()
+        {
+            var posted = Rows("GetBusinessInReport", "\"IsBusiness\":\"Woolprocess\",\"CountNub\":\"1\"");
+            Assert.Equal(new[] { "JH-2026-0001", "XS-2026-0001", "XS-2026-0002" }, Col(posted, "BillCode").OrderBy(c => c));
+            Assert.Equal("Sale", (string)Row(posted, "BillCode", "XS-2026-0001")["BillType"]);
+            Assert.Equal("华东超市", (string)Row(posted, "BillCode", "XS-2026-0001")["BTypeName"]);
+
+            Assert.Equal(new[] { "XS-2026-0003" }, Col(Rows("GetBusinessInReport", "\"IsBusiness\":\"Wooldraft\",\"CountNub\":\"1\""), "BillCode"));
+
+            var head = Rows("GetBusinessBillReport", "\"IsBusiness\":\"Woolprocess\",\"BillTypeID\":\"11\",\"BillNumberID\":\"1001\"").Single();
+            Assert.Equal("XS-2026-0001", (string)head["BillCode"]);
+            Assert.Equal("120", (string)head["SumTotal"]);
+        }
+
+        [Fact]
+        public void J10_StockReportComesInPagesByCountNub()
+        {
+            // 25 goods: page 1 holds 18 rows, page 2 the other 7
+            var page1 = Rows("GetStockReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\"");
+            var page2 = Rows("GetStockReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"2\"");
+            Assert.Equal(18, page1.Count);
+            Assert.Equal(7, page2.Count);
+            Assert.Equal(Enumerable.Range(1, 25).Select(i => i.ToString("00000")), Col(page1, "PTypeID_").Concat(Col(page2, "PTypeID_")));
+            Assert.Equal("15", (string)Row(page1, "PTypeID_", "00001")["Qty"]);   // both warehouses
+            Assert.Equal("[]", Call("GetStockReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"3\""));
+
+            // the ERP's procedure gives one good's stock per warehouse
+            var area = Rows("GetXNStockAreaReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\",\"PTypeID_\":\"00001\"");
+            Assert.Equal(new[] { "总仓:10", "分仓:5" }, area.Select(r => (string)r["KTypeName"] + ":" + (string)r["Qty"]));
+        }
+
+        [Fact]
+        public void J10_StockReportShowsOnlyTheWarehousesTheUserMaySee()
+        {
+            // user 00002 has the right to warehouse 00002 only (Belrator_KRight)
+            var rows = Rows("GetStockReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\",\"LoginID\":\"00002\"");
+            Assert.Equal("5", (string)Row(rows, "PTypeID_", "00001")["Qty"]);
+            Assert.Equal("0", (string)Row(rows, "PTypeID_", "00002")["Qty"]);
+        }
+
+        [Fact]
+        public void J11_SalesByGoodsAndTodaysRanking()
+        {
+            var goods = Rows("GetPTypeSaleReport", "\"CodeWord\":\"WltWord\",\"CountNub\":\"1\"");
+            Assert.Equal("50", (string)Row(goods, "PTypeID_", "00001")["Qty"]);
+            Assert.Equal("150", (string)Row(goods, "PTypeID_", "00001")["Total"]);
+            Assert.Equal("0", (string)Row(goods, "PTypeID_", "00003")["Qty"]);   // sold in 2025, outside the dates
+
+            var buy = Rows("GetProcurementGoodsStat", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\"");
+            Assert.Equal("100", (string)Row(buy, "PTypeID_", "00001")["Qty"]);
+
+            // pr_TodaySaleInfo gets today's date: only today's bill counts
+            var today = Rows("GetTodaySaleInfo", "\"Cmode\":\"P\"").Single();
+            Assert.Equal("00004", (string)today["TodayPtypeId_"]);
+            Assert.Equal("90", (string)today["TodayTotal"]);
+        }
+
+        [Fact]
+        public void J12_ReceivablesPayablesAndCash()
+        {
+            var ap = Rows("GetBTypeAPTotalReport", "\"CodeWord\":\"WltWord\",\"CountNub\":\"1\"");
+            Assert.Equal("500", (string)Row(ap, "BTypeName", "华东超市")["ARTotal"]);
+            Assert.Equal("800", (string)Row(ap, "BTypeName", "饮料厂")["APTotal"]);
+
+            var cash = Rows("GetATypeTotalReport", "\"CodeWord\":\"WltWord\",\"CountNub\":\"1\"");
+            Assert.Equal(new[] { "现金:150", "银行存款:1200" }, cash.Select(r => (string)r["ATypeName"] + ":" + (string)r["Total"]));
+        }
+
+        [Fact]
+        public void J13_TodaysBusinessSummary()
+        {
+            var day = Rows("TodayDataa", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\"").Single();
+            Assert.Equal("60", (string)day["SaleQty"]);
+            Assert.Equal("180", (string)day["SaleTotal"]);
+            Assert.Equal("200", (string)day["BuyTotal"]);
+
+            var sale = Rows("GetSaleTotalReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\"").Single();
+            Assert.Equal("2", (string)sale["SaleCount"]);
+        }
+
+        [Fact]
+        public void J14_SerialAndBatchLookup()
+        {
+            Assert.Equal("00001", (string)Rows("GetSerial", "\"Serial\":\"SN0001\",\"KTypeID_\":\"00001\"").Single()["PTypeID_"]);
+            Assert.Equal("[]", Call("GetSerial", "\"Serial\":\"SN0001\",\"KTypeID_\":\"00002\""));
+
+            var batch = Rows("GetGoodsNumber", "\"CodeWord\":\"YOUR_CODE_WORD\",\"PTypeID_\":\"00001\",\"KTypeID_\":\"00002\"").Single();
+            Assert.Equal("PH2026A", (string)batch["GoodsNumber"]);
+            Assert.Equal("5", (string)batch["Qty"]);
+        }
+
+        [Fact]
+        public void AWrongCodeWordGetsNoReport()
+        {
+            Assert.Equal("", Call("GetPTypeSaleReport", "\"CodeWord\":\"x\",\"CountNub\":\"1\""));
+            Assert.Equal("", Call("GetStockReport", "\"CodeWord\":\"x\",\"CountNub\":\"1\""));
+            Assert.Equal("\"error\"", Call("TodayDataa", "\"CodeWord\":\"x\""));
+            Assert.Equal("error", Call("GetGoodsNumber", "\"CodeWord\":\"x\""));
+        }
+    }
+}
