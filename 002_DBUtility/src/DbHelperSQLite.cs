@@ -25,6 +25,14 @@ namespace DBUtility
                     adapter.SelectCommand.Transaction = trans;
                     adapter.InsertCommand = (SqliteCommand)builder.GetInsertCommand();
                     adapter.InsertCommand.Transaction = trans;
+                    // 表中有而查询结果没有的列（如 xiwamaxtime）写入 NULL
+                    foreach (SqliteParameter parameter in adapter.InsertCommand.Parameters)
+                    {
+                        if (!ds.Tables[0].Columns.Contains(parameter.SourceColumn))
+                        {
+                            ds.Tables[0].Columns.Add(parameter.SourceColumn);
+                        }
+                    }
                     adapter.Update(ds.Tables[0]);
                     trans.Commit();
                 }

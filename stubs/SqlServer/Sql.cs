@@ -15,7 +15,7 @@
 //     text columns get COLLATE NOCASE (SQL Server's _CI_ collation); DEFAULT f() -> DEFAULT (f())
 // 11. INSERT t -> INSERT INTO t;  TRUNCATE TABLE t -> DELETE FROM t;  BEGIN TRAN / COMMIT TRAN / ROLLBACK TRAN -> BEGIN / COMMIT / ROLLBACK
 // 12. INSERT [INTO] t VALUES (..) with one value fewer than t's columns and an IDENTITY column: the other columns listed
-// 13. DELETE t WHERE .. (no FROM) -> DELETE FROM t WHERE ..;  SELECT name = expr, .. -> SELECT expr AS name, ..
+// 13. DELETE t WHERE .. (no FROM) -> DELETE FROM t WHERE ..;  SELECT name = expr, .. -> SELECT expr AS name, ..;  the name limit -> "limit"
 // Functions added to SQLite: getdate, getutcdate, newid, len, datalength, charindex, datediff, dateadd, datepart, year, month, day,
 //   left, right, stuff, tsql_convert; views sysobjects (name, id, xtype U/V/P; name compared case-insensitively) and sys_objects (name, object_id, type).
 // Handled here, not by SQLite: USE db; DECLARE @v type [= x]; SET @v = x; SELECT @v = x[, ..] [FROM ..];
@@ -393,6 +393,7 @@ namespace SqlServerStandIn
                     }
                     i--; continue;
                 }
+                if (a.K == 'w' && u == "LIMIT") { t[i] = new Tok("\"" + a.T + "\"", 'q', a.Pos); continue; } // 13. a name in T-SQL, a keyword in SQLite
                 // 5. functions and globals
                 if (u == "ISNULL" && call) t[i] = new Tok("IFNULL", 'w', a.Pos);
                 if (u == "@@IDENTITY" || (u == "SCOPE_IDENTITY" || u == "IDENT_CURRENT") && call)

@@ -72,8 +72,11 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
-        public void CustomerStockAndCustomerCardBills()
+        public void StockTakeCustomerStockAndCustomerCardBills()
         {
+            Assert.Equal("SUC:1001", Upload(Bill("J06Data", "LanriRix", "J06-T1", "BillTypeID=12", "BillType=StockCheck")));
+            Assert.Equal("J06-T1", Site.Db("J06Data", "SELECT BillNumberID FROM Belrator_BillIndex WHERE Vchcode = 1001 AND State = '3'").Rows[0][0].ToString());
+
             Assert.Equal("SUC", Upload(Bill("J06Data", "LanriRix", "J06-C1", "BillTypeID=520", "BillType=CusStockQty")));
             Assert.Equal("2", Site.Db("J06Data", "SELECT COUNT(*) FROM belrator_cusstock_list WHERE BillNumberID = 'J06-C1'").Rows[0][0].ToString());
 

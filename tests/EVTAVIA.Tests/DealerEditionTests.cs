@@ -33,7 +33,7 @@ namespace EVTAVIA.Tests
             noEdition[noEdition.Length - 1] = "";
             Assert.Equal("请选择管家婆版本！", Post("/DealerEdition/SaveRegSoftware", noEdition));
             Assert.Equal("正在提交审核中,请等待！", Post("/DealerEdition/SaveRegSoftware", WebRegisterTests.Request));
-            Assert.NotEqual("", Site.Db("master", "select RegisterUniqueID from Belrator_DealersImieInfo where Cusercode='J24KH'").Rows[0][0]);
+            Assert.NotEqual("", Site.Db("master", "select RegisterUniqueID from Belrator_DealersImieInfo where Cusercode='J24KH'").Rows[0][0].ToString());
             Assert.Equal("注册申请正在提交，请稍后！", Post("/DealerEdition/jihuosavedata", WebRegisterTests.Request));
             Assert.Equal(before, WebRegisterTests.Licence("Belrator_DealersData"));
             Assert.Contains("J24KH", Post("/DealerEdition/GetDealerRegusers"));
@@ -62,8 +62,11 @@ namespace EVTAVIA.Tests
             Assert.Equal("1", Cell("select count(*) from Belrator_DealersPRight where etypeid='J24D2'"));
 
             Assert.Equal("保存成功！", Post("/DealerEdition/SetDealerUsers", "btypeid", "J24B3,0"));
-            Assert.Equal("J24C3", Cell("select LoginID from Belrator_DealersUser where Btypeid='J24B3'"));
+            string num = Cell("select Num from Belrator_DealersUser where LoginID='J24C3' and Btypeid='J24B3'");
+            Assert.Equal("删除成功！", Post("/DealerEdition/DelDealerEdition", "loginid", "J24C3", "num", num));
+            Assert.Equal("0", Cell("select count(*) from Belrator_DealersUserLimit where TypeID_='J24C3'"));
             Assert.Contains("J24P1", Post("/DealerEdition/GetDealerCommoditiesSelector", "page", "0", "pagesize", "20", "LoginID", "J24D1"));
+            Assert.Contains("J24A1", Post("/DealerEdition/GetDealerBankSelector", "page", "0", "pagesize", "20", "LoginID", "J24D1"));
             Assert.Equal("操作成功！", Post("/DealerEdition/UpdateDealerMessage", "pcode", "J24P1", "userid", "J24D1", "operation", "commodity", "zt", "2"));
             Assert.Equal("1", Cell("select count(*) from Belrator_DealersPRight where etypeid='J24D1' and rightid='J24P1'"));
         }

@@ -11,17 +11,44 @@ namespace EVTAVIA.Tests
         // Each controller's screens, as the menu or the list page opens them: with the query the action reads (rows of seed/v8.sql).
         // DealerEdition/SaveRegSoftware is left out: its view answers only a registration the registration server accepts.
         static readonly Dictionary<string, string> Screens = new Dictionary<string, string> {
-            { "CommonSelector", "ClientSelector ClientSelectorMore SalesmanSelector SalesmanSelectorMore?strWhere= EmployeeSelectorMore EmployeeSelector?operation=1 StoreSelector StoreSelectorMore BranchSelector BranchSelectorMore CommoditySelector CommoditySelectorMore SelectorMore BrokerageSelector OriginatorSelector TagSelectorMore?select=1" },
-            { "DataQuery", "PhotoSummary ImageData?btnType=1&id=B1 PhotoQuery ImageView PhotoTypeManger AddPhotoType ClientName Salesman CustomerLayout SearchClientName BusinessOpportunities UpdateTrade AddTradeType ComContent AttendanceStatistics ShowSignMap?employeeid=00001&time=2026-01-05 AttendanceList ShowSignDetailMap?employeeid=00001&time=2026-01-05 NewKaoQianCount CustomerCard CustomerCardStat CustomerCardDetails PunchList CusPtypeStockcs CusPtypeAlarmSet GetCusPtypeAlarmSet?pageSize=20&page=0 CusSignimageCountcs ServiceVisitSchedule DisplayMap SaleReportPriceList SaleReportPriceDetail" },
-            { "DealerEdition", "DealerUserConfiguration UpdataUserConfiguration FimgUpload DealerUserRights UpdateDealerUserRights?LoginID=00001 DealerRightsSetting?LoginID=00001 DealerMessageRights?LoginID=00001 CopyDealerRights?LoginID=00001&LoginName=admin DealerSetUsers DealerSetBrokerages DealerSetProducer DealerRegistrInfo GetDealerRegistrInfo?pagesize=20&page=0 jihuosavedata DealerRegusers DealerLoginInformation jiebang?jiebangstring=g1,s1,imei1,admin Notice UpdateNotice?noticeid=N1&edit=1" },
+            { "CommonSelector", "ClientSelector ClientSelectorMore SalesmanSelector SalesmanSelectorMore?strWhere= EmployeeSelectorMore "
+                + "EmployeeSelector?operation=1 StoreSelector StoreSelectorMore BranchSelector BranchSelectorMore "
+                + "CommoditySelector CommoditySelectorMore SelectorMore BrokerageSelector OriginatorSelector "
+                + "TagSelectorMore?select=1" },
+            { "DataQuery", "PhotoSummary ImageData?btnType=1&id=B1 PhotoQuery ImageView PhotoTypeManger AddPhotoType ClientName Salesman "
+                + "CustomerLayout SearchClientName BusinessOpportunities UpdateTrade AddTradeType ComContent AttendanceStatistics "
+                + "ShowSignMap?employeeid=00001&time=2026-01-05 AttendanceList ShowSignDetailMap?employeeid=00001&time=2026-01-05 "
+                + "NewKaoQianCount CustomerCard CustomerCardStat CustomerCardDetails PunchList CusPtypeStockcs CusPtypeAlarmSet "
+                + "GetCusPtypeAlarmSet?pageSize=20&page=0 CusSignimageCountcs ServiceVisitSchedule DisplayMap SaleReportPriceList "
+                + "SaleReportPriceDetail" },
+            { "DealerEdition", "DealerUserConfiguration UpdataUserConfiguration FimgUpload DealerUserRights "
+                + "UpdateDealerUserRights?LoginID=00001 DealerRightsSetting?LoginID=00001 DealerMessageRights?LoginID=00001 "
+                + "CopyDealerRights?LoginID=00001&LoginName=admin DealerSetUsers DealerSetBrokerages DealerSetProducer "
+                + "DealerRegistrInfo GetDealerRegistrInfo?pagesize=20&page=0 jihuosavedata DealerRegusers DealerLoginInformation "
+                + "jiebang?jiebangstring=g1,s1,imei1,admin Notice UpdateNotice?noticeid=N1&edit=1" },
             { "Help", "RemoteAssistance" },
             { "Home", "Index Default HomePage" },
             { "Login", "Default" },
-            { "RALMEVELManage", "WaysOfGiving NewWaysOfGiving CommodityInformation SetStandard UpLoadImages?ptypeid=00001 UpdateTags?operation=update&nub=1" },
-            { "Register", "RegistrationInformation GetRegisteList?pagesize=20&page=0 RegSoftware SaveRegSoftware jihuosavedata LoginInformation" },
-            { "Shop", "V_Distribution AddHttpBill HttpBillSee V_LineSetting V_NewOrUpdateBtypeLode?Operation=update&Num=1 V_CustomerLine V_CallPlanning V_CallPlanningDetail?etypeid=00001&billdate=2026-01-05 V_NewCallPlanning?billid=P1&etypeid=00001&date=2026-01-05&loginid=00001 V_NewCallCustomer V_SelectCallPlanning?etypeid=00001&date=2026-01-05 V_SimpleCallPlanning V_SimpleCallPlanningDetail?billid=P1 V_NewSimpleCallPlanning?billid=P1&startDate=2026-01-05&endDate=2026-01-11&etypeid=00001 V_SimpleSelectCallPlanning?etypeid=00001&begindate=2026-01-05&enddate=2026-01-11 V_ViewVisit V_CustomerVisitDetail?billid=P1&billdate=2026-01-05&enddate=2026-01-11 V_Jurisdiction" },
+            { "RALMEVELManage", "WaysOfGiving NewWaysOfGiving CommodityInformation SetStandard UpLoadImages?ptypeid=00001 "
+                + "UpdateTags?operation=update&nub=1" },
+            { "Register", "RegistrationInformation GetRegisteList?pagesize=20&page=0 RegSoftware SaveRegSoftware jihuosavedata "
+                + "LoginInformation" },
+            { "Shop", "V_Distribution AddHttpBill HttpBillSee V_LineSetting V_NewOrUpdateBtypeLode?Operation=update&Num=1 "
+                + "V_CustomerLine V_CallPlanning V_CallPlanningDetail?etypeid=00001&billdate=2026-01-05 "
+                + "V_NewCallPlanning?billid=P1&etypeid=00001&date=2026-01-05&loginid=00001 V_NewCallCustomer "
+                + "V_SelectCallPlanning?etypeid=00001&date=2026-01-05 V_SimpleCallPlanning V_SimpleCallPlanningDetail?billid=P1 "
+                + "V_NewSimpleCallPlanning?billid=P1&startDate=2026-01-05&endDate=2026-01-11&etypeid=00001 "
+                + "V_SimpleSelectCallPlanning?etypeid=00001&begindate=2026-01-05&enddate=2026-01-11 V_ViewVisit "
+                + "V_CustomerVisitDetail?billid=P1&billdate=2026-01-05&enddate=2026-01-11 V_Jurisdiction" },
             { "Users", "Index AdminList AdminEdit?id=00001 AdminEditByRights?id=00001" },
-            { "WLTManage", "NewUserRights?Operation=update&LoginID=00001 WLTRightsSetting?LoginID=00001 WLTPriceRightsSetting?LoginID=00001 WLTMessageRightsSetting?LoginID=00001 WLTCopyRights?LoginID=00001&LoginName=admin RightsGroupSetting NewGroupUserRights SelectGroupUserRights CommodityGroupSetting SelectCommodity AutoCheckIn NewCheckInPerson AttendanceSetting PersonList SelectHoliday KQShowMap PeriodPromotion NewPeriodPromotion SelectPeriodPromotion CustomerInformation UpdateMap ShowMap?longitude=116.40&latitude=39.90 ModifyCustomer UpdateBtypeModify?typeid=00001 CollectionInformation UserConfiguration AlertUserConfiguration FrontDeskGlobalConfiguration FZGlobalConfiguration PricePriority UserRights BindingPnoneMode" },
+            { "WLTManage", "NewUserRights?Operation=update&LoginID=00001 WLTRightsSetting?LoginID=00001 "
+                + "WLTPriceRightsSetting?LoginID=00001 WLTMessageRightsSetting?LoginID=00001 "
+                + "WLTCopyRights?LoginID=00001&LoginName=admin RightsGroupSetting NewGroupUserRights SelectGroupUserRights "
+                + "CommodityGroupSetting SelectCommodity AutoCheckIn NewCheckInPerson AttendanceSetting PersonList SelectHoliday "
+                + "KQShowMap PeriodPromotion NewPeriodPromotion SelectPeriodPromotion CustomerInformation UpdateMap "
+                + "ShowMap?longitude=116.40&latitude=39.90 ModifyCustomer UpdateBtypeModify?typeid=00001 CollectionInformation "
+                + "UserConfiguration AlertUserConfiguration FrontDeskGlobalConfiguration FZGlobalConfiguration PricePriority "
+                + "UserRights BindingPnoneMode" },
             { "WeChatAssistant", "InformationSetting Companyinformation AddCustomer?wxuserid=W1" },
             { "WorkBench", "TableSetting SetTabSetting" },
         };

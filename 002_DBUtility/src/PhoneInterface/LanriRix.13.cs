@@ -603,7 +603,7 @@ return DBManager.SQLDBManger.getDbHelper(DbName).Query(str).Tables[0];
             string sqlstr = "";
             string sqlstr2 = " 1=1 ";
 
-            sqlstr2 = sqlstr2 + " and deleted='0' and isStop='0' and (ParID ='" + parid + "' Or (etypeid='" + parid + "' and esonnum='0')) ";
+            sqlstr2 = sqlstr2 + " and deleted='0' and isStop='0' and (ParID ='" + parid + "' Or (a.etypeid='" + parid + "' and esonnum='0')) ";
             if (parid == "110")
             {
                 //职员根节点
@@ -618,7 +618,7 @@ return DBManager.SQLDBManger.getDbHelper(DbName).Query(str).Tables[0];
                 }
                 else
                 {
-                    sqlstr = "Select ETypeID as TypeID,EUserCode as UserCode,EFullName as FullName,ESonnum Sonnum,Leveal,Parid From Employee a join Belrator_ERight b on a.etypeid=b.RightID where " + sqlstr2 + " and b.Etypeid='" + loginid + "' and (b.RState='2' or b.RState='1');";
+                    sqlstr = "Select a.ETypeID as TypeID,EUserCode as UserCode,EFullName as FullName,ESonnum Sonnum,Leveal,Parid From Employee a join Belrator_ERight b on a.etypeid=b.RightID where " + sqlstr2 + " and b.Etypeid='" + loginid + "' and (b.RState='2' or b.RState='1');";
                 }
             }
             else

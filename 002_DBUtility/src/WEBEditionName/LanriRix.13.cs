@@ -352,7 +352,7 @@ namespace DBUtility.WEBEditionName
         public int SavePromoPtype(string billNumberId, string DBName)
         {
             string sqlSave = string.Format(@"insert into belrator_PromoPtype (BillNumberID,price,unitid,unitname,comment,ptypeId,qty,xiwamaxtime)
-                            select '{0}',price,unitid,unitname,comment,TypeId_,qty,'{1}' as xiwamaxtime from PromoPtype
+                            select '{0}',price,unitid,unitname,comment,TypeId_,qty,'{1}' as xiwamaxtime from PromoPtype where BillNumberID='{0}'
                         ", EscapeSqlLiteral(billNumberId), DateTime.Now);
 
             SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sqlSave);

@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
             string str = String.Empty;
             if (!String.IsNullOrEmpty(btypeid))
             {
-                str += String.Format(" and  BTypeid='{0}'", SqlText(btypeid));
+                str += String.Format(" and  b.BTypeid='{0}'", SqlText(btypeid));
             }
             if (!String.IsNullOrEmpty(date))
             {
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
 	                                            left  join btype c on b.BTypeid =c.bTypeID
                                             where  b.deleted ='0' {2}
                                             ) ", pageSize, page, str);
-            string SqlCount = string.Format("select count(BillId) from Belrator_HttpBillindex  where deleted ='0' {0}", str);
+            string SqlCount = string.Format("select count(BillId) from Belrator_HttpBillindex b where deleted ='0' {0}", str);
             count = (int)SQLDBManger.getDbHelper(DBName).GetFirstCell(SqlCount);
             return SQLDBManger.getDbHelper(DBName).Query(Sql).Tables[0];
         }

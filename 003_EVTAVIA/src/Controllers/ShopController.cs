@@ -791,7 +791,7 @@ namespace EVTAVIA.Controllers
                     string[] strCus = cusids.Split(',');
                     StringBuilder strSql = new StringBuilder();
                     strSql.Append(@"insert into Belrator_EmBaiCusPlan(billid,Days,name,etypeid,etypename,billdate,enddate,loginid,comment,deleted,isstop,obgate1,obgate2,obgate3,obgate4,obgate5,xiwamaxtime)
-                                values('" + billid + "'," + Days + ",'','" + SqlText(etypeid) + "','" + SqlText(etypename) + "','" + SqlText(startdate) + "','" + SqlText(enddate) + "'," + LoginId + ",'','0','0','0','0','0','0','0','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "');");
+                                values('" + billid + "'," + Days + ",'','" + SqlText(etypeid) + "','" + SqlText(etypename) + "','" + SqlText(startdate) + "','" + SqlText(enddate) + "','" + SqlText(LoginId) + "','','0','0','0','0','0','0','0','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "');");
                     for (int j = 0; j < strCus.Length; j++)
                     {
                         string[] Cus = strCus[j].Split(':');
@@ -1073,7 +1073,7 @@ namespace EVTAVIA.Controllers
                     tempBillID = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GenerateId();
                     TempData["billid"] = tempBillID;
                     strSql.Append("insert into Belrator_EmBaiCusPlan(billid,Days,name,etypeid,etypename,billdate,enddate,loginid,comment,deleted,isstop,obgate1,obgate2,obgate3,obgate4,obgate5,xiwamaxtime) " +
-                                 " values('" + tempBillID + "'," + Days + ",'','" + SqlText(etype) + "','" + SqlText(ename) + "','" + SqlText(begindate) + "','" + SqlText(enddate) + "'," + LoginId + ",'','0','0','0','0','0','0','0','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'); ");
+                                 " values('" + tempBillID + "'," + Days + ",'','" + SqlText(etype) + "','" + SqlText(ename) + "','" + SqlText(begindate) + "','" + SqlText(enddate) + "','" + SqlText(LoginId) + "','','0','0','0','0','0','0','0','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'); ");
                     if (tempTable != null && tempTable.Rows.Count > 0)
                     {
                         for (int i = 0; i < tempTable.Rows.Count; i++)
@@ -1141,7 +1141,7 @@ namespace EVTAVIA.Controllers
                         billid = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GenerateId();
                         TempData["billid"] = billid;
                         strSql.Append(@" insert into Belrator_EmBaiCusPlan(billid,Days,name,etypeid,etypename,billdate,enddate,loginid,comment,deleted,isstop,obgate1,obgate2,obgate3,obgate4,obgate5,xiwamaxtime) " +
-                                     " values('" + billid + "'," + Days + ",'','" + SqlText(Request["etypeid"]) + "','" + SqlText(Request["ename"]) + "','" + SqlText(Request["startdate"]) + "','" + SqlText(Request["enddate"]) + "'," + LoginId + ",'','0','0','0','0','0','0','0','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'); ");
+                                     " values('" + billid + "'," + Days + ",'','" + SqlText(Request["etypeid"]) + "','" + SqlText(Request["ename"]) + "','" + SqlText(Request["startdate"]) + "','" + SqlText(Request["enddate"]) + "','" + SqlText(LoginId) + "','','0','0','0','0','0','0','0','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'); ");
                         if (customerTable != null && customerTable.Rows.Count > 0)
                         {
                             for (int i = 0; i < customerTable.Rows.Count; i++)
@@ -1247,7 +1247,7 @@ namespace EVTAVIA.Controllers
                     string[] strCus = cusids.Split(',');
                     StringBuilder strSql = new StringBuilder();
                     strSql.Append(@"insert into Belrator_EmBaiCusPlan(billid,Days,name,etypeid,etypename,billdate,enddate,loginid,comment,deleted,isstop,obgate1,obgate2,obgate3,obgate4,obgate5,xiwamaxtime)
-                                values('" + billid + "'," + Days + ",'','" + SqlText(etypeid) + "','" + SqlText(etypename) + "','" + SqlText(startdate) + "','" + SqlText(enddate) + "'," + LoginId + ",'','0','0','0','0','0','0','0','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "');");
+                                values('" + billid + "'," + Days + ",'','" + SqlText(etypeid) + "','" + SqlText(etypename) + "','" + SqlText(startdate) + "','" + SqlText(enddate) + "','" + SqlText(LoginId) + "','','0','0','0','0','0','0','0','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "');");
                     for (int j = 0; j < strCus.Length; j++)
                     {
                         string[] Cus = strCus[j].Split(':');

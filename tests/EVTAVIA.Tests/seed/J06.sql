@@ -32,7 +32,7 @@ INSERT INTO DlyNdxOrder (Vchcode, Number, VchType, Date, BtypeId, Comment, Order
 INSERT INTO BakDlyOrder (Vchcode, PtypeId, Qty, ToQty) VALUES (500, '00001', 5, 2)
 INSERT INTO BakDlyOrder (Vchcode, PtypeId, Qty, ToQty) VALUES (501, '00001', 5, 0)
 GO
--- The ERP's submit of a phone bill: the bill becomes a draft in DlyNdx (an edited bill replaces the draft it came from),
+-- The ERP's submit of a phone bill (PR_BelratorBillIndex; a stock-take: PR_BelratorStockCheck): the bill becomes a draft in DlyNdx (an edited bill replaces the draft it came from),
 -- and the phone's bill is marked submitted (State 3) with the draft's Vchcode.
 IF OBJECT_ID('PR_BelratorBillIndex') IS NOT NULL DROP PROCEDURE PR_BelratorBillIndex
 GO
@@ -45,4 +45,6 @@ GO
 IF OBJECT_ID('PR_BelratorStockCheck') IS NOT NULL DROP PROCEDURE PR_BelratorStockCheck
 GO
 CREATE PROCEDURE PR_BelratorStockCheck @BillNumberID varchar(50) AS
-UPDATE Belrator_BillIndex SET State = '3', Vchcode = (SELECT ISNULL(MAX(Vchcode), 1000) + 1 FROM DlyNdx) WHERE BillNumberID = @BillNumberID
+INSERT INTO DlyNdx (Vchcode, Number, VchType, Date, BtypeId, EtypeId, KtypeId, Draft, Total, Comment)
+  SELECT (SELECT ISNULL(MAX(Vchcode), 1000) + 1 FROM DlyNdx), BillCode, BillTypeID, BillDate, '', ETypeID_, KTypeID_, 1, 0, Comment FROM Belrator_BillIndex WHERE BillNumberID = @BillNumberID;
+UPDATE Belrator_BillIndex SET State = '3', Vchcode = (SELECT MAX(Vchcode) FROM DlyNdx) WHERE BillNumberID = @BillNumberID

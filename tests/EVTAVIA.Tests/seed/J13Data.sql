@@ -1,6 +1,6 @@
 -- The add-on's own tables in customer database J13Data (edition LanriRix), as the host holds them: operators,
 -- attendance (belrator_userkaoqin*), GPS sign-ins (Belrator_Signing*), routes and visit plans (Belrator_BtypeLode, Belrator_EmBaiCusPlan*).
-IF OBJECT_ID('Belrator_User') IS NULL CREATE TABLE Belrator_User (Num int IDENTITY(1,1), LoginID varchar(50), LoginName nvarchar(50), FullName nvarchar(50), PassWord varchar(50), IsStop varchar(10), Deleted varchar(10), SysType varchar(10), ETypeID varchar(50))
+IF OBJECT_ID('Belrator_User') IS NULL CREATE TABLE Belrator_User (Num int IDENTITY(1,1), LoginID varchar(50), LoginName nvarchar(50), FullName nvarchar(50), PassWord varchar(50), IsStop varchar(10), Deleted varchar(10), SysType varchar(10), ETypeID varchar(50), TypeID_ varchar(50), ETypeID_ varchar(50), EFullName nvarchar(50))
 GO
 DELETE FROM Belrator_User
 GO
@@ -35,13 +35,19 @@ DELETE FROM Belrator_DateTest;
 INSERT INTO Belrator_DateTest (SingDate) SELECT CONVERT(varchar(10), DATEADD(day, n.i, @BeginDate), 120) FROM (SELECT a.i + 10 * b.i AS i FROM (SELECT 0 i UNION ALL SELECT 1 UNION ALL SELECT 2 UNION ALL SELECT 3 UNION ALL SELECT 4 UNION ALL SELECT 5 UNION ALL SELECT 6 UNION ALL SELECT 7 UNION ALL SELECT 8 UNION ALL SELECT 9) a, (SELECT 0 i UNION ALL SELECT 1 UNION ALL SELECT 2 UNION ALL SELECT 3) b) n WHERE CONVERT(varchar(10), DATEADD(day, n.i, @BeginDate), 120) <= @EndDate
 END
 GO
-IF OBJECT_ID('btype') IS NULL CREATE TABLE btype (btypeid varchar(50), bfullname nvarchar(100), bname nvarchar(50), area nvarchar(100), tel varchar(50), TelAndAddress nvarchar(200), bcomment nvarchar(200), busercode varchar(50), person nvarchar(50), deleted int, parid varchar(50), sonnum int, usercode varchar(50))
+IF OBJECT_ID('btype') IS NULL CREATE TABLE btype (btypeid varchar(50), bfullname nvarchar(100), bname nvarchar(50), area nvarchar(100), tel varchar(50), TelAndAddress nvarchar(200), bcomment nvarchar(200), busercode varchar(50), areatypeid varchar(50), isstop int DEFAULT 0, bsonnum int DEFAULT 0, person nvarchar(50), deleted int, parid varchar(50), sonnum int, usercode varchar(50))
 GO
 DELETE FROM btype
 GO
-INSERT INTO btype (btypeid, bfullname, bname, area, tel, TelAndAddress, bcomment, busercode, person, deleted, parid, sonnum, usercode) VALUES ('B01', N'华联超市', N'华联', N'朝阳区', '010-1', N'010-1 朝阳路1号', N'', 'K01', N'王', 0, '00000', 0, 'K01')
+INSERT INTO btype (btypeid, bfullname, bname, area, tel, TelAndAddress, bcomment, busercode, areatypeid, person, deleted, parid, sonnum, usercode) VALUES ('B01', N'华联超市', N'华联', N'朝阳区', '010-1', N'010-1 朝阳路1号', N'', 'K01', 'A01', N'王', 0, '00000', 0, 'K01')
 GO
-INSERT INTO btype (btypeid, bfullname, bname, area, tel, TelAndAddress, bcomment, busercode, person, deleted, parid, sonnum, usercode) VALUES ('B02', N'物美超市', N'物美', N'海淀区', '010-2', N'010-2 海淀路2号', N'', 'K02', N'赵', 0, '00000', 0, 'K02')
+INSERT INTO btype (btypeid, bfullname, bname, area, tel, TelAndAddress, bcomment, busercode, areatypeid, person, deleted, parid, sonnum, usercode) VALUES ('B02', N'物美超市', N'物美', N'海淀区', '010-2', N'010-2 海淀路2号', N'', 'K02', 'A01', N'赵', 0, '00000', 0, 'K02')
+GO
+IF OBJECT_ID('areatype') IS NULL CREATE TABLE areatype (rtypeid varchar(50), rfullname nvarchar(100), parid varchar(50), deleted int DEFAULT 0)
+GO
+DELETE FROM areatype
+GO
+INSERT INTO areatype (rtypeid, rfullname, parid) VALUES ('A01', N'北京', '00000')
 GO
 IF OBJECT_ID('Belrator_Signing') IS NULL CREATE TABLE Belrator_Signing (Nub int IDENTITY(1,1), EmployeeID varchar(50), EmployeeName nvarchar(50), DepartmentID varchar(50), DepartmentName nvarchar(50), BtypeID varchar(50), Time varchar(30), EndTime varchar(30), longitude varchar(50), latitude varchar(50), Address nvarchar(200), Accuracy varchar(50), Comment nvarchar(200), obligate varchar(50), obligate1 varchar(50), obligate2 varchar(50), obligate3 varchar(50), obligate4 varchar(50), obligate5 varchar(50), obligate6 varchar(50), SignTimeCount varchar(50), QianType int, OnLineType int, Mileage varchar(50), DayMileage varchar(50), LoadTime varchar(50), BetweenTime varchar(50), LodeID varchar(50), LeaveAddress nvarchar(200))
 GO
@@ -55,7 +61,7 @@ IF OBJECT_ID('Belrator_UserRight') IS NULL CREATE TABLE Belrator_UserRight (Logi
 GO
 DELETE FROM Belrator_UserRight
 GO
-IF OBJECT_ID('Belrator_BtypeLode') IS NULL CREATE TABLE Belrator_BtypeLode (Num int IDENTITY(1,1), Usercode varchar(50), Fullname nvarchar(100), Comment nvarchar(200), EtypeId varchar(50), obligate1 varchar(50) DEFAULT '0', obligate2 varchar(50), deleted int DEFAULT 0, xiwamaxtime varchar(30))
+IF OBJECT_ID('Belrator_BtypeLode') IS NULL CREATE TABLE Belrator_BtypeLode (Num int IDENTITY(1,1), Usercode varchar(50), Fullname nvarchar(100), Comment nvarchar(200), EtypeId varchar(50), Date varchar(30), obligate1 varchar(50) DEFAULT '0', obligate2 varchar(50), deleted int DEFAULT 0, xiwamaxtime varchar(30))
 GO
 DELETE FROM Belrator_BtypeLode
 GO
@@ -88,3 +94,21 @@ GO
 DELETE FROM Belrator_Latitude
 GO
 INSERT INTO Belrator_Latitude (btypeid, Longitude, Latitude) VALUES ('B01', '116.31', '39.90')
+GO
+IF OBJECT_ID('Belrator_Customer') IS NULL CREATE TABLE Belrator_Customer (TypeID_ varchar(50), FullName nvarchar(100))
+GO
+DELETE FROM Belrator_Customer
+GO
+INSERT INTO Belrator_Customer (TypeID_, FullName) SELECT btypeid, bfullname FROM btype
+GO
+IF OBJECT_ID('Belrator_CustomerSetType') IS NULL CREATE TABLE Belrator_CustomerSetType (TypeId_ varchar(50), FullName nvarchar(100), deleted int DEFAULT 0)
+GO
+DELETE FROM Belrator_CustomerSetType
+GO
+INSERT INTO Belrator_CustomerSetType (TypeId_, FullName) VALUES ('T01', N'商超')
+GO
+IF OBJECT_ID('Belrator_CustomerUnionType') IS NULL CREATE TABLE Belrator_CustomerUnionType (BTypeid varchar(50), TypeId varchar(50))
+GO
+DELETE FROM Belrator_CustomerUnionType
+GO
+INSERT INTO Belrator_CustomerUnionType (BTypeid, TypeId) VALUES ('B01', 'T01')

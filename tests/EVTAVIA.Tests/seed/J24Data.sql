@@ -30,6 +30,8 @@ IF OBJECT_ID('Belrator_DealersUserLimittype') IS NULL CREATE TABLE Belrator_Deal
 GO
 IF OBJECT_ID('Ptype') IS NULL CREATE TABLE Ptype (ptypeid varchar(50), parid varchar(50), leveal int, psonnum int, pusercode varchar(50), pfullname nvarchar(100), deleted int, isStop int)
 GO
+IF OBJECT_ID('ATYPE') IS NULL CREATE TABLE ATYPE (atypeid varchar(50), parid varchar(50), leveal int, asonnum int, ausercode varchar(50), afullname nvarchar(100), deleted int)
+GO
 IF OBJECT_ID('btype') IS NULL CREATE TABLE btype (btypeid varchar(50), parid varchar(50), soncount int, busercode varchar(50), bfullname nvarchar(100), area nvarchar(100), AreaTypeID varchar(50), deleted int, isstop int)
 GO
 IF OBJECT_ID('AreaType') IS NULL CREATE TABLE AreaType (rtypeId varchar(50), rFullName nvarchar(100))
@@ -54,6 +56,10 @@ GO
 DELETE FROM Ptype WHERE ptypeid LIKE 'J24%'
 GO
 INSERT INTO Ptype (ptypeid, parid, leveal, psonnum, pusercode, pfullname, deleted, isStop) VALUES ('J24P1', '00000', 0, 0, 'P001', N'矿泉水', 0, 0)
+GO
+DELETE FROM ATYPE WHERE ausercode LIKE 'J24%'
+GO
+INSERT INTO ATYPE (atypeid, parid, leveal, asonnum, ausercode, afullname, deleted) VALUES ('0000100001', '00001', 1, 0, 'J24A1', N'现金', 0)
 GO
 DELETE FROM btype WHERE btypeid LIKE 'J24%'
 GO

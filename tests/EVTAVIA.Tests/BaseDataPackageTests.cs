@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using Mono.Data.Sqlite;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace EVTAVIA.Tests
+{
+    /// <summary>J04: the phone downloads the base data as a zipped SQLite file (UpdateWltDatabase, UpdateWltPicDatabase),
+    /// asks for the package time (GetDBtime) and for the changes since a number (UpdateWltCYDatabase).</summary>
+    [Collection("site")]
+    public class BaseDataPackageTests
+    {
+        public BaseDataPackageTests() { Site.Seed("J04Data", "J04Data.sql"); }
+
+        static string Package(string method, string codeWord = "WltWord", string version = "1")
+        {
+            var answer = JArray.Parse(Site.Phone(method, "BelratorValue", "{\"Version\":\"" + version + "\",\"CodeWord\":\"" + codeWord + "\",\"DbName\":\"J04Data\",\"EditionName\":\"LanriRix\"}"));
+            return (string)answer[0]["Success"];
+        }
+
+        /// <summary>Unzips a package of the site's SqliteFileData folder and returns the rows of a query on its SQLite file.</summary>
+        static List<string> Rows(string zip, string sql)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "j04-" + Guid.NewGuid().ToString("N"));
+            ZipFile.ExtractToDirectory(Path.Combine(Site.Root, "003_EVTAVIA", "App_Data", zip), dir);
+            try
+            {
+                var rows = new List<string>();
+                using (var con = new SqliteConnection("Data Source=" + Directory.GetFiles(dir)[0]))
+                {
+                    con.Open();
+                    using (var cmd = new SqliteCommand(sql, con))
+                    using (var r = cmd.ExecuteReader())
+                        while (r.Read()) rows.Add(r[0].ToString());
+                }
+                return rows;
+            }
+            finally { Directory.Delete(dir, true); }
+        }
+
+        [Fact]
+        public void PhoneDownloadsBaseDataPackage()
+        {
+            Assert.Equal("J04Data.zip", Package("UpdateWltDatabase"));
+            Assert.Equal(new[] { "0000100001|可乐|6900000000011", "0000100002|橙汁|" },
+                Rows("J04Data.zip", "SELECT TypeID_||'|'||FullName||'|'||BarCode FROM PType WHERE Sonnum=0 ORDER BY TypeID_"));
+            Assert.Equal(new[] { "华联超市|0104", "好又多|" }, Rows("J04Data.zip", "SELECT FullName||'|'||PriceType FROM BType WHERE Sonnum=0 ORDER BY TypeID_"));
+            Assert.Equal(new[] { "U01", "U02" }, Rows("J04Data.zip", "SELECT LoginID FROM Belrator_User ORDER BY LoginID"));
+            Assert.Equal(new[] { "0101|零售价|RetailPrice", "0102|进价|", "0104|批发价|" }, Rows("J04Data.zip", "SELECT PriceTypeID||'|'||FullName||'|'||IFNULL(PriceName,'') FROM PriceType"));
+            Assert.Equal(new[] { "0000100001|罐|1", "0000100001|箱|24", "0000100002|瓶|1" }, Rows("J04Data.zip", "SELECT PTypeID_||'|'||UnitName||'|'||CAST(UnitRate AS INT) FROM PTypeUnit ORDER BY PTypeID_, UnitNum"));
+            Assert.Contains("UserPower", Rows("J04Data.zip", "SELECT TypeName FROM Belrator_Sysdata"));
+            Assert.Equal(new[] { "总仓", "分仓" }, Rows("J04Data.zip", "SELECT FullName FROM Stock ORDER BY TypeID_"));
+
+            // the package time is the one the build wrote; a second call within the minute gets the same package
+            string time = Site.Db("J04Data", "SELECT TypeValues FROM Belrator_Sysdata WHERE TypeName='DbDateTimer'").Rows[0][0].ToString();
+            Assert.NotEqual("", time);
+            Assert.Equal(time, Package("GetDBtime"));
+            Assert.Equal("J04Data.zip", Package("UpdateWltDatabase"));
+
+            Assert.Equal("J04Data_Pic.zip", Package("UpdateWltPicDatabase"));
+            Assert.Equal(new[] { "0000100001|" + Convert.ToBase64String(new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A }) },
+                Rows("J04Data_Pic.zip", "SELECT PtypeID_||'|'||Image FROM Belrator_PtypeImage"));
+
+            // the changes since number 2: only the product changed after it
+            var delta = JObject.Parse(Site.Phone("UpdateWltCYDatabase", "BelratorValue", "{\"EditionName\":\"LanriRix\",\"XiwamaxTime\":\"\",\"XiwamaxNumber\":\"2\",\"Table\":\"PType\",\"DbName\":\"J04Data\"}"));
+            Assert.Equal(new[] { "0000100002" }, ((JArray)delta["PType"]).Select(p => (string)p["TypeID_"]));
+        }
+
+        [Fact]
+        public void PackageGuards()
+        {
+            Assert.Equal("-1", Package("UpdateWltDatabase", "wrong"));
+            Assert.Equal("-1", Package("UpdateWltDatabase", "WltWord", "2"));
+            Assert.Equal("-1", Package("UpdateWltPicDatabase", "wrong"));
+            Assert.Equal("-2", Package("GetDBtime", "wrong"));
+            Assert.Equal("-2", Package("GetDBtimeDealers", "WltWord", "2"));
+            Assert.Equal("-1", Package("GetDBtimeDealers"));   // no dealers' package
+            // no new data: nothing is built and the rebuild timer is cleared
+            Site.Db("J04Data", "UPDATE Belrator_Sysdata SET TypeValues=@p0 WHERE TypeName='IfNewDataUpdate'", "否");
+            Site.Db("J04Data", "UPDATE Belrator_Sysdata SET TypeValues=@p0 WHERE TypeName='UpdateDBTimer'", DateTime.Now.AddMinutes(-5).ToString("yyyy-MM-dd HH:mm:ss"));
+            Assert.Equal("UpdateDBClose", Package("UpdateWltDatabase"));
+            Assert.Equal("", Site.Db("J04Data", "SELECT TypeValues FROM Belrator_Sysdata WHERE TypeName='UpdateDBTimer'").Rows[0][0]);
+        }
+    }
+}

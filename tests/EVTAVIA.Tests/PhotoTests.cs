@@ -1,0 +1,70 @@
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using Xunit;
+
+namespace EVTAVIA.Tests
+{
+    /// <summary>J21: field photos uploaded from the phone (UpMoreImage: files under UserData/&lt;photo type&gt;/), queried, zipped and downloaded on the site
+    /// (DataQuery.GetPhotoQueryList, GetPhotoQueryUrl, down, DelZip), photo types (GetImaType, AddImgType, updateImgType).</summary>
+    [Collection("site")]
+    public class PhotoTests
+    {
+        public PhotoTests() { FieldJobs.Seed(); }
+
+        static string Upload(string bill, params string[] typeAndTime)
+        {
+            var list = Enumerable.Range(0, typeAndTime.Length / 2).Select(i => new { ImgIn = FieldJobs.Picture, ImageTypeid = typeAndTime[2 * i], Times = typeAndTime[2 * i + 1], Detailrowid = (i + 1).ToString() });
+            return Site.Phone("UpMoreImage", "BelratorValue", FieldJobs.Json("Upbillindex", new { BillID = bill, BTypeID_ = "00001", ETypeID_ = "U1", DeviceID = "IMEI1",
+                GPS = "116.1,39.9", Comment = "visit", Address = "1 Old Road", BtypeName = "Shop A", Obligate1 = "" }, "UPbillList", list));
+        }
+
+        [Fact]
+        public void PhonePhotosLandUnderTheirTypeAndDownloadAsZip()
+        {
+            string[] stored = new string[0];
+            var http = FieldJobs.Browser();
+            try
+            {
+                Assert.Equal("[{\"ReturnValues\":\"SUC\"}]", Upload("PH-J12-1", "00001", "2026-12-13 10:01:02", "00004", "2026-12-13 10:02:03"));
+                stored = Site.Db(FieldJobs.Db, "select ImgIn from Belrator_UpLoadImage_list where BillId='PH-J12-1' order by ImageTypeID").Rows.Cast<System.Data.DataRow>().Select(r => (string)r[0]).ToArray();
+                Assert.Equal(new[] { "UserData/货架陈列/Shop A2026-12-13100102.jpg", "UserData/门头/Shop A2026-12-13100203.jpg" }, stored);
+                foreach (var s in stored) Assert.True(File.Exists(FieldJobs.File(s)), s);
+
+                var found = FieldJobs.Post(http, "/DataQuery/GetPhotoQueryList", "bdate", "2000-01-01", "edate", "2999-12-31", "etypeid", "U1", "btypeid", "", "imagetype", "",
+                    "pagesize", "10", "page", "0", "chk1", "");
+                Assert.Contains("\"total\":2", found);
+                Assert.Contains("\"cusname\":\"Shop A\"", found);
+                var zip = FieldJobs.Post(http, "/DataQuery/GetPhotoQueryUrl", "bdate", "2000-01-01", "edate", "2999-12-31", "etypeid", "", "btypeid", "00001", "imagetype", "", "chk1", "");
+                Assert.StartsWith("~/UserData/", zip);
+                var bytes = http.GetByteArrayAsync("/DataQuery/down?filePath=" + System.Uri.EscapeDataString(zip)).Result;
+                using (var archive = new ZipArchive(new MemoryStream(bytes)))
+                    Assert.Equal(new[] { "Shop A2026-12-13100102.jpg", "Shop A2026-12-13100203.jpg" }, archive.Entries.Where(e => e.Length > 0).Select(e => e.Name).OrderBy(n => n).ToArray());
+                http.GetAsync("/DataQuery/DelZip?url=" + System.Uri.EscapeDataString(zip)).Wait();
+                Assert.False(File.Exists(FieldJobs.File(zip)));
+
+                Assert.Equal("[{\"ReturnValues\":\"SUC\"}]", Upload("PH-J12-1", "00001", "2026-12-13 10:01:02")); // the same bill again replaces its pictures
+                Assert.Equal(1, Site.Db(FieldJobs.Db, "select * from Belrator_UpLoadImage_list where BillId='PH-J12-1'").Rows.Count);
+            }
+            finally { FieldJobs.Delete(stored); }
+        }
+
+        [Fact]
+        public void PhotoTypesAreAddedOnceAndStopped()
+        {
+            var http = FieldJobs.Browser();
+            Assert.Equal("ok", FieldJobs.Post(http, "/DataQuery/AddImgType", "typename", "POP"));
+            Assert.Equal("err", FieldJobs.Post(http, "/DataQuery/AddImgType", "typename", "POP"));
+            Assert.Equal("ok", FieldJobs.Post(http, "/DataQuery/updateImgType", "isstop", "1", "typeusercode", "00004"));
+            var types = FieldJobs.Post(http, "/DataQuery/GetImaType");
+            Assert.Contains("\"TypelId\":\"00005\",\"Typeusercode\":\"00005\",\"Typename\":\"POP\"", types);
+            Assert.Equal("1", Site.Db(FieldJobs.Db, "select isstop from Belrator_ImageType where TypelId='00004'").Rows[0][0]);
+        }
+
+        [Fact]
+        public void PhotoListOnThePhoneNeedsTheCodeWord()
+        {
+            Assert.Equal("\"error\"", Site.Phone("GetPhotoList", "BelratorValue", FieldJobs.Json("CodeWord", "x", "BeginDate", "", "EndDate", "")));
+        }
+    }
+}

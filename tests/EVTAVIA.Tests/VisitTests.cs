@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace EVTAVIA.Tests
+{
+    /// <summary>J20: customer routes (Belrator_BtypeLode, Belrator_BtypeCusLode), visit plans (Belrator_EmBaiCusPlan, _list) from the
+    /// phone and the site, and visit results from the GPS sign-ins (Belrator_Signing).</summary>
+    [Collection("site")]
+    public class VisitTests
+    {
+        public VisitTests() { FieldWork.Seed(); }
+
+        static object Customer(string id, string name, string sort)
+        {
+            return new Dictionary<string, string> { { "CustomerID", id }, { "CustomerName", name }, { "Sort", sort }, { "LodeID", "" }, { "Comment", "" } };
+        }
+
+        static string Plan(string codeWord)
+        {
+            return FieldWork.Phone("VisitPlan", "CodeWord", codeWord, "LoginID", "U01", "LoginName", "张三", "BillDate", FieldWork.Today, "BillNumberID", "VP-J13-1",
+                "Name", "今日拜访", "Comment", "", "VisitPlan", new[] { Customer("B01", "华联超市", "1"), Customer("B02", "物美超市", "2") });
+        }
+
+        [Fact]
+        public void PlanFromThePhoneThenAVisitGivesTheVisitRate()
+        {
+            Assert.Equal("error", Plan("x"));
+            Assert.Equal("SUC", Plan("WltWord"));
+            var today = JArray.Parse(FieldWork.Phone("GetBTypeVisitList", "CodeWord", "WltWord", "LoginID", "U01", "ConditionType", "", "Condition", "", "CountNub", "1"));
+            Assert.Equal(new[] { "B01:华联超市:116.31", "B02:物美超市:" }, today.Select(c => (string)c["BTypeID"] + ":" + (string)c["BTypeName"] + ":" + (string)c["Longitude"]));
+
+            Assert.Equal("true", FieldWork.Sign("U01", "张三", "1", "B01", "0", "116.31"));
+            Assert.Equal("true", FieldWork.Sign("U01", "张三", "1", "B01", "1", "116.31"));
+            var rate = JArray.Parse(FieldWork.Phone("GetVisitLV", "CodeWord", "WltWord", "ZT", "1", "LoginID", "U01", "BeginDate", FieldWork.Today, "EndDate", FieldWork.Today)).Single();
+            Assert.Equal("50.00", (string)rate["Finish"]);
+            var visited = JArray.Parse(FieldWork.Phone("GetEmpVisitData", "CodeWord", "WltWord", "ZT", "1", "LoginID", "U01", "BeginDate", FieldWork.Today, "EndDate", FieldWork.Today));
+            Assert.Equal(new[] { "B01:True", "B02:False" }, visited.Select(c => (string)c["BTypeID"] + ":" + ((string)c["QiandaoDate"] != "")));
+            Assert.Equal("U01", (string)JArray.Parse(FieldWork.Phone("VisitPlanData", "CodeWord", "WltWord", "BTypeID_", "B01", "BeginDate", FieldWork.Today, "EndDate", FieldWork.Today)).Single()["ETypeID"]);
+
+            Assert.Equal("[{\"ReturnValues\":\"SUC\"}]", FieldWork.Phone("AddBTypeVisit", "BillDate", FieldWork.Today, "EndDate", FieldWork.Today, "BillNumberID", "VP-J13-2",
+                "UserID", "U02", "UserName", "李四", "Visitplan", new[] { Customer("B02", "物美超市", "1") }));
+            Assert.Equal("B02", Site.Db(FieldWork.Db, "select l.Customerid from Belrator_EmBaiCusPlan p join Belrator_EmBaiCusPlan_List l on l.BillId=p.BillId where p.ETypeid='U02'").Rows[0][0]);
+        }
+
+        [Fact]
+        public void RoutesAndVisitPlansOnTheSite()
+        {
+            var site = FieldWork.Browser();
+            Assert.Equal("保存成功！", site.Post("/Shop/NewOrUpdateOperation", "operation", "new", "lodename", "东线", "salesman", "U01", "remark", "周一"));
+            Assert.Equal("线路名称已存在，请修改！", site.Post("/Shop/NewOrUpdateOperation", "operation", "new", "lodename", "东线", "salesman", "U01", "remark", ""));
+            var lode = Site.Db(FieldWork.Db, "select Num from Belrator_BtypeLode where Fullname='东线'").Rows[0][0].ToString();
+            Assert.Equal("保存成功！", site.Post("/Shop/SaveCustomerLodes", "etypeid", "U01", "lodeid", lode, "cusinfo", "华联超市:B01,物美超市:B02"));
+            var route = JObject.Parse(site.Get("/Shop/GetCustomeresByLode?Num=" + lode))["dTable"];
+            Assert.Equal(new[] { "1:B01:东线", "2:B02:东线" }, route.Select(c => (string)c["sort"] + ":" + (string)c["btypeid"] + ":" + (string)c["LODENAME"]));
+
+            Assert.Equal("保存成功！", site.Post("/Shop/SaveCallPlanning", "etypeid", "U01", "etypename", "张三", "strdate", FieldWork.Today, "enddate", FieldWork.Today,
+                "customer", "B01:华联超市:朝阳区,B02:物美超市:海淀区"));
+            Assert.Equal("true", FieldWork.Sign("U01", "张三", "1", "B01", "0", "116.31"));
+            Assert.Equal("true", FieldWork.Sign("U01", "张三", "1", "B01", "1", "116.31"));
+            var plan = JObject.Parse(site.Get("/Shop/GetViewVisitList?pagesize=10&page=0&begindate=" + FieldWork.Today + "&enddate=" + FieldWork.Today))["dTable"].Single();
+            Assert.Equal("U01", (string)plan["loginid"]);
+            Assert.Equal(2, (int)plan["CUSCOUNT"]);
+            Assert.Equal("50%", (string)plan["RATE"]);
+            Assert.Equal("删除成功！", site.Post("/Shop/DelCallPlanning", "billid", (string)plan["BillId"]));
+            Assert.Empty(JObject.Parse(site.Get("/Shop/GetViewVisitList?pagesize=10&page=0&begindate=" + FieldWork.Today + "&enddate=" + FieldWork.Today))["dTable"]);
+        }
+    }
+}

@@ -1,0 +1,207 @@
+-- Customer database of jobs J04/J05 (edition LanriRix), as the host holds it: the ERP's base data (products PType with
+-- units xw_PtypeUnit and barcodes xw_PtypeBarCode, price types xw_P_PriceType, customers BType, employees, stores,
+-- departments, accounts AType, stock GoodsStocks, VIP cards, remark types mtype) and the add-on's tables that the phone's
+-- package (UpdateWltDatabase) copies (Belrator_Sysdata, _Servers, _PDAConfig, _BasicInfoType, _ItemType, _User,
+-- _UserLimitType, _UserLimit, _BillName, _Units, _PriceType, _UserPriceLimit, _PTypeUnits, rights _B/P/K/ERight,
+-- product pictures _PtypeImage), with the ERP's procedure pr_Belrator_Updateunitsprice (stand-in statement).
+IF OBJECT_ID('PType') IS NULL CREATE TABLE PType (PTypeID varchar(50), ParID varchar(50), Leveal int, psonnum int, Soncount int, pUserCode varchar(50), pFullName nvarchar(100), Standard nvarchar(50), Type nvarchar(50), Area nvarchar(50), pnamepy varchar(50), UseFulLifeDay int, PComment nvarchar(100), ROWINDEX int, updatetag int, isstop varchar(5), deleted varchar(5))
+GO
+DELETE FROM PType
+GO
+INSERT INTO PType VALUES ('00001', '00000', 1, 2, 2, 'P', N'饮料', '', '', '', 'yl', 0, '', 1, 1, '0', '0')
+GO
+INSERT INTO PType VALUES ('0000100001', '00001', 2, 0, 0, 'P01', N'可乐', '330ml', N'罐', N'上海', 'kl', 365, '', 2, 2, '0', '0')
+GO
+INSERT INTO PType VALUES ('0000100002', '00001', 2, 0, 0, 'P02', N'橙汁', '1L', N'瓶', N'广州', 'cz', 180, '', 3, 3, '0', '0')
+GO
+INSERT INTO PType VALUES ('0000100003', '00001', 2, 0, 0, 'P03', N'停售茶', '500ml', N'瓶', '', 'tsc', 0, '', 4, 4, '1', '0')
+GO
+IF OBJECT_ID('xw_PtypeUnit') IS NULL CREATE TABLE xw_PtypeUnit (PTypeID varchar(50), OrdID int, Unit1 nvarchar(20), URate decimal(18,4), IsBase varchar(5), Comment nvarchar(100))
+GO
+DELETE FROM xw_PtypeUnit
+GO
+INSERT INTO xw_PtypeUnit VALUES ('0000100001', 0, N'罐', 1, '1', '')
+GO
+INSERT INTO xw_PtypeUnit VALUES ('0000100001', 1, N'箱 ', 24, '0', '')
+GO
+INSERT INTO xw_PtypeUnit VALUES ('0000100002', 0, N'瓶', 1, '1', '')
+GO
+IF OBJECT_ID('xw_PtypeBarCode') IS NULL CREATE TABLE xw_PtypeBarCode (PTypeID varchar(50), UnitID int, OrdID int, BarCode varchar(50))
+GO
+DELETE FROM xw_PtypeBarCode
+GO
+INSERT INTO xw_PtypeBarCode VALUES ('0000100001', 0, 0, '6900000000011')
+GO
+INSERT INTO xw_PtypeBarCode VALUES ('0000100001', 1, 0, '6900000000028')
+GO
+IF OBJECT_ID('Belrator_PtypeStockStandards') IS NULL CREATE TABLE Belrator_PtypeStockStandards (PtypeId varchar(50), HaveStandard varchar(20), NoStandard varchar(20))
+GO
+DELETE FROM Belrator_PtypeStockStandards
+GO
+INSERT INTO Belrator_PtypeStockStandards VALUES ('0000100001', '10', '2')
+GO
+IF OBJECT_ID('xw_P_PriceType') IS NULL CREATE TABLE xw_P_PriceType (PRTypeID varchar(10), PRDisName nvarchar(50), PRType varchar(5), Isbasevis varchar(5))
+GO
+DELETE FROM xw_P_PriceType
+GO
+INSERT INTO xw_P_PriceType VALUES ('0101', N'零售价', '0', '1')
+GO
+INSERT INTO xw_P_PriceType VALUES ('0102', N'进价', '1', '0')
+GO
+INSERT INTO xw_P_PriceType VALUES ('0104', N'批发价', '0', '1')
+GO
+IF OBJECT_ID('xw_P_PtypeBPrice') IS NULL CREATE TABLE xw_P_PtypeBPrice (BTypeID varchar(50), PRTypeID varchar(10))
+GO
+DELETE FROM xw_P_PtypeBPrice
+GO
+INSERT INTO xw_P_PtypeBPrice VALUES ('0000100001', '0104')
+GO
+IF OBJECT_ID('BType') IS NULL CREATE TABLE BType (BTypeID varchar(50), ParID varchar(50), Leveal int, Bsonnum int, Soncount int, BUserCode varchar(50), BFullName nvarchar(100), Area nvarchar(50), Telandaddress nvarchar(100), Person nvarchar(50), MoPhone varchar(50), PostCode varchar(10), TaxNumber varchar(50), BankAccounts varchar(50), BankAndAcount nvarchar(50), Fax varchar(50), Email varchar(50), bNamePy varchar(50), BComment nvarchar(100), ROWINDEX int, ARTotal decimal(18,2), APTotal decimal(18,2), SKQX int, updatetag int, DefInput varchar(50), deleted varchar(5), isstop varchar(5))
+GO
+DELETE FROM BType
+GO
+INSERT INTO BType VALUES ('00001', '00000', 1, 2, 2, 'B', N'批发客户', '', '', '', '', '', '', '', '', '', '', 'pfkh', '', 1, 0, 0, 0, 1, '', '0', '0')
+GO
+INSERT INTO BType VALUES ('0000100001', '00001', 2, 0, 0, 'B01', N'华联超市', N'上海', N'南京路1号', N'王经理', '13800000001', '200000', '', '', '', '', '', 'hlcs', '', 2, 150.5, 0, 30, 2, '00002', '0', '0')
+GO
+INSERT INTO BType VALUES ('0000100002', '00001', 2, 0, 0, 'B02', N'好又多', N'广州', N'天河路2号', N'李经理', '13800000002', '510000', '', '', '', '', '', 'hyd', '', 3, 0, 20, 0, 3, '00002', '0', '0')
+GO
+IF OBJECT_ID('Employee') IS NULL CREATE TABLE Employee (ETypeID varchar(50), ParID varchar(50), Leveal int, Esonnum int, Soncount int, EUserCode varchar(50), EFullName nvarchar(50), Tel varchar(50), address nvarchar(100), Birthday varchar(20), eNamePy varchar(50), EComment nvarchar(100), updatetag int, RowIndex int, deleted varchar(5), isStop varchar(5))
+GO
+DELETE FROM Employee
+GO
+INSERT INTO Employee VALUES ('00002', '00000', 1, 0, 0, 'E01', N'张三', '13700000001', N'上海', '1990-01-01', 'zs', '', 1, 1, '0', '0')
+GO
+INSERT INTO Employee VALUES ('00003', '00000', 1, 0, 0, 'E02', N'李四', '13700000002', N'广州', '1991-02-02', 'ls', '', 2, 2, '0', '0')
+GO
+IF OBJECT_ID('Stock') IS NULL CREATE TABLE Stock (KTypeID varchar(50), ParID varchar(50), Leveal int, Ksonnum int, Soncount int, KUserCode varchar(50), KFullName nvarchar(50), KNamePy varchar(50), KComment nvarchar(100), updatetag int, RowIndex int, deleted varchar(5), isStop varchar(5))
+GO
+DELETE FROM Stock
+GO
+INSERT INTO Stock VALUES ('00001', '00000', 1, 0, 0, 'K01', N'总仓', 'zc', '', 1, 1, '0', '0')
+GO
+INSERT INTO Stock VALUES ('00002', '00000', 1, 0, 0, 'K02', N'分仓', 'fc', '', 2, 2, '0', '0')
+GO
+IF OBJECT_ID('Department') IS NULL CREATE TABLE Department (DTypeID varchar(50), ParID varchar(50), Leveal int, Dsonnum int, Soncount int, DUserCode varchar(50), DFullName nvarchar(50), DNamePy varchar(50), DComment nvarchar(100), updatetag int, RowIndex int, deleted varchar(5))
+GO
+DELETE FROM Department
+GO
+INSERT INTO Department VALUES ('00001', '00000', 1, 0, 0, 'D01', N'销售部', 'xsb', '', 1, 1, '0')
+GO
+IF OBJECT_ID('AType') IS NULL CREATE TABLE AType (ATypeID varchar(50), ParId varchar(50), Leveal int, ASonnum int, Soncount int, AUserCode varchar(50), AFullName nvarchar(50), ANamePy varchar(50), AComment nvarchar(100), updatetag int, Deleted varchar(5))
+GO
+DELETE FROM AType
+GO
+INSERT INTO AType VALUES ('0000100003', '00001', 2, 0, 0, 'A01', N'现金', 'xj', '', 1, '0')
+GO
+INSERT INTO AType VALUES ('0000400003', '00004', 2, 0, 0, 'A02', N'差旅费', 'clf', '', 2, '0')
+GO
+IF OBJECT_ID('GoodsStocks') IS NULL CREATE TABLE GoodsStocks (KTypeID varchar(50), PTypeID varchar(50), Qty decimal(18,4), Price decimal(18,4), Total decimal(18,4), JobNumber varchar(50), OutFactoryDate datetime, GoodsOrder int)
+GO
+DELETE FROM GoodsStocks
+GO
+INSERT INTO GoodsStocks VALUES ('00001', '0000100001', 48, 2.5, 120, '', '2026-10-01', 1)
+GO
+IF OBJECT_ID('VIPCardTypes') IS NULL CREATE TABLE VIPCardTypes (CardTypeID varchar(50), CardTypeName nvarchar(50), VipPrice varchar(5), DiscountCard varchar(5), Integral varchar(10), Comment nvarchar(100))
+GO
+IF OBJECT_ID('VIPCards') IS NULL CREATE TABLE VIPCards (CardID varchar(50), CardNo varchar(50), HolderName nvarchar(50), BTypeID varchar(50), CardTypeID varchar(50), HolderBirthday varchar(20), HolderTel varchar(50), HolderAdd nvarchar(100), HolderID varchar(50), HandOutDate varchar(20), ValidDate varchar(20), Comment nvarchar(100), updatetag int, CardState varchar(5))
+GO
+IF OBJECT_ID('mtype') IS NULL CREATE TABLE mtype (mtypeid varchar(50), parid varchar(50), leveal int, msonnum int, soncount int, musercode varchar(50), mfullname nvarchar(50), mcomment nvarchar(100), deleted varchar(5), rowindex int, updatetag int)
+GO
+IF OBJECT_ID('Belrator_Sysdata') IS NULL CREATE TABLE Belrator_Sysdata (SysID int IDENTITY(1,1), TypeClass nvarchar(50), SysValues nvarchar(100), TypeName varchar(100), FullName nvarchar(100), TypeValues nvarchar(500), Comment nvarchar(200), Say nvarchar(200), xiwamaxtime varchar(30), TypeImage image)
+GO
+DELETE FROM Belrator_Sysdata
+GO
+INSERT INTO Belrator_Sysdata (TypeClass, TypeName, FullName, TypeValues) VALUES (N'系统', 'IfNewDataUpdate', N'是否有数据更新', N'是')
+GO
+INSERT INTO Belrator_Sysdata (TypeClass, TypeName, FullName, TypeValues) VALUES (N'系统', 'UpdateDBTimer', N'数据包生成时间', '')
+GO
+INSERT INTO Belrator_Sysdata (TypeClass, TypeName, FullName, TypeValues) VALUES (N'系统', 'DbDateTimer', N'数据包时间', '')
+GO
+INSERT INTO Belrator_Sysdata (TypeClass, TypeName, FullName, TypeValues) VALUES (N'格式', 'TotalPoint', N'金额小数位', '2')
+GO
+INSERT INTO Belrator_Sysdata (TypeClass, TypeName, FullName, TypeValues) VALUES (N'权限', 'UserPower', N'启用操作员权限', N'是')
+GO
+IF OBJECT_ID('Belrator_Servers') IS NULL CREATE TABLE Belrator_Servers (ID int IDENTITY(1,1), FullName nvarchar(50), SqlServer varchar(50), SqlUser varchar(50), SqlPwd varchar(50), SqlDbs varchar(50), Comment nvarchar(100), Deleted varchar(5))
+GO
+IF OBJECT_ID('Belrator_PDAConfig') IS NULL CREATE TABLE Belrator_PDAConfig (Num int IDENTITY(1,1), PdaRegID varchar(50), PdaName nvarchar(50), CfgType varchar(50), CfgName nvarchar(50), CfgValue nvarchar(100), Deleted varchar(5), Comment nvarchar(100))
+GO
+IF OBJECT_ID('Belrator_BasicInfoType') IS NULL CREATE TABLE Belrator_BasicInfoType (Num int IDENTITY(1,1), Type varchar(50), BasicInfoType varchar(50), BasicInfoTable varchar(50), BasicInfoName nvarchar(50), EditionName varchar(50), Comment nvarchar(100))
+GO
+IF OBJECT_ID('Belrator_ItemType') IS NULL CREATE TABLE Belrator_ItemType (Num int IDENTITY(1,1), SysType varchar(50), Type varchar(50), TypeName nvarchar(50), ItemName nvarchar(50), Deleted varchar(5), Comment nvarchar(100))
+GO
+IF OBJECT_ID('Belrator_User') IS NULL CREATE TABLE Belrator_User (num int IDENTITY(1,1), STypeID_ varchar(50), LoginID varchar(50), LoginName nvarchar(50), TypeID_ varchar(50), PassWord varchar(50), SysID varchar(50), SysType varchar(10), IsStop varchar(10), Deleted varchar(10), loginset varchar(10), xiwamaxtime varchar(30), BindingPnoneMode nvarchar(1000))
+GO
+DELETE FROM Belrator_User
+GO
+INSERT INTO Belrator_User (STypeID_, LoginID, LoginName, TypeID_, PassWord, SysType, IsStop, Deleted, loginset) VALUES ('00001', 'U01', N'张三', '00002', '123', '1', '0', '0', '0')
+GO
+INSERT INTO Belrator_User (STypeID_, LoginID, LoginName, TypeID_, PassWord, SysType, IsStop, Deleted, loginset) VALUES ('00001', 'U02', N'李四', '00003', '456', '0', '0', '0', '0')
+GO
+INSERT INTO Belrator_User (STypeID_, LoginID, LoginName, TypeID_, PassWord, SysType, IsStop, Deleted, loginset) VALUES ('00001', 'U03', N'停用', '00004', '789', '0', '1', '0', '0')
+GO
+IF OBJECT_ID('Belrator_UserLimitType') IS NULL CREATE TABLE Belrator_UserLimitType (Num int IDENTITY(1,1), Sort int, SortName nvarchar(50), LimitType varchar(50), LimitName nvarchar(50), IsUsed varchar(5), Comment nvarchar(100))
+GO
+DELETE FROM Belrator_UserLimitType
+GO
+INSERT INTO Belrator_UserLimitType (Sort, SortName, LimitType, LimitName, IsUsed) VALUES (1, N'报表', 'Report', N'销售报表', '1')
+GO
+IF OBJECT_ID('Belrator_UserLimit') IS NULL CREATE TABLE Belrator_UserLimit (Num int IDENTITY(1,1), TypeID_ varchar(50), Sort int, SortName nvarchar(50), LimitType varchar(50), LimitName nvarchar(50), LimitValue varchar(10), Comment nvarchar(100), xiwamaxtime varchar(30))
+GO
+DELETE FROM Belrator_UserLimit
+GO
+INSERT INTO Belrator_UserLimit (TypeID_, Sort, SortName, LimitType, LimitName, LimitValue) VALUES ('U01', 1, N'报表', 'Report', N'销售报表', '1')
+GO
+INSERT INTO Belrator_UserLimit (TypeID_, Sort, SortName, LimitType, LimitName, LimitValue) VALUES ('U01', 2, N'单据', 'Bill', N'销售单', '1')
+GO
+INSERT INTO Belrator_UserLimit (TypeID_, Sort, SortName, LimitType, LimitName, LimitValue) VALUES ('U02', 1, N'报表', 'Report', N'销售报表', '0')
+GO
+IF OBJECT_ID('Belrator_BillName') IS NULL CREATE TABLE Belrator_BillName (SysID int IDENTITY(1,1), BillType varchar(50), BillTypeID varchar(10), BillName nvarchar(50), Type varchar(20), TypeName nvarchar(50), InOutType varchar(10), Say nvarchar(50), Comment nvarchar(100))
+GO
+DELETE FROM Belrator_BillName
+GO
+INSERT INTO Belrator_BillName (BillType, BillTypeID, BillName, Type, TypeName, InOutType, Say) VALUES ('Sale', '11', N'销售单', 'Bill', N'销售', 'Out', 'XS')
+GO
+INSERT INTO Belrator_BillName (BillType, BillTypeID, BillName, Type, TypeName, InOutType, Say) VALUES ('SaleOrder', '151', N'销售订单', 'Order', N'销售', 'Out', 'XD')
+GO
+IF OBJECT_ID('Belrator_Units') IS NULL CREATE TABLE Belrator_Units (UnitID_ varchar(50), UserCode varchar(50), FullName nvarchar(20), Comment nvarchar(100), xiwamaxtime varchar(30))
+GO
+DELETE FROM Belrator_Units
+GO
+IF OBJECT_ID('Belrator_PriceType') IS NULL CREATE TABLE Belrator_PriceType (PriceTypeID varchar(20), PriceType varchar(20), PriceName varchar(50), Type varchar(50), SaleOrBuy varchar(10), FullName nvarchar(50), Comment nvarchar(100))
+GO
+IF OBJECT_ID('Belrator_UserPriceLimit') IS NULL CREATE TABLE Belrator_UserPriceLimit (LoginId varchar(50), PriceType varchar(20), FullName nvarchar(50), xiwamaxtime varchar(30))
+GO
+IF OBJECT_ID('Belrator_PTypeUnits') IS NULL CREATE TABLE Belrator_PTypeUnits (PTypeID_ varchar(50), UnitID_ varchar(50), unitprice decimal(18,4))
+GO
+DELETE FROM Belrator_PTypeUnits
+GO
+IF OBJECT_ID('Belrator_BRight') IS NULL CREATE TABLE Belrator_BRight (Etypeid varchar(50), RightID varchar(50), RState varchar(5), xiwamaxtime varchar(30))
+GO
+IF OBJECT_ID('Belrator_PRight') IS NULL CREATE TABLE Belrator_PRight (Etypeid varchar(50), RightID varchar(50), RState varchar(5), xiwamaxtime varchar(30))
+GO
+IF OBJECT_ID('Belrator_KRight') IS NULL CREATE TABLE Belrator_KRight (Etypeid varchar(50), RightID varchar(50), RState varchar(5), xiwamaxtime varchar(30))
+GO
+IF OBJECT_ID('Belrator_ERight') IS NULL CREATE TABLE Belrator_ERight (Etypeid varchar(50), RightID varchar(50), RState varchar(5), xiwamaxtime varchar(30))
+GO
+DELETE FROM Belrator_BRight
+GO
+DELETE FROM Belrator_PRight
+GO
+DELETE FROM Belrator_KRight
+GO
+INSERT INTO Belrator_PRight (Etypeid, RightID, RState) VALUES ('U02', '0000100001', '1')
+GO
+INSERT INTO Belrator_BRight (Etypeid, RightID, RState) VALUES ('U02', '0000100002', '1')
+GO
+INSERT INTO Belrator_KRight (Etypeid, RightID, RState) VALUES ('U02', '00001', '2')
+GO
+IF OBJECT_ID('Belrator_PtypeImage') IS NULL CREATE TABLE Belrator_PtypeImage (Nub int IDENTITY(1,1), PtypeID_ varchar(50), NubCount varchar(10), Image image, XiwamaxTime varchar(30))
+GO
+DELETE FROM Belrator_PtypeImage
+GO
+INSERT INTO Belrator_PtypeImage (PtypeID_, NubCount, Image, XiwamaxTime) VALUES ('0000100001', '1', 0x89504E470D0A1A0A, '2026-12-01 10:00:00')
+GO
+IF OBJECT_ID('pr_Belrator_Updateunitsprice') IS NOT NULL DROP PROCEDURE pr_Belrator_Updateunitsprice
+GO
+CREATE PROCEDURE pr_Belrator_Updateunitsprice AS INSERT INTO Belrator_PTypeUnits (PTypeID_, UnitID_, unitprice) SELECT c.PTypeID, b.UnitID_, 0 FROM xw_PtypeUnit c, Belrator_Units b WHERE b.FullName=LTRIM(RTRIM(c.Unit1)) AND NOT EXISTS (SELECT 1 FROM Belrator_PTypeUnits u WHERE u.PTypeID_=c.PTypeID AND u.UnitID_=b.UnitID_)
