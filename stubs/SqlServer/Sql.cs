@@ -16,6 +16,7 @@
 // 11. INSERT t -> INSERT INTO t;  TRUNCATE TABLE t -> DELETE FROM t;  BEGIN TRAN / COMMIT TRAN / ROLLBACK TRAN -> BEGIN / COMMIT / ROLLBACK
 // 12. INSERT [INTO] t VALUES (..) with one value fewer than t's columns and an IDENTITY column: the other columns listed
 // 13. DELETE t WHERE .. (no FROM) -> DELETE FROM t WHERE ..;  SELECT name = expr, .. -> SELECT expr AS name, ..;  the name limit -> "limit"
+// 14. nested joins: JOIN b [alias] <join> c ON x ON y -> JOIN ( b [alias] <join> c ON x ) ON y
 // Functions added to SQLite: getdate, getutcdate, newid, len, datalength, charindex, datediff, dateadd, datepart, year, month, day,
 //   left, right, stuff, tsql_convert; views sysobjects (name, id, xtype U/V/P; name compared case-insensitively) and sys_objects (name, object_id, type).
 // Handled here, not by SQLite: USE db; DECLARE @v type [= x]; SET @v = x; SELECT @v = x[, ..] [FROM ..];
@@ -343,6 +344,33 @@ namespace SqlServerStandIn
             return s;
         }
 
+        // 14. nested joins: JOIN b [alias] LEFT JOIN c ON x ON y -> JOIN ( b [alias] LEFT JOIN c ON x ) ON y
+        static void NestedJoins(List<Tok> t)
+        {
+            for (int i = 0; i + 2 < t.Count; i++)
+            {
+                if (!t[i].Is("JOIN") || i > 0 && t[i - 1].Is("CROSS")) continue;
+                int s = i + 1, j = t[s].T == "(" ? Close(t, s) + 1 : s + 1;
+                if (j < t.Count && t[j].Is("AS")) j++;
+                if (j < t.Count && (t[j].K == 'w' || t[j].K == 'q') && !JoinWord(t[j]) && !t[j].Is("ON")) j++;
+                if (j >= t.Count || !JoinWord(t[j])) continue;
+                int pending = 1, d = 0, k = j;
+                for (; k < t.Count; k++)
+                {
+                    if (t[k].T == "(") d++;
+                    else if (t[k].T == ")") { if (--d < 0) break; }
+                    else if (d == 0 && t[k].Is("JOIN") && !t[k - 1].Is("CROSS")) pending++;
+                    else if (d == 0 && t[k].Is("ON") && --pending == 0) break;
+                    else if (d == 0 && (t[k].Is("WHERE") || t[k].Is("GROUP") || t[k].Is("ORDER") || t[k].Is("UNION") || t[k].T == ";")) break;
+                }
+                if (k >= t.Count || pending != 0) continue;
+                t.Insert(k, new Tok(")", 'p', 0));
+                t.Insert(s, new Tok("(", 'p', 0));
+            }
+        }
+
+        static bool JoinWord(Tok a) { return a.Is("JOIN") || a.Is("LEFT") || a.Is("RIGHT") || a.Is("INNER") || a.Is("FULL") || a.Is("CROSS") || a.Is("OUTER"); }
+
         static bool IsName(Tok a, string n) { return a.Is(n) || a.K == 'q' && a.T.Equals("\"" + n + "\"", StringComparison.OrdinalIgnoreCase); }
 
         string Rewrite(List<Tok> src)
@@ -353,6 +381,7 @@ namespace SqlServerStandIn
             if (t.Count > 1 && t[0].Is("INSERT") && !t[1].Is("INTO")) t.Insert(1, new Tok("INTO", 'w', 0));
             if (t.Count > 1 && t[0].Is("DELETE") && !t[1].Is("FROM") && !AtTop(t, 0, "FROM")) t.Insert(1, new Tok("FROM", 'w', 0));
             SelectAliases(t);
+            NestedJoins(t);
             if (t.Count > 1 && t[0].Is("TRUNCATE") && t[1].Is("TABLE")) { t[0] = new Tok("DELETE", 'w', 0); t[1] = new Tok("FROM", 'w', 0); }
             if (t.Count > 0 && (t[0].Is("BEGIN") || t[0].Is("COMMIT") || t[0].Is("ROLLBACK"))) return t[0].T;
             for (int i = 0; i < t.Count; i++)

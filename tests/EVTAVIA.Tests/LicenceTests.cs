@@ -84,7 +84,7 @@ namespace EVTAVIA.Tests
 
             var list = JObject.Parse(web.GetStringAsync("/Register/GetLoginData?username=&telxno=&telnumber=&telno=&pagesize=10&page=0").Result);
             Assert.Equal(2, (int)list["Total"]);
-            Assert.Contains(list["dTable"], r => (string)r["Imie"] == "IMEI-A" && (string)r["deleted1"] == "离职");
+            Assert.Contains(list["dTable"], r => F(r, "Imie") == "IMEI-A" && F(r, "deleted1") == "离职");
 
             // the registration server refuses the unbinding: the phone stays bound
             Assert.Equal("设备解除失败！", Post(web, "/Register/jiebang", "jiebangstring", guid + ",,IMEI-A,张三"));
@@ -94,11 +94,13 @@ namespace EVTAVIA.Tests
             Assert.Equal("ok", Post(web, "/WLTManage/updateBindingPnoneMode", "userid", "U01", "guid", guid));
             Assert.Equal("IMEI-A", Site.Db("J02Data", "SELECT BindingPnoneMode FROM Belrator_User WHERE LoginID='U01'").Rows[0][0]);
             var phones = JObject.Parse(web.GetStringAsync("/WLTManage/GetBindingPnoneMode?pagesize=10&page=0&typeid=U01").Result);
-            Assert.Contains(phones["dTable"], r => (string)r["IMIE"] == "IMEI-A" && (string)r["BINDINGPNONEMODE"] == "IMEI-A");
+            Assert.Contains(phones["dTable"], r => F(r, "IMIE") == "IMEI-A" && F(r, "BINDINGPNONEMODE") == "IMEI-A");
             Assert.Equal("ok", Post(web, "/WLTManage/delBindingPnoneMode", "userid", "U01"));
             Assert.Equal("", Site.Db("J02Data", "SELECT BindingPnoneMode FROM Belrator_User WHERE LoginID='U01'").Rows[0][0]);
             Assert.Equal("err", Post(web, "/WLTManage/delBindingPnoneMode", "userid", "NOBODY"));
         }
+
+        static string F(JToken row, string name) { return (string)((JObject)row).GetValue(name, StringComparison.OrdinalIgnoreCase); }
 
         static string Post(HttpClient web, string url, params string[] fields)
         {

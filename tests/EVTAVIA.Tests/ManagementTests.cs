@@ -48,7 +48,8 @@ namespace EVTAVIA.Tests
         [Fact]
         public void J29_PhoneUserIsAddedWithRightsAndRightsGroups()
         {
-            Site.Db("J15Data", "DELETE FROM Belrator_User WHERE LoginID='U29'; DELETE FROM Belrator_UserLimit WHERE TypeID_='U29'; DELETE FROM Belrator_LimitGroup WHERE LimitCode='G29'");
+            Site.Db("J15Data", "DELETE FROM Belrator_User WHERE LoginID IN ('U29','U29C'); DELETE FROM Belrator_UserLimit WHERE TypeID_ IN ('U29','U29C'); "
+                + "DELETE FROM Belrator_UserPriceLimit WHERE LoginID IN ('U29','U29C'); DELETE FROM Belrator_LimitGroup WHERE LimitCode='G29'");
             Assert.Equal("新增成功！", Post("/WLTManage/NewOrUpdateUser", "Operation", "new", "LoginID", "U29", "LoginName", "wang29", "PassWord", "p29", "Emplore", "E001,张三", "Comment", ""));
             Assert.Equal("登录编号不可以重复！", Post("/WLTManage/NewOrUpdateUser", "Operation", "new", "LoginID", "U29", "LoginName", "x", "PassWord", "x", "Emplore", "E002,李四", "Comment", ""));
             var users = JObject.Parse(Get("/WLTManage/GetUserRightsList?pagesize=50&page=0"))["dTable"];
@@ -58,6 +59,14 @@ namespace EVTAVIA.Tests
             Assert.Equal("保存成功！", Post("/WLTManage/UpdateWLTRightsSetting", "selval", "A01:U29:0"));
             var rights = JObject.Parse(Get("/WLTManage/GetWLTRightsTableList?page=0&pagesize=10&LoginID=U29"))["dTable"];
             Assert.Equal(new[] { "A01=0", "A02=1" }, rights.Select(r => r["LimitType"] + "=" + r["USERLIMITVALUE"]).ToArray());
+
+            // price rights, then both copied to another user
+            Assert.Equal("保存成功！", Post("/WLTManage/UpdateWLTPriceRights", "selval", "2:批发价", "LoginID", "U29", "operation", "check"));
+            Assert.Equal("新增成功！", Post("/WLTManage/NewOrUpdateUser", "Operation", "new", "LoginID", "U29C", "LoginName", "copy29", "PassWord", "p", "Emplore", "E002,李四", "Comment", ""));
+            Assert.Equal("复制权限完成！", Post("/WLTManage/SaveWLTCopyRights", "sel", "U29C", "LoginID", "U29", "mobile", "1", "price", "1"));
+            Assert.Equal("1=0,2=1", string.Join(",", JObject.Parse(Get("/WLTManage/GetPriceRightsList?LoginID=U29C"))["dTable"].Select(r => r["PriceType"] + "=" + r["isused"])));
+            Assert.Equal("A01=0,A02=1", string.Join(",", JObject.Parse(Get("/WLTManage/GetWLTRightsTableList?page=0&pagesize=10&LoginID=U29C"))["dTable"]
+                .Select(r => r["LimitType"] + "=" + r["USERLIMITVALUE"])));
 
             Assert.Equal("ok", Get("/WLTManage/AddLimitGroup?limitCode=G29&limitName=" + Q("业务员29") + "&comment="));
             Assert.Equal("exist", Get("/WLTManage/AddLimitGroup?limitCode=G29&limitName=" + Q("其他") + "&comment="));
@@ -195,6 +204,22 @@ namespace EVTAVIA.Tests
             Assert.Equal("保存成功！", Get("/DataQuery/CheckCusPtypeAlarmSet?btypeid=B001"));
             var kept = JObject.Parse(Get("/DataQuery/GetCusPtypeAlarmSet?btypeid=B001&pageSize=10&page=0"))["dTable"].Single();
             Assert.Equal("P001 瓶 50 5", kept["typeId"] + " " + kept["unitname"] + " " + kept["Max"] + " " + kept["min"]);
+        }
+
+        [Fact]
+        public void J34_PriceChangesAgainstTheCustomersPresetPriceAreListedAndChecked()
+        {
+            // only the CMBV13 family has this report: account set J15C (seed/J15CData.sql), sales bills 101 (below the preset price) and 102
+            Site.Seed("J15CData", "J15CData.sql");
+            var http = Site.Browser("J15C", "admin", "pw15");
+            Func<string, JObject> get = path => JObject.Parse(http.GetAsync(path).Result.Content.ReadAsStringAsync().Result);
+            var all = get("/DataQuery/GetSaleReportPriceList?stardate=2026-12-01&enddate=2026-12-31&userid=undefined&btypeId=&pagesize=10&page=0");
+            Assert.Equal("102:0,101:-10", string.Join(",", all["rows"].Select(r => r["BillNumberId"] + ":" + (int)(decimal)r["Total"])));
+            Assert.Equal("操作成功！", http.GetAsync("/DataQuery/IsCheckReport?billid=101").Result.Content.ReadAsStringAsync().Result);
+            var b1 = get("/DataQuery/GetSaleReportPriceList?stardate=&enddate=&userid=E1&btypeId=B1&pagesize=10&page=0")["rows"].Single();
+            Assert.Equal("XS-101 好又多超市 1", b1["BillCode"] + " " + b1["BFullName"] + " " + b1["state"]);
+            var line = get("/DataQuery/GetSaleReportPriceDetail?billid=101&pagesize=10&page=0")["dTable"].Single();
+            Assert.Equal("P1 10 90 100", line["ptypeid"] + " " + (int)(decimal)line["SaleQty"] + " " + (int)(decimal)line["SaleTotal"] + " " + (int)(decimal)line["NewTotal"]);
         }
 
         [Fact]

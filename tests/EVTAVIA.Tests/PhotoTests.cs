@@ -57,7 +57,7 @@ namespace EVTAVIA.Tests
             Assert.Equal("err", FieldJobs.Post(http, "/DataQuery/AddImgType", "typename", "POP"));
             Assert.Equal("ok", FieldJobs.Post(http, "/DataQuery/updateImgType", "isstop", "1", "typeusercode", "00004"));
             var types = FieldJobs.Post(http, "/DataQuery/GetImaType");
-            Assert.Contains("\"TypelId\":\"00005\",\"Typeusercode\":\"00005\",\"Typename\":\"POP\"", types);
+            Assert.Contains("\"TypelId\":\"00005\",\"Typename\":\"POP\",\"Typeusercode\":\"00005\"", types);
             Assert.Equal("1", Site.Db(FieldJobs.Db, "select isstop from Belrator_ImageType where TypelId='00004'").Rows[0][0]);
         }
 

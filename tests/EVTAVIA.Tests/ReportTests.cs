@@ -37,7 +37,20 @@ namespace EVTAVIA.Tests
 
             var head = Rows("GetBusinessBillReport", "\"IsBusiness\":\"Woolprocess\",\"BillTypeID\":\"11\",\"BillNumberID\":\"1001\"").Single();
             Assert.Equal("XS-2026-0001", (string)head["BillCode"]);
-            Assert.Equal("120", (string)head["SumTotal"]);
+            Assert.Equal("40:120", (string)head["SumQty"] + ":" + (string)head["SumTotal"]);
+        }
+
+        [Fact]
+        public void J09_ProductionTasksListTheUnfinishedBills()
+        {
+            // production tasks are the tobacco edition's (GMBV165), on its own tables (J11GData)
+            Site.Seed("J11GData", "J11GData.sql");
+            const string gm = "\"DbName\":\"J11GData\",\"EditionName\":\"GMBV165\",\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"LoginID\":\"00001\"";
+            var list = JArray.Parse(Site.Phone("GetProductionBillList", "BelratorValue", "{" + gm + ",\"CountNub\":\"1\",\"BeginDate\":\"2026-05-01\",\"EndDate\":\"2026-05-31\","
+                + "\"BillCode\":\"\",\"WTypeID_\":\"\",\"PTypeID_\":\"\",\"ScanBar\":\"\",\"Comment\":\"\"}"));
+            Assert.Equal("SC-2026-0001", (string)list.Single()["BillCode"]);   // SC-2026-0002 is all made
+            var line = JArray.Parse(Site.Phone("GetProductionBillDetail", "BelratorValue", "{" + gm + ",\"BillID\":\"2001\"}")).Single();
+            Assert.Equal("卷烟甲:100:40", (string)line["PTypeName"] + ":" + (string)line["Qty"] + ":" + (string)line["ToQty"]);
         }
 
         [Fact]
@@ -107,14 +120,19 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
-        public void J14_SerialAndBatchLookup()
+        public void J14_SerialBatchAndPriceLookup()
         {
             Assert.Equal("00001", (string)Rows("GetSerial", "\"Serial\":\"SN0001\",\"KTypeID_\":\"00001\"").Single()["PTypeID_"]);
             Assert.Equal("[]", Call("GetSerial", "\"Serial\":\"SN0001\",\"KTypeID_\":\"00002\""));
+            // the serials on a bill's line come back as one string, each followed by "я"
+            Assert.Equal("\"яSN0001яSN0002я\"", Call("GetSerialBill", "\"BillNumberId\":\"1003\",\"BillType\":\"34\",\"IsBusiness\":\"Woolprocess\",\"PTypeID_\":\"00001\""));
 
             var batch = Rows("GetGoodsNumber", "\"CodeWord\":\"YOUR_CODE_WORD\",\"PTypeID_\":\"00001\",\"KTypeID_\":\"00002\"").Single();
             Assert.Equal("PH2026A", (string)batch["GoodsNumber"]);
             Assert.Equal("5", (string)batch["Qty"]);
+
+            var price = Rows("GetPriceTrackOnLine", "\"CodeWord\":\"YOUR_CODE_WORD\",\"PTypeID_\":\"00001\",\"CountNub\":\"1\"").Single();
+            Assert.Equal("2:3", (string)price["BuyPrice"] + ":" + (string)price["SalePrice"]);
         }
 
         [Fact]

@@ -45,5 +45,17 @@ namespace EVTAVIA.Tests
             Assert.Equal("error", Site.Phone("GetVipCard", "BelratorValue", FieldJobs.Json("CodeWord", "x")));
             Assert.Equal(0, Site.Db(FieldJobs.Db, "select * from VIPCards").Rows.Count);
         }
+
+        [Fact]
+        public void ClothingEditionRechargesCardsAndListsBirthdays()
+        {
+            Site.Seed("J12FZData", "J12FZData.sql"); // VipCardRecharge and GetVipCardBirthday are the clothing (FZ) editions' methods
+            Assert.Equal("\"true\"", Site.Phone("VipCardRecharge", "BelratorValue", "{\"DbName\":\"J12FZData\",\"EditionName\":\"FZSIIV80\",\"CardNO\":\"F001\","
+                + "\"ETypeID_\":\"00001\",\"STypeID_\":\"00001\",\"PayAtypeID_\":\"A1\",\"PayMoney\":\"50\",\"Preferential\":\"5\",\"Comment\":\"\",\"LoginID\":\"U1\",\"BillCode\":\"R1\"}"));
+            Assert.Equal(55m, (decimal)Site.Db("J12FZData", "select SaveMoney from VipCards where CardNo='F001'").Rows[0][0]);
+            var may = Site.Phone("GetVipCardBirthday", "BelratorValue", "{\"DbName\":\"J12FZData\",\"EditionName\":\"FZSIIV80\",\"STypeID_\":\"\",\"BeginDate\":\"05-01\",\"EndDate\":\"05-31\",\"CountNub\":\"1\"}");
+            Assert.Contains("\"VipCardCode\":\"F001\"", may);
+            Assert.DoesNotContain("F002", may);
+        }
     }
 }

@@ -37,6 +37,8 @@ namespace EVTAVIA.Tests
             Assert.Equal("50.00", (string)rate["Finish"]);
             var visited = JArray.Parse(FieldWork.Phone("GetEmpVisitData", "CodeWord", "WltWord", "ZT", "1", "LoginID", "U01", "BeginDate", FieldWork.Today, "EndDate", FieldWork.Today));
             Assert.Equal(new[] { "B01:True", "B02:False" }, visited.Select(c => (string)c["BTypeID"] + ":" + ((string)c["QiandaoDate"] != "")));
+            var sale = JArray.Parse(FieldWork.Phone("VisitPlanSaleReport", "CodeWord", "WltWord", "BTypeID_", "B01", "BeginDate", "2000-01-01", "EndDate", "2999-12-31")).Single();
+            Assert.Equal("XS-J13-1:矿泉水:2:20", (string)sale["Number"] + ":" + (string)sale["PfullName"] + ":" + (string)sale["Qty"] + ":" + (string)sale["Total"]);
             Assert.Equal("U01", (string)JArray.Parse(FieldWork.Phone("VisitPlanData", "CodeWord", "WltWord", "BTypeID_", "B01", "BeginDate", FieldWork.Today, "EndDate", FieldWork.Today)).Single()["ETypeID"]);
 
             Assert.Equal("[{\"ReturnValues\":\"SUC\"}]", FieldWork.Phone("AddBTypeVisit", "BillDate", FieldWork.Today, "EndDate", FieldWork.Today, "BillNumberID", "VP-J13-2",
@@ -65,6 +67,19 @@ namespace EVTAVIA.Tests
             Assert.Equal("50%", (string)plan["RATE"]);
             Assert.Equal("删除成功！", site.Post("/Shop/DelCallPlanning", "billid", (string)plan["BillId"]));
             Assert.Empty(JObject.Parse(site.Get("/Shop/GetViewVisitList?pagesize=10&page=0&begindate=" + FieldWork.Today + "&enddate=" + FieldWork.Today))["dTable"]);
+        }
+
+        [Fact]
+        public void SimplePlanByRouteTakesTheRoutesCustomers()
+        {
+            var site = FieldWork.Browser();
+            Assert.Equal("保存成功！", site.Post("/Shop/NewOrUpdateOperation", "operation", "new", "lodename", "南线", "salesman", "U01", "remark", ""));
+            var lode = Site.Db(FieldWork.Db, "select Num from Belrator_BtypeLode where Fullname='南线'").Rows[0][0].ToString();
+            Assert.Equal("保存成功！", site.Post("/Shop/SaveCustomerLodes", "etypeid", "U01", "lodeid", lode, "cusinfo", "华联超市:B01,物美超市:B02"));
+            site.Get("/Shop/V_SimpleSelectCallPlanning?etypeid=U01&begindate=" + FieldWork.Today + "&enddate=" + FieldWork.Today);   // the page hands the salesman and dates on
+            Assert.Equal("保存成功！", site.Post("/Shop/SaveSimpleSelectCusByLode", "unionStr", "U01:张三:" + lode));
+            var plan = JObject.Parse(site.Get("/Shop/GetSimpleCallPlanningTableList?pagesize=10&page=0&begindate=" + FieldWork.Today + "&enddate=" + FieldWork.Today))["dTable"].Single();
+            Assert.Equal("U01:2", (string)plan["ETypeid"] + ":" + (string)plan["CUSCOUNT"]);
         }
     }
 }

@@ -270,6 +270,12 @@ GO
 INSERT INTO BakDly (Vchcode, Vchtype, Date, BTypeID, ETypeID, KTypeID, PTypeID, Qty, Price, Total, DiscountPrice, DiscountTotal) VALUES
   (1004, 11, '2026-05-15', '00001', '00001', '00001', '00005', -20, 2, -40, 2, -40)
 GO
+UPDATE DlySale SET AssQty = Qty, AssPrice = Price
+GO
+UPDATE DlyBuy SET AssQty = Qty, AssPrice = Price
+GO
+UPDATE BakDly SET AssQty = Qty, AssPrice = Price
+GO
 INSERT INTO Sn_GoodsSerial (SnNo, PTypeID, KTypeID, STypeID) VALUES ('SN0001', '00001', '00001', ''), ('SN0002', '00001', '00002', '')
 GO
 INSERT INTO Sn_Trace (SnNo, PTypeID, KTypeID, BTypeID, ETypeID, VchType, Vchcode, DlyDate) VALUES ('SN0001', '00001', '00001', '00003', '00001', 34, 1003, '2026-05-03')

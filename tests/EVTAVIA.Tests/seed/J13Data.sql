@@ -112,3 +112,28 @@ GO
 DELETE FROM Belrator_CustomerUnionType
 GO
 INSERT INTO Belrator_CustomerUnionType (BTypeid, TypeId) VALUES ('B01', 'T01')
+GO
+-- the ERP's sales of customer B01 (visit detail: business activity)
+IF OBJECT_ID('PType') IS NULL CREATE TABLE PType (PTypeID varchar(50), pfullname nvarchar(100), Deleted int DEFAULT 0)
+GO
+DELETE FROM PType
+GO
+INSERT INTO PType (PTypeID, pfullname) VALUES ('P01', N'矿泉水')
+GO
+IF OBJECT_ID('vchtype') IS NULL CREATE TABLE vchtype (vchtype int, vname nvarchar(50))
+GO
+DELETE FROM vchtype
+GO
+INSERT INTO vchtype (vchtype, vname) VALUES (11, N'销售单')
+GO
+IF OBJECT_ID('DlyNdx') IS NULL CREATE TABLE DlyNdx (Vchcode int, number varchar(50), vchtype int, Date varchar(20), RedOld char(1), Draft int)
+GO
+DELETE FROM DlyNdx
+GO
+INSERT INTO DlyNdx (Vchcode, number, vchtype, Date, RedOld, Draft) VALUES (1001, 'XS-J13-1', 11, '2026-12-10', 'F', 2)
+GO
+IF OBJECT_ID('DlySale') IS NULL CREATE TABLE DlySale (Vchcode int, PTypeID varchar(50), bTypeID varchar(50), Qty decimal(18,4), DiscountTotal decimal(18,4))
+GO
+DELETE FROM DlySale
+GO
+INSERT INTO DlySale (Vchcode, PTypeID, bTypeID, Qty, DiscountTotal) VALUES (1001, 'P01', 'B01', -2, -20)

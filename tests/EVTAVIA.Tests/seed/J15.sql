@@ -2,3 +2,8 @@
 DELETE FROM Belrator_ZT WHERE ZTCode='J15'
 GO
 INSERT INTO Belrator_ZT (ZTCode, ZTName, EditionName, SqlDatatBase, State, Virtual) VALUES ('J15', 'J15 management screens', 'LanriRix', 'J15Data', '0', '')
+GO
+-- J34 (the sales price-change audit) is in the CMBV13 edition family only: account set J15C on database J15CData
+DELETE FROM Belrator_ZT WHERE ZTCode='J15C'
+GO
+INSERT INTO Belrator_ZT (ZTCode, ZTName, EditionName, SqlDatatBase, State, Virtual) VALUES ('J15C', 'J15 price audit', 'CMBV13', 'J15CData', '0', '')

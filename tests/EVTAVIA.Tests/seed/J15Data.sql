@@ -1,10 +1,10 @@
 -- Job helper 15 (management screens J29-J38): the customer database J15Data of account set J15 (edition LanriRix),
 -- with the add-on's Belrator_* tables and the ERP's tables (Employee, LoginUser, Btype, Ptype, Stock...) as the host holds them.
-IF OBJECT_ID('Belrator_User') IS NULL CREATE TABLE Belrator_User (Num int IDENTITY(1,1), SysType int DEFAULT 1, LoginID varchar(50), LoginName nvarchar(50), TypeID_ varchar(50), FullName nvarchar(100), PassWord varchar(50), ETypeID_ varchar(50), EFullName nvarchar(100), STypeID_ varchar(50), loginset varchar(10) DEFAULT '1', IsStop varchar(10) DEFAULT '0', Deleted varchar(10) DEFAULT '0', BindingPnoneMode varchar(100), xiwamaxtime varchar(30), Comment nvarchar(200))
+IF OBJECT_ID('Belrator_User') IS NULL CREATE TABLE Belrator_User (Num int IDENTITY(1,1), SysType int DEFAULT 1, LoginID varchar(50), LoginName nvarchar(50), TypeID_ varchar(50), FullName nvarchar(100), PassWord varchar(50), ETypeID_ varchar(50), EFullName nvarchar(100), STypeID_ varchar(50), loginset varchar(10) DEFAULT '1', IsStop varchar(10) DEFAULT '0', Deleted varchar(10) DEFAULT '0', BindingPnoneMode varchar(100), WeiXinIsStop varchar(10) DEFAULT '0', xiwamaxtime varchar(30), Comment nvarchar(200))
 GO
 IF OBJECT_ID('Belrator_UserLimitType') IS NULL CREATE TABLE Belrator_UserLimitType (Num int IDENTITY(1,1), Sort varchar(10), SortName nvarchar(50), LimitType varchar(50), LimitName nvarchar(50), LimitValue varchar(10), IsUsed varchar(10) DEFAULT '1', Deleted varchar(10) DEFAULT '0', Comment nvarchar(200))
 GO
-IF OBJECT_ID('Belrator_UserLimit') IS NULL CREATE TABLE Belrator_UserLimit (Num int IDENTITY(1,1), TypeID_ varchar(50), Sort varchar(10), SortName nvarchar(50), LimitType varchar(50), LimitName nvarchar(50), LimitValue varchar(10), Comment nvarchar(200))
+IF OBJECT_ID('Belrator_UserLimit') IS NULL CREATE TABLE Belrator_UserLimit (Num int IDENTITY(1,1), TypeID_ varchar(50), Sort varchar(10), SortName nvarchar(50), LimitType varchar(50), LimitName nvarchar(50), LimitValue varchar(10), Deleted varchar(10) DEFAULT '0', Comment nvarchar(200), Feld1 varchar(50), Feld2 varchar(50), Feld3 varchar(50), Feld4 varchar(50), Feld5 varchar(50))
 GO
 IF OBJECT_ID('Belrator_UserRight') IS NULL CREATE TABLE Belrator_UserRight (Num int IDENTITY(1,1), LoginID varchar(50), RightID varchar(50), xiwamaxtime varchar(30))
 GO
