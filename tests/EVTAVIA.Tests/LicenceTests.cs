@@ -98,6 +98,12 @@ namespace EVTAVIA.Tests
             Assert.Equal("ok", Post(web, "/WLTManage/delBindingPnoneMode", "userid", "U01"));
             Assert.Equal("", Site.Db("J02Data", "SELECT BindingPnoneMode FROM Belrator_User WHERE LoginID='U01'").Rows[0][0]);
             Assert.Equal("err", Post(web, "/WLTManage/delBindingPnoneMode", "userid", "NOBODY"));
+
+            // the phone's user leaves: the phone is refused from then on (006), until restored
+            Assert.Equal("操作成功！", Post(web, "/Register/Leaving", "jiebangstring", guid + ",,IMEI-A,张三", "deleted", "0"));
+            Assert.Equal("错误代码006", Check("PhoneChecked", "IMEI-A"));
+            Assert.Equal("操作成功！", Post(web, "/Register/Leaving", "jiebangstring", guid + ",,IMEI-A,张三", "deleted", "1"));
+            Assert.Equal("错误代码002", Check("PhoneChecked", "IMEI-A"));
         }
 
         static string F(JToken row, string name) { return (string)((JObject)row).GetValue(name, StringComparison.OrdinalIgnoreCase); }

@@ -97,7 +97,7 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
-        public void J12_ReceivablesPayablesAndCash()
+        public void J12_ReceivablesPayablesCashAndExpenses()
         {
             var ap = Rows("GetBTypeAPTotalReport", "\"CodeWord\":\"WltWord\",\"CountNub\":\"1\"");
             Assert.Equal("500", (string)Row(ap, "BTypeName", "华东超市")["ARTotal"]);
@@ -105,6 +105,10 @@ namespace EVTAVIA.Tests
 
             var cash = Rows("GetATypeTotalReport", "\"CodeWord\":\"WltWord\",\"CountNub\":\"1\"");
             Assert.Equal(new[] { "现金:150", "银行存款:1200" }, cash.Select(r => (string)r["ATypeName"] + ":" + (string)r["Total"]));
+
+            // expenses: the top account sums its sub-accounts; asking for it lists them
+            Assert.Equal("管理费用:420", string.Join(",", Rows("GetCostReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\"").Select(r => (string)r["ATypeName"] + ":" + (string)r["Total"])));
+            Assert.Equal("办公费:300,差旅费:120", string.Join(",", Rows("GetCostReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\",\"ATypeID_\":\"0000400003\"").Select(r => (string)r["ATypeName"] + ":" + (string)r["Total"])));
         }
 
         [Fact]
