@@ -42,8 +42,9 @@ namespace EVTAVIA.Tests
             Assert.Equal(2.5m, (decimal)day["backsaletotal"]);
             Assert.Equal(30m, (decimal)day["CollectionBillTotal"]);
 
-            Assert.Equal(new[] { "销售报表" }, Site.Phone("GetReportPower", "BelratorValue", "{\"DbName\":\"J05Data\",\"UserLimitType\":\"Report\",\"YZM\":\"wx-zhang\"}")
-                .Let(JArray.Parse).Select(r => (string)r["LimitName"]));
+            // no EditionName: the rights are read as LanriRix
+            Assert.Equal(new[] { "销售报表" }, JArray.Parse(Site.Phone("GetReportPower", "BelratorValue", "{\"DbName\":\"J05Data\",\"UserLimitType\":\"Report\",\"YZM\":\"wx-zhang\"}"))
+                .Select(r => (string)r["LimitName"]));
             Assert.Equal(new[] { "销售报表", "销售单" }, Ask("GetReportALLPower", "\"YZM\":\"wx-zhang\"").Select(r => (string)r["LimitName"]));
         }
 
@@ -59,10 +60,5 @@ namespace EVTAVIA.Tests
             Assert.Empty(Ask("GetPtypeList", "\"LoginID\":\"U01\",\"Parid\":\"00001\",\"UserCode\":\"\",\"CountNub\":\"2\""));
             Assert.Empty(Ask("GetReportALLPower", "\"YZM\":\"wx-nobody\""));
         }
-    }
-
-    static class JsonExtensions
-    {
-        public static TOut Let<TIn, TOut>(this TIn value, System.Func<TIn, TOut> f) { return f(value); }
     }
 }
