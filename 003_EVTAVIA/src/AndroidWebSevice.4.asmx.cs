@@ -143,7 +143,9 @@ namespace EVTAVIA
                 Stream reqStream = request.GetRequestStream();
                 reqStream.Write(bs, 0, bs.Length);
                 reqStream.Close();
-                var strResponseValue = new StreamReader(request.GetResponse().GetResponseStream(), Encoding.GetEncoding("utf-8")).ReadToEnd();
+                var response = request.GetResponse();
+                var strResponseValue = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding("utf-8")).ReadToEnd();
+                response.Close(); // an open response holds one of the few connections to the host that the site's other calls (WeChat, registration) need
 
 
                 XmlDocument doc = new XmlDocument();
