@@ -30,7 +30,8 @@ namespace EVTAVIA.Tests
                 if (Directory.Exists(data)) Directory.Delete(data, true);
                 Run("");
             }
-            Seed("RalmevelSystemData", "system.sql");
+            try { Seed("RalmevelSystemData", "system.sql"); }
+            catch { Dispose(); throw; }
         }
 
         public void Dispose() { if (!Running) Run("stop"); }
