@@ -283,7 +283,7 @@ namespace BLL.Interface
                     Uploadfullname=dt.Rows[i]["Uploadfullname"].ToString().Trim(),
                     Uploaddate=dt.Rows[i]["Uploaddate"].ToString().Trim(),
                     Comment=dt.Rows[i]["Comment"].ToString().Trim(),
-                    Data=dt.Rows[i]["Data"].ToString().Trim()
+                    Data=Convert.ToBase64String(dt.Rows[i]["Data"] as byte[] ?? new byte[0])
                 });
             }
             return listall;

@@ -53,6 +53,23 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void J09_BillLinesAndPicturesOnTheERPEdition()
+        {
+            // the ERP edition (ERPA8Top90, account set J09A) reads a bill's lines and attachments from its own tables (J09AData)
+            Site.Seed("RalmevelSystemData", "J09AZT.sql");
+            Site.Seed("J09AData", "J09A.sql");
+            const string erp = "\"DbName\":\"J09AData\",\"EditionName\":\"ERPA8Top90\",\"BillNumberID\":\"5001\"";
+            var lines = JArray.Parse(Site.Phone("GetBusinessBillListReport", "BelratorValue", "{" + erp + ",\"SortID\":\"3\",\"UsedType\":\"\",\"IsBusiness\":\"Woolprocess\",\"BillTypeID\":\"11\",\"CountNub\":\"1\"}"));
+            // largest total first (SortID 3); the host gives the numbers as decimal(22,8) text
+            Assert.Equal(new[] { "绿茶:箱:U02:3:108:97.2", "矿泉水:瓶:U01:10:20:20" },
+                lines.Select(r => r["PTypeName"] + ":" + r["Unit"] + ":" + r["unitID_"] + ":" + (double)r["UnitQty"] + ":" + (double)r["Total"] + ":" + (double)r["DiscountTotal"]));
+
+            // only pictures come back, their bytes as base64
+            var pic = JArray.Parse(Site.Phone("GetBillLookFujin", "BelratorValue", "{" + erp + "}")).Single();
+            Assert.Equal("receipt.jpg:张三:AQID", (string)pic["FileName"] + ":" + (string)pic["Uploadfullname"] + ":" + (string)pic["Data"]);
+        }
+
+        [Fact]
         public void J10_StockReportComesInPagesByCountNub()
         {
             // 25 goods: page 1 holds 18 rows, page 2 the other 7
