@@ -5,19 +5,19 @@
 //  2. dbo.t -> t;  db.dbo.t / db..t -> t in the current database, else "db".t with db's file ATTACHed as db
 //  3. table hints WITH (NOLOCK ...) / (NOLOCK) dropped
 //  4. SELECT [DISTINCT] TOP n / TOP (n) [PERCENT] -> LIMIT n at the end of that SELECT (statement or subquery)
-//  5. ISNULL( -> IFNULL(;  @@IDENTITY, SCOPE_IDENTITY(), IDENT_CURRENT(..) -> last_insert_rowid();  @@ROWCOUNT -> changes()
+//  5. ISNULL( -> IFNULL(;  @@IDENTITY -> last_insert_rowid()
 //  6. DATEDIFF/DATEADD/DATEPART(unit, ..) -> the same function with 'unit' quoted (functions below)
 //  7. CONVERT(type, x[, style]) and CAST(x AS type) -> tsql_convert('type', x[, style])
 //  8. `+` -> `||` in a chain of `+` (one level of parentheses) that holds a string literal or a string function
 //  9. OBJECT_ID('x') -> (SELECT id FROM sysobjects WHERE name='x');  sys.objects -> sys_objects
 // 10. CREATE/ALTER TABLE: <int type> [PRIMARY KEY] IDENTITY(a,b) -> INTEGER PRIMARY KEY AUTOINCREMENT (other PRIMARY KEY dropped);
-//     (MAX), CLUSTERED, NONCLUSTERED, ON [PRIMARY], TEXTIMAGE_ON [PRIMARY], WITH (...) dropped;
+//     (MAX), CLUSTERED, NONCLUSTERED, ON [PRIMARY], WITH (...) dropped;
 //     text columns get COLLATE NOCASE (SQL Server's _CI_ collation); DEFAULT f() -> DEFAULT (f())
 // 11. INSERT t -> INSERT INTO t;  TRUNCATE TABLE t -> DELETE FROM t;  BEGIN TRAN / COMMIT TRAN / ROLLBACK TRAN -> BEGIN / COMMIT / ROLLBACK
 // 12. INSERT [INTO] t VALUES (..) with one value fewer than t's columns and an IDENTITY column: the other columns listed
 // 13. DELETE t WHERE .. (no FROM) -> DELETE FROM t WHERE ..;  SELECT name = expr, .. -> SELECT expr AS name, ..;  the name limit -> "limit"
 // 14. nested joins: JOIN b [alias] <join> c ON x ON y -> JOIN ( b [alias] <join> c ON x ) ON y
-// Functions added to SQLite: getdate, getutcdate, newid, len, datalength, charindex, datediff, dateadd, datepart, year, month, day,
+// Functions added to SQLite: getdate, newid, len, datalength, charindex, datediff, dateadd, datepart, year, month, day,
 //   left, right, stuff, tsql_convert; views sysobjects (name, id, xtype U/V/P; name compared case-insensitively) and sys_objects (name, object_id, type).
 // Handled here, not by SQLite: USE db; DECLARE @v type [= x]; SET @v = x; SELECT @v = x[, ..] [FROM ..];
 //   IF cond stmt|BEGIN..END [ELSE ..]; EXEC[UTE] proc args; EXEC sp_executesql; RETURN [n]; SET options and PRINT (ignored);
@@ -74,7 +74,6 @@ namespace SqlServerStandIn
             Exec("CREATE TEMP VIEW sysobjects AS SELECT name COLLATE NOCASE AS name, rowid AS id, CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' ELSE 'X' END AS xtype FROM main.sqlite_master WHERE type IN ('table','view') UNION ALL SELECT name, -rowid, 'P' FROM main.__procs");
             Exec("CREATE TEMP VIEW sys_objects AS SELECT name, id AS object_id, xtype AS type FROM sysobjects");
             conn.CreateFunction("getdate", () => Fmt(DateTime.Now));
-            conn.CreateFunction("getutcdate", () => Fmt(DateTime.UtcNow));
             conn.CreateFunction("newid", () => Guid.NewGuid().ToString().ToUpperInvariant());
             conn.CreateFunction("len", (string s) => s == null ? (long?)null : s.TrimEnd(' ').Length);
             conn.CreateFunction("left", (string s, long n) => s == null ? null : s.Substring(0, (int)Math.Min(n, s.Length)));
@@ -425,12 +424,7 @@ namespace SqlServerStandIn
                 if (a.K == 'w' && u == "LIMIT") { t[i] = new Tok("\"" + a.T + "\"", 'q', a.Pos); continue; } // 13. a name in T-SQL, a keyword in SQLite
                 // 5. functions and globals
                 if (u == "ISNULL" && call) t[i] = new Tok("IFNULL", 'w', a.Pos);
-                if (u == "@@IDENTITY" || (u == "SCOPE_IDENTITY" || u == "IDENT_CURRENT") && call)
-                {
-                    if (u != "@@IDENTITY") t.RemoveRange(i + 1, Close(t, i + 1) - i);
-                    t[i] = new Tok("last_insert_rowid()", 'w', 0);
-                }
-                if (u == "@@ROWCOUNT") t[i] = new Tok("changes()", 'w', 0);
+                if (u == "@@IDENTITY") t[i] = new Tok("last_insert_rowid()", 'w', 0);
                 // 6. date units
                 if ((u == "DATEDIFF" || u == "DATEADD" || u == "DATEPART") && call && i + 2 < t.Count && t[i + 2].K == 'w') t[i + 2] = new Tok("'" + t[i + 2].T + "'", 's', 0);
                 // 7. CONVERT / CAST
@@ -463,7 +457,7 @@ namespace SqlServerStandIn
                 if (isTable)
                 {
                     if (u == "CLUSTERED" || u == "NONCLUSTERED") { t.RemoveAt(i); i--; continue; }
-                    if ((u == "ON" || u == "TEXTIMAGE_ON") && b != null && b.T.Trim('"').Equals("PRIMARY", StringComparison.OrdinalIgnoreCase)) { t.RemoveRange(i, 2); i--; continue; }
+                    if (u == "ON" && b != null && b.T.Trim('"').Equals("PRIMARY", StringComparison.OrdinalIgnoreCase)) { t.RemoveRange(i, 2); i--; continue; }
                     if (u == "WITH" && call) { t.RemoveRange(i, Close(t, i + 1) - i + 1); i--; continue; }
                     if (a.K == 'q' && Types.Contains(a.T.Trim('"').ToUpperInvariant()) && i > 0 && (t[i - 1].K == 'w' || t[i - 1].K == 'q')) t[i] = a = new Tok(a.T.Trim('"'), 'w', a.Pos);
                     if (a.K == 'w' && TextTypes.Contains(a.U) && i > 0 && t[i - 1].T != "(" && t[i - 1].T != ",")

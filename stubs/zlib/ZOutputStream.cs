@@ -23,7 +23,6 @@ namespace zlib
     {
         private readonly Stream output;
         private readonly bool compress;
-        private readonly int level;
         private DeflateStream deflater;
         private uint adlerA = 1, adlerB = 0;
         private MemoryStream pending;
@@ -37,12 +36,11 @@ namespace zlib
             pending = new MemoryStream();
         }
 
-        /// <summary>Deflates at the given level (zlibConst.Z_DEFAULT_COMPRESSION, or 0-9).</summary>
+        /// <summary>Deflates (the callers pass zlibConst.Z_DEFAULT_COMPRESSION).</summary>
         public ZOutputStream(Stream out_Renamed, int level)
         {
             output = out_Renamed;
             compress = true;
-            this.level = level;
         }
 
         public override void Write(byte[] buffer, int offset, int count)
@@ -55,10 +53,10 @@ namespace zlib
             }
             if (deflater == null)
             {
-                // CMF 0x78 (deflate, 32K window); FLG with the level bits and the check bits.
+                // CMF 0x78 (deflate, 32K window); FLG 0x9C (default level, check bits).
                 output.WriteByte(0x78);
-                output.WriteByte(level == 0 ? (byte)0x01 : (byte)0x9C);
-                deflater = new DeflateStream(output, level == 0 ? CompressionLevel.NoCompression : CompressionLevel.Optimal, true);
+                output.WriteByte(0x9C);
+                deflater = new DeflateStream(output, CompressionLevel.Optimal, true);
             }
             for (int i = offset; i < offset + count; i++)
             {
@@ -102,12 +100,6 @@ namespace zlib
         {
             if (deflater != null && !finished) deflater.Flush();
             output.Flush();
-        }
-
-        public override void Close()
-        {
-            try { finish(); }
-            finally { output.Close(); base.Close(); }
         }
 
         public override bool CanRead { get { return false; } }

@@ -37,14 +37,14 @@ namespace EVTAVIA.Tests
                 Assert.True(File.Exists(FieldJobs.File(changed)), changed);
 
                 var http = FieldJobs.Browser();
-                var list = FieldJobs.Post(http, "/WLTManage/GetModifyCustomerList", "loginUser", "", "uploadliginid", "", "shnehezt", "0", "uploadzt", "", "stardate", "",
+                var list = http.Post("/WLTManage/GetModifyCustomerList", "loginUser", "", "uploadliginid", "", "shnehezt", "0", "uploadzt", "", "stardate", "",
                     "enddate", "", "customerId", "", "pagesize", "10", "page", "0");
                 Assert.Contains("\"Total\":2", list);
                 Assert.Contains("\"NewAddress\":\"3 High St\"", list);
-                Assert.Contains(changed, FieldJobs.Post(http, "/WLTManage/ImageViewShow", "typeid", "00001"));
-                Assert.Equal("err", FieldJobs.Post(http, "/WLTManage/BatchCommit", "btypeid", "00001")); // not reviewed yet
-                Assert.Equal("ok", FieldJobs.Post(http, "/WLTManage/Reviewed", "btypeid", "00001,00002"));
-                Assert.Equal("ok", FieldJobs.Post(http, "/WLTManage/BatchCommit", "btypeid", "00001"));
+                Assert.Contains(changed, http.Post("/WLTManage/ImageViewShow", "typeid", "00001"));
+                Assert.Equal("err", http.Post("/WLTManage/BatchCommit", "btypeid", "00001")); // not reviewed yet
+                Assert.Equal("ok", http.Post("/WLTManage/Reviewed", "btypeid", "00001,00002"));
+                Assert.Equal("ok", http.Post("/WLTManage/BatchCommit", "btypeid", "00001"));
                 var btype = Site.Db(FieldJobs.Db, "select bfullname, Area, telandaddress, mophone from btype where btypeid='00001'").Rows[0];
                 Assert.Equal("Shop A2|3 High St|1393|010-3", btype[0] + "|" + btype[1] + "|" + btype[2] + "|" + btype[3]);
                 Assert.Equal("1", Site.Db(FieldJobs.Db, "select Uploadzt from Belrator_UpdateCustomer where Btypeid='00001'").Rows[0][0]);
@@ -57,14 +57,14 @@ namespace EVTAVIA.Tests
         public void SiteRefusesUnknownCustomersAndKeepsCoordinates()
         {
             var http = FieldJobs.Browser();
-            Assert.Equal("err", FieldJobs.Post(http, "/WLTManage/Reviewed", "btypeid", "99999"));
-            Assert.Equal("err", FieldJobs.Post(http, "/WLTManage/BatchCommit", "btypeid", "99999"));
-            Assert.Equal("保存成功！", FieldJobs.Post(http, "/WLTManage/SaveLatLong", "Lat", "39.5", "Long", "116.5", "typeid", "00001"));
-            Assert.Equal("保存成功！", FieldJobs.Post(http, "/WLTManage/SaveLatLong", "Lat", "39.6", "Long", "116.6", "typeid", "00001"));
+            Assert.Equal("err", http.Post("/WLTManage/Reviewed", "btypeid", "99999"));
+            Assert.Equal("err", http.Post("/WLTManage/BatchCommit", "btypeid", "99999"));
+            Assert.Equal("保存成功！", http.Post("/WLTManage/SaveLatLong", "Lat", "39.5", "Long", "116.5", "typeid", "00001"));
+            Assert.Equal("保存成功！", http.Post("/WLTManage/SaveLatLong", "Lat", "39.6", "Long", "116.6", "typeid", "00001"));
             var rows = Site.Db(FieldJobs.Db, "select Latitude from Belrator_Latitude where Btypeid='00001'");
             Assert.Equal(1, rows.Rows.Count);
             Assert.Equal("39.6", rows.Rows[0][0]);
-            Assert.Contains("\"Latitude\":\"39.6\"", FieldJobs.Post(http, "/DataQuery/GetCustomerAdds"));
+            Assert.Contains("\"Latitude\":\"39.6\"", http.Post("/DataQuery/GetCustomerAdds"));
         }
 
         [Fact]

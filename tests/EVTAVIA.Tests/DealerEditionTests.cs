@@ -20,7 +20,7 @@ namespace EVTAVIA.Tests
             http = Site.Browser("J24", "j24admin", "pw24");
         }
 
-        string Post(string path, params string[] fields) { return WebLoginTests.Post(http, path, fields); }
+        string Post(string path, params string[] fields) { return http.Post(path, fields); }
 
         static string Cell(string sql, params object[] values) { return Site.Db("J24Data", sql, values).Rows[0][0].ToString(); }
 

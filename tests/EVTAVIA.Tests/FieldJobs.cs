@@ -20,21 +20,17 @@ namespace EVTAVIA.Tests
         }
 
         /// <summary>BelratorValue: DbName and EditionName of J12, then the given fields.</summary>
-        public static string Json(params object[] fields)
+        public static string Json(params object[] fields) { return JsonOn(Db, fields); }
+
+        /// <summary>BelratorValue: DbName db and EditionName LanriRix, then the given fields.</summary>
+        public static string JsonOn(string db, object[] fields)
         {
-            var o = new Dictionary<string, object> { { "DbName", Db }, { "EditionName", "LanriRix" } };
+            var o = new Dictionary<string, object> { { "DbName", db }, { "EditionName", "LanriRix" } };
             for (int i = 0; i + 1 < fields.Length; i += 2) o[(string)fields[i]] = fields[i + 1];
             return JsonConvert.SerializeObject(o);
         }
 
         public static HttpClient Browser() { return Site.Browser("J12", "zhang", "123"); }
-
-        public static string Post(HttpClient http, string path, params string[] fields)
-        {
-            var form = new List<KeyValuePair<string, string>>();
-            for (int i = 0; i + 1 < fields.Length; i += 2) form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
-            return http.PostAsync(path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
-        }
 
         /// <summary>The file under the site root that a stored path such as "UserData/KeHu/x.jpg" points to.</summary>
         public static string File(string stored) { return Path.Combine(Site.Root, "003_EVTAVIA", stored.TrimStart('~', '/')); }

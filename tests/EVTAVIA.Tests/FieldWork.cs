@@ -19,25 +19,11 @@ namespace EVTAVIA.Tests
         }
 
         /// <summary>BelratorValue: DbName and EditionName of J13, then the given fields.</summary>
-        public static string Json(params object[] fields)
-        {
-            var o = new Dictionary<string, object> { { "DbName", Db }, { "EditionName", "LanriRix" } };
-            for (int i = 0; i + 1 < fields.Length; i += 2) o[(string)fields[i]] = fields[i + 1];
-            return JsonConvert.SerializeObject(o);
-        }
+        public static string Json(params object[] fields) { return FieldJobs.JsonOn(Db, fields); }
 
         public static string Phone(string method, params object[] fields) { return Site.Phone(method, "BelratorValue", Json(fields)); }
 
         public static HttpClient Browser() { return Site.Browser("J13", "U01", "123"); }
-
-        public static string Get(this HttpClient http, string url) { return http.GetStringAsync(url).Result; }
-
-        public static string Post(this HttpClient http, string url, params string[] fields)
-        {
-            var form = new List<KeyValuePair<string, string>>();
-            for (int i = 0; i + 1 < fields.Length; i += 2) form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
-            return http.PostAsync(url, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
-        }
 
         /// <summary>GPS sign-in from the phone (BaiduSign): state "0" arrives (at customer btype when QianType is "1"), "1" leaves the customer.</summary>
         public static string Sign(string login, string name, string qianType, string btype, string state, string longitude, string codeWord = "YOUR_CODE_WORD")

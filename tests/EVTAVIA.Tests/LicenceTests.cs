@@ -87,32 +87,25 @@ namespace EVTAVIA.Tests
             Assert.Contains(list["dTable"], r => F(r, "Imie") == "IMEI-A" && F(r, "deleted1") == "离职");
 
             // the registration server refuses the unbinding: the phone stays bound
-            Assert.Equal("设备解除失败！", Post(web, "/Register/jiebang", "jiebangstring", guid + ",,IMEI-A,张三"));
+            Assert.Equal("设备解除失败！", web.Post("/Register/jiebang", "jiebangstring", guid + ",,IMEI-A,张三"));
             Assert.Equal("U01", Bound("IMEI-A"));
 
             // binding mode: the operator U01 is tied to the phone IMEI-A, then set free
-            Assert.Equal("ok", Post(web, "/WLTManage/updateBindingPnoneMode", "userid", "U01", "guid", guid));
+            Assert.Equal("ok", web.Post("/WLTManage/updateBindingPnoneMode", "userid", "U01", "guid", guid));
             Assert.Equal("IMEI-A", Site.Db("J02Data", "SELECT BindingPnoneMode FROM Belrator_User WHERE LoginID='U01'").Rows[0][0]);
             var phones = JObject.Parse(web.GetStringAsync("/WLTManage/GetBindingPnoneMode?pagesize=10&page=0&typeid=U01").Result);
             Assert.Contains(phones["dTable"], r => F(r, "IMIE") == "IMEI-A" && F(r, "BINDINGPNONEMODE") == "IMEI-A");
-            Assert.Equal("ok", Post(web, "/WLTManage/delBindingPnoneMode", "userid", "U01"));
+            Assert.Equal("ok", web.Post("/WLTManage/delBindingPnoneMode", "userid", "U01"));
             Assert.Equal("", Site.Db("J02Data", "SELECT BindingPnoneMode FROM Belrator_User WHERE LoginID='U01'").Rows[0][0]);
-            Assert.Equal("err", Post(web, "/WLTManage/delBindingPnoneMode", "userid", "NOBODY"));
+            Assert.Equal("err", web.Post("/WLTManage/delBindingPnoneMode", "userid", "NOBODY"));
 
             // the phone's user leaves: the phone is refused from then on (006), until restored
-            Assert.Equal("操作成功！", Post(web, "/Register/Leaving", "jiebangstring", guid + ",,IMEI-A,张三", "deleted", "0"));
+            Assert.Equal("操作成功！", web.Post("/Register/Leaving", "jiebangstring", guid + ",,IMEI-A,张三", "deleted", "0"));
             Assert.Equal("错误代码006", Check("PhoneChecked", "IMEI-A"));
-            Assert.Equal("操作成功！", Post(web, "/Register/Leaving", "jiebangstring", guid + ",,IMEI-A,张三", "deleted", "1"));
+            Assert.Equal("操作成功！", web.Post("/Register/Leaving", "jiebangstring", guid + ",,IMEI-A,张三", "deleted", "1"));
             Assert.Equal("错误代码002", Check("PhoneChecked", "IMEI-A"));
         }
 
         static string F(JToken row, string name) { return (string)((JObject)row).GetValue(name, StringComparison.OrdinalIgnoreCase); }
-
-        static string Post(HttpClient web, string url, params string[] fields)
-        {
-            var form = new List<KeyValuePair<string, string>>();
-            for (int i = 0; i + 1 < fields.Length; i += 2) form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
-            return web.PostAsync(url, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
-        }
     }
 }

@@ -29,20 +29,14 @@ namespace EVTAVIA.Tests
 
         string Get(string path) { return web.GetAsync(path).Result.Content.ReadAsStringAsync().Result; }
 
-        string Post(string path, params string[] fields)
-        {
-            var form = new List<KeyValuePair<string, string>>();
-            for (int i = 0; i + 1 < fields.Length; i += 2) form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
-            return web.PostAsync(path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
-        }
+        string Post(string path, params string[] fields) { return web.Post(path, fields); }
 
         static string Q(string s) { return Uri.EscapeDataString(s); }
 
         static string Login(string user, string password)
         {
-            using (var http = new HttpClient())
-                return http.PostAsync(Site.Url + "/Login/getLogin", new FormUrlEncodedContent(new Dictionary<string, string> {
-                    { "ztcode", "J15" }, { "zt", "zt" }, { "username", user }, { "password", password } })).Result.Content.ReadAsStringAsync().Result;
+            using (var http = new HttpClient { BaseAddress = new Uri(Site.Url) })
+                return http.Post("/Login/getLogin", "ztcode", "J15", "zt", "zt", "username", user, "password", password);
         }
 
         [Fact]

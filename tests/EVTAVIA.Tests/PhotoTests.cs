@@ -31,11 +31,11 @@ namespace EVTAVIA.Tests
                 Assert.Equal(new[] { "UserData/货架陈列/Shop A2026-12-13100102.jpg", "UserData/门头/Shop A2026-12-13100203.jpg" }, stored);
                 foreach (var s in stored) Assert.True(File.Exists(FieldJobs.File(s)), s);
 
-                var found = FieldJobs.Post(http, "/DataQuery/GetPhotoQueryList", "bdate", "2000-01-01", "edate", "2999-12-31", "etypeid", "U1", "btypeid", "", "imagetype", "",
+                var found = http.Post("/DataQuery/GetPhotoQueryList", "bdate", "2000-01-01", "edate", "2999-12-31", "etypeid", "U1", "btypeid", "", "imagetype", "",
                     "pagesize", "10", "page", "0", "chk1", "");
                 Assert.Contains("\"total\":2", found);
                 Assert.Contains("\"cusname\":\"Shop A\"", found);
-                var zip = FieldJobs.Post(http, "/DataQuery/GetPhotoQueryUrl", "bdate", "2000-01-01", "edate", "2999-12-31", "etypeid", "", "btypeid", "00001", "imagetype", "", "chk1", "");
+                var zip = http.Post("/DataQuery/GetPhotoQueryUrl", "bdate", "2000-01-01", "edate", "2999-12-31", "etypeid", "", "btypeid", "00001", "imagetype", "", "chk1", "");
                 Assert.StartsWith("~/UserData/", zip);
                 var bytes = http.GetByteArrayAsync("/DataQuery/down?filePath=" + System.Uri.EscapeDataString(zip)).Result;
                 using (var archive = new ZipArchive(new MemoryStream(bytes)))
@@ -53,10 +53,10 @@ namespace EVTAVIA.Tests
         public void PhotoTypesAreAddedOnceAndStopped()
         {
             var http = FieldJobs.Browser();
-            Assert.Equal("ok", FieldJobs.Post(http, "/DataQuery/AddImgType", "typename", "POP"));
-            Assert.Equal("err", FieldJobs.Post(http, "/DataQuery/AddImgType", "typename", "POP"));
-            Assert.Equal("ok", FieldJobs.Post(http, "/DataQuery/updateImgType", "isstop", "1", "typeusercode", "00004"));
-            var types = FieldJobs.Post(http, "/DataQuery/GetImaType");
+            Assert.Equal("ok", http.Post("/DataQuery/AddImgType", "typename", "POP"));
+            Assert.Equal("err", http.Post("/DataQuery/AddImgType", "typename", "POP"));
+            Assert.Equal("ok", http.Post("/DataQuery/updateImgType", "isstop", "1", "typeusercode", "00004"));
+            var types = http.Post("/DataQuery/GetImaType");
             Assert.Contains("\"TypelId\":\"00005\",\"Typename\":\"POP\",\"Typeusercode\":\"00005\"", types);
             Assert.Equal("1", Site.Db(FieldJobs.Db, "select isstop from Belrator_ImageType where TypelId='00004'").Rows[0][0]);
         }

@@ -51,17 +51,17 @@ namespace EVTAVIA.Tests
         public void SiteKeepsGroupsTagsAndWallPictures()
         {
             var http = FieldJobs.Browser();
-            Assert.Equal("ok", FieldJobs.Post(http, "/WLTManage/AddPtypeGroup", "ptypeCode", "G01", "ptypeName", "Drinks", "comment", ""));
-            Assert.Equal("exist", FieldJobs.Post(http, "/WLTManage/AddPtypeGroup", "ptypeCode", "G01", "ptypeName", "Drinks", "comment", ""));
+            Assert.Equal("ok", http.Post("/WLTManage/AddPtypeGroup", "ptypeCode", "G01", "ptypeName", "Drinks", "comment", ""));
+            Assert.Equal("exist", http.Post("/WLTManage/AddPtypeGroup", "ptypeCode", "G01", "ptypeName", "Drinks", "comment", ""));
             var group = (string)Site.Db(FieldJobs.Db, "select Id from Belrator_PtypeGroup where PtypeCode='G01'").Rows[0][0];
-            Assert.Equal("ok", FieldJobs.Post(http, "/WLTManage/AddPtypeGroupSet", "ptypeid", group, "commodityBtypeid", "00001,1"));
-            Assert.Contains("\"fullname\":\"Tea 500g\"", FieldJobs.Post(http, "/WLTManage/GetPtypeGroupSet", "ptypeCode", group, "pagesize", "10", "page", "0"));
+            Assert.Equal("ok", http.Post("/WLTManage/AddPtypeGroupSet", "ptypeid", group, "commodityBtypeid", "00001,1"));
+            Assert.Contains("\"fullname\":\"Tea 500g\"", http.Post("/WLTManage/GetPtypeGroupSet", "ptypeCode", group, "pagesize", "10", "page", "0"));
 
-            Assert.Equal("保存成功！", FieldJobs.Post(http, "/WLTManage/SaveTags", "classname", "New", "comment", "new in"));
-            Assert.Equal("已存在相同的标签！", FieldJobs.Post(http, "/WLTManage/SaveTags", "classname", "New", "comment", ""));
+            Assert.Equal("保存成功！", http.Post("/WLTManage/SaveTags", "classname", "New", "comment", "new in"));
+            Assert.Equal("已存在相同的标签！", http.Post("/WLTManage/SaveTags", "classname", "New", "comment", ""));
             var tag = (string)Site.Db(FieldJobs.Db, "select Nub from Belrator_PtypeClass where Classname='New'").Rows[0][0];
             http.GetStringAsync("/CommonSelector/TagSelectorMore?select=00001,00002").Wait(); // the products picked for tagging
-            Assert.Equal("保存成功！", FieldJobs.Post(http, "/WLTManage/SaveTagsSetting", "nubs", tag));
+            Assert.Equal("保存成功！", http.Post("/WLTManage/SaveTagsSetting", "nubs", tag));
             Assert.Equal(2, Site.Db(FieldJobs.Db, "select * from Belrator_PtypeClass_Related where PtypeclassId=@p0", tag).Rows.Count);
 
             var upload = new MultipartFormDataContent();

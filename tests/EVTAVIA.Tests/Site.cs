@@ -99,6 +99,19 @@ namespace EVTAVIA.Tests
         }
     }
 
+    /// <summary>A browser's calls with an HttpClient such as Site.Browser's: GET a page, POST form fields; both return the answer's text.</summary>
+    public static class Web
+    {
+        public static string Get(this HttpClient http, string url) { return http.GetStringAsync(url).Result; }
+
+        public static string Post(this HttpClient http, string url, params string[] fields)
+        {
+            var form = new List<KeyValuePair<string, string>>();
+            for (int i = 0; i + 1 < fields.Length; i += 2) form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
+            return http.PostAsync(url, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+        }
+    }
+
     [CollectionDefinition("site")]
     public class SiteCollection : ICollectionFixture<Site> { }
 }

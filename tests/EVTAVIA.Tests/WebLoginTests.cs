@@ -15,13 +15,6 @@ namespace EVTAVIA.Tests
             Site.Seed("J24Data", "J24Data.sql");
         }
 
-        internal static string Post(HttpClient http, string path, params string[] fields)
-        {
-            var form = new List<KeyValuePair<string, string>>();
-            for (int i = 0; i + 1 < fields.Length; i += 2) form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
-            return http.PostAsync(path, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
-        }
-
         [Fact]
         public void LoginOpensTheHomeFrameAndAnswersMenuRights()
         {
@@ -38,8 +31,8 @@ namespace EVTAVIA.Tests
         public void WrongPasswordOrStoppedUserGetsNoTicket()
         {
             var http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { BaseAddress = new System.Uri(Site.Url) };
-            Assert.Contains("\"Result\":false", Post(http, "/Login/getLogin", "zt", "zt", "ztcode", "J24", "username", "j24admin", "password", "wrong"));
-            Assert.Contains("\"Result\":false", Post(http, "/Login/getLogin", "zt", "zt", "ztcode", "J24", "username", "j24stopped", "password", "pw24"));
+            Assert.Contains("\"Result\":false", http.Post("/Login/getLogin", "zt", "zt", "ztcode", "J24", "username", "j24admin", "password", "wrong"));
+            Assert.Contains("\"Result\":false", http.Post("/Login/getLogin", "zt", "zt", "ztcode", "J24", "username", "j24stopped", "password", "pw24"));
             var home = http.GetAsync("/Home/Default").Result;
             Assert.Equal(HttpStatusCode.Found, home.StatusCode);
             Assert.Contains("/Login/Default", home.Headers.Location.ToString());

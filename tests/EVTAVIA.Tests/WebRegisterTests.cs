@@ -31,8 +31,8 @@ namespace EVTAVIA.Tests
             var http = Site.Browser("J24", "j24admin", "pw24");
             string before = Licence("Belrator_Data");
             Assert.Contains("label1: 试用期", http.GetStringAsync("/Register/RegSoftware").Result);
-            Assert.Equal("注册申请正在提交，请稍后！", WebLoginTests.Post(http, "/Register/SaveRegSoftware", Request));
-            Assert.Equal("注册申请正在提交，请稍后！", WebLoginTests.Post(http, "/Register/jihuosavedata", Request));
+            Assert.Equal("注册申请正在提交，请稍后！", http.Post("/Register/SaveRegSoftware", Request));
+            Assert.Equal("注册申请正在提交，请稍后！", http.Post("/Register/jihuosavedata", Request));
             Assert.Equal(before, Licence("Belrator_Data"));
             var pending = Site.Db("master", "select top 1 Cusercode, IsStop from Belrator_ImieInfo where Virtual is null or Virtual='' order by Num desc").Rows[0];
             Assert.Equal("J24KH", pending["Cusercode"]);

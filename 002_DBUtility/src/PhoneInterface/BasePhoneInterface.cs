@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
+using System.Text.RegularExpressions;
 using Model;
 using DBUtility.DBManager;
 
@@ -9,7 +12,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 手机接口
     /// </summary>
-    public abstract partial class BasePhoneInterface
+    public abstract class BasePhoneInterface
     {
 
         #region 手机接1.0
@@ -742,9 +745,8 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         protected void insertnewbtypeid(string DbName, string btypeid, string LineID, string loginid)
         {
-            object n = GetValue(DbName, "select count(*) from Belrator_BtypeCusLode where Btypeid=@Btypeid and Lodeid=@Lodeid",
-                Params("@Btypeid", btypeid, "@Lodeid", LineID));
-            if (n != null && Convert.ToInt32(n) > 0)
+            if (Count(DbName, "select count(*) from Belrator_BtypeCusLode where Btypeid=@Btypeid and Lodeid=@Lodeid",
+                Params("@Btypeid", btypeid, "@Lodeid", LineID)) > 0)
             {
                 return;
             }
@@ -757,8 +759,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public bool UpdateCustomerifexists(string DbName, string id)
         {
-            object n = GetValue(DbName, "select count(*) from Belrator_UpdateCustomer where Btypeid=@Btypeid", Params("@Btypeid", id));
-            return n != null && Convert.ToInt32(n) > 0;
+            return Count(DbName, "select count(*) from Belrator_UpdateCustomer where Btypeid=@Btypeid", Params("@Btypeid", id)) > 0;
         }
 
         /// <summary>
@@ -821,6 +822,654 @@ namespace DBUtility.PhoneInterface
                 object value = cmd.ExecuteScalar();
                 return value == DBNull.Value ? null : value;
             }
+        }
+        #endregion
+
+        #region LanriRix 实现（BLL 固定按 LanriRix 调用）
+        /// <summary>
+        /// 单位的三张门头照片（Image1、Image2、Image3）
+        /// </summary>
+        public virtual DataTable GetData(string DbName, string BTypeid)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 提交单位资料修改（新旧地址、联系人、照片、经纬度），待网页审核
+        /// </summary>
+        public virtual bool UploadData(string DbName, string BTypeID, string ETypeID, string OldAddress, string NewAddress, string UpdateReason,
+            string Person, string Mobile, string Image1, string Image2, string Image3, string Longitude, string Latitude, string Distance,
+            string LineID, string btypename, string phone, string priceType, string oldPriceType)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// 新增拜访（拜访计划：开始、结束日期与客户列表）
+        /// </summary>
+        public virtual string AddBTypeVisit(string DbName, string begindate, string enddate, string BillDate, string BillNumberID, string UserID, string UserName, List<Model.JsonClass.AddBTypeVisitLisit> Visitplan)
+        {
+            return null;
+        }
+        #endregion
+
+        #region 签到（Belrator_Signing、Belrator_SignCount）
+        /// <summary>
+        /// 签到记录列表；strWhere 为调用方给出的条件（不含 where）
+        /// </summary>
+        public virtual DataSet BelratorSigningGetList(string DbName, string strWhere)
+        {
+            string sql = "select s.EmployeeID,s.BtypeID Btypeid,s.EmployeeName,s.DepartmentID,s.DepartmentName,s.Time,isnull(s.EndTime,'') EndTime,s.longitude,s.latitude,"
+                + "s.QianType QIANTYPE,s.OnLineType ONLINETYPE,s.Address,s.Accuracy,s.obligate,s.obligate1,s.obligate2,s.obligate3,s.Comment,c.bFullName fullname "
+                + "from Belrator_Signing s left join btype c on c.btypeid=s.BtypeID where " + (string.IsNullOrEmpty(strWhere) || strWhere.Trim() == "" ? "1=1" : strWhere)
+                + " order by s.EmployeeID,s.Time";
+            return SQLDBManger.getDbHelper(DbName).Query(sql);
+        }
+
+        /// <summary>
+        /// Belrator_SignCount 中某人某天的某个计数列（如 obligate：当天签到次数）的最大值，没有时为 0
+        /// </summary>
+        public virtual int GetMaxId(string DbName, string EmployeeID, string Time, string SomeID)
+        {
+            if (SomeID == null || !Regex.IsMatch(SomeID, "^[A-Za-z_][A-Za-z0-9_]*$"))
+            {
+                throw new ArgumentException("SomeID");
+            }
+            object max = GetValue(DbName, "select max(cast(" + SomeID + " as int)) from Belrator_SignCount where EmployeeID=@EmployeeID and Time=@Time",
+                Params("@EmployeeID", EmployeeID, "@Time", Time));
+            return max == null ? 0 : Convert.ToInt32(max);
+        }
+
+        /// <summary>
+        /// 修改某人某天的签到次数
+        /// </summary>
+        public virtual bool BelratorSignCountUpdate(string DbName, string EmployeeID, string Time, string obligate)
+        {
+            return SQLDBManger.getDbHelper(DbName).ExecuteSql("update Belrator_SignCount set obligate=@obligate where EmployeeID=@EmployeeID and Time=@Time",
+                Params("@obligate", obligate, "@EmployeeID", EmployeeID, "@Time", Time)) > 0;
+        }
+
+        /// <summary>
+        /// 增加一条签到统计，返回自增编号
+        /// </summary>
+        public virtual int Belrator_SignCountAdd(string DbName, Model.Belrator_SignCount model)
+        {
+            object id = GetValue(DbName, "insert into Belrator_SignCount(EmployeeID,EmployeeName,DepartmentID,DepartmentName,Time,obligate) "
+                + "values(@EmployeeID,@EmployeeName,@DepartmentID,@DepartmentName,@Time,@obligate);select @@IDENTITY",
+                Params("@EmployeeID", model.EmployeeID, "@EmployeeName", model.EmployeeName, "@DepartmentID", model.DepartmentID,
+                    "@DepartmentName", model.DepartmentName, "@Time", model.Time, "@obligate", model.obligate));
+            return id == null ? 0 : Convert.ToInt32(id);
+        }
+
+        /// <summary>
+        /// 某人某天是否已有签到统计
+        /// </summary>
+        public virtual bool BelratorSignCountExists(string DbName, Model.Belrator_SignCount model)
+        {
+            return Count(DbName, "select count(*) from Belrator_SignCount where EmployeeID=@EmployeeID and Time=@Time",
+                Params("@EmployeeID", model.EmployeeID, "@Time", model.Time)) > 0;
+        }
+
+        /// <summary>
+        /// 此人当天（签到时间所在日）是否已签到过
+        /// </summary>
+        public virtual bool TodayExists(string DbName, Model.Belrator_Signing Signing)
+        {
+            return Count(DbName, "select count(*) from Belrator_Signing where EmployeeID=@EmployeeID and substring(Time,1,10)=@Day",
+                Params("@EmployeeID", Signing.EmployeeID, "@Day", SignDay(Signing))) > 0;
+        }
+
+        /// <summary>
+        /// 门店签退：给此人在该门店最近一次未签退的签到写上签退时间、停留时间和离开地址
+        /// </summary>
+        public virtual bool AddBtypeSign(string DbName, string EtypeId, string BtypeId, string BetweenTime, string LeaveAddress)
+        {
+            string sql = "update Belrator_Signing set EndTime=@EndTime,BetweenTime=@BetweenTime,LeaveAddress=@LeaveAddress where Nub=("
+                + "select max(Nub) from Belrator_Signing where EmployeeID=@EmployeeID and BtypeID=@BtypeID and isnull(EndTime,'')='')";
+            return SQLDBManger.getDbHelper(DbName).ExecuteSql(sql, Params("@EndTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
+                "@BetweenTime", BetweenTime, "@LeaveAddress", LeaveAddress, "@EmployeeID", EtypeId, "@BtypeID", BtypeId)) > 0;
+        }
+
+        /// <summary>
+        /// 在门店的停留时间（分钟）：从此人在该门店 24 小时内最近一次未签退的签到到本次签退；没有时为 "0"
+        /// </summary>
+        public virtual string GetBetweenTime(string DbName, Model.Belrator_Signing model)
+        {
+            object time = GetValue(DbName, "select top 1 Time from Belrator_Signing where EmployeeID=@EmployeeID and BtypeID=@BtypeID and isnull(EndTime,'')='' order by Nub desc",
+                Params("@EmployeeID", model.EmployeeID, "@BtypeID", model.BtypeId));
+            double minutes = Minutes(time, model.Time);
+            return minutes < 0 || minutes > 24 * 60 ? "0" : minutes.ToString("0.00", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// 增加一条签到，返回自增编号
+        /// </summary>
+        public virtual int BelratorSigningAdd(string DbName, Model.Belrator_Signing model)
+        {
+            string sql = "insert into Belrator_Signing(EmployeeID,EmployeeName,DepartmentID,DepartmentName,BtypeID,Time,EndTime,longitude,latitude,Address,Accuracy,"
+                + "Comment,obligate,obligate1,obligate2,obligate3,QianType,OnLineType,Mileage,DayMileage,LoadTime,BetweenTime,LodeID) values(@EmployeeID,@EmployeeName,"
+                + "@DepartmentID,@DepartmentName,@BtypeID,@Time,'',@longitude,@latitude,@Address,@Accuracy,@Comment,@obligate,@obligate1,@obligate2,@obligate3,"
+                + "@QianType,@OnLineType,@Mileage,@DayMileage,@LoadTime,@BetweenTime,@LodeID);select @@IDENTITY";
+            List<SqlParameter> ps = new List<SqlParameter>(Params("@EmployeeID", model.EmployeeID, "@EmployeeName", model.EmployeeName,
+                "@DepartmentID", model.DepartmentID, "@DepartmentName", model.DepartmentName, "@BtypeID", model.BtypeId, "@Time", model.Time,
+                "@longitude", model.longitude, "@latitude", model.latitude, "@Address", model.Address, "@Accuracy", model.Accuracy,
+                "@Comment", model.Comment, "@obligate", model.obligate, "@obligate1", model.obligate1, "@obligate2", model.obligate2,
+                "@obligate3", model.obligate3, "@Mileage", model.Mileage, "@DayMileage", model.DayMileage, "@LoadTime", model.LoadTime,
+                "@BetweenTime", model.BetweenTime, "@LodeID", model.Lodeid));
+            ps.Add(new SqlParameter("@QianType", ToInt(model.QianType)));
+            ps.Add(new SqlParameter("@OnLineType", ToInt(model.OnLinetype)));
+            object id = GetValue(DbName, sql, ps.ToArray());
+            return id == null ? 0 : Convert.ToInt32(id);
+        }
+
+        /// <summary>
+        /// 在途时间（分钟）：从此人当天最近一次签退到本次签到
+        /// </summary>
+        public virtual string GetLoadTime(string DbName, Model.Belrator_Signing model)
+        {
+            object endTime = GetValue(DbName, "select top 1 EndTime from Belrator_Signing where EmployeeID=@EmployeeID and substring(Time,1,10)=@Day and isnull(EndTime,'')<>'' order by Nub desc",
+                Params("@EmployeeID", model.EmployeeID, "@Day", SignDay(model)));
+            double minutes = Minutes(endTime, model.Time);
+            return minutes < 0 ? "0" : minutes.ToString("0.00", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// 此人当天是否已有签退
+        /// </summary>
+        public virtual bool TodayendtimeExists(string DbName, Model.Belrator_Signing model)
+        {
+            return Count(DbName, "select count(*) from Belrator_Signing where EmployeeID=@EmployeeID and substring(Time,1,10)=@Day and isnull(EndTime,'')<>''",
+                Params("@EmployeeID", model.EmployeeID, "@Day", SignDay(model))) > 0;
+        }
+
+        /// <summary>
+        /// 本次签到的里程（公里）：{ 与此人当天上一次签到位置的距离, 当天累计里程 }
+        /// </summary>
+        public virtual string[] GetDstance(string DbName, Model.Belrator_Signing model)
+        {
+            DataTable dt = SQLDBManger.getDbHelper(DbName).Query("select top 1 longitude,latitude,DayMileage from Belrator_Signing where EmployeeID=@EmployeeID and substring(Time,1,10)=@Day order by Nub desc",
+                Params("@EmployeeID", model.EmployeeID, "@Day", SignDay(model))).Tables[0];
+            double mileage = 0, dayMileage = 0;
+            if (dt.Rows.Count > 0)
+            {
+                double lng1, lat1, lng2, lat2;
+                if (TryNumber(dt.Rows[0]["longitude"], out lng1) && TryNumber(dt.Rows[0]["latitude"], out lat1) && TryNumber(model.longitude, out lng2) && TryNumber(model.latitude, out lat2))
+                {
+                    mileage = Distance(lat1, lng1, lat2, lng2);
+                }
+                TryNumber(dt.Rows[0]["DayMileage"], out dayMileage);
+            }
+            return new string[] { mileage.ToString("0.00", CultureInfo.InvariantCulture), (dayMileage + mileage).ToString("0.00", CultureInfo.InvariantCulture) };
+        }
+
+        /// <summary>
+        /// 签到汇总：每人在期间内的签到次数、合计服务时间、合计在途时间（分钟）和合计里程（公里）。
+        /// UserID 为空时是登录人可见的全部职员（本人与 Belrator_UserRight 授给他的职员；00000 为全部）
+        /// </summary>
+        public virtual DataTable GetSignTotalDatadal(string DbName, string BeginDate, string EndDate, string LoginID, string UserID)
+        {
+            string sql = "select s.EmployeeID,max(s.EmployeeName) EmployeeName,count(*) SignCount,"
+                + "sum(case when isnull(s.BetweenTime,'')='' then 0 else cast(s.BetweenTime as decimal(18,2)) end) BetweenTime,"
+                + "sum(case when isnull(s.LoadTime,'')='' then 0 else cast(s.LoadTime as decimal(18,2)) end) LoadTime,"
+                + "sum(case when isnull(s.Mileage,'')='' then 0 else cast(s.Mileage as decimal(18,2)) end) Mileage "
+                + "from Belrator_Signing s where substring(s.Time,1,10)>=@BeginDate and substring(s.Time,1,10)<=@EndDate";
+            if (!string.IsNullOrEmpty(UserID))
+            {
+                sql += " and s.EmployeeID=@UserID";
+            }
+            if (LoginID != "00000")
+            {
+                sql += " and (s.EmployeeID=@LoginID or s.EmployeeID in (select RightID from Belrator_UserRight where LoginID=@LoginID))";
+            }
+            sql += " group by s.EmployeeID order by s.EmployeeID";
+            return SQLDBManger.getDbHelper(DbName).Query(sql, Params("@BeginDate", BeginDate, "@EndDate", EndDate, "@UserID", UserID, "@LoginID", LoginID)).Tables[0];
+        }
+        #endregion
+
+        #region 图片上传（Belrator_UpLoadImage、Belrator_UpLoadImage_list、Belrator_ImageType）、公告、促销、推荐、账套
+        /// <summary>
+        /// 公告列表（Belrator_ManageNotice）；strWhere 为调用方给出的条件，可为空
+        /// </summary>
+        public virtual DataTable ManageNoticeGetList(string DbName, string strWhere)
+        {
+            return SQLDBManger.getDbHelper(DbName).Query("select * from Belrator_ManageNotice" + Where(strWhere) + " order by Time desc").Tables[0];
+        }
+
+        /// <summary>
+        /// 促销品列表（Belrator_ManagePromotion）
+        /// </summary>
+        public virtual DataTable ManagePromotionGetList(string DbName, string strWhere)
+        {
+            return SQLDBManger.getDbHelper(DbName).Query("select * from Belrator_ManagePromotion" + Where(strWhere)).Tables[0];
+        }
+
+        /// <summary>
+        /// 推荐品列表（Belrator_ManageRecommended）
+        /// </summary>
+        public virtual DataTable ManageRecommendedGetList(string DbName, string strWhere)
+        {
+            return SQLDBManger.getDbHelper(DbName).Query("select * from Belrator_ManageRecommended" + Where(strWhere)).Tables[0];
+        }
+
+        /// <summary>
+        /// 使用该数据库的账套号（RalmevelSystemData 的 Belrator_ZT，未删除），逗号分隔
+        /// </summary>
+        public virtual string ZtUnique(string DbName)
+        {
+            DataTable dt = SQLDBManger.getDbHelper("RalmevelSystemData").Query("select ZTCode from Belrator_ZT where state!='3' and SqlDatatBase=@SqlDatatBase order by ZTCode",
+                Params("@SqlDatatBase", DbName)).Tables[0];
+            List<string> codes = new List<string>();
+            foreach (DataRow row in dt.Rows)
+            {
+                codes.Add(row["ZTCode"].ToString().Trim());
+            }
+            return string.Join(",", codes.ToArray());
+        }
+
+        /// <summary>
+        /// 增加一张上传图片的明细，返回影响的行数
+        /// </summary>
+        public virtual int UploadImagelistAdd(string DbName, Model.UploadImage_list model)
+        {
+            return SQLDBManger.getDbHelper(DbName).ExecuteSql("insert into Belrator_UpLoadImage_list(BillId,ImgIn,Detailrowid,ImageTypeID,Times,Comment) values(@BillId,@ImgIn,@Detailrowid,@ImageTypeID,@Times,@Comment)",
+                Params("@BillId", model.BillID, "@ImgIn", model.ImgIn, "@Detailrowid", model.Detailrowid, "@ImageTypeID", model.ImageTypeid,
+                    "@Times", model.Times, "@Comment", model.Comment));
+        }
+
+        /// <summary>
+        /// 图片类型（Belrator_ImageType，按 TypelId）
+        /// </summary>
+        public virtual DataTable GetImageTypeById(string DbName, string id)
+        {
+            return SQLDBManger.getDbHelper(DbName).Query("select * from Belrator_ImageType where TypelId=@TypelId", Params("@TypelId", id)).Tables[0];
+        }
+
+        public virtual bool UploadImageExists(string DbName, string BillNumberID)
+        {
+            return Count(DbName, "select count(*) from Belrator_UpLoadImage where BillId=@BillId", Params("@BillId", BillNumberID)) > 0;
+        }
+
+        public virtual bool UploadImageDelete(string DbName, string BillNumberID)
+        {
+            return SQLDBManger.getDbHelper(DbName).ExecuteSql("delete from Belrator_UpLoadImage where BillId=@BillId", Params("@BillId", BillNumberID)) > 0;
+        }
+
+        public virtual bool UpLoadImagelistExists(string DbName, string BillNumberID)
+        {
+            return Count(DbName, "select count(*) from Belrator_UpLoadImage_list where BillId=@BillId", Params("@BillId", BillNumberID)) > 0;
+        }
+
+        public virtual bool UpLoadImagelistDelete(string DbName, string BillNumberID)
+        {
+            return SQLDBManger.getDbHelper(DbName).ExecuteSql("delete from Belrator_UpLoadImage_list where BillId=@BillId", Params("@BillId", BillNumberID)) > 0;
+        }
+
+        /// <summary>
+        /// 增加一张上传图片单（表头），返回影响的行数
+        /// </summary>
+        public virtual int UploadImageAdd(string DbName, Model.UploadImage model)
+        {
+            return SQLDBManger.getDbHelper(DbName).ExecuteSql("insert into Belrator_UpLoadImage(BillId,Btypeid,billdate,etypeid,DeviceID,GPS,COMMENT,address,deleted) "
+                + "values(@BillId,@Btypeid,@billdate,@etypeid,@DeviceID,@GPS,@COMMENT,@address,'0')",
+                Params("@BillId", model.BillID, "@Btypeid", model.BtypeID, "@billdate", model.BillDate, "@etypeid", model.ETypeID,
+                    "@DeviceID", model.DeviceID, "@GPS", model.GPS, "@COMMENT", model.Comment, "@address", model.Address));
+        }
+
+        /// <summary>
+        /// 商品的全部图片（Belrator_PtypeImage）；Image 列存的是图片字节，这里转成 Base64 文本交给手机
+        /// </summary>
+        public virtual DataTable GetPtypeImages(string DbName, string Ptypeid)
+        {
+            DataTable dt = SQLDBManger.getDbHelper(DbName).Query("select Nub,PtypeID_,NubCount,Image from Belrator_PtypeImage where PtypeID_=@PtypeID_ order by NubCount",
+                Params("@PtypeID_", Ptypeid)).Tables[0];
+            DataTable result = dt.Clone();
+            result.Columns["Image"].DataType = typeof(string);
+            foreach (DataRow row in dt.Rows)
+            {
+                result.Rows.Add(row["Nub"], row["PtypeID_"], row["NubCount"], row["Image"] is byte[] ? Convert.ToBase64String((byte[])row["Image"]) : row["Image"].ToString());
+            }
+            return result;
+        }
+        #endregion
+
+        #region 商品收藏（Belrator_PtypeCollection）
+        /// <summary>
+        /// 收藏的商品；strWhere 为调用方给出的条件
+        /// </summary>
+        public virtual DataTable GetPtypeCollection(string DbName, string strWhere)
+        {
+            return SQLDBManger.getDbHelper(DbName).Query("select Nub,LoginId,Ptypeid_,Createdate from Belrator_PtypeCollection" + Where(strWhere) + " order by Createdate").Tables[0];
+        }
+
+        public virtual bool AddBelrator_PtypeCollection(string DbName, Model.Belrator_PtypeCollectionEntity model)
+        {
+            return SQLDBManger.getDbHelper(DbName).ExecuteSql("insert into Belrator_PtypeCollection(Nub,LoginId,Ptypeid_,Createdate,xiwamaxtime) values(@Nub,@LoginId,@Ptypeid_,@Createdate,@xiwamaxtime)",
+                Params("@Nub", model.Nub, "@LoginId", model.LoginId, "@Ptypeid_", model.Ptypeid_, "@Createdate", model.Createdate,
+                    "@xiwamaxtime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))) > 0;
+        }
+
+        /// <summary>
+        /// 删除操作员的全部收藏（之后调用方逐条重加）
+        /// </summary>
+        public virtual bool DeleteBelrator_PtypeCollection(string DbName, string loginid)
+        {
+            return SQLDBManger.getDbHelper(DbName).ExecuteSql("delete from Belrator_PtypeCollection where LoginId=@LoginId", Params("@LoginId", loginid)) >= 0;
+        }
+        #endregion
+
+        #region 客户维护记录（Belrator_BTypeNote，State：0 拜访 1 完成 3 取消）
+        /// <summary>
+        /// 新增维护记录：登录人为负责人（UserID）和跟进人（UserID2）
+        /// </summary>
+        public virtual bool InsertData(string DbName, string LoginID, string BtypeId, string Content, string Comment)
+        {
+            return SQLDBManger.getDbHelper(DbName).ExecuteSql("insert into Belrator_BTypeNote(UserID,BTypeID,NoteDate,Content,State,Comment,UserID2,CompleteDate) "
+                + "values(@UserID,@BTypeID,@NoteDate,@Content,'0',@Comment,@UserID,'')",
+                Params("@UserID", LoginID, "@BTypeID", BtypeId, "@NoteDate", DateTime.Now.ToString("yyyy-MM-dd"), "@Content", Content, "@Comment", Comment)) > 0;
+        }
+
+        /// <summary>
+        /// 完成维护记录：登录人为完成人（UserID2）
+        /// </summary>
+        public virtual bool FinishData(string DbName, string LoginID, string NoteID, string Comment)
+        {
+            return SQLDBManger.getDbHelper(DbName).ExecuteSql("update Belrator_BTypeNote set State='1',UserID2=@UserID2,CompleteDate=@CompleteDate,Comment=@Comment where NoteID=@NoteID",
+                Params("@UserID2", LoginID, "@CompleteDate", DateTime.Now.ToString("yyyy-MM-dd"), "@Comment", Comment, "@NoteID", NoteID)) > 0;
+        }
+        #endregion
+
+        #region 经销商登录（Belrator_DealersUser）
+        public virtual bool GetDelarsLogin(string DbName, string UserID, string PassWord)
+        {
+            return Count(DbName, "select count(*) from Belrator_DealersUser where (LoginID=@UserID or LoginName=@UserID) and PassWord=@PassWord and IsStop='0' and Deleted='0'",
+                Params("@UserID", UserID, "@PassWord", PassWord)) > 0;
+        }
+
+        /// <summary>
+        /// 修改经销商密码："true"、"false"，原密码不对时为 "原密码不正确！"，无此账号时为 ""
+        /// </summary>
+        public virtual string UpdateDelarsPassword(string DbName, string userid, string oldpwd, string newpwd)
+        {
+            DataTable dt = SQLDBManger.getDbHelper(DbName).Query("select PassWord from Belrator_DealersUser where LoginID=@LoginID", Params("@LoginID", userid)).Tables[0];
+            if (dt.Rows.Count == 0)
+            {
+                return "";
+            }
+            if (dt.Rows[0]["PassWord"].ToString() != oldpwd)
+            {
+                return "原密码不正确！";
+            }
+            return SQLDBManger.getDbHelper(DbName).ExecuteSql("update Belrator_DealersUser set PassWord=@PassWord where LoginID=@LoginID",
+                Params("@PassWord", newpwd, "@LoginID", userid)) > 0 ? "true" : "false";
+        }
+
+        /// <summary>
+        /// 经销商手机注册：与手机注册同一套注册与许可检查（NEWBelrator_Data.Register）
+        /// </summary>
+        public virtual string Register(string DbName, string IfUpdate, string Phonenum, string PhoneType, string PhoneTel, string logihnid, string loginname, string UsePeople)
+        {
+            return new NEWBelrator_Data().Register(DbName, IfUpdate, Phonenum, PhoneType, PhoneTel, logihnid, loginname, UsePeople);
+        }
+        #endregion
+
+        #region 微信
+        /// <summary>
+        /// 单据类型（Belrator_BillName）；billtype、type、typename 为空时不作条件
+        /// </summary>
+        public virtual DataTable GetBillTypeList(string DBName, string loginid, string billtype, string type, string typename)
+        {
+            string sql = "select Say billhead,BillName billname,BillType billtype,BillTypeID billtypeid,TypeName typename from Belrator_BillName where 1=1";
+            if (!string.IsNullOrEmpty(billtype))
+            {
+                sql += " and BillType=@BillType";
+            }
+            if (!string.IsNullOrEmpty(type))
+            {
+                sql += " and Type=@Type";
+            }
+            if (!string.IsNullOrEmpty(typename))
+            {
+                sql += " and TypeName=@TypeName";
+            }
+            return SQLDBManger.getDbHelper(DBName).Query(sql + " order by BillTypeID", Params("@BillType", billtype, "@Type", type, "@TypeName", typename)).Tables[0];
+        }
+
+        /// <summary>
+        /// 微信号绑定的联系人（belrator_wxusertable），列名与网页端（getdatatable）相同
+        /// </summary>
+        public virtual DataTable GetUserList(string DBName, string wechatid)
+        {
+            return SQLDBManger.getDbHelper(DBName).Query("select wxuserid SysID,Wxno WeChatID,userid LoginID,Mobile,Person,Cstatus State,Cmarks Comment,Cfilldt from belrator_wxusertable where Wxno=@Wxno",
+                Params("@Wxno", wechatid)).Tables[0];
+        }
+
+        /// <summary>
+        /// 手机抄单汇总（Belrator_BillIndex）：每个操作员在期间内的收款单、销售退货单、销售单与销售订单（合为 saleorsaleorder）的数量与金额
+        /// </summary>
+        public virtual DataTable GetToDayReport(string DBName, string stradate, string enddate)
+        {
+            string sql = "select LoginId loginid,max(LoginName) loginname,billtype,sum(qty) qty,sum(total) total from ("
+                + "select LoginId,LoginName,case when BillType in ('Sale','SaleOrder') then 'saleorsaleorder' else BillType end billtype,"
+                + "case when isnull(sumQty,'')='' then 0 else cast(sumQty as decimal(18,4)) end qty,"
+                + "case when isnull(sumTotal,'')='' then 0 else cast(sumTotal as decimal(18,4)) end total "
+                + "from Belrator_BillIndex where BillType in ('Sale','SaleOrder','SaleBack','CollectionBill') "
+                + "and substring(BillDate,1,10)>=@BeginDate and substring(BillDate,1,10)<=@EndDate) t group by LoginId,billtype";
+            return SQLDBManger.getDbHelper(DBName).Query(sql, Params("@BeginDate", stradate, "@EndDate", enddate)).Tables[0];
+        }
+
+        /// <summary>
+        /// 在用的操作员（Belrator_User）；strWhere 为调用方给出的条件
+        /// </summary>
+        public virtual DataTable GetBelrator_User(string DBName, string strWhere)
+        {
+            return SQLDBManger.getDbHelper(DBName).Query("select * from Belrator_User where IsStop='0' and Deleted='0' and " + strWhere + " order by LoginID").Tables[0];
+        }
+
+        /// <summary>
+        /// 微信号（YZM）绑定的操作员的全部功能权限（Belrator_UserLimit）
+        /// </summary>
+        public virtual DataTable GetALLListWeChat(string DBName, string YZM)
+        {
+            string sql = "select l.Num,l.TypeID_,l.Sort,l.SortName,l.LimitType,l.LimitName,l.LimitValue,l.Comment from Belrator_UserLimit l "
+                + "inner join belrator_wxusertable w on w.userid=l.TypeID_ where w.Wxno=@Wxno order by l.Sort";
+            return SQLDBManger.getDbHelper(DBName).Query(sql, Params("@Wxno", YZM)).Tables[0];
+        }
+
+        /// <summary>
+        /// 微信号（YZM）绑定的操作员在一类功能（LimitType）下的权限（Belrator_UserLimit）
+        /// </summary>
+        public virtual DataTable GetListWeChat(string DBName, string UserLimitType, string YZM)
+        {
+            string sql = "select l.Num,l.TypeID_,l.Sort,l.SortName,l.LimitType,l.LimitName,l.LimitValue,l.Comment from Belrator_UserLimit l "
+                + "inner join belrator_wxusertable w on w.userid=l.TypeID_ where w.Wxno=@Wxno and l.LimitType=@LimitType order by l.Sort";
+            return SQLDBManger.getDbHelper(DBName).Query(sql, Params("@Wxno", YZM, "@LimitType", UserLimitType)).Tables[0];
+        }
+        #endregion
+
+        #region 拜访计划（Belrator_EmBaiCusPlan、Belrator_EmBaiCusPlan_list）
+        /// <summary>
+        /// 客户出现在哪些拜访计划中：计划日期与业务员
+        /// </summary>
+        public virtual DataTable GetBaiFangData(string DbName, string EditionName, string Btypeid)
+        {
+            string sql = "select distinct p.BillDate,p.ETypeid,p.ETypeName from Belrator_EmBaiCusPlan p inner join Belrator_EmBaiCusPlan_list l on l.BillId=p.BillId "
+                + "where l.Customerid=@Customerid and isnull(p.deleted,'0')!='1' and isnull(p.isstop,'0')!='1' order by p.BillDate desc";
+            return SQLDBManger.getDbHelper(DbName).Query(sql, Params("@Customerid", Btypeid)).Tables[0];
+        }
+
+        /// <summary>
+        /// 拜访率：每张与期间相交的计划中，已签退拜访的客户占计划客户的百分比（lv）
+        /// </summary>
+        public virtual DataTable GetBaiFangLv(string DbName, string eid, string bdate, string edate)
+        {
+            string sql = "select p.BillId,p.ETypeid etypeid,p.ETypeName Etypename,p.BillDate billdate,l.Customerid,"
+                + "case when exists(select 1 from Belrator_Signing s where s.EmployeeID=p.ETypeid and s.BtypeID=l.Customerid and isnull(s.EndTime,'')<>'' "
+                + "and substring(s.Time,1,10)>=p.BillDate and substring(s.Time,1,10)<=isnull(p.enddate,p.BillDate)) then l.Customerid end visited "
+                + "from Belrator_EmBaiCusPlan p inner join Belrator_EmBaiCusPlan_list l on l.BillId=p.BillId "
+                + "where isnull(p.deleted,'0')!='1' and isnull(p.isstop,'0')!='1' and p.BillDate<=@EndDate and isnull(p.enddate,p.BillDate)>=@BeginDate";
+            if (!string.IsNullOrEmpty(eid))
+            {
+                sql += " and p.ETypeid=@ETypeid";
+            }
+            sql = "select BillId,etypeid,Etypename,billdate,count(distinct Customerid) plannum,count(distinct visited) visitnum from (" + sql
+                + ") t group by BillId,etypeid,Etypename,billdate order by billdate";
+            DataTable dt = SQLDBManger.getDbHelper(DbName).Query(sql, Params("@BeginDate", bdate, "@EndDate", edate, "@ETypeid", eid)).Tables[0];
+            dt.Columns.Add("lv", typeof(string));
+            foreach (DataRow row in dt.Rows)
+            {
+                int plan = Convert.ToInt32(row["plannum"]);
+                row["lv"] = plan == 0 ? "0" : (Convert.ToInt32(row["visitnum"]) * 100.0 / plan).ToString("0.00", CultureInfo.InvariantCulture);
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// 拜访规划：保存一天的计划（同单号重交时先删旧的），成功 "SUC"，否则 "FAI"
+        /// </summary>
+        public virtual string VisitPlan(string DbName, string LoginID, string LoginName, string BillDate, string BillNumberID, string Name, string Comment, List<Model.JsonClass.VisitPlan> VisitPlan)
+        {
+            List<Model.JsonClass.AddBTypeVisitLisit> items = new List<Model.JsonClass.AddBTypeVisitLisit>();
+            foreach (Model.JsonClass.VisitPlan v in VisitPlan ?? new List<Model.JsonClass.VisitPlan>())
+            {
+                items.Add(new Model.JsonClass.AddBTypeVisitLisit { CustomerID = v.CustomerID, CustomerName = v.CustomerName, Sort = v.Sort, LodeID = v.LodeID, Comment = v.Comment });
+            }
+            return SaveVisitPlan(DbName, BillNumberID, LoginID, LoginName, Name, BillDate, BillDate, Comment, items);
+        }
+
+        /// <summary>
+        /// 写一张拜访计划（表头与客户明细）；同单号已有时先删除
+        /// </summary>
+        protected string SaveVisitPlan(string DbName, string BillId, string ETypeid, string ETypeName, string Name, string BillDate, string EndDate, string Comment, List<Model.JsonClass.AddBTypeVisitLisit> items)
+        {
+            string time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            using (SqlConnection conn = new SqlConnection(SQLDBManger.getDbHelper(DbName).connectionString))
+            {
+                conn.Open();
+                using (SqlTransaction tx = conn.BeginTransaction())
+                {
+                    try
+                    {
+                        Run(conn, tx, "delete from Belrator_EmBaiCusPlan_list where BillId=@BillId", Params("@BillId", BillId));
+                        Run(conn, tx, "delete from Belrator_EmBaiCusPlan where BillId=@BillId", Params("@BillId", BillId));
+                        Run(conn, tx, "insert into Belrator_EmBaiCusPlan(BillId,ETypeid,Name,ETypeName,BillDate,enddate,comment,deleted,isstop,xiwamaxtime) "
+                            + "values(@BillId,@ETypeid,@Name,@ETypeName,@BillDate,@enddate,@comment,'0','0',@xiwamaxtime)",
+                            Params("@BillId", BillId, "@ETypeid", ETypeid, "@Name", Name ?? "", "@ETypeName", ETypeName, "@BillDate", BillDate,
+                                "@enddate", EndDate, "@comment", Comment ?? "", "@xiwamaxtime", time));
+                        int sort = 0;
+                        foreach (Model.JsonClass.AddBTypeVisitLisit item in items)
+                        {
+                            sort++;
+                            Run(conn, tx, "insert into Belrator_EmBaiCusPlan_list(BillId,Customerid,CustomerName,Sort,Lodeid,comment,deleted,isstop,xiwamaxtime) "
+                                + "values(@BillId,@Customerid,@CustomerName,@Sort,@Lodeid,@comment,'0','0',@xiwamaxtime)",
+                                Params("@BillId", BillId, "@Customerid", item.CustomerID, "@CustomerName", item.CustomerName,
+                                    "@Sort", string.IsNullOrEmpty(item.Sort) ? sort.ToString() : item.Sort, "@Lodeid", item.LodeID ?? "",
+                                    "@comment", item.Comment ?? "", "@xiwamaxtime", time));
+                        }
+                        tx.Commit();
+                        return "SUC";
+                    }
+                    catch (SqlException)
+                    {
+                        tx.Rollback();
+                        return "FAI";
+                    }
+                }
+            }
+        }
+
+        private static void Run(SqlConnection conn, SqlTransaction tx, string sql, SqlParameter[] ps)
+        {
+            using (SqlCommand cmd = new SqlCommand(sql, conn, tx))
+            {
+                cmd.Parameters.AddRange(ps);
+                cmd.ExecuteNonQuery();
+            }
+        }
+        #endregion
+
+        #region 新增单位（抚州）、盘点状态
+        /// <summary>
+        /// 抚州版提交单位资料修改（Belrator_UpdateCustomer，待网页审核）："true" 或 "false"。
+        /// 该表没有价格类型和登录账户编码列，PriceTypeid、UserCode 不保存。
+        /// </summary>
+        public virtual string fzUploadData(string DbName, string EditionName, string BTypeID_, string LoginID, string Address, string Person,
+            string Mobile, string BTypeName, string Phone, string Comment, string PriceTypeid, string UserCode)
+        {
+            string date = DateTime.Now.ToString("yyyy-MM-dd");
+            SqlParameter[] ps = Params("@Btypeid", BTypeID_, "@loginid", LoginID, "@NewAddress", Address, "@UpdateReason", Comment, "@Person", Person,
+                "@Mobile", Mobile, "@BtypeName", BTypeName, "@Phone", Phone, "@date", date);
+            string sql = UpdateCustomerifexists(DbName, BTypeID_)
+                ? "update Belrator_UpdateCustomer set loginid=@loginid,NewAddress=@NewAddress,UpdateReason=@UpdateReason,Person=@Person,Mobile=@Mobile,"
+                    + "BtypeName=@BtypeName,Phone=@Phone,date=@date,Checkzt='0',Uploadzt='0' where Btypeid=@Btypeid"
+                : "insert into Belrator_UpdateCustomer(Btypeid,loginid,OldAddress,NewAddress,UpdateReason,Person,Mobile,Image1,Image2,Image3,Longitude,Latitude,"
+                    + "Distance,LineID,BtypeName,Phone,date,Checkzt,Uploadzt) values(@Btypeid,@loginid,'',@NewAddress,@UpdateReason,@Person,@Mobile,'','','','','','','',"
+                    + "@BtypeName,@Phone,@date,'0','0')";
+            return SQLDBManger.getDbHelper(DbName).ExecuteSql(sql, ps) > 0 ? "true" : "false";
+        }
+
+        /// <summary>
+        /// 仓库是否正在盘点：有该仓库未通过（Pass 不为 1）且单据日期不晚于 Time 的盘点单（StockCheckIndex）
+        /// </summary>
+        public virtual bool StockPDState(string DbName, string KTypeID_, string Time)
+        {
+            string sql = "select count(*) from StockCheckIndex where KTypeID=@KTypeID and isnull(Pass,0)=0";
+            if (!string.IsNullOrEmpty(Time))
+            {
+                sql += " and BillDate<=@Time";
+            }
+            return Count(DbName, sql, Params("@KTypeID", KTypeID_, "@Time", Time)) > 0;
+        }
+        #endregion
+
+        #region 私有
+        private static int Count(string DbName, string sql, params SqlParameter[] ps)
+        {
+            object n = GetValue(DbName, sql, ps);
+            return n == null ? 0 : Convert.ToInt32(n);
+        }
+
+        private static string Where(string strWhere)
+        {
+            return string.IsNullOrEmpty(strWhere) || strWhere.Trim() == "" ? "" : " where " + strWhere;
+        }
+
+        private static string SignDay(Model.Belrator_Signing model)
+        {
+            return model.Time != null && model.Time.Length >= 10 ? model.Time.Substring(0, 10) : DateTime.Now.ToString("yyyy-MM-dd");
+        }
+
+        private static int ToInt(string value)
+        {
+            int n;
+            return int.TryParse(value, out n) ? n : 0;
+        }
+
+        private static bool TryNumber(object value, out double n)
+        {
+            return double.TryParse(value == null ? "" : value.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out n);
+        }
+
+        /// <summary>
+        /// 两个时间文本之间的分钟数；任一无法解析时为 -1
+        /// </summary>
+        private static double Minutes(object from, string to)
+        {
+            DateTime t1, t2;
+            if (from == null || !DateTime.TryParse(from.ToString(), out t1) || !DateTime.TryParse(to, out t2))
+            {
+                return -1;
+            }
+            return (t2 - t1).TotalMinutes;
+        }
+
+        /// <summary>
+        /// 两点间的球面距离（公里）
+        /// </summary>
+        private static double Distance(double lat1, double lng1, double lat2, double lng2)
+        {
+            double r1 = lat1 * Math.PI / 180, r2 = lat2 * Math.PI / 180;
+            double a = Math.Sin((r2 - r1) / 2), b = Math.Sin((lng2 - lng1) * Math.PI / 180 / 2);
+            return 2 * 6371.004 * Math.Asin(Math.Sqrt(a * a + Math.Cos(r1) * Math.Cos(r2) * b * b));
         }
         #endregion
 

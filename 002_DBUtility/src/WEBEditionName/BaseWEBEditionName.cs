@@ -763,27 +763,12 @@ namespace DBUtility.WEBEditionName
         private const string SystemDBName = "RalmevelSystemData";
 
         /// <summary>
-        /// 执行带参数的查询，返回DataTable
-        /// </summary>
-        private static DataTable QueryWithParameters(string DBName, string sql, params SqlParameter[] parameters)
-        {
-            using (SqlConnection connection = new SqlConnection(SQLDBManger.getDbHelper(DBName).connectionString))
-            using (SqlCommand cmd = new SqlCommand(sql, connection))
-            {
-                cmd.Parameters.AddRange(parameters);
-                DataTable dt = new DataTable();
-                new SqlDataAdapter(cmd).Fill(dt);
-                return dt;
-            }
-        }
-
-        /// <summary>
         /// 网页登录：登录名或登录ID与密码相符、未停用、未删除的操作员（列 LoginID、SysType 等）
         /// </summary>
         public virtual DataTable Login(string username, string password, string DBname)
         {
             string sql = "select * from Belrator_User where (LoginID=@UserName or LoginName=@UserName) and PassWord=@PassWord and IsStop='0' and Deleted='0'";
-            return QueryWithParameters(DBname, sql, new SqlParameter("@UserName", username ?? ""), new SqlParameter("@PassWord", password ?? ""));
+            return SQLDBManger.getDbHelper(DBname).Query(sql, new SqlParameter("@UserName", username ?? ""), new SqlParameter("@PassWord", password ?? "")).Tables[0];
         }
 
         /// <summary>
@@ -800,7 +785,7 @@ namespace DBUtility.WEBEditionName
         public virtual DataTable GetLoginData(string imie, string virual, string DbName)
         {
             string sql = "select Guid,UpID,UserName,PhoneType,PhoneTel,Imie,UsePeople,LoginDate,Virtual,deleted from Belrator_RegisterUser where Imie=@Imie and " + VirtualCondition + " order by num";
-            return QueryWithParameters(DbName, sql, new SqlParameter("@Imie", imie ?? ""), new SqlParameter("@Virtual", virual ?? ""));
+            return SQLDBManger.getDbHelper(DbName).Query(sql, new SqlParameter("@Imie", imie ?? ""), new SqlParameter("@Virtual", virual ?? "")).Tables[0];
         }
 
         /// <summary>
@@ -939,7 +924,7 @@ namespace DBUtility.WEBEditionName
         public virtual DataTable NewGetlistVirtual(string DBName, string virtualname)
         {
             string sql = "select * from Belrator_ZT where state!='3' and " + VirtualCondition + " order by ZTCode";
-            return QueryWithParameters(SystemDBName, sql, new SqlParameter("@Virtual", virtualname ?? ""));
+            return SQLDBManger.getDbHelper(SystemDBName).Query(sql, new SqlParameter("@Virtual", virtualname ?? "")).Tables[0];
         }
 
         /// <summary>
@@ -948,8 +933,8 @@ namespace DBUtility.WEBEditionName
         public virtual DataTable NewGetlistVirtual(string EditionName, string virtualname, string DBName)
         {
             string sql = "select * from Belrator_ZT where state!='3' and EditionName=@EditionName and SqlDatatBase=@SqlDatatBase and " + VirtualCondition;
-            return QueryWithParameters(SystemDBName, sql, new SqlParameter("@EditionName", EditionName ?? ""),
-                new SqlParameter("@SqlDatatBase", DBName ?? ""), new SqlParameter("@Virtual", virtualname ?? ""));
+            return SQLDBManger.getDbHelper(SystemDBName).Query(sql, new SqlParameter("@EditionName", EditionName ?? ""),
+                new SqlParameter("@SqlDatatBase", DBName ?? ""), new SqlParameter("@Virtual", virtualname ?? "")).Tables[0];
         }
 
         #endregion
