@@ -1,9 +1,7 @@
-// Stand-ins for the three outside servers the site calls and that cannot run here
-// (see /work/shared/DESIGN.md, "Hosts that cannot run here", items 2 and 3):
+// Stand-ins for the three outside servers the site calls and that cannot run here:
 //   /reg/MD5Decrypt.asmx/<Method>     the registration (licence) server: always refuses (Registration.cs)
 //   /wechat/WebService.asmx/<Method>  the WeChat assistant server: keeps what it is sent (WeChat.cs)
 //   /geocoder/v2/                     the reverse geocoder of GetAddress: answers from a table (Geocoder.cs)
-// Usage: Hosts <port> <data folder>     (listens on 127.0.0.1 only)
 using System.Net;
 using System.Text;
 

@@ -1,11 +1,8 @@
-// Stand-in for Microsoft SQL Server, which cannot run here (shared DESIGN.md, "Hosts that cannot run here", 1).
+// Stand-in for Microsoft SQL Server, which cannot run here.
 // A small TDS server on 127.0.0.1 for System.Data.SqlClient (the app's, under Mono): PRELOGIN without encryption,
 // LOGIN7 accepted for any user, SQL batches, RPC (sp_executesql, stored procedures by name), transactions.
 // Each database is a SQLite file <data folder>/<name>.db (Microsoft.Data.Sqlite), created on first use.
 // T-SQL is run on SQLite after the rewrites listed at the top of Sql.cs; what cannot run is an ERROR token.
-// Start:  dotnet build stubs/SqlServer && dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll <port> <data folder>
-//   e.g.  dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll 14330 /tmp/sqldata
-// Connect: server=127.0.0.1,14330;uid=sa;pwd=sa;Pooling=false;database=<Db>
 using System;
 using System.Collections.Generic;
 using System.IO;

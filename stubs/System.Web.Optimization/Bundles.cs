@@ -1,6 +1,6 @@
 // Stand-in for Microsoft's System.Web.Optimization, which no registry here serves.
 // Only the members the site calls: BundleTable.Bundles, BundleCollection.Add and IgnoreList.Clear,
-// StyleBundle and ScriptBundle with Include. Bundles are kept as lists of paths; nothing is minified.
+// StyleBundle and ScriptBundle with Include. Nothing is bundled or minified.
 using System.Collections.Generic;
 
 namespace System.Web.Optimization
@@ -13,8 +13,7 @@ namespace System.Web.Optimization
 
     public class IgnoreList
     {
-        private readonly List<string> patterns = new List<string>();
-        public void Clear() { patterns.Clear(); }
+        public void Clear() { }
     }
 
     public class BundleCollection : List<Bundle>
@@ -25,10 +24,8 @@ namespace System.Web.Optimization
 
     public class Bundle
     {
-        public Bundle(string virtualPath) { Path = virtualPath; Files = new List<string>(); }
-        public string Path { get; private set; }
-        public List<string> Files { get; private set; }
-        public Bundle Include(params string[] virtualPaths) { Files.AddRange(virtualPaths); return this; }
+        public Bundle(string virtualPath) { }
+        public Bundle Include(params string[] virtualPaths) { return this; }
     }
 
     public class StyleBundle : Bundle { public StyleBundle(string virtualPath) : base(virtualPath) { } }

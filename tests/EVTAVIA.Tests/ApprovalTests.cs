@@ -1,6 +1,7 @@
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static EVTAVIA.Tests.ReportTests;
 
 namespace EVTAVIA.Tests
 {
@@ -13,11 +14,9 @@ namespace EVTAVIA.Tests
 
         const string Who = "\"DbName\":\"J08Data\",\"EditionName\":\"LanriRix\",\"STypeID_\":\"00000\",\"ETypeID_\":\"00001\"";
 
-        static string Call(string method, string fields) { return Site.Phone(method, "BelratorValue", "{" + Who + "," + fields + "}"); }
-
         static string[] Bills(string method, string ifAudit)
         {
-            var list = JArray.Parse(Call(method, "\"IfAudit\":\"" + ifAudit + "\",\"BeginDate\":\"2026-12-01\",\"EndDate\":\"2026-12-31\",\"BillCode\":\"\",\"BillTypeID\":\"\",\"Comment\":\"\""));
+            var list = JArray.Parse(Call(method, "\"IfAudit\":\"" + ifAudit + "\",\"BeginDate\":\"2026-12-01\",\"EndDate\":\"2026-12-31\",\"BillCode\":\"\",\"BillTypeID\":\"\",\"Comment\":\"\"", Who));
             return list.Select(b => (string)b["BillNumberID"] + ":" + (string)b["AudType"]).ToArray();
         }
 
@@ -28,13 +27,13 @@ namespace EVTAVIA.Tests
         {
             Assert.Equal(new[] { "801:待审核", "802:待审核", "803:审核完成" }, Bills("GetApproved", "1"));
 
-            Assert.Equal("SUC", Call("GetReview", "\"NBillID\":\"801\",\"AudStat\":\"1\",\"AudExplain\":\"\",\"BillIndexType\":\"11\",\"strReturnBillCode\":\"XS-2026-0801\""));
+            Assert.Equal("SUC", Call("GetReview", "\"NBillID\":\"801\",\"AudStat\":\"1\",\"AudExplain\":\"\",\"BillIndexType\":\"11\",\"strReturnBillCode\":\"XS-2026-0801\"", Who));
             Assert.Equal(new[] { "801:审核完成", "803:审核完成" }, Bills("GetNoApproved", "3"));
-            Assert.Equal("张三", (string)JArray.Parse(Call("GetSplit", Bill("801", "11")))[0]["FullName"]);
-            Assert.Equal("张三", (string)JArray.Parse(Call("GetAndits", Bill("801", "11")))[0]["Auditing"]);
+            Assert.Equal("张三", (string)JArray.Parse(Call("GetSplit", Bill("801", "11"), Who))[0]["FullName"]);
+            Assert.Equal("张三", (string)JArray.Parse(Call("GetAndits", Bill("801", "11"), Who))[0]["Auditing"]);
 
-            Assert.Equal("SUC", Call("GetAudit", Bill("801", "11")));
-            Assert.Equal("[]", Call("GetSplit", Bill("801", "11")));
+            Assert.Equal("SUC", Call("GetAudit", Bill("801", "11"), Who));
+            Assert.Equal("[]", Call("GetSplit", Bill("801", "11"), Who));
             Assert.Equal("1", Site.Db("J08Data", "SELECT AudType FROM AuditingBill WHERE Vchcode = 801").Rows[0][0].ToString());
         }
 
@@ -42,8 +41,8 @@ namespace EVTAVIA.Tests
         public void OrdersAreNotApprovedFromThePhone()
         {
             // LanriRix sends only bills (not orders, types 7/8) to the ERP's approval; the phone still gets "SUC"
-            Assert.Equal("SUC", Call("GetReview", "\"NBillID\":\"802\",\"AudStat\":\"1\",\"AudExplain\":\"\",\"BillIndexType\":\"8\",\"strReturnBillCode\":\"\""));
-            Assert.Equal("SUC", Call("GetAudit", Bill("803", "8")));
+            Assert.Equal("SUC", Call("GetReview", "\"NBillID\":\"802\",\"AudStat\":\"1\",\"AudExplain\":\"\",\"BillIndexType\":\"8\",\"strReturnBillCode\":\"\"", Who));
+            Assert.Equal("SUC", Call("GetAudit", Bill("803", "8"), Who));
             Assert.Equal(new[] { "803:审核完成" }, Bills("GetNoApproved", "3"));
         }
 

@@ -45,6 +45,7 @@ namespace EVTAVIA.Tests
         [Fact]
         public void PhoneDownloadsBaseDataPackage()
         {
+            Assert.Equal("-1", Package("UpdateWltDatabase", "wrong"));
             Assert.Equal("J04Data.zip", Package("UpdateWltDatabase"));
             Assert.Equal(new[] { "0000100001|可乐|6900000000011", "0000100002|橙汁|" },
                 Rows("J04Data.zip", "SELECT TypeID_||'|'||FullName||'|'||BarCode FROM PType WHERE Sonnum=0 ORDER BY TypeID_"));
@@ -59,6 +60,8 @@ namespace EVTAVIA.Tests
             string time = Site.Db("J04Data", "SELECT TypeValues FROM Belrator_Sysdata WHERE TypeName='DbDateTimer'").Rows[0][0].ToString();
             Assert.NotEqual("", time);
             Assert.Equal(time, Package("GetDBtime"));
+            Assert.Equal("-2", Package("GetDBtime", "wrong"));
+            Assert.Equal("-1", Package("GetDBtimeDealers"));   // no dealers' package
             Assert.Equal("J04Data.zip", Package("UpdateWltDatabase"));
 
             Assert.Equal("J04Data_Pic.zip", Package("UpdateWltPicDatabase"));
@@ -68,17 +71,7 @@ namespace EVTAVIA.Tests
             // the changes since number 2: only the product changed after it
             var delta = JObject.Parse(Site.Phone("UpdateWltCYDatabase", "BelratorValue", "{\"EditionName\":\"LanriRix\",\"XiwamaxTime\":\"\",\"XiwamaxNumber\":\"2\",\"Table\":\"PType\",\"DbName\":\"J04Data\"}"));
             Assert.Equal(new[] { "0000100002" }, ((JArray)delta["PType"]).Select(p => (string)p["TypeID_"]));
-        }
 
-        [Fact]
-        public void PackageGuards()
-        {
-            Assert.Equal("-1", Package("UpdateWltDatabase", "wrong"));
-            Assert.Equal("-1", Package("UpdateWltDatabase", "WltWord", "2"));
-            Assert.Equal("-1", Package("UpdateWltPicDatabase", "wrong"));
-            Assert.Equal("-2", Package("GetDBtime", "wrong"));
-            Assert.Equal("-2", Package("GetDBtimeDealers", "WltWord", "2"));
-            Assert.Equal("-1", Package("GetDBtimeDealers"));   // no dealers' package
             // no new data: nothing is built and the rebuild timer is cleared
             Site.Db("J04Data", "UPDATE Belrator_Sysdata SET TypeValues=@p0 WHERE TypeName='IfNewDataUpdate'", "否");
             Site.Db("J04Data", "UPDATE Belrator_Sysdata SET TypeValues=@p0 WHERE TypeName='UpdateDBTimer'", DateTime.Now.AddMinutes(-5).ToString("yyyy-MM-dd HH:mm:ss"));

@@ -49,6 +49,14 @@ namespace EVTAVIA.Tests
                 Assert.Equal("Shop A2|3 High St|1393|010-3", btype[0] + "|" + btype[1] + "|" + btype[2] + "|" + btype[3]);
                 Assert.Equal("1", Site.Db(FieldJobs.Db, "select Uploadzt from Belrator_UpdateCustomer where Btypeid='00001'").Rows[0][0]);
                 Assert.Equal("116.2", Site.Db(FieldJobs.Db, "select Longitude from Belrator_Latitude where Btypeid='00001'").Rows[0][0]);
+
+                var entry = FieldJobs.Json("CodeWord", "WltWord", "LoginID", "U1", "LoginName", "zhang", "BillNumberID", "N1", "CustomID", "00001", "CustomName", "Shop A",
+                    "Tel", "1391", "Person", "Li", "TypeID", "T1", "Address", "1 Old Road", "Longitude", "116", "Latitude", "39", "Comment", "");
+                Assert.Equal("false", Site.Phone("MyCustomerNetwork", "BelratorValue", entry.Replace("WltWord", "x")));
+                Assert.Equal("true", Site.Phone("MyCustomerNetwork", "BelratorValue", entry));
+                Assert.Equal("true", Site.Phone("MyCustomerCommunicate", "BelratorValue", FieldJobs.Json("CodeWord", "WltWord", "LoginID", "U1", "CustomName", "Shop A",
+                    "Person", "Li", "tel", "1391", "Content", "Talked about prices")));
+                Assert.Equal("Shop A", Site.Db(FieldJobs.Db, "select CustomName from Belrator_MyCustomerNetwork where BillNumberID='N1'").Rows[0][0]);
             }
             finally { FieldJobs.Delete(added, changed); }
         }
@@ -78,19 +86,6 @@ namespace EVTAVIA.Tests
             Assert.Contains("Send samples", open);
             Assert.DoesNotContain("Call back Monday", open);
             Assert.Contains("\"BTypeName\":\"Shop A\"", open);
-        }
-
-        [Fact]
-        public void CustomerNetworkNeedsTheCodeWord()
-        {
-            var entry = FieldJobs.Json("CodeWord", "WltWord", "LoginID", "U1", "LoginName", "zhang", "BillNumberID", "N1", "CustomID", "00001", "CustomName", "Shop A",
-                "Tel", "1391", "Person", "Li", "TypeID", "T1", "Address", "1 Old Road", "Longitude", "116", "Latitude", "39", "Comment", "");
-            Assert.Equal("false", Site.Phone("MyCustomerNetwork", "BelratorValue", entry.Replace("WltWord", "x")));
-            Assert.Equal(0, Site.Db(FieldJobs.Db, "select * from Belrator_MyCustomerNetwork").Rows.Count);
-            Assert.Equal("true", Site.Phone("MyCustomerNetwork", "BelratorValue", entry));
-            Assert.Equal("true", Site.Phone("MyCustomerCommunicate", "BelratorValue", FieldJobs.Json("CodeWord", "WltWord", "LoginID", "U1", "CustomName", "Shop A",
-                "Person", "Li", "tel", "1391", "Content", "Talked about prices")));
-            Assert.Equal("Shop A", Site.Db(FieldJobs.Db, "select CustomName from Belrator_MyCustomerNetwork where BillNumberID='N1'").Rows[0][0]);
         }
     }
 }

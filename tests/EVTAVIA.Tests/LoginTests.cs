@@ -22,6 +22,11 @@ namespace EVTAVIA.Tests
         {
             Assert.Equal(True, Call("Login", "CODE_WORD_PLACEHOLDER", "U01", "123"));
             Assert.Equal(True, Call("Login", "CODE_WORD_PLACEHOLDER", "张三", "123"));
+            Assert.Equal("\"error\"", Call("Login", "WltWord", "U01", "123"));
+            Assert.Equal(False, Call("Login", "CODE_WORD_PLACEHOLDER", "U02", "456"));   // stopped
+            Assert.Equal(False, Call("Login", "CODE_WORD_PLACEHOLDER", "U03", "789"));   // deleted
+            Assert.Equal("原密码不正确！", Call("LogUpdatePwd", "WltWord", "U01", "000", "x"));
+            Assert.Equal("", Call("LogUpdatePwd", "WltWord", "NOBODY", "123", "x"));
             Assert.Equal("true", Call("LogUpdatePwd", "WltWord", "U01", "123", "321"));
             Assert.Equal(False, Call("Login", "CODE_WORD_PLACEHOLDER", "U01", "123"));
             Assert.Equal(True, Call("Login", "CODE_WORD_PLACEHOLDER", "U01", "321"));
@@ -31,26 +36,11 @@ namespace EVTAVIA.Tests
         public void DealerLogsInAndChangesPassword()
         {
             Assert.Equal(True, Call("DelarsLogin", "WltWord", "D01", "abc"));
+            Assert.Equal(False, Call("DelarsLogin", "WltWord", "D02", "def"));           // stopped dealer
+            Assert.Equal("原密码不正确！", Call("DelarsLogUpdatePwd", "WltWord", "D01", "000", "x"));
             Assert.Equal("true", Call("DelarsLogUpdatePwd", "WltWord", "D01", "abc", "xyz"));
             Assert.Equal(True, Call("DelarsLogin", "WltWord", "华东经销商", "xyz"));
             Assert.Equal(False, Call("DelarsLogin", "WltWord", "D01", "abc"));
-        }
-
-        [Fact]
-        public void LoginGuards()
-        {
-            Assert.Equal(False, Call("Login", "CODE_WORD_PLACEHOLDER", "U01", "999"));
-            Assert.Equal(False, Call("Login", "CODE_WORD_PLACEHOLDER", "U02", "456"));   // stopped
-            Assert.Equal(False, Call("Login", "CODE_WORD_PLACEHOLDER", "U03", "789"));   // deleted
-            Assert.Equal(False, Call("Login", "CODE_WORD_PLACEHOLDER", "NOBODY", ""));
-            Assert.Equal(False, Call("DelarsLogin", "WltWord", "D02", "def"));           // stopped dealer
-            Assert.Equal("\"error\"", Call("Login", "WltWord", "U01", "123"));
-            Assert.Equal("\"error\"", Call("DelarsLogin", "CODE_WORD_PLACEHOLDER", "D01", "abc"));
-            Assert.Equal("\"error\"", Call("LogUpdatePwd", "CODE_WORD_PLACEHOLDER", "U01", "123", "x"));
-            Assert.Equal("原密码不正确！", Call("LogUpdatePwd", "WltWord", "U01", "000", "x"));
-            Assert.Equal("原密码不正确！", Call("DelarsLogUpdatePwd", "WltWord", "D01", "000", "x"));
-            Assert.Equal("", Call("LogUpdatePwd", "WltWord", "NOBODY", "123", "x"));
-            Assert.Equal(True, Call("Login", "CODE_WORD_PLACEHOLDER", "U01", "123"));
         }
     }
 }

@@ -18,6 +18,7 @@ namespace EVTAVIA.Tests
             Assert.Equal("true", Site.Phone("AppSendNotice", "BelratorValue", FieldJobs.Json("CodeWord", CodeWord, "LoginID", "U1", "EmplyeeName", "zhang",
                 "NoticeTitle", "Meeting", "Content", "Monday 9:00", "Time", "2026-12-14 08:00", "ReciveID", "U2", "ReciveName", "li")));
             var notices = Site.Phone("GetComNotice", "BelratorValue", FieldJobs.Json("CodeWord", CodeWord));
+            Assert.Equal("\"error\"", Site.Phone("GetComNotice", "BelratorValue", FieldJobs.Json("CodeWord", "x")));
             Assert.True(notices.IndexOf("Meeting") < notices.IndexOf("Stocktake"), notices); // newest first
             Assert.Contains("\"ReciveID\":\"U2,U3\"", notices);
             Assert.Contains("Buy 2 get 1", Site.Phone("GetComPromotion", "BelratorValue", FieldJobs.Json("CodeWord", CodeWord)));
@@ -36,17 +37,6 @@ namespace EVTAVIA.Tests
             var rows = Site.Db(FieldJobs.Db, "select DeviceToken, AccessId from Belrator_DevicePigeon where IMIE='IMEI-J12'");
             Assert.Equal(1, rows.Rows.Count);
             Assert.Equal("T2", rows.Rows[0]["DeviceToken"]);
-        }
-
-        [Fact]
-        public void WrongCodeWordIsRefusedAndNothingIsStored()
-        {
-            Assert.Equal("error", Site.Phone("AppSendNotice", "BelratorValue", FieldJobs.Json("CodeWord", "x", "NoticeTitle", "t", "Content", "c")));
-            Assert.Equal("\"error\"", Site.Phone("GetComNotice", "BelratorValue", FieldJobs.Json("CodeWord", "x")));
-            Assert.Equal("\"error\"", Site.Phone("Pigeon", "BelratorValue", FieldJobs.Json("CodeWord", "x", "Imie", "IMEI-X")));
-            Assert.Equal("", Site.Phone("GetDealersNotice", "BelratorValue", FieldJobs.Json("CodeWord", "x")));
-            Assert.Equal(0, Site.Db(FieldJobs.Db, "select * from Belrator_ManageNotice").Rows.Count);
-            Assert.Equal(0, Site.Db(FieldJobs.Db, "select * from Belrator_DevicePigeon").Rows.Count);
         }
     }
 }

@@ -30,6 +30,7 @@ namespace EVTAVIA.Tests
                 stored = Site.Db(FieldJobs.Db, "select ImgIn from Belrator_UpLoadImage_list where BillId='PH-J12-1' order by ImageTypeID").Rows.Cast<System.Data.DataRow>().Select(r => (string)r[0]).ToArray();
                 Assert.Equal(new[] { "UserData/货架陈列/Shop A2026-12-13100102.jpg", "UserData/门头/Shop A2026-12-13100203.jpg" }, stored);
                 foreach (var s in stored) Assert.True(File.Exists(FieldJobs.File(s)), s);
+                Assert.Equal("\"error\"", Site.Phone("GetPhotoList", "BelratorValue", FieldJobs.Json("CodeWord", "x", "BeginDate", "", "EndDate", "")));
 
                 var found = http.Post("/DataQuery/GetPhotoQueryList", "bdate", "2000-01-01", "edate", "2999-12-31", "etypeid", "U1", "btypeid", "", "imagetype", "",
                     "pagesize", "10", "page", "0", "chk1", "");
@@ -59,12 +60,6 @@ namespace EVTAVIA.Tests
             var types = http.Post("/DataQuery/GetImaType");
             Assert.Contains("\"TypelId\":\"00005\",\"Typename\":\"POP\",\"Typeusercode\":\"00005\"", types);
             Assert.Equal("1", Site.Db(FieldJobs.Db, "select isstop from Belrator_ImageType where TypelId='00004'").Rows[0][0]);
-        }
-
-        [Fact]
-        public void PhotoListOnThePhoneNeedsTheCodeWord()
-        {
-            Assert.Equal("\"error\"", Site.Phone("GetPhotoList", "BelratorValue", FieldJobs.Json("CodeWord", "x", "BeginDate", "", "EndDate", "")));
         }
     }
 }

@@ -16,7 +16,7 @@ namespace EVTAVIA.Tests
             + "\"KTypeID_\":\"\",\"ETypeID_\":\"\",\"ETypeID2_\":\"\",\"DTypeID_\":\"\",\"ATypeID_\":\"\",\"BillCode\":\"\",\"BillType\":\"\",\"Comment\":\"\","
             + "\"JHBeginDate\":\"\",\"JHEndDate\":\"\",\"ZT\":\"\",\"DJTQ\":\"\",\"SortID\":\"\",\"NotZreo\":\"0\",\"BeginDate\":\"2026-05-01\",\"EndDate\":\"2026-05-31\"";
 
-        static string Call(string method, string fields) { return Site.Phone(method, "BelratorValue", "{" + Who + "," + fields + "}"); }
+        internal static string Call(string method, string fields, string who = Who) { return Site.Phone(method, "BelratorValue", "{" + who + "," + fields + "}"); }
 
         static JArray Rows(string method, string fields) { return JArray.Parse(Call(method, fields)); }
 
@@ -80,6 +80,7 @@ namespace EVTAVIA.Tests
             Assert.Equal(Enumerable.Range(1, 25).Select(i => i.ToString("00000")), Col(page1, "PTypeID_").Concat(Col(page2, "PTypeID_")));
             Assert.Equal("15", (string)Row(page1, "PTypeID_", "00001")["Qty"]);   // both warehouses
             Assert.Equal("[]", Call("GetStockReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"3\""));
+            Assert.Equal("", Call("GetStockReport", "\"CodeWord\":\"x\",\"CountNub\":\"1\""));
 
             // the ERP's procedure gives one good's stock per warehouse
             var area = Rows("GetXNStockAreaReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\",\"PTypeID_\":\"00001\"");
@@ -102,6 +103,7 @@ namespace EVTAVIA.Tests
             Assert.Equal("50", (string)Row(goods, "PTypeID_", "00001")["Qty"]);
             Assert.Equal("150", (string)Row(goods, "PTypeID_", "00001")["Total"]);
             Assert.Equal("0", (string)Row(goods, "PTypeID_", "00003")["Qty"]);   // sold in 2025, outside the dates
+            Assert.Equal("", Call("GetPTypeSaleReport", "\"CodeWord\":\"x\",\"CountNub\":\"1\""));
 
             var buy = Rows("GetProcurementGoodsStat", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\"");
             Assert.Equal("100", (string)Row(buy, "PTypeID_", "00001")["Qty"]);
@@ -134,6 +136,7 @@ namespace EVTAVIA.Tests
             Assert.Equal("60", (string)day["SaleQty"]);
             Assert.Equal("180", (string)day["SaleTotal"]);
             Assert.Equal("200", (string)day["BuyTotal"]);
+            Assert.Equal("\"error\"", Call("TodayDataa", "\"CodeWord\":\"x\""));
 
             var sale = Rows("GetSaleTotalReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\"").Single();
             Assert.Equal("2", (string)sale["SaleCount"]);
@@ -149,19 +152,11 @@ namespace EVTAVIA.Tests
 
             var batch = Rows("GetGoodsNumber", "\"CodeWord\":\"YOUR_CODE_WORD\",\"PTypeID_\":\"00001\",\"KTypeID_\":\"00002\"").Single();
             Assert.Equal("PH2026A", (string)batch["GoodsNumber"]);
+            Assert.Equal("error", Call("GetGoodsNumber", "\"CodeWord\":\"x\""));
             Assert.Equal("5", (string)batch["Qty"]);
 
             var price = Rows("GetPriceTrackOnLine", "\"CodeWord\":\"YOUR_CODE_WORD\",\"PTypeID_\":\"00001\",\"CountNub\":\"1\"").Single();
             Assert.Equal("2:3", (string)price["BuyPrice"] + ":" + (string)price["SalePrice"]);
-        }
-
-        [Fact]
-        public void AWrongCodeWordGetsNoReport()
-        {
-            Assert.Equal("", Call("GetPTypeSaleReport", "\"CodeWord\":\"x\",\"CountNub\":\"1\""));
-            Assert.Equal("", Call("GetStockReport", "\"CodeWord\":\"x\",\"CountNub\":\"1\""));
-            Assert.Equal("\"error\"", Call("TodayDataa", "\"CodeWord\":\"x\""));
-            Assert.Equal("error", Call("GetGoodsNumber", "\"CodeWord\":\"x\""));
         }
     }
 }

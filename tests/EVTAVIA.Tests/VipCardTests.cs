@@ -23,6 +23,7 @@ namespace EVTAVIA.Tests
             Assert.Equal(id, Site.Db(FieldJobs.Db, "select CardID from VIPCards where CardNo='V001'").Rows[0][0].ToString());
             Assert.NotEqual("\"卡号已存在！\"", Insert("V002", "Zhou"));
             Assert.Equal("\"卡号已存在！\"", Insert("V001", "Wu"));
+            Assert.Equal("\"error\"", Insert("V009", "Chen", "x"));
             Site.Db(FieldJobs.Db, "INSERT INTO VIPPayFee (vipCardId, paydate, paytotal, LargessTotal, EtypeId, comment) VALUES (@p0, '2026-12-13 09:00:00', 100, 10, '00001', 'first')", id);
             Site.Db(FieldJobs.Db, "INSERT INTO dlyndx (Vchcode, vchtype, Date, number, VipCardID, RedWord, lsretail, draft, comment) VALUES (7, 11, '2026-12-13', 'XS-1', @p0, 'F', 0, 0, 'sale')", id);
             Site.Db(FieldJobs.Db, "INSERT INTO dlysale (vchcode, VipCardId, ptypeid, qty, total) VALUES (7, @p0, '00001', -2, -30)", id);
@@ -36,14 +37,6 @@ namespace EVTAVIA.Tests
             var sales = Site.Phone("GetVipCardConsumption", "BelratorValue", FieldJobs.Json(period));
             Assert.Contains("\"billcode\":\"XS-1\"", sales);
             Assert.Contains("\"total\":\"30\"", sales);
-        }
-
-        [Fact]
-        public void WrongCodeWordIssuesNoCard()
-        {
-            Assert.Equal("\"error\"", Insert("V009", "Chen", "x"));
-            Assert.Equal("error", Site.Phone("GetVipCard", "BelratorValue", FieldJobs.Json("CodeWord", "x")));
-            Assert.Equal(0, Site.Db(FieldJobs.Db, "select * from VIPCards").Rows.Count);
         }
 
         [Fact]

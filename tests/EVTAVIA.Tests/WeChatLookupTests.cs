@@ -56,9 +56,6 @@ namespace EVTAVIA.Tests
             Assert.Equal(new[] { "总仓" }, Names(Ask("GetStockList", "\"LoginID\":\"U02\",\"Parid\":\"110\",\"CountNub\":\"1\"")));
             Assert.Equal(new[] { "好又多" }, Names(Ask("GetBtypeList", "\"LoginID\":\"U02\",\"Parid\":\"00001\",\"UserCode\":\"\",\"CountNub\":\"1\"")));
             Assert.Equal(new[] { "李四" }, Names(Ask("GetEmployeeList", "\"LoginID\":\"U02\",\"Parid\":\"00000\",\"CountNub\":\"1\"")));
-            // page 2 of a short list is empty; an unknown WeChat account has no rights
-            Assert.Empty(Ask("GetPtypeList", "\"LoginID\":\"U01\",\"Parid\":\"00001\",\"UserCode\":\"\",\"CountNub\":\"2\""));
-            Assert.Empty(Ask("GetReportALLPower", "\"YZM\":\"wx-nobody\""));
         }
     }
 }

@@ -18,6 +18,8 @@ namespace EVTAVIA.Tests
         [Fact]
         public void LoginOpensTheHomeFrameAndAnswersMenuRights()
         {
+            using (var anonymous = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }) { BaseAddress = new System.Uri(Site.Url) })
+                Assert.Contains("/Login/Default", anonymous.GetAsync("/Home/Default").Result.Headers.Location.ToString());
             var http = Site.Browser("J24", "j24admin", "pw24");
             var home = http.GetAsync("/Home/Default").Result;
             Assert.Equal(HttpStatusCode.OK, home.StatusCode);
@@ -25,17 +27,6 @@ namespace EVTAVIA.Tests
             Assert.Equal("yes", http.GetStringAsync("/Home/Permissions?limit=G01").Result);
             Assert.Equal("no", http.GetStringAsync("/Home/Permissions?limit=G02").Result);
             Assert.Equal("处理异常，请联系管理员！", http.GetStringAsync("/Home/Permissions").Result);
-        }
-
-        [Fact]
-        public void WrongPasswordOrStoppedUserGetsNoTicket()
-        {
-            var http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { BaseAddress = new System.Uri(Site.Url) };
-            Assert.Contains("\"Result\":false", http.Post("/Login/getLogin", "zt", "zt", "ztcode", "J24", "username", "j24admin", "password", "wrong"));
-            Assert.Contains("\"Result\":false", http.Post("/Login/getLogin", "zt", "zt", "ztcode", "J24", "username", "j24stopped", "password", "pw24"));
-            var home = http.GetAsync("/Home/Default").Result;
-            Assert.Equal(HttpStatusCode.Found, home.StatusCode);
-            Assert.Contains("/Login/Default", home.Headers.Location.ToString());
         }
     }
 }

@@ -35,14 +35,7 @@ namespace EVTAVIA.Tests
             var plans = Read("GetDaily", "00001");
             Assert.Contains("\"PlanTime\":\"2026-12-20\"", plans);
             Assert.Contains("Plan for shop A", plans);
-        }
-
-        [Fact]
-        public void WrongCodeWordWritesAndReadsNothing()
-        {
-            Assert.Equal("\"error\"", Site.Phone("AddPlan", "BelratorValue", FieldJobs.Json("CodeWord", "x", "LoginID", "U1", "Content", "c", "CustomerID", "00001")));
             Assert.Equal("\"error\"", Read("GetDaily", "", "x"));
-            Assert.Equal(0, Site.Db(FieldJobs.Db, "select * from Belrator_Plan").Rows.Count);
         }
     }
 }

@@ -814,14 +814,8 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         private static object GetValue(string DbName, string sql, params SqlParameter[] ps)
         {
-            using (SqlConnection conn = new SqlConnection(SQLDBManger.getDbHelper(DbName).connectionString))
-            using (SqlCommand cmd = new SqlCommand(sql, conn))
-            {
-                cmd.Parameters.AddRange(ps);
-                conn.Open();
-                object value = cmd.ExecuteScalar();
-                return value == DBNull.Value ? null : value;
-            }
+            DataTable dt = SQLDBManger.getDbHelper(DbName).Query(sql, ps).Tables[0];
+            return dt.Rows.Count == 0 || dt.Rows[0][0] == DBNull.Value ? null : dt.Rows[0][0];
         }
         #endregion
 
@@ -1342,48 +1336,21 @@ namespace DBUtility.PhoneInterface
         protected string SaveVisitPlan(string DbName, string BillId, string ETypeid, string ETypeName, string Name, string BillDate, string EndDate, string Comment, List<Model.JsonClass.AddBTypeVisitLisit> items)
         {
             string time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            using (SqlConnection conn = new SqlConnection(SQLDBManger.getDbHelper(DbName).connectionString))
+            string sql = "set xact_abort on;begin tran;delete from Belrator_EmBaiCusPlan_list where BillId=@BillId;delete from Belrator_EmBaiCusPlan where BillId=@BillId;"
+                + "insert into Belrator_EmBaiCusPlan(BillId,ETypeid,Name,ETypeName,BillDate,enddate,comment,deleted,isstop,xiwamaxtime) "
+                + "values(@BillId,@ETypeid,@Name,@ETypeName,@BillDate,@enddate,@comment,'0','0',@xiwamaxtime);";
+            List<SqlParameter> ps = new List<SqlParameter>(Params("@BillId", BillId, "@ETypeid", ETypeid, "@Name", Name ?? "", "@ETypeName", ETypeName,
+                "@BillDate", BillDate, "@enddate", EndDate, "@comment", Comment ?? "", "@xiwamaxtime", time));
+            int sort = 0;
+            foreach (Model.JsonClass.AddBTypeVisitLisit item in items)
             {
-                conn.Open();
-                using (SqlTransaction tx = conn.BeginTransaction())
-                {
-                    try
-                    {
-                        Run(conn, tx, "delete from Belrator_EmBaiCusPlan_list where BillId=@BillId", Params("@BillId", BillId));
-                        Run(conn, tx, "delete from Belrator_EmBaiCusPlan where BillId=@BillId", Params("@BillId", BillId));
-                        Run(conn, tx, "insert into Belrator_EmBaiCusPlan(BillId,ETypeid,Name,ETypeName,BillDate,enddate,comment,deleted,isstop,xiwamaxtime) "
-                            + "values(@BillId,@ETypeid,@Name,@ETypeName,@BillDate,@enddate,@comment,'0','0',@xiwamaxtime)",
-                            Params("@BillId", BillId, "@ETypeid", ETypeid, "@Name", Name ?? "", "@ETypeName", ETypeName, "@BillDate", BillDate,
-                                "@enddate", EndDate, "@comment", Comment ?? "", "@xiwamaxtime", time));
-                        int sort = 0;
-                        foreach (Model.JsonClass.AddBTypeVisitLisit item in items)
-                        {
-                            sort++;
-                            Run(conn, tx, "insert into Belrator_EmBaiCusPlan_list(BillId,Customerid,CustomerName,Sort,Lodeid,comment,deleted,isstop,xiwamaxtime) "
-                                + "values(@BillId,@Customerid,@CustomerName,@Sort,@Lodeid,@comment,'0','0',@xiwamaxtime)",
-                                Params("@BillId", BillId, "@Customerid", item.CustomerID, "@CustomerName", item.CustomerName,
-                                    "@Sort", string.IsNullOrEmpty(item.Sort) ? sort.ToString() : item.Sort, "@Lodeid", item.LodeID ?? "",
-                                    "@comment", item.Comment ?? "", "@xiwamaxtime", time));
-                        }
-                        tx.Commit();
-                        return "SUC";
-                    }
-                    catch (SqlException)
-                    {
-                        tx.Rollback();
-                        return "FAI";
-                    }
-                }
+                sort++;
+                sql += "insert into Belrator_EmBaiCusPlan_list(BillId,Customerid,CustomerName,Sort,Lodeid,comment,deleted,isstop,xiwamaxtime) "
+                    + "values(@BillId,@Customerid" + sort + ",@CustomerName" + sort + ",@Sort" + sort + ",@Lodeid" + sort + ",@comment" + sort + ",'0','0',@xiwamaxtime);";
+                ps.AddRange(Params("@Customerid" + sort, item.CustomerID, "@CustomerName" + sort, item.CustomerName,
+                    "@Sort" + sort, string.IsNullOrEmpty(item.Sort) ? sort.ToString() : item.Sort, "@Lodeid" + sort, item.LodeID ?? "", "@comment" + sort, item.Comment ?? ""));
             }
-        }
-
-        private static void Run(SqlConnection conn, SqlTransaction tx, string sql, SqlParameter[] ps)
-        {
-            using (SqlCommand cmd = new SqlCommand(sql, conn, tx))
-            {
-                cmd.Parameters.AddRange(ps);
-                cmd.ExecuteNonQuery();
-            }
+            return SQLDBManger.getDbHelper(DbName).ExecuteSql(sql + "commit tran", ps.ToArray()) > 0 ? "SUC" : "FAI";
         }
         #endregion
 
