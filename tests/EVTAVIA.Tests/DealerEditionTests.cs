@@ -1,11 +1,12 @@
+using System;
 using System.IO;
 using System.Net.Http;
 using Xunit;
 
 namespace EVTAVIA.Tests
 {
-    /// <summary>J26-J28: the dealer edition's licence registration and devices (refused by the registration server's stand-in),
-    /// its users and rights, and its portal settings, home-page images, logo and notices.</summary>
+    /// <summary>J26-J28: the dealer edition's licence registration and devices (refused by the registration server's stand-in;
+    /// the devices' phone check against the dealer licence), its users and rights, and its portal settings, home-page images, logo and notices.</summary>
     [Collection("site")]
     public class DealerEditionTests
     {
@@ -41,6 +42,27 @@ namespace EVTAVIA.Tests
             Assert.Contains("860000000000002", Post("/DealerEdition/GetDealerLoginInfo", "pagesize", "20", "page", "0"));
             Post("/DealerEdition/jiebang", "jiebangstring", "J24G1,,860000000000001,经销甲");
             Assert.Equal("", Cell("select UpID from Belrator_DealersRegisterUser where Guid='J24G1'"));
+        }
+
+        [Fact]
+        public void DealerPhonesAreCheckedAgainstTheDealerLicence()
+        {
+            Func<string, string> phone = imei => LicenceTests.Check("DelarsPhoneChecked", imei, db: "J24Data");
+            string old = DateTime.Now.AddDays(-100).ToString("yyyy-MM-dd HH:mm:ss");
+            // registered for the two seeded phones until next month: the seats are full
+            LicenceTests.Licence(old, DateTime.Now.AddDays(30).ToString("yyyy-MM-dd"), "2", "master", "Belrator_DealersData");
+            Assert.Equal("错误代码002", phone("860000000000001"));
+            Assert.Equal("错误代码005", phone("860000000000003"));
+            // the user of a phone leaves: that phone is refused, its seat is free
+            Assert.Equal("操作成功！", Post("/DealerEdition/Leaving", "jiebangstring", "J24G2,,860000000000002,经销乙", "delete", "0"));
+            Assert.Equal("错误代码006", phone("860000000000002"));
+            Assert.Equal("错误代码002", phone("860000000000003"));
+            Assert.Equal("张三", Cell("select UserName from Belrator_DealersRegisterUser where Imie='860000000000003' and Deleted='0'"));
+            // the dealer licence ended yesterday; then a trial begun 16 days ago
+            LicenceTests.Licence(old, DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"), "5", "master", "Belrator_DealersData");
+            Assert.Equal("错误代码001", phone("860000000000001"));
+            LicenceTests.Licence(DateTime.Now.AddDays(-16).ToString("yyyy-MM-dd HH:mm:ss"), "", "", "master", "Belrator_DealersData");
+            Assert.Equal("错误代码001", phone("860000000000001"));
         }
 
         [Fact]

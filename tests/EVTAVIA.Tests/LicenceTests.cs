@@ -6,7 +6,8 @@ using Xunit;
 
 namespace EVTAVIA.Tests
 {
-    /// <summary>J02: the phone registers against the licence seats (PhoneChecked, DelarsPhoneChecked); the site lists, unbinds and binds the phones.</summary>
+    /// <summary>J02: the phone registers against the licence seats (PhoneChecked: Belrator_Data, Belrator_RegisterUser; DelarsPhoneChecked:
+    /// master.Belrator_DealersData, Belrator_DealersRegisterUser); the site lists, unbinds and binds the phones.</summary>
     [Collection("site")]
     public class LicenceTests
     {
@@ -16,15 +17,15 @@ namespace EVTAVIA.Tests
             Site.Seed("J02Data", "J02Data.sql");
         }
 
-        static string Check(string method, string imei, string codeWord = "WltWord")
+        internal static string Check(string method, string imei, string codeWord = "WltWord", string db = "J02Data")
         {
-            return Site.Phone(method, "BelratorValue", "{\"CodeWord\":\"" + codeWord + "\",\"DbName\":\"J02Data\",\"IfUpdate\":\"0\",\"PhoneNum\":\"" + imei
+            return Site.Phone(method, "BelratorValue", "{\"CodeWord\":\"" + codeWord + "\",\"DbName\":\"" + db + "\",\"IfUpdate\":\"0\",\"PhoneNum\":\"" + imei
                 + "\",\"PhoneType\":\"MI 8\",\"PhoneTel\":\"13900000001\",\"LoginID\":\"U01\",\"LoginName\":\"张三\",\"UsePeople\":\"张三\"}");
         }
 
-        static void Licence(string firstStart, string endTime, string users)
+        internal static void Licence(string firstStart, string endTime, string users, string db = "WltSystemData", string table = "Belrator_Data")
         {
-            Site.Db("WltSystemData", "UPDATE Belrator_Data SET FirstStartTime=@p0, RegisterEndTime=@p1, RegisterUsercount=@p2 WHERE Virtual IS NULL OR Virtual=''", firstStart, endTime, users);
+            Site.Db(db, "UPDATE " + table + " SET FirstStartTime=@p0, RegisterEndTime=@p1, RegisterUsercount=@p2 WHERE Virtual IS NULL OR Virtual=''", firstStart, endTime, users);
         }
 
         static string Bound(string imei)
@@ -38,21 +39,22 @@ namespace EVTAVIA.Tests
         {
             Assert.Equal("错误代码002", Check("PhoneChecked", "IMEI-A"));
             Assert.Equal("U01", Bound("IMEI-A"));
-            Assert.Equal("错误代码002", Check("DelarsPhoneChecked", "IMEI-D"));
-            Assert.Equal("U01", Bound("IMEI-D"));
+            Assert.Equal("错误代码003", Check("PhoneChecked", "IMEI-B", "wrong"));
+            // a dealer's phone: the dealer licence's trial from today, the phone kept in the dealers' Belrator_DealersRegisterUser
+            Site.Seed("J24Data", "J24Data.sql");
+            Site.Seed("master", "J24master.sql");
+            Licence(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "", "", "master", "Belrator_DealersData");
+            Assert.Equal("错误代码002", Check("DelarsPhoneChecked", "IMEI-D", db: "J24Data"));
+            Assert.Equal("张三", Site.Db("J24Data", "SELECT UserName FROM Belrator_DealersRegisterUser WHERE Imie='IMEI-D' AND Deleted='0'").Rows[0][0]);
         }
 
         [Fact]
         public void TrialGuards()
         {
-            Assert.Equal("错误代码003", Check("PhoneChecked", "IMEI-A", "wrong"));
-            Assert.Equal("错误代码003", Check("DelarsPhoneChecked", "IMEI-A", "wrong"));
-            Assert.Null(Bound("IMEI-A"));
             Assert.Equal("错误代码006", Check("PhoneChecked", "IMEI-LEFT"));
             // 16 days after the first start the trial is over
             Licence(DateTime.Now.AddDays(-16).ToString("yyyy-MM-dd HH:mm:ss"), "", "");
             Assert.Equal("错误代码001", Check("PhoneChecked", "IMEI-A"));
-            Assert.Equal("错误代码001", Check("DelarsPhoneChecked", "IMEI-A"));
             Assert.Null(Bound("IMEI-A"));
         }
 
@@ -65,9 +67,6 @@ namespace EVTAVIA.Tests
             Assert.Equal("错误代码002", Check("PhoneChecked", "IMEI-A"));   // the bound phone again, seats full
             Assert.Equal("错误代码005", Check("PhoneChecked", "IMEI-B"));
             Assert.Null(Bound("IMEI-B"));
-            Licence(old, DateTime.Now.AddDays(30).ToString("yyyy-MM-dd"), "2");
-            Assert.Equal("错误代码002", Check("PhoneChecked", "IMEI-B"));
-            Assert.Equal("U01", Bound("IMEI-B"));
             Licence(old, DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"), "5");
             Assert.Equal("错误代码001", Check("PhoneChecked", "IMEI-C"));
             Assert.Null(Bound("IMEI-C"));

@@ -1204,11 +1204,11 @@ namespace DBUtility.PhoneInterface
         }
 
         /// <summary>
-        /// 经销商手机注册：与手机注册同一套注册与许可检查（NEWBelrator_Data.Register）
+        /// 经销商手机注册：经销商许可与经销商手机表上的注册检查（NEWBelrator_Data.DealersRegister）
         /// </summary>
         public virtual string Register(string DbName, string IfUpdate, string Phonenum, string PhoneType, string PhoneTel, string logihnid, string loginname, string UsePeople)
         {
-            return new NEWBelrator_Data().Register(DbName, IfUpdate, Phonenum, PhoneType, PhoneTel, logihnid, loginname, UsePeople);
+            return new NEWBelrator_Data().DealersRegister(DbName, Phonenum, PhoneType, PhoneTel, loginname, UsePeople);
         }
         #endregion
 

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Net.NetworkInformation;
 using Microsoft.Win32;
 using DBUtility.DBManager;
@@ -371,6 +372,38 @@ namespace DBUtility.PhoneInterface
 
 
 
+        }
+        /// <summary>
+        /// 经销商手机注册：规则与错误码同 Register，许可取 master 的 Belrator_DealersData，手机登记在 Belrator_DealersRegisterUser
+        /// </summary>
+        public string DealersRegister(string DbName, string Phonenum, string PhoneType, string PhoneTel, string loginname, string UsePeople)
+        {
+            DbHelperSQL db = SQLDBManger.getDbHelper(DbName);
+            string from = " from Belrator_DealersRegisterUser where (Virtual is null or Virtual='') and ";
+            if (db.Query("select Imie" + from + "Imie=@Imie and Deleted='1'", new SqlParameter("@Imie", Phonenum)).Tables[0].Rows.Count > 0)
+            {
+                return "错误代码006";
+            }
+            DataRow data = SQLDBManger.getDbHelper("master").Query("select top 1 FirstStartTime,RegisterEndTime,RegisterUsercount from Belrator_DealersData where (Virtual is null or Virtual='')").Tables[0].Rows[0];
+            string RegisterEndTime = data["RegisterEndTime"].ToString().Trim();
+            if (RegisterEndTime == "" ? (int)(DateTime.Now - DateTime.Parse(data["FirstStartTime"].ToString())).TotalDays > 15 : DateTime.Now > DateTime.Parse(RegisterEndTime))
+            {
+                return "错误代码001";
+            }
+            bool bound = db.Query("select Imie" + from + "Imie=@Imie and (Deleted!='1' or Deleted is null)", new SqlParameter("@Imie", Phonenum)).Tables[0].Rows.Count > 0;
+            if (RegisterEndTime != "")
+            {
+                int seats = int.Parse(data["RegisterUsercount"].ToString());
+                int used = int.Parse(db.Query("select count(*)" + from + "(Deleted!='1' or Deleted is null)").Tables[0].Rows[0][0].ToString());
+                if (seats < used || (seats == used && !bound))
+                {
+                    return "错误代码005";
+                }
+            }
+            string sql = bound ? "update Belrator_DealersRegisterUser set UserName=@UserName,UsePeople=@UsePeople,PhoneType=@PhoneType,PhoneTel=@PhoneTel,LoginDate=@LoginDate where Imie=@Imie and (Deleted!='1' or Deleted is null) and (Virtual is null or Virtual='')"
+                : "insert into Belrator_DealersRegisterUser(Guid,UpID,UserName,PhoneType,PhoneTel,Imie,UsePeople,LoginDate,Deleted,Virtual) values(@Guid,'',@UserName,@PhoneType,@PhoneTel,@Imie,@UsePeople,@LoginDate,'0','')";
+            return db.ExecuteSql(sql, new SqlParameter("@Guid", GenerateId()), new SqlParameter("@UserName", loginname), new SqlParameter("@UsePeople", UsePeople), new SqlParameter("@PhoneType", PhoneType),
+                new SqlParameter("@PhoneTel", PhoneTel), new SqlParameter("@Imie", Phonenum), new SqlParameter("@LoginDate", DateTime.Now.ToString("yyyy-MM-dd"))) > 0 ? "错误代码002" : "错误代码003";
         }
         public bool InsertUser(string DbName, string Guid, string Loginid, string UserName, string Imie, string PhoneType, string PhoneTel, string isstop, string UsePeople)
         {

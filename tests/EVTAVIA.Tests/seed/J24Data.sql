@@ -133,7 +133,7 @@ INSERT INTO Belrator_DealersSysdata (TypeName, FullName, TypeValues, Feld1, Feld
 GO
 DELETE FROM Belrator_DealersNotice WHERE NOTICEID LIKE 'J24%' OR LOGINID LIKE 'J24%'
 GO
-DELETE FROM Belrator_DealersRegisterUser WHERE Guid LIKE 'J24%'
+DELETE FROM Belrator_DealersRegisterUser
 GO
 INSERT INTO Belrator_DealersRegisterUser (Guid, UpID, UserName, PhoneType, PhoneTel, Imie, UsePeople, LoginDate, Deleted, Virtual) VALUES ('J24G1', '', N'经销甲', 'MI 8', '13900000001', '860000000000001', N'甲', '2026-12-01', '0', '')
 GO
