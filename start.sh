@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Starts the site: the stand-ins (stubs/: SqlServer on 127.0.0.1:14330 with its databases in .run/sqldata,
+# Starts the site: the stand-ins (stubs/: SqlServer on 127.0.0.1:14330 with its databases in .run/sqldata, new ones made from sql/*.sql,
 # Hosts on 127.0.0.1:8090), fastcgi-mono-server4 on 003_EVTAVIA/ and nginx on 127.0.0.1:8080.
 # Usage: ./start.sh [stop]   (run the build first: see README.md)
 set -e
@@ -15,7 +15,7 @@ stop() {
 }
 if [ "$1" = stop ]; then stop; exit 0; fi
 stop
-dotnet "$ROOT/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" 14330 "$RUN/sqldata" > "$RUN/sqlserver.log" 2>&1 &
+dotnet "$ROOT/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" 14330 "$RUN/sqldata" "$ROOT/sql" > "$RUN/sqlserver.log" 2>&1 &
 echo $! > "$RUN/sqlserver.pid"
 dotnet "$ROOT/stubs/Hosts/bin/Debug/net10.0/Hosts.dll" 8090 "$RUN/hosts" > "$RUN/hosts.log" 2>&1 &
 echo $! > "$RUN/hosts.pid"

@@ -21,7 +21,8 @@ namespace SqlServerStandIn
     {
         static void Main(string[] args)
         {
-            if (args.Length < 2) { Console.Error.WriteLine("usage: SqlServer <port> <data folder>"); Environment.Exit(2); }
+            if (args.Length < 2) { Console.Error.WriteLine("usage: SqlServer <port> <data folder> [<model folder>]"); Environment.Exit(2); }
+            if (args.Length > 2) Model = Path.GetFullPath(args[2]);
             Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             SQLitePCL.Batteries_V2.Init();
             string folder = Path.GetFullPath(args[1]);
@@ -33,6 +34,36 @@ namespace SqlServerStandIn
             {
                 var client = listener.AcceptTcpClient();
                 new Thread(() => new Session(client, folder).Run()) { IsBackground = true }.Start();
+            }
+        }
+
+        static string Model; static readonly object NewDbLock = new object(); [ThreadStatic] static bool making;
+
+        // A new database (no file yet) is made as SQL Server makes one from its model database: from the T-SQL file of the
+        // model folder (3rd argument) named like the database, else its Customer.sql (batches split at lines GO).
+        public static string NewDb(string folder, string safe)
+        {
+            string file = Path.Combine(folder, safe + ".db");
+            if (Model == null || making) return file;
+            lock (NewDbLock)
+            {
+                string made = Directory.GetFiles(folder, "*.db").FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), safe, StringComparison.OrdinalIgnoreCase));
+                if (made != null) return made;
+                string sql = Directory.GetFiles(Model, "*.sql").FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), safe, StringComparison.OrdinalIgnoreCase))
+                    ?? Path.Combine(Model, "Customer.sql");
+                string tmp = Path.Combine(folder, safe + ".new"), tmpDb = tmp + ".db";
+                var engine = new Engine(folder);
+                making = true;
+                try
+                {
+                    File.Delete(tmpDb);
+                    engine.Use(Path.GetFileName(tmp));
+                    foreach (string batch in System.Text.RegularExpressions.Regex.Split(File.ReadAllText(sql), @"^\s*GO\s*$", System.Text.RegularExpressions.RegexOptions.Multiline))
+                        if (batch.Trim().Length > 0) engine.RunBatch(batch, null, new TdsWriter(), false);
+                }
+                finally { engine.Close(); making = false; }
+                File.Move(tmpDb, file);
+                return file;
             }
         }
     }

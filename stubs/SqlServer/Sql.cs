@@ -59,7 +59,7 @@ namespace SqlServerStandIn
         {
             string safe = new string(name.Select(c => Path.GetInvalidFileNameChars().Contains(c) ? '_' : c).ToArray());
             string found = Directory.GetFiles(folder, "*.db").FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), safe, StringComparison.OrdinalIgnoreCase));
-            return found ?? Path.Combine(folder, safe + ".db");
+            return found ?? Program.NewDb(folder, safe);
         }
 
         public void Close() { if (conn != null) conn.Dispose(); conn = null; }

@@ -12,7 +12,7 @@ namespace EVTAVIA.Tests
     {
         public LicenceTests()
         {
-            Site.Seed("WltSystemData", "J02Wlt.sql");
+            Licence(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "", ""); // the trial of a new installation
             Site.Seed("J02Data", "J02Data.sql");
         }
 
@@ -77,7 +77,6 @@ namespace EVTAVIA.Tests
         public void SiteListsUnbindsAndBindsPhones()
         {
             Site.Seed("RalmevelSystemData", "J01.sql");
-            Site.Seed("master", "J02Master.sql");
             Assert.Equal("错误代码002", Check("PhoneChecked", "IMEI-A"));
             var guid = Site.Db("J02Data", "SELECT Guid FROM Belrator_RegisterUser WHERE Imie='IMEI-A'").Rows[0][0].ToString();
             var web = Site.Browser("J02", "U01", "123");

@@ -58,7 +58,6 @@ namespace EVTAVIA.Tests
         {
             Site.Db("RalmevelSystemData", "DELETE FROM Belrator_ZT WHERE ZTCode='V8'");
             Site.Db("RalmevelSystemData", "INSERT INTO Belrator_ZT (ZTCode, ZTName, EditionName, SqlDatatBase, State, Virtual) VALUES ('V8', 'V8 screens', 'LanriRix', 'V8Data', '0', '')");
-            Site.Seed("master", "v8master.sql");
             Site.Seed("V8Data", "v8.sql");
             var http = Site.Browser("V8", "admin", "123");
             var failed = new List<string>();

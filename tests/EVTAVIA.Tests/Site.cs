@@ -30,7 +30,7 @@ namespace EVTAVIA.Tests
                 if (Directory.Exists(data)) Directory.Delete(data, true);
                 Run("");
             }
-            try { Seed("RalmevelSystemData", "system.sql"); }
+            try { Db("RalmevelSystemData", "SELECT COUNT(*) FROM Belrator_ZT"); } // the account sets' table of a new installation (sql/)
             catch { Dispose(); throw; }
         }
 

@@ -1359,7 +1359,7 @@ namespace EVTAVIA.Controllers
                 DataTable dhardctab = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetDealersRegisterInfo(readataVirual(), "master");//只能注册前从master中获取数据
                 if (dhardctab != null && dhardctab.Rows.Count != 0)
                 {
-                    subnumber = dhardctab.Rows[0]["RegisterUniqueID"].ToString();
+                    subnumber = dhardctab.Rows[0][0].ToString();
                     WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).UpdateDealersRegisterInfo(usercodes, username, shi, shiname, zctypes, persons, percontel, countnum, zrytype, chksBObjs, subnumber, readataVirual(), "master");
                 }
                 else
@@ -1575,7 +1575,7 @@ namespace EVTAVIA.Controllers
             DataTable dhardctab = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetDealersRegisterInfo(readataVirual(), "master");
             if (dhardctab != null && dhardctab.Rows.Count != 0)
             {
-                subnumber = dhardctab.Rows[0]["RegisterUniqueID"].ToString();
+                subnumber = dhardctab.Rows[0][0].ToString();
                 WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).UpdateDealersRegisterInfo(usercodes, username, shi, shiname, zctypes, persons, percontel, countnum, zrytype, chksBObjs, subnumber, readataVirual(), "master");
             }
             else

@@ -34,8 +34,6 @@ INSERT INTO xw_PtypeBarCode VALUES ('0000100001', 0, 0, '6900000000011')
 GO
 INSERT INTO xw_PtypeBarCode VALUES ('0000100001', 1, 0, '6900000000028')
 GO
-IF OBJECT_ID('Belrator_PtypeStockStandards') IS NULL CREATE TABLE Belrator_PtypeStockStandards (PtypeId varchar(50), HaveStandard varchar(20), NoStandard varchar(20))
-GO
 DELETE FROM Belrator_PtypeStockStandards
 GO
 INSERT INTO Belrator_PtypeStockStandards VALUES ('0000100001', '10', '2')
@@ -108,8 +106,6 @@ IF OBJECT_ID('VIPCards') IS NULL CREATE TABLE VIPCards (CardID varchar(50), Card
 GO
 IF OBJECT_ID('mtype') IS NULL CREATE TABLE mtype (mtypeid varchar(50), parid varchar(50), leveal int, msonnum int, soncount int, musercode varchar(50), mfullname nvarchar(50), mcomment nvarchar(100), deleted varchar(5), rowindex int, updatetag int)
 GO
-IF OBJECT_ID('Belrator_Sysdata') IS NULL CREATE TABLE Belrator_Sysdata (SysID int IDENTITY(1,1), TypeClass nvarchar(50), SysValues nvarchar(100), TypeName varchar(100), FullName nvarchar(100), TypeValues nvarchar(500), Comment nvarchar(200), Say nvarchar(200), xiwamaxtime varchar(30), TypeImage image)
-GO
 DELETE FROM Belrator_Sysdata
 GO
 INSERT INTO Belrator_Sysdata (TypeClass, TypeName, FullName, TypeValues) VALUES (N'系统', 'IfNewDataUpdate', N'是否有数据更新', N'是')
@@ -122,16 +118,6 @@ INSERT INTO Belrator_Sysdata (TypeClass, TypeName, FullName, TypeValues) VALUES 
 GO
 INSERT INTO Belrator_Sysdata (TypeClass, TypeName, FullName, TypeValues) VALUES (N'权限', 'UserPower', N'启用操作员权限', N'是')
 GO
-IF OBJECT_ID('Belrator_Servers') IS NULL CREATE TABLE Belrator_Servers (ID int IDENTITY(1,1), FullName nvarchar(50), SqlServer varchar(50), SqlUser varchar(50), SqlPwd varchar(50), SqlDbs varchar(50), Comment nvarchar(100), Deleted varchar(5))
-GO
-IF OBJECT_ID('Belrator_PDAConfig') IS NULL CREATE TABLE Belrator_PDAConfig (Num int IDENTITY(1,1), PdaRegID varchar(50), PdaName nvarchar(50), CfgType varchar(50), CfgName nvarchar(50), CfgValue nvarchar(100), Deleted varchar(5), Comment nvarchar(100))
-GO
-IF OBJECT_ID('Belrator_BasicInfoType') IS NULL CREATE TABLE Belrator_BasicInfoType (Num int IDENTITY(1,1), Type varchar(50), BasicInfoType varchar(50), BasicInfoTable varchar(50), BasicInfoName nvarchar(50), EditionName varchar(50), Comment nvarchar(100))
-GO
-IF OBJECT_ID('Belrator_ItemType') IS NULL CREATE TABLE Belrator_ItemType (Num int IDENTITY(1,1), SysType varchar(50), Type varchar(50), TypeName nvarchar(50), ItemName nvarchar(50), Deleted varchar(5), Comment nvarchar(100))
-GO
-IF OBJECT_ID('Belrator_User') IS NULL CREATE TABLE Belrator_User (num int IDENTITY(1,1), STypeID_ varchar(50), LoginID varchar(50), LoginName nvarchar(50), TypeID_ varchar(50), PassWord varchar(50), SysID varchar(50), SysType varchar(10), IsStop varchar(10), Deleted varchar(10), loginset varchar(10), xiwamaxtime varchar(30), BindingPnoneMode nvarchar(1000))
-GO
 DELETE FROM Belrator_User
 GO
 INSERT INTO Belrator_User (STypeID_, LoginID, LoginName, TypeID_, PassWord, SysType, IsStop, Deleted, loginset) VALUES ('00001', 'U01', N'张三', '00002', '123', '1', '0', '0', '0')
@@ -140,13 +126,9 @@ INSERT INTO Belrator_User (STypeID_, LoginID, LoginName, TypeID_, PassWord, SysT
 GO
 INSERT INTO Belrator_User (STypeID_, LoginID, LoginName, TypeID_, PassWord, SysType, IsStop, Deleted, loginset) VALUES ('00001', 'U03', N'停用', '00004', '789', '0', '1', '0', '0')
 GO
-IF OBJECT_ID('Belrator_UserLimitType') IS NULL CREATE TABLE Belrator_UserLimitType (Num int IDENTITY(1,1), Sort int, SortName nvarchar(50), LimitType varchar(50), LimitName nvarchar(50), IsUsed varchar(5), Comment nvarchar(100))
-GO
 DELETE FROM Belrator_UserLimitType
 GO
 INSERT INTO Belrator_UserLimitType (Sort, SortName, LimitType, LimitName, IsUsed) VALUES (1, N'报表', 'Report', N'销售报表', '1')
-GO
-IF OBJECT_ID('Belrator_UserLimit') IS NULL CREATE TABLE Belrator_UserLimit (Num int IDENTITY(1,1), TypeID_ varchar(50), Sort int, SortName nvarchar(50), LimitType varchar(50), LimitName nvarchar(50), LimitValue varchar(10), Comment nvarchar(100), xiwamaxtime varchar(30))
 GO
 DELETE FROM Belrator_UserLimit
 GO
@@ -156,33 +138,15 @@ INSERT INTO Belrator_UserLimit (TypeID_, Sort, SortName, LimitType, LimitName, L
 GO
 INSERT INTO Belrator_UserLimit (TypeID_, Sort, SortName, LimitType, LimitName, LimitValue) VALUES ('U02', 1, N'报表', 'Report', N'销售报表', '0')
 GO
-IF OBJECT_ID('Belrator_BillName') IS NULL CREATE TABLE Belrator_BillName (SysID int IDENTITY(1,1), BillType varchar(50), BillTypeID varchar(10), BillName nvarchar(50), Type varchar(20), TypeName nvarchar(50), InOutType varchar(10), Say nvarchar(50), Comment nvarchar(100))
-GO
 DELETE FROM Belrator_BillName
 GO
 INSERT INTO Belrator_BillName (BillType, BillTypeID, BillName, Type, TypeName, InOutType, Say) VALUES ('Sale', '11', N'销售单', 'Bill', N'销售', 'Out', 'XS')
 GO
 INSERT INTO Belrator_BillName (BillType, BillTypeID, BillName, Type, TypeName, InOutType, Say) VALUES ('SaleOrder', '151', N'销售订单', 'Order', N'销售', 'Out', 'XD')
 GO
-IF OBJECT_ID('Belrator_Units') IS NULL CREATE TABLE Belrator_Units (UnitID_ varchar(50), UserCode varchar(50), FullName nvarchar(20), Comment nvarchar(100), xiwamaxtime varchar(30))
-GO
 DELETE FROM Belrator_Units
 GO
-IF OBJECT_ID('Belrator_PriceType') IS NULL CREATE TABLE Belrator_PriceType (PriceTypeID varchar(20), PriceType varchar(20), PriceName varchar(50), Type varchar(50), SaleOrBuy varchar(10), FullName nvarchar(50), Comment nvarchar(100))
-GO
-IF OBJECT_ID('Belrator_UserPriceLimit') IS NULL CREATE TABLE Belrator_UserPriceLimit (LoginId varchar(50), PriceType varchar(20), FullName nvarchar(50), xiwamaxtime varchar(30))
-GO
-IF OBJECT_ID('Belrator_PTypeUnits') IS NULL CREATE TABLE Belrator_PTypeUnits (PTypeID_ varchar(50), UnitID_ varchar(50), unitprice decimal(18,4))
-GO
 DELETE FROM Belrator_PTypeUnits
-GO
-IF OBJECT_ID('Belrator_BRight') IS NULL CREATE TABLE Belrator_BRight (Etypeid varchar(50), RightID varchar(50), RState varchar(5), xiwamaxtime varchar(30))
-GO
-IF OBJECT_ID('Belrator_PRight') IS NULL CREATE TABLE Belrator_PRight (Etypeid varchar(50), RightID varchar(50), RState varchar(5), xiwamaxtime varchar(30))
-GO
-IF OBJECT_ID('Belrator_KRight') IS NULL CREATE TABLE Belrator_KRight (Etypeid varchar(50), RightID varchar(50), RState varchar(5), xiwamaxtime varchar(30))
-GO
-IF OBJECT_ID('Belrator_ERight') IS NULL CREATE TABLE Belrator_ERight (Etypeid varchar(50), RightID varchar(50), RState varchar(5), xiwamaxtime varchar(30))
 GO
 DELETE FROM Belrator_BRight
 GO
@@ -195,8 +159,6 @@ GO
 INSERT INTO Belrator_BRight (Etypeid, RightID, RState) VALUES ('U02', '0000100002', '1')
 GO
 INSERT INTO Belrator_KRight (Etypeid, RightID, RState) VALUES ('U02', '00001', '2')
-GO
-IF OBJECT_ID('Belrator_PtypeImage') IS NULL CREATE TABLE Belrator_PtypeImage (Nub int IDENTITY(1,1), PtypeID_ varchar(50), NubCount varchar(10), Image image, XiwamaxTime varchar(30))
 GO
 DELETE FROM Belrator_PtypeImage
 GO

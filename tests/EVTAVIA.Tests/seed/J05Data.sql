@@ -1,7 +1,5 @@
 -- Job J05, run on J05Data after J04Data.sql (the same base data): the WeChat accounts bound to operators
 -- (belrator_wxusertable), the operator U02's employee rights, and today's bills taken on the phones (Belrator_BillIndex).
-IF OBJECT_ID('belrator_wxusertable') IS NULL CREATE TABLE belrator_wxusertable (wxuserid int IDENTITY(1,1), Wxno varchar(100), userid varchar(50), Mobile varchar(50), Person nvarchar(50), Cstatus varchar(10), Cmarks nvarchar(100), Cfilldt varchar(30))
-GO
 DELETE FROM belrator_wxusertable
 GO
 INSERT INTO belrator_wxusertable (Wxno, userid, Mobile, Person, Cstatus, Cmarks, Cfilldt) VALUES ('wx-zhang', 'U01', '13700000001', N'张三', '1', N'老板', '2026-12-01 09:00:00')
@@ -11,8 +9,6 @@ GO
 DELETE FROM Belrator_ERight
 GO
 INSERT INTO Belrator_ERight (Etypeid, RightID, RState) VALUES ('U02', '00003', '1')
-GO
-IF OBJECT_ID('Belrator_BillIndex') IS NULL CREATE TABLE Belrator_BillIndex (BillNumberID varchar(50), BillType varchar(50), BillTypeID varchar(10), BillCode varchar(50), BillDate varchar(30), LoginId varchar(50), LoginName nvarchar(50), BTypeID_ varchar(50), sumQty varchar(20), sumTotal varchar(20))
 GO
 DELETE FROM Belrator_BillIndex
 GO

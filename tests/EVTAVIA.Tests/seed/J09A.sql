@@ -11,8 +11,6 @@ IF OBJECT_ID('Stock') IS NULL CREATE TABLE Stock (TypeId varchar(50), UserCode v
 GO
 IF OBJECT_ID('PType_Units') IS NULL CREATE TABLE PType_Units (UnitsId int, FullName nvarchar(20))
 GO
-IF OBJECT_ID('Belrator_Units') IS NULL CREATE TABLE Belrator_Units (UnitID_ varchar(50), UserCode varchar(50), FullName nvarchar(50), Comment nvarchar(200), xiwamaxtime varchar(30))
-GO
 IF OBJECT_ID('Employee') IS NULL CREATE TABLE Employee (TypeId varchar(50), UserCode varchar(50), FullName nvarchar(100), Comment nvarchar(200))
 GO
 IF OBJECT_ID('BillAttachFiles') IS NULL CREATE TABLE BillAttachFiles (BillNumberId int, FileName nvarchar(200), FileType varchar(50), Size int, ETypeId varchar(50), AttachDate varchar(20), Comment nvarchar(200), Data varbinary(max))

@@ -1,18 +1,6 @@
 -- Job helper 11 (the phone's reports, J09-J14): the customer database J11Data (edition LanriRix), with the add-on's
 -- Belrator_* right tables and the ERP's tables (PType, BType, Stock, Employee, Dlyndx, GoodsStocks...) as the host holds them,
 -- and the ERP's procedures the reports call, as plain statements over those tables.
-IF OBJECT_ID('Belrator_PRight') IS NULL CREATE TABLE Belrator_PRight (Num int IDENTITY(1,1), ETypeID varchar(50), RightID varchar(50), RState varchar(10))
-GO
-IF OBJECT_ID('Belrator_BRight') IS NULL CREATE TABLE Belrator_BRight (Num int IDENTITY(1,1), ETypeID varchar(50), RightID varchar(50), RState varchar(10))
-GO
-IF OBJECT_ID('Belrator_KRight') IS NULL CREATE TABLE Belrator_KRight (Num int IDENTITY(1,1), ETypeID varchar(50), RightID varchar(50), RState varchar(10))
-GO
-IF OBJECT_ID('Belrator_ARight') IS NULL CREATE TABLE Belrator_ARight (Num int IDENTITY(1,1), ETypeID varchar(50), RightID varchar(50), RState varchar(10))
-GO
-IF OBJECT_ID('Belrator_ERight') IS NULL CREATE TABLE Belrator_ERight (Num int IDENTITY(1,1), ETypeID varchar(50), RightID varchar(50), RState varchar(10))
-GO
-IF OBJECT_ID('Belrator_SRight') IS NULL CREATE TABLE Belrator_SRight (Num int IDENTITY(1,1), ETypeID varchar(50), RightID varchar(50), RState varchar(10))
-GO
 IF OBJECT_ID('Vchtype') IS NULL CREATE TABLE Vchtype (Vchtype int, VName nvarchar(50))
 GO
 IF OBJECT_ID('Employee') IS NULL CREATE TABLE Employee (ETypeID varchar(50), ParID varchar(50), ESonnum int, EUserCode varchar(50), EFullName nvarchar(100), Department nvarchar(100), Deleted int DEFAULT 0)
@@ -54,10 +42,6 @@ GO
 IF OBJECT_ID('Sn_GoodsSerial') IS NULL CREATE TABLE Sn_GoodsSerial (SnNo varchar(50), PTypeID varchar(50), KTypeID varchar(50), STypeID varchar(50))
 GO
 IF OBJECT_ID('Sn_Trace') IS NULL CREATE TABLE Sn_Trace (SnNo varchar(50), PTypeID varchar(50), KTypeID varchar(50), BTypeID varchar(50), ETypeID varchar(50), VchType int, Vchcode int, DlyDate varchar(10))
-GO
-IF OBJECT_ID('Belrator_PTypeUnits') IS NULL CREATE TABLE Belrator_PTypeUnits (Num int IDENTITY(1,1), PTypeID_ nvarchar(150), UnitID_ nvarchar(150), UnitNum nvarchar(150), UnitName nvarchar(150), UnitRate nvarchar(150), RateType nvarchar(150), unitprice nvarchar(4000), IsDefault nvarchar(150), Comment nvarchar(150))
-GO
-IF OBJECT_ID('Belrator_Units') IS NULL CREATE TABLE Belrator_Units (UnitID_ varchar(50), UserCode varchar(50), FullName nvarchar(50), Comment nvarchar(200), xiwamaxtime varchar(30))
 GO
 IF OBJECT_ID('xw_P_PriceFollow') IS NULL CREATE TABLE xw_P_PriceFollow (PTypeId varchar(50), BTypeId varchar(50), UnitID int, PRTypeId varchar(10), Price numeric(18,4), BillDt varchar(23))
 GO

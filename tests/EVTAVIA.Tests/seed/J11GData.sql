@@ -10,8 +10,6 @@ IF OBJECT_ID('WorkShop') IS NULL CREATE TABLE WorkShop (typeid varchar(50), user
 GO
 IF OBJECT_ID('T_Jxc_PtypeUnit') IS NULL CREATE TABLE T_Jxc_PtypeUnit (PtypeId varchar(50), nUnit int, UnitName nvarchar(20), UnitRate numeric(18,4), BarCode varchar(50))
 GO
-IF OBJECT_ID('Belrator_Units') IS NULL CREATE TABLE Belrator_Units (UnitID_ varchar(50), UserCode varchar(50), FullName nvarchar(50))
-GO
 IF OBJECT_ID('DlyndxSC') IS NULL CREATE TABLE DlyndxSC (Vchcode int, Vchtype int, Number varchar(50), Date varchar(10), BtypeID varchar(50), WtypeID varchar(50), InputNo varchar(50), DateBegin varchar(10), DateEnd varchar(10), Summary nvarchar(200), Draft int, UserOver int DEFAULT 0)
 GO
 IF OBJECT_ID('DlySC') IS NULL CREATE TABLE DlySC (Vchcode int, Dlyorder int, Usedtype int, PtypeID varchar(50), WtypeID varchar(50), Unit int, Qty numeric(18,4), ToQty numeric(18,4), Comment nvarchar(200))

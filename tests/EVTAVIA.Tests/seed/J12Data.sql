@@ -1,18 +1,10 @@
 -- Job helper J12 (issue 12: customers, products, VIP cards, photos, work log, notices). Run on J12Data.
 -- The customer database as the host holds it for the LanriRix edition: staff, the add-on's Belrator_* tables.
-IF OBJECT_ID('Belrator_User') IS NULL CREATE TABLE Belrator_User (LoginID varchar(50), LoginName nvarchar(50), PassWord varchar(50), IsStop varchar(2), Deleted varchar(2), SysType varchar(10), ETypeID varchar(50), STypeID varchar(50))
 DELETE FROM Belrator_User
 INSERT INTO Belrator_User (LoginID, LoginName, PassWord, IsStop, Deleted, SysType, ETypeID, STypeID) VALUES ('U1', 'zhang', '123', '0', '0', '1', '00001', '00001')
-IF OBJECT_ID('Belrator_Plan') IS NULL CREATE TABLE Belrator_Plan (Nub int IDENTITY(1,1) PRIMARY KEY, EmployeeID varchar(50), EmployeeName nvarchar(50), DepartmentID varchar(50), DepartmentName nvarchar(50), Theme nvarchar(100), Time varchar(30), Content nvarchar(500), CustomerID varchar(50), CustomerName nvarchar(100), obligate nvarchar(100), obligate1 nvarchar(100), obligate2 nvarchar(100), obligate3 nvarchar(100), obligate4 nvarchar(100), obligate5 nvarchar(100))
-IF OBJECT_ID('Belrator_Daily') IS NULL CREATE TABLE Belrator_Daily (Nub int IDENTITY(1,1) PRIMARY KEY, EmployeeID varchar(50), EmployeeName nvarchar(50), DepartmentID varchar(50), DepartmentName nvarchar(50), Theme nvarchar(100), Time varchar(30), PlanTime varchar(30), Content nvarchar(500), CustomerID varchar(50), CustomerName nvarchar(100), obligate nvarchar(100), obligate1 nvarchar(100), obligate2 nvarchar(100), obligate3 nvarchar(100), obligate4 nvarchar(100))
 DELETE FROM Belrator_Plan
 DELETE FROM Belrator_Daily
 -- J23 notices, promoted and recommended items, push-device binding, dealer notices
-IF OBJECT_ID('Belrator_ManageNotice') IS NULL CREATE TABLE Belrator_ManageNotice (NoticeID int IDENTITY(1,1) PRIMARY KEY, NoticeTitle nvarchar(100), Content nvarchar(1000), ReciveID varchar(200), ReciveName nvarchar(200), Time varchar(30), EmployeeID varchar(50), EmployeeName nvarchar(50), Image varchar(200))
-IF OBJECT_ID('Belrator_ManagePromotion') IS NULL CREATE TABLE Belrator_ManagePromotion (Nub int IDENTITY(1,1) PRIMARY KEY, PtypeID varchar(50), PtypeName nvarchar(100), Content nvarchar(500), BeginDate varchar(30), EndDate varchar(30))
-IF OBJECT_ID('Belrator_ManageRecommended') IS NULL CREATE TABLE Belrator_ManageRecommended (Nub int IDENTITY(1,1) PRIMARY KEY, PtypeID varchar(50), PtypeName nvarchar(100), Content nvarchar(500))
-IF OBJECT_ID('Belrator_DevicePigeon') IS NULL CREATE TABLE Belrator_DevicePigeon (Nub int IDENTITY(1,1) PRIMARY KEY, IMIE varchar(100), AccessId varchar(100), SecretKey varchar(100), DeviceToken varchar(200), LoginId varchar(50), LoginName nvarchar(50), TAG varchar(100), LOGINDATE varchar(30))
-IF OBJECT_ID('BELRATOR_DEALERSNOTICE') IS NULL CREATE TABLE BELRATOR_DEALERSNOTICE (NUM int IDENTITY(1,1) PRIMARY KEY, NOTICEID varchar(50), LOGINID varchar(50), CREATETIME varchar(30), BEGINDATE varchar(30), ENDDATE varchar(30), NOTICETITLE nvarchar(100), NOTICECONTENT nvarchar(1000), PRIORITY varchar(10), [IMAGE] varchar(200), COMMENT nvarchar(200), XIWAMAXTIME varchar(30))
 DELETE FROM Belrator_ManageNotice
 DELETE FROM Belrator_ManagePromotion
 DELETE FROM Belrator_ManageRecommended
@@ -24,13 +16,6 @@ INSERT INTO BELRATOR_DEALERSNOTICE (NOTICEID, LOGINID, CREATETIME, BEGINDATE, EN
 -- J15 customers: the ERP's btype and its procedure p_hh_BasicInsertB, the add-on's change requests, positions, routes, memos, network
 IF OBJECT_ID('btype') IS NULL CREATE TABLE btype (btypeid varchar(50), parid varchar(50), leveal int, bsonnum int, busercode varchar(50), bfullname nvarchar(100), bname nvarchar(50), Area nvarchar(200), telandaddress nvarchar(100), mophone varchar(50), person nvarchar(50), AreaTypeID varchar(50), bcomment nvarchar(200), isStop varchar(2), deleted varchar(2))
 IF OBJECT_ID('AreaType') IS NULL CREATE TABLE AreaType (rtypeid varchar(50), rfullname nvarchar(100))
-IF OBJECT_ID('Belrator_UpdateCustomer') IS NULL CREATE TABLE Belrator_UpdateCustomer (Num int IDENTITY(1,1) PRIMARY KEY, Btypeid varchar(50), loginid varchar(50), OldAddress nvarchar(200), NewAddress nvarchar(200), UpdateReason nvarchar(200), Person nvarchar(50), Mobile varchar(50), Image1 varchar(200), Image2 varchar(200), Image3 varchar(200), Longitude varchar(30), Latitude varchar(30), Distance varchar(30), LineID varchar(50), BtypeName nvarchar(100), Phone varchar(50), date varchar(30), Checkzt varchar(2), Uploadzt varchar(2), Checkid varchar(50), CheckDate varchar(30))
-IF OBJECT_ID('Belrator_Latitude') IS NULL CREATE TABLE Belrator_Latitude (Btypeid varchar(50), Longitude varchar(30), Latitude varchar(30), xiwamaxtime varchar(30))
-IF OBJECT_ID('Belrator_BtypeLode') IS NULL CREATE TABLE Belrator_BtypeLode (Num int, fullname nvarchar(100), etypeid varchar(50))
-IF OBJECT_ID('Belrator_BtypeCusLode') IS NULL CREATE TABLE Belrator_BtypeCusLode (Btypeid varchar(50), Lodeid varchar(50), loginid varchar(50), xiwamaxtime varchar(30), sort int)
-IF OBJECT_ID('Belrator_BTypeNote') IS NULL CREATE TABLE Belrator_BTypeNote (NoteID int IDENTITY(1,1) PRIMARY KEY, UserID varchar(50), BTypeID varchar(50), NoteDate varchar(30), Content nvarchar(500), State varchar(2), Comment nvarchar(200), UserID2 varchar(50), CompleteDate varchar(30))
-IF OBJECT_ID('Belrator_MyCustomerNetwork') IS NULL CREATE TABLE Belrator_MyCustomerNetwork (Nub int IDENTITY(1,1) PRIMARY KEY, BillNumberID varchar(50), LoginID varchar(50), LoginName nvarchar(50), CustomID varchar(50), CustomName nvarchar(100), tel varchar(50), Person nvarchar(50), Typeid varchar(50), address nvarchar(200), longitude varchar(30), latitude varchar(30), Comment nvarchar(200), deleted varchar(2), isstop varchar(2))
-IF OBJECT_ID('Belrator_MyCustomerCommunicate') IS NULL CREATE TABLE Belrator_MyCustomerCommunicate (Nub int IDENTITY(1,1) PRIMARY KEY, LoginID varchar(50), CustomName nvarchar(100), Person nvarchar(50), tel varchar(50), Content nvarchar(500), Date varchar(30))
 DELETE FROM btype
 DELETE FROM AreaType
 DELETE FROM Belrator_UpdateCustomer
@@ -44,8 +29,6 @@ INSERT INTO AreaType (rtypeid, rfullname) VALUES ('A1', N'North')
 INSERT INTO btype (btypeid, parid, leveal, bsonnum, busercode, bfullname, bname, Area, telandaddress, mophone, person, AreaTypeID, bcomment, isStop, deleted) VALUES ('00001', '00000', 1, 0, 'C001', N'Shop A', N'Shop A', N'1 Old Road', '010-1', '1391', N'Li', 'A1', '', '0', '0')
 INSERT INTO Belrator_BtypeLode (Num, fullname, etypeid) VALUES (1, N'Route 1', 'U1')
 IF OBJECT_ID('p_hh_BasicInsertB') IS NOT NULL DROP PROCEDURE p_hh_BasicInsertB
-IF OBJECT_ID('Belrator_CustomerSetType') IS NULL CREATE TABLE Belrator_CustomerSetType (TypeID_ varchar(50), FullName nvarchar(100))
-IF OBJECT_ID('Belrator_CustomerUnionType') IS NULL CREATE TABLE Belrator_CustomerUnionType (BtypeID varchar(50), TypeID varchar(50))
 -- J16 products: the ERP's ptype with units, barcodes, prices, picture, p_hh_BasicInsertP and P_HH_UpRowIndex; the add-on's pictures and favourites
 IF OBJECT_ID('sysdata') IS NULL CREATE TABLE sysdata (SubName varchar(50), SubValue varchar(50), SubComment nvarchar(100))
 IF OBJECT_ID('ptype') IS NULL CREATE TABLE ptype (ptypeid varchar(50), parid varchar(50), leveal int, sonnum int, soncount int DEFAULT 0, pusercode varchar(50), pfullname nvarchar(100), pname nvarchar(50), pnamepy varchar(50), standard nvarchar(50), type nvarchar(50), area nvarchar(50), pcomment nvarchar(200), punitname nvarchar(50), RowIndex int, isStop int, deleted int)
@@ -53,8 +36,6 @@ IF OBJECT_ID('xw_PtypeUnit') IS NULL CREATE TABLE xw_PtypeUnit (PTypeId varchar(
 IF OBJECT_ID('xw_PtypeBarCode') IS NULL CREATE TABLE xw_PtypeBarCode (PTypeId varchar(50), UnitID int, BarCode varchar(50), Ordid int, keyid varchar(50))
 IF OBJECT_ID('xw_P_PtypePrice') IS NULL CREATE TABLE xw_P_PtypePrice (PTypeId varchar(50), UnitID int, PRTypeId varchar(10), Price numeric(18,4), keyid varchar(50))
 IF OBJECT_ID('PTypeGraph') IS NULL CREATE TABLE PTypeGraph (Ptypeid varchar(50), Graph image)
-IF OBJECT_ID('Belrator_PtypeImage') IS NULL CREATE TABLE Belrator_PtypeImage (Nub int IDENTITY(1,1) PRIMARY KEY, PtypeID_ varchar(50), NubCount int, Image image, xiwamaxtime varchar(30))
-IF OBJECT_ID('Belrator_PtypeCollection') IS NULL CREATE TABLE Belrator_PtypeCollection (Nub varchar(50), LoginId varchar(50), Ptypeid_ varchar(50), Createdate varchar(30), xiwamaxtime varchar(30))
 DELETE FROM sysdata
 DELETE FROM ptype
 DELETE FROM xw_PtypeUnit
@@ -68,24 +49,16 @@ INSERT INTO ptype (ptypeid, parid, leveal, sonnum, pusercode, pfullname, pname, 
 IF OBJECT_ID('p_hh_BasicInsertP') IS NOT NULL DROP PROCEDURE p_hh_BasicInsertP
 IF OBJECT_ID('P_HH_UpRowIndex') IS NOT NULL DROP PROCEDURE P_HH_UpRowIndex
 -- J21 field photos: photo types, uploaded photo bills and their pictures
-IF OBJECT_ID('Belrator_ImageType') IS NULL CREATE TABLE Belrator_ImageType (Num int IDENTITY(1,1) PRIMARY KEY, TypelId varchar(50), Typeusercode varchar(50), Typename nvarchar(50), COMMENT nvarchar(200), deleted varchar(2), isstop varchar(2), obgate1 nvarchar(50), obgate2 nvarchar(50))
-IF OBJECT_ID('Belrator_UpLoadImage') IS NULL CREATE TABLE Belrator_UpLoadImage (BillId varchar(50), Btypeid varchar(50), billdate varchar(30), etypeid varchar(50), DeviceID varchar(100), GPS varchar(100), COMMENT nvarchar(200), address nvarchar(200), deleted varchar(2))
-IF OBJECT_ID('Belrator_UpLoadImage_list') IS NULL CREATE TABLE Belrator_UpLoadImage_list (Num int IDENTITY(1,1) PRIMARY KEY, BillId varchar(50), ImgIn varchar(300), Detailrowid varchar(50), ImageTypeID varchar(50), Times varchar(30), Comment nvarchar(200), deleted varchar(2) DEFAULT '0')
 DELETE FROM Belrator_ImageType
 DELETE FROM Belrator_UpLoadImage
 DELETE FROM Belrator_UpLoadImage_list
 INSERT INTO Belrator_ImageType (TypelId, Typename, Typeusercode, COMMENT, deleted, isstop) VALUES ('00001', N'货架陈列', '00001', '', '0', '0')
 INSERT INTO Belrator_ImageType (TypelId, Typename, Typeusercode, COMMENT, deleted, isstop) VALUES ('00004', N'门头', '00004', '', '0', '0')
 -- J16 on the site: product groups, tags (classes) and the products under them
-IF OBJECT_ID('Belrator_PtypeGroup') IS NULL CREATE TABLE Belrator_PtypeGroup (Num int IDENTITY(1,1) PRIMARY KEY, Id varchar(100), PtypeCode varchar(100), PtypeName varchar(120), Deleted int, Comment varchar(150), xiwamaxtime varchar(1000))
-IF OBJECT_ID('Belrator_PtypeGroupSet') IS NULL CREATE TABLE Belrator_PtypeGroupSet (Num int IDENTITY(1,1) PRIMARY KEY, PtypeId varchar(100), typeId varchar(120), parid nvarchar(120), fullname nvarchar(120), Deleted int, Comment nvarchar(150), xiwamaxtime varchar(1000))
-IF OBJECT_ID('Belrator_PtypeClass') IS NULL CREATE TABLE Belrator_PtypeClass (Nub varchar(50) NOT NULL, Classname varchar(50), Classtype varchar(50), Comment varchar(500), Deleted varchar(50), Isstop varchar(10), xiwamaxtime varchar(1000))
-IF OBJECT_ID('Belrator_PtypeClass_Related') IS NULL CREATE TABLE Belrator_PtypeClass_Related (Nub varchar(50) NOT NULL, Ptypeid_ varchar(50), PtypeclassId varchar(50), Comment varchar(500), xiwamaxtime varchar(500), Deleted varchar(50))
 DELETE FROM Belrator_PtypeGroup
 DELETE FROM Belrator_PtypeGroupSet
 DELETE FROM Belrator_PtypeClass
 DELETE FROM Belrator_PtypeClass_Related
-IF OBJECT_ID('Belrator_Ptype') IS NULL CREATE TABLE Belrator_Ptype (TypeID_ varchar(50), ParID varchar(50), FullName nvarchar(100), UserCode varchar(50))
 -- J17 member cards: the ERP's VIPCardTypes, VIPCards, recharges (VIPPayFee), staff (Employee); its procedure P_HH_VipCardInsertInfo
 IF OBJECT_ID('VIPCardTypes') IS NULL CREATE TABLE VIPCardTypes (CardTypeID int, CardTypeName nvarchar(50), DiscountCard varchar(2), VipPrice varchar(2), discount numeric(18,4), Integral numeric(18,4), Comment nvarchar(100))
 IF OBJECT_ID('VIPCards') IS NULL CREATE TABLE VIPCards (CardID int IDENTITY(1,1) PRIMARY KEY, CardNo varchar(50), CardTypeID int, CardState varchar(2), HandOutDate varchar(30), ValidDate varchar(30), HolderName nvarchar(50), HolderID varchar(50), HolderTel varchar(50), HolderBirthday varchar(30), HolderAdd nvarchar(200), BTypeID varchar(50), NowIntegralQty numeric(18,4), UsedIntegral numeric(18,4), cursave numeric(18,4), NowTotal numeric(18,4), Comment nvarchar(200), updatetag int)

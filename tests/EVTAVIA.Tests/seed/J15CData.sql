@@ -1,11 +1,5 @@
 -- Job helper 15, J34: database J15CData of account set J15C (edition CMBV13): the ERP's sales bills (Dlyndx, DlySale, dlya), its base
 -- tables and price units (T_Jxc_PtypeUnit), and the add-on's Belrator_User, Belrator_Sysdata and Belrator_IsCheckReport.
-IF OBJECT_ID('Belrator_User') IS NULL CREATE TABLE Belrator_User (Num int IDENTITY(1,1), SysType int DEFAULT 1, LoginID varchar(50), LoginName nvarchar(50), TypeID_ varchar(50), FullName nvarchar(100), PassWord varchar(50), ETypeID_ varchar(50), EFullName nvarchar(100), loginset varchar(10) DEFAULT '1', IsStop varchar(10) DEFAULT '0', Deleted varchar(10) DEFAULT '0', Comment nvarchar(200))
-GO
-IF OBJECT_ID('Belrator_Sysdata') IS NULL CREATE TABLE Belrator_Sysdata (SysID int IDENTITY(1,1), TypeName varchar(100), FullName nvarchar(100), TypeValues nvarchar(500), Comment nvarchar(200))
-GO
-IF OBJECT_ID('Belrator_IsCheckReport') IS NULL CREATE TABLE Belrator_IsCheckReport (Num int IDENTITY(1,1), BillNumberId nvarchar(150), state nvarchar(150))
-GO
 IF OBJECT_ID('Dlyndx') IS NULL CREATE TABLE Dlyndx (Vchcode int, Vchtype int, Number varchar(50), Date varchar(30), btypeid varchar(50), etypeid varchar(50), ktypeid varchar(50), summary nvarchar(200))
 GO
 IF OBJECT_ID('DlySale') IS NULL CREATE TABLE DlySale (Vchcode int, Date varchar(30), ptypeid varchar(50), Qty decimal(18,4), Price decimal(18,4), DiscountPrice decimal(18,4), unit int, DetailSign varchar(10), Comment nvarchar(200))

@@ -1,32 +1,8 @@
 -- Jobs J24-J28: the customer database J24Data (edition LanriRix) as the host holds it: web operators and their menu rights,
 -- dealer-edition users, rights, portal settings, notices and registered devices. Run on J24Data.
-IF OBJECT_ID('Belrator_User') IS NULL CREATE TABLE Belrator_User (Num int IDENTITY(1,1), SysType varchar(10), LoginID varchar(50), LoginName nvarchar(50), TypeID_ varchar(50), FullName nvarchar(50), PassWord varchar(50), ETypeID_ varchar(50), EFullName nvarchar(50), STypeID_ varchar(50), IsStop varchar(5), Deleted varchar(5), loginset varchar(5), Comment nvarchar(100), xiwamaxtime varchar(30), BindingPnoneMode varchar(5))
-GO
-IF OBJECT_ID('Belrator_UserLimit') IS NULL CREATE TABLE Belrator_UserLimit (Num int IDENTITY(1,1), TypeID_ varchar(50), Sort varchar(10), SortName nvarchar(50), LimitType varchar(50), LimitName nvarchar(50), LimitValue varchar(10), Comment nvarchar(100), xiwamaxtime varchar(30))
-GO
-IF OBJECT_ID('Belrator_Sysdata') IS NULL CREATE TABLE Belrator_Sysdata (SysID varchar(50), TypeClass varchar(50), SysValues nvarchar(100), TypeName varchar(50), FullName nvarchar(50), TypeValues nvarchar(200), Comment nvarchar(100), Say nvarchar(100), xiwamaxtime varchar(30), image varchar(200))
-GO
 IF OBJECT_ID('LoginUser') IS NULL CREATE TABLE LoginUser (ETypeID varchar(50), LoginName nvarchar(50))
 GO
 IF OBJECT_ID('Employee') IS NULL CREATE TABLE Employee (eTypeID varchar(50), eFullName nvarchar(50))
-GO
-IF OBJECT_ID('Belrator_DealersUser') IS NULL CREATE TABLE Belrator_DealersUser (Num int IDENTITY(1,1), SysType varchar(10), LoginID varchar(50), LoginName nvarchar(50), TypeID_ varchar(50), FullName nvarchar(50), ETypeID_ varchar(50), EFullName nvarchar(50), xiwamaxtime varchar(30), Btypeid varchar(50), Btypename nvarchar(50), loginusername nvarchar(50), loginuserid varchar(50), PassWord varchar(50), IsStop varchar(5), WeiXinIsStop varchar(5), loginset varchar(5), deleted varchar(5), Comment nvarchar(100))
-GO
-IF OBJECT_ID('Belrator_DealersUserLimit') IS NULL CREATE TABLE Belrator_DealersUserLimit (Num int IDENTITY(1,1), TypeID_ varchar(50), Sort varchar(10), SortName nvarchar(50), LimitType varchar(50), LimitName nvarchar(50), LimitValue varchar(10), Deleted varchar(5), Comment nvarchar(100), Feld1 varchar(50), Feld2 varchar(50), Feld3 varchar(50), Feld4 varchar(50), Feld5 varchar(50))
-GO
-IF OBJECT_ID('Belrator_DealersSRight') IS NULL CREATE TABLE Belrator_DealersSRight (etypeid varchar(50), rightid varchar(50), rstate varchar(5), xiwamaxtime varchar(30))
-GO
-IF OBJECT_ID('Belrator_DealersARight') IS NULL CREATE TABLE Belrator_DealersARight (etypeid varchar(50), rightid varchar(50), rstate varchar(5), xiwamaxtime varchar(30))
-GO
-IF OBJECT_ID('Belrator_DealersPRight') IS NULL CREATE TABLE Belrator_DealersPRight (etypeid varchar(50), rightid varchar(50), rstate varchar(5), xiwamaxtime varchar(30))
-GO
-IF OBJECT_ID('Belrator_DealersSysdata') IS NULL CREATE TABLE Belrator_DealersSysdata (TypeName varchar(50), FullName nvarchar(50), TypeValues nvarchar(200), Comment nvarchar(100), Feld1 varchar(100), Feld2 varchar(100), Feld3 varchar(100))
-GO
-IF OBJECT_ID('Belrator_DealersNotice') IS NULL CREATE TABLE Belrator_DealersNotice (NUM int IDENTITY(1,1), NOTICEID varchar(50), LOGINID varchar(50), CREATETIME varchar(30), BEGINDATE varchar(30), ENDDATE varchar(30), NOTICETITLE nvarchar(100), NOTICECONTENT nvarchar(1000), PRIORITY varchar(5), [IMAGE] varchar(200), COMMENT nvarchar(100), XIWAMAXTIME varchar(30))
-GO
-IF OBJECT_ID('Belrator_DealersRegisterUser') IS NULL CREATE TABLE Belrator_DealersRegisterUser (Num int IDENTITY(1,1), Guid varchar(50), UpID varchar(50), UserName nvarchar(50), PhoneType varchar(50), PhoneTel varchar(50), Imie varchar(50), UsePeople nvarchar(50), LoginDate varchar(30), Deleted varchar(5), Virtual varchar(100))
-GO
-IF OBJECT_ID('Belrator_DealersUserLimittype') IS NULL CREATE TABLE Belrator_DealersUserLimittype (Num int IDENTITY(1,1), Sort varchar(10), SortName nvarchar(50), LimitType varchar(50), LimitName nvarchar(50), LimitValue varchar(10), Deleted varchar(5), Comment nvarchar(100))
 GO
 IF OBJECT_ID('Ptype') IS NULL CREATE TABLE Ptype (ptypeid varchar(50), parid varchar(50), leveal int, psonnum int, pusercode varchar(50), pfullname nvarchar(100), deleted int, isStop int)
 GO
@@ -35,12 +11,6 @@ GO
 IF OBJECT_ID('btype') IS NULL CREATE TABLE btype (btypeid varchar(50), parid varchar(50), soncount int, busercode varchar(50), bfullname nvarchar(100), area nvarchar(100), AreaTypeID varchar(50), deleted int, isstop int)
 GO
 IF OBJECT_ID('AreaType') IS NULL CREATE TABLE AreaType (rtypeId varchar(50), rFullName nvarchar(100))
-GO
-IF OBJECT_ID('Belrator_CustomerUnionType') IS NULL CREATE TABLE Belrator_CustomerUnionType (BTypeid varchar(50), TypeID varchar(50))
-GO
-IF OBJECT_ID('Belrator_CustomerSetType') IS NULL CREATE TABLE Belrator_CustomerSetType (TypeId_ varchar(50), TypeName nvarchar(50))
-GO
-IF OBJECT_ID('Belrator_Latitude') IS NULL CREATE TABLE Belrator_Latitude (Btypeid varchar(50), Latitude varchar(30), Longitude varchar(30))
 GO
 -- the ERP's procedure that sets a dealer user's right on a product (P), account (A) or branch (S) class: here for products
 IF OBJECT_ID('Belrator_DealersSetBaseRight') IS NOT NULL DROP PROCEDURE Belrator_DealersSetBaseRight
@@ -81,7 +51,7 @@ INSERT INTO Belrator_UserLimit (TypeID_, Sort, SortName, LimitType, LimitName, L
 GO
 DELETE FROM Belrator_Sysdata WHERE TypeName='isHighModle'
 GO
-INSERT INTO Belrator_Sysdata (SysID, TypeName, FullName, TypeValues) VALUES ('J2401', 'isHighModle', N'高清晰模式', N'否')
+INSERT INTO Belrator_Sysdata (TypeName, FullName, TypeValues) VALUES ('isHighModle', N'高清晰模式', N'否')
 GO
 DELETE FROM LoginUser WHERE ETypeID LIKE 'J24%'
 GO

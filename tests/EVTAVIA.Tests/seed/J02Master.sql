@@ -1,2 +1,0 @@
--- master: the web side's registration table (Belrator_Data) exists, as on an installed server (rows are J25's).
-IF OBJECT_ID('Belrator_Data') IS NULL CREATE TABLE Belrator_Data (Num int IDENTITY(1,1), PCHardWareInfo varchar(500), FirstStartTime varchar(30), RegisterTime varchar(30), RegisterEndTime varchar(30), RegisterUsercount varchar(10), RegisterHardWareInfo varchar(500), Type varchar(20), IsStop varchar(10), Virtual varchar(100))

@@ -1,3 +1,0 @@
--- Issue 8 (the site's screens): the web licence's registration-request table in DB master as a new installation holds it
--- (Register/RegSoftware reads it). No rows: only created when missing. Run on master.
-IF OBJECT_ID('Belrator_ImieInfo') IS NULL CREATE TABLE Belrator_ImieInfo (Num int IDENTITY(1,1), RegisterType varchar(50), RegisterUniqueID varchar(200), PCHardWareInfo varchar(500), Cusercode varchar(100), Company nvarchar(200), Sheng nvarchar(50), Shi nvarchar(50), Person nvarchar(50), Tel varchar(50), Usercount varchar(20), Payfor varchar(20), banben varchar(500), IsStop varchar(5), Virtual varchar(100))
