@@ -44,6 +44,7 @@ http {
     root $ROOT/003_EVTAVIA;
     location / {
       fastcgi_pass 127.0.0.1:$FCGI_PORT;
+      fastcgi_read_timeout 600s;
       include /etc/nginx/fastcgi_params;
       fastcgi_param PATH_INFO "";
       fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;

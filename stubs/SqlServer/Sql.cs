@@ -12,11 +12,17 @@
 //  9. OBJECT_ID('x') -> (SELECT id FROM sysobjects WHERE name='x');  sys.objects -> sys_objects
 // 10. CREATE/ALTER TABLE: <int type> [PRIMARY KEY] IDENTITY(a,b) -> INTEGER PRIMARY KEY AUTOINCREMENT (other PRIMARY KEY dropped);
 //     (MAX), CLUSTERED, NONCLUSTERED, ON [PRIMARY], WITH (...) dropped;
-//     text columns get COLLATE NOCASE (SQL Server's _CI_ collation); DEFAULT f() -> DEFAULT (f())
+//     text columns get COLLATE NOCASE (SQL Server's _CI_ collation); DEFAULT f() -> DEFAULT (f());
+//     decimal(p,s) / numeric / money -> decimal REAL(p,s) (REAL affinity, so whole values divide as decimals; the scale goes out)
 // 11. INSERT t -> INSERT INTO t;  TRUNCATE TABLE t -> DELETE FROM t;  BEGIN TRAN / COMMIT TRAN / ROLLBACK TRAN -> BEGIN / COMMIT / ROLLBACK
 // 12. INSERT [INTO] t VALUES (..) with one value fewer than t's columns and an IDENTITY column: the other columns listed
 // 13. DELETE t WHERE .. (no FROM) -> DELETE FROM t WHERE ..;  SELECT name = expr, .. -> SELECT expr AS name, ..;  the name limit -> "limit"
 // 14. nested joins: JOIN b [alias] <join> c ON x ON y -> JOIN ( b [alias] <join> c ON x ) ON y
+// 15. ROW_NUMBER() / RANK() / DENSE_RANK() OVER (..) -> CAST(.. AS INTEGER)
+// 16. CONVERT(datetime, x) + n -> dateadd('d', n, ..)
+// 17. CAST(CAST(x AS decimal(p,s)) AS varchar(n)) -> tsql_convert('varchar(n)', .., 1000 + s): the text has s decimals
+// 18. a string function's result gets COLLATE NOCASE, as text columns have (rule 10); NOCASE ignores case and trailing blanks
+// A select-list item cast to decimal(p,s) goes out as decimal(p,s).
 // Functions added to SQLite: getdate, newid, len, datalength, charindex, datediff, dateadd, datepart, year, month, day,
 //   left, right, stuff, tsql_convert; views sysobjects (name, id, xtype U/V/P; name compared case-insensitively) and sys_objects (name, object_id, type).
 // Handled here, not by SQLite: USE db; DECLARE @v type [= x]; SET @v = x; SELECT @v = x[, ..] [FROM ..];
@@ -73,6 +79,8 @@ namespace SqlServerStandIn
             Exec("CREATE TABLE IF NOT EXISTS __procs (name TEXT PRIMARY KEY COLLATE NOCASE, params TEXT, body TEXT)");
             Exec("CREATE TEMP VIEW sysobjects AS SELECT name COLLATE NOCASE AS name, rowid AS id, CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' ELSE 'X' END AS xtype FROM main.sqlite_master WHERE type IN ('table','view') UNION ALL SELECT name, -rowid, 'P' FROM main.__procs");
             Exec("CREATE TEMP VIEW sys_objects AS SELECT name, id AS object_id, xtype AS type FROM sysobjects");
+            // SQL Server ignores trailing blanks when it compares strings
+            conn.CreateCollation("NOCASE", (a, b) => string.Compare(a.TrimEnd(' '), b.TrimEnd(' '), StringComparison.OrdinalIgnoreCase));
             conn.CreateFunction("getdate", () => Fmt(DateTime.Now));
             conn.CreateFunction("newid", () => Guid.NewGuid().ToString().ToUpperInvariant());
             conn.CreateFunction("len", (string s) => s == null ? (long?)null : s.TrimEnd(' ').Length);
@@ -168,7 +176,8 @@ namespace SqlServerStandIn
                     {
                         string s;
                         DateTime dt;
-                        if (style >= 0 && v is string ds && DateTime.TryParse(ds, Inv, DateTimeStyles.None, out dt)) s = DateStyle(dt, style);
+                        if (style >= 1000) s = System.Convert.ToDecimal(v, Inv).ToString("F" + (style - 1000), Inv);
+                        else if (style >= 0 && v is string ds && ds.Trim().Length > 10 && DateTime.TryParse(ds, Inv, DateTimeStyles.None, out dt)) s = DateStyle(dt, style); // a date: the stand-in's carry a time; a varchar date stays as it is
                         else s = v is byte[] b ? Encoding.UTF8.GetString(b) : Str(v);
                         int n = args.Length == 0 ? 30 : args[0] == "max" ? int.MaxValue : int.Parse(args[0]);
                         return s.Length > n ? s.Substring(0, n) : s;
@@ -423,8 +432,14 @@ namespace SqlServerStandIn
                 }
                 if (a.K == 'w' && u == "LIMIT") { t[i] = new Tok("\"" + a.T + "\"", 'q', a.Pos); continue; } // 13. a name in T-SQL, a keyword in SQLite
                 // 5. functions and globals
+                if (StringFuncs.Contains(u) && call && !isTable) t.Insert(Close(t, i + 1) + 1, new Tok("COLLATE NOCASE", 'w', 0));
                 if (u == "ISNULL" && call) t[i] = new Tok("IFNULL", 'w', a.Pos);
                 if (u == "@@IDENTITY") t[i] = new Tok("last_insert_rowid()", 'w', 0);
+                // 15. ROW_NUMBER() / RANK() / DENSE_RANK() OVER (..) -> CAST(.. AS INTEGER): an int, so a compared '1' converts to it
+                if ((u == "ROW_NUMBER" || u == "RANK" || u == "DENSE_RANK") && call && i + 4 < t.Count && t[i + 3].Is("OVER") && (i == 0 || t[i - 1].T != "CAST("))
+                {
+                    t.Insert(Close(t, i + 4) + 1, new Tok("AS INTEGER)", 'w', 0)); t.Insert(i, new Tok("CAST(", 'p', 0)); i++;
+                }
                 // 6. date units
                 if ((u == "DATEDIFF" || u == "DATEADD" || u == "DATEPART") && call && i + 2 < t.Count && t[i + 2].K == 'w') t[i + 2] = new Tok("'" + t[i + 2].T + "'", 's', 0);
                 // 7. CONVERT / CAST
@@ -433,6 +448,14 @@ namespace SqlServerStandIn
                     int next; string type = TypeText(t, i + 2, out next);
                     t.RemoveRange(i, next - i);
                     t.InsertRange(i, new[] { new Tok("tsql_convert", 'w', 0), new Tok("(", 'p', 0), new Tok("'" + type + "'", 's', 0) });
+                    int c = Close(t, i + 1), e = c + 2;
+                    if (type.ToLowerInvariant().EndsWith("datetime") && e < t.Count && t[c + 1].T == "+") // 16. CONVERT(datetime, x) + n -> dateadd('d', n, ..)
+                    {
+                        for (int d = 0; e < t.Count && !(d == 0 && (t[e].T == "," || t[e].K == 'w' && ChainStop.Contains(t[e].U))); e++) { if (t[e].T == "(") d++; else if (t[e].T == ")" && --d < 0) break; }
+                        var add = new List<Tok> { new Tok("dateadd", 'w', 0), new Tok("(", 'p', 0), new Tok("'d'", 's', 0), new Tok(",", 'p', 0) };
+                        add.AddRange(t.GetRange(c + 2, e - c - 2)); add.Add(new Tok(",", 'p', 0)); add.AddRange(t.GetRange(i, c - i + 1)); add.Add(new Tok(")", 'p', 0));
+                        t.RemoveRange(i, e - i); t.InsertRange(i, add);
+                    }
                     continue;
                 }
                 if (u == "CAST" && call)
@@ -441,7 +464,10 @@ namespace SqlServerStandIn
                     for (int j = i + 2; j < c; j++) { if (t[j].T == "(") d++; else if (t[j].T == ")") d--; else if (d == 0 && t[j].Is("AS")) asAt = j; }
                     if (asAt < 0) throw new SqlFail("Incorrect syntax near 'CAST'.", 102);
                     int next; string type = TypeText(t, asAt + 1, out next);
+                    var dec = System.Text.RegularExpressions.Regex.Match(string.Join(" ", t.GetRange(i + 2, asAt - i - 2)), @"^CAST \( .* AS (DECIMAL|NUMERIC) \( \d+ , (\d+) \) \)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     t.RemoveRange(asAt, c - asAt);
+                    if (dec.Success && Close(t, i + 3) == asAt - 1 && TextTypes.Contains(type.Split('(')[0].ToUpperInvariant())) // 17. text of a decimal(p,s) cast keeps s decimals
+                        t.InsertRange(asAt, new[] { new Tok(",", 'p', 0), new Tok((1000 + int.Parse(dec.Groups[2].Value)).ToString(), 'n', 0) });
                     t.InsertRange(i + 2, new[] { new Tok("'" + type + "'", 's', 0), new Tok(",", 'p', 0) });
                     t[i] = new Tok("tsql_convert", 'w', 0);
                     continue;
@@ -465,6 +491,11 @@ namespace SqlServerStandIn
                         int j = i + 1;
                         if (j < t.Count && t[j].T == "(") { if (t[j + 1].Is("MAX")) t.RemoveRange(j, 3); else j = Close(t, j) + 1; }
                         t.InsertRange(j, new[] { new Tok("COLLATE", 'w', 0), new Tok("NOCASE", 'w', 0) });
+                    }
+                    if (a.K == 'w' && (u == "DECIMAL" || u == "NUMERIC" || u.EndsWith("MONEY")) && i > 0 && t[i - 1].T != "(" && t[i - 1].T != ",")
+                    {
+                        int j = call ? Close(t, i + 1) + 1 : i + 1;
+                        if (!(j < t.Count && t[j].Is("IDENTITY") || j + 2 < t.Count && t[j].Is("PRIMARY") && t[j + 2].Is("IDENTITY"))) t.Insert(i + 1, new Tok("REAL", 'w', 0));
                     }
                     if (a.Is("MAX") && i > 0 && t[i - 1].T == "(") { t.RemoveRange(i - 1, 3); i -= 2; continue; }
                     if (u == "DEFAULT" && b != null && b.K == 'w' && i + 2 < t.Count && t[i + 2].T == "(")
@@ -506,12 +537,30 @@ namespace SqlServerStandIn
                     t.Insert(ti2 + 1, new Tok("(" + string.Join(",", info.Where(r => r != auto).Select(r => "\"" + r[0] + "\"")) + ")", 'w', 0));
             }
             Concat(t, 0, t.Count);
+            casts = CastTypes(t);
             return string.Join(" ", t.Select(x => x.T));
+        }
+
+        // The decimal(p,s) each item of a SELECT's list casts to, as SQL Server sends it (a REAL value doesn't tell the scale)
+        string[] casts;
+        static string[] CastTypes(List<Tok> t)
+        {
+            if (t.Count == 0 || !t[0].Is("SELECT")) return null;
+            var r = new List<string> { null }; int d = 0;
+            for (int i = 1; i < t.Count; i++)
+            {
+                if (t[i].T == "(") d++; else if (t[i].T == ")") d--;
+                else if (d == 0 && t[i].T == ",") r.Add(null);
+                else if (d == 0 && (t[i].Is("FROM") || t[i].Is("INTO") || t[i].Is("UNION"))) break;
+                else if (d == 0 && t[i].T == "*" && (t[i - 1].K == 'p' || t[i - 1].K == 'w' && ChainStop.Contains(t[i - 1].U))) return null; // t.* : columns not counted
+                else if (t[i].T == "tsql_convert" && r[r.Count - 1] == null && System.Text.RegularExpressions.Regex.IsMatch(t[i + 2].T, "^'(decimal|numeric|money)", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) r[r.Count - 1] = t[i + 2].T.Trim('\'');
+            }
+            return r.ToArray();
         }
 
         static bool AtTop(List<Tok> t, int from, string w) { int d = 0; for (int i = from; i < t.Count; i++) { if (t[i].T == "(") d++; else if (t[i].T == ")") d--; else if (d == 0 && t[i].Is(w)) return true; } return false; }
 
-        // 13. select-list items `name = expr` become `expr AS name`
+        // 13. select-list items `name = expr` become `expr AS name`; a plain column `[t.]name` gets `AS name` (named as spelt, not as declared)
         static void SelectAliases(List<Tok> t)
         {
             for (int i = 0; i < t.Count; i++)
@@ -532,6 +581,10 @@ namespace SqlServerStandIn
                     {
                         Tok name = t[s]; t.RemoveRange(s, 2); e -= 2;
                         t.InsertRange(e, new[] { new Tok("AS", 'w', 0), name }); e += 2;
+                    }
+                    else if ((e == s + 1 || e == s + 3 && t[s + 1].T == ".") && (t[e - 1].K == 'w' && !ChainStop.Contains(t[e - 1].U) || t[e - 1].K == 'q'))
+                    {
+                        t.InsertRange(e, new[] { new Tok("AS", 'w', 0), new Tok(t[e - 1].K == 'q' ? t[e - 1].T : "\"" + t[e - 1].T + "\"", 'q', 0) }); e += 2;
                     }
                     if (e >= t.Count || t[e].T != ",") break;
                     s = e + 1;
@@ -578,7 +631,7 @@ namespace SqlServerStandIn
         // Runs one SQLite statement; sends its result set and DONE to w (if any); returns the rows.
         List<object[]> Run(string sql, Scope sc, TdsWriter w, bool inProc, List<Col> colsOut = null)
         {
-            sqlite3_stmt st; string tail;
+            sqlite3_stmt st; string tail; var cast = casts; casts = null;
             if (raw.sqlite3_prepare_v2(db, sql, out st, out tail) != raw.SQLITE_OK) throw new SqlFail(raw.sqlite3_errmsg(db).utf8_to_string() + " [" + sql + "]", 102);
             try
             {
@@ -610,7 +663,8 @@ namespace SqlServerStandIn
                 if (n > 0)
                 {
                     var cols = new List<Col>();
-                    for (int i = 0; i < n; i++) cols.Add(Decide(raw.sqlite3_column_name(st, i).utf8_to_string(), raw.sqlite3_column_decltype(st, i).utf8_to_string(), rows, i));
+                    for (int i = 0; i < n; i++) cols.Add(Decide(raw.sqlite3_column_name(st, i).utf8_to_string(), raw.sqlite3_column_decltype(st, i).utf8_to_string()
+                        ?? (cast != null && i < cast.Length && rows.All(r => r[i] == null || r[i] is long || r[i] is double || r[i] is string x && decimal.TryParse(x, NumberStyles.Float, Inv, out _)) ? cast[i] : null), rows, i));
                     colsOut?.AddRange(cols);
                     if (w != null)
                     {

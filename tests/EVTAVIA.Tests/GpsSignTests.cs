@@ -47,9 +47,9 @@ namespace EVTAVIA.Tests
             Assert.Equal("保存成功！", site.Post("/WLTManage/UpdateNewCheckInPerson", "loginid", "U01,U02", "loginname", "张三,李四"));
             Assert.Equal("保存成功！", site.Post("/WLTManage/SaveAutoCheckInSetting", "weeks", "cbradios=周一&cbradios=周二", "begindate", "08:00", "enddate", "18:00", "typevalues", "30"));
             var persons = JObject.Parse(site.Get("/WLTManage/GetAutoCheckInPersonList?pagesize=10&page=0"))["dTable"];
-            Assert.Equal(new[] { "U01:周一,周二:08:00", "U02:周一,周二:08:00" }, persons.Select(p => (string)p["loginid"] + ":" + (string)p["SignWeeks"] + ":" + (string)p["SignBeginDate"]).OrderBy(p => p));
+            Assert.Equal(new[] { "U01:周一,周二:08:00", "U02:周一,周二:08:00" }, persons.Select(p => (string)p["LOGINID"] + ":" + (string)p["SIGNWEEKS"] + ":" + (string)p["SIGNBEGINDATE"]).OrderBy(p => p));
             Assert.Equal("30", Site.Db(FieldWork.Db, "select TypeValues from Belrator_Sysdata where TypeName='TimeSpanSign'").Rows[0][0]);
-            Assert.Equal("删除成功！", site.Post("/WLTManage/DeleteCheckInPerson", "LoginID", "U02", "Num", (string)persons.Single(p => (string)p["loginid"] == "U02")["Num"]));
+            Assert.Equal("删除成功！", site.Post("/WLTManage/DeleteCheckInPerson", "LoginID", "U02", "Num", (string)persons.Single(p => (string)p["LOGINID"] == "U02")["NUM"]));
             Assert.Equal(1, (int)JObject.Parse(site.Get("/WLTManage/GetAutoCheckInPersonList?pagesize=10&page=0"))["Total"]);
         }
     }

@@ -52,7 +52,7 @@ namespace EVTAVIA.Tests
             // the new user has every menu right of Belrator_UserLimitType; one is taken away
             Assert.Equal("保存成功！", Post("/WLTManage/UpdateWLTRightsSetting", "selval", "A01:U29:0"));
             var rights = JObject.Parse(Get("/WLTManage/GetWLTRightsTableList?page=0&pagesize=10&LoginID=U29"))["dTable"];
-            Assert.Equal(new[] { "A01=0", "A02=1" }, rights.Select(r => r["LimitType"] + "=" + r["USERLIMITVALUE"]).ToArray());
+            Assert.Equal(new[] { "A01=0", "A02=1" }, rights.Select(r => r["LIMITTYPE"] + "=" + r["USERLIMITVALUE"]).ToArray());
 
             // price rights, then both copied to another user
             Assert.Equal("保存成功！", Post("/WLTManage/UpdateWLTPriceRights", "selval", "2:批发价", "LoginID", "U29", "operation", "check"));
@@ -60,7 +60,7 @@ namespace EVTAVIA.Tests
             Assert.Equal("复制权限完成！", Post("/WLTManage/SaveWLTCopyRights", "sel", "U29C", "LoginID", "U29", "mobile", "1", "price", "1"));
             Assert.Equal("1=0,2=1", string.Join(",", JObject.Parse(Get("/WLTManage/GetPriceRightsList?LoginID=U29C"))["dTable"].Select(r => r["PriceType"] + "=" + r["isused"])));
             Assert.Equal("A01=0,A02=1", string.Join(",", JObject.Parse(Get("/WLTManage/GetWLTRightsTableList?page=0&pagesize=10&LoginID=U29C"))["dTable"]
-                .Select(r => r["LimitType"] + "=" + r["USERLIMITVALUE"])));
+                .Select(r => r["LIMITTYPE"] + "=" + r["USERLIMITVALUE"])));
 
             Assert.Equal("ok", Get("/WLTManage/AddLimitGroup?limitCode=G29&limitName=" + Q("业务员29") + "&comment="));
             Assert.Equal("exist", Get("/WLTManage/AddLimitGroup?limitCode=G29&limitName=" + Q("其他") + "&comment="));
@@ -180,15 +180,15 @@ namespace EVTAVIA.Tests
         {
             Site.Db("J15Data", "DELETE FROM Belrator_CusPtypeAlarmSetting_list; DELETE FROM Belrator_CusPtypeAlarmSetting");
             var cards = JObject.Parse(Get("/DataQuery/GetCustomerCard?begindate=2026-12-01&enddate=2026-12-31&btypeid=B001&loginid=&pageSize=10&page=0"))["rows"];
-            Assert.Equal("好又多超市", (string)cards.Single()["BFullName"]);
+            Assert.Equal("好又多超市", (string)cards.Single()["bfullname"]);
             Assert.Equal(2, (int)JObject.Parse(Get("/DataQuery/GetCustomerCard?begindate=&enddate=&btypeid=&loginid=U15&pageSize=10&page=0"))["total"]);
             Assert.Equal(new[] { "P001 12", "P002 3" }, JObject.Parse(Get("/DataQuery/GetDetails?billnumberid=CARD1&pageSize=10&page=0"))["rows"]
-                .Select(r => r["PTypeID"] + " " + (int)(decimal)r["Qty"]).ToArray());
+                .Select(r => r["ptypeid"] + " " + (int)(decimal)r["qty"]).ToArray());
 
             // picking all products (00000) for customer B001 opens a threshold line for each
             var lines = JObject.Parse(Get("/DataQuery/GetCusPtypeAlarmSet?btypeid=B001&ptypeid=00000," + Q("全部") + "&pageSize=10&page=0"))["dTable"];
             Assert.Equal(new[] { "P001", "P002" }, lines.Select(l => (string)l["typeId"]).ToArray());
-            string bill = (string)lines[0]["BillNumberID"];
+            string bill = (string)lines[0]["billnumberid"];
             Assert.Equal("ok", Get("/DataQuery/UpdatePtypeAlarmSetValue?ptypeid=P001&fieldValue=1&fieldValue2=" + Q("瓶") + "&type=1&billnumberid=" + bill));
             Assert.Equal("ok", Get("/DataQuery/UpdatePtypeAlarmSetValue?ptypeid=P001&fieldValue=50&type=2&billnumberid=" + bill));
             Assert.Equal("ok", Get("/DataQuery/UpdatePtypeAlarmSetValue?ptypeid=P001&fieldValue=5&type=3&billnumberid=" + bill));
@@ -197,7 +197,7 @@ namespace EVTAVIA.Tests
             Assert.Equal("ok", Get("/DataQuery/DelCusPtypeAlarmSet?btypeid=P002&billnumberid=" + bill));
             Assert.Equal("保存成功！", Get("/DataQuery/CheckCusPtypeAlarmSet?btypeid=B001"));
             var kept = JObject.Parse(Get("/DataQuery/GetCusPtypeAlarmSet?btypeid=B001&pageSize=10&page=0"))["dTable"].Single();
-            Assert.Equal("P001 瓶 50 5", kept["typeId"] + " " + kept["unitname"] + " " + kept["Max"] + " " + kept["min"]);
+            Assert.Equal("P001 瓶 50 5", kept["typeId"] + " " + kept["unitname"] + " " + kept["max"] + " " + kept["min"]);
         }
 
         [Fact]
@@ -211,9 +211,21 @@ namespace EVTAVIA.Tests
             Assert.Equal("102:0,101:-10", string.Join(",", all["rows"].Select(r => r["BillNumberId"] + ":" + (int)(decimal)r["Total"])));
             Assert.Equal("操作成功！", http.GetAsync("/DataQuery/IsCheckReport?billid=101").Result.Content.ReadAsStringAsync().Result);
             var b1 = get("/DataQuery/GetSaleReportPriceList?stardate=&enddate=&userid=E1&btypeId=B1&pagesize=10&page=0")["rows"].Single();
-            Assert.Equal("XS-101 好又多超市 1", b1["BillCode"] + " " + b1["BFullName"] + " " + b1["state"]);
+            Assert.Equal("XS-101 好又多超市 1", b1["BillCode"] + " " + b1["BFullName"] + " " + b1["STATE"]);
             var line = get("/DataQuery/GetSaleReportPriceDetail?billid=101&pagesize=10&page=0")["dTable"].Single();
             Assert.Equal("P1 10 90 100", line["ptypeid"] + " " + (int)(decimal)line["SaleQty"] + " " + (int)(decimal)line["SaleTotal"] + " " + (int)(decimal)line["NewTotal"]);
+        }
+
+        [Fact]
+        public void J30_PeriodPromotionWithoutAPriceIsRefusedOnCMBV13()
+        {
+            Site.Seed("J15CData", "J15CData.sql");
+            var http = Site.Browser("J15C", "admin", "pw15");
+            string bill = "J30C-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            http.Get("/RALMEVELManage/GetPeriodPromotion?btypeid=&billNid=" + bill + "&pagesize=10&page=0");   // makes the promotion's work table
+            Site.Db("J15CData", "INSERT INTO PromoPtype (BillNumberID, price, unitid, unitname, comment, FullName, UserCode, ParId, qty, TypeId_) VALUES (@p0, '0', '1', '瓶', ' ', '可乐', 'P1', '00000', '1', 'P1')", bill);
+            Assert.Equal("errprice", http.Post("/RALMEVELManage/SavePeriod", "check", "1", "pmStartDate", "2026-12-01", "pmEndDate", "2026-12-31", "strdatename", "08:00",
+                "enddatename", "20:00", "txtbfullname", "促销", "rsRemark", "", "billNid", "Cxd-" + bill, "billnumberId", bill, "type", "Add"));
         }
 
         [Fact]
@@ -231,11 +243,11 @@ namespace EVTAVIA.Tests
             Assert.Equal("ok", Get("/Shop/CopyHttpbill?btypeid=B002," + Q("便利店") + "&billNid=" + bill));
 
             var b1 = JObject.Parse(Get("/Shop/GetHttpBillindex?btypeid=B001&date=&endate=&pagesize=10&page=0"));
-            Assert.Equal(bill, (string)b1["dTable"].Single()["BillId"]);
+            Assert.Equal(bill, (string)b1["dTable"].Single()["billid"]);
             Assert.Equal(1, (int)b1["Total"]);
             var b2 = JObject.Parse(Get("/Shop/GetHttpBillindex?btypeid=B002&date=&endate=&pagesize=10&page=0"))["dTable"].Single();
             Assert.Equal("便利店", (string)b2["FullName"]);
-            Assert.Equal(2L, Convert.ToInt64(Site.Db("J15Data", "SELECT COUNT(*) FROM Belrator_HttpBillindex_list WHERE BillId=@p0 AND httpqty='2'", (string)b2["BillId"]).Rows[0][0]));
+            Assert.Equal(2L, Convert.ToInt64(Site.Db("J15Data", "SELECT COUNT(*) FROM Belrator_HttpBillindex_list WHERE BillId=@p0 AND httpqty='2'", (string)b2["billid"]).Rows[0][0]));
         }
 
         [Fact]
@@ -248,9 +260,9 @@ namespace EVTAVIA.Tests
             Assert.Equal("保存成功！", Post("/Shop/SaveJurisdiction", "btypeids", "S35", "etypeid", "M35"));
             Assert.Equal("处理异常，请联系管理员！", Post("/Shop/SaveJurisdiction", "btypeids", "", "etypeid", "M35"));
             var row = JObject.Parse(Get("/Shop/GetJurisdictionTableList?page=0&pagesize=10&etypeid=M35&fullname=manager35"))["dTable"].Single();
-            Assert.Equal("sales35", (string)row["LoginName"]);
-            Assert.Equal("删除成功！", Post("/Shop/DelJurisdiction", "num", (string)row["Num"], "rightid", "S35"));
-            Assert.Equal("删除失败！", Post("/Shop/DelJurisdiction", "num", (string)row["Num"], "rightid", "S35"));
+            Assert.Equal("sales35", (string)row["LOGINNAME"]);
+            Assert.Equal("删除成功！", Post("/Shop/DelJurisdiction", "num", (string)row["NUM"], "rightid", "S35"));
+            Assert.Equal("删除失败！", Post("/Shop/DelJurisdiction", "num", (string)row["NUM"], "rightid", "S35"));
         }
 
         [Fact]

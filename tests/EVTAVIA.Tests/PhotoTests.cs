@@ -34,7 +34,7 @@ namespace EVTAVIA.Tests
                 var found = http.Post("/DataQuery/GetPhotoQueryList", "bdate", "2000-01-01", "edate", "2999-12-31", "etypeid", "U1", "btypeid", "", "imagetype", "",
                     "pagesize", "10", "page", "0", "chk1", "");
                 Assert.Contains("\"total\":2", found);
-                Assert.Contains("\"cusname\":\"Shop A\"", found);
+                Assert.Contains("\"CusName\":\"Shop A\"", found);
                 var zip = http.Post("/DataQuery/GetPhotoQueryUrl", "bdate", "2000-01-01", "edate", "2999-12-31", "etypeid", "", "btypeid", "00001", "imagetype", "", "chk1", "");
                 Assert.StartsWith("~/UserData/", zip);
                 var bytes = http.GetByteArrayAsync("/DataQuery/down?filePath=" + System.Uri.EscapeDataString(zip)).Result;

@@ -36,7 +36,7 @@ namespace EVTAVIA.Tests
 
             var head = Rows("GetBusinessBillReport", "\"IsBusiness\":\"Woolprocess\",\"BillTypeID\":\"11\",\"BillNumberID\":\"1001\"").Single();
             Assert.Equal("XS-2026-0001", (string)head["BillCode"]);
-            Assert.Equal("40:120", (string)head["SumQty"] + ":" + (string)head["SumTotal"]);
+            Assert.Equal("40.00000000:120.00000000", (string)head["SumQty"] + ":" + (string)head["SumTotal"]);
         }
 
         [Fact]
@@ -49,7 +49,7 @@ namespace EVTAVIA.Tests
                 + "\"BillCode\":\"\",\"WTypeID_\":\"\",\"PTypeID_\":\"\",\"ScanBar\":\"\",\"Comment\":\"\"}"));
             Assert.Equal("SC-2026-0001", (string)list.Single()["BillCode"]);   // SC-2026-0002 is all made
             var line = JArray.Parse(Site.Phone("GetProductionBillDetail", "BelratorValue", "{" + gm + ",\"BillID\":\"2001\"}")).Single();
-            Assert.Equal("卷烟甲:100:40", (string)line["PTypeName"] + ":" + (string)line["Qty"] + ":" + (string)line["ToQty"]);
+            Assert.Equal("卷烟甲:100.000000:40.000000", (string)line["PTypeName"] + ":" + (string)line["Qty"] + ":" + (string)line["ToQty"]);
         }
 
         [Fact]
@@ -78,7 +78,8 @@ namespace EVTAVIA.Tests
             Assert.Equal(18, page1.Count);
             Assert.Equal(7, page2.Count);
             Assert.Equal(Enumerable.Range(1, 25).Select(i => i.ToString("00000")), Col(page1, "PTypeID_").Concat(Col(page2, "PTypeID_")));
-            Assert.Equal("15", (string)Row(page1, "PTypeID_", "00001")["Qty"]);   // both warehouses
+            Assert.Equal("15.00", (string)Row(page1, "PTypeID_", "00001")["Qty"]);   // both warehouses
+            Assert.Equal("2.25", (string)Row(page1, "PTypeID_", "00002")["Price"]);   // the average price: 45 / 20 divides as decimals
             Assert.Equal("[]", Call("GetStockReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"3\""));
 
             // the ERP's procedure gives one good's stock per warehouse
@@ -91,20 +92,20 @@ namespace EVTAVIA.Tests
         {
             // user 00002 has the right to warehouse 00002 only (Belrator_KRight)
             var rows = Rows("GetStockReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\",\"LoginID\":\"00002\"");
-            Assert.Equal("5", (string)Row(rows, "PTypeID_", "00001")["Qty"]);
-            Assert.Equal("0", (string)Row(rows, "PTypeID_", "00002")["Qty"]);
+            Assert.Equal("5.00", (string)Row(rows, "PTypeID_", "00001")["Qty"]);
+            Assert.Equal("0.00", (string)Row(rows, "PTypeID_", "00002")["Qty"]);
         }
 
         [Fact]
         public void J11_SalesByGoodsAndTodaysRanking()
         {
             var goods = Rows("GetPTypeSaleReport", "\"CodeWord\":\"WltWord\",\"CountNub\":\"1\"");
-            Assert.Equal("50", (string)Row(goods, "PTypeID_", "00001")["Qty"]);
-            Assert.Equal("150", (string)Row(goods, "PTypeID_", "00001")["Total"]);
-            Assert.Equal("0", (string)Row(goods, "PTypeID_", "00003")["Qty"]);   // sold in 2025, outside the dates
+            Assert.Equal("50.00", (string)Row(goods, "PTypeID_", "00001")["Qty"]);
+            Assert.Equal("150.00", (string)Row(goods, "PTypeID_", "00001")["Total"]);
+            Assert.Equal("0.00", (string)Row(goods, "PTypeID_", "00003")["Qty"]);   // sold in 2025, outside the dates
 
             var buy = Rows("GetProcurementGoodsStat", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\"");
-            Assert.Equal("100", (string)Row(buy, "PTypeID_", "00001")["Qty"]);
+            Assert.Equal("100.00", (string)Row(buy, "PTypeID_", "00001")["Qty"]);
 
             // pr_TodaySaleInfo gets today's date: only today's bill counts
             var today = Rows("GetTodaySaleInfo", "\"Cmode\":\"P\"").Single();
@@ -116,24 +117,24 @@ namespace EVTAVIA.Tests
         public void J12_ReceivablesPayablesCashAndExpenses()
         {
             var ap = Rows("GetBTypeAPTotalReport", "\"CodeWord\":\"WltWord\",\"CountNub\":\"1\"");
-            Assert.Equal("500", (string)Row(ap, "BTypeName", "华东超市")["ARTotal"]);
-            Assert.Equal("800", (string)Row(ap, "BTypeName", "饮料厂")["APTotal"]);
+            Assert.Equal("500.00", (string)Row(ap, "BTypeName", "华东超市")["ARTotal"]);
+            Assert.Equal("800.00", (string)Row(ap, "BTypeName", "饮料厂")["APTotal"]);
 
             var cash = Rows("GetATypeTotalReport", "\"CodeWord\":\"WltWord\",\"CountNub\":\"1\"");
-            Assert.Equal(new[] { "现金:150", "银行存款:1200" }, cash.Select(r => (string)r["ATypeName"] + ":" + (string)r["Total"]));
+            Assert.Equal(new[] { "现金:150.00", "银行存款:1200.00" }, cash.Select(r => (string)r["ATypeName"] + ":" + (string)r["Total"]));
 
             // expenses: the top account sums its sub-accounts; asking for it lists them
-            Assert.Equal("管理费用:420", string.Join(",", Rows("GetCostReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\"").Select(r => (string)r["ATypeName"] + ":" + (string)r["Total"])));
-            Assert.Equal("办公费:300,差旅费:120", string.Join(",", Rows("GetCostReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\",\"ATypeID_\":\"0000400003\"").Select(r => (string)r["ATypeName"] + ":" + (string)r["Total"])));
+            Assert.Equal("管理费用:420.00", string.Join(",", Rows("GetCostReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\"").Select(r => (string)r["ATypeName"] + ":" + (string)r["Total"])));
+            Assert.Equal("办公费:300.00,差旅费:120.00", string.Join(",", Rows("GetCostReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\",\"ATypeID_\":\"0000400003\"").Select(r => (string)r["ATypeName"] + ":" + (string)r["Total"])));
         }
 
         [Fact]
         public void J13_TodaysBusinessSummary()
         {
             var day = Rows("TodayDataa", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\"").Single();
-            Assert.Equal("60", (string)day["SaleQty"]);
-            Assert.Equal("180", (string)day["SaleTotal"]);
-            Assert.Equal("200", (string)day["BuyTotal"]);
+            Assert.Equal("60.00", (string)day["SaleQty"]);
+            Assert.Equal("180.00", (string)day["SaleTotal"]);
+            Assert.Equal("200.00", (string)day["BuyTotal"]);
 
             var sale = Rows("GetSaleTotalReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\"").Single();
             Assert.Equal("2", (string)sale["SaleCount"]);
@@ -149,10 +150,10 @@ namespace EVTAVIA.Tests
 
             var batch = Rows("GetGoodsNumber", "\"CodeWord\":\"YOUR_CODE_WORD\",\"PTypeID_\":\"00001\",\"KTypeID_\":\"00002\"").Single();
             Assert.Equal("PH2026A", (string)batch["GoodsNumber"]);
-            Assert.Equal("5", (string)batch["Qty"]);
+            Assert.Equal("5.00:2026-03-30", (string)batch["Qty"] + ":" + (string)batch["ValidDate"]);   // made 2026-03-01, good for 30 days
 
             var price = Rows("GetPriceTrackOnLine", "\"CodeWord\":\"YOUR_CODE_WORD\",\"PTypeID_\":\"00001\",\"CountNub\":\"1\"").Single();
-            Assert.Equal("2:3", (string)price["BuyPrice"] + ":" + (string)price["SalePrice"]);
+            Assert.Equal("2.0000:3.0000", (string)price["BuyPrice"] + ":" + (string)price["SalePrice"]);
         }
 
         [Fact]

@@ -33,12 +33,13 @@ namespace EVTAVIA.Tests
 
             Assert.Equal("true", FieldWork.Sign("U01", "张三", "1", "B01", "0", "116.31"));
             Assert.Equal("true", FieldWork.Sign("U01", "张三", "1", "B01", "1", "116.31"));
+            Assert.Equal(new[] { "B02" }, JArray.Parse(FieldWork.Phone("GetBTypeVisitList", "CodeWord", "WltWord", "LoginID", "U01", "ConditionType", "", "Condition", "", "CountNub", "1")).Select(c => (string)c["BTypeID"]));   // B01 is visited
             var rate = JArray.Parse(FieldWork.Phone("GetVisitLV", "CodeWord", "WltWord", "ZT", "1", "LoginID", "U01", "BeginDate", FieldWork.Today, "EndDate", FieldWork.Today)).Single();
             Assert.Equal("50.00", (string)rate["Finish"]);
             var visited = JArray.Parse(FieldWork.Phone("GetEmpVisitData", "CodeWord", "WltWord", "ZT", "1", "LoginID", "U01", "BeginDate", FieldWork.Today, "EndDate", FieldWork.Today));
             Assert.Equal(new[] { "B01:True", "B02:False" }, visited.Select(c => (string)c["BTypeID"] + ":" + ((string)c["QiandaoDate"] != "")));
             var sale = JArray.Parse(FieldWork.Phone("VisitPlanSaleReport", "CodeWord", "WltWord", "BTypeID_", "B01", "BeginDate", "2000-01-01", "EndDate", "2999-12-31")).Single();
-            Assert.Equal("XS-J13-1:矿泉水:2:20", (string)sale["Number"] + ":" + (string)sale["PfullName"] + ":" + (string)sale["Qty"] + ":" + (string)sale["Total"]);
+            Assert.Equal("XS-J13-1:矿泉水:2.00:20", (string)sale["Number"] + ":" + (string)sale["PfullName"] + ":" + (string)sale["Qty"] + ":" + (decimal)sale["Total"]);
             Assert.Equal("U01", (string)JArray.Parse(FieldWork.Phone("VisitPlanData", "CodeWord", "WltWord", "BTypeID_", "B01", "BeginDate", FieldWork.Today, "EndDate", FieldWork.Today)).Single()["ETypeID"]);
 
             Assert.Equal("[{\"ReturnValues\":\"SUC\"}]", FieldWork.Phone("AddBTypeVisit", "BillDate", FieldWork.Today, "EndDate", FieldWork.Today, "BillNumberID", "VP-J13-2",
@@ -55,17 +56,17 @@ namespace EVTAVIA.Tests
             var lode = Site.Db(FieldWork.Db, "select Num from Belrator_BtypeLode where Fullname='东线'").Rows[0][0].ToString();
             Assert.Equal("保存成功！", site.Post("/Shop/SaveCustomerLodes", "etypeid", "U01", "lodeid", lode, "cusinfo", "华联超市:B01,物美超市:B02"));
             var route = JObject.Parse(site.Get("/Shop/GetCustomeresByLode?Num=" + lode))["dTable"];
-            Assert.Equal(new[] { "1:B01:东线", "2:B02:东线" }, route.Select(c => (string)c["sort"] + ":" + (string)c["btypeid"] + ":" + (string)c["LODENAME"]));
+            Assert.Equal(new[] { "1:B01:东线", "2:B02:东线" }, route.Select(c => (string)c["SORT"] + ":" + (string)c["btypeid"] + ":" + (string)c["LODENAME"]));
 
             Assert.Equal("保存成功！", site.Post("/Shop/SaveCallPlanning", "etypeid", "U01", "etypename", "张三", "strdate", FieldWork.Today, "enddate", FieldWork.Today,
                 "customer", "B01:华联超市:朝阳区,B02:物美超市:海淀区"));
             Assert.Equal("true", FieldWork.Sign("U01", "张三", "1", "B01", "0", "116.31"));
             Assert.Equal("true", FieldWork.Sign("U01", "张三", "1", "B01", "1", "116.31"));
             var plan = JObject.Parse(site.Get("/Shop/GetViewVisitList?pagesize=10&page=0&begindate=" + FieldWork.Today + "&enddate=" + FieldWork.Today))["dTable"].Single();
-            Assert.Equal("U01", (string)plan["loginid"]);
+            Assert.Equal("U01", (string)plan["LOGINID"]);
             Assert.Equal(2, (int)plan["CUSCOUNT"]);
-            Assert.Equal("50%", (string)plan["RATE"]);
-            Assert.Equal("删除成功！", site.Post("/Shop/DelCallPlanning", "billid", (string)plan["BillId"]));
+            Assert.Equal("50.00%", (string)plan["RATE"]);
+            Assert.Equal("删除成功！", site.Post("/Shop/DelCallPlanning", "billid", (string)plan["BILLID"]));
             Assert.Empty(JObject.Parse(site.Get("/Shop/GetViewVisitList?pagesize=10&page=0&begindate=" + FieldWork.Today + "&enddate=" + FieldWork.Today))["dTable"]);
         }
 
@@ -79,7 +80,7 @@ namespace EVTAVIA.Tests
             site.Get("/Shop/V_SimpleSelectCallPlanning?etypeid=U01&begindate=" + FieldWork.Today + "&enddate=" + FieldWork.Today);   // the page hands the salesman and dates on
             Assert.Equal("保存成功！", site.Post("/Shop/SaveSimpleSelectCusByLode", "unionStr", "U01:张三:" + lode));
             var plan = JObject.Parse(site.Get("/Shop/GetSimpleCallPlanningTableList?pagesize=10&page=0&begindate=" + FieldWork.Today + "&enddate=" + FieldWork.Today))["dTable"].Single();
-            Assert.Equal("U01:2", (string)plan["ETypeid"] + ":" + (string)plan["CUSCOUNT"]);
+            Assert.Equal("U01:2", (string)plan["ETYPEID"] + ":" + (string)plan["CUSCOUNT"]);
         }
     }
 }

@@ -160,7 +160,7 @@ GO
 INSERT INTO Stock (KTypeID, ParID, KSonnum, KUserCode, KFullName) VALUES ('00001', '00000', 0, 'K01', N'总仓'), ('00002', '00000', 0, 'K02', N'分仓')
 GO
 INSERT INTO PType (PTypeID, RowIndex, ParID, PSonnum, PUserCode, PFullName, Standard, Type, UsefulLifeDay) VALUES
-  ('00001', 1, '00000', 0, 'P01', N'商品01', '500ml', N'瓶', 0),
+  ('00001', 1, '00000', 0, 'P01', N'商品01', '500ml', N'瓶', 30),
   ('00002', 2, '00000', 0, 'P02', N'商品02', '500ml', N'瓶', 0),
   ('00003', 3, '00000', 0, 'P03', N'商品03', '500ml', N'瓶', 0),
   ('00004', 4, '00000', 0, 'P04', N'商品04', '500ml', N'瓶', 0),
@@ -215,7 +215,7 @@ INSERT INTO xw_PtypeUnit (PTypeID, Ordid, Unit1, URate, IsBase) VALUES
 GO
 INSERT INTO GoodsStocks (KTypeID, PTypeID, JobNumber, Qty, Price, Total) VALUES
   ('00001', '00001', '', 10, 2, 20),
-  ('00001', '00002', '', 20, 2, 40),
+  ('00001', '00002', '', 20, 2, 45),
   ('00001', '00003', '', 30, 2, 60),
   ('00001', '00004', '', 40, 2, 80),
   ('00001', '00005', '', 50, 2, 100),
