@@ -36,6 +36,12 @@ namespace SqlServerStandIn
 
         static string Model; static readonly object NewDbLock = new object(); [ThreadStatic] static bool making;
 
+        // The file of a folder named like the database (case-insensitive), or null
+        public static string Named(string folder, string pattern, string name)
+        {
+            return Directory.GetFiles(folder, pattern).FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), name, StringComparison.OrdinalIgnoreCase));
+        }
+
         // A new database (no file yet) is made as SQL Server makes one from its model database: from the T-SQL file of the
         // model folder (3rd argument) named like the database, else its Customer.sql (batches split at lines GO).
         public static string NewDb(string folder, string safe)
@@ -44,10 +50,9 @@ namespace SqlServerStandIn
             if (Model == null || making) return file;
             lock (NewDbLock)
             {
-                string made = Directory.GetFiles(folder, "*.db").FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), safe, StringComparison.OrdinalIgnoreCase));
+                string made = Named(folder, "*.db", safe);
                 if (made != null) return made;
-                string sql = Directory.GetFiles(Model, "*.sql").FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), safe, StringComparison.OrdinalIgnoreCase))
-                    ?? Path.Combine(Model, "Customer.sql");
+                string sql = Named(Model, "*.sql", safe) ?? Path.Combine(Model, "Customer.sql");
                 string tmp = Path.Combine(folder, safe + ".new"), tmpDb = tmp + ".db";
                 var engine = new Engine(folder);
                 making = true;

@@ -64,7 +64,7 @@ namespace SqlServerStandIn
         string FileOf(string name)
         {
             string safe = new string(name.Select(c => Path.GetInvalidFileNameChars().Contains(c) ? '_' : c).ToArray());
-            string found = Directory.GetFiles(folder, "*.db").FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), safe, StringComparison.OrdinalIgnoreCase));
+            string found = Program.Named(folder, "*.db", safe);
             return found ?? Program.NewDb(folder, safe);
         }
 

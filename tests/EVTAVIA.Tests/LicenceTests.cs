@@ -7,7 +7,7 @@ using Xunit;
 namespace EVTAVIA.Tests
 {
     /// <summary>J02: the phone registers against the licence seats (PhoneChecked: Belrator_Data, Belrator_RegisterUser; DelarsPhoneChecked:
-    /// master.Belrator_DealersData, Belrator_DealersRegisterUser); the site lists, unbinds and binds the phones.</summary>
+    /// master.Belrator_DealersData, the customer database's Belrator_DealersRegisterUser); the site lists, unbinds and binds the phones.</summary>
     [Collection("site")]
     public class LicenceTests
     {
