@@ -1,6 +1,6 @@
 -- The product's own tables in each customer (ERP) database, next to the ERP's own tables. No rows.
 -- Run once on each customer database.
-CREATE TABLE Belrator_ARight (Num int IDENTITY(1,1), ETypeID varchar(50), RightID varchar(50), RState varchar(10))
+CREATE TABLE Belrator_ARight (Num int IDENTITY(1,1), ETypeID varchar(50), RightID varchar(50), RState varchar(10), xiwamaxtime varchar(30))
 GO
 CREATE TABLE Belrator_AutoSignSet (Num int IDENTITY(1,1), loginid varchar(50), loginname nvarchar(50), SignBeginDate varchar(30), SignEndDate varchar(30), SignWeeks nvarchar(100), SignSpan varchar(20), xiwamaxtime varchar(30), BillNumberID varchar(50))
 GO
@@ -52,11 +52,11 @@ CREATE TABLE Belrator_DealersRegisterUser (Num int IDENTITY(1,1), Guid varchar(5
 GO
 CREATE TABLE Belrator_DealersSRight (etypeid varchar(50), rightid varchar(50), rstate varchar(5), xiwamaxtime varchar(30))
 GO
-CREATE TABLE Belrator_DealersSysdata (SysID int IDENTITY(1,1), TypeName varchar(50), FullName nvarchar(100), TypeValues nvarchar(200), Comment nvarchar(200), Feld1 varchar(100), Feld2 varchar(100), Feld3 varchar(100), SysValues nvarchar(100), TypeClass nvarchar(50), ValueType varchar(50))
+CREATE TABLE Belrator_DealersSysdata (SysID int IDENTITY(1,1), TypeName varchar(50), FullName nvarchar(100), TypeValues nvarchar(200), Comment nvarchar(200), Feld1 varchar(100), Feld2 varchar(100), Feld3 varchar(100), SysValues nvarchar(100), TypeClass nvarchar(50), ValueType varchar(50), xiwamaxtime varchar(30))
 GO
 CREATE TABLE Belrator_DealersUser (num int IDENTITY(1,1), SysType varchar(10), LoginID varchar(50), LoginName nvarchar(50), TypeID_ varchar(50), FullName nvarchar(50), ETypeID_ varchar(50), EFullName nvarchar(50), xiwamaxtime varchar(30), Btypeid varchar(50), Btypename nvarchar(100), loginusername nvarchar(50), loginuserid varchar(50), PassWord varchar(50), IsStop varchar(10), WeiXinIsStop varchar(5), LoginSet varchar(10), Deleted varchar(10), Comment nvarchar(100), STypeID_ varchar(50), SysID varchar(50), BTypePriceType varchar(50))
 GO
-CREATE TABLE Belrator_DealersUserLimit (Num int IDENTITY(1,1), TypeID_ varchar(50), Sort varchar(10), SortName nvarchar(50), LimitType varchar(50), LimitName nvarchar(50), LimitValue varchar(10), Deleted varchar(5), Comment nvarchar(100), Feld1 varchar(50), Feld2 varchar(50), Feld3 varchar(50), Feld4 varchar(50), Feld5 varchar(50))
+CREATE TABLE Belrator_DealersUserLimit (Num int IDENTITY(1,1), TypeID_ varchar(50), Sort varchar(10), SortName nvarchar(50), LimitType varchar(50), LimitName nvarchar(50), LimitValue varchar(10), Deleted varchar(5), Comment nvarchar(100), Feld1 varchar(50), Feld2 varchar(50), Feld3 varchar(50), Feld4 varchar(50), Feld5 varchar(50), xiwamaxtime varchar(30))
 GO
 CREATE TABLE Belrator_DealersUserLimittype (Num int IDENTITY(1,1), Sort varchar(10), SortName nvarchar(50), LimitType varchar(50), LimitName nvarchar(100), LimitValue varchar(10), Deleted varchar(5), Comment nvarchar(200))
 GO
@@ -152,9 +152,9 @@ CREATE TABLE Belrator_SignCount (Num int IDENTITY(1,1), EmployeeID varchar(50), 
 GO
 CREATE TABLE Belrator_Signing (Nub int IDENTITY(1,1), EmployeeID varchar(50), EmployeeName nvarchar(50), DepartmentID varchar(50), DepartmentName nvarchar(50), BtypeID varchar(50), Time varchar(30), EndTime varchar(30), longitude varchar(50), latitude varchar(50), Address nvarchar(200), Accuracy varchar(50), Comment nvarchar(200), obligate nvarchar(100), obligate1 nvarchar(100), obligate2 nvarchar(100), obligate3 nvarchar(100), obligate4 nvarchar(100), obligate5 nvarchar(100), obligate6 nvarchar(100), SignTimeCount varchar(50), QianType varchar(10), OnLineType varchar(10), Mileage varchar(50), DayMileage varchar(50), LoadTime varchar(50), BetweenTime varchar(50), LodeID varchar(50), LeaveAddress nvarchar(200))
 GO
-CREATE TABLE Belrator_SRight (Num int IDENTITY(1,1), ETypeID varchar(50), RightID varchar(50), RState varchar(10))
+CREATE TABLE Belrator_SRight (Num int IDENTITY(1,1), ETypeID varchar(50), RightID varchar(50), RState varchar(10), xiwamaxtime varchar(30))
 GO
-CREATE TABLE Belrator_Sysdata (SysID int IDENTITY(1,1), TypeClass nvarchar(50), SysValues nvarchar(100), TypeName varchar(100), FullName nvarchar(100), TypeValues nvarchar(500), Comment nvarchar(200), Say nvarchar(200), xiwamaxtime varchar(30), TypeImage image, image varchar(200))
+CREATE TABLE Belrator_Sysdata (SysID int IDENTITY(1,1), TypeClass nvarchar(50), SysValues nvarchar(100), TypeName varchar(100), FullName nvarchar(100), TypeValues nvarchar(500), Comment nvarchar(200), Say nvarchar(200), xiwamaxtime varchar(30), TypeImage image, image varchar(200), ValueType varchar(50))
 GO
 CREATE TABLE Belrator_Units (Num int IDENTITY(1,1), UnitID_ varchar(50), UserCode varchar(50), FullName nvarchar(50), Comment nvarchar(200), xiwamaxtime varchar(30))
 GO

@@ -278,7 +278,7 @@ namespace DBUtility.PhoneInterface
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             // Filters on BType.xiwamaxnumber, not updatetag. The condition on b.deleted also drops
             // coordinates whose BType is missing, despite the LEFT JOIN.
-            strSql.Append(" select btypeid,Longitude,Latitude,xiwamaxtime from  Belrator_Latitude a  left join  BType b ON a.Btypeid=b.btypeId WHERE bTypeID<>'00000' and deleted='0' and b.xiwamaxnumber>" + SqlNumberChecked(strWhere));
+            strSql.Append(" select a.btypeid,Longitude,Latitude,xiwamaxtime from  Belrator_Latitude a  left join  BType b ON a.Btypeid=b.btypeId WHERE b.bTypeID<>'00000' and deleted='0' and b.xiwamaxnumber>" + SqlNumberChecked(strWhere));
             System.Data.DataTable dt = new DataTable();
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
         }
