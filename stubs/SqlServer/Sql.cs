@@ -22,6 +22,7 @@
 // 16. CONVERT(datetime, x) + n -> dateadd('d', n, ..)
 // 17. CAST(CAST(x AS decimal(p,s)) AS varchar(n)) -> tsql_convert('varchar(n)', .., 1000 + s): the text has s decimals
 // 18. a string function's result gets COLLATE NOCASE, as text columns have (rule 10); NOCASE ignores case and trailing blanks
+// 19. SELECT .. INTO t FROM .. -> CREATE TABLE t AS SELECT .. FROM ..;  IDENTITY(type, a, b) in its select list -> a + (ROW_NUMBER() OVER (ORDER BY ..) - 1) * b
 // A select-list item cast to decimal(p,s) goes out as decimal(p,s).
 // Functions added to SQLite: getdate, newid, len, datalength, charindex, datediff, dateadd, datepart, year, month, day,
 //   left, right, stuff, tsql_convert; views sysobjects (name, id, xtype U/V/P; name compared case-insensitively) and sys_objects (name, object_id, type).
@@ -385,6 +386,22 @@ namespace SqlServerStandIn
         {
             var t = new List<Tok>(src);
             bool identity = false, isTable = t.Count > 2 && (t[0].Is("CREATE") || t[0].Is("ALTER")) && t[1].Is("TABLE");
+            // 19. SELECT .. INTO t FROM .. -> CREATE TABLE t AS SELECT .. FROM ..;  IDENTITY(type, a, b) in its list -> a + (ROW_NUMBER() OVER (ORDER BY ..) - 1) * b
+            int Top(string w) { for (int i = 0, d = 0; i < t.Count; i++) { if (t[i].T == "(") d++; else if (t[i].T == ")") d--; else if (d == 0 && t[i].Is(w)) return i; } return -1; }
+            if (t.Count > 0 && t[0].Is("SELECT") && Top("INTO") > 0)
+            {
+                int id = Top("IDENTITY"), order = Top("ORDER");
+                if (id > 0 && id < Top("INTO"))
+                {
+                    int next; TypeText(t, id + 2, out next);
+                    var num = Tokenize(t[next + 1].T + " + (ROW_NUMBER() OVER (" + (order < 0 ? "" : string.Join(" ", t.Skip(order))) + ") - 1) * " + t[next + 3].T);
+                    t.RemoveRange(id, Close(t, id + 1) - id + 1); t.InsertRange(id, num);
+                }
+                int into = Top("INTO"), from = Top("FROM");
+                var name = t.GetRange(into + 1, from - into - 1);
+                t.RemoveRange(into, from - into);
+                t.InsertRange(0, new[] { new Tok("CREATE", 'w', 0), new Tok("TABLE", 'w', 0) }.Concat(name).Append(new Tok("AS", 'w', 0)));
+            }
             if (t.Count > 2 && t[0].Is("CREATE") && t[1].Is("TABLE") && t[2].T.StartsWith("\"#")) t.Insert(1, new Tok("TEMP", 'w', 0));
             if (t.Count > 1 && t[0].Is("INSERT") && !t[1].Is("INTO")) t.Insert(1, new Tok("INTO", 'w', 0));
             if (t.Count > 1 && t[0].Is("DELETE") && !t[1].Is("FROM") && !AtTop(t, 0, "FROM")) t.Insert(1, new Tok("FROM", 'w', 0));

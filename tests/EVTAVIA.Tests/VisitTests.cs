@@ -40,6 +40,9 @@ namespace EVTAVIA.Tests
             Assert.Equal(new[] { "B01:True", "B02:False" }, visited.Select(c => (string)c["BTypeID"] + ":" + ((string)c["QiandaoDate"] != "")));
             var sale = JArray.Parse(FieldWork.Phone("VisitPlanSaleReport", "CodeWord", "WltWord", "BTypeID_", "B01", "BeginDate", "2000-01-01", "EndDate", "2999-12-31")).Single();
             Assert.Equal("XS-J13-1:矿泉水:2.00:20", (string)sale["Number"] + ":" + (string)sale["PfullName"] + ":" + (string)sale["Qty"] + ":" + (decimal)sale["Total"]);
+            var info = JArray.Parse(FieldWork.Phone("VisitPlanCusInfo", "CodeWord", "WltWord", "BTypeID_", "B01")).Single();   // B02 sold 50, B01 20: B01 is second
+            Assert.Equal("2:B01:华联超市:朝阳区:010-1 朝阳路1号:商超:123.50:王:13900000001", string.Join(":", new[] { "Sort", "BTypeID", "Bfullname", "CompanyAddress", "Tel", "Typefullname", "ARTotal", "Person", "LinkerTel" }.Select(f => (string)info[f])));
+            Assert.Equal(20m, (decimal)info["Total"]);
             Assert.Equal("U01", (string)JArray.Parse(FieldWork.Phone("VisitPlanData", "CodeWord", "WltWord", "BTypeID_", "B01", "BeginDate", FieldWork.Today, "EndDate", FieldWork.Today)).Single()["ETypeID"]);
 
             Assert.Equal("[{\"ReturnValues\":\"SUC\"}]", FieldWork.Phone("AddBTypeVisit", "BillDate", FieldWork.Today, "EndDate", FieldWork.Today, "BillNumberID", "VP-J13-2",
