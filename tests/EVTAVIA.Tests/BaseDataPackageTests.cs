@@ -22,6 +22,12 @@ namespace EVTAVIA.Tests
             return (string)answer[0]["Success"];
         }
 
+        /// <summary>The phone's per-table download of the changes since a number (UpdateWltCYDatabase), as parsed JSON.</summary>
+        static JToken Changes(string table, string number)
+        {
+            return JToken.Parse(Site.Phone("UpdateWltCYDatabase", "BelratorValue", "{\"EditionName\":\"LanriRix\",\"XiwamaxTime\":\"\",\"XiwamaxNumber\":\"" + number + "\",\"Table\":\"" + table + "\",\"DbName\":\"J04Data\"}"));
+        }
+
         /// <summary>Unzips a package of the site's SqliteFileData folder and returns the rows of a query on its SQLite file.</summary>
         static List<string> Rows(string zip, string sql)
         {
@@ -69,8 +75,17 @@ namespace EVTAVIA.Tests
                 Rows("J04Data_Pic.zip", "SELECT PtypeID_||'|'||Image FROM Belrator_PtypeImage"));
 
             // the changes since number 2: only the product changed after it
-            var delta = JObject.Parse(Site.Phone("UpdateWltCYDatabase", "BelratorValue", "{\"EditionName\":\"LanriRix\",\"XiwamaxTime\":\"\",\"XiwamaxNumber\":\"2\",\"Table\":\"PType\",\"DbName\":\"J04Data\"}"));
-            Assert.Equal(new[] { "0000100002" }, ((JArray)delta["PType"]).Select(p => (string)p["TypeID_"]));
+            Assert.Equal(new[] { "0000100002" }, Changes("PType", "2")["PType"].Select(p => (string)p["TypeID_"]));
+
+            // the add-on's tables from the start: each answers its seeded row (in its wrapper's list; UserSet as a bare array)
+            foreach (var (table, list, key, value) in new[] { ("Belrator_SysData", "belrator_sysdata", "TypeName", "UserPower"),
+                ("UserSet", null, "TypeName", "UserPower"), ("Belrator_ARight", "Belrator_ARight", "RightID", "0000100003"),
+                ("Belrator_SRight", "Belrator_SRight", "RightID", "00001"), ("Belrator_DealersUserLimit", "Belrator_DealersUserlimit", "LimitType", "DealerReport"),
+                ("Belrator_DealersSysData", "belrator_Dealerssysdata", "TypeName", "StockStandards"), ("Belrator_Latitude", "Belrator_Latitude", "btypeid", "0000100001") })
+            {
+                var answer = Changes(table, "0");
+                Assert.Contains(value, (list == null ? answer : answer[list]).Select(r => (string)r[key]));
+            }
 
             // no new data: nothing is built and the rebuild timer is cleared
             Site.Db("J04Data", "UPDATE Belrator_Sysdata SET TypeValues=@p0 WHERE TypeName='IfNewDataUpdate'", "否");

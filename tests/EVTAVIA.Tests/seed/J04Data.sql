@@ -3,7 +3,9 @@
 -- departments, accounts AType, stock GoodsStocks, VIP cards, remark types mtype) and the add-on's tables that the phone's
 -- package (UpdateWltDatabase) copies (Belrator_Sysdata, _Servers, _PDAConfig, _BasicInfoType, _ItemType, _User,
 -- _UserLimitType, _UserLimit, _BillName, _Units, _PriceType, _UserPriceLimit, _PTypeUnits, rights _B/P/K/ERight,
--- product pictures _PtypeImage), with the ERP's procedure pr_Belrator_Updateunitsprice (stand-in statement).
+-- product pictures _PtypeImage) or the per-table download (UpdateWltCYDatabase) sends (rights _A/SRight, _DealersUserLimit,
+-- _DealersSysdata, customer coordinates _Latitude, read with BType's change number xiwamaxnumber), with the ERP's
+-- procedure pr_Belrator_Updateunitsprice (stand-in statement).
 IF OBJECT_ID('PType') IS NULL CREATE TABLE PType (PTypeID varchar(50), ParID varchar(50), Leveal int, psonnum int, Soncount int, pUserCode varchar(50), pFullName nvarchar(100), Standard nvarchar(50), Type nvarchar(50), Area nvarchar(50), pnamepy varchar(50), UseFulLifeDay int, PComment nvarchar(100), ROWINDEX int, updatetag int, isstop varchar(5), deleted varchar(5))
 GO
 DELETE FROM PType
@@ -54,15 +56,15 @@ DELETE FROM xw_P_PtypeBPrice
 GO
 INSERT INTO xw_P_PtypeBPrice VALUES ('0000100001', '0104')
 GO
-IF OBJECT_ID('BType') IS NULL CREATE TABLE BType (BTypeID varchar(50), ParID varchar(50), Leveal int, Bsonnum int, Soncount int, BUserCode varchar(50), BFullName nvarchar(100), Area nvarchar(50), Telandaddress nvarchar(100), Person nvarchar(50), MoPhone varchar(50), PostCode varchar(10), TaxNumber varchar(50), BankAccounts varchar(50), BankAndAcount nvarchar(50), Fax varchar(50), Email varchar(50), bNamePy varchar(50), BComment nvarchar(100), ROWINDEX int, ARTotal decimal(18,2), APTotal decimal(18,2), SKQX int, updatetag int, DefInput varchar(50), deleted varchar(5), isstop varchar(5))
+IF OBJECT_ID('BType') IS NULL CREATE TABLE BType (BTypeID varchar(50), ParID varchar(50), Leveal int, Bsonnum int, Soncount int, BUserCode varchar(50), BFullName nvarchar(100), Area nvarchar(50), Telandaddress nvarchar(100), Person nvarchar(50), MoPhone varchar(50), PostCode varchar(10), TaxNumber varchar(50), BankAccounts varchar(50), BankAndAcount nvarchar(50), Fax varchar(50), Email varchar(50), bNamePy varchar(50), BComment nvarchar(100), ROWINDEX int, ARTotal decimal(18,2), APTotal decimal(18,2), SKQX int, updatetag int, DefInput varchar(50), deleted varchar(5), isstop varchar(5), xiwamaxnumber int)
 GO
 DELETE FROM BType
 GO
-INSERT INTO BType VALUES ('00001', '00000', 1, 2, 2, 'B', N'批发客户', '', '', '', '', '', '', '', '', '', '', 'pfkh', '', 1, 0, 0, 0, 1, '', '0', '0')
+INSERT INTO BType VALUES ('00001', '00000', 1, 2, 2, 'B', N'批发客户', '', '', '', '', '', '', '', '', '', '', 'pfkh', '', 1, 0, 0, 0, 1, '', '0', '0', 1)
 GO
-INSERT INTO BType VALUES ('0000100001', '00001', 2, 0, 0, 'B01', N'华联超市', N'上海', N'南京路1号', N'王经理', '13800000001', '200000', '', '', '', '', '', 'hlcs', '', 2, 150.5, 0, 30, 2, '00002', '0', '0')
+INSERT INTO BType VALUES ('0000100001', '00001', 2, 0, 0, 'B01', N'华联超市', N'上海', N'南京路1号', N'王经理', '13800000001', '200000', '', '', '', '', '', 'hlcs', '', 2, 150.5, 0, 30, 2, '00002', '0', '0', 2)
 GO
-INSERT INTO BType VALUES ('0000100002', '00001', 2, 0, 0, 'B02', N'好又多', N'广州', N'天河路2号', N'李经理', '13800000002', '510000', '', '', '', '', '', 'hyd', '', 3, 0, 20, 0, 3, '00002', '0', '0')
+INSERT INTO BType VALUES ('0000100002', '00001', 2, 0, 0, 'B02', N'好又多', N'广州', N'天河路2号', N'李经理', '13800000002', '510000', '', '', '', '', '', 'hyd', '', 3, 0, 20, 0, 3, '00002', '0', '0', 3)
 GO
 IF OBJECT_ID('Employee') IS NULL CREATE TABLE Employee (ETypeID varchar(50), ParID varchar(50), Leveal int, Esonnum int, Soncount int, EUserCode varchar(50), EFullName nvarchar(50), Tel varchar(50), address nvarchar(100), Birthday varchar(20), eNamePy varchar(50), EComment nvarchar(100), updatetag int, RowIndex int, deleted varchar(5), isStop varchar(5))
 GO
@@ -159,6 +161,26 @@ GO
 INSERT INTO Belrator_BRight (Etypeid, RightID, RState) VALUES ('U02', '0000100002', '1')
 GO
 INSERT INTO Belrator_KRight (Etypeid, RightID, RState) VALUES ('U02', '00001', '2')
+GO
+DELETE FROM Belrator_ARight
+GO
+INSERT INTO Belrator_ARight (Etypeid, RightID, RState, xiwamaxtime) VALUES ('U02', '0000100003', '1', '2026-12-01 10:00:00')
+GO
+DELETE FROM Belrator_SRight
+GO
+INSERT INTO Belrator_SRight (Etypeid, RightID, RState, xiwamaxtime) VALUES ('U02', '00001', '1', '2026-12-01 10:00:00')
+GO
+DELETE FROM Belrator_DealersUserLimit
+GO
+INSERT INTO Belrator_DealersUserLimit (TypeID_, Sort, SortName, LimitType, LimitName, LimitValue, Deleted, xiwamaxtime) VALUES ('D01', '1', N'报表', 'DealerReport', N'经销商报表', '1', '0', '2026-12-01 10:00:00')
+GO
+DELETE FROM Belrator_DealersSysdata
+GO
+INSERT INTO Belrator_DealersSysdata (TypeClass, TypeName, FullName, TypeValues, ValueType, xiwamaxtime) VALUES (N'库存', 'StockStandards', N'库存标准', N'是', 'bool', '2026-12-01 10:00:00')
+GO
+DELETE FROM Belrator_Latitude
+GO
+INSERT INTO Belrator_Latitude (Btypeid, Longitude, Latitude, xiwamaxtime) VALUES ('0000100001', '121.4737', '31.2304', '2026-12-01 10:00:00')
 GO
 DELETE FROM Belrator_PtypeImage
 GO
