@@ -387,17 +387,16 @@ namespace SqlServerStandIn
             var t = new List<Tok>(src);
             bool identity = false, isTable = t.Count > 2 && (t[0].Is("CREATE") || t[0].Is("ALTER")) && t[1].Is("TABLE");
             // 19. SELECT .. INTO t FROM .. -> CREATE TABLE t AS SELECT .. FROM ..;  IDENTITY(type, a, b) in its list -> a + (ROW_NUMBER() OVER (ORDER BY ..) - 1) * b
-            int Top(string w) { for (int i = 0, d = 0; i < t.Count; i++) { if (t[i].T == "(") d++; else if (t[i].T == ")") d--; else if (d == 0 && t[i].Is(w)) return i; } return -1; }
-            if (t.Count > 0 && t[0].Is("SELECT") && Top("INTO") > 0)
+            if (t.Count > 0 && t[0].Is("SELECT") && Top(t, 0, "INTO") > 0)
             {
-                int id = Top("IDENTITY"), order = Top("ORDER");
-                if (id > 0 && id < Top("INTO"))
+                int id = Top(t, 0, "IDENTITY"), order = Top(t, 0, "ORDER");
+                if (id > 0 && id < Top(t, 0, "INTO"))
                 {
                     int next; TypeText(t, id + 2, out next);
                     var num = Tokenize(t[next + 1].T + " + (ROW_NUMBER() OVER (" + (order < 0 ? "" : string.Join(" ", t.Skip(order))) + ") - 1) * " + t[next + 3].T);
                     t.RemoveRange(id, Close(t, id + 1) - id + 1); t.InsertRange(id, num);
                 }
-                int into = Top("INTO"), from = Top("FROM");
+                int into = Top(t, 0, "INTO"), from = Top(t, 0, "FROM");
                 var name = t.GetRange(into + 1, from - into - 1);
                 t.RemoveRange(into, from - into);
                 t.InsertRange(0, new[] { new Tok("CREATE", 'w', 0), new Tok("TABLE", 'w', 0) }.Concat(name).Append(new Tok("AS", 'w', 0)));
@@ -575,7 +574,8 @@ namespace SqlServerStandIn
             return r.ToArray();
         }
 
-        static bool AtTop(List<Tok> t, int from, string w) { int d = 0; for (int i = from; i < t.Count; i++) { if (t[i].T == "(") d++; else if (t[i].T == ")") d--; else if (d == 0 && t[i].Is(w)) return true; } return false; }
+        static bool AtTop(List<Tok> t, int from, string w) { return Top(t, from, w) >= 0; }
+        static int Top(List<Tok> t, int from, string w) { int d = 0; for (int i = from; i < t.Count; i++) { if (t[i].T == "(") d++; else if (t[i].T == ")") d--; else if (d == 0 && t[i].Is(w)) return i; } return -1; } // index of word w outside parentheses, or -1
 
         // 13. select-list items `name = expr` become `expr AS name`; a plain column `[t.]name` gets `AS name` (named as spelt, not as declared)
         static void SelectAliases(List<Tok> t)
