@@ -1,4 +1,4 @@
--- The product's own tables in each customer (ERP) database, next to the ERP's own tables. No rows.
+-- The product's own tables (and its function FN_UpLoadImageGroup) in each customer (ERP) database, next to the ERP's own tables. No rows.
 -- Run once on each customer database.
 CREATE TABLE Belrator_ARight (Num int IDENTITY(1,1), ETypeID varchar(50), RightID varchar(50), RState varchar(10), xiwamaxtime varchar(30))
 GO
@@ -163,6 +163,16 @@ GO
 CREATE TABLE Belrator_UpLoadImage (BillId varchar(50), Btypeid varchar(50), billdate varchar(30), etypeid varchar(50), DeviceID varchar(100), GPS varchar(100), COMMENT nvarchar(200), address nvarchar(200), deleted varchar(2))
 GO
 CREATE TABLE Belrator_UpLoadImage_list (Num int IDENTITY(1,1) PRIMARY KEY, BillId varchar(50), ImgIn varchar(300), Detailrowid varchar(50), ImageTypeID varchar(50), Times varchar(30), Comment nvarchar(200), deleted varchar(2) DEFAULT '0')
+GO
+-- The photos (ImgIn) of one bill and photo type, joined by ',': the phone's photo list (GetPhotoList) shows them as one ImageUrl
+CREATE FUNCTION dbo.FN_UpLoadImageGroup (@BillId varchar(50), @ImageTypeID varchar(50))
+RETURNS varchar(8000)
+AS
+BEGIN
+    DECLARE @ImgIn varchar(8000)
+    SELECT @ImgIn = ISNULL(@ImgIn + ',', '') + ImgIn FROM Belrator_UpLoadImage_list WHERE BillId = @BillId AND ImageTypeID = @ImageTypeID
+    RETURN @ImgIn
+END
 GO
 CREATE TABLE Belrator_User (num int IDENTITY(1,1), SysType int DEFAULT 1, LoginID varchar(50), LoginName nvarchar(50), TypeID_ varchar(50), FullName nvarchar(100), PassWord varchar(50), ETypeID_ varchar(50), EFullName nvarchar(100), STypeID_ varchar(50), loginset varchar(10) DEFAULT '1', IsStop varchar(10) DEFAULT '0', Deleted varchar(10) DEFAULT '0', BindingPnoneMode nvarchar(1000), WeiXinIsStop varchar(10) DEFAULT '0', xiwamaxtime varchar(30), Comment nvarchar(200), SysID varchar(50), ETypeID varchar(50), STypeID varchar(50))
 GO

@@ -23,12 +23,19 @@
 // 17. CAST(CAST(x AS decimal(p,s)) AS varchar(n)) -> tsql_convert('varchar(n)', .., 1000 + s): the text has s decimals
 // 18. a string function's result gets COLLATE NOCASE, as text columns have (rule 10); NOCASE ignores case and trailing blanks
 // 19. SELECT .. INTO t FROM .. -> CREATE TABLE t AS SELECT .. FROM ..;  IDENTITY(type, a, b) in its select list -> a + (ROW_NUMBER() OVER (ORDER BY ..) - 1) * b
+// 20. FROM/JOIN [dbo.]f(args) [alias] of an inline table-valued function -> FROM (its SELECT, each @parameter replaced by (its argument)) alias
+// 21. SELECT @v = expr .. where expr reads an assigned variable: row by row, each row seeing what the row before left
+//     (@v = expr -> tsql_set('@v', expr), @v read -> tsql_var('@v')), in the order SQLite reads the rows
+// 22. a `+` chain also counts as strings after (..) or ISNULL/COALESCE(..) that hold a string concatenation
 // A select-list item cast to decimal(p,s) goes out as decimal(p,s).
 // Functions added to SQLite: getdate, newid, len, datalength, charindex, datediff, dateadd, datepart, year, month, day,
-//   left, right, stuff, tsql_convert; views sysobjects (name, id, xtype U/V/P; name compared case-insensitively) and sys_objects (name, object_id, type).
+//   left, right, stuff, tsql_convert, tsql_var, tsql_set, and each scalar function of __funcs;
+//   views sysobjects (name, id, xtype U/V/P/FN/IF; name compared case-insensitively) and sys_objects (name, object_id, type).
 // Handled here, not by SQLite: USE db; DECLARE @v type [= x]; SET @v = x; SELECT @v = x[, ..] [FROM ..];
 //   IF cond stmt|BEGIN..END [ELSE ..]; EXEC[UTE] proc args; EXEC sp_executesql; RETURN [n]; SET options and PRINT (ignored);
-//   CREATE/ALTER PROC[EDURE] name [params] AS body (stored in table __procs of the database); DROP PROC[EDURE] name.
+//   CREATE/ALTER PROC[EDURE] name [params] AS body (stored in table __procs of the database); DROP PROC[EDURE] name;
+//   CREATE/ALTER FUNCTION name ([params]) RETURNS type|TABLE AS body (table __funcs); DROP FUNCTION name. A scalar function
+//   runs its body with its arguments (by position, converted to the parameters' types) and gives RETURN's value, as its type.
 // Anything else SQLite rejects goes back to the caller as an error.
 using System;
 using System.Collections.Generic;
@@ -50,7 +57,7 @@ namespace SqlServerStandIn
         public override string ToString() { return T; }
     }
 
-    class ReturnSignal : Exception { public int Status; public ReturnSignal(int s) { Status = s; } }
+    class ReturnSignal : Exception { public object Value; public ReturnSignal(object v) { Value = v; } public int Status { get { return Value == null ? 0 : System.Convert.ToInt32(Value); } } }
 
     class Engine
     {
@@ -78,7 +85,9 @@ namespace SqlServerStandIn
             conn.Open(); db = conn.Handle; Db = name;
             raw.sqlite3_busy_timeout(db, 10000);
             Exec("CREATE TABLE IF NOT EXISTS __procs (name TEXT PRIMARY KEY COLLATE NOCASE, params TEXT, body TEXT)");
-            Exec("CREATE TEMP VIEW sysobjects AS SELECT name COLLATE NOCASE AS name, rowid AS id, CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' ELSE 'X' END AS xtype FROM main.sqlite_master WHERE type IN ('table','view') UNION ALL SELECT name, -rowid, 'P' FROM main.__procs");
+            Exec("CREATE TABLE IF NOT EXISTS __funcs (name TEXT PRIMARY KEY COLLATE NOCASE, params TEXT, returns TEXT, body TEXT)");
+            Exec("CREATE TEMP VIEW sysobjects AS SELECT name COLLATE NOCASE AS name, rowid AS id, CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' ELSE 'X' END AS xtype FROM main.sqlite_master WHERE type IN ('table','view') UNION ALL SELECT name, -rowid, 'P' FROM main.__procs"
+                + " UNION ALL SELECT name, -1000000 - rowid, CASE returns WHEN 'TABLE' THEN 'IF' ELSE 'FN' END FROM main.__funcs");
             Exec("CREATE TEMP VIEW sys_objects AS SELECT name, id AS object_id, xtype AS type FROM sysobjects");
             // SQL Server ignores trailing blanks when it compares strings
             conn.CreateCollation("NOCASE", (a, b) => string.Compare(a.TrimEnd(' '), b.TrimEnd(' '), StringComparison.OrdinalIgnoreCase));
@@ -98,6 +107,9 @@ namespace SqlServerStandIn
             conn.CreateFunction("dateadd", (string u, long n, object d) => Null(d) ? null : Fmt(DateAdd(u, n, Date(d))));
             conn.CreateFunction("datediff", (string u, object a, object b) => Null(a) || Null(b) ? (long?)null : DateDiff(u, Date(a), Date(b)));
             conn.CreateFunction("tsql_convert", (object[] a) => Convert(Str(a[0]), a[1], a.Length > 2 && !Null(a[2]) ? System.Convert.ToInt32(a[2]) : -1));
+            conn.CreateFunction("tsql_var", (string n) => { object v; assigning.Vars.TryGetValue(n, out v); return v is DateTime t ? Fmt(t) : v is bool b ? (b ? 1L : 0L) : v is decimal m ? (double)m : v ?? DBNull.Value; });
+            conn.CreateFunction("tsql_set", (string n, object v) => { assigning.Vars[n] = Null(v) ? null : v; return v; });
+            foreach (var f in Run("SELECT name FROM __funcs WHERE returns <> 'TABLE'", new Scope(), null, false)) Register((string)f[0]);
         }
 
         // ---------- values ----------
@@ -385,6 +397,7 @@ namespace SqlServerStandIn
         string Rewrite(List<Tok> src)
         {
             var t = new List<Tok>(src);
+            TableFunctions(t);
             bool identity = false, isTable = t.Count > 2 && (t[0].Is("CREATE") || t[0].Is("ALTER")) && t[1].Is("TABLE");
             // 19. SELECT .. INTO t FROM .. -> CREATE TABLE t AS SELECT .. FROM ..;  IDENTITY(type, a, b) in its list -> a + (ROW_NUMBER() OVER (ORDER BY ..) - 1) * b
             if (t.Count > 0 && t[0].Is("SELECT") && Top(t, 0, "INTO") > 0)
@@ -574,6 +587,41 @@ namespace SqlServerStandIn
             return r.ToArray();
         }
 
+        // 20. FROM/JOIN [dbo.]f(args) [alias] of an inline table-valued function -> FROM (its SELECT, each @parameter replaced by (its argument)) alias
+        void TableFunctions(List<Tok> t)
+        {
+            for (int i = 1; i + 1 < t.Count; i++)
+            {
+                if (!(t[i - 1].Is("FROM") || t[i - 1].Is("JOIN") || t[i - 1].T == ",") || t[i].K != 'w' && t[i].K != 'q') continue;
+                int n = IsName(t[i], "dbo") && i + 2 < t.Count && t[i + 1].T == "." ? i + 2 : i;
+                if (n + 1 >= t.Count || t[n + 1].T != "(") continue;
+                string name = t[n].T.Trim('"');
+                var f = Run("SELECT params, body FROM __funcs WHERE name = @n AND returns = 'TABLE'", new Scope { Vars = { ["@n"] = name } }, null, false);
+                if (f.Count == 0) continue;
+                int c = Close(t, n + 1), d = 0;
+                var args = new List<List<Tok>> { new List<Tok>() };
+                for (int j = n + 2; j < c; j++) { if (t[j].T == "(") d++; else if (t[j].T == ")") d--; if (d == 0 && t[j].T == ",") args.Add(new List<Tok>()); else args[args.Count - 1].Add(t[j]); }
+                if (c == n + 2) args.Clear();
+                var ps = Tokenize((string)f[0][0] ?? "").Where(x => x.K == 'v').Select(x => x.T).ToList();
+                if (args.Count != ps.Count) throw new SqlFail(args.Count < ps.Count ? "An insufficient number of arguments were supplied for the procedure or function " + name + "." : "Procedure or function " + name + " has too many arguments specified.", args.Count < ps.Count ? 313 : 8144);
+                var body = Tokenize((string)f[0][1]);
+                if (body.Count > 0 && body[0].Is("RETURN")) body.RemoveAt(0);
+                if (body.Count > 1 && body[0].T == "(" && Close(body, 0) == body.Count - 1) { body.RemoveAt(body.Count - 1); body.RemoveAt(0); }
+                var sub = new List<Tok> { new Tok("(", 'p', 0) };
+                foreach (var x in body)
+                {
+                    int p = x.K == 'v' ? ps.FindIndex(v => v.Equals(x.T, StringComparison.OrdinalIgnoreCase)) : -1;
+                    if (p < 0) { sub.Add(x); continue; }
+                    sub.Add(new Tok("(", 'p', 0)); sub.AddRange(args[p]); sub.Add(new Tok(")", 'p', 0));
+                }
+                sub.Add(new Tok(")", 'p', 0));
+                var a = c + 1 < t.Count ? t[c + 1] : null;
+                if (a == null || !(a.Is("AS") || a.K == 'q' || a.K == 'w' && !ChainStop.Contains(a.U) && !JoinWord(a) && !a.Is("WHERE") && !a.Is("EXCEPT") && !a.Is("INTERSECT")))
+                    sub.Add(new Tok("\"" + name + "\"", 'q', 0));
+                t.RemoveRange(i, c - i + 1); t.InsertRange(i, sub);
+            }
+        }
+
         static bool AtTop(List<Tok> t, int from, string w) { return Top(t, from, w) >= 0; }
         static int Top(List<Tok> t, int from, string w) { int d = 0; for (int i = from; i < t.Count; i++) { if (t[i].T == "(") d++; else if (t[i].T == ")") d--; else if (d == 0 && t[i].Is(w)) return i; } return -1; } // index of word w outside parentheses, or -1
 
@@ -620,6 +668,8 @@ namespace SqlServerStandIn
                 {
                     int c = Close(t, i); Concat(t, i + 1, c);
                     if (i > from && (StringFuncs.Contains(t[i - 1].U) || t[i - 1].T == "tsql_convert" && i + 1 < c && t[i + 1].K == 's' && t[i + 1].T.ToUpperInvariant().Contains("CHAR"))) text = true;
+                    else if (i == from || t[i - 1].K == 'p' || ChainStop.Contains(t[i - 1].U) || t[i - 1].U == "IFNULL" || t[i - 1].U == "COALESCE") // 22.
+                        for (int j = i + 1, d = 0; j < c; j++) { if (t[j].T == "(") d++; else if (t[j].T == ")") d--; else if (d == 0 && t[j].T == "||") text = true; }
                     i = c; continue;
                 }
                 if (a != null && a.T == "+") { plus.Add(i); continue; }
@@ -782,24 +832,55 @@ namespace SqlServerStandIn
             if (pars != null) foreach (var p in pars) sc.Vars[p.Key] = p.Value;
             var toks = Tokenize(sql);
             int k = 0;
-            if (toks.Count > 2 && (toks[0].Is("CREATE") || toks[0].Is("ALTER")) && (toks[1].Is("PROC") || toks[1].Is("PROCEDURE"))) { DefineProc(sql, toks, w); return; }
+            if (toks.Count > 2 && (toks[0].Is("CREATE") || toks[0].Is("ALTER")) && (toks[1].Is("PROC") || toks[1].Is("PROCEDURE") || toks[1].Is("FUNCTION"))) { DefineProc(sql, toks, w); return; }
             var st = Split(toks);
             while (k < st.Count) k = Step(st, k, sc, w, inProc, true);
         }
 
         void DefineProc(string sql, List<Tok> t, TdsWriter w)
         {
-            int i = 2; string name = t[i].T.Trim('"');
+            int i = 2; string name = t[i].T.Trim('"'), returns = null;
             while (i + 2 < t.Count && t[i + 1].T == ".") { i += 2; name = t[i].T.Trim('"'); }
             int asAt = i + 1; while (asAt < t.Count && !t[asAt].Is("AS")) asAt++;
-            if (asAt >= t.Count) throw new SqlFail("Incorrect syntax: CREATE PROCEDURE without AS.", 102);
-            string ps = asAt > i + 1 ? sql.Substring(t[i + 1].Pos, t[asAt].Pos - t[i + 1].Pos).Trim() : "";
+            int end = asAt, ret = t[1].Is("FUNCTION") ? Top(t, i + 1, "RETURNS") : -1;
+            if (ret > 0)
+            {
+                if (t[ret + 1].K == 'v') throw new SqlFail("RETURNS @table TABLE (a multi-statement function) is not supported by the SQL Server stand-in.", 156);
+                returns = TypeText(t, ret + 1, out _).ToUpperInvariant() == "TABLE" ? "TABLE" : TypeText(t, ret + 1, out _);
+                end = ret; asAt = Top(t, ret, "AS");
+            }
+            if (asAt < 0 || asAt >= t.Count || t[1].Is("FUNCTION") && ret < 0) throw new SqlFail("Incorrect syntax: CREATE " + t[1].T.ToUpperInvariant() + " without " + (ret < 0 && t[1].Is("FUNCTION") ? "RETURNS." : "AS."), 102);
+            string ps = end > i + 1 ? sql.Substring(t[i + 1].Pos, t[end].Pos - t[i + 1].Pos).Trim() : "";
             if (ps.StartsWith("(") && ps.EndsWith(")")) ps = ps.Substring(1, ps.Length - 2);
             string body = asAt + 1 < t.Count ? sql.Substring(t[asAt + 1].Pos) : "";
-            if (t[0].Is("CREATE") && Run("SELECT 1 FROM __procs WHERE name = @n", new Scope { Vars = { ["@n"] = name } }, null, false).Count > 0)
+            if (t[0].Is("CREATE") && Run("SELECT 1 FROM sysobjects WHERE name = @n AND xtype <> 'U' AND xtype <> 'V'", new Scope { Vars = { ["@n"] = name } }, null, false).Count > 0)
                 throw new SqlFail("There is already an object named '" + name + "' in the database.", 2714);
-            Run("INSERT OR REPLACE INTO __procs (name, params, body) VALUES (@n, @p, @b)", new Scope { Vars = { ["@n"] = name, ["@p"] = ps, ["@b"] = body } }, null, false);
+            if (returns == null) Run("INSERT OR REPLACE INTO __procs (name, params, body) VALUES (@n, @p, @b)", new Scope { Vars = { ["@n"] = name, ["@p"] = ps, ["@b"] = body } }, null, false);
+            else Run("INSERT OR REPLACE INTO __funcs (name, params, returns, body) VALUES (@n, @p, @r, @b)", new Scope { Vars = { ["@n"] = name, ["@p"] = ps, ["@r"] = returns, ["@b"] = body } }, null, false);
+            if (returns != null && returns != "TABLE") Register(name);
             w?.Done(0xFD, 0x01, 0, 0);
+        }
+
+        // A scalar function of __funcs as a SQLite function: it looks its definition up at each call, so a dropped one fails
+        void Register(string name) { conn.CreateFunction(name, (object[] a) => CallFunction(name, a)); }
+
+        object CallFunction(string name, object[] a)
+        {
+            var f = Run("SELECT params, returns, body FROM __funcs WHERE name = @n AND returns <> 'TABLE'", new Scope { Vars = { ["@n"] = name } }, null, false);
+            if (f.Count == 0) throw new SqlFail("Cannot find either column \"dbo\" or the user-defined function or aggregate \"dbo." + name + "\", or the name is ambiguous.", 4121);
+            var decl = Tokenize((string)f[0][0] ?? ""); var pars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase); int n = 0;
+            for (int i = 0; i < decl.Count; i++)
+            {
+                if (decl[i].K != 'v') continue;
+                int j = i + 1 < decl.Count && decl[i + 1].Is("AS") ? i + 2 : i + 1;
+                string type = TypeText(decl, j, out j);
+                if (n < a.Length) { object v = Convert(type, a[n], -1); pars[decl[i].T] = v is DBNull ? null : v; }
+                n++; i = j - 1;
+            }
+            if (a.Length != n) throw new SqlFail(a.Length < n ? "An insufficient number of arguments were supplied for the procedure or function " + name + "." : "Procedure or function " + name + " has too many arguments specified.", a.Length < n ? 313 : 8144);
+            try { RunBatch((string)f[0][2], pars, null, true); }
+            catch (ReturnSignal r) { return Convert((string)f[0][1], r.Value, -1); }
+            return DBNull.Value;
         }
 
         // Runs the statement at k (an IF with its branches, a BEGIN..END block, or one statement); returns the next index.
@@ -844,7 +925,7 @@ namespace SqlServerStandIn
                     if (s.Count > 2 && s[1].K == 'v' && s[2].T == "=") sc.Vars[s[1].T] = Scalar(Rewrite(s.Skip(3).ToList()), sc);
                     return; // SET NOCOUNT, ANSI_NULLS, XACT_ABORT ... ignored
                 case "PRINT": return;
-                case "RETURN": throw new ReturnSignal(s.Count > 1 ? System.Convert.ToInt32(Scalar(Rewrite(s.Skip(1).ToList()), sc)) : 0);
+                case "RETURN": throw new ReturnSignal(s.Count > 1 ? Scalar(Rewrite(s.Skip(1).ToList()), sc) : null);
                 case "WHILE": throw new SqlFail("WHILE is not supported by the SQL Server stand-in.", 156);
                 case "DECLARE":
                     {
@@ -860,11 +941,11 @@ namespace SqlServerStandIn
                     }
                 case "EXEC": case "EXECUTE": Exec(s, sc, w); return;
                 case "DROP":
-                    if (s.Count > 2 && (s[1].Is("PROC") || s[1].Is("PROCEDURE")))
+                    if (s.Count > 2 && (s[1].Is("PROC") || s[1].Is("PROCEDURE") || s[1].Is("FUNCTION")))
                     {
-                        string name = s[s.Count - 1].T.Trim('"');
-                        Run("DELETE FROM __procs WHERE name = @n", new Scope { Vars = { ["@n"] = name } }, null, false);
-                        if (raw.sqlite3_changes(db) == 0) throw new SqlFail("Cannot drop the procedure '" + name + "', because it does not exist.", 3701);
+                        string name = s[s.Count - 1].T.Trim('"'), kind = s[1].Is("FUNCTION") ? "function" : "procedure";
+                        Run("DELETE FROM " + (kind == "function" ? "__funcs" : "__procs") + " WHERE name = @n", new Scope { Vars = { ["@n"] = name } }, null, false);
+                        if (raw.sqlite3_changes(db) == 0) throw new SqlFail("Cannot drop the " + kind + " '" + name + "', because it does not exist.", 3701);
                         w?.Done(done, 0x01, 0, 0); return;
                     }
                     break;
@@ -875,16 +956,31 @@ namespace SqlServerStandIn
             Run(Rewrite(s), sc, w, inProc);
         }
 
-        // SELECT @a = x, @b = y [FROM ...]: the last row's values go to the variables
+        // SELECT @a = x, @b = y [FROM ...]: the last row's values go to the variables; where x or y reads one of them, row by row (21.)
+        Scope assigning = new Scope();
         void SelectAssign(List<Tok> s, Scope sc)
         {
-            var names = new List<string>(); var q = new List<Tok> { s[0] };
-            int d = 0;
+            var names = new List<string>(); var q = new List<Tok> { s[0] }; var starts = new List<int>();
+            int d = 0, items = 0;
             for (int i = 1; i < s.Count; i++)
             {
-                if (s[i].T == "(") d++; else if (s[i].T == ")") d--;
-                if (d == 0 && (i == 1 || s[i - 1].T == ",") && s[i].K == 'v' && i + 1 < s.Count && s[i + 1].T == "=" && names.Count == q.Count(x => x.T == ",") ) { names.Add(s[i].T); i++; continue; }
+                if (s[i].T == "(") d++; else if (s[i].T == ")") d--; else if (d == 0 && s[i].T == ",") items++;
+                if (d == 0 && (i == 1 || s[i - 1].T == ",") && s[i].K == 'v' && i + 1 < s.Count && s[i + 1].T == "=" && names.Count == items) { names.Add(s[i].T); starts.Add(q.Count); i++; continue; }
                 q.Add(s[i]);
+            }
+            if (q.Any(x => x.K == 'v' && names.Contains(x.T, StringComparer.OrdinalIgnoreCase)))
+            {
+                for (int k = names.Count - 1; k >= 0; k--)
+                {
+                    int e = starts[k];
+                    for (d = 0; e < q.Count && !(d == 0 && (q[e].T == "," || q[e].Is("FROM") || q[e].Is("WHERE") || q[e].Is("GROUP") || q[e].Is("ORDER") || q[e].Is("HAVING") || q[e].Is("UNION"))); e++) { if (q[e].T == "(") d++; else if (q[e].T == ")") d--; }
+                    q.Insert(e, new Tok(")", 'p', 0));
+                    q.InsertRange(starts[k], new[] { new Tok("tsql_set", 'w', 0), new Tok("(", 'p', 0), new Tok("'" + names[k] + "'", 's', 0), new Tok(",", 'p', 0) });
+                }
+                q = q.Select(x => x.K == 'v' && names.Contains(x.T, StringComparer.OrdinalIgnoreCase) ? new Tok("tsql_var('" + x.T + "')", 'w', 0) : x).ToList();
+                var old = assigning; assigning = sc;
+                try { Run(Rewrite(q), sc, null, false); } finally { assigning = old; }
+                return;
             }
             var rows = Run(Rewrite(q), sc, null, false);
             if (rows.Count > 0) for (int i = 0; i < names.Count; i++) sc.Vars[names[i]] = rows[rows.Count - 1][i];
