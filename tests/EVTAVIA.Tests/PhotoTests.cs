@@ -1,6 +1,7 @@
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace EVTAVIA.Tests
@@ -26,21 +27,24 @@ namespace EVTAVIA.Tests
             var http = FieldJobs.Browser();
             try
             {
-                Assert.Equal("[{\"ReturnValues\":\"SUC\"}]", Upload("PH-J12-1", "00001", "2026-12-13 10:01:02", "00004", "2026-12-13 10:02:03"));
-                stored = Site.Db(FieldJobs.Db, "select ImgIn from Belrator_UpLoadImage_list where BillId='PH-J12-1' order by ImageTypeID").Rows.Cast<System.Data.DataRow>().Select(r => (string)r[0]).ToArray();
-                Assert.Equal(new[] { "UserData/货架陈列/Shop A2026-12-13100102.jpg", "UserData/门头/Shop A2026-12-13100203.jpg" }, stored);
+                Assert.Equal("[{\"ReturnValues\":\"SUC\"}]", Upload("PH-J12-1", "00001", "2026-12-13 10:01:02", "00001", "2026-12-13 10:01:05", "00004", "2026-12-13 10:02:03"));
+                stored = Site.Db(FieldJobs.Db, "select ImgIn from Belrator_UpLoadImage_list where BillId='PH-J12-1' order by ImageTypeID, Times").Rows.Cast<System.Data.DataRow>().Select(r => (string)r[0]).ToArray();
+                Assert.Equal(new[] { "UserData/货架陈列/Shop A2026-12-13100102.jpg", "UserData/货架陈列/Shop A2026-12-13100105.jpg", "UserData/门头/Shop A2026-12-13100203.jpg" }, stored);
                 foreach (var s in stored) Assert.True(File.Exists(FieldJobs.File(s)), s);
                 Assert.Equal("\"error\"", Site.Phone("GetPhotoList", "BelratorValue", FieldJobs.Json("CodeWord", "x", "BeginDate", "", "EndDate", "")));
+                var photos = JArray.Parse(Site.Phone("GetPhotoList", "BelratorValue", FieldJobs.Json("CodeWord", "CODE_WORD_PLACEHOLDER", "BeginDate", "", "EndDate", "",
+                    "ImageTypeID", "", "UserID", "U1", "BTypeID_", "00001", "SortID", "", "CountNub", "1"))); // a bill's photos of one type as one ImageUrl (FN_UpLoadImageGroup)
+                Assert.Equal(new[] { "00001 " + stored[0] + "," + stored[1], "00004 " + stored[2] }, photos.Select(p => p["ImageTypeID"] + " " + p["ImageUrl"]).OrderBy(x => x).ToArray());
 
                 var found = http.Post("/DataQuery/GetPhotoQueryList", "bdate", "2000-01-01", "edate", "2999-12-31", "etypeid", "U1", "btypeid", "", "imagetype", "",
                     "pagesize", "10", "page", "0", "chk1", "");
-                Assert.Contains("\"total\":2", found);
+                Assert.Contains("\"total\":2", found); // one row per bill and photo type
                 Assert.Contains("\"CusName\":\"Shop A\"", found);
                 var zip = http.Post("/DataQuery/GetPhotoQueryUrl", "bdate", "2000-01-01", "edate", "2999-12-31", "etypeid", "", "btypeid", "00001", "imagetype", "", "chk1", "");
                 Assert.StartsWith("~/UserData/", zip);
                 var bytes = http.GetByteArrayAsync("/DataQuery/down?filePath=" + System.Uri.EscapeDataString(zip)).Result;
                 using (var archive = new ZipArchive(new MemoryStream(bytes)))
-                    Assert.Equal(new[] { "Shop A2026-12-13100102.jpg", "Shop A2026-12-13100203.jpg" }, archive.Entries.Where(e => e.Length > 0).Select(e => e.Name).OrderBy(n => n).ToArray());
+                    Assert.Equal(new[] { "Shop A2026-12-13100102.jpg", "Shop A2026-12-13100105.jpg", "Shop A2026-12-13100203.jpg" }, archive.Entries.Where(e => e.Length > 0).Select(e => e.Name).OrderBy(n => n).ToArray());
                 http.GetAsync("/DataQuery/DelZip?url=" + System.Uri.EscapeDataString(zip)).Wait();
                 Assert.False(File.Exists(FieldJobs.File(zip)));
 
