@@ -25,7 +25,8 @@
 // 19. SELECT .. INTO t FROM .. -> CREATE TABLE t AS SELECT .. FROM ..;  IDENTITY(type, a, b) in its select list -> a + (ROW_NUMBER() OVER (ORDER BY ..) - 1) * b
 // 20. FROM/JOIN [dbo.]f(args) [alias] of an inline table-valued function -> FROM (its SELECT, each @parameter replaced by (its argument)) alias
 // 21. SELECT @v = expr .. where expr reads an assigned variable: row by row, each row seeing what the row before left
-//     (@v = expr -> tsql_set('@v', expr), @v read -> tsql_var('@v')), in the order SQLite reads the rows
+//     (@v = expr -> tsql_set('@v', expr), @v read -> tsql_var('@v')); with ORDER BY o, the item ROW_NUMBER() OVER (ORDER BY o) is added,
+//     as SQLite computes the rows of a window in its order
 // 22. a `+` chain also counts as strings after (..) or ISNULL/COALESCE(..) that hold a string concatenation
 // A select-list item cast to decimal(p,s) goes out as decimal(p,s).
 // Functions added to SQLite: getdate, newid, len, datalength, charindex, datediff, dateadd, datepart, year, month, day,
@@ -978,6 +979,8 @@ namespace SqlServerStandIn
                     q.InsertRange(starts[k], new[] { new Tok("tsql_set", 'w', 0), new Tok("(", 'p', 0), new Tok("'" + names[k] + "'", 's', 0), new Tok(",", 'p', 0) });
                 }
                 q = q.Select(x => x.K == 'v' && names.Contains(x.T, StringComparer.OrdinalIgnoreCase) ? new Tok("tsql_var('" + x.T + "')", 'w', 0) : x).ToList();
+                int from = Top(q, 0, "FROM"), order = Top(q, 0, "ORDER");
+                if (from > 0 && order > from) q.InsertRange(from, Tokenize(", ROW_NUMBER() OVER (" + string.Join(" ", q.Skip(order)) + ")"));
                 var old = assigning; assigning = sc;
                 try { Run(Rewrite(q), sc, null, false); } finally { assigning = old; }
                 return;
