@@ -122,6 +122,12 @@ namespace EVTAVIA.Tests
             Assert.Equal("500.00", (string)Row(ap, "BTypeName", "华东超市")["ARTotal"]);
             Assert.Equal("800.00", (string)Row(ap, "BTypeName", "饮料厂")["APTotal"]);
 
+            // a unit's ledger (fn_btype, DlyA): opening balance 100 + 80 posted in 2025, then May's sale of 120; the supplier's 300 + 200
+            var ar = Row(Rows("GetReceivableListReport", "\"CodeWord\":\"WltWord\",\"CountNub\":\"1\",\"BTypeID_\":\"00001\""), "BillNumberId", "1001");
+            Assert.Equal("XS-2026-0001:120.00:0.00:180.00:300.00", ar["BillCode"] + ":" + ar["Naddtotal"] + ":" + ar["Rectotal"] + ":" + ar["BeforeData"] + ":" + ar["Nystotal"]);
+            var pay = Rows("GetPayableListReport", "\"CodeWord\":\"WltWord\",\"CountNub\":\"1\",\"BTypeID_\":\"00003\"").Single();
+            Assert.Equal("JH-2026-0001:200.00:300.00:500.00", pay["BillCode"] + ":" + pay["Naddtotal"] + ":" + pay["BeforeData"] + ":" + pay["Nystotal"]);
+
             var cash = Rows("GetATypeTotalReport", "\"CodeWord\":\"WltWord\",\"CountNub\":\"1\"");
             Assert.Equal(new[] { "现金:150.00", "银行存款:1200.00" }, cash.Select(r => (string)r["ATypeName"] + ":" + (string)r["Total"]));
 

@@ -7,7 +7,7 @@ IF OBJECT_ID('Employee') IS NULL CREATE TABLE Employee (ETypeID varchar(50), Par
 GO
 IF OBJECT_ID('Department') IS NULL CREATE TABLE Department (DTypeID varchar(50), ParID varchar(50), DUserCode varchar(50), DFullName nvarchar(100), Deleted int DEFAULT 0)
 GO
-IF OBJECT_ID('BType') IS NULL CREATE TABLE BType (BTypeID varchar(50), ParID varchar(50), BSonnum int, BUserCode varchar(50), BFullName nvarchar(100), ARTotal numeric(18,4) DEFAULT 0, APTotal numeric(18,4) DEFAULT 0, YRTotal numeric(18,4) DEFAULT 0, YPTotal numeric(18,4) DEFAULT 0, Deleted int DEFAULT 0)
+IF OBJECT_ID('BType') IS NULL CREATE TABLE BType (BTypeID varchar(50), ParID varchar(50), BSonnum int, BUserCode varchar(50), BFullName nvarchar(100), ARTotal numeric(18,4) DEFAULT 0, APTotal numeric(18,4) DEFAULT 0, YRTotal numeric(18,4) DEFAULT 0, YPTotal numeric(18,4) DEFAULT 0, ARTotal00Year numeric(18,4) DEFAULT 0, APTotal00Year numeric(18,4) DEFAULT 0, Deleted int DEFAULT 0)
 GO
 IF OBJECT_ID('Stock') IS NULL CREATE TABLE Stock (KTypeID varchar(50), ParID varchar(50), KSonnum int, KUserCode varchar(50), KFullName nvarchar(100), Deleted int DEFAULT 0)
 GO
@@ -139,7 +139,7 @@ INSERT INTO Employee (ETypeID, ParID, ESonnum, EUserCode, EFullName, Department)
 GO
 INSERT INTO Department (DTypeID, ParID, DUserCode, DFullName) VALUES ('00001', '00000', 'D01', N'销售部')
 GO
-INSERT INTO BType (BTypeID, ParID, BSonnum, BUserCode, BFullName, ARTotal, APTotal) VALUES ('00001', '00000', 0, 'B01', N'华东超市', 500, 0), ('00002', '00000', 0, 'B02', N'华北商行', 300, 0), ('00003', '00000', 0, 'B03', N'饮料厂', 0, 800)
+INSERT INTO BType (BTypeID, ParID, BSonnum, BUserCode, BFullName, ARTotal, APTotal, ARTotal00Year, APTotal00Year) VALUES ('00001', '00000', 0, 'B01', N'华东超市', 500, 0, 100, 0), ('00002', '00000', 0, 'B02', N'华北商行', 300, 0, 0, 0), ('00003', '00000', 0, 'B03', N'饮料厂', 0, 800, 0, 300)
 GO
 INSERT INTO Stock (KTypeID, ParID, KSonnum, KUserCode, KFullName) VALUES ('00001', '00000', 0, 'K01', N'总仓'), ('00002', '00000', 0, 'K02', N'分仓')
 GO
@@ -260,6 +260,11 @@ UPDATE DlyBuy SET AssQty = Qty, AssPrice = Price
 GO
 UPDATE BakDly SET AssQty = Qty, AssPrice = Price
 GO
+-- the bills' postings to the receivable (0000100005) and payable (0000200001) accounts; 1005 is before May
+INSERT INTO DlyA (Vchcode, Vchtype, Date, BTypeID, ETypeID, ATypeID, Total) VALUES
+  (1001, 11, '2026-05-10', '00001', '00001', '0000100005', 120), (1002, 11, '2026-05-12', '00002', '00002', '0000100005', 60),
+  (1003, 34, '2026-05-03', '00003', '00001', '0000200001', 200), (1005, 11, '2025-12-20', '00001', '00001', '0000100005', 80)
+GO
 INSERT INTO Sn_GoodsSerial (SnNo, PTypeID, KTypeID, STypeID) VALUES ('SN0001', '00001', '00001', ''), ('SN0002', '00001', '00002', '')
 GO
 INSERT INTO Sn_Trace (SnNo, PTypeID, KTypeID, BTypeID, ETypeID, VchType, Vchcode, DlyDate) VALUES ('SN0001', '00001', '00001', '00003', '00001', 34, 1003, '2026-05-03')
@@ -309,4 +314,13 @@ AS SELECT k.KTypeID AS KTypeID_, k.KFullName AS KTypeName, p.PTypeID AS PTypeID_
   FROM GoodsStocks g, Stock k, PType p LEFT JOIN xw_PtypeUnit u ON u.PTypeID = p.PTypeID AND u.IsBase = 1
   WHERE g.KTypeID = k.KTypeID AND g.PTypeID = p.PTypeID AND g.PTypeID = @szptypeid AND g.KTypeID LIKE @szktypeid + '%'
   GROUP BY k.KTypeID, k.KFullName, p.PTypeID, p.PFullName, u.Unit1 ORDER BY k.KTypeID
+GO
+IF OBJECT_ID('fn_btype') IS NOT NULL DROP FUNCTION fn_btype
+GO
+-- the ERP's units (customers and suppliers) under a parent: @Mode 'L' the leaves (the units bills name), @ParID '00000' the root
+-- (all units), @Level unused here (the reports pass -1)
+CREATE FUNCTION fn_btype (@Mode char(1), @ParID varchar(50), @Level int)
+RETURNS TABLE AS RETURN (
+  SELECT BTypeID AS btypeid, ParID AS parid, BSonnum AS bsonnum, BUserCode AS busercode, BFullName AS bfullname FROM BType
+  WHERE Deleted = 0 AND (@Mode <> 'L' OR BSonnum = 0) AND BTypeID <> @ParID AND (@ParID = '00000' OR BTypeID LIKE @ParID + '%'))
 GO
