@@ -301,7 +301,7 @@ IF OBJECT_ID('Belrator_VirtualStockStatus') IS NOT NULL DROP PROCEDURE Belrator_
 GO
 CREATE PROCEDURE Belrator_VirtualStockStatus @Cmode varchar(10), @Fiktypeid varchar(50), @Fiptypeid varchar(50), @ptypeid varchar(50), @OperatorID varchar(50), @ORDER varchar(200)
 AS SELECT p.PUserCode AS PTypeCode, p.PTypeID AS PTypeID_, p.ParID AS ParID_, p.PSonnum AS Sonnum, p.PFullName AS PTypeName, p.Standard AS PStandard, p.Type AS PType,
-  u.Unit1 AS Unit, u.Unit1 AS Unit1, IFNULL(g.Qty, 0) AS Qty, '' AS Qty1, CASE WHEN IFNULL(g.Qty, 0) <> 0 THEN g.Total / g.Qty ELSE 0 END AS Price, IFNULL(g.Total, 0) AS Total
+  u.Unit1 AS Unit, u.Unit1 AS Unit1, ISNULL(g.Qty, 0) AS Qty, '' AS Qty1, CASE WHEN ISNULL(g.Qty, 0) <> 0 THEN g.Total / g.Qty ELSE 0 END AS Price, ISNULL(g.Total, 0) AS Total
   FROM PType p LEFT JOIN (SELECT PTypeID, SUM(Qty) AS Qty, SUM(Total) AS Total FROM GoodsStocks WHERE KTypeID LIKE @Fiktypeid + '%' GROUP BY PTypeID) g ON g.PTypeID = p.PTypeID
   LEFT JOIN xw_PtypeUnit u ON u.PTypeID = p.PTypeID AND u.IsBase = 1
   WHERE p.Deleted = 0 AND (p.ParID = @ptypeid OR (p.PTypeID = @ptypeid AND p.PSonnum = 0)) ORDER BY p.PTypeID
