@@ -847,7 +847,8 @@ namespace SqlServerStandIn
             if (ret > 0)
             {
                 if (t[ret + 1].K == 'v') throw new SqlFail("RETURNS @table TABLE (a multi-statement function) is not supported by the SQL Server stand-in.", 156);
-                returns = TypeText(t, ret + 1, out _).ToUpperInvariant() == "TABLE" ? "TABLE" : TypeText(t, ret + 1, out _);
+                returns = TypeText(t, ret + 1, out _);
+                if (returns.Equals("TABLE", StringComparison.OrdinalIgnoreCase)) returns = "TABLE";
                 end = ret; asAt = Top(t, ret, "AS");
             }
             if (asAt < 0 || asAt >= t.Count || t[1].Is("FUNCTION") && ret < 0) throw new SqlFail("Incorrect syntax: CREATE " + t[1].T.ToUpperInvariant() + " without " + (ret < 0 && t[1].Is("FUNCTION") ? "RETURNS." : "AS."), 102);
