@@ -108,7 +108,7 @@ namespace SqlServerStandIn
             conn.CreateFunction("dateadd", (string u, long n, object d) => Null(d) ? null : Fmt(DateAdd(u, n, Date(d))));
             conn.CreateFunction("datediff", (string u, object a, object b) => Null(a) || Null(b) ? (long?)null : DateDiff(u, Date(a), Date(b)));
             conn.CreateFunction("tsql_convert", (object[] a) => Convert(Str(a[0]), a[1], a.Length > 2 && !Null(a[2]) ? System.Convert.ToInt32(a[2]) : -1));
-            conn.CreateFunction("tsql_var", (string n) => { object v; assigning.Vars.TryGetValue(n, out v); return v is DateTime t ? Fmt(t) : v is bool b ? (b ? 1L : 0L) : v is decimal m ? (double)m : v ?? DBNull.Value; });
+            conn.CreateFunction("tsql_var", (string n) => { object v; assigning.Vars.TryGetValue(n, out v); return Stored(v) ?? DBNull.Value; });
             conn.CreateFunction("tsql_set", (string n, object v) => { assigning.Vars[n] = Null(v) ? null : v; return v; });
             foreach (var f in Run("SELECT name FROM __funcs WHERE returns <> 'TABLE'", new Scope(), null, false)) Register((string)f[0]);
         }
@@ -604,7 +604,7 @@ namespace SqlServerStandIn
                 for (int j = n + 2; j < c; j++) { if (t[j].T == "(") d++; else if (t[j].T == ")") d--; if (d == 0 && t[j].T == ",") args.Add(new List<Tok>()); else args[args.Count - 1].Add(t[j]); }
                 if (c == n + 2) args.Clear();
                 var ps = Tokenize((string)f[0][0] ?? "").Where(x => x.K == 'v').Select(x => x.T).ToList();
-                if (args.Count != ps.Count) throw new SqlFail(args.Count < ps.Count ? "An insufficient number of arguments were supplied for the procedure or function " + name + "." : "Procedure or function " + name + " has too many arguments specified.", args.Count < ps.Count ? 313 : 8144);
+                if (args.Count != ps.Count) throw ArgumentCount(name, args.Count < ps.Count);
                 var body = Tokenize((string)f[0][1]);
                 if (body.Count > 0 && body[0].Is("RETURN")) body.RemoveAt(0);
                 if (body.Count > 1 && body[0].T == "(" && Close(body, 0) == body.Count - 1) { body.RemoveAt(body.Count - 1); body.RemoveAt(0); }
@@ -752,16 +752,17 @@ namespace SqlServerStandIn
             finally { st?.Dispose(); }
         }
 
+        // a value as SQLite keeps it: bools 0/1, decimals REAL, dates text
+        static object Stored(object v) { return v is bool b ? (b ? 1L : 0L) : v is float || v is decimal ? System.Convert.ToDouble(v) : v is DateTime t ? Fmt(t) : v; }
+
         static void Bind(sqlite3_stmt st, int i, object v)
         {
-            switch (v)
+            switch (v = Stored(v))
             {
                 case null: raw.sqlite3_bind_null(st, i); break;
                 case string s: raw.sqlite3_bind_text(st, i, s); break;
-                case bool b: raw.sqlite3_bind_int64(st, i, b ? 1 : 0); break;
                 case byte _: case short _: case int _: case long _: raw.sqlite3_bind_int64(st, i, System.Convert.ToInt64(v)); break;
-                case double _: case float _: case decimal _: raw.sqlite3_bind_double(st, i, System.Convert.ToDouble(v)); break;
-                case DateTime t: raw.sqlite3_bind_text(st, i, Fmt(t)); break;
+                case double d: raw.sqlite3_bind_double(st, i, d); break;
                 case byte[] b: raw.sqlite3_bind_blob(st, i, b); break;
                 default: raw.sqlite3_bind_text(st, i, Str(v)); break;
             }
@@ -879,10 +880,16 @@ namespace SqlServerStandIn
                 if (n < a.Length) { object v = Convert(type, a[n], -1); pars[decl[i].T] = v is DBNull ? null : v; }
                 n++; i = j - 1;
             }
-            if (a.Length != n) throw new SqlFail(a.Length < n ? "An insufficient number of arguments were supplied for the procedure or function " + name + "." : "Procedure or function " + name + " has too many arguments specified.", a.Length < n ? 313 : 8144);
+            if (a.Length != n) throw ArgumentCount(name, a.Length < n);
             try { RunBatch((string)f[0][2], pars, null, true); }
             catch (ReturnSignal r) { return Convert((string)f[0][1], r.Value, -1); }
             return DBNull.Value;
+        }
+
+        static SqlFail ArgumentCount(string name, bool tooFew)
+        {
+            return tooFew ? new SqlFail("An insufficient number of arguments were supplied for the procedure or function " + name + ".", 313)
+                : new SqlFail("Procedure or function " + name + " has too many arguments specified.", 8144);
         }
 
         // Runs the statement at k (an IF with its branches, a BEGIN..END block, or one statement); returns the next index.
@@ -1049,7 +1056,7 @@ namespace SqlServerStandIn
                 }
                 foreach (var a in args.Where(a => a.Key != "" && !pars.ContainsKey(a.Key)))
                     throw new SqlFail(a.Key + " is not a parameter for procedure " + name + ".", 8145);
-                if (args.Count(a => a.Key == "") > pos) throw new SqlFail("Procedure or function " + name + " has too many arguments specified.", 8144);
+                if (args.Count(a => a.Key == "") > pos) throw ArgumentCount(name, false);
             }
             try { RunBatch(body, pars, w, true); }
             catch (ReturnSignal r) { return r.Status; }
