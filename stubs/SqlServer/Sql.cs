@@ -617,7 +617,7 @@ namespace SqlServerStandIn
                 }
                 sub.Add(new Tok(")", 'p', 0));
                 var a = c + 1 < t.Count ? t[c + 1] : null;
-                if (a == null || !(a.Is("AS") || a.K == 'q' || a.K == 'w' && !ChainStop.Contains(a.U) && !JoinWord(a) && !a.Is("WHERE") && !a.Is("EXCEPT") && !a.Is("INTERSECT")))
+                if (a == null || !(a.Is("AS") || a.K == 'q' || a.K == 'w' && !ChainStop.Contains(a.U) && !JoinWord(a) && !a.Is("EXCEPT") && !a.Is("INTERSECT")))
                     sub.Add(new Tok("\"" + name + "\"", 'q', 0));
                 t.RemoveRange(i, c - i + 1); t.InsertRange(i, sub);
             }
@@ -852,7 +852,8 @@ namespace SqlServerStandIn
                 if (returns.Equals("TABLE", StringComparison.OrdinalIgnoreCase)) returns = "TABLE";
                 end = ret; asAt = Top(t, ret, "AS");
             }
-            if (asAt < 0 || asAt >= t.Count || t[1].Is("FUNCTION") && ret < 0) throw new SqlFail("Incorrect syntax: CREATE " + t[1].T.ToUpperInvariant() + " without " + (ret < 0 && t[1].Is("FUNCTION") ? "RETURNS." : "AS."), 102);
+            if (t[1].Is("FUNCTION") && ret < 0) throw new SqlFail("Incorrect syntax: CREATE FUNCTION without RETURNS.", 102);
+            if (asAt < 0 || asAt >= t.Count) throw new SqlFail("Incorrect syntax: CREATE " + t[1].T.ToUpperInvariant() + " without AS.", 102);
             string ps = end > i + 1 ? sql.Substring(t[i + 1].Pos, t[end].Pos - t[i + 1].Pos).Trim() : "";
             if (ps.StartsWith("(") && ps.EndsWith(")")) ps = ps.Substring(1, ps.Length - 2);
             string body = asAt + 1 < t.Count ? sql.Substring(t[asAt + 1].Pos) : "";
