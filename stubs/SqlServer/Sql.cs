@@ -626,6 +626,18 @@ namespace SqlServerStandIn
         static bool AtTop(List<Tok> t, int from, string w) { return Top(t, from, w) >= 0; }
         static int Top(List<Tok> t, int from, string w) { int d = 0; for (int i = from; i < t.Count; i++) { if (t[i].T == "(") d++; else if (t[i].T == ")") d--; else if (d == 0 && t[i].Is(w)) return i; } return -1; } // index of word w outside parentheses, or -1
 
+        // the end of the select-list item that starts at s: the index of the `,`, FROM, INTO, UNION, WHERE, ORDER, GROUP or `)` after it
+        static int ItemEnd(List<Tok> t, int s)
+        {
+            int e = s, d = 0;
+            for (; e < t.Count; e++)
+            {
+                if (t[e].T == "(") d++; else if (t[e].T == ")" && --d < 0) break;
+                else if (d == 0 && (t[e].T == "," || t[e].Is("FROM") || t[e].Is("INTO") || t[e].Is("UNION") || t[e].Is("WHERE") || t[e].Is("ORDER") || t[e].Is("GROUP"))) break;
+            }
+            return e;
+        }
+
         // 13. select-list items `name = expr` become `expr AS name`; a plain column `[t.]name` gets `AS name` (named as spelt, not as declared)
         static void SelectAliases(List<Tok> t)
         {
@@ -637,12 +649,7 @@ namespace SqlServerStandIn
                 if (s < t.Count && t[s].Is("TOP")) { s += s + 1 < t.Count && t[s + 1].T == "(" ? Close(t, s + 1) - s + 1 : 2; if (s < t.Count && t[s].Is("PERCENT")) s++; }
                 while (s + 1 < t.Count)
                 {
-                    int e = s, d = 0;
-                    for (; e < t.Count; e++)
-                    {
-                        if (t[e].T == "(") d++; else if (t[e].T == ")" && --d < 0) break;
-                        else if (d == 0 && (t[e].T == "," || t[e].Is("FROM") || t[e].Is("INTO") || t[e].Is("UNION") || t[e].Is("WHERE") || t[e].Is("ORDER") || t[e].Is("GROUP"))) break;
-                    }
+                    int e = ItemEnd(t, s);
                     if ((t[s].K == 'w' && !ChainStop.Contains(t[s].U) || t[s].K == 'q') && t[s + 1].T == "=" && e > s + 2)
                     {
                         Tok name = t[s]; t.RemoveRange(s, 2); e -= 2;
@@ -982,9 +989,7 @@ namespace SqlServerStandIn
             {
                 for (int k = names.Count - 1; k >= 0; k--)
                 {
-                    int e = starts[k];
-                    for (d = 0; e < q.Count && !(d == 0 && (q[e].T == "," || q[e].Is("FROM") || q[e].Is("WHERE") || q[e].Is("GROUP") || q[e].Is("ORDER") || q[e].Is("HAVING") || q[e].Is("UNION"))); e++) { if (q[e].T == "(") d++; else if (q[e].T == ")") d--; }
-                    q.Insert(e, new Tok(")", 'p', 0));
+                    q.Insert(ItemEnd(q, starts[k]), new Tok(")", 'p', 0));
                     q.InsertRange(starts[k], new[] { new Tok("tsql_set", 'w', 0), new Tok("(", 'p', 0), new Tok("'" + names[k] + "'", 's', 0), new Tok(",", 'p', 0) });
                 }
                 q = q.Select(x => x.K == 'v' && names.Contains(x.T, StringComparer.OrdinalIgnoreCase) ? new Tok("tsql_var('" + x.T + "')", 'w', 0) : x).ToList();
