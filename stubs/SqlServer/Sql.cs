@@ -336,7 +336,7 @@ namespace SqlServerStandIn
             string first = cur[0].U, prev = cur[cur.Count - 1].U;
             if (cur.Count == 1 && (first == "ELSE" || first == "END")) return true;
             if (cur.Count == 1 && first == "BEGIN") return u != "TRAN" && u != "TRANSACTION";
-            bool atTop(string w) { int d = 0; foreach (var x in cur) { if (x.T == "(") d++; else if (x.T == ")") d--; else if (d == 0 && x.Is(w)) return true; } return false; }
+            bool atTop(string w) { return AtTop(cur, 0, w); }
             switch (u)
             {
                 case "SELECT":
