@@ -599,10 +599,9 @@ namespace SqlServerStandIn
                 string name = t[n].T.Trim('"');
                 var f = Run("SELECT params, body FROM __funcs WHERE name = @n AND returns = 'TABLE'", new Scope { Vars = { ["@n"] = name } }, null, false);
                 if (f.Count == 0) continue;
-                int c = Close(t, n + 1), d = 0;
-                var args = new List<List<Tok>> { new List<Tok>() };
-                for (int j = n + 2; j < c; j++) { if (t[j].T == "(") d++; else if (t[j].T == ")") d--; if (d == 0 && t[j].T == ",") args.Add(new List<Tok>()); else args[args.Count - 1].Add(t[j]); }
-                if (c == n + 2) args.Clear();
+                int c = Close(t, n + 1);
+                var args = new List<List<Tok>>();
+                for (int j = n + 2; j < c; j = ItemEnd(t, j) + 1) args.Add(t.GetRange(j, ItemEnd(t, j) - j));
                 var ps = Tokenize((string)f[0][0] ?? "").Where(x => x.K == 'v').Select(x => x.T).ToList();
                 if (args.Count != ps.Count) throw ArgumentCount(name, args.Count < ps.Count);
                 var body = Tokenize((string)f[0][1]);
@@ -626,7 +625,7 @@ namespace SqlServerStandIn
         static bool AtTop(List<Tok> t, int from, string w) { return Top(t, from, w) >= 0; }
         static int Top(List<Tok> t, int from, string w) { int d = 0; for (int i = from; i < t.Count; i++) { if (t[i].T == "(") d++; else if (t[i].T == ")") d--; else if (d == 0 && t[i].Is(w)) return i; } return -1; } // index of word w outside parentheses, or -1
 
-        // the end of the select-list item that starts at s: the index of the `,`, FROM, INTO, UNION, WHERE, ORDER, GROUP or `)` after it
+        // the end of the select-list item or argument that starts at s: the index of the `,`, FROM, INTO, UNION, WHERE, ORDER, GROUP or `)` after it
         static int ItemEnd(List<Tok> t, int s)
         {
             int e = s, d = 0;
