@@ -109,11 +109,10 @@ namespace BLL.Interface
                     {
                         model.DetailRowID = dt.Rows[n]["DetailRowID"].ToString();
                     }
-                    // This cell is written into PTypeID_. When PTypeID_ is also filled, the next
-                    // block overwrites it, so the later column wins.
+                    // This cell is written into DetailType_.
                     if (dt.Rows[n]["DetailType_"] != null && dt.Rows[n]["DetailType_"].ToString() != "")
                     {
-                        model.PTypeID_ = dt.Rows[n]["DetailType_"].ToString();
+                        model.DetailType_ = dt.Rows[n]["DetailType_"].ToString();
                     }
                     if (dt.Rows[n]["PTypeID_"] != null && dt.Rows[n]["PTypeID_"].ToString() != "")
                     {
