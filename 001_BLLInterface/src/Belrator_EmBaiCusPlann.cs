@@ -252,7 +252,7 @@ namespace BLL.Interface
                             Address = dt.Rows[i]["Address"].ToString().Trim(),
                             QiandaoAddress = dt.Rows[i]["QiandaoAddress"].ToString().Trim(),
                             QiandaoDate = dt.Rows[i]["QiandaoDate"].ToString().Trim(),
-                            ZT = "2",
+                            ZT = "4",
                             LodeId = dt.Rows[i]["lodeid"].ToString().Trim(),
                             LodeName = dt.Rows[i]["lodename"].ToString().Trim(),
                             LodelLoginId = dt.Rows[i]["lodeloginid"].ToString().Trim(),
