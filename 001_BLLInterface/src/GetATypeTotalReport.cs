@@ -250,14 +250,18 @@ namespace BLL.Interface
             
             double doubleIncrease = 0;
             double doubleReduce = 0;
+            for (int k = 0; k < beign; k++)
+            {
+                dou_BFrist = dou_BFrist + double.Parse(dtBill.Rows[k]["Increase"].ToString().Trim() == "" ? "0" : dtBill.Rows[k]["Increase"].ToString().Trim()) - double.Parse(dtBill.Rows[k]["Reduce"].ToString().Trim() == "" ? "0" : dtBill.Rows[k]["Reduce"].ToString().Trim());
+            }
             for (int i = beign; i < end; i++)
             {
                 // Blank amounts count as 0. Any other text that is not a number makes double.Parse
                 // throw, which fails the whole page.
                 doubleIncrease = double.Parse(dtBill.Rows[i]["Increase"].ToString().Trim() == "" ? "0" : dtBill.Rows[i]["Increase"].ToString().Trim());
                 doubleReduce = double.Parse(dtBill.Rows[i]["Reduce"].ToString().Trim() == "" ? "0" : dtBill.Rows[i]["Reduce"].ToString().Trim());
-                // The running figure starts at the opening balance and only covers the rows of
-                // this page. For an opening balance of 100 and two rows (+50, -30), it goes 150
+                // The running figure starts at the opening balance and carries over the rows of
+                // earlier pages. For an opening balance of 100 and two rows (+50, -30), it goes 150
                 // and then 120.
                 dou_BFrist = dou_BFrist + doubleIncrease - doubleReduce;
                 li.Add(new ATypeDetailTotalReport()
@@ -277,7 +281,8 @@ namespace BLL.Interface
                     BillCode = dtBill.Rows[i]["Number"].ToString().Trim(),
                     Comment = dtBill.Rows[i]["Comment"].ToString().Trim(),
                     BTypeid = dtBill.Rows[i]["BtypeID"].ToString().Trim(),
-                    BTypeName = dtBill.Rows[i]["BfullName"].ToString().Trim()
+                    BTypeName = dtBill.Rows[i]["BfullName"].ToString().Trim(),
+                    Balance = dou_BFrist.ToString()
                 });
                 
             }
