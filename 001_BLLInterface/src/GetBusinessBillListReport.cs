@@ -208,7 +208,7 @@ namespace BLL.Interface
             {
                 endCount = count;
             }
-            for (int i = 0; i < count; i++)
+            for (int i = startCount; i < endCount; i++)
             {
                 listall.Add(new BusinessBillListReport()
                 {
@@ -246,7 +246,7 @@ namespace BLL.Interface
                     UsedType = dt.Rows[i]["UsedType"].ToString().Trim(),
                     BillID = dt.Rows[i]["Vchcode"].ToString().Trim(),
                     Comment = dt.Rows[i]["comment"].ToString().Trim(),
-                    PassQty = dt.Rows[i]["Remark"].ToString().Trim(),
+                    PassQty = dt.Rows[i]["PassQty"].ToString().Trim(),
                     GoodsNumber = dt.Rows[i]["Blockno"].ToString().Trim(),
                     Serial = dt.Rows[i]["Serial"].ToString().Trim(),
                     UnitRate = dt.Rows[i]["UnitRate"].ToString().Trim(),
