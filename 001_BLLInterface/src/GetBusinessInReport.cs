@@ -965,15 +965,15 @@ namespace BLL.Interface
                         {
                             dr["BillTypeName"] = "MoneyBill";
                         }
-                        else if (dr["BillType"].ToString() == "140")
+                        else if (dr["BillTypeID"].ToString() == "140")
                         {
                             dr["BillTypeName"] = "OtherOutBill";
                         }
-                        else if (dr["BillType"].ToString() == "141")
+                        else if (dr["BillTypeID"].ToString() == "141")
                         {
                             dr["BillTypeName"] = "OtherInBill";
                         }
-                        else if (dr["BillType"].ToString() == "12")
+                        else if (dr["BillTypeID"].ToString() == "12")
                         {
                             dr["BillTypeName"] = "Retail";
                         }
