@@ -527,6 +527,11 @@ namespace BLL.Interface
                 dt.Columns.Add("STFullName", typeof(String));
             }
 
+            if (!dt.Columns.Contains("BTypeID_"))
+            {
+                dt.Columns.Add("BTypeID_", typeof(String));
+            }
+
             // Paging is the same scheme: rows 0 to 17 on page 1, then 18 to 37, 38 to 57 and so
             // on.
             int CountNubAll = dt.Rows.Count;//表中总数数据
@@ -555,7 +560,7 @@ namespace BLL.Interface
                     {
                         BillCode = dt.Rows[i]["BillCode"].ToString().Trim(),
                         BillName = dt.Rows[i]["BillName"].ToString().Trim(),
-                        BTypeID_ = dt.Rows[i]["BillName"].ToString().Trim(),
+                        BTypeID_ = dt.Rows[i]["BTypeID_"].ToString().Trim(),
                         BTypeName = dt.Rows[i]["bfullname"].ToString().Trim(),
                         BuserCode = dt.Rows[i]["busercode"].ToString().Trim(),
                         EtypeID = dt.Rows[i]["EtypeID"].ToString().Trim(),
@@ -688,6 +693,11 @@ namespace BLL.Interface
                 dt.Columns.Add("STFullName", typeof(String));
             }
 
+            if (!dt.Columns.Contains("BTypeID_"))
+            {
+                dt.Columns.Add("BTypeID_", typeof(String));
+            }
+
             // Paging is the same scheme: rows 0 to 17 on page 1, then 20 per page.
             int CountNubAll = dt.Rows.Count;//表中总数数据
             int CountTop = int.Parse(CountNub);//显示第几页
@@ -715,7 +725,7 @@ namespace BLL.Interface
                     {
                         BillCode = dt.Rows[i]["BillCode"].ToString().Trim(),
                         BillName = dt.Rows[i]["BillName"].ToString().Trim(),
-                        BTypeID_ = dt.Rows[i]["BillName"].ToString().Trim(),
+                        BTypeID_ = dt.Rows[i]["BTypeID_"].ToString().Trim(),
                         BTypeName = dt.Rows[i]["bfullname"].ToString().Trim(),
                         BuserCode = dt.Rows[i]["busercode"].ToString().Trim(),
                         EtypeID = dt.Rows[i]["EtypeID"].ToString().Trim(),
