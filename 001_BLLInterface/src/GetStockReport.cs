@@ -194,7 +194,7 @@ namespace BLL.Interface
                     endstr = len;
                 }
             }
-            for (int i = 0; i < len; i++)
+            for (int i = startstr; i < endstr; i++)
             {
                 string BillType = "";
                 // The bill type code is turned into a display name for the edition. When the
@@ -1522,8 +1522,13 @@ namespace BLL.Interface
             {
                 BeforeData = -double.Parse(dt_ysye.Rows[0][0].ToString().Trim() == "" ? "0" : dt_ysye.Rows[0][0].ToString().Trim());
             }
-            // The running balance restarts at 0 at the first row of each page and is not carried
-            // over from earlier pages. It adds increase and subtracts reduce. Example: increase
+            nystotal = BeforeData;
+            for (int k = 0; k < startstr; k++)
+            {
+                nystotal = nystotal + double.Parse(dt.Rows[k]["increase"].ToString().Trim() == "" ? "0" : dt.Rows[k]["increase"].ToString().Trim()) - double.Parse(dt.Rows[k]["reduce"].ToString().Trim() == "" ? "0" : dt.Rows[k]["reduce"].ToString().Trim());
+            }
+            // The running balance starts from the opening balance and carries over the rows of
+            // earlier pages. It adds increase and subtracts reduce. Example: from 0, increase
             // 100 and reduce 30 give 70. Then increase 0 and reduce 20 give 50.
             for (int i = startstr; i < endstr; i++)
             {
@@ -1633,6 +1638,11 @@ namespace BLL.Interface
             if (dt_ysye.Rows.Count > 0)
             {
                 BeforeData = -double.Parse(dt_ysye.Rows[0][0].ToString().Trim() == "" ? "0" : dt_ysye.Rows[0][0].ToString().Trim());
+            }
+            nystotal = BeforeData;
+            for (int k = 0; k < startstr; k++)
+            {
+                nystotal = nystotal - double.Parse(dt.Rows[k]["increase"].ToString().Trim() == "" ? "0" : dt.Rows[k]["increase"].ToString().Trim()) + double.Parse(dt.Rows[k]["reduce"].ToString().Trim() == "" ? "0" : dt.Rows[k]["reduce"].ToString().Trim());
             }
             for (int i = startstr; i < endstr; i++)
             {
