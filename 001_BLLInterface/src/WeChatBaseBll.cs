@@ -333,6 +333,8 @@ namespace BLL.Interface
              DataTable daSet = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).GetUserList(DBName, weichatid);
 
 
+             if (daSet == null || daSet.Rows.Count == 0)
+                 return boolstratus;
              boolstratus.Comment = daSet.Rows[0]["Comment"].ToString();
              boolstratus.LoginID = daSet.Rows[0]["LoginID"].ToString();
              boolstratus.Mobile = daSet.Rows[0]["Mobile"].ToString();
