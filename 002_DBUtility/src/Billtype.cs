@@ -1575,6 +1575,7 @@ namespace DBUtility
                    case "CMBV170":
                    case "CMBV145J":
                    case "CMNET148":
+                   case "CMNET151":
                         if (dr["BillTypeID"].ToString() == "34")
                         {
                             dr["BillTypeName"] = "Buy";
