@@ -12,6 +12,8 @@ namespace DBUtility.DBManager
 
         public static DbHelperSQL getDbHelper(string DBName)
         {
+            lock (SQLDBManger.obj)
+            {
             if (!operClassesDict.Keys.Contains(DBName))
             {
                 DbHelperSQL bll = new DbHelperSQL();
@@ -32,6 +34,7 @@ namespace DBUtility.DBManager
                 object obj = null;
                 operClassesDict.TryGetValue(DBName, out obj);
                 return obj as DbHelperSQL;
+            }
             }
         }
 
