@@ -440,7 +440,7 @@ namespace DBUtility.PhoneInterface
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select  top 1  ");
-			strSql.Append(" Num,BillNumberID,DetailRowID,STypeID_,IsPayAType,PTypeID_,PTypeUserCode,PTypeName,KTypeID_,KTypeID2_,UnitID_,UintNum,UintName,UintRate,PDAQty,PDAPrice,PDADiscount,PDADistPrice,UnitPrice,GoodsNumber,ProduceDate,ValidDate,Serial,ColorID,ColorName,SizeID,SizeName,OrderCode,OrderDlyID,OrderBakID,CostPrice,RetailPrice,Discount,BillQTY,BillPrice,BillDistPrice,BillTotal,BillDistTotal,TaxRate,Tax,TaxTotal,PriceTrack,DlyOrder,Comment ");
+			strSql.Append(" Num,BillNumberID,DetailRowID,STypeID_,DetailType,IsPayAType,PTypeID_,PTypeUserCode,PTypeName,KTypeID_,KTypeID2_,UnitID_,UintNum,UintName,UintRate,PDAQty,PDAPrice,PDADiscount,PDADistPrice,UnitPrice,GoodsNumber,ProduceDate,ValidDate,Serial,ColorID,ColorName,SizeID,SizeName,OrderCode,OrderDlyID,OrderBakID,CostPrice,RetailPrice,Discount,BillQTY,BillPrice,BillDistPrice,BillTotal,BillDistTotal,TaxRate,Tax,TaxTotal,PriceTrack,DlyOrder,Comment ");
 			strSql.Append(" from Belrator_BillIndex_List ");
 			strSql.Append(" where Num="+Num);
 			Model.Belrator_BillIndex_List model=new Model.Belrator_BillIndex_List();
