@@ -25,6 +25,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum)
         {
             getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            BTypeID_ = SqlText(BTypeID_); UserId = SqlText(UserId);
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string strSql1 = "";
@@ -81,6 +82,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, Int32 j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, Int32 NotZreo)
         {
             getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            BeginDate = SqlText(BeginDate); EndDate = SqlText(EndDate); PTypeID_ = SqlText(PTypeID_); KTypeID_ = SqlText(KTypeID_); DTypeID_ = SqlText(DTypeID_); ETypeID = SqlText(ETypeID); BTypeID_ = SqlText(BTypeID_);
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string strSql1 = "";
@@ -185,6 +187,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
         {
             Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
+            BillNumberID = SqlIdList(BillNumberID);
             StringBuilder strSql = new StringBuilder();
             DataTable dt = new DataTable();
             string order = "";
@@ -334,6 +337,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
             Billtype.GetBillTypeid(BillTypeID, EditionName).ToString().Trim();
+            BillNumberID = SqlIdList(BillNumberID); BillTypeID = SqlText(BillTypeID);
             StringBuilder strSql = new StringBuilder();
             string order = "";
             if (SortID != null)
@@ -458,9 +462,9 @@ namespace DBUtility.PhoneInterface
                         strSql.Append(" where Vchcode in(" + BillNumberID + ") group by  Vchcode  ) gg on gg.vchcode=a.vchcode left join    ");
                         strSql.Append(" (select Vchcode,SUM(QTY/T.UnitRate) AS qty,sum(discounttotal) as Total FROM BakDlyOrder  left join T_Jxc_PtypeUnit t  on BakDlyOrder.PtypeId=t.PtypeId and BakDlyOrder.Unit=t.nUnit  where Vchcode in(" + BillNumberID + ") group by Vchcode) g on g.Vchcode=a.Vchcode  ");
                         strSql.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   GROUP   BY a.orderover, a.auditleveal, a.vchcode,a.btypeid,a.Number,a.vchtype,");
-                        strSql.Append(" e.name ,c.typeId ,  a.date, c.usercode,c.fullname");
-                        strSql.Append(" ,  f.usercode,f.fullname,DE.usercode,DE.fullname , ");
-                        strSql.Append(" d.usercode,d.fullname,g.fullname,a.summary ,a.total       " + order);
+                        strSql.Append(" a.inputno, E2.fullname, gg.ToQty ,c.typeId ,  a.date, c.usercode,c.fullname");
+                        strSql.Append(" ,  b.fullname,a.etypeid,a.ktypeid,a.ProjectID,DE.usercode,DE.fullname , ");
+                        strSql.Append(" d.usercode,d.fullname,g.qty,g.Total,a.summary ,a.total       " + order);
                     }
                     break;
                 default:
@@ -501,6 +505,7 @@ namespace DBUtility.PhoneInterface
         {
             getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             Billtype.GetBillTypeid(BillType, EditionName).Trim();
+            ETypeID_ = SqlText(ETypeID_); BillCode = SqlText(BillCode); Comment = SqlText(Comment); BeginDate = SqlText(BeginDate); EndDate = SqlText(EndDate); BillType = SqlText(BillType);
             StringBuilder strSql = new StringBuilder();
             string order = "";
             if (SortID != null)
@@ -524,12 +529,12 @@ namespace DBUtility.PhoneInterface
             string strPNum = "";
             string strSql4 = string.Empty;
             string strSql5 = "";
+            if (BillType == "7") { BillType = "150"; }
+            if (BillType == "8") { BillType = "151"; }
             if (BillType != "")
             {
                 strSql5 = " and a.vchtype = '" + BillType + "'";
             }
-            if (BillType == "7") { BillType = "150"; }
-            if (BillType == "8") { BillType = "151"; }
             string str7 = "";
             if (IsBusiness.Trim() == "Woolorder")
             {
@@ -643,7 +648,7 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(" CASE WHEN Cast( a.Total as int)= a.Total THEN Cast(Cast( a.Total as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( a.Total as decimal(22,8)) as varchar(200)) END as Total    ");
                 strSql.Append(" from Vchtype e ,employee g, (select vchcode from BakDlyOrder bb  " + str10 + " where 1=1 " + strPRight + " group by  vchcode) b ,DlyndxOrder a  " + strSql1 + str9 + " left join employee f on  f.typeid=a.etypeid left join  btype c on  a.btypeid=c.typeId left join Department DE on a.projectid=DE.typeId ");
                 strSql.Append(" left join Stock d on  d.typeid=a.ktypeId   ");
-                strSql.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like '" + BTypeID_ + "%' ");
+                strSql.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo  and a.vchcode=b.vchcode  and  a.btypeid like '" + BTypeID_ + "%' ");
                 strSql.Append(" and a.ktypeid like '" + KTypeID_ + "%'   AND a.projectid like '" + DTypeID_ + "%' ");
                 strSql.Append(" and a.etypeid like '" + ETypeID_ + "%'  and a.Number like '" + BillCode + "%' " + strSql2 + strSql5 + " and a.summary like '" + Comment + "%'    ");
                 strSql.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "' and (a.vchtype='150' or a.vchtype='151') and  A.draft='2'     " + str7 + strSql3 + strPNum + str8);
@@ -774,6 +779,24 @@ namespace DBUtility.PhoneInterface
             }
             DataTable dt = new DataTable();
             return SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
+        }
+
+        private static string SqlText(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
+        private static string SqlIdList(string ids)
+        {
+            foreach (string id in ids.Split(','))
+            {
+                long n;
+                if (!long.TryParse(id.Trim(), out n))
+                {
+                    throw new ArgumentException("Invalid id list");
+                }
+            }
+            return ids;
         }
     }
 }
