@@ -212,7 +212,7 @@ namespace DBUtility.PhoneInterface
             // For customers and suppliers, strPType is reused as the start of the inner WHERE
             // clause. With limited rights it also adds a join to Belrator_BRight, which refers to
             // the table by its bare name BType.
-            if (Loginid == "00000")
+            if (Loginid == "00001")
             {
                 strBType = " BType B ";
                 strPType = " where ";
@@ -252,7 +252,7 @@ namespace DBUtility.PhoneInterface
                 foreach (DataRow dr1 in dt1.Rows)
                 {
                     dr1["ARTotal"] = dt4.Rows[0]["ARTotal"].ToString();
-                    dr1["APTotal"] = dt4.Rows[1]["APTotal"].ToString();
+                    dr1["APTotal"] = dt4.Rows[0]["APTotal"].ToString();
                 }
             }
 
