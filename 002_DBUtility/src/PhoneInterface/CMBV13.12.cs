@@ -125,10 +125,6 @@ namespace DBUtility.PhoneInterface
             string str7 = "";
             string str8 = string.Empty;
             string str9 = "";
-            if (BillType != "")
-            {
-                str9 = " and a.vchtype = '" + BillType + "'";
-            }
             if (BillType == "7")
             {
                 BillType = "150";
@@ -136,6 +132,10 @@ namespace DBUtility.PhoneInterface
             if (BillType == "8")
             {
                 BillType = "151";
+            }
+            if (BillType != "")
+            {
+                str9 = " and a.vchtype = '" + BillType + "'";
             }
             string str10 = "";
             if (IsBusiness.Trim() == "Woolorder")
@@ -201,7 +201,7 @@ namespace DBUtility.PhoneInterface
                 sb.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like '" + BTypeID_ + "%' ");
                 sb.Append(" and a.ktypeid like '" + KTypeID_ + "%'   AND a.projectid like '" + DTypeID_ + "%' ");
                 sb.Append(" and a.etypeid like '" + ETypeID_ + "%'  and a.Number like '" + BillCode + "%' " + str5 + str9 + " and a.summary like '" + Comment + "%'    ");
-                sb.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "' and (a.vchtype='150' or a.vchtype='151') and  A.draft='2'     " + str10 + str6 + str7 + str11);
+                sb.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "' and (a.vchtype='150' or a.vchtype='151') and  A.draft='2'     " + str10 + str6 + str7);
                 sb.Append("  " + str);
             }
             else
