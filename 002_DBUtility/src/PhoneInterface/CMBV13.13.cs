@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
                       strSql.Append("      g.mobile Tel,g.mobile MoPhone,c.sort,g.usercode BTypeCode, ");
                       strSql.Append("      c.Customerid BTypeID,c.ETypeid,g.FullName BTypeName ,g.area Address,'' as  qiandaoadd,'' QiandaoAddress,'' QiandaoDate,CUSlode.lodeid ,TYPEE.FullName lodename,TYPEE.ETypeId lodeloginid,uu.LoginName lodeLOGINname  from(      ");
                       strSql.Append("     SELECT aa.etypeid,b.Customerid,b.sort,aa.Comment,b.Lodeid FROM Belrator_EmBaiCusPlan aa,  ");
-                      strSql.Append("     Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + SqlEscape(LoginID) + "' and aa.enddate<='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.BillDate>='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
+                      strSql.Append("     Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + SqlEscape(LoginID) + "' and aa.enddate>='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.BillDate<='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
                       // Only sign-ins with EndTime set count as finished, so a store that was
                       // signed into but not yet ended stays on the list.
                       strSql.Append("     and b.Customerid not in (select BtypeID from Belrator_Signing where SUBSTRING([Time],1,11)<='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and SUBSTRING([Time],1,11)>='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' and EndTime!='' and  ");
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
                   {
                       strSql.Append("       select CUSlode.LODEID,c.Comment, la.Longitude,la.Latitude,g.person Person,g.mobile Tel,g.mobile MoPhone,c.sort,g.usercode BTypeCode, c.Customerid BTypeID,c.ETypeid,g.FullName BTypeName,g.area Address,'' as  qiandaoadd,'' QiandaoAddress,'' QiandaoDate,CUSlode.lodeid ,TYPEE.FullName lodename,TYPEE.ETypeId lodeloginid,uu.LoginName lodeLOGINname  from(    ");
                       strSql.Append("     SELECT aa.etypeid,b.Customerid,b.sort,aa.Comment,b.Lodeid FROM Belrator_EmBaiCusPlan aa, ");
-                      strSql.Append("     Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + SqlEscape(LoginID) + "' and aa.enddate<='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.BillDate>='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
+                      strSql.Append("     Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + SqlEscape(LoginID) + "' and aa.enddate>='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.BillDate<='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
                       strSql.Append("     group by aa.etypeid,b.Customerid,b.sort,aa.Comment,b.Lodeid) c left join btype g on c.Customerid =g.TypeID  left join Belrator_Latitude la on  la.btypeid=g.typeid ");
                       //方案中选择了报业务员形成的新标签
                       strSql.Append("     LEFT JOIN Belrator_BtypeCusLode CUSlode ");//20151117新增
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
 
                   strSql.Append("         select CUSlode.LODEID,c.Comment, la.Longitude,la.Latitude,g.person Person,g.mobile Tel,g.mobile MoPhone,c.sort,g.usercode BTypeCode, c.Customerid BTypeID,c.ETypeid,g.FullName BTypeName ,g.area Address,'' as  qiandaoadd,'' QiandaoAddress,'' QiandaoDate,CUSlode.lodeid ,TYPEE.FullName lodename,TYPEE.ETypeId lodeloginid,uu.LoginName lodeLOGINname  from(      ");
                   strSql.Append(" SELECT aa.etypeid,b.Customerid,b.sort,aa.Comment,b.Lodeid FROM Belrator_EmBaiCusPlan aa, ");
-                  strSql.Append(" Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + SqlEscape(LoginID) + "' and aa.enddate<='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.BillDate>='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
+                  strSql.Append(" Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + SqlEscape(LoginID) + "' and aa.enddate>='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.BillDate<='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
                   strSql.Append(" group by aa.etypeid,b.Customerid,b.sort,aa.Comment,b.Lodeid) c left join btype g on c.Customerid =g.TypeID  left join Belrator_Latitude la on  la.btypeid=g.typeid  ");
 
                   //方案中选择了报业务员形成的新标签
@@ -170,21 +170,22 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql = new StringBuilder();
             DataTable dt = new DataTable();
             StringBuilder dropSql = new StringBuilder();
-            // BT has a fixed name in the customer database. It is dropped first because a call
-            // that fails between create and drop leaves it behind, and SELECT INTO fails when the
+            // BT gets a name unique to this call in the customer database, so concurrent calls
+            // do not share it. It is dropped first if present, since SELECT INTO fails when the
             // table already exists.
-            string drop = "Select Count(*) From sysobjects where name='BT'";
+            string btName = "BT_" + Guid.NewGuid().ToString("N");
+            string drop = "Select Count(*) From sysobjects where name='" + btName + "'";
             string res = SQLDBManger.getDbHelper(DbName).sqltoname(drop, 0);
             if (res == "1")
             {
                 dropSql = new StringBuilder();
-                dropSql.Append(" drop table BT;");
+                dropSql.Append(" drop table " + btName + ";");
                 SQLDBManger.getDbHelper(DbName).ExecuteSql(dropSql.ToString());
             }
             // SORT numbers the rows of the whole set, so the returned row carries its position
             // among all leaf customers. Customers without sales have a NULL Total and come after
             // all others in descending order.
-            strSql.Append("    SELECT IDENTITY(INT,1,1) as SORT,FF.btypeid,bfullname, COMPANYADDRESS, TEL, TYPEFULLNAME,ARTotal,Person ,linkerTel,Total INTO BT FROM  ( ");
+            strSql.Append("    SELECT IDENTITY(INT,1,1) as SORT,FF.btypeid,bfullname, COMPANYADDRESS, TEL, TYPEFULLNAME,ARTotal,Person ,linkerTel,Total INTO " + btName + " FROM  ( ");
             strSql.Append(" select B.typeid btypeid,B.fullname bfullname,B.TelAndAddress COMPANYADDRESS,B.Area TEL,TYPEE.FULLNAME TYPEFULLNAME ");
             // Both CASE branches give the same result: ARTotal is returned as text with two
             // decimals, so 12.5 becomes "12.50".
@@ -197,10 +198,10 @@ namespace DBUtility.PhoneInterface
             strSql.Append(" and B.PTypeID=P.TypeID And P.Deleted='0' GROUP BY  B.bTypeID)MM  ON MM.BTypeID=B.typeid WHERE B.sonnum='0' ");
             strSql.Append("  )FF ORDER BY FF.Total DESC ");
             SQLDBManger.getDbHelper(DbName).ExecuteSql(strSql.ToString());
-            DataTable datatime = SQLDBManger.getDbHelper(DbName).Query(" select * from  BT where  btypeid='" + SqlEscape(Btypeid) + "' ").Tables[0];
+            DataTable datatime = SQLDBManger.getDbHelper(DbName).Query(" select * from  " + btName + " where  btypeid='" + SqlEscape(Btypeid) + "' ").Tables[0];
             // BT is dropped after reading, so it holds data only during the call and the next call
             // rebuilds it from current sales.
-            string drope = " drop table  BT ";
+            string drope = " drop table  " + btName + " ";
             SQLDBManger.getDbHelper(DbName).ExecuteSql(drope);
             return datatime ;
         }
