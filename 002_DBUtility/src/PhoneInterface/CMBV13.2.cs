@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
             }
             if (STypeID_ != "")
             {
-                FindKtyidepSql = FindKtyidepSql + " and g.STypeID='" + STypeID_ + "'";
+                FindKtyidepSql = FindKtyidepSql + " and ds.STypeID='" + STypeID_ + "'";
             }
             string Wheres = "";
             if (KtypeId != "")
