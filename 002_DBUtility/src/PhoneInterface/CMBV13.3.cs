@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
             foreach (DataRow rows in Billdate.Rows)
             {
 
-                dd = dd - decimal.Parse(rows["naddtotal"].ToString()) + decimal.Parse(rows["rectotal"].ToString());
+                dd = dd + decimal.Parse(rows["naddtotal"].ToString()) - decimal.Parse(rows["rectotal"].ToString());
                 rows["nystotal"] = dd;
 
                 rows["BeforeData"] = bdd;
