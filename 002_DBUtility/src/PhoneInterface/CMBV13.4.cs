@@ -155,7 +155,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                ptypeFrom = ptypeFrom + " ,PType P left join Belrator_PRight W on W.RightID=P.typeId and w.Etypeid='" + UserId + "'";
+                ptypeFrom = ptypeFrom + " ,PType P inner join Belrator_PRight W on W.RightID=P.typeId and w.Etypeid='" + UserId + "'";
             }
             if (BNum == "1")
             {
@@ -169,7 +169,7 @@ namespace DBUtility.PhoneInterface
 
             sb.Append("  Select '' BillDate,BT.TypeID AS BTypeID_,BT.UserCode as BTypeCode,BT.FullName as BTypeName,  ");
             sb.Append(" P.TypeID AS PTypeID_,P.UserCode as PTypeCode,p.Standard AS PStandard,p.Type AS PType,P.FullName as PTypeName,  ");
-            sb.Append(" Case A.VchType When '11' Then '销售' Else '退货' End as Type, P.Unit1 as Unit ,  sum(Cast(-B.Qty  as int)) Qty,   sum(Cast(B.DiscountPrice as bigint)) Price,sum(Cast(-B.DiscountTotal  as bigint)) as Total   ");
+            sb.Append(" Case A.VchType When '11' Then '销售' Else '退货' End as Type, P.Unit1 as Unit ,  sum(Cast(-B.Qty  as decimal(18,2))) Qty,   sum(Cast(B.DiscountPrice as decimal(18,2))) Price,sum(Cast(-B.DiscountTotal  as decimal(18,2))) as Total   ");
             sb.Append(" From DlyNdx A,DlySale B" + ptypeFrom + " Where (A.VchType='11' Or A.VchType='45' Or A.VchType='26') and A.RedWord='F' and A.Draft='2'  ");
             sb.Append(" and A.Vchcode=B.Vchcode and B.PTypeID=P.TypeID And P.Deleted='0'   and   BT.TypeID=A.BTypeID   and A.Date>='" + BeginDate + "' and A.Date<='" + EndDate + "'   ");
             sb.Append(" and P.TypeID LIKE '" + PTypeID_ + "%' and BT.TypeID  Like '" + BTypeID_ + "%'   And A.KTypeID like '" + KTypeID_ + "%' and A.ETypeID like '" + ETypeID + "%'   ");
@@ -407,7 +407,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                strSqlAFrom = " ATypecw   left join (SELECT Etypeid,RightID,RState FROM dbo.Belrator_ARight GROUP BY Etypeid,RightID,RState) wa on ATypecw.typeid=wa.RightID ";
+                strSqlAFrom = " left join (SELECT Etypeid,RightID,RState FROM dbo.Belrator_ARight GROUP BY Etypeid,RightID,RState) wa on ATypecw.typeid=wa.RightID ";
                 strSqlcwFrom = " and wa.Etypeid='" + UserID + "'  ";
             }
 
