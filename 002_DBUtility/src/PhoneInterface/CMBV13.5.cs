@@ -84,7 +84,8 @@ namespace DBUtility.PhoneInterface
                             strb.Append(" select  a.Vchcode Vchcode,a.comment, a.dlyorder   OrderID,'' PassQty, '' AS PTypeId,at.UserCode PTypeCode, at.name PTypeName,'' KTypeCode,'' KTypeName,'' Unit,'' unitID_,'' UnitQty,'' Price,CASE WHEN Cast( abs(a.total)  as int)=  abs(a.total)");
                             strb.Append(" THEN Cast(Cast(  abs(a.total)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(  abs(a.total)  ");
                             strb.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from bakdly a,atypecw at  where a.vchcode in ( " + BillNumberID + ") and a.vchtype='" + BillTypeID + "' ");
-                            strb.Append(" and a.atypeid=at.typeid  " + order);
+                            // UnitQty and Price are '' on account lines, so only a Total sort applies here.
+                            strb.Append(" and a.atypeid=at.typeid  " + (order.Contains("Total") ? order : ""));
                         }
                         else
                         {
@@ -121,7 +122,7 @@ namespace DBUtility.PhoneInterface
                             strb.Append(" select  a.Vchcode Vchcode,a.comment, a.dlyorder   OrderID,'0' PassQty,  '' AS PTypeId,at.UserCode PTypeCode, at.name PTypeName,'' KTypeCode,'' KTypeName,'' Unit,'' unitID_,'' UnitQty,'' Price,CASE WHEN Cast( abs(a.total)  as int)=  abs(a.total)");
                             strb.Append(" THEN Cast(Cast(  abs(a.total)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(  abs(a.total)  ");
                             strb.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from DlyA a,atypecw at  where a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' ");
-                            strb.Append(" and a.atypeid=at.typeid and a.usedtype='1'  "+order);
+                            strb.Append(" and a.atypeid=at.typeid and a.usedtype='1'  "+(order.Contains("Total") ? order : ""));
                             TableReport = SQLDBManger.getDbHelper(DbName).sql_table(strb.ToString(), TableReport);
                         }
                         else
@@ -264,7 +265,7 @@ namespace DBUtility.PhoneInterface
                         break;
                 }
              
-                return SQLDBManger.getDbHelper(DbName).sql_table(strb.ToString(), TableReport);
+                return TableReport;
         }
 
         /// <summary>
