@@ -38,16 +38,16 @@ namespace DBUtility.PhoneInterface
             string sort = "";
             if (SortID != null)
             {
-                // SumQty and SumTotal come out of the query as varchar, so they are cast back to a
-                // number to sort by value and not as text. SortID values other than 1 to 4 leave
-                // the result unordered.
+                // SumQty and SumTotal come out of the query as varchar; SumQty sorts on the numeric
+                // expression behind it ({0}, set per query), SumTotal is cast back to a number, to
+                // sort by value and not as text. SortID values other than 1 to 4 leave it unordered.
                 if (SortID.ToString().Trim() == "1")
                 {
-                    sort = " order by cast(SumQty as DECIMAL(10,2)) desc ";
+                    sort = " order by {0} desc ";
                 }
                 else if (SortID.ToString().Trim() == "2")
                 {
-                    sort = " order by cast(SumQty as DECIMAL(10,2)) asc  ";
+                    sort = " order by {0} asc  ";
                 }
                 else if (SortID.ToString().Trim() == "3")
                 {
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
                     // when several ids are passed each row shows the same figures.
                     sbSql.Append(" (select SUM(QTY) AS qty FROM BakDly where Vchcode in(" + BillNumberID + ")) g,  ");
                     sbSql.Append(" (select SUM(total*(1-discount)) AS YouHui FROM BakDly where Vchcode in(" + BillNumberID + ")) h ");
-                    sbSql.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + sort);
+                    sbSql.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + string.Format(sort, "(select null)"));
                 }
                 else
                 {
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
                     sbSql.Append(" (select -SUM(TOTAL) AS SKTOTAL FROM BakDly  ");
                     sbSql.Append(" where  usedtype='2'  AND Vchcode in(" + BillNumberID + ") ) i  ");
 
-                    sbSql.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + sort);
+                    sbSql.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + string.Format(sort, "abs(g.qty)"));
                 }
             }
             else if (IsBusiness == "Woolaudit" || IsBusiness == "Woolprocess")
@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface
                     sbSql.Append(" (select -SUM(TOTAL) AS SKTOTAL FROM DLYA  ");
                     sbSql.Append(" where( ATypeid LIKE '0000100005%' OR ATypeid LIKE '0000100004%' )and Vchcode in(" + BillNumberID + ") ) i ");
 
-                    sbSql.Append("  where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + sort);
+                    sbSql.Append("  where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + string.Format(sort, "(select null)"));
                 }
                 else
                 {//非销售
@@ -157,7 +157,7 @@ namespace DBUtility.PhoneInterface
                     sbSql.Append(" (select -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + BillNumberID + ")) h, ");
                     sbSql.Append(" (select -SUM(TOTAL) AS SKTOTAL FROM DLYA");
                     sbSql.Append(" where Vchcode in(" + BillNumberID + ")  AND usedtype='2' ) i ");
-                    sbSql.Append("  where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + sort);
+                    sbSql.Append("  where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + string.Format(sort, "abs(g.qty)"));
 
                 }
             }
@@ -180,7 +180,7 @@ namespace DBUtility.PhoneInterface
                 // Unlike the other branches, these sums are grouped by Vchcode and joined back per
                 // bill, so every order row carries its own quantity and total.
                 sbSql.Append(" (select Vchcode,SUM(QTY/T.UnitRate) AS qty,sum(discounttotal) as Total FROM BakDlyOrder  left join T_Jxc_PtypeUnit t  on BakDlyOrder.PtypeId=t.PtypeId and BakDlyOrder.Unit=t.nUnit  where Vchcode in(" + BillNumberID + ") group by Vchcode) g on g.Vchcode=a.Vchcode  ");
-                sbSql.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + sort);
+                sbSql.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + string.Format(sort, "abs(g.qty)"));
             }
             else
             {
