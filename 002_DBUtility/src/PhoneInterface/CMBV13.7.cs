@@ -78,13 +78,13 @@ namespace DBUtility.PhoneInterface
             //受单据类型影响的条件
             string VchTypeWhere = string.Empty;
             string VchTypeWhere1 = string.Empty;
+            if (BillType == "7") { BillType = "150"; }
+            if (BillType == "8") { BillType = "151"; }
+
             if (BillType != "")
             {
                 VchTypeWhere1 = " and a.vchtype = '" + BillType + "'";
             }
-
-            if (BillType == "7") { BillType = "150"; }
-            if (BillType == "8") { BillType = "151"; }
 
             string otherwh = "";
             if (IsBusiness.Trim() == "Woolorder")
@@ -440,7 +440,7 @@ namespace DBUtility.PhoneInterface
                 ATypeWhere = "   ";
                 ReportLeftJoin1 = "";
             }
-            if (ANum == "1")
+            else if (ANum == "1")
             {
                 ATypeWhere = "    ";
                 ReportLeftJoin1 = "";
@@ -468,6 +468,9 @@ namespace DBUtility.PhoneInterface
             getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             UserId = EscapeSqlText(UserId);
             ETypeID = EscapeSqlText(ETypeID);
+            KTypeID_ = EscapeSqlText(KTypeID_);
+            PTypeID_ = EscapeSqlText(PTypeID_);
+            BTypeID_ = EscapeSqlText(BTypeID_);
             BeginDate = EscapeSqlText(BeginDate);
             EndDate = EscapeSqlText(EndDate);
 
@@ -532,8 +535,8 @@ namespace DBUtility.PhoneInterface
             sbSql.Append("     -SUM(ISNULL(s.total - s.discounttotal,   0)) AS disTotal ,  SUM(ISNULL(-s.[CostTotal], 0)) AS CostTotal   FROM      DlySale s    INNER JOIN  ");
             sbSql.Append("      Dlyndx n ON s.[Vchcode]  = n.[VchCode]     LEFT JOIN Ptype p ON p.Typeid = s.Ptypeid  INNER JOIN (SELECT typeid btypeid FROM dbo.btype   ");
             sbSql.Append("       where 1=1   ) br ON s.btypeid = br.btypeid  INNER JOIN (SELECT typeId ktypeid FROM dbo.stock where 1=1  ) kr ON s.ktypeid = kr.ktypeid     ");
-            sbSql.Append("       WHERE     n.[date] >= '" + BeginDate + "'  AND n.[date] <= '" + EndDate + "'     AND ( '%' = '%'      OR p.Brandtypeid LIKE '%'  )  AND ( '%' = '%'    ");
-            sbSql.Append("        OR s.[ptypeid] LIKE '%'  )  AND ( '%' = '%'   OR s.[btypeid] LIKE '%' )  AND ( '%' = '%'    OR s.[ktypeid] LIKE '%'      )  AND ( '%' = '%'    ");
+            sbSql.Append("       WHERE     n.[date] >= '" + BeginDate + "'  AND n.[date] <= '" + EndDate + "'     AND ( '%' = '%'      OR p.Brandtypeid LIKE '%'  )  AND ( '" + PTypeID_ + "%' = '%'    ");
+            sbSql.Append("        OR s.[ptypeid] LIKE '" + PTypeID_ + "%'  )  AND ( '" + BTypeID_ + "%' = '%'   OR s.[btypeid] LIKE '" + BTypeID_ + "%' )  AND ( '" + KTypeID_ + "%' = '%'    OR s.[ktypeid] LIKE '" + KTypeID_ + "%'      )  AND ( '%' = '%'    ");
             sbSql.Append("          OR n.[Projectid] LIKE '%'    )    GROUP BY  substring(s.[etypeid],1,len('" + ETypeID + "')+" + j + ")       )  ");
 
             sbSql.Append("          ds ON e.[typeid] = substring(ds.[etypeid],1,len('" + ETypeID + "')+" + j + ")  ");
