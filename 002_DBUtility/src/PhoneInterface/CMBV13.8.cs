@@ -142,9 +142,9 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    // In this report the product-rights user filter sits only in the ON clause of
-                    // the left join.
-                    wherestr += " ,PType P left join Belrator_PRight W on W.RightID=P.typeId and w.Etypeid='" + UserId + "'";
+                    // In this report the product-rights user filter sits in the ON clause of an
+                    // inner join, so only products with a right row for this user are kept.
+                    wherestr += " ,PType P join Belrator_PRight W on W.RightID=P.typeId and w.Etypeid='" + UserId + "'";
 
                 }
                 if (BNum == "1")
@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
             }
             strSql.Append("  Select CONVERT(varchar(10),A.Date,121) as BillDate,BT.TypeID AS BTypeID_,BT.UserCode as BTypeCode,BT.FullName as BTypeName,  ");
             strSql.Append(" P.TypeID AS PTypeID_,P.UserCode as PTypeCode,p.Standard AS PStandard,p.Type AS PType,P.FullName as PTypeName,  ");
-            strSql.Append(" Case A.VchType When '11' Then '销售' Else '退货' End as Type, P.Unit1 as Unit,   ");
+            strSql.Append(" Case A.VchType When '34' Then '销售' Else '退货' End as Type, P.Unit1 as Unit,   ");
             // Qty is returned as text with two decimals. For example, 3 becomes "3.00".
             strSql.Append(" CASE WHEN Cast(B.Qty  as int)=B.Qty  THEN Cast(Cast(B.Qty  as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(B.Qty  as decimal(18,2)) as varchar(20)) END  as Qty,  ");
             strSql.Append(" CASE WHEN Cast(B.DiscountPrice as bigint)=B.DiscountPrice THEN Cast(Cast(B.DiscountPrice as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(B.DiscountPrice as decimal(18,2)) as varchar(20)) END as Price,  ");
@@ -338,7 +338,7 @@ namespace DBUtility.PhoneInterface
             string Table3 = "";
             string Table4 = "";
             string wherestr = "";
-            if (UserId == "00000")//当前用户为默认账套
+            if (UserId == "00001")//当前用户为默认账套
             {
                 Table1 = " BType BT ";
                 Table2 = " PType P where ";
@@ -584,7 +584,7 @@ namespace DBUtility.PhoneInterface
 									   new SqlParameter("@szDate", date),
 									   new SqlParameter("@IfAudit",AudStat),
 									   new SqlParameter("@szMessage", AudExplain),};
-            if (SQLDBManger.getDbHelper(DbName).IsRunProcedure("PR_CMAuditing", par1))
+            if (SQLDBManger.getDbHelper(DbName).IsRunProcedure("PR_CMAuditing", par1) && flag)
             {
                 flag = true;
             }
