@@ -44,6 +44,7 @@ namespace DBUtility.PhoneInterface
             {
                 BillIndexType = "151";
             }
+            Vchtype1 = SqlText(BillIndexType);
 
 
 
@@ -122,6 +123,10 @@ namespace DBUtility.PhoneInterface
                                 }
                             }
                         }
+                        if (cc1.Rows.Count == 0)
+                        {
+                            return ssoo;
+                        }
                         string cc1s = "      select top 1  Leveal from BillAuditDetailRecord where VchType = '" + Vchtype1 + "' and Vchcode = '" + SqlText(nBillID) + "' and Leveal >'" + SqlText(cc1.Rows[0][0].ToString()) + "'";
                         //这种情况，是说直接可以匹配最大的那一个审核，比如说，当前单据最新一批需要审核的是-4,-3,-2,-1,那么，比-3大的那几个可能已经审核过了，没有办法匹配,这时候只能从该批单据需要审核的所有级别中选择较大的那一个
                         if (SQLDBManger.getDbHelper(DbName).Query(cc1s).Tables[0].Rows.Count > 0)
@@ -136,7 +141,7 @@ namespace DBUtility.PhoneInterface
                             new SqlParameter("@IfAudit", AudStat),
                             new SqlParameter("@szMessage", AudExplain)
                             };
-                            SQLDBManger.getDbHelper(DbName).IsRunProcedure("PR_CMAuditing", parameters);
+                            ssoo = SQLDBManger.getDbHelper(DbName).IsRunProcedure("PR_CMAuditing", parameters);
                         }
                         else
                         {
@@ -282,7 +287,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    name = name + " ,PType P left join Belrator_PRight W on W.RightID=P.typeId and w.Etypeid='" + UserId + "'";
+                    name = name + " ,PType P inner join Belrator_PRight W on W.RightID=P.typeId and w.Etypeid='" + UserId + "'";
                 }
                 if (BNum == "1")
                 {
@@ -393,6 +398,10 @@ namespace DBUtility.PhoneInterface
             string cc = " Select SonLeveal From  BillAuditProcessNdx  WHERE  vchtype = '" + BillIndexType + "' and vchcode = '" + BillNumberId + "' ";
             DataTable cc1 = SQLDBManger.getDbHelper(DbName).Query(cc).Tables[0];
             DataTable dt2 = new DataTable();
+            if (cc1.Rows.Count == 0)
+            {
+                return dt;
+            }
             string sql = " SELECT v.*,e.FullName  FROM    V_BillAuditDetailRecord v,Employee e where e.typeId=v.Etypeid and v.Vchcode='" + BillNumberId + "' and v.VchType='" + BillIndexType + "' and v.Etypeid='" + OperatorId + "' and v.Leveal='" + SqlText(cc1.Rows[0][0].ToString()) + "' ";
             dt = SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
             if (jj == "0")
