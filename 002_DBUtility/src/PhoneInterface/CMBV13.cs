@@ -49,9 +49,9 @@ namespace DBUtility.PhoneInterface
         /// <summary>
         /// Applies the JSON changes to the product's base fields, then stores each picture three
         /// ways: as a file under UserData/ptype, in Belrator_PtypeImage keyed by product and
-        /// NubCount, and in xw_image linked through PTypeGraph. Every exception is caught, so this
-        /// always returns "SUC" and the caller cannot tell from the result whether anything was
-        /// saved.
+        /// NubCount, and in xw_image linked through PTypeGraph. Failures in the per-picture
+        /// database steps are caught; any other exception is passed on to the caller, and "SUC"
+        /// is returned only when the method completes.
         /// </summary>
         public override string UpdatePtype(string DbName, string BelratorValue)
         {
@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
                 DataTable dtImg = new DataTable();
                 // The base update above has already run by this point. An empty ImageList gives a
                 // table with no rows, and the loop is skipped. A null list throws here, and the
-                // outer catch takes it.
+                // exception is passed on to the caller.
                 dtImg = ToDataTable(model.ImageList);
                 for (int i = 0; i < dtImg.Rows.Count; i++)
                 {
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
                             continue;
                         }
                         // Text that is not valid base64, or bytes that are not an image, throw
-                        // here outside the inner try blocks. The outer catch then ends the whole
+                        // here outside the inner try blocks. The exception then ends the whole
                         // loop, so later pictures are not saved either.
                         MemoryStream ms = new MemoryStream(Convert.FromBase64String(dtImg.Rows[i]["Image"].ToString().Trim()));
                         Bitmap btim = (Bitmap)System.Drawing.Image.FromStream(ms);
@@ -239,7 +239,7 @@ namespace DBUtility.PhoneInterface
             }
             catch
             {
-
+                throw;
             }
             return "SUC";
         }
@@ -286,7 +286,7 @@ namespace DBUtility.PhoneInterface
             {
                 // The cast to DECIMAL(10,0) drops the fraction so the text can go through
                 // int.Parse. A summed 2.5 rounds to "3".
-                strSql.Append(" SELECT  CAST(SUM(toqty) AS DECIMAL(10,0)) AS ToQty FROM BakDlyOrder WHERE  vchcode='" + SqlSafe(vchcode) + "' ");
+                strSql.Append(" SELECT  CAST(ISNULL(SUM(toqty),0) AS DECIMAL(10,0)) AS ToQty FROM BakDlyOrder WHERE  vchcode='" + SqlSafe(vchcode) + "' ");
 
             }
 
@@ -833,7 +833,7 @@ namespace DBUtility.PhoneInterface
             inParam["deleted"] = "0";
             inParam["BankAcount"] = string.Empty;
             inParam["Email"] = string.Empty;  //邮箱
-            inParam["ETypeID"] = string.Empty; //业务员
+            inParam["ETypeID"] = ETypeID; //业务员
 
             inParam["isWeiWai"] = "0";
             inParam["AttnID"] = string.Empty;
