@@ -157,7 +157,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (dtse.Rows[0][0].ToString() == "")//默认标准
                 {
-                    atype = @"Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200007'  then '1' when typeid='0000100016' then '2' else '0' end atype From ATypecw Where (TypeID like '0000100003%'    or TypeID like '0000100001%'    or TypeID like '0000100002%' )  and Deleted='0' and sonnum='0';";
+                    atype = @"Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200007'  then '1' when typeid='0000100016' then '2' else '0' end Type From ATypecw Where (TypeID like '0000100003%'    or TypeID like '0000100001%'    or TypeID like '0000100002%' )  and Deleted='0' and sonnum='0';";
                     fytype = @"Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,'0' Type From ATypecw Where (TypeID like '0000100003%'    or TypeID like '0000100001%'    or TypeID like '0000100002%' )  and Deleted='0' and sonnum='0';";
                 }
                 else if (dtse.Rows[0][0].ToString() == "商品流通企业")//商品流通企业
@@ -167,8 +167,8 @@ namespace DBUtility.PhoneInterface
                 }
                 else if (dtse.Rows[0][0].ToString() == "07会计准则")  //07会计准则
                 {
-                    atype = @"   Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId like '00001%' Then '00000' When ParId like '00002%' Then '00000'      Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200203'  then '1' when typeid='0000100123' then '2' else '0' end Type From ATypecw   Where  ( typeid like '0000100001%' or  typeid LIKE'0000100002%'  or  typeid LIKE'0000100003%'   and Deleted='0' and sonnum='0' )  or ( typeid='0000100123' or  typeid='0000200203')";
-                    fytype = @"   Select '00001' as STypeID_,TypeID as TypeID_, Case  When ParId like '00007%' Then '00000'  when TypeID='00006'   Then '00000'   Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber From ATypecw   Where  typeid LIKE'0000700013%'   or typeid LIKE'00006%'    or typeid LIKE'0000700014%'  or typeid LIKE'0000700015%'   and Deleted='0' and sonnum='0' ";
+                    atype = @"   Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId like '00001%' Then '00000' When ParId like '00002%' Then '00000'      Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200203'  then '1' when typeid='0000100123' then '2' else '0' end Type From ATypecw   Where  (( typeid like '0000100001%' or  typeid LIKE'0000100002%'  or  typeid LIKE'0000100003%')   and Deleted='0' and sonnum='0' )  or ( typeid='0000100123' or  typeid='0000200203')";
+                    fytype = @"   Select '00001' as STypeID_,TypeID as TypeID_, Case  When ParId like '00007%' Then '00000'  when TypeID='00006'   Then '00000'   Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber From ATypecw   Where  (typeid LIKE'0000700013%'   or typeid LIKE'00006%'    or typeid LIKE'0000700014%'  or typeid LIKE'0000700015%')   and Deleted='0' and sonnum='0' ";
                 }
                 else if (dtse.Rows[0][0].ToString() == "2012会计准则")//2012会计准则
                 {
@@ -350,6 +350,7 @@ namespace DBUtility.PhoneInterface
 
             sb.Append(" CASE WHEN Cast(BB.YRTotal as int)=BB.YRTotal THEN Cast(Cast(BB.YRTotal as decimal(18,2)) as  decimal(18,2))  ELSE Cast(Cast(BB.YRTotal as decimal(18,2)) as  decimal(18,2)) END as YRTotal ,  ");
             sb.Append("  CASE WHEN Cast(BB.YPTotal as int)=BB.YPTotal THEN Cast(Cast(BB.YPTotal as decimal(18,2)) as  decimal(18,2)) ELSE Cast(BB.YPTotal as decimal(18,2))  END  as YPTotal  ");
+            BTypeID_ = EscapeSqlText(BTypeID_);
             sb.Append("  From " + bbs + " Left Join (  ");
             sb.Append("  Select SubString(typeId,1,Len('" + BTypeID_ + "')+" + j + ") as BTypeID,Sum(ARTotal) as ARTotal,Sum(APTotal) as APTotal,Sum(preartotal) as YRTotal,Sum(preaptotal) as YPTotal    From Btype " + ss + " Deleted='0' and typeId Like '%'  ");
             sb.Append("  Group By SubString(typeId,1,Len('" + BTypeID_ + "')+" + j + ") ) BB  On BB.BTypeID =B.typeId  ");
@@ -459,12 +460,12 @@ namespace DBUtility.PhoneInterface
             sb.Append("   CASE WHEN Cast(IsNull(B.Total,'0') as bigint)=IsNull(B.Total,'0') THEN Cast(Cast(IsNull(B.Total,'0') as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(IsNull(B.Total,'0') as decimal(18,2)) as varchar(20)) END as Total, ");
             sb.Append(" CASE WHEN Cast(IsNull(B.MTotal,'0') as bigint)=IsNull(B.MTotal,'0') THEN Cast(Cast(IsNull(B.MTotal,'0') as decimal(18,2)) as varchar(20)) ");
             sb.Append(" ELSE Cast(Cast(IsNull(B.MTotal,'0') as decimal(18,2)) as varchar(20)) END  as MTotal ");
-            sb.Append("   From " + bbs + " Left Join (  Select SubString(B.bTypeID,1,len('" + BTypeID_ + "')+" + j + ") as BTypeID,'' as Unit1,Sum(-B.Qty) as Qty,   ");
+            sb.Append("   From " + bbs + " Left Join (  Select SubString(B.bTypeID,1,len('" + EscapeSqlText(BTypeID_) + "')+" + j + ") as BTypeID,'' as Unit1,Sum(-B.Qty) as Qty,   ");
             sb.Append("  Case When Sum(B.QTY)<>0 Then IsNull(Sum(B.Total)/Sum(B.Qty),'0') Else '0' End as Price,  -Sum(B.DiscountTotal) as Total,-Sum(B.DiscountTotal-CostTotal) as MTotal ");
             sb.Append("  From DlyNdx A  " + ksss + ",DlySale B," + ss + " (A.VchType='11' Or A.VchType='45') and A.Draft='2' and A.RedOld='F'  and A.Vchcode=B.Vchcode and B.PTypeID=P.TypeID And P.Deleted='0'   " + assss);
-            sb.Append("  and A.Date>='" + BeginDate + "' and A.Date<='" + EndDate + "' and P.TypeID LIKE '" + PTypeID_ + "%'  ");
-            sb.Append("   And A.KTypeID like '" + KTypeID_ + "%' AND A.projectid like  '" + DTypeID_ + "%' and A.ETypeID like '" + ETypeID + "%'  and B.Qty<>0 Group By SubString(B.bTypeID,1,len('" + BTypeID_ + "')+" + j + ") ) B On BT.TypeID=SubString(B.bTypeID,1,len('" + BTypeID_ + "')+" + j + ")   ");
-            sb.Append("   Where  (BT.ParID ='" + BTypeID_ + "' Or (BT.TypeID='" + BTypeID_ + "' and BT.sonnum='0'))   " + userssss + ptype);
+            sb.Append("  and A.Date>='" + EscapeSqlText(BeginDate) + "' and A.Date<='" + EscapeSqlText(EndDate) + "' and P.TypeID LIKE '" + EscapeSqlText(PTypeID_) + "%'  ");
+            sb.Append("   And A.KTypeID like '" + EscapeSqlText(KTypeID_) + "%' AND A.projectid like  '" + EscapeSqlText(DTypeID_) + "%' and A.ETypeID like '" + EscapeSqlText(ETypeID) + "%'  and B.Qty<>0 Group By SubString(B.bTypeID,1,len('" + EscapeSqlText(BTypeID_) + "')+" + j + ") ) B On BT.TypeID=SubString(B.bTypeID,1,len('" + EscapeSqlText(BTypeID_) + "')+" + j + ")   ");
+            sb.Append("   Where  (BT.ParID ='" + EscapeSqlText(BTypeID_) + "' Or (BT.TypeID='" + EscapeSqlText(BTypeID_) + "' and BT.sonnum='0'))   " + userssss + ptype);
 
 
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);
@@ -682,7 +683,7 @@ namespace DBUtility.PhoneInterface
                     break;
             }
 
-            return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);
+            return dt;
         }
 
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
@@ -753,11 +754,11 @@ namespace DBUtility.PhoneInterface
                         sb.Append("  FROM T_Bill_Accessory_Ndx ndx,T_Bill_Accessory_Detail Dl ");
                         sb.Append("  WHERE ndx.Id=Dl.ParId  ");
                         sb.Append("  AND (Dl.Suffix='jpg' OR Dl.Suffix='png' OR Dl.Suffix='jpeg') ");
-                        sb.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1  left join Stock d on a.ktypeid=d.typeId , ");
-                        sb.Append(" (select  SUM(ABS(QTY/T.UnitRate))  AS qty FROM BakDly left join T_Jxc_PtypeUnit t on BakDly.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + BillNumberID + ")) g,  ");
-                        sb.Append(" (select -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + BillNumberID + ")) h, ");
-                        sb.Append(" (select -SUM(TOTAL) AS SKTOTAL FROM DLYA  ");
-                        sb.Append(" where( ATypeid LIKE '0000100005%' OR ATypeid LIKE '0000100004%' )and Vchcode in(" + BillNumberID + ") ) i  ");
+                        sb.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1  left join Stock d on a.ktypeid=d.typeId  ");
+                        sb.Append(" LEFT JOIN (select BakDly.Vchcode, SUM(ABS(QTY/T.UnitRate))  AS qty FROM BakDly left join T_Jxc_PtypeUnit t on BakDly.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + BillNumberID + ") GROUP BY BakDly.Vchcode) g ON g.Vchcode=a.Vchcode  ");
+                        sb.Append(" LEFT JOIN (select Vchcode, -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + BillNumberID + ") GROUP BY Vchcode) h ON h.Vchcode=a.Vchcode ");
+                        sb.Append(" LEFT JOIN (select Vchcode, -SUM(TOTAL) AS SKTOTAL FROM DLYA  ");
+                        sb.Append(" where( ATypeid LIKE '0000100005%' OR ATypeid LIKE '0000100004%' )and Vchcode in(" + BillNumberID + ") GROUP BY Vchcode) i ON i.Vchcode=a.Vchcode  ");
                         sb.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + ss + "");
 
                     }
@@ -850,9 +851,9 @@ namespace DBUtility.PhoneInterface
                     sb.Append(" where Vchcode in(" + BillNumberID + ") group by  Vchcode  ) gg on gg.vchcode=a.vchcode left join    ");
                     sb.Append(" (select Vchcode,SUM(QTY/T.UnitRate) AS qty,sum(discounttotal) as Total FROM BakDlyOrder  left join T_Jxc_PtypeUnit t  on BakDlyOrder.PtypeId=t.PtypeId and BakDlyOrder.Unit=t.nUnit  where Vchcode in(" + BillNumberID + ") group by Vchcode) g on g.Vchcode=a.Vchcode  ");
                     sb.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   GROUP   BY a.orderover, a.auditleveal, a.vchcode,a.btypeid,a.Number,a.vchtype,");
-                    sb.Append(" e.name ,c.typeId ,  a.date, c.usercode,c.fullname");
-                    sb.Append(" ,  f.usercode,f.fullname,DE.usercode,DE.fullname , ");
-                    sb.Append(" d.usercode,d.fullname,g.fullname,a.summary ,a.total,img.img       " + ss + "");
+                    sb.Append(" a.inputno,E2.fullname ,c.typeId ,  a.date, c.usercode,c.fullname");
+                    sb.Append(" ,  b.fullname,a.etypeid,a.ktypeid,a.ProjectID,DE.usercode,DE.fullname , ");
+                    sb.Append(" d.usercode,d.fullname,gg.ToQty,g.qty,g.Total,a.summary ,a.total,img.img       " + ss + "");
                     break;
                 default:
                     sb.Append(@" ");
@@ -869,6 +870,8 @@ namespace DBUtility.PhoneInterface
             getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             Billtype.GetBillTypeid(BillType, EditionName).Trim();
+            BillCode = EscapeSqlText(BillCode);
+            Comment = EscapeSqlText(Comment);
             StringBuilder sb = new StringBuilder();
 
             string ss = "";
@@ -895,10 +898,6 @@ namespace DBUtility.PhoneInterface
             string eess = "";
 
             String ugs = "";
-            if (BillType != "")
-            {
-                ugs = " and a.vchtype = '" + BillType + "'";
-            }
             if (BillType == "7")
             {
                 BillType = "150";
@@ -906,6 +905,10 @@ namespace DBUtility.PhoneInterface
             if (BillType == "8")
             {
                 BillType = "151";
+            }
+            if (BillType != "")
+            {
+                ugs = " and a.vchtype = '" + BillType + "'";
             }
 
             String jhss = "";
@@ -1303,17 +1306,17 @@ namespace DBUtility.PhoneInterface
             {
                 s1 = KTypeID_ + "%";
             }
-            if (PTypeID_.Trim() != "")
+            if (PTypeID_.Trim() != "" && PTypeID_.Trim() != "00000")
             {
                 s = s + " and mm.ptypeid='" + PTypeID_ + "'";
             }
-            if (KTypeID_.Trim() != "")
+            if (KTypeID_.Trim() != "" && KTypeID_.Trim() != "00000")
             {
                 s = s + " and mm.ktypeid='" + KTypeID_ + "'";
             }
 
             sb.Append(@" select ff.ptypeid PTypeID_,ptype.FullName PTypeName,ff.KtypeId KTypeID_,stock.FullName KTypeName,'' Unit,abs(ff.total) Total,ff.qty Qty ,case when abs(ff.qty)='0' then ff.total else abs(ff.total)/abs(ff.qty) END Price from   ( ");
-            sb.Append(@" select mm.ptypeid ,mm.KtypeId, sum((mm.Qty+mm.waitinordrqty+mm.waitoutordrqty+mm.inqty-mm.OutOrderQty-mm.outqty -mm.waitoutordrqty)) qty, ");
+            sb.Append(@" select mm.ptypeid ,mm.KtypeId, sum((mm.Qty+mm.waitinordrqty+mm.waitoutordrqty+mm.inqty-mm.OutOrderQty +mm.InOrderQty-mm.outqty -mm.waitoutordrqty)) qty, ");
             sb.Append(@" sum(mm.total) total from ( ");
             sb.Append(@" SELECT ptypeid ptypeid,s.KtypeId, SUM(qty) Qty, SUM(InOrderQty) ");
             sb.Append(@" AS InOrderQty,SUM(OutOrderQty) AS OutOrderQty, 	SUM(inqty) as inqty, SUM(outqty) as outqty ,  ");
@@ -1497,8 +1500,8 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     x = " DlyOther a,Belrator_KRight W,Belrator_PRight wp where w.RightID=a.KtypeId and a.PtypeId=wp.RightID and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
-                    w = " DlySale,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlySale.KtypeId and DlySale.PtypeId=wp.RightID  and wp.Etypeid='" + UserId + "' and ";
-                    v = " DlyBuy,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlyBuy.KtypeId and DlyBuy.PtypeId=wp.RightID  and wp.Etypeid='" + UserId + "' and ";
+                    w = " DlySale,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlySale.KtypeId and DlySale.PtypeId=wp.RightID  and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
+                    v = " DlyBuy,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlyBuy.KtypeId and DlyBuy.PtypeId=wp.RightID  and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
                     p = " Stock , Belrator_KRight W  where w.RightID=Stock.typeId and w.Etypeid='" + UserId + "' and   ";
                     o = "  Belrator_KRight W , GoodsStocks g,Belrator_PRight wp where w.RightID=g.KtypeId and g.PtypeId=wp.RightID and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
 
@@ -1596,8 +1599,13 @@ namespace DBUtility.PhoneInterface
             sb.Append(@"GROUP BY PTypeID, Vchtype) t GROUP BY PTypeID ");
             sb.Append(@" ) s GROUP BY LEFT(ptypeid, " + j + @") )mm	 ) g ON p.TypeID = g.PTypeID ");
 
-            sb.Append(@" WHERE (P.ParID ='" + PTypeID_ + "' Or (P.TypeID='" + PTypeID_ + "' and P.sonnum='0'))  " + ss + "");
+            sb.Append(@" WHERE (P.ParID ='" + EscapeSqlText(PTypeID_) + "' Or (P.TypeID='" + EscapeSqlText(PTypeID_) + "' and P.sonnum='0'))  " + ss + "");
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);
+        }
+
+        private static string EscapeSqlText(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
         }
 
     }
