@@ -118,7 +118,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (ds.Rows[0][0].ToString() == "")
                 {
-                    aSql = "Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200007'  then '1' when typeid='0000100016' then '2' else '0' end atype From ATypecw Where (TypeID like '0000100003%'    or TypeID like '0000100001%'    or TypeID like '0000100002%' )  and Deleted='0' and sonnum='0';";
+                    aSql = "Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200007'  then '1' when typeid='0000100016' then '2' else '0' end Type From ATypecw Where (TypeID like '0000100003%'    or TypeID like '0000100001%'    or TypeID like '0000100002%' )  and Deleted='0' and sonnum='0';";
                     aSql2 = "Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,'0' Type From ATypecw Where (TypeID like '0000100003%'    or TypeID like '0000100001%'    or TypeID like '0000100002%' )  and Deleted='0' and sonnum='0';";
                 }
                 else if (ds.Rows[0][0].ToString() == "商品流通企业")
@@ -128,8 +128,8 @@ namespace DBUtility.PhoneInterface
                 }
                 else if (ds.Rows[0][0].ToString() == "07会计准则")
                 {
-                    aSql = "   Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId like '00001%' Then '00000' When ParId like '00002%' Then '00000'      Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200203'  then '1' when typeid='0000100123' then '2' else '0' end Type From ATypecw   Where  ( typeid like '0000100001%' or  typeid LIKE'0000100002%'  or  typeid LIKE'0000100003%'   and Deleted='0' and sonnum='0' )  or ( typeid='0000100123' or  typeid='0000200203')";
-                    aSql2 = "   Select '00001' as STypeID_,TypeID as TypeID_, Case  When ParId like '00007%' Then '00000'  when TypeID='00006'   Then '00000'   Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber From ATypecw   Where  typeid LIKE'0000700013%'   or typeid LIKE'00006%'    or typeid LIKE'0000700014%'  or typeid LIKE'0000700015%'   and Deleted='0' and sonnum='0' ";
+                    aSql = "   Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId like '00001%' Then '00000' When ParId like '00002%' Then '00000'      Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200203'  then '1' when typeid='0000100123' then '2' else '0' end Type From ATypecw   Where  ( (typeid like '0000100001%' or  typeid LIKE'0000100002%'  or  typeid LIKE'0000100003%')   and Deleted='0' and sonnum='0' )  or ( typeid='0000100123' or  typeid='0000200203')";
+                    aSql2 = "   Select '00001' as STypeID_,TypeID as TypeID_, Case  When ParId like '00007%' Then '00000'  when TypeID='00006'   Then '00000'   Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber From ATypecw   Where  (typeid LIKE'0000700013%'   or typeid LIKE'00006%'    or typeid LIKE'0000700014%'  or typeid LIKE'0000700015%')   and Deleted='0' and sonnum='0' ";
                 }
                 else if (ds.Rows[0][0].ToString() == "2012会计准则")
                 {
@@ -345,6 +345,14 @@ namespace DBUtility.PhoneInterface
             string EtypeID = "";
             string EtypeKuoHao = "";
             string vWhereSql = "";
+            BeginDate = SqlText(BeginDate);
+            EndDate = SqlText(EndDate);
+            KTypeID_ = SqlText(KTypeID_);
+            PTypeID_ = SqlText(PTypeID_);
+            ETypeID = SqlText(ETypeID);
+            BTypeID_ = SqlText(BTypeID_);
+            DTypeID_ = SqlText(DTypeID_);
+            UserId = SqlText(UserId);
             if (UserId == "00000")
             {
 
@@ -412,6 +420,11 @@ namespace DBUtility.PhoneInterface
             return DBManager.SQLDBManger.getDbHelper(DbName).sql_table(vSqlBuild.ToString(), vDT);
 
         }
+        private static string SqlText(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
         public override System.Data.DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
         {
             string vVchTypeId = Billtype.GetBillTypeid(BillTypeID, EditionName);
@@ -613,7 +626,7 @@ namespace DBUtility.PhoneInterface
 
 
             }
-            return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(vSqlBuild.ToString(), vDT);
+            return vDT;
 
         }
 
@@ -683,11 +696,11 @@ namespace DBUtility.PhoneInterface
                         vSqlBuild.Append("  FROM T_Bill_Accessory_Ndx ndx,T_Bill_Accessory_Detail Dl ");
                         vSqlBuild.Append("  WHERE ndx.Id=Dl.ParId  ");
                         vSqlBuild.Append("  AND (Dl.Suffix='jpg' OR Dl.Suffix='png' OR Dl.Suffix='jpeg') ");
-                        vSqlBuild.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1  left join Stock d on a.ktypeid=d.typeId , ");
-                        vSqlBuild.Append(" (select  SUM(ABS(QTY/T.UnitRate))  AS qty FROM BakDly left join T_Jxc_PtypeUnit t on BakDly.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + BillNumberID + ")) g,  ");
-                        vSqlBuild.Append(" (select -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + BillNumberID + ")) h, ");
-                        vSqlBuild.Append(" (select -SUM(TOTAL) AS SKTOTAL FROM BakDly  ");
-                        vSqlBuild.Append(" where  usedtype='2'  AND Vchcode in(" + BillNumberID + ") ) i  ");
+                        vSqlBuild.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1  left join Stock d on a.ktypeid=d.typeId  ");
+                        vSqlBuild.Append(" LEFT JOIN (select BakDly.Vchcode, SUM(ABS(QTY/T.UnitRate))  AS qty FROM BakDly left join T_Jxc_PtypeUnit t on BakDly.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + BillNumberID + ") GROUP BY BakDly.Vchcode) g ON g.Vchcode=a.Vchcode  ");
+                        vSqlBuild.Append(" LEFT JOIN (select Vchcode, -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + BillNumberID + ") GROUP BY Vchcode) h ON h.Vchcode=a.Vchcode ");
+                        vSqlBuild.Append(" LEFT JOIN (select Vchcode, -SUM(TOTAL) AS SKTOTAL FROM BakDly  ");
+                        vSqlBuild.Append(" where  usedtype='2'  AND Vchcode in(" + BillNumberID + ") GROUP BY Vchcode) i ON i.Vchcode=a.Vchcode  ");
                         vSqlBuild.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + vOrderSql);
                     }
                     break;
@@ -775,9 +788,9 @@ namespace DBUtility.PhoneInterface
                     vSqlBuild.Append(" where Vchcode in(" + BillNumberID + ") group by  Vchcode  ) gg on gg.vchcode=a.vchcode left join    ");
                     vSqlBuild.Append(" (select Vchcode,SUM(QTY/T.UnitRate) AS qty,sum(discounttotal) as Total FROM BakDlyOrder  left join T_Jxc_PtypeUnit t  on BakDlyOrder.PtypeId=t.PtypeId and BakDlyOrder.Unit=t.nUnit  where Vchcode in(" + BillNumberID + ") group by Vchcode) g on g.Vchcode=a.Vchcode  ");
                     vSqlBuild.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   GROUP   BY a.orderover, a.auditleveal, a.vchcode,a.btypeid,a.Number,a.vchtype,");
-                    vSqlBuild.Append(" e.name ,c.typeId ,  a.date, c.usercode,c.fullname");
-                    vSqlBuild.Append(" ,  f.usercode,f.fullname,DE.usercode,DE.fullname , ");
-                    vSqlBuild.Append(" d.usercode,d.fullname,g.fullname,a.summary ,a.total,img.img       " + vOrderSql);
+                    vSqlBuild.Append(" gg.ToQty ,c.typeId ,  a.date, c.usercode,c.fullname");
+                    vSqlBuild.Append(" ,  b.usercode,b.fullname,DE.usercode,DE.fullname , ");
+                    vSqlBuild.Append(" d.usercode,d.fullname,E2.fullname,a.inputno,a.etypeid,a.ktypeid,a.ProjectID,g.qty,g.Total,a.summary ,a.total,img.img       " + vOrderSql);
                     break;
                 default:
                     vSqlBuild.Append(" ");
@@ -792,6 +805,8 @@ namespace DBUtility.PhoneInterface
         public override System.Data.DataTable GetBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
         {
             getUserPower(DbName, UserID, ref PNum, ref  BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            BillCode = SqlText(BillCode);
+            Comment = SqlText(Comment);
             string vVchTypeId = Billtype.GetBillTypeid(BillType, EditionName);
             bool isDxt = (vVchTypeId.Trim() == "" ? true : false);
             System.Text.StringBuilder vSqlBuild = new StringBuilder();
@@ -818,11 +833,6 @@ namespace DBUtility.PhoneInterface
             string vUserRightSql = "";
             string ZtSql = string.Empty;
             string vBilltype = "";
-            if (BillType != "")
-            {
-                vBilltype = " and a.vchtype = '" + BillType + "'";
-            }
-
             if (BillType == "7")
             {
                 BillType = "150";
@@ -830,6 +840,11 @@ namespace DBUtility.PhoneInterface
             if (BillType == "8")
             {
                 BillType = "151";
+            }
+
+            if (BillType != "")
+            {
+                vBilltype = " and a.vchtype = '" + BillType + "'";
             }
             if (IsBusiness.Trim() == "Woolorder")
             {
@@ -1211,16 +1226,16 @@ namespace DBUtility.PhoneInterface
             }
             if (PTypeID_.Trim() != "")
             {
-                KtypeId += " and mm.ptypeid='" + PTypeID_ + "'";
+                KtypeId += " and mm.ptypeid like '" + pp + "'";
             }
             if (KTypeID_.Trim() != "")
             {
 
-                KtypeId += " and mm.ktypeid='" + KTypeID_ + "'";
+                KtypeId += " and mm.ktypeid like '" + kk + "'";
             }
 
             vSqlBuild.Append(" select ff.ptypeid PTypeID_,ptype.FullName PTypeName,ff.KtypeId KTypeID_,stock.FullName KTypeName,'' Unit,abs(ff.total) Total,ff.qty Qty ,case when abs(ff.qty)='0' then ff.total else abs(ff.total)/abs(ff.qty) END Price from   ( ");
-            vSqlBuild.Append(" select mm.ptypeid ,mm.KtypeId, sum((mm.Qty+mm.waitinordrqty+mm.waitoutordrqty+mm.inqty-mm.OutOrderQty-mm.outqty -mm.waitoutordrqty)) qty, ");
+            vSqlBuild.Append(" select mm.ptypeid ,mm.KtypeId, sum((mm.Qty+mm.waitinordrqty+mm.waitoutordrqty+mm.inqty-mm.OutOrderQty +mm.InOrderQty-mm.outqty -mm.waitoutordrqty)) qty, ");
             vSqlBuild.Append(" sum(mm.total) total from ( ");
             vSqlBuild.Append(" SELECT ptypeid ptypeid,s.KtypeId, SUM(qty) Qty, SUM(InOrderQty) ");
             vSqlBuild.Append(" AS InOrderQty,SUM(OutOrderQty) AS OutOrderQty, 	SUM(inqty) as inqty, SUM(outqty) as outqty ,  ");
@@ -1401,8 +1416,8 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         gg = " DlyOther a,Belrator_KRight W,Belrator_PRight wp where w.RightID=a.KtypeId and a.PtypeId=wp.RightID and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
-                        ff = " DlySale,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlySale.KtypeId and DlySale.PtypeId=wp.RightID  and wp.Etypeid='" + UserId + "' and ";
-                        ee = " DlyBuy,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlyBuy.KtypeId and DlyBuy.PtypeId=wp.RightID  and wp.Etypeid='" + UserId + "' and ";
+                        ff = " DlySale,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlySale.KtypeId and DlySale.PtypeId=wp.RightID  and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
+                        ee = " DlyBuy,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlyBuy.KtypeId and DlyBuy.PtypeId=wp.RightID  and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
                         cc = " Stock , Belrator_KRight W  where w.RightID=Stock.typeId and w.Etypeid='" + UserId + "' and   ";
                         bb = "  Belrator_KRight W , GoodsStocks g,Belrator_PRight wp where w.RightID=g.KtypeId and g.PtypeId=wp.RightID and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
                     }
