@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
            {
                if (dnotetype.Rows[0][0].ToString() == "")
                {
-                   TypeSql = new StringBuilder(@"Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200007'  then '1' when typeid='0000100016' then '2' else '0' end atype From ATypecw Where (TypeID like '0000100003%'
+                   TypeSql = new StringBuilder(@"Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200007'  then '1' when typeid='0000100016' then '2' else '0' end Type From ATypecw Where (TypeID like '0000100003%'
                                         or TypeID like '0000100001%'
                                         or TypeID like '0000100002%' )  and Deleted='0' and sonnum='0';");
                    TypeFYSql = new StringBuilder(@"Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,'0' Type From ATypecw Where (TypeID like '0000100003%'
@@ -145,9 +145,9 @@ namespace DBUtility.PhoneInterface
                {
                    TypeSql = new StringBuilder(@"   Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId like '00001%' Then '00000' When ParId like '00002%' Then '00000' 
      Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200203'  then '1' when typeid='0000100123' then '2' else '0' end Type From ATypecw 
-   Where  ( typeid like '0000100001%' or  typeid LIKE'0000100002%'  or  typeid LIKE'0000100003%'   and Deleted='0' and sonnum='0' )  or ( typeid='0000100123' or  typeid='0000200203')");
+   Where  ( (typeid like '0000100001%' or  typeid LIKE'0000100002%'  or  typeid LIKE'0000100003%')   and Deleted='0' and sonnum='0' )  or ( typeid='0000100123' or  typeid='0000200203')");
                    TypeFYSql = new StringBuilder(@"   Select '00001' as STypeID_,TypeID as TypeID_, Case  When ParId like '00007%' Then '00000'  when TypeID='00006'   Then '00000'   Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber From ATypecw 
-   Where  typeid LIKE'0000700013%'   or typeid LIKE'00006%'    or typeid LIKE'0000700014%'  or typeid LIKE'0000700015%'   and Deleted='0' and sonnum='0' ");
+   Where  (typeid LIKE'0000700013%'   or typeid LIKE'00006%'    or typeid LIKE'0000700014%'  or typeid LIKE'0000700015%')   and Deleted='0' and sonnum='0' ");
                }
                else if (dnotetype.Rows[0][0].ToString() == "工业企业")
                {
@@ -315,9 +315,21 @@ Where (TypeID like '00005%'
            return true;
 
        }
+       private static string QuoteSafe(string value)
+       {
+           return value == null ? null : value.Replace("'", "''");
+       }
+
+       private static string NumberList(string value)
+       {
+           return value == null ? null : Regex.Replace(value, "[^0-9,]", "");
+       }
+
        public override DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum)
        {
            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+           UserId = QuoteSafe(UserId);
+           BTypeID_ = QuoteSafe(BTypeID_);
            DataTable tb = new DataTable();
            StringBuilder strJoin = new StringBuilder();
            string Left = "";
@@ -351,6 +363,13 @@ Where (TypeID like '00005%'
        public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
        {
            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+           BeginDate = QuoteSafe(BeginDate);
+           EndDate = QuoteSafe(EndDate);
+           KTypeID_ = QuoteSafe(KTypeID_);
+           PTypeID_ = QuoteSafe(PTypeID_);
+           ETypeID = QuoteSafe(ETypeID);
+           BTypeID_ = QuoteSafe(BTypeID_);
+           DTypeID_ = QuoteSafe(DTypeID_);
            DataTable tb = new DataTable();
            StringBuilder strJoin = new StringBuilder();
            string Left = "";
@@ -451,6 +470,8 @@ Where (TypeID like '00005%'
        public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
        {
            string FileBillID = Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
+           BillTypeID = QuoteSafe(BillTypeID);
+           BillNumberID = NumberList(BillNumberID);
            StringBuilder strJoin = new StringBuilder();
            DataTable tb = new DataTable();
            string order = "";
@@ -636,7 +657,7 @@ Where (TypeID like '00005%'
                    break;
            }
 
-           return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strJoin.ToString(), tb);
+           return tb;
        }
        public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
        {
@@ -720,11 +741,11 @@ Where (TypeID like '00005%'
                        strJoin.Append("  FROM T_Bill_Accessory_Ndx ndx,T_Bill_Accessory_Detail Dl ");
                        strJoin.Append("  WHERE ndx.Id=Dl.ParId  ");
                        strJoin.Append("  AND (Dl.Suffix='jpg' OR Dl.Suffix='png' OR Dl.Suffix='jpeg') ");
-                       strJoin.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1  left join Stock d on a.ktypeid=d.typeId , ");
-                       strJoin.Append(" (select  SUM(ABS(QTY/T.UnitRate))  AS qty FROM BakDly left join T_Jxc_PtypeUnit t on BakDly.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + BillNumberID + ")) g,  ");
-                       strJoin.Append(" (select -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + BillNumberID + ")) h, ");
-                       strJoin.Append(" (select -SUM(TOTAL) AS SKTOTAL FROM BakDly  ");
-                       strJoin.Append(" where  usedtype='2'  AND Vchcode in(" + BillNumberID + ") ) i  ");
+                       strJoin.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1  left join Stock d on a.ktypeid=d.typeId  ");
+                       strJoin.Append(" LEFT JOIN (select BakDly.Vchcode, SUM(ABS(QTY/T.UnitRate))  AS qty FROM BakDly left join T_Jxc_PtypeUnit t on BakDly.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + BillNumberID + ") GROUP BY BakDly.Vchcode) g ON g.Vchcode=a.Vchcode  ");
+                       strJoin.Append(" LEFT JOIN (select Vchcode, -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + BillNumberID + ") GROUP BY Vchcode) h ON h.Vchcode=a.Vchcode ");
+                       strJoin.Append(" LEFT JOIN (select Vchcode, -SUM(TOTAL) AS SKTOTAL FROM BakDly  ");
+                       strJoin.Append(" where  usedtype='2'  AND Vchcode in(" + BillNumberID + ") GROUP BY Vchcode) i ON i.Vchcode=a.Vchcode  ");
                        strJoin.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + order);
                    }
                    break;
@@ -810,9 +831,9 @@ Where (TypeID like '00005%'
                    strJoin.Append(" where Vchcode in(" + BillNumberID + ") group by  Vchcode  ) gg on gg.vchcode=a.vchcode left join    ");
                    strJoin.Append(" (select Vchcode,SUM(QTY/T.UnitRate) AS qty,sum(discounttotal) as Total FROM BakDlyOrder  left join T_Jxc_PtypeUnit t  on BakDlyOrder.PtypeId=t.PtypeId and BakDlyOrder.Unit=t.nUnit  where Vchcode in(" + BillNumberID + ") group by Vchcode) g on g.Vchcode=a.Vchcode  ");
                    strJoin.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   GROUP   BY a.orderover, a.auditleveal, a.vchcode,a.btypeid,a.Number,a.vchtype,");
-                   strJoin.Append(" e.name ,c.typeId ,  a.date, c.usercode,c.fullname");
-                   strJoin.Append(" ,  f.usercode,f.fullname,DE.usercode,DE.fullname , ");
-                   strJoin.Append(" d.usercode,d.fullname,g.fullname,a.summary ,a.total ,img,img      " + order);
+                   strJoin.Append(" a.inputno,E2.fullname ,c.typeId ,  a.date, c.usercode,c.fullname");
+                   strJoin.Append(" ,  a.etypeid,a.ktypeid,a.ProjectID,b.fullname,DE.usercode,DE.fullname , ");
+                   strJoin.Append(" d.usercode,d.fullname,gg.ToQty,g.qty,g.Total,a.summary ,a.total ,img.img      " + order);
                    break;
                default:
                    strJoin.Append(" ");
@@ -826,6 +847,8 @@ Where (TypeID like '00005%'
        {
            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
            string FileBillID = Billtype.GetBillTypeid(BillType, EditionName).Trim();
+           BillCode = QuoteSafe(BillCode);
+           Comment = QuoteSafe(Comment);
            StringBuilder strJoin = new StringBuilder();
            string order = "";
            if (SortID != null)
@@ -850,10 +873,6 @@ Where (TypeID like '00005%'
            string lxp_sql = "";
            string jhsql = string.Empty;
            string Ty_BillType = "";
-           if (BillType != "")
-           {
-               Ty_BillType = " and a.vchtype = '" + BillType + "'";
-           }
            if (BillType == "7")
            {
                BillType = "150";
@@ -861,6 +880,10 @@ Where (TypeID like '00005%'
            if (BillType == "8")
            {
                BillType = "151";
+           }
+           if (BillType != "")
+           {
+               Ty_BillType = " and a.vchtype = '" + BillType + "'";
            }
            string leftWhere = "";
            string joinSql = "";
@@ -1225,17 +1248,17 @@ Where (TypeID like '00005%'
                Where3 = KTypeID_ + "%";
            }
 
-           if (PTypeID_.Trim() != "")
+           if (PTypeID_.Trim() != "" && PTypeID_.Trim() != "00000")
            {
                leftWhere = leftWhere + " and mm.ptypeid='" + PTypeID_ + "'";
            }
-           if (KTypeID_.Trim() != "")
+           if (KTypeID_.Trim() != "" && KTypeID_.Trim() != "00000")
            {
                leftWhere = leftWhere + " and mm.ktypeid='" + KTypeID_ + "'";
            }
            strJoin.Append(" select ff.ptypeid PTypeID_,ptype.FullName PTypeName,ff.KtypeId KTypeID_,stock.FullName KTypeName,'' Unit,abs(ff.total) Total,ff.qty Qty ,case when abs(ff.qty)='0' then ff.total else abs(ff.total)/abs(ff.qty) END Price from   ( ");
 
-           strJoin.Append(" select mm.ptypeid ,mm.KtypeId, sum((mm.Qty+mm.waitinordrqty+mm.waitoutordrqty+mm.inqty-mm.OutOrderQty-mm.outqty -mm.waitoutordrqty)) qty, ");
+           strJoin.Append(" select mm.ptypeid ,mm.KtypeId, sum((mm.Qty+mm.waitinordrqty+mm.waitoutordrqty+mm.inqty-mm.OutOrderQty +mm.InOrderQty-mm.outqty -mm.waitoutordrqty)) qty, ");
            strJoin.Append(" sum(mm.total) total from ( ");
            strJoin.Append(" SELECT ptypeid ptypeid,s.KtypeId, SUM(qty) Qty, SUM(InOrderQty) ");
            strJoin.Append(" AS InOrderQty,SUM(OutOrderQty) AS OutOrderQty,	SUM(inqty) as inqty, SUM(outqty) as outqty ,  ");
@@ -1410,8 +1433,8 @@ Where (TypeID like '00005%'
                else
                {
                    Where = " DlyOther a,Belrator_KRight W,Belrator_PRight wp where w.RightID=a.KtypeId and a.PtypeId=wp.RightID and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
-                   leftWhere = " DlySale,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlySale.KtypeId and DlySale.PtypeId=wp.RightID  and wp.Etypeid='" + UserId + "' and ";
-                   PTypeSql = " DlyBuy,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlyBuy.KtypeId and DlyBuy.PtypeId=wp.RightID  and wp.Etypeid='" + UserId + "' and ";
+                   leftWhere = " DlySale,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlySale.KtypeId and DlySale.PtypeId=wp.RightID  and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
+                   PTypeSql = " DlyBuy,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlyBuy.KtypeId and DlyBuy.PtypeId=wp.RightID  and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
                    lxp_Type = " Stock , Belrator_KRight W  where w.RightID=Stock.typeId and w.Etypeid='" + UserId + "' and   ";
                    lxp_sql = "  Belrator_KRight W , GoodsStocks g,Belrator_PRight wp where w.RightID=g.KtypeId and g.PtypeId=wp.RightID and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
                }
