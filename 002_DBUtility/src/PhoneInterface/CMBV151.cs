@@ -245,8 +245,8 @@ namespace DBUtility.PhoneInterface
                                 System.IO.Directory.CreateDirectory(dirname);
                             }
                             //图片全名称
-                            string filefullname = System.Web.HttpRuntime.AppDomainAppPath + "UserData//ptype//" + obj.FullName + obj.UserCode + (i + 1) + ".jpg";
-                            string filename = @"UserData/ptype/" + obj.FullName + obj.UserCode + (i + 1) + ".jpg";
+                            string filefullname = System.Web.HttpRuntime.AppDomainAppPath + "UserData//ptype//" + SafeFileName(obj.FullName + obj.UserCode) + (i + 1) + ".jpg";
+                            string filename = @"UserData/ptype/" + SafeFileName(obj.FullName + obj.UserCode) + (i + 1) + ".jpg";
                             bitmap.Save(HttpContext.Current.Server.MapPath(filename));
                             bitmap.Dispose();
                             System.IO.FileStream fs = new System.IO.FileStream(filefullname, FileMode.Open);
@@ -534,8 +534,8 @@ namespace DBUtility.PhoneInterface
                         System.IO.Directory.CreateDirectory(dirname);
                     }
                     //图片全名称
-                    string filefullname = System.Web.HttpRuntime.AppDomainAppPath + "UserData//ptype//" + obj.FullName + obj.UserCode + dtImage.Rows[i]["NubCount"].ToString() + ".jpg";
-                    string filename = @"UserData/ptype/" + obj.FullName + obj.UserCode + dtImage.Rows[i]["NubCount"].ToString() + ".jpg";
+                    string filefullname = System.Web.HttpRuntime.AppDomainAppPath + "UserData//ptype//" + SafeFileName(obj.FullName + obj.UserCode + dtImage.Rows[i]["NubCount"].ToString()) + ".jpg";
+                    string filename = @"UserData/ptype/" + SafeFileName(obj.FullName + obj.UserCode + dtImage.Rows[i]["NubCount"].ToString()) + ".jpg";
                     bitmap.Save(HttpContext.Current.Server.MapPath(filename));
                     bitmap.Dispose();
                     System.IO.FileStream fs = new System.IO.FileStream(filefullname, FileMode.Open);
@@ -629,6 +629,7 @@ namespace DBUtility.PhoneInterface
             }
             catch
             {
+                throw;
             }
             return "SUC";
         }
@@ -711,7 +712,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (dtpsql11.Rows[0][0].ToString() == "会计准则")
                 {
-                    Pstrsql = "Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200007'  then '1' when typeid='0000100016' then '2' else '0' end atype From ATypecw Where (TypeID like '0000100003%'    or TypeID like '0000100001%'    or TypeID like '0000100002%' )  and Deleted='0' and sonnum='0';";
+                    Pstrsql = "Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200007'  then '1' when typeid='0000100016' then '2' else '0' end Type From ATypecw Where (TypeID like '0000100003%'    or TypeID like '0000100001%'    or TypeID like '0000100002%' )  and Deleted='0' and sonnum='0';";
                     fsql = "Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,'0' Type From ATypecw Where (TypeID like '0000100003%'    or TypeID like '0000100001%'    or TypeID like '0000100002%' )  and Deleted='0' and sonnum='0';";
 
                 }
@@ -723,8 +724,8 @@ namespace DBUtility.PhoneInterface
                 }
                 else if (dtpsql11.Rows[0][0].ToString() == "07会计准则")
                 {
-                    Pstrsql = "   Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId like '00001%' Then '00000' When ParId like '00002%' Then '00000'      Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200203'  then '1' when typeid='0000100123' then '2' else '0' end Type From ATypecw   Where  ( typeid like '0000100001%' or  typeid LIKE'0000100002%'  or  typeid LIKE'0000100003%'   and Deleted='0' and sonnum='0' )  or ( typeid='0000100123' or  typeid='0000200203')";
-                    fsql = "   Select '00001' as STypeID_,TypeID as TypeID_, Case  When ParId like '00007%' Then '00000'  when TypeID='00006'   Then '00000'   Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber From ATypecw   Where  typeid LIKE'0000700013%'   or typeid LIKE'00006%'    or typeid LIKE'0000700014%'  or typeid LIKE'0000700015%'   and Deleted='0' and sonnum='0' ";
+                    Pstrsql = "   Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId like '00001%' Then '00000' When ParId like '00002%' Then '00000'      Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200203'  then '1' when typeid='0000100123' then '2' else '0' end Type From ATypecw   Where  (( typeid like '0000100001%' or  typeid LIKE'0000100002%'  or  typeid LIKE'0000100003%')   and Deleted='0' and sonnum='0' )  or ( typeid='0000100123' or  typeid='0000200203')";
+                    fsql = "   Select '00001' as STypeID_,TypeID as TypeID_, Case  When ParId like '00007%' Then '00000'  when TypeID='00006'   Then '00000'   Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber From ATypecw   Where  (typeid LIKE'0000700013%'   or typeid LIKE'00006%'    or typeid LIKE'0000700014%'  or typeid LIKE'0000700015%')   and Deleted='0' and sonnum='0' ";
 
                 }
                 else if (dtpsql11.Rows[0][0].ToString() == "2012会计准则")
@@ -1045,18 +1046,18 @@ namespace DBUtility.PhoneInterface
                 Kcondition = KTypeID_ + "%";
             }
             //是否条件查询
-            if (PTypeID_.Trim() != "")
+            if (PTypeID_.Trim() != "" && PTypeID_.Trim() != "00000")
             {
                 Where = Where + " and mm.ptypeid='" + PTypeID_ + "'";
             }
-            if (KTypeID_.Trim() != "")
+            if (KTypeID_.Trim() != "" && KTypeID_.Trim() != "00000")
             {
                 Where = Where + " and mm.ktypeid='" + KTypeID_ + "'";
             }
 
             strSql.Length = 0;
             strSql.Append(" select ff.ptypeid PTypeID_,ptype.FullName PTypeName,ff.KtypeId KTypeID_,stock.FullName KTypeName,'' Unit,abs(ff.total) Total,ff.qty Qty ,case when abs(ff.qty)='0' then ff.total else abs(ff.total)/abs(ff.qty) END Price from   ( ");
-            strSql.Append(" select mm.ptypeid ,mm.KtypeId, sum((mm.Qty+mm.waitinordrqty+mm.waitoutordrqty+mm.inqty-mm.OutOrderQty-mm.outqty -mm.waitoutordrqty)) qty, ");
+            strSql.Append(" select mm.ptypeid ,mm.KtypeId, sum((mm.Qty+mm.waitinordrqty+mm.waitoutordrqty+mm.inqty-mm.OutOrderQty +mm.InOrderQty-mm.outqty -mm.waitoutordrqty)) qty, ");
             strSql.Append(" sum(mm.total) total from ( ");
             strSql.Append(" SELECT ptypeid ptypeid,s.KtypeId, SUM(qty) Qty, SUM(InOrderQty) ");
             strSql.Append(" AS InOrderQty,SUM(OutOrderQty) AS OutOrderQty, \tSUM(inqty) as inqty, SUM(outqty) as outqty ,  ");
@@ -1239,8 +1240,8 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     OTable = " DlyOther a,Belrator_KRight W,Belrator_PRight wp where w.RightID=a.KtypeId and a.PtypeId=wp.RightID and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
-                    SaleTable = " DlySale,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlySale.KtypeId and DlySale.PtypeId=wp.RightID  and wp.Etypeid='" + UserId + "' and ";
-                    BuyTable = " DlyBuy,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlyBuy.KtypeId and DlyBuy.PtypeId=wp.RightID  and wp.Etypeid='" + UserId + "' and ";
+                    SaleTable = " DlySale,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlySale.KtypeId and DlySale.PtypeId=wp.RightID and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
+                    BuyTable = " DlyBuy,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlyBuy.KtypeId and DlyBuy.PtypeId=wp.RightID and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
                     KTable = " Stock , Belrator_KRight W  where w.RightID=Stock.typeId and w.Etypeid='" + UserId + "' and   ";
                     GSTable = "  Belrator_KRight W , GoodsStocks g,Belrator_PRight wp where w.RightID=g.KtypeId and g.PtypeId=wp.RightID and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
                 }
@@ -1344,6 +1345,16 @@ namespace DBUtility.PhoneInterface
         private static string EscapeSqlText(object value)
         {
             return Convert.ToString(value).Replace("'", "''");
+        }
+
+        protected static string SafeFileName(object value)
+        {
+            string name = Convert.ToString(value);
+            foreach (char c in Path.GetInvalidFileNameChars())
+            {
+                name = name.Replace(c, '_');
+            }
+            return name;
         }
 
     }
