@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
                     szFunName = "PR_Audit_OtherGathering";
                 if (BillIndexType == "36")
                     szFunName = "PR_Audit_OtherPayment";
-                string aa = "  select * from BillAuditDetailRecord where Leveal='-1' and Etypeid='" + OperatorId + "' and  VchType ='" + mVchType + "' and Vchcode='" + nBillID + "'";
+                string aa = "  select * from BillAuditDetailRecord where Leveal='-1' and Etypeid='" + SqlText(OperatorId) + "' and  VchType ='" + SqlText(mVchType) + "' and Vchcode='" + SqlText(nBillID) + "'";
                 if (SQLDBManger.getDbHelper(DbName).Query(aa).Tables[0].Rows.Count > 0)
                 {
                     mResult = CMUnAuditing(DbName, nBillID, BillIndexType, OperatorId, AudExplain, szFunName, AudStat);
@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
                             DataTable dtbb = SQLDBManger.getDbHelper(DbName).Query(cc).Tables[0];
                             if (dtbb.Rows.Count > 0)
                             {
-                                for (int i = 0; i < dtbb.Rows.Count; i++)
+                                for (int i = dtbb.Rows.Count - 1; i >= 0; i--)
                                 {
                                     string dd = " select AuditType  from AuditDetail where Leveal='" + dtbb.Rows[i]["SonLeveal"].ToString() + "' and  Vchtype ='" + dtbb.Rows[i]["VchType"].ToString() + "' AND AuditType='0'  ";
                                     DataTable dtrr = SQLDBManger.getDbHelper(DbName).Query(dd).Tables[0];
@@ -82,6 +82,8 @@ namespace DBUtility.PhoneInterface
                                     }
                                 }
                             }
+                            if (dtbb.Rows.Count == 0)
+                                return mResult;
                             string ss = "      select top 1  Leveal from BillAuditDetailRecord where VchType = '" + mVchType + "' and Vchcode = '" + nBillID + "' and Leveal >'" + dtbb.Rows[0][0].ToString() + "'";
                             if (SQLDBManger.getDbHelper(DbName).Query(ss).Tables[0].Rows.Count > 0)
                             {
@@ -95,7 +97,7 @@ namespace DBUtility.PhoneInterface
                                     new SqlParameter("@IfAudit", AudStat),
                                     new SqlParameter("@szMessage", AudExplain)
                                 };
-                                SQLDBManger.getDbHelper(DbName).IsRunProcedure("PR_CMAuditing", parameters);
+                                mResult = SQLDBManger.getDbHelper(DbName).IsRunProcedure("PR_CMAuditing", parameters);
                             }
                             else
                             {
@@ -195,6 +197,21 @@ namespace DBUtility.PhoneInterface
             }
             return mResult;
         }
+        private static string SqlText(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+        private static string SqlIdList(string ids)
+        {
+            List<string> parts = new List<string>();
+            foreach (string part in (ids ?? "").Split(','))
+            {
+                long id;
+                if (long.TryParse(part.Trim().Trim('\''), out id))
+                    parts.Add(id.ToString());
+            }
+            return parts.Count > 0 ? string.Join(",", parts.ToArray()) : "NULL";
+        }
         public override string InsertPtype(string DbName, string BelratorValue)
         {
             Dictionary<string, object> para = new Dictionary<string, object>();
@@ -285,7 +302,7 @@ namespace DBUtility.PhoneInterface
             string ptypeid = "";
 
             DataTable dt1caozuo;
-            string caozuosql1 = " select typeId from ptype where UserCode='" + rd.UserCode + "' ";
+            string caozuosql1 = " select typeId from ptype where UserCode='" + SqlText(rd.UserCode) + "' ";
             dt1caozuo = SQLDBManger.getDbHelper(DbName).Query(caozuosql1).Tables[0];
             if (dt1caozuo.Rows.Count == 1)
             {
@@ -385,8 +402,8 @@ namespace DBUtility.PhoneInterface
                             string directorypath = HttpRuntime.AppDomainAppPath + @"UserData\ptype";
                             if (!Directory.Exists(directorypath))
                                 Directory.CreateDirectory(directorypath);
-                            string imagepath = HttpRuntime.AppDomainAppPath + @"UserData//ptype//" + rd.FullName + rd.UserCode + (i + 1) + ".jpg";
-                            string imageurl = @"UserData/ptype/" + rd.FullName + rd.UserCode + (i + 1) + ".jpg";
+                            string imagepath = HttpRuntime.AppDomainAppPath + @"UserData//ptype//" + SafeFileName(rd.FullName + rd.UserCode) + (i + 1) + ".jpg";
+                            string imageurl = @"UserData/ptype/" + SafeFileName(rd.FullName + rd.UserCode) + (i + 1) + ".jpg";
                             b.Save(HttpContext.Current.Server.MapPath(imageurl));
                             b.Dispose();
                             FileStream fs = new FileStream(imagepath, FileMode.Open);
@@ -515,7 +532,7 @@ namespace DBUtility.PhoneInterface
             para["deleted"] = "0";
             para["BankAcount"] = string.Empty;
             para["Email"] = string.Empty;
-            para["ETypeID"] = string.Empty;
+            para["ETypeID"] = ETypeID;
             para["isWeiWai"] = "0";
             para["AttnID"] = string.Empty;
             para["TaxRegNum"] = string.Empty;
@@ -665,7 +682,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (dtBelrator_Sysdata.Rows[0][0].ToString() == "")
                 {
-                    strcqSql = "Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When ParId='00006' Then '00000'  When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200007'  then '1' when typeid='0000100016' then '2' else '0' end atype From ATypecw Where (TypeID like '0000100003%'    or TypeID like '0000100001%'    or TypeID like '0000100002%' )  and Deleted='0' and sonnum='0';";
+                    strcqSql = "Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When ParId='00006' Then '00000'  When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200007'  then '1' when typeid='0000100016' then '2' else '0' end Type From ATypecw Where (TypeID like '0000100003%'    or TypeID like '0000100001%'    or TypeID like '0000100002%' )  and Deleted='0' and sonnum='0';";
                     strcqsql1 = "Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,'0' Type From ATypecw Where (TypeID like '0000100003%'    or TypeID like '0000100001%'    or TypeID like '0000100002%' )  and Deleted='0' and sonnum='0';";
                 }
                 else if (dtBelrator_Sysdata.Rows[0][0].ToString() == "商品流通企业")
@@ -939,6 +956,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
         {
             bool bRes = Billtype.GetBillTypeid(BillTypeID, EditionName).Trim() == "";
+            BillNumberID = SqlIdList(BillNumberID);
             StringBuilder strSql = new StringBuilder();
             DataTable dt = new DataTable();
             string strzhaly = "";
@@ -1169,7 +1187,7 @@ namespace DBUtility.PhoneInterface
                     break;
             }
 
-            return DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
+            return dt;
         }
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
@@ -1267,11 +1285,11 @@ namespace DBUtility.PhoneInterface
                         strSql.Append(" T_Jxc_AccessoryFile Af ");
                         strSql.Append(" WHERE ndx.Id=Dl.ParId AND Af.Id=Dl.AccessoryFileId ");
                         strSql.Append(" AND (Dl.Suffix='jpg' OR Dl.Suffix='png' OR Dl.Suffix='jpeg') ");
-                        strSql.Append("  AND VchCode IN (" + BillNumberID + ") ) img ON 1=1    left join Stock d on a.ktypeid=d.typeId , ");
-                        strSql.Append(" (select  SUM(ABS(QTY/T.UnitRate))  AS qty FROM BakDly left join T_Jxc_PtypeUnit t on BakDly.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + BillNumberID + ")) g,  ");
-                        strSql.Append(" (select -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + BillNumberID + ")) h, ");
-                        strSql.Append(" (select -SUM(TOTAL) AS SKTOTAL FROM BakDly  ");
-                        strSql.Append(" where  usedtype='2'  AND Vchcode in(" + BillNumberID + ") ) i  ");
+                        strSql.Append("  AND VchCode IN (" + BillNumberID + ") ) img ON 1=1    left join Stock d on a.ktypeid=d.typeId  ");
+                        strSql.Append(" LEFT JOIN (select BakDly.Vchcode, SUM(ABS(QTY/T.UnitRate))  AS qty FROM BakDly left join T_Jxc_PtypeUnit t on BakDly.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + BillNumberID + ") GROUP BY BakDly.Vchcode) g ON g.Vchcode=a.Vchcode  ");
+                        strSql.Append(" LEFT JOIN (select Vchcode, -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + BillNumberID + ") GROUP BY Vchcode) h ON h.Vchcode=a.Vchcode ");
+                        strSql.Append(" LEFT JOIN (select Vchcode, -SUM(TOTAL) AS SKTOTAL FROM BakDly  ");
+                        strSql.Append(" where  usedtype='2'  AND Vchcode in(" + BillNumberID + ") GROUP BY Vchcode) i ON i.Vchcode=a.Vchcode  ");
                         strSql.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + strzhaly);
                     }
                     break;
@@ -1430,10 +1448,6 @@ namespace DBUtility.PhoneInterface
             string str2 = "";
             string str3 = "";
             string str9 = "";
-            if (BillType != "")
-            {
-                str9 = " and a.vchtype = '" + BillType + "'";
-            }
             if (BillType == "7")
             {
                 BillType = "150";
@@ -1441,6 +1455,10 @@ namespace DBUtility.PhoneInterface
             if (BillType == "8")
             {
                 BillType = "151";
+            }
+            if (BillType != "")
+            {
+                str9 = " and a.vchtype = '" + BillType + "'";
             }
             string straa = "";
             if (IsBusiness.Trim() == "Woolorder")
@@ -1571,7 +1589,7 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(" left join Stock d on  d.typeid=a.ktypeId   ");
                 strSql.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like '" + BTypeID_ + "%' ");
                 strSql.Append(" and a.ktypeid like '" + KTypeID_ + "%'   AND a.projectid like '" + DTypeID_ + "%' ");
-                strSql.Append(" and a.etypeid like '" + ETypeID_ + "%'  and a.Number like '" + BillCode + "%' " + str1 + str9 + " and a.summary like '" + Comment + "%'    ");
+                strSql.Append(" and a.etypeid like '" + SqlText(ETypeID_) + "%'  and a.Number like '" + SqlText(BillCode) + "%' " + str1 + str9 + " and a.summary like '" + SqlText(Comment) + "%'    ");
                 strSql.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "' and (a.vchtype='150' or a.vchtype='151') and  A.draft='2'     " + straa + str3 + str2 + str5);
                 strSql.Append("    " + strzhaly);
             }
@@ -1773,14 +1791,14 @@ namespace DBUtility.PhoneInterface
             }
             if (PTypeID_.Trim() != "")
             {
-                sqa = sqa + " and mm.ptypeid='" + PTypeID_ + "'";
+                sqa = sqa + " and mm.ptypeid like '" + aa + "'";
             }
             if (KTypeID_.Trim() != "")
             {
-                sqa = sqa + " and mm.ktypeid='" + KTypeID_ + "'";
+                sqa = sqa + " and mm.ktypeid like '" + bb + "'";
             }
             strSql.Append(" select ff.ptypeid PTypeID_,ptype.FullName PTypeName,ff.KtypeId KTypeID_,stock.FullName KTypeName,'' Unit,abs(ff.total) Total,ff.qty Qty ,case when abs(ff.qty)='0' then ff.total else abs(ff.total)/abs(ff.qty) END Price from   ( ");
-            strSql.Append(" select mm.ptypeid ,mm.KtypeId, sum((mm.Qty+mm.waitinordrqty+mm.waitoutordrqty+mm.inqty-mm.OutOrderQty-mm.outqty -mm.waitoutordrqty)) qty, ");
+            strSql.Append(" select mm.ptypeid ,mm.KtypeId, sum((mm.Qty+mm.waitinordrqty+mm.waitoutordrqty+mm.inqty-mm.OutOrderQty +mm.InOrderQty-mm.outqty -mm.waitoutordrqty)) qty, ");
             strSql.Append(" sum(mm.total) total from ( ");
             strSql.Append(" SELECT ptypeid ptypeid,s.KtypeId, SUM(qty) Qty, SUM(InOrderQty) ");
             strSql.Append(" AS InOrderQty,SUM(OutOrderQty) AS OutOrderQty, 	SUM(inqty) as inqty, SUM(outqty) as outqty ,  ");
@@ -1956,8 +1974,8 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     str6szz = " DlyOther a,Belrator_KRight W,Belrator_PRight wp where w.RightID=a.KtypeId and a.PtypeId=wp.RightID and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
-                    str5szz = " DlySale,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlySale.KtypeId and DlySale.PtypeId=wp.RightID  and wp.Etypeid='" + UserId + "' and ";
-                    str4szz = " DlyBuy,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlyBuy.KtypeId and DlyBuy.PtypeId=wp.RightID  and wp.Etypeid='" + UserId + "' and ";
+                    str5szz = " DlySale,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlySale.KtypeId and DlySale.PtypeId=wp.RightID  and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
+                    str4szz = " DlyBuy,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlyBuy.KtypeId and DlyBuy.PtypeId=wp.RightID  and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
                     str2szz = " Stock , Belrator_KRight W  where w.RightID=Stock.typeId and w.Etypeid='" + UserId + "' and   ";
                     str1szz = "  Belrator_KRight W , GoodsStocks g,Belrator_PRight wp where w.RightID=g.KtypeId and g.PtypeId=wp.RightID and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
                 }
