@@ -202,6 +202,10 @@ namespace DBUtility.PhoneInterface
                                 }
 
                             }
+                            if (dt0.Rows.Count == 0)
+                            {
+                                return beApproval;
+                            }
                             // If the bill has any record at a level past the operator's first
                             // remaining level, approval is reversed with P_Jxc_Audit alone, in
                             // mode "A".
@@ -355,7 +359,7 @@ namespace DBUtility.PhoneInterface
                 {
 
                         #region 审核--》单据存在不同级审核流程
-                        if (a2.Rows.Count >= 1)
+                        if (a2.Rows.Count > 1)
                         {
                             // BillAuditProcessNdx holds the bill's current level. Its first row is
                             // used as that level below.
