@@ -224,8 +224,9 @@ namespace DBUtility.PhoneInterface
                        {
                            Directory.CreateDirectory(path);
                        }
-                       string url = HttpRuntime.AppDomainAppPath + @"UserData//ptype//" + Ptype.FullName + Ptype.UserCode + (i + 1) + ".jpg";
-                       string sql_ = @"UserData/ptype/" + Ptype.FullName + Ptype.UserCode + (i + 1) + ".jpg";
+                       string fileName = string.Join("_", (Ptype.FullName + Ptype.UserCode + (i + 1)).Split(Path.GetInvalidFileNameChars()));
+                       string url = HttpRuntime.AppDomainAppPath + @"UserData//ptype//" + fileName + ".jpg";
+                       string sql_ = @"UserData/ptype/" + fileName + ".jpg";
                        //将流保持到服务器里
                        bit.Save(HttpContext.Current.Server.MapPath(sql_));
                        bit.Dispose();
@@ -381,7 +382,7 @@ string   Distance, string LineID,string loginid,string GatherBTypeID)
             d["deleted"] = "0";
             d["BankAcount"] = string.Empty;
             d["Email"] = string.Empty;
-            d["ETypeID"] = string.Empty;
+            d["ETypeID"] = ETypeID;
             d["isWeiWai"] = "0";
             d["AttnID"] = string.Empty;
             d["TaxRegNum"] = string.Empty;
@@ -625,12 +626,12 @@ string   Distance, string LineID,string loginid,string GatherBTypeID)
                    sbSql.Append(@" T_Jxc_AccessoryFile Af ");
                    sbSql.Append(@" WHERE ndx.Id=Dl.ParId AND Af.Id=Dl.AccessoryFileId ");
                    sbSql.Append(@" AND (Dl.Suffix='jpg' OR Dl.Suffix='png' OR Dl.Suffix='jpeg') ");
-                   sbSql.Append(@"  AND VchCode IN (" + BillNumberID + ") ) img ON 1=1    left join Stock d on a.ktypeid=d.typeId , ");
-                   sbSql.Append(@" (select  SUM(ABS(QTY/T.UnitRate))  AS qty FROM BakDly left join T_Jxc_PtypeUnit t on BakDly.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + BillNumberID + ")) g,  ");
-                   sbSql.Append(@" (select -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + BillNumberID + ")) h, ");
+                   sbSql.Append(@"  AND VchCode IN (" + BillNumberID + ") ) img ON 1=1    left join Stock d on a.ktypeid=d.typeId  ");
+                   sbSql.Append(@" LEFT JOIN (select BakDly.Vchcode, SUM(ABS(QTY/T.UnitRate))  AS qty FROM BakDly left join T_Jxc_PtypeUnit t on BakDly.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + BillNumberID + ") GROUP BY BakDly.Vchcode) g ON g.Vchcode=a.Vchcode  ");
+                   sbSql.Append(@" LEFT JOIN (select Vchcode, -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + BillNumberID + ") GROUP BY Vchcode) h ON h.Vchcode=a.Vchcode ");
                  
-                   sbSql.Append(@" (select -SUM(TOTAL) AS SKTOTAL FROM BakDly ");
-                   sbSql.Append(@" where  usedtype='2'  AND Vchcode in(" + BillNumberID + ") ) i  ");
+                   sbSql.Append(@" LEFT JOIN (select Vchcode, -SUM(TOTAL) AS SKTOTAL FROM BakDly ");
+                   sbSql.Append(@" where  usedtype='2'  AND Vchcode in(" + BillNumberID + ") GROUP BY Vchcode) i ON i.Vchcode=a.Vchcode  ");
 
                    sbSql.Append(@" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + Sort);
                
