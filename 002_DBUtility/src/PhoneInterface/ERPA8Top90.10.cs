@@ -464,7 +464,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(" CASE WHEN Cast(B.Price as int)=B.Price THEN Cast(Cast(B.Price as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(B.Price as decimal(18,2)) as varchar(20)) END as Price,   ");
             strSql.Append(" CASE WHEN Cast(B.total  as int)=B.total  THEN Cast(Cast(B.total  as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(B.total  as decimal(18,2)) as varchar(20)) END as Total ");
             strSql.Append("  from billindex A  " + strERight + "  ,InOutstocktable B,PType P,PType_Units p1,BType BT,btype bb,dbo.employee ee,billname bn,stock sss   ");
-            strSql.Append(" Where B.MunitId=p1.UnitsId and (A.BillType='34' Or A.BillType='45' or A.BillType='305' Or A.BillType='160' )  ");
+            strSql.Append(" Where B.MunitId=p1.UnitsId and (A.BillType='34' Or A.BillType='6' or A.BillType='161' Or A.BillType='145' )  ");
             strSql.Append(" and A.RedWord='0' and A.Draft='0'   and A.billNumberId=B.billNumberId AND sss.typeId=a.ktypeid  " + strDelERight);
             strSql.Append(" and B.PTypeID=P.TypeID And P.Deleted='0'   and  BT.typeId=A.BTypeID  AND bb.typeId=a.DEALBTYPEID  AND a.etypeid=ee.typeId AND bn.Billtype=a.BillType ");
             strSql.Append(" and A.BillDate>= '" + BeginDate + "' and A.BillDate<='" + EndDate + "' ");
@@ -528,7 +528,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (i == 0)
                     {
-                        strKTypeID = strKTypeID + " and (A.KTypeID like  '" + str[i] + "%'  ";
+                        strKTypeID = strKTypeID + " and (A.KTypeID like  '" + str[i] + "%'  " + (str.Length == 1 ? ") " : "");
                     }
                     else if (i == str.Length - 1)
                     {
