@@ -213,7 +213,7 @@ namespace DBUtility.PhoneInterface
             str.Append(" ) R GROUP BY R.BTypeId ) A ON   A.BTypeId LIKE bT.TypeId+'%' ");
             // BTT is limited to BTypeID_ and its direct children, the same rows the outer query
             // can return.
-            str.Append(" WHERE\t1 = 1  AND (BT.ParId = '" + BTypeID_ + "' or bt.typeid='" + BTypeID_ + "') ");
+            str.Append(" WHERE\t1 = 1  AND (BT.ParId = '" + BTypeID_ + "' or bt.typeid='" + BTypeID_ + "') " + pow9 + " ");
             str.Append(" GROUP BY BT.TypeID, BT.UserCode, BT.FullName,\t\t ");
             str.Append("  BT.SonNum) BTT ON BTT.typeId=BT.typeId ");
             // Direct children of BTypeID_ are listed. BTypeID_ itself appears only when it has no
