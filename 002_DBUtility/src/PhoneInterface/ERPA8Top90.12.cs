@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
+using System.Globalization;
 using DBUtility.DBManager;
 
 namespace DBUtility.PhoneInterface
@@ -29,17 +30,17 @@ namespace DBUtility.PhoneInterface
             if (SortID != null)
             {
                 if (SortID.ToString().Trim() == "1")//按数量降序
-                    SortIDString = " order by cast(Qty as DECIMAL(10,2)) desc ";
+                    SortIDString = " order by cast(Sum(GS.Qty) as DECIMAL(10,2)) desc ";
                 else if (SortID.ToString().Trim() == "2")//按数量升序
-                    SortIDString = " order by cast(Qty as DECIMAL(10,2)) asc  ";
+                    SortIDString = " order by cast(Sum(GS.Qty) as DECIMAL(10,2)) asc  ";
                 else if (SortID.ToString().Trim() == "3")//按总额降序
-                    SortIDString = " order by cast(Total as DECIMAL(10,2)) desc  ";
+                    SortIDString = " order by cast(Sum(Total) as DECIMAL(10,2)) desc  ";
                 else if (SortID.ToString().Trim() == "4")//按总额升序
-                    SortIDString = " order by cast(Total as DECIMAL(10,2)) asc  ";
+                    SortIDString = " order by cast(Sum(Total) as DECIMAL(10,2)) asc  ";
                 else if (SortID.ToString().Trim() == "5")//按单价降序
-                    SortIDString = " order by cast(Price as DECIMAL(10,2)) desc  ";
+                    SortIDString = " order by cast(Sum(Total)/Sum(GS.Qty) as DECIMAL(10,2)) desc  ";
                 else if (SortID.ToString().Trim() == "6")//按单价升序
-                    SortIDString = " order by cast(Price as DECIMAL(10,2)) asc  ";
+                    SortIDString = " order by cast(Sum(Total)/Sum(GS.Qty) as DECIMAL(10,2)) asc  ";
             }
 
             string verificationStockWhere = "";
@@ -152,7 +153,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                KTypeWhere = " SELECT k.TypeId FROM F_GetManDetailKTypeSType('00001') k  INNER JOIN (SELECT A.Typeid FROM F_GetAllBaseTypeId('" + STypeID_ + "',11) AS A  INNER JOIN (SELECT Typeid FROM F_GetManDetailSType('00001')) s  ON A.TypeId=s.Typeid) s ON k.STypeId=s.TypeId  INNER JOIN (SELECT A FROM f_split('" + KTypeID_ + "',',')) K1 ON K.TypeId LIKE  '" + KTypeID_ + "%'";
+                KTypeWhere = " SELECT k.TypeId FROM F_GetManDetailKTypeSType('00001') k  INNER JOIN (SELECT A.Typeid FROM F_GetAllBaseTypeId('" + STypeID_ + "',11) AS A  INNER JOIN (SELECT Typeid FROM F_GetManDetailSType('00001')) s  ON A.TypeId=s.Typeid) s ON k.STypeId=s.TypeId  INNER JOIN (SELECT A FROM f_split('" + KTypeID_ + "',',')) K1 ON K.TypeId LIKE K1.A + '%'";
             }
             if (STypeID_ == "")
             {
@@ -170,7 +171,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(" Inner Join F_GetManPTypeAll('00001') p1 on (p1.typeid=g.Ptypeid) ");
             sb.Append(" Inner Join (");
             sb.Append(" " + KTypeWhere + " )sk on (sk.typeid=g.ktypeid)  ");
-            sb.Append(" WHERE g.Ptypeid like '" + PTypeID_ + "%'  and sk.TypeId like '" + KTypeID_ + "%' ");
+            sb.Append(" WHERE g.Ptypeid like '" + PTypeID_ + "%'  and sk.TypeId like '" + (KTypeID_.Contains(",") ? "" : KTypeID_) + "%' ");
             sb.Append(" GROUP BY q.PtypeId, q.KtypeId,g.price ");
             sb.Append(" ) C INNER JOIN	dbo.PType P ON (C.PTypeid = P.Typeid ) ");
             sb.Append(" 	INNER JOIN	dbo.Stock S ON (C.KTypeid = S.typeid)  " + SortIDString);
@@ -322,7 +323,7 @@ namespace DBUtility.PhoneInterface
                     }
                     else
                     {
-                        StockType = " stock,  GoodsStocks GS left join  Belrator_KRight W on w.RightID=GS.KtypeId and w.Etypeid='" + Loginid + "' where ";
+                        StockType = " stock,  GoodsStocks GS inner join  Belrator_KRight W on w.RightID=GS.KtypeId and w.Etypeid='" + Loginid + "' where ";
                     }
                 }
                 else
@@ -333,7 +334,7 @@ namespace DBUtility.PhoneInterface
                     }
                     else
                     {
-                        StockType = "  stock,  GoodsStocks GS left join  Belrator_KRight W on w.RightID=GS.KtypeId and w.Etypeid='" + Loginid + "'  left join Belrator_PRight wp on    GS.PtypeId=wp.RightID  and wp.Etypeid='" + Loginid + "' and ";
+                        StockType = "  stock,  GoodsStocks GS inner join  Belrator_KRight W on w.RightID=GS.KtypeId and w.Etypeid='" + Loginid + "'  inner join Belrator_PRight wp on    GS.PtypeId=wp.RightID  and wp.Etypeid='" + Loginid + "' where ";
                     }
                 }
             }
@@ -368,10 +369,10 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    StockType = "  Ac_Items A left join  Belrator_ARight W on w.RightID=A.NID and w.Etypeid='" + Loginid + "'    ";
+                    StockType = "  Ac_Items A inner join  Belrator_ARight W on w.RightID=A.NID and w.Etypeid='" + Loginid + "'    ";
                 }
             }
-            sb.Append("   SELECT sum(AT.Total)   From   " + StockType + "   LEFT JOIN AType_Total AT ON A.NID=AT.ATypeID WHERE ntypeid LIKE '0000100003%' OR ntypeid  LIKE '0000100004%' AND A.SonNum='0'  ");
+            sb.Append("   SELECT sum(AT.Total)   From   " + StockType + "   LEFT JOIN AType_Total AT ON A.NID=AT.ATypeID WHERE (ntypeid LIKE '0000100003%' OR ntypeid  LIKE '0000100004%') AND A.SonNum='0'  ");
             DataTable dtAccount = SQLDBManger.getDbHelper(DbName).Query(sb.ToString()).Tables[0];
             if (dtAccount.Rows.Count > 0)
             {
@@ -419,10 +420,16 @@ namespace DBUtility.PhoneInterface
             DataTable dtReceivable = SQLDBManger.getDbHelper(DbName).Query(sb.ToString()).Tables[0];
             if (dtReceivable.Rows.Count > 0)
             {
+                decimal arSum = 0, apSum = 0;
+                foreach (System.Data.DataRow r in dtReceivable.Rows)
+                {
+                    arSum += Convert.ToDecimal(r["ARTotal"], CultureInfo.InvariantCulture);
+                    apSum += Convert.ToDecimal(r["APTotal"], CultureInfo.InvariantCulture);
+                }
                 foreach (System.Data.DataRow dr in dt.Rows)
                 {
-                    dr["ARTotal"] = dtReceivable.Rows[0]["ARTotal"].ToString();
-                    dr["APTotal"] = dtReceivable.Rows[1]["APTotal"].ToString();
+                    dr["ARTotal"] = arSum.ToString(CultureInfo.InvariantCulture);
+                    dr["APTotal"] = apSum.ToString(CultureInfo.InvariantCulture);
                 }
 
             }
@@ -443,7 +450,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(" ISNULL(S.BeginMoney,0) AS BeginMoney,ISNULL(S.BeginCent,0) AS BeginCent ");
             sb.Append(" FROM nVipCardSign S,nVipCardSet C,dbo.employee E ");
             sb.Append(" WHERE	S.VipCardTypeID = C.VipCardTypeID AND E.TypeId = S.ETypeId ");
-            sb.Append(" AND (ISNULL(S.VipCardCode,'') LIKE '%" + VipCardCode + "%' or  S.Btel LIKE '%" + VipCardCode + "%') AND ISNULL(S.BName,'') LIKE '%" + VipCardName + "%' AND s.Btel LIKE '%" + VipCardPhone + "%' ");
+            sb.Append(" AND (ISNULL(S.VipCardCode,'') LIKE '%" + VipCardCode + "%' or  S.Btel LIKE '%" + VipCardCode + "%') AND ISNULL(S.BName,'') LIKE '%" + VipCardName + "%' AND ISNULL(s.Btel,'') LIKE '%" + VipCardPhone + "%' ");
             sb.Append("  ORDER BY S.VipCardCode ASC ");
 
             return SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);
