@@ -450,7 +450,7 @@ namespace DBUtility.PhoneInterface
                     strWhereKTYpeid1 = " and  a.billnumberid in ("
                         + "    select a.billnumberid from ORDERINDEX a "
                                 + strLeft + strWhereLeftgg + " ,  orderbill b  "
-                                + strWherePtypeid_gg + " where a.billnumberid=b.billnumberid and  b.PtypeId like '" + PTypeID_ + "%'    and  a.etypeid like '" + ETypeID_ + "%'  " + strWhereIn + strWhere_zt + strWhere + checkwhere + " and  a.dtypeid like '" + DTypeID_ + "%'  and  (a.billtype='300'  or  a.billtype='301' )    and a.billcode like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.comment like '" + Comment + "%'  and a.billdate>='" + BeginDate + "' and  a.billdate<='" + EndDate + "' " + strBtypeId + "  AND a.billNumberId NOT IN    "
+                                + strWherePtypeid_gg + " where a.billnumberid=b.billnumberid and  b.PtypeId like '" + PTypeID_ + "%'    and  a.etypeid like '" + ETypeID_ + "%'  " + strWhereIn + strWhere_zt + strWhere + checkwhere + " and  a.dtypeid like '" + DTypeID_ + "%'  and  (a.billtype='300'  or  a.billtype='301' )    and a.billcode like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' " + strBtypeId + "     and a.comment like '" + Comment + "%'  and a.billdate>='" + BeginDate + "' and  a.billdate<='" + EndDate + "' " + strBtypeId + "  AND a.billNumberId NOT IN    "
                             + "\t( SELECT\tA.billNumberId  FROM\tAuditingBill A INNER JOIN AuditingFlowSet F ON A.AuditingID = F.AuditingID INNER JOIN SType S ON S.TypeID = F.Stypeid\t   "
                             + "\tWHERE\tBillIndexType = 0\t\t )  and a.Date>='' and a.Date<='" + EndDate + "'   " + strBtypeId + "  " + strWhereqx + "  group by a.billnumberid ) ";
                 }
@@ -469,7 +469,7 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(" and a.BillCode like '" + BillCode + "%' " + strWherel + " and a.Comment like '" + Comment + "%' ");
                 strSql.Append(" and a.BillDate>='" + BeginDate + "' and a.BillDate<='" + EndDate + "' " + strWhereIn + strWhere_zt + strWheres4 + " and  (a.BillType='300' or a.BillType='301')  AND a.billNumberId NOT IN  ");
                 strSql.Append("\t( SELECT\tA.billNumberId  FROM\tAuditingBill A INNER JOIN AuditingFlowSet F ON A.AuditingID = F.AuditingID INNER JOIN SType S ON S.TypeID = F.Stypeid\t ");
-                strSql.Append("\tWHERE\tBillIndexType = 0\t\t )  " + strWherejx + strWhereLeft1 + strWhereKTYpeid1 + strWhereqx + " " + strOrderBy);
+                strSql.Append("\tWHERE\tBillIndexType = 0\t\t )  " + strWherejx + strWhereLeft1 + strWhereKTYpeid1 + " " + strOrderBy);
             }
             else
             {
@@ -529,32 +529,32 @@ namespace DBUtility.PhoneInterface
                         + "    select a.billnumberid from billindex a "
                                 + strLeft + strWherepp + ", salebill b  "
                                 + strWherePtypeid + "  where ( a.BillType='11' or  a.BillType='45'  )     and  a.billnumberid=b.billnumberid and a.draft='" + strMiddle + "' "
-                                + strWhere + Icused + strWhereRight + "  and  b.PtypeId like '" + PTypeID_ + "%'  and    a.etypeid like '" + ETypeID_ + "%'  and  a.dtypeid like '" + DTypeID_ + "%'       and a.billcode like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'       and a.comment like '" + Comment + "%'  and a.RedWord='0'    and a.billdate>='" + BeginDate + "' and  a.billdate<='" + EndDate + "' " + strBtypeId + " AND a.billNumberId NOT IN    "
+                                + strWhere + Icused + strWhereRight + "  and  b.PtypeId like '" + PTypeID_ + "%'  and    a.etypeid like '" + ETypeID_ + "%'  and  a.dtypeid like '" + DTypeID_ + "%'       and a.billcode like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%'       and a.comment like '" + Comment + "%'  and a.RedWord='0'    and a.billdate>='" + BeginDate + "' and  a.billdate<='" + EndDate + "' " + strBtypeId + " AND a.billNumberId NOT IN    "
                                 + "\t( SELECT\tA.billNumberId  FROM\tAuditingBill A INNER JOIN AuditingFlowSet F ON A.AuditingID = F.AuditingID INNER JOIN SType S ON S.TypeID = F.Stypeid\t  "
                                 + "\tWHERE\tBillIndexType = 0\t\t ) group by a.billnumberid  union all   "
                                 + "select a.billnumberid from billindex a "
                                 + strLeft + strWherepp + ", buybill b  "
                                 + strWherePtypeid + "  where ( a.BillType='34' or  a.BillType='6'  ) and a.draft='" + strMiddle + "' "
-                                + strWhere + Icused + strWhereRight + "  and  a.billnumberid=b.billnumberid  and  b.PtypeId like '" + PTypeID_ + "%'  and    a.etypeid like '" + ETypeID_ + "%'  and  a.dtypeid like '" + DTypeID_ + "%'      and a.billcode like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.comment like '" + Comment + "%'   and a.RedWord='0'   and a.billdate>='" + BeginDate + "' and  a.billdate<='" + EndDate + "' " + strBtypeId + "  AND a.billNumberId NOT IN    "
+                                + strWhere + Icused + strWhereRight + "  and  a.billnumberid=b.billnumberid  and  b.PtypeId like '" + PTypeID_ + "%'  and    a.etypeid like '" + ETypeID_ + "%'  and  a.dtypeid like '" + DTypeID_ + "%'      and a.billcode like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%'     and a.comment like '" + Comment + "%'   and a.RedWord='0'   and a.billdate>='" + BeginDate + "' and  a.billdate<='" + EndDate + "' " + strBtypeId + "  AND a.billNumberId NOT IN    "
                                 + "\t( SELECT\tA.billNumberId  FROM\tAuditingBill A INNER JOIN AuditingFlowSet F ON A.AuditingID = F.AuditingID INNER JOIN SType S ON S.TypeID = F.Stypeid\t  "
                                 + "\tWHERE\tBillIndexType = 0\t\t ) group by a.billnumberid   union all   "
                                 + "select a.billnumberid from billindex a "
                                 + strLeft + strWherepp + ", retailbill b  "
                                 + strWherePtypeid + "  where ( a.BillType='305'   ) and a.draft='" + strMiddle + "' "
-                                + strWhere + Icused + strWhereRight + "  and  a.billnumberid=b.billnumberid  and  b.PtypeId like '" + PTypeID_ + "%'  and    a.etypeid like '" + ETypeID_ + "%'  and  a.dtypeid like '" + DTypeID_ + "%'      and a.billcode like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.comment like '" + Comment + "%'   and a.RedWord='0'   and a.billdate>='" + BeginDate + "' and  a.billdate<='" + EndDate + "' " + strBtypeId + "  AND a.billNumberId NOT IN    "
+                                + strWhere + Icused + strWhereRight + "  and  a.billnumberid=b.billnumberid  and  b.PtypeId like '" + PTypeID_ + "%'  and    a.etypeid like '" + ETypeID_ + "%'  and  a.dtypeid like '" + DTypeID_ + "%'      and a.billcode like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%'     and a.comment like '" + Comment + "%'   and a.RedWord='0'   and a.billdate>='" + BeginDate + "' and  a.billdate<='" + EndDate + "' " + strBtypeId + "  AND a.billNumberId NOT IN    "
                                 + "\t( SELECT\tA.billNumberId  FROM\tAuditingBill A INNER JOIN AuditingFlowSet F ON A.AuditingID = F.AuditingID INNER JOIN SType S ON S.TypeID = F.Stypeid\t  "
                                 + "\tWHERE\tBillIndexType = 0\t\t ) group by a.billnumberid) ";
                     strWheresj1 = " and  a.billnumberid in ("
                         + "     select a.billnumberid from billindex a "
                                 + strLeft + strWherepp + ", givebill b  "
                                 + strWherePtypeid + "  where ( a.BillType='139'  )     and  a.billnumberid=b.billnumberid  and a.draft='" + strMiddle + "' " + Icused + strWhere
-                                + strWhereRight + "  and  b.PtypeId like '" + PTypeID_ + "%'  and    a.etypeid like '" + ETypeID_ + "%'  and  a.dtypeid like '" + DTypeID_ + "%'       and a.billcode like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'       and a.comment like '" + Comment + "%'  and a.RedWord='0'    and a.billdate>='" + BeginDate + "' and  a.billdate<='" + EndDate + "' " + strBtypeId + " AND a.billNumberId NOT IN    "
+                                + strWhereRight + "  and  b.PtypeId like '" + PTypeID_ + "%'  and    a.etypeid like '" + ETypeID_ + "%'  and  a.dtypeid like '" + DTypeID_ + "%'       and a.billcode like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%'       and a.comment like '" + Comment + "%'  and a.RedWord='0'    and a.billdate>='" + BeginDate + "' and  a.billdate<='" + EndDate + "' " + strBtypeId + " AND a.billNumberId NOT IN    "
                                 + "\t( SELECT\tA.billNumberId  FROM\tAuditingBill A INNER JOIN AuditingFlowSet F ON A.AuditingID = F.AuditingID INNER JOIN SType S ON S.TypeID = F.Stypeid\t  "
                                 + "\tWHERE\tBillIndexType = 0\t\t ) group by a.billnumberid  union all   "
                                 + "select a.billnumberid from billindex a  "
                                 + strLeft + strWherepp + ", movebill b   "
                                 + strWherePtypeid + "  where ( a.BillType='17'    ) and  b.PtypeId like '" + PTypeID_ + "%'  and a.draft='" + strMiddle + "' "
-                                + strWhere + Icused + strWhereRight + "   and  a.billnumberid=b.billnumberid and    a.etypeid like '" + ETypeID_ + "%'  and  a.dtypeid like '" + DTypeID_ + "%'      and a.billcode like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.comment like '" + Comment + "%'   and a.RedWord='0'   and a.billdate>='" + BeginDate + "' and  a.billdate<='" + EndDate + "' " + strBtypeId + "  AND a.billNumberId NOT IN    "
+                                + strWhere + Icused + strWhereRight + "   and  a.billnumberid=b.billnumberid and    a.etypeid like '" + ETypeID_ + "%'  and  a.dtypeid like '" + DTypeID_ + "%'      and a.billcode like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%'     and a.comment like '" + Comment + "%'   and a.RedWord='0'   and a.billdate>='" + BeginDate + "' and  a.billdate<='" + EndDate + "' " + strBtypeId + "  AND a.billNumberId NOT IN    "
                                 + "\t( SELECT\tA.billNumberId  FROM\tAuditingBill A INNER JOIN AuditingFlowSet F ON A.AuditingID = F.AuditingID INNER JOIN SType S ON S.TypeID = F.Stypeid\t  "
                                 + "\tWHERE\tBillIndexType = 0\t\t) group by a.billnumberid ) ";
                 }
@@ -589,7 +589,7 @@ namespace DBUtility.PhoneInterface
                     strSql.Append(" employee f on a.etypeid=f.typeId   ");
                     strSql.Append(" " + strLeftBtype + " left join BillName v on a.BillType=v.Billtype " + strWhere);
                     strSql.Append(" where draft='" + strMiddle + "' and a.btypeid like '" + BTypeID_ + "%' ");
-                    strSql.Append("  AND a.DtypeId like '" + DTypeID_ + "%'   and a.etypeid like '" + ETypeID_ + "%'" + Icused + " and a.kTypeID like '" + KTypeID_ + "%'   ");
+                    strSql.Append("  AND a.DtypeId like '" + DTypeID_ + "%'   and a.etypeid like '" + ETypeID_ + "%'" + Icused + " " + strBtypeId + "   ");
                     strSql.Append(" and a.BillCode like '" + BillCode + "%'  and a.RedWord='0' " + strWherel + " and a.Comment like '%" + Comment + "%' ");
                     strSql.Append(" and a.BillDate>='" + BeginDate + "' and a.BillDate<='" + EndDate + "' " + strWheres4 + " and  ( a.BillType='66' or a.BillType='4' or a.BillType='36' or a.BillType='160' or a.BillType='158') " + strWhereLeft1 + " union all ");
                 }
