@@ -216,7 +216,7 @@ namespace DBUtility.PhoneInterface
                 {
                     sb.Append("       select CUSlode.LODEID,  c.Comment,c.sort, la.Longitude,la.Latitude,g.person Person,g.tel1 Tel,g.linkmobile1 MoPhone,c.sort,g.usercode BTypeCode, c.Customerid BTypeID,c.ETypeid,g.FullName BTypeName ,g.TelAndAddress Address,'' as  qiandaoadd,'' QiandaoAddress,'' QiandaoDate,CUSlode.lodeid ,TYPEE.FullName lodename,TYPEE.ETypeId lodeloginid,uu.LoginName lodeLOGINname  from(      ");
                     sb.Append("   SELECT aa.etypeid,b.Customerid,b.sort,aa.Comment,b.Lodeid FROM Belrator_EmBaiCusPlan aa, ");
-                    sb.Append("   Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + LoginID + "' and aa.enddate<='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.BillDate>='" + DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
+                    sb.Append("   Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + LoginID + "' and aa.BillDate<='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.enddate>='" + DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
                     sb.Append("   and b.Customerid not in (select BtypeID from Belrator_Signing where SUBSTRING([Time],1,11)<='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and SUBSTRING([Time],1,11)>='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and EndTime!='' and ");
                     sb.Append("   EmployeeID ='" + LoginID + "' and btypeid!='')");
                     sb.Append("   group by aa.etypeid,b.Customerid,b.sort,aa.Comment,b.Lodeid) c left join btype g on c.Customerid =g.TypeID left join Belrator_Latitude la on  la.btypeid=g.typeid left join Belrator_Signing s on s.EmployeeID=c.ETypeid ");
@@ -232,7 +232,7 @@ namespace DBUtility.PhoneInterface
                 {
                     sb.Append("     select CUSlode.LODEID,c.Comment, la.Longitude,la.Latitude,g.person Person,g.tel1 Tel,g.linkmobile1 MoPhone,c.sort,g.usercode BTypeCode, c.Customerid BTypeID,c.ETypeid,g.FullName BTypeName ,g.TelAndAddress Address,'' as  qiandaoadd,'' QiandaoAddress,'' QiandaoDate,CUSlode.lodeid ,TYPEE.FullName lodename,TYPEE.ETypeId lodeloginid,uu.LoginName lodeLOGINname  from(      ");
                     sb.Append(" SELECT aa.etypeid,b.Customerid,b.sort,aa.Comment,b.Lodeid  FROM Belrator_EmBaiCusPlan aa, ");
-                    sb.Append(" Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + LoginID + "' and aa.enddate<='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.BillDate>='" + DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
+                    sb.Append(" Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + LoginID + "' and aa.BillDate<='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.enddate>='" + DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
                     sb.Append(" group by aa.etypeid,b.Customerid,b.sort,aa.Comment,b.Lodeid) c left join btype g on c.Customerid =g.TypeID left join Belrator_Latitude la on  la.btypeid=g.typeid  ");
 
                     sb.Append("  LEFT JOIN Belrator_BtypeCusLode CUSlode ");//获取客户所在区域
@@ -246,7 +246,7 @@ namespace DBUtility.PhoneInterface
             {
                 sb.Append("    select CUSlode.LODEID,c.Comment, la.Longitude,la.Latitude,g.person Person,g.tel1 Tel,g.linkmobile1 MoPhone,c.sort,g.usercode BTypeCode, c.Customerid BTypeID,c.ETypeid,g.FullName BTypeName ,g.TelAndAddress Address,'' as  qiandaoadd,'' QiandaoAddress,'' QiandaoDate,CUSlode.lodeid ,TYPEE.FullName lodename,TYPEE.ETypeId lodeloginid,uu.LoginName lodeLOGINname  from(  ");
                 sb.Append(" SELECT aa.etypeid,b.Customerid,b.sort,aa.Comment,b.Lodeid  FROM Belrator_EmBaiCusPlan aa, ");
-                sb.Append(" Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + LoginID + "' and aa.enddate<='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.BillDate>='" + DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
+                sb.Append(" Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + LoginID + "' and aa.BillDate<='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.enddate>='" + DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
                 sb.Append(" group by aa.etypeid,b.Customerid,b.sort,aa.Comment,b.Lodeid) c left join btype g on c.Customerid =g.TypeID  left join Belrator_Latitude la on  la.btypeid=g.typeid ");
                 sb.Append("  LEFT JOIN Belrator_BtypeCusLode CUSlode ");//获取客户所在区域
                 sb.Append("  ON  CUSlode.BTYPEID=g.typeid and CUSlode.LoginID=c.ETypeid  AND c.Lodeid=cuslode.Lodeid ");
@@ -277,7 +277,7 @@ namespace DBUtility.PhoneInterface
             sb.Append("  , B.bTypeID as BTypeID,btype.FullName bfullname,Cast((-B.Qty) as decimal(18,2)) as Qty,  ");
             sb.Append("   Case When (B.QTY)<>0 Then Cast(IsNull((B.Total)/(B.Qty),'0') as decimal(18,2)) Else '0'  ");
             sb.Append("    End as Price,  ");
-            sb.Append("    Cast(-(B.Total) as decimal(18,2)) as Total ");
+            sb.Append("    Cast(-(B.Total) as decimal(18,2)) as Total,A.BillDate ");
             sb.Append("    From InOutstocktable B,PType P,btype ,billindex A left join billname on ");
             sb.Append("    billname.billtype=a.billtype ");
             sb.Append("    where  ");
@@ -290,7 +290,7 @@ namespace DBUtility.PhoneInterface
             sb.Append("     Select '' PTypeID,'' pfullname,  a.BillNumberId vchcode,a.BillCode number,a.BillType billtype,BillName.BillName BillTypename ");
             sb.Append("  , a.bTypeID as BTypeID,btype.FullName bfullname,'0.00' Qty,  ");
             sb.Append("  '0.00' Price,  ");
-            sb.Append("    Cast(-(B.Total) as decimal(18,2)) as Total ");
+            sb.Append("    Cast(-(B.Total) as decimal(18,2)) as Total,A.BillDate ");
             sb.Append("    From gatheringbill B,btype ,billindex A left join billname on ");
             sb.Append("     billname.billtype=a.billtype ");
             sb.Append("     where  ");
@@ -298,7 +298,7 @@ namespace DBUtility.PhoneInterface
             sb.Append("    and A.billNumberId=B.billNumberId  and btype.typeId=a.BtypeId  ");
             sb.Append("   and A.btypeid='" + Btypeid + "' and A.BillDate>='" + BeginDate + "' and A.BillDate<='" + EndDate + "' ");
             sb.Append("   GROUP BY A.BillDate,a.bTypeID,btype.FullName,a.BillNumberId,a.BillCode,a.BillType ");
-            sb.Append("   ,BillName.BillName ,B.Total order by a.Date desc  ");
+            sb.Append("   ,BillName.BillName ,B.Total order by BillDate desc  ");
 
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);
         }
@@ -316,15 +316,16 @@ namespace DBUtility.PhoneInterface
             var dt = new DataTable();
 
             var tmp = new System.Text.StringBuilder();
-            string Sql = "Select Count(*) From sysobjects where name='BT'";
+            string tableName = "BT_" + Guid.NewGuid().ToString("N");
+            string Sql = "Select Count(*) From sysobjects where name='" + tableName + "'";
             if (DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sqltoname(Sql, 0) == "1")
             {
                 tmp = new System.Text.StringBuilder();
-                tmp.Append(" drop table BT;");
+                tmp.Append(" drop table " + tableName + ";");
                 DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).ExecuteSql(tmp.ToString());
             }
 
-            sb.Append("     SELECT IDENTITY(INT,1,1) as SORT,FF.btypeid,bfullname, COMPANYADDRESS, TEL, TYPEFULLNAME,ARTotal,Person ,linkerTel,Total INTO BT FROM  ( ");
+            sb.Append("     SELECT IDENTITY(INT,1,1) as SORT,FF.btypeid,bfullname, COMPANYADDRESS, TEL, TYPEFULLNAME,ARTotal,Person ,linkerTel,Total INTO " + tableName + " FROM  ( ");
             sb.Append("   select B.typeid btypeid,B.fullname bfullname,B.TelAndAddress COMPANYADDRESS,B.Area TEL,TYPEE.FULLNAME TYPEFULLNAME ");
             sb.Append("   ,CASE WHEN Cast(B.ARTotal as int)=B.ARTotal THEN Cast(Cast(B.ARTotal as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(B.ARTotal as decimal(18,2)) as varchar(20)) END as ARTotal ");
             sb.Append("  ,B.Person ,B.LinkTel1 linkerTel,MM.Total   from btype B LEFT JOIN Belrator_CustomerUnionType CUSTYPE ");
@@ -338,9 +339,9 @@ namespace DBUtility.PhoneInterface
 
             DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).ExecuteSql(sb.ToString());
 
-            DataTable dtReport1 = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).Query(" select * from  BT where  btypeid='" + Btypeid + "' ").Tables[0];
+            DataTable dtReport1 = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).Query(" select * from  " + tableName + " where  btypeid='" + Btypeid + "' ").Tables[0];
 
-            string Sql11 = " drop table  BT ";
+            string Sql11 = " drop table  " + tableName + " ";
             DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).ExecuteSql(Sql11);
 
             return dtReport1;
