@@ -224,7 +224,7 @@ namespace DBUtility.PhoneInterface
             wher = wher + " and (ParID ='" + parid + "' Or (typeid='" + parid + "' and sonnum='0')) and deleted='0' ";
             if (parid == "110")
             {
-                wher = "  1=1 ";
+                wher = "  1=1 and deleted='0' ";
             }
             if (paryuan == "1" && powerID != "1")
             {
@@ -381,7 +381,7 @@ namespace DBUtility.PhoneInterface
                 wher = wher + " and deleted='0' and (ParID ='" + parid + "' Or (typeid='" + parid + "' and sonnum='0')) ";
                 if (parid == "110")
                 {
-                    wher = " 1=1 ";
+                    wher = " 1=1 and deleted='0' ";
                 }
             if (paryuan == "1" && powerID != "1")        //启用职员权限且不是运行账套管理员时
             {
@@ -466,7 +466,7 @@ namespace DBUtility.PhoneInterface
             wher = wher + " and (a.ParID ='" + parid + "' Or (a.typeid='" + parid + "' and a.sonnum='0')) and a.deleted='0' ";
             if (parid == "110")
             {
-                wher = " 1=1 ";
+                wher = " 1=1 and a.deleted='0' ";
             }
             if (paryuan == "1" && powerID != "1")
             {
