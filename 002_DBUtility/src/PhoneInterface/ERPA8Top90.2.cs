@@ -214,10 +214,11 @@ namespace DBUtility.PhoneInterface
 
                         }
 
-                        string urlpaths = HttpRuntime.AppDomainAppPath + "UserData//ptype//" + data.FullName + data.UserCode + (i + 1) + ".jpg";
+                        string safeName = string.Join("_", (data.FullName + data.UserCode).Split(Path.GetInvalidFileNameChars()));
+                        string urlpaths = HttpRuntime.AppDomainAppPath + "UserData//ptype//" + safeName + (i + 1) + ".jpg";
                         //帐套图片路径（判断用）
 
-                        string strpaths = "UserData/ptype/" + data.FullName + data.UserCode + (i + 1) + ".jpg"; //用于添加数据库路径地址
+                        string strpaths = "UserData/ptype/" + safeName + (i + 1) + ".jpg"; //用于添加数据库路径地址
 
                         urlImage.Save(HttpContext.Current.Server.MapPath(strpaths));
                         urlImage.Dispose();
