@@ -613,7 +613,7 @@ namespace DBUtility.PhoneInterface
             // AR and AP are summed per customer across BType_ArApTotal. A customer with no rows
             // gets '0'.
             strSql.Append(" (Select BTypeID,Sum(ARTotal) as ARTotal,Sum(APTotal) as APTotal From BType_ArApTotal Group by BTypeID) B ");
-            strSql.Append(" on B.BTypeID=BType.TypeID where TypeID<>'00000' and deleted='0' and btype.xiwamaxnumber>" + SqlNumber(strWhere));
+            strSql.Append(" on B.BTypeID=BType.TypeID where TypeID<>'00000' and deleted='0' and btype.IxveRixMaxNumber>" + SqlNumber(strWhere));
 
             System.Data.DataTable dtCY = new DataTable();
             return DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dtCY);
@@ -700,27 +700,27 @@ namespace DBUtility.PhoneInterface
             {
                 if (SortID.ToString().Trim() == "1")
                 {
-                    sql_order_by = " order by cast(Qty as DECIMAL(10,2)) desc ";
+                    sql_order_by = " order by cast(Sum(GS.Qty) as DECIMAL(10,2)) desc ";
                 }
                 else if (SortID.ToString().Trim() == "2")
                 {
-                    sql_order_by = " order by cast(Qty as DECIMAL(10,2)) asc  ";
+                    sql_order_by = " order by cast(Sum(GS.Qty) as DECIMAL(10,2)) asc  ";
                 }
                 else if (SortID.ToString().Trim() == "3")
                 {
-                    sql_order_by = " order by cast(Total as DECIMAL(10,2)) desc  ";
+                    sql_order_by = " order by cast(Sum(Total) as DECIMAL(10,2)) desc  ";
                 }
                 else if (SortID.ToString().Trim() == "4")
                 {
-                    sql_order_by = " order by cast(Total as DECIMAL(10,2)) asc  ";
+                    sql_order_by = " order by cast(Sum(Total) as DECIMAL(10,2)) asc  ";
                 }
                 else if (SortID.ToString().Trim() == "5")
                 {
-                    sql_order_by = " order by cast(Price as DECIMAL(10,2)) desc  ";
+                    sql_order_by = " order by cast(Sum(Total)/Sum(GS.Qty) as DECIMAL(10,2)) desc  ";
                 }
                 else if (SortID.ToString().Trim() == "6")
                 {
-                    sql_order_by = " order by cast(Price as DECIMAL(10,2)) asc  ";
+                    sql_order_by = " order by cast(Sum(Total)/Sum(GS.Qty) as DECIMAL(10,2)) asc  ";
                 }
             }
             string StockWhereByktypeid = "";
