@@ -319,7 +319,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(" AND bi.ifYearBill= 0  AND L.Audited = 1  AND bi.RedWord = 0 ");
             sb.Append(" GROUP BY   bi.billdate,bi.billnumberid, L.stypeid, bi.billcode, bi.billtype, bi.comment, ");
             sb.Append(" L.atypeid, bi.redword, bi.rate, acc.rate, acc.fullname, L.BillType   ,l.BtypeId,s.UserCode,s.FullName,bn.BillName ");
-            sb.Append(" ) ABC ");
+            sb.Append(" ) ABC ORDER BY ABC.BillDate, ABC.billnumberid ");
             
             #endregion
 
@@ -328,7 +328,7 @@ namespace DBUtility.PhoneInterface
             #region 获取期初数
             // The opening balance is receivable minus payable. GetPayableList reverses the
             // subtraction.
-            string strqcsql = "select Cast(Cast((ARTotal00-APTotal00) as decimal(18,2)) as varchar(20)) as inidata from BType_ArApTotal where BTypeID='" + EscapeSqlLiteral(BTypeID_) + "' AND STypeID in(" + ToSqlInList(STypeID_) + ") ";
+            string strqcsql = "select Cast(Cast(SUM(ARTotal00-APTotal00) as decimal(18,2)) as varchar(20)) as inidata from BType_ArApTotal where BTypeID='" + EscapeSqlLiteral(BTypeID_) + "' AND STypeID in(" + ToSqlInList(STypeID_) + ") ";
             DataTable dtqc = new DataTable();
             dtqc = SQLDBManger.getDbHelper(DbName).sql_table(strqcsql.ToString(), dtqc);
 
@@ -461,14 +461,14 @@ namespace DBUtility.PhoneInterface
             sb.Append(" AND bi.ifYearBill= 0  AND L.Audited = 1  AND bi.RedWord = 0 ");
             sb.Append(" GROUP BY   bi.billdate,bi.billnumberid, L.stypeid, bi.billcode, bi.billtype, bi.comment, ");
             sb.Append(" L.atypeid, bi.redword, bi.rate, acc.rate, acc.fullname, L.BillType   ,l.BtypeId,s.UserCode,s.FullName,bn.BillName ");
-            sb.Append(" ) ABC ");
+            sb.Append(" ) ABC ORDER BY ABC.BillDate, ABC.billnumberid ");
             #endregion
 
             dt = SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);
 
             #region 获取期初数
             // Payable minus receivable, the reverse of the receivable opening balance.
-            string strqcsql = "select Cast(Cast((APTotal00-ARTotal00) as decimal(18,2)) as varchar(20)) as inidata from BType_ArApTotal where BTypeID='" + EscapeSqlLiteral(BTypeID_) + "' AND STypeID in(" + ToSqlInList(STypeID_) + ") ";
+            string strqcsql = "select Cast(Cast(SUM(APTotal00-ARTotal00) as decimal(18,2)) as varchar(20)) as inidata from BType_ArApTotal where BTypeID='" + EscapeSqlLiteral(BTypeID_) + "' AND STypeID in(" + ToSqlInList(STypeID_) + ") ";
             DataTable dtqc = new DataTable();
             dtqc = SQLDBManger.getDbHelper(DbName).sql_table(strqcsql.ToString(), dtqc);
 
