@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
                 if (dt3.Rows[0][0].ToString() != "")
                 {
 
-                    sql = @"      select c.Customerid,c.ETypeid,g.FullName ,g.area Address,g.comment COMMENT,g.TelAndAddress  from(       SELECT aa.etypeid,b.Customerid FROM Belrator_EmBaiCusPlan aa,  Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid " + where1 + "  and aa.BillDate='" + edate + "'   and b.Customerid not in (select BtypeID from Belrator_Signing where SUBSTRING([Time],1,11)='" + edate + "'  " + where2 + " and btypeid!='')  group by aa.etypeid,b.Customerid) c left join btype g on c.Customerid =g.TypeID left join Belrator_Signing s  on s.EmployeeID=c.ETypeid where SUBSTRING(s.[Time],1,11)='" + edate + "' group by c.Customerid,c.ETypeid,g.FullName ,g.area,g.comment,g.TelAndAddress  ";
+                    sql = @"      select c.Customerid,c.ETypeid,g.FullName ,g.area Address,g.comment COMMENT,g.TelAndAddress  from(       SELECT aa.etypeid,b.Customerid FROM Belrator_EmBaiCusPlan aa,  Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid " + where1 + "  and aa.BillDate='" + edate + "'   and b.Customerid not in (select BtypeID from Belrator_Signing where SUBSTRING([Time],1,11)='" + edate + "'  " + where2 + " and btypeid!='')  group by aa.etypeid,b.Customerid) c left join btype g on c.Customerid =g.TypeID left join Belrator_Signing s  on s.EmployeeID=c.ETypeid and SUBSTRING(s.[Time],1,11)='" + edate + "' group by c.Customerid,c.ETypeid,g.FullName ,g.area,g.comment,g.TelAndAddress  ";
 
                 }
                 else
@@ -217,7 +217,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    where3 = "   left join (SELECT Etypeid,RightID,RState FROM dbo.Belrator_ARight GROUP BY Etypeid,RightID,RState) wa on b.nTypeID=wa.RightID ";
+                    where3 = "   inner join (SELECT Etypeid,RightID,RState FROM dbo.Belrator_ARight GROUP BY Etypeid,RightID,RState) wa on c.nTypeID=wa.RightID and wa.Etypeid='" + SqlEscape(UserID) + "' ";
 
                 }
             }
@@ -282,7 +282,7 @@ namespace DBUtility.PhoneInterface
             string Mx_where2 = "";
 
             #region 条件判断
-            if (KTypeID_.ToString().Trim() == "")
+            if (KTypeID_.ToString().Trim() == "" && !STypeID_.Contains(","))
             {
                 Mx_where1 = "   And A.KTypeID like '" + KTypeID_ + "%'  ";
                 Mx_where2 = "   and B.STypeID like  '" + STypeID_ + "%'  ";
