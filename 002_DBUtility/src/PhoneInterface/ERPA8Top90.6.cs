@@ -269,7 +269,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append("  GROUP BY \t Bil.BTypeId  ");
              strSql.Append(" ) R GROUP BY R.BTypeId ) A ON   A.BTypeId LIKE bT.TypeId+'%' ");
 		     strSql.Append(" WHERE\t1 = 1  "); 
-			 strSql.Append("AND (BT.ParId = '" + EscapeSql(BTypeID_) + "' or bt.typeid='"+ EscapeSql(BTypeID_) + "') ");
+			 strSql.Append("AND (BT.ParId = '" + EscapeSql(BTypeID_) + "' or bt.typeid='"+ EscapeSql(BTypeID_) + "') " + sWhereBRight);
              strSql.Append(" GROUP BY BT.TypeID, BT.UserCode, BT.FullName,\t\t ");
 			 strSql.Append("  BT.SonNum) BTT ON BTT.typeId=BT.typeId ");
             
