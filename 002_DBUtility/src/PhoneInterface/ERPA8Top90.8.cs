@@ -35,23 +35,22 @@ namespace DBUtility.PhoneInterface
             {
                 if (SortID.ToString().Trim() == "1")
                 {
-                    // SumQty and SumTotal are returned as varchar, so they are cast back to
-                    // decimal here to sort numerically rather than as text ("10" would sort before
-                    // "9"). DECIMAL(10,2) allows at most 8 integer digits. A SortID other than 1
-                    // to 4 leaves the row order unspecified.
-                    Sort = " order by cast(SumQty as DECIMAL(10,2)) desc ";
+                    // SumQty and SumTotal are returned as varchar, so each query sorts on the
+                    // numeric expression behind them instead; otherwise "10" would sort before
+                    // "9". A SortID other than 1 to 4 leaves the row order unspecified.
+                    Sort = " order by {0} desc ";
                 }
                 else if (SortID.ToString().Trim() == "2")
                 {
-                    Sort = " order by cast(SumQty as DECIMAL(10,2)) asc  ";
+                    Sort = " order by {0} asc  ";
                 }
                 else if (SortID.ToString().Trim() == "3")
                 {
-                    Sort = " order by cast(SumTotal as DECIMAL(10,2)) desc  ";
+                    Sort = " order by {1} desc  ";
                 }
                 else if (SortID.ToString().Trim() == "4")
                 {
-                    Sort = " order by cast(SumTotal as DECIMAL(10,2)) asc  ";
+                    Sort = " order by {1} asc  ";
                 }
             }
 
@@ -61,6 +60,9 @@ namespace DBUtility.PhoneInterface
             string qtyw = "";
             string qtyw1 = "";
             string qtyw2 = "";
+            // Numeric expressions behind SumQty ({0}) and SumTotal ({1}) for the ORDER BY.
+            string qtyKey = "abs(g.qty)";
+            string totalKey = "abs(a.totalmoney)";
             // The first two tests are separate ifs, but no later branch matches "11" or "6", so
             // SALEBILL and BuyBackBill stand. Any id not listed keeps MoveBill. The table name
             // spliced into FROM below is therefore always one of these literals and never caller
@@ -92,25 +94,26 @@ namespace DBUtility.PhoneInterface
                         swwhere = "";
                         qtyw1 = " '' as FreeTotal,";
                         qtyw2 = " '' as BillTotal,";
+                        qtyKey = "(select null)";
                     }
                     else if (BillTypeID == "160")
                     {
                         qtyw = "  CASE WHEN Cast( g.qty   as int)=  g.qty   THEN Cast(  g.qty     as varchar(40))  ELSE Cast(  g.qty    as varchar(40)) END as SumQty,";
+                        qtyKey = "g.qty";
                         // Exchange quantity is outgoing minus incoming, e.g. 3 returned and 5
                         // issued gives -3 + 5 = 2. It is not wrapped in abs, so it can be
                         // negative. Each side groups by bill, so a bill with no 'I' or no 'O'
-                        // lines makes g empty, and the comma join then drops that bill entirely.
-                        swwhere = " ,(SELECT a.QTY+b.QTY QTY FROM   (SELECT SUM(-QTY) QTY,SUM(-NTaxTotal)  Total,BillNumberID  FROM salegoodsexchangebill  where BillNumberID in(" + BillNumberID + ") AND  InOrOut='I'  GROUP BY BillNumberID) a ,  (SELECT SUM(QTY) QTY,SUM(NTaxTotal) Total,BillNumberID  FROM salegoodsexchangebill  where BillNumberID in(" + BillNumberID + ")  AND InOrOut='O' GROUP BY BillNumberID) b ) g";
+                        // lines has no row in g, and the join then drops that bill entirely.
+                        swwhere = " join (SELECT a.QTY+b.QTY QTY,a.BillNumberID FROM   (SELECT SUM(-QTY) QTY,SUM(-NTaxTotal)  Total,BillNumberID  FROM salegoodsexchangebill  where BillNumberID in(" + BillNumberID + ") AND  InOrOut='I'  GROUP BY BillNumberID) a ,  (SELECT SUM(QTY) QTY,SUM(NTaxTotal) Total,BillNumberID  FROM salegoodsexchangebill  where BillNumberID in(" + BillNumberID + ")  AND InOrOut='O' GROUP BY BillNumberID) b where a.BillNumberID=b.BillNumberID ) g on g.BillNumberID=a.BillNumberId";
                         qtyw1 = " CASE WHEN Cast(  a.preferencemoney  as int)=  a.preferencemoney  THEN Cast(   a.preferencemoney   as varchar(40))  ELSE Cast(  a.preferencemoney    as varchar(40)) END  as FreeTotal ,";
                         qtyw2 = " CASE WHEN Cast( a.totalmoney - a.preferencemoney  as int)= a.totalmoney - a.preferencemoney   THEN Cast(  a.totalmoney - a.preferencemoney    as varchar(40))  ELSE Cast(  a.totalmoney - a.preferencemoney   as varchar(40)) END as BillTotal ,";
                     }
                     else
                     {
                         qtyw = "  CASE WHEN Cast(abs(g.qty)  as int)= abs(g.qty)  THEN Cast( abs(g.qty)   as varchar(40))  ELSE Cast( abs(g.qty)    as varchar(40)) END as SumQty,";
-                        // With no GROUP BY this subquery always yields exactly one row. That row
-                        // is the MQTY total over every listed bill, so the comma join keeps each
-                        // bill row, and each row shows that same combined total.
-                        swwhere = " ,(select SUM(MQTY) AS qty FROM " + billType + "  where BillNumberId in(" + BillNumberID + ")) g";
+                        // This subquery yields one MQTY total per listed bill, and the left join
+                        // keeps each bill row with its own total.
+                        swwhere = " left join (select SUM(MQTY) AS qty,BillNumberId FROM " + billType + "  where BillNumberId in(" + BillNumberID + ") group by BillNumberId) g on g.BillNumberId=a.BillNumberId";
                         qtyw1 = " CASE WHEN Cast( abs(a.preferencemoney) as int)= abs(a.preferencemoney) THEN Cast(  abs(a.preferencemoney)  as varchar(40))  ELSE Cast( abs(a.preferencemoney)  as varchar(40)) END  as FreeTotal ,";
                         // BillTotal is |total| - |discount|, e.g. total -120 with discount 20
                         // gives 100.
@@ -124,7 +127,7 @@ namespace DBUtility.PhoneInterface
                     // such images returns one row per image.
                     sb.Append(" from BillIndex a   left join SType on SType.TypeId=A.Stypeid  left join ac_items on ac_items.nid=a.atypeid    LEFT JOIN  BillAttachFiles ON dbo.BillAttachFiles.BillNumberId=a.BillNumberId  AND ( FileName LIKE '%png' OR FileName LIKE '%jpg')      left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join employee b on a.etypeid=b.typeId left join btype c on a.DealBTypeID=c.typeId left join Stock d on a.ktypeid=d.typeId left join employee f on f.typeid=a.etypeid " + swwhere);
                     // Only rows with redword '0' are listed here and in every branch below.
-                    sb.Append(" where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + billTypeIdSql + "' and draft ='1' and redword='0'  " + Sort);
+                    sb.Append(" where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + billTypeIdSql + "' and draft ='1' and redword='0'  " + string.Format(Sort, qtyKey, totalKey));
                     break;
                 case "Woolprocess":
                     if (BillTypeID == "4" || BillTypeID == "66" || BillTypeID == "158" || BillTypeID == "36")
@@ -145,13 +148,15 @@ namespace DBUtility.PhoneInterface
                         sb.Append("  ,BillIndex a left join ac_items on ac_items.nid=a.atypeid    LEFT JOIN  BillAttachFiles ON dbo.BillAttachFiles.BillNumberId=a.BillNumberId   ");
                         sb.Append("   AND ( FileName LIKE '%png' OR FileName LIKE '%jpg')  left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join btype c on a.DealBTypeID=c.typeId ");
                         sb.Append(" where a.etypeid=b.typeId and f.typeid=a.etypeid   ");
-                        sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + billTypeIdSql + "' and draft ='0' and redword='0'  " + Sort);
+                        qtyKey = "(select null)";
+                        sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + billTypeIdSql + "' and draft ='0' and redword='0'  " + string.Format(Sort, qtyKey, totalKey));
                     }
                     else if (BillTypeID == "17")
                     {
                         // Transfer bills take SumTotal from totalinmoney instead of totalmoney,
                         // and BillTotal subtracts the discount from that figure.
-                        swwhere = " ,(select SUM(MQTY) AS qty FROM " + billType + "  where BillNumberId in(" + BillNumberID + ")) g ";
+                        totalKey = "abs(a.totalinmoney)";
+                        swwhere = " left join (select SUM(MQTY) AS qty,BillNumberId FROM " + billType + "  where BillNumberId in(" + BillNumberID + ") group by BillNumberId) g on g.BillNumberId=a.BillNumberId ";
                         sb.Append(" select  BillAttachFiles.data FileName,a.atypeid PayATypeID, ac_items.fullname PayMoneyAccount,A.Stypeid STypeID,SType.FullName STypeName,a.BillNumberId BillID,a.BillType BillType,A.ktypeid2 kTypeID2_,S2.FullName  KTypeName2,a.checke CheckID,E2.fullname CheckName , isnull(c.fullname,'') AS BTypeName,isnull(f.fullname,'') AS ETypeName,e.FullName AS DTypeName,   ");
                         sb.Append(" isnull(d.fullname,'') AS KTypeName, a.explain AS  Commnet, ISNULL(a.Comment,'') AS Explain, ISNULL(a.BillCode,'') AS BillCode, CONVERT(varchar(10),a.BillDate,121) billdate, ");
                         sb.Append(" CASE WHEN Cast(abs(g.qty)  as int)= abs(g.qty)  THEN Cast( abs(g.qty)    as varchar(40))  ELSE Cast( abs(g.qty)   as varchar(40)) END as SumQty, ");
@@ -159,24 +164,24 @@ namespace DBUtility.PhoneInterface
                         sb.Append(" CASE WHEN Cast( abs(a.preferencemoney) as int)= abs(a.preferencemoney) THEN Cast( abs(a.preferencemoney)   as varchar(40))  ELSE Cast( abs(a.preferencemoney)   as varchar(40)) END  as FreeTotal ,");
                         sb.Append(" CASE WHEN Cast(abs(a.totalinmoney)-abs(a.preferencemoney) as int)=abs(a.totalinmoney)-abs(a.preferencemoney)  THEN Cast(  abs(a.totalinmoney)-abs(a.preferencemoney)    as varchar(40))  ELSE Cast( abs(a.totalinmoney)-abs(a.preferencemoney)   as varchar(40)) END as BillTotal ,");
                         sb.Append(" case WHEN Cast( abs(a.totalinmoney) as int)= abs(a.totalinmoney) THEN Cast(  abs(a.totalinmoney)   as varchar(40))  ELSE Cast( abs(a.totalinmoney)   as varchar(40)) END as ReTotal ");
-                        sb.Append(" from employee b,Stock d, employee f   " + swwhere);
+                        sb.Append(" from employee b,Stock d, employee f   ");
                         // The left joins bind to BillIndex a only. Their ON clauses may use a and
-                        // the joined tables but not b, d, f or g, which are tied in through WHERE
+                        // the joined tables but not b, d or f, which are tied in through WHERE
                         // instead.
                         sb.Append("  ,BillIndex a  left join SType on SType.TypeId=A.Stypeid  left join ac_items on ac_items.nid=a.atypeid  LEFT JOIN  BillAttachFiles ON dbo.BillAttachFiles.BillNumberId=a.BillNumberId   ");
-                        sb.Append("   AND ( FileName LIKE '%png' OR FileName LIKE '%jpg') left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join btype c on a.DealBTypeID=c.typeId ");
+                        sb.Append("   AND ( FileName LIKE '%png' OR FileName LIKE '%jpg') left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join btype c on a.DealBTypeID=c.typeId " + swwhere);
                         sb.Append(" where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid   ");
-                        sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and  a.billtype='" + billTypeIdSql + "' and draft ='0' and redword='0'  " + Sort);
+                        sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and  a.billtype='" + billTypeIdSql + "' and draft ='0' and redword='0'  " + string.Format(Sort, qtyKey, totalKey));
                     }
                     else
                     {
                         if (BillTypeID == "160")
                         {
-                            swwhere = " ,(SELECT a.QTY+b.QTY QTY FROM   (SELECT SUM(-QTY) QTY,SUM(-NTaxTotal)  Total,BillNumberID  FROM salegoodsexchangebill  where BillNumberID in(" + BillNumberID + ") AND InOrOut='I' GROUP BY BillNumberID) a ,  (SELECT SUM(QTY) QTY,SUM(NTaxTotal) Total,BillNumberID  FROM salegoodsexchangebill  where BillNumberID in(" + BillNumberID + ")  AND InOrOut='O' GROUP BY BillNumberID) b ) g";
+                            swwhere = " join (SELECT a.QTY+b.QTY QTY,a.BillNumberID FROM   (SELECT SUM(-QTY) QTY,SUM(-NTaxTotal)  Total,BillNumberID  FROM salegoodsexchangebill  where BillNumberID in(" + BillNumberID + ") AND InOrOut='I' GROUP BY BillNumberID) a ,  (SELECT SUM(QTY) QTY,SUM(NTaxTotal) Total,BillNumberID  FROM salegoodsexchangebill  where BillNumberID in(" + BillNumberID + ")  AND InOrOut='O' GROUP BY BillNumberID) b where a.BillNumberID=b.BillNumberID ) g on g.BillNumberID=a.BillNumberId";
                         }
                         else
                         {
-                            swwhere = " ,(select SUM(MQTY) AS qty FROM " + billType + "  where BillNumberId in(" + BillNumberID + ")) g ";
+                            swwhere = " left join (select SUM(MQTY) AS qty,BillNumberId FROM " + billType + "  where BillNumberId in(" + BillNumberID + ") group by BillNumberId) g on g.BillNumberId=a.BillNumberId ";
                         }
                         sb.Append(" select  BillAttachFiles.data FileName,a.atypeid PayATypeID, ac_items.fullname PayMoneyAccount,A.Stypeid STypeID,SType.FullName STypeName,a.BillNumberId BillID,a.BillType BillType,A.ktypeid2 kTypeID2_,S2.FullName  KTypeName2,a.checke CheckID,E2.fullname CheckName , isnull(c.fullname,'') AS BTypeName,isnull(f.fullname,'') AS ETypeName,e.FullName AS DTypeName,   ");
                         sb.Append(" isnull(d.fullname,'') AS KTypeName, a.explain AS  Commnet, ISNULL(a.Comment,'') AS Explain, ISNULL(a.BillCode,'') AS BillCode, CONVERT(varchar(10),a.BillDate,121) billdate, ");
@@ -185,11 +190,11 @@ namespace DBUtility.PhoneInterface
                         sb.Append(" CASE WHEN Cast( abs(a.preferencemoney) as int)= abs(a.preferencemoney) THEN Cast(  abs(a.preferencemoney)   as varchar(40))  ELSE Cast( abs(a.preferencemoney)   as varchar(40)) END  as FreeTotal ,");
                         sb.Append(" CASE WHEN Cast(abs(a.totalmoney)-abs(a.preferencemoney) as int)=abs(a.totalmoney)-abs(a.preferencemoney)  THEN Cast(  abs(a.totalmoney)-abs(a.preferencemoney)   as varchar(40))  ELSE Cast( abs(a.totalmoney)-abs(a.preferencemoney)    as varchar(40)) END as BillTotal ,");
                         sb.Append(" case WHEN Cast( abs(a.totalinmoney) as int)= abs(a.totalinmoney) THEN Cast(  abs(a.totalinmoney)  as varchar(40))  ELSE Cast( abs(a.totalinmoney)  as varchar(40)) END as ReTotal ");
-                        sb.Append(" from employee b,Stock d, employee f  " + swwhere);
+                        sb.Append(" from employee b,Stock d, employee f  ");
                         sb.Append("  ,BillIndex a  left join SType on SType.TypeId=A.Stypeid  left join ac_items on ac_items.nid=a.atypeid  LEFT JOIN  BillAttachFiles ON dbo.BillAttachFiles.BillNumberId=a.BillNumberId   ");
-                        sb.Append("   AND ( FileName LIKE '%png' OR FileName LIKE '%jpg') left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join btype c on a.DealBTypeID=c.typeId ");
+                        sb.Append("   AND ( FileName LIKE '%png' OR FileName LIKE '%jpg') left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join btype c on a.DealBTypeID=c.typeId " + swwhere);
                         sb.Append(" where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid   ");
-                        sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and  a.billtype='" + billTypeIdSql + "' and draft ='0' and redword='0'  " + Sort);
+                        sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and  a.billtype='" + billTypeIdSql + "' and draft ='0' and redword='0'  " + string.Format(Sort, qtyKey, totalKey));
                     }
                     break;
                 case "Woolorder":
@@ -205,10 +210,11 @@ namespace DBUtility.PhoneInterface
                     sb.Append(" from OrderIndex a    left join SType on SType.TypeId=A.Stypeid    LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join employee b on a.etypeid=b.typeId left join btype c on a.DealBTypeID=c.typeId left join Stock d on a.ktypeid=d.typeId left join employee f on f.typeid=a.etypeid   left  join (SELECT billNumberID,SUM(ReachQty) AS ReachQty FROM OrderBill ");
                     // g groups by Discount as well as bill, so a bill whose non-gift lines carry
                     // different Discount values produces one output row per value.
-                    sb.Append("  GROUP BY billNumberID) Ob on Ob.BillNumberId=a.BillNumberId  left join (select BillNumberId, SUM(QTY/isnull(MUnitRate,'0')) AS qty,(1-Discount) as Discount FROM OrderBill  ");
+                    sb.Append("  GROUP BY billNumberID) Ob on Ob.BillNumberId=a.BillNumberId  left join (select BillNumberId, SUM(QTY/isnull(MUnitRate,1)) AS qty,(1-Discount) as Discount FROM OrderBill  ");
                     // Gift lines are left out of the order quantity and discount.
                     sb.Append(" where BillNumberId in(" + BillNumberID + ") AND IsGift='0' group by Discount,BillNumberId) g on g.BillNumberId=a.BillNumberId ");
-                    sb.Append(" where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + billTypeIdSql + "' and redword='0'  " + Sort);
+                    totalKey = "abs(a.totalmoney)-abs(a.totalmoney*g.Discount)";
+                    sb.Append(" where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + billTypeIdSql + "' and redword='0'  " + string.Format(Sort, qtyKey, totalKey));
                     break;
                 default:
                     sb.Append("  ");
