@@ -276,8 +276,9 @@ namespace DBUtility.PhoneInterface
                         {
                             Directory.CreateDirectory(appDir);
                         }
-                        string imagesurl2 = HttpRuntime.AppDomainAppPath + "UserData//ptype//" + up.FullName + up.UserCode + dt.Rows[i]["NubCount"].ToString() + ".jpg";
-                        string imagesurl3 = "UserData/ptype/" + up.FullName + up.UserCode + dt.Rows[i]["NubCount"].ToString() + ".jpg";
+                        string imagename = Path.GetFileName(up.FullName + up.UserCode + dt.Rows[i]["NubCount"].ToString() + ".jpg");
+                        string imagesurl2 = HttpRuntime.AppDomainAppPath + "UserData//ptype//" + imagename;
+                        string imagesurl3 = "UserData/ptype/" + imagename;
                         bitmap.Save(HttpContext.Current.Server.MapPath(imagesurl3));
                         bitmap.Dispose();
 
@@ -311,7 +312,7 @@ namespace DBUtility.PhoneInterface
                         //C/S端
                         try
                         {
-                            string sqlptypephoto = "  SELECT OrderID FROM   (SELECT ROW_NUMBER() OVER(ORDER BY OrderID ASC) AS rowNum, OrderID   FROM PType_Picture WHERE PTypeID='" + SqlText(up.PtypeID) + "') AS Tb WHERE rowNum=" + dt.Rows[i]["NubCount"].ToString().Trim();
+                            string sqlptypephoto = "  SELECT OrderID FROM   (SELECT ROW_NUMBER() OVER(ORDER BY OrderID ASC) AS rowNum, OrderID   FROM PType_Picture WHERE PTypeID='" + SqlText(up.PtypeID) + "') AS Tb WHERE rowNum=" + int.Parse(dt.Rows[i]["NubCount"].ToString().Trim());
 
                             DataTable dt3 = SQLDBManger.getDbHelper(DbName).Query(sqlptypephoto).Tables[0];
                             if (dt3.Rows.Count > 0)
@@ -336,7 +337,7 @@ namespace DBUtility.PhoneInterface
             }
             catch
             {
-
+                throw;
             }
             return "SUC";
         }
@@ -357,6 +358,10 @@ namespace DBUtility.PhoneInterface
             if (billtypeid == "7" || billtypeid == "8")
             {
                 sb.Append(" SELECT  count(*) count   FROM orderindex where orderstate='1' and  billnumberid='" + SqlText(vchcode) + "'   ");
+            }
+            if (sb.Length == 0)
+            {
+                return false;
             }
 
             bool i = false;
@@ -382,7 +387,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder sb = new StringBuilder();
             if (billtypeid == "7" || billtypeid == "8")
             {
-                sb.Append(" SELECT  CAST(SUM(ReachQty)  AS DECIMAL(10,0)) AS ToQty FROM OrderBill WHERE  billNumberID='" + SqlText(vchcode) + "' ");
+                sb.Append(" SELECT  ISNULL(CAST(SUM(ReachQty)  AS DECIMAL(10,0)),0) AS ToQty FROM OrderBill WHERE  billNumberID='" + SqlText(vchcode) + "' ");
             }
 
             bool i = false;
@@ -485,13 +490,14 @@ namespace DBUtility.PhoneInterface
             }
             if (ptypeDT.Rows.Count > 0)
             {
-                for (int i = 0; i < ptypeDT.Rows.Count; i++)
+                for (int i = ptypeDT.Rows.Count - 1; i > 0; i--)
                 {
                     if (ptypeDT.Rows[i]["Qty"].ToString() != ptypeDT.Rows[0]["Qty"].ToString())
                     {
                         ptypeDT.Rows[i].Delete();
                     }
                 }
+                ptypeDT.AcceptChanges();
             }
 
             //金额 采购量 退货量
