@@ -225,7 +225,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append("  SELECT  b.UnitID_,BtypeID AS BTypeID_,Buy .PtypeID AS PTypeID_,   ");
             strSql.Append("  BUY.PRICE CostPrice,isnull(cast(BUY.DiscountRate as decimal(18,4)),'1.00') buydiscount  ");
             strSql.Append("  FROM PriceTrack_Buy Buy , Belrator_units b, PType_Price c,PType_Units d  ");
-            strSql.Append("  where  1=1 " + wherebuy + "  and buy.PtypeID in(" + SqlInList(PTypeID) + ") AND  ");
+            strSql.Append("  where  1=1 " + wherebuy + (PTypeID.Trim() != "" ? "  and buy.PtypeID in(" + SqlInList(PTypeID) + ")" : "") + " AND  ");
             strSql.Append("  Buy .PtypeID=c.PTypeID  AND d.UnitsId=Buy .uid AND b.FullName=d.FullName ");
             // Sale and purchase rows pair only when unit, product and customer all match.
             strSql.Append("  group by b.UnitID_,BtypeID ,Buy .PtypeID, Buy .PRICE ,Buy .DiscountRate )buy on sale.UnitID_=buy.UnitID_  and sale.PTypeID_=buy.PTypeID_    and sale.BTypeID_=buy.BTypeID_ ");
