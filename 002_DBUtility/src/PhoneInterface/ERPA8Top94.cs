@@ -111,6 +111,7 @@ namespace DBUtility.PhoneInterface
             dt1 = SQLDBManger.getDbHelper(DbName).Query(seletesql).Tables[0];
             if (dt1.Rows.Count > 0)
             {
+                PTypeID = dt1.Rows[0][0].ToString();
                 //保存辅助单位
                 string sqlssss = "";
                 if (list.Unit1 != "")
@@ -203,8 +204,8 @@ namespace DBUtility.PhoneInterface
                         {
                             Directory.CreateDirectory(path);
                         }
-                        string newpath = HttpRuntime.AppDomainAppPath + "UserData//ptype//" + list.FullName + list.UserCode + (i + 1) + ".jpg";
-                        string oldpath = "UserData/ptype/" + list.FullName + list.UserCode + (i + 1) + ".jpg";
+                        string newpath = HttpRuntime.AppDomainAppPath + "UserData//ptype//" + Path.GetFileName(list.FullName + list.UserCode + (i + 1) + ".jpg");
+                        string oldpath = "UserData/ptype/" + Path.GetFileName(list.FullName + list.UserCode + (i + 1) + ".jpg");
                         bitMap.Save(HttpContext.Current.Server.MapPath(oldpath));
                         bitMap.Dispose();
                         FileStream files = new FileStream(newpath, FileMode.Open);
