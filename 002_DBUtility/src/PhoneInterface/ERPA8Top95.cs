@@ -233,8 +233,9 @@ namespace DBUtility.PhoneInterface
                                }
 
 
-                                string currentMapPath = System.Web.HttpRuntime.AppDomainAppPath + "UserData//ptype//" + obj_header.FullName + obj_header.UserCode + (i+1) + ".jpg";
-                                string currentMapPath1 = "UserData/ptype/" + obj_header.FullName + obj_header.UserCode + (i + 1) + ".jpg";
+                                string imgFileName = Path.GetFileName(obj_header.FullName + obj_header.UserCode + (i + 1) + ".jpg");
+                                string currentMapPath = System.Web.HttpRuntime.AppDomainAppPath + "UserData//ptype//" + imgFileName;
+                                string currentMapPath1 = "UserData/ptype/" + imgFileName;
                                
                                 myimg1.Save(System.Web.HttpContext.Current.Server.MapPath(currentMapPath1));
 
@@ -562,7 +563,7 @@ namespace DBUtility.PhoneInterface
             strCmd.Append(" PyCode as NamePy,Price AS PriceType,Comment,isnull(B.ARTotal,'0') as ARTotal,isnull(B.APTotal,'0') as APTotal,ARLimitTime AS ArApDate,'0' as IsClient,TelAndAddress address,CASE WHEN typeid LIKE '00001%' THEN '1' WHEN typeid LIKE '00002%' THEN '2' END AS ZT,BType.IxveRixMaxNumber,BType.etypeid ETypeID " + strrow );
             strCmd.Append("  From BType left join ");
             strCmd.Append(" (Select BTypeID,Sum(ARTotal) as ARTotal,Sum(APTotal) as APTotal From BType_ArApTotal Group by BTypeID) B ");
-            strCmd.Append(" on B.BTypeID=BType.TypeID where TypeID<>'00000' and deleted='0' and btype.xiwamaxnumber>" + SqlNumber(strWhere));
+            strCmd.Append(" on B.BTypeID=BType.TypeID where TypeID<>'00000' and deleted='0' and btype.IxveRixMaxNumber>" + SqlNumber(strWhere));
 
             return SQLDBManger.getDbHelper(DbName).sql_table(strCmd.ToString(), dt);
 
