@@ -285,9 +285,10 @@ namespace DBUtility.PhoneInterface
                                 Directory.CreateDirectory(appBasePath);
                             }
 
-                            string serverpath = HttpRuntime.AppDomainAppPath + "UserData//ptype//" + tablesc.FullName + tablesc.UserCode + (i + 1) + ".jpg";
+                            string imgFileName = Path.GetFileName(tablesc.FullName + tablesc.UserCode + (i + 1) + ".jpg");
+                            string serverpath = HttpRuntime.AppDomainAppPath + "UserData//ptype//" + imgFileName;
 
-                            string filevalpath = "UserData/ptype/" + tablesc.FullName + tablesc.UserCode + (i + 1) + ".jpg";
+                            string filevalpath = "UserData/ptype/" + imgFileName;
                             bitmap.Save(HttpContext.Current.Server.MapPath(filevalpath));
                             bitmap.Dispose();
                             FileStream fileStream = new FileStream(serverpath, FileMode.Open);
@@ -551,7 +552,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(" PyCode as NamePy,Price AS PriceType,Comment,isnull(B.ARTotal,'0') as ARTotal,isnull(B.APTotal,'0') as APTotal,ARLimitTime AS ArApDate,'0' as IsClient,TelAndAddress address,CASE WHEN typeid LIKE '00001%' THEN '1' WHEN typeid LIKE '00002%' THEN '2' END AS ZT,BType.IxveRixMaxNumber,BType.etypeid ETypeID " + back);
             sb.Append("  From BType left join ");
             sb.Append(" (Select BTypeID,Sum(ARTotal) as ARTotal,Sum(APTotal) as APTotal From BType_ArApTotal Group by BTypeID) B ");
-            sb.Append(" on B.BTypeID=BType.TypeID where TypeID<>'00000' and deleted='0' and btype.xiwamaxnumber>" + SqlLiteral(strWhere) + "");
+            sb.Append(" on B.BTypeID=BType.TypeID where TypeID<>'00000' and deleted='0' and BType.IxveRixMaxNumber>" + SqlLiteral(strWhere) + "");
             return SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);
         }
 
@@ -612,19 +613,19 @@ namespace DBUtility.PhoneInterface
             {
                 if (SortID.ToString().Trim() == "1")
                 {
-                    sortsql = " order by cast(SumQty as DECIMAL(10,2)) desc ";
+                    sortsql = " order by {0} desc ";
                 }
                 else if (SortID.ToString().Trim() == "2")
                 {
-                    sortsql = " order by cast(SumQty as DECIMAL(10,2)) asc  ";
+                    sortsql = " order by {0} asc  ";
                 }
                 else if (SortID.ToString().Trim() == "3")
                 {
-                    sortsql = " order by cast(SumTotal as DECIMAL(10,2)) desc  ";
+                    sortsql = " order by {1} desc  ";
                 }
                 else if (SortID.ToString().Trim() == "4")
                 {
-                    sortsql = " order by cast(SumTotal as DECIMAL(10,2)) asc  ";
+                    sortsql = " order by {1} asc  ";
                 }
             }
 
@@ -683,6 +684,9 @@ namespace DBUtility.PhoneInterface
             string updeta3 = "";
             string updeta4 = "";
             string updeta5 = "";
+            // The ORDER BY sorts on the numbers behind SumQty ({0}) and SumTotal ({1}): SQL Server takes a
+            // select-list alias there only on its own, and a money bill's SumQty is ''.
+            string qtyKey = "abs(g.qty)";
             switch (IsBusiness)
             {
                 case "Woolaudit":
@@ -693,10 +697,12 @@ namespace DBUtility.PhoneInterface
                         qtynum = "";
                         updeta4 = " '' as FreeTotal,";
                         updeta5 = " '' as BillTotal,";
+                        qtyKey = "(select null)";
                     }
                     else if (BillTypeID == "160")
                     {
                         updeta3 = "  CASE WHEN Cast( g.qty   as int)=  g.qty   THEN Cast(Cast( g.qty    as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( g.qty   as decimal(22,8)) as varchar(200)) END as SumQty,";
+                        qtyKey = "g.qty";
                         qtynum = " ,(SELECT a.QTY+b.QTY QTY FROM   (SELECT SUM(-QTY) QTY,SUM(-NTaxTotal)  Total,BillNumberID  FROM salegoodsexchangebill  where BillNumberID in(" + BillNumberID + ") AND  InOrOut='I'  GROUP BY BillNumberID) a ,  (SELECT SUM(QTY) QTY,SUM(NTaxTotal) Total,BillNumberID  FROM salegoodsexchangebill  where BillNumberID in(" + BillNumberID + ")  AND InOrOut='O' GROUP BY BillNumberID) b ) g";
                         updeta4 = " CASE WHEN Cast(  a.preferencemoney  as int)=  a.preferencemoney  THEN Cast(Cast(  a.preferencemoney  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( a.preferencemoney  as decimal(22,8)) as varchar(200)) END  as FreeTotal ,";
                         updeta5 = " CASE WHEN Cast( a.totalmoney - a.preferencemoney  as int)= a.totalmoney - a.preferencemoney   THEN Cast(Cast( a.totalmoney - a.preferencemoney  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( a.totalmoney - a.preferencemoney   as decimal(22,8)) as varchar(200)) END as BillTotal ,";
@@ -704,7 +710,7 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         updeta3 = "  CASE WHEN Cast(abs(g.qty)  as int)= abs(g.qty)  THEN Cast(Cast(abs(g.qty)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(g.qty)  as decimal(22,8)) as varchar(200)) END as SumQty,";
-                        qtynum = " ,(select SUM(MQTY) AS qty FROM " + BillB + "  where BillNumberId in(" + BillNumberID + ")) g";
+                        qtynum = " left join (select BillNumberId,SUM(MQTY) AS qty FROM " + BillB + "  where BillNumberId in(" + BillNumberID + ") group by BillNumberId) g on g.BillNumberId=a.BillNumberId";
                         updeta4 = " CASE WHEN Cast( abs(a.preferencemoney) as int)= abs(a.preferencemoney) THEN Cast(Cast( abs(a.preferencemoney) as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(a.preferencemoney) as decimal(22,8)) as varchar(200)) END  as FreeTotal ,";
                         updeta5 = " CASE WHEN Cast(abs(a.totalmoney)-abs(a.preferencemoney) as int)=abs(a.totalmoney)-abs(a.preferencemoney)  THEN Cast(Cast( abs(a.totalmoney)-abs(a.preferencemoney)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(a.totalmoney)-abs(a.preferencemoney)  as decimal(22,8)) as varchar(200)) END as BillTotal ,";
                     }
@@ -713,7 +719,7 @@ namespace DBUtility.PhoneInterface
                     sb.Append(" CASE WHEN Cast( abs(a.totalmoney) as int)= abs(a.totalmoney) THEN Cast(Cast( abs(a.totalmoney) as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(abs(a.totalmoney) as decimal(18,2)) as varchar(20)) END as SumTotal," + updeta4 + updeta5);
                     sb.Append(" case WHEN Cast( abs(a.totalinmoney) as int)= abs(a.totalinmoney) THEN Cast(Cast( abs(a.totalinmoney) as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(abs(a.totalinmoney) as decimal(18,2)) as varchar(20)) END as ReTotal ");
                     sb.Append(" from BillIndex a  left join SType on SType.TypeId=A.Stypeid   left join ac_items on ac_items.nid=a.atypeid     left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join employee b on a.etypeid=b.typeId left join btype c on a.DealBTypeID=c.typeId left join Stock d on a.ktypeid=d.typeId left join employee f on f.typeid=a.etypeid " + qtynum);
-                    sb.Append(" where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + EscapeSql(BillTypeID) + "' and draft ='1' and redword='0'  " + sortsql);
+                    sb.Append(" where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + EscapeSql(BillTypeID) + "' and draft ='1' and redword='0'  " + string.Format(sortsql, qtyKey, "abs(a.totalmoney)"));
                     break;
                 case "Woolprocess":
                     #region
@@ -729,7 +735,7 @@ namespace DBUtility.PhoneInterface
                         sb.Append("  ,BillIndex a  left join SType on SType.TypeId=A.Stypeid  left join ac_items on ac_items.nid=a.atypeid    LEFT JOIN  BillAttachFiles ON dbo.BillAttachFiles.BillNumberId=a.BillNumberId   ");
                         sb.Append("   AND ( FileName LIKE '%png' OR FileName LIKE '%jpg')  left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join btype c on a.DealBTypeID=c.typeId ");
                         sb.Append(" where a.etypeid=b.typeId and f.typeid=a.etypeid   ");
-                        sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + EscapeSql(BillTypeID) + "' and draft ='0' and redword='0'  " + sortsql + "");
+                        sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + EscapeSql(BillTypeID) + "' and draft ='0' and redword='0'  " + string.Format(sortsql, "(select null)", "abs(a.totalmoney)"));
 
                     }
                     else if (BillTypeID == "17")
@@ -740,7 +746,7 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            qtynum = " ,(select SUM(MQTY) AS qty FROM " + BillB + "  where BillNumberId in(" + BillNumberID + ")) g ";
+                            qtynum = " ,(select BillNumberId,SUM(MQTY) AS qty FROM " + BillB + "  where BillNumberId in(" + BillNumberID + ") group by BillNumberId) g ";
                         }
 
                         sb.Append(" select  BillAttachFiles.data FileName,a.atypeid PayATypeID, ac_items.fullname PayMoneyAccount,A.Stypeid STypeID,SType.FullName STypeName,a.BillNumberId BillID,a.BillType BillType,A.ktypeid2 kTypeID2_,S2.FullName  KTypeName2,a.checke CheckID,E2.fullname CheckName , isnull(c.fullname,'') AS BTypeName,isnull(f.fullname,'') AS ETypeName,e.FullName AS DTypeName,   ");
@@ -753,8 +759,8 @@ namespace DBUtility.PhoneInterface
                         sb.Append(" from employee b,Stock d, employee f   " + qtynum + "");
                         sb.Append("  ,BillIndex a   left join SType on SType.TypeId=A.Stypeid  left join ac_items on ac_items.nid=a.atypeid  LEFT JOIN  BillAttachFiles ON dbo.BillAttachFiles.BillNumberId=a.BillNumberId   ");
                         sb.Append("   AND ( FileName LIKE '%png' OR FileName LIKE '%jpg') left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join btype c on a.DealBTypeID=c.typeId ");
-                        sb.Append(" where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid   ");
-                        sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and  a.billtype='" + EscapeSql(BillTypeID) + "' and draft ='0' and redword='0'  " + sortsql + "");
+                        sb.Append(" where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid and g.BillNumberId=a.BillNumberId   ");
+                        sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and  a.billtype='" + EscapeSql(BillTypeID) + "' and draft ='0' and redword='0'  " + string.Format(sortsql, "abs(g.qty)", "abs(a.totalinmoney)"));
 
                     }
                     else
@@ -765,7 +771,7 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            qtynum = " ,(select SUM(MQTY) AS qty FROM " + BillB + "  where BillNumberId in(" + BillNumberID + ")) g ";
+                            qtynum = " ,(select BillNumberId,SUM(MQTY) AS qty FROM " + BillB + "  where BillNumberId in(" + BillNumberID + ") group by BillNumberId) g ";
                         }
 
                         sb.Append(" select  BillAttachFiles.data FileName,a.atypeid PayATypeID, ac_items.fullname PayMoneyAccount,A.Stypeid STypeID,SType.FullName STypeName,a.BillNumberId BillID,a.BillType BillType,A.ktypeid2 kTypeID2_,S2.FullName  KTypeName2,a.checke CheckID,E2.fullname CheckName , isnull(c.fullname,'') AS BTypeName,isnull(f.fullname,'') AS ETypeName,e.FullName AS DTypeName,   ");
@@ -778,8 +784,8 @@ namespace DBUtility.PhoneInterface
                         sb.Append(" from employee b,Stock d, employee f   " + qtynum + "");
                         sb.Append("  ,BillIndex a  left join SType on SType.TypeId=A.Stypeid  left join ac_items on ac_items.nid=a.atypeid  LEFT JOIN  BillAttachFiles ON dbo.BillAttachFiles.BillNumberId=a.BillNumberId   ");
                         sb.Append("   AND ( FileName LIKE '%png' OR FileName LIKE '%jpg') left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join btype c on a.DealBTypeID=c.typeId ");
-                        sb.Append(" where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid   ");
-                        sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and  a.billtype='" + EscapeSql(BillTypeID) + "' and draft ='0' and redword='0'  " + sortsql + "");
+                        sb.Append(" where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid   " + (BillTypeID == "160" ? "" : " and g.BillNumberId=a.BillNumberId "));
+                        sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and  a.billtype='" + EscapeSql(BillTypeID) + "' and draft ='0' and redword='0'  " + string.Format(sortsql, "abs(g.qty)", "abs(a.totalmoney)"));
                     }
                     #endregion
                     break;
@@ -795,9 +801,9 @@ namespace DBUtility.PhoneInterface
                     sb.Append("   case WHEN Cast( abs(a.NCustomerTotal) as int)= abs(a.NCustomerTotal) THEN Cast(Cast( abs(a.NCustomerTotal) as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(a.NCustomerTotal) as decimal(22,8)) as varchar(200)) END   as ReTotal ");
                     sb.Append(" from OrderIndex a   left join SType on SType.TypeId=A.Stypeid    LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join employee b on a.etypeid=b.typeId left join btype c on a.DealBTypeID=c.typeId left join Stock d on a.ktypeid=d.typeId left join employee f on f.typeid=a.etypeid  ");
                     sb.Append(" left  join (SELECT billNumberID,SUM(ReachQty) AS ReachQty FROM OrderBill ");
-                    sb.Append("  GROUP BY billNumberID) Ob on Ob.BillNumberId=a.BillNumberId  left join (select BillNumberId, SUM(QTY/isnull(MUnitRate,'0')) AS qty,(1-Discount) as Discount FROM OrderBill ");
+                    sb.Append("  GROUP BY billNumberID) Ob on Ob.BillNumberId=a.BillNumberId  left join (select BillNumberId, SUM(QTY/isnull(MUnitRate,1)) AS qty,(1-Discount) as Discount FROM OrderBill ");
                     sb.Append(" where BillNumberId in(" + BillNumberID + ") AND IsGift='0' group by Discount,BillNumberId) g on g.BillNumberId=a.BillNumberId ");
-                    sb.Append(" where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + EscapeSql(BillTypeID) + "' and redword='0'  " + sortsql + "");
+                    sb.Append(" where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + EscapeSql(BillTypeID) + "' and redword='0'  " + string.Format(sortsql, "abs(g.qty)", "abs(a.totalmoney)-abs(a.totalmoney*g.Discount)"));
 
                     break;
 
