@@ -25,26 +25,25 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql = new StringBuilder();
             string strOrder = "";
             // SortID "1"/"2" orders by quantity and "3"/"4" by amount. A null or any other value
-            // gives no ORDER BY. SumQty and SumTotal are text, so they are cast back to a number
-            // to sort; otherwise "10" would sort before "9". DECIMAL(10,2) holds at most eight
-            // integer digits.
+            // gives no ORDER BY. SumQty and SumTotal are text, so each query sorts on the numeric
+            // expression behind them instead; otherwise "10" would sort before "9".
             if (SortID != null)
             {
                 if (SortID.ToString().Trim() == "1")
                 {
-                    strOrder = " order by cast(SumQty as DECIMAL(10,2)) desc ";
+                    strOrder = " order by {0} desc ";
                 }
                 else if (SortID.ToString().Trim() == "2")
                 {
-                    strOrder = " order by cast(SumQty as DECIMAL(10,2)) asc  ";
+                    strOrder = " order by {0} asc  ";
                 }
                 else if (SortID.ToString().Trim() == "3")
                 {
-                    strOrder = " order by cast(SumTotal as DECIMAL(10,2)) desc  ";
+                    strOrder = " order by {1} desc  ";
                 }
                 else if (SortID.ToString().Trim() == "4")
                 {
-                    strOrder = " order by cast(SumTotal as DECIMAL(10,2)) asc  ";
+                    strOrder = " order by {1} asc  ";
                 }
             }
 
@@ -52,6 +51,9 @@ namespace DBUtility.PhoneInterface
             // fixed names, never taken from input, so it can be put directly into the SQL. Types
             // not listed fall back to MoveBill.
             string qtyBillName = "MoveBill";
+            // Numeric expressions behind SumQty ({0}) and SumTotal ({1}) for the ORDER BY.
+            string qtyKey = "abs(g.qty)";
+            string totalKey = "abs(a.totalmoney)";
             string qty = "";
             string qty1 = "";
             string qty2 = "";
@@ -124,10 +126,12 @@ namespace DBUtility.PhoneInterface
                         qty1 = "";
                         qty2 = " '' as FreeTotal,";
                         qty3 = " '' as BillTotal,";
+                        qtyKey = "(select null)";
                     }
                     else if (BillTypeID == "160")
                     {
                         // No abs() here, so the exchange quantity keeps its sign.
+                        qtyKey = "g.qty";
                         qty = "  CASE WHEN Cast( g.qty   as int)=  g.qty   THEN Cast(Cast( g.qty    as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( g.qty   as decimal(22,8)) as varchar(200)) END as SumQty,";
                         // Net exchange quantity is the 'O' rows minus the 'l' rows, for example 5
                         // out and 3 in gives 2. a and b are cross-joined. If either side has no
@@ -142,10 +146,9 @@ namespace DBUtility.PhoneInterface
                         // positive. Values are returned as text with eight decimals, for example
                         // 12.5 becomes "12.50000000".
                         qty = "  CASE WHEN Cast(abs(g.qty)  as int)= abs(g.qty)  THEN Cast(Cast(abs(g.qty)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(g.qty)  as decimal(22,8)) as varchar(200)) END as SumQty,";
-                        // g is a single row summed over every listed bill. Each output row
-                        // therefore shows the same combined quantity. With no detail rows the SUM
-                        // is NULL.
-                        qty1 = " ,(select SUM(MQTY) AS qty FROM " + qtyBillName + "  where BillNumberId in(" + BillNumberID + ")) g";
+                        // g holds one row per bill, so each output row shows its own bill's
+                        // quantity. A bill with no detail rows gets a NULL quantity.
+                        qty1 = " left join (select BillNumberId,SUM(MQTY) AS qty FROM " + qtyBillName + "  where BillNumberId in(" + BillNumberID + ") group by BillNumberId) g on g.BillNumberId=a.BillNumberId";
                         qty2 = " CASE WHEN Cast( abs(a.preferencemoney) as int)= abs(a.preferencemoney) THEN Cast(Cast( abs(a.preferencemoney) as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(a.preferencemoney) as decimal(22,8)) as varchar(200)) END  as FreeTotal ,";
                         // Net total is the amount minus the discount, both taken unsigned, for
                         // example 150 - 20 = 130.
@@ -161,7 +164,7 @@ namespace DBUtility.PhoneInterface
                     strSql.Append(" from BillIndex a left join SType on SType.TypeId=A.Stypeid  left join ac_items on ac_items.nid=a.atypeid     left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join employee b on a.etypeid=b.typeId left join btype c on a.DealBTypeID=c.typeId left join Stock d on a.ktypeid=d.typeId left join employee f on f.typeid=a.etypeid " + qty1);
                     // Drafts only (draft = '1'), and rows with redword other than '0' are
                     // excluded. Both draft labels share this query.
-                    strSql.Append(" where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + billTypeSql + "' and draft ='1' and redword='0'  " + strOrder);
+                    strSql.Append(" where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + billTypeSql + "' and draft ='1' and redword='0'  " + string.Format(strOrder, qtyKey, totalKey));
                     break;
                 case "Woolprocess":
                     BillNumberID = ToBillNumberList(BillNumberID);
@@ -182,8 +185,9 @@ namespace DBUtility.PhoneInterface
                         strSql.Append("  ,BillIndex a left join SType on SType.TypeId=A.Stypeid left join ac_items on ac_items.nid=a.atypeid    LEFT JOIN  BillAttachFiles ON dbo.BillAttachFiles.BillNumberId=a.BillNumberId   ");
                         strSql.Append("   AND ( FileName LIKE '%png' OR FileName LIKE '%jpg')  left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join btype c on a.DealBTypeID=c.typeId ");
                         strSql.Append(" where a.etypeid=b.typeId and f.typeid=a.etypeid   ");
+                        qtyKey = "(select null)";
                         // Processed bills only (draft = '0').
-                        strSql.Append(" and a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + billTypeSql + "' and draft ='0' and redword='0'  " + strOrder);
+                        strSql.Append(" and a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + billTypeSql + "' and draft ='0' and redword='0'  " + string.Format(strOrder, qtyKey, totalKey));
                     }
                     else
                     {
@@ -193,10 +197,11 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            qty1 = " ,(select SUM(MQTY) AS qty FROM " + qtyBillName + "  where BillNumberId in(" + BillNumberID + ")) g ";
+                            qty1 = " ,(select BillNumberId,SUM(MQTY) AS qty FROM " + qtyBillName + "  where BillNumberId in(" + BillNumberID + ") group by BillNumberId) g ";
                         }
                         // Transfer bills report their amount from the incoming total
                         string moneyField = BillTypeID == "17" ? "totalinmoney" : "totalmoney";
+                        totalKey = "abs(a." + moneyField + ")";
 
                         strSql.Append(" select  BillAttachFiles.data FileName,a.atypeid PayATypeID, ac_items.fullname PayMoneyAccount,A.Stypeid STypeID,SType.FullName STypeName,a.BillNumberId BillID,a.BillType BillType,A.ktypeid2 kTypeID2_,S2.FullName  KTypeName2,a.checke CheckID,E2.fullname CheckName , isnull(c.fullname,'') AS BTypeName,isnull(f.fullname,'') AS ETypeName,e.FullName AS DTypeName,   ");
                         strSql.Append(" isnull(d.fullname,'') AS KTypeName, a.explain AS  Commnet, ISNULL(a.Comment,'') AS Explain, ISNULL(a.BillCode,'') AS BillCode, CONVERT(varchar(10),a.BillDate,121) billdate, ");
@@ -212,8 +217,8 @@ namespace DBUtility.PhoneInterface
                         strSql.Append(" from employee b,Stock d, employee f  " + qty1);
                         strSql.Append("  ,BillIndex a left join SType on SType.TypeId=A.Stypeid left join ac_items on ac_items.nid=a.atypeid  LEFT JOIN  BillAttachFiles ON dbo.BillAttachFiles.BillNumberId=a.BillNumberId   ");
                         strSql.Append("   AND ( FileName LIKE '%png' OR FileName LIKE '%jpg') left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join btype c on a.DealBTypeID=c.typeId ");
-                        strSql.Append(" where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid   ");
-                        strSql.Append(" and a.BillNumberId in(" + BillNumberID + ")  and  a.billtype='" + billTypeSql + "' and draft ='0' and redword='0'  " + strOrder);
+                        strSql.Append(" where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid   " + (BillTypeID == "160" ? "" : " and g.BillNumberId=a.BillNumberId "));
+                        strSql.Append(" and a.BillNumberId in(" + BillNumberID + ")  and  a.billtype='" + billTypeSql + "' and draft ='0' and redword='0'  " + string.Format(strOrder, qtyKey, totalKey));
                     }
                     break;
                 case "Woolorder":
@@ -232,12 +237,13 @@ namespace DBUtility.PhoneInterface
                     // g is grouped by Discount as well as bill, so an order with lines at
                     // different discounts yields one row per discount. QTY is divided by
                     // MUnitRate, for example 24 at rate 12 counts as 2.
-                    strSql.Append("  GROUP BY billNumberID) Ob on Ob.BillNumberId=a.BillNumberId  left join (select BillNumberId, SUM(QTY/isnull(MUnitRate,'0')) AS qty,(1-Discount) as Discount FROM OrderBill ");
+                    strSql.Append("  GROUP BY billNumberID) Ob on Ob.BillNumberId=a.BillNumberId  left join (select BillNumberId, SUM(QTY/isnull(MUnitRate,1)) AS qty,(1-Discount) as Discount FROM OrderBill ");
                     // Only lines with IsGift = '0' count. An order made only of other lines gets
                     // NULL quantity and totals.
                     strSql.Append(" where BillNumberId in(" + BillNumberID + ") AND IsGift='0' group by Discount,BillNumberId) g on g.BillNumberId=a.BillNumberId ");
+                    totalKey = "abs(a.totalmoney)-abs(a.totalmoney*g.Discount)";
                     // Orders are not filtered on draft.
-                    strSql.Append(" where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + billTypeSql + "' and redword='0'  " + strOrder);
+                    strSql.Append(" where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + billTypeSql + "' and redword='0'  " + string.Format(strOrder, qtyKey, totalKey));
                     break;
                 default:
                     // An unrecognised IsBusiness value sends a blank command text.
