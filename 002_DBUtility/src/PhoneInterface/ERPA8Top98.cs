@@ -20,6 +20,15 @@ namespace DBUtility.PhoneInterface
             return value == null ? null : value.Replace("'", "''");
         }
 
+        private static string SafeFileName(string value)
+        {
+            foreach (char c in Path.GetInvalidFileNameChars())
+            {
+                value = value.Replace(c, '_');
+            }
+            return value;
+        }
+
         public override string InsertPtype(string DbName, string BelratorValue)
         {
             Dictionary<string, object> XmlValue = new Dictionary<string, object>();
@@ -222,8 +231,9 @@ namespace DBUtility.PhoneInterface
                             {
                                 Directory.CreateDirectory(DirPath);
                             }
-                            string ImagePath = HttpRuntime.AppDomainAppPath + "UserData//ptype//" + pag.FullName + pag.UserCode + (i + 1) + ".jpg";
-                            string Image1 = "UserData/ptype/" + pag.FullName + pag.UserCode + (i + 1) + ".jpg";
+                            string FileName = SafeFileName(pag.FullName + pag.UserCode + (i + 1) + ".jpg");
+                            string ImagePath = HttpRuntime.AppDomainAppPath + "UserData//ptype//" + FileName;
+                            string Image1 = "UserData/ptype/" + FileName;
                             newPic.Save(HttpContext.Current.Server.MapPath(Image1));
                             newPic.Dispose();
                             FileStream fs = new FileStream(ImagePath,
