@@ -25,16 +25,19 @@ namespace DBUtility.PhoneInterface
             string order = "";
             switch (SortID == null ? null : SortID.Trim())
             {
-                case "1": order = " order by cast(SumQty as DECIMAL(10,2)) desc "; break;
-                case "2": order = " order by cast(SumQty as DECIMAL(10,2)) asc  "; break;
-                case "3": order = " order by cast(SumTotal as DECIMAL(10,2)) desc  "; break;
-                case "4": order = " order by cast(SumTotal as DECIMAL(10,2)) asc  "; break;
+                case "1": order = " order by {0} desc "; break;
+                case "2": order = " order by {0} asc  "; break;
+                case "3": order = " order by {1} desc  "; break;
+                case "4": order = " order by {1} asc  "; break;
             }
             string Tablename = "MoveBill";
             string strSumQty = "";
             string strqty = "";
             string strFreeTotal = "";
             string strSumTotal = "";
+            // The ORDER BY sorts on the numbers behind SumQty ({0}) and SumTotal ({1}): SQL Server takes a
+            // select-list alias there only on its own, and a money bill's SumQty is ''.
+            string qtyKey = "abs(g.qty)";
 
             if (BillTypeID == "11")//销售单
             {
@@ -97,10 +100,12 @@ namespace DBUtility.PhoneInterface
                             strqty = "";
                             strFreeTotal = " '' as FreeTotal,";
                             strSumTotal = " '' as BillTotal,";
+                            qtyKey = "(select null)";
                         }
                         else if (BillTypeID == "160")
                         {
                             strSumQty = "  CASE WHEN Cast( g.qty   as int)=  g.qty   THEN Cast(Cast( g.qty    as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( g.qty   as decimal(22,8)) as varchar(200)) END as SumQty,";
+                            qtyKey = "g.qty";
                             strqty = " ,(SELECT a.QTY+b.QTY QTY FROM   " +
                                        " (SELECT SUM(-QTY) QTY,SUM(-NTaxTotal)  Total,BillNumberID  FROM salegoodsexchangebill  where BillNumberID in(" + BillNumberID + ") AND  InOrOut='I' GROUP BY BillNumberID) a ,  " +
                                        " (SELECT SUM(QTY) QTY,SUM(NTaxTotal) Total,BillNumberID  FROM salegoodsexchangebill  where BillNumberID in(" + BillNumberID + ")  AND InOrOut='O' GROUP BY BillNumberID) b" +
@@ -112,7 +117,7 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             strSumQty = "  CASE WHEN Cast(abs(g.qty)  as int)= abs(g.qty)  THEN Cast(Cast(abs(g.qty)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(g.qty)  as decimal(22,8)) as varchar(200)) END as SumQty,";
-                            strqty = " ,(select SUM(MQTY) AS qty FROM " + Tablename + "  where BillNumberId in(" + BillNumberID + ")) g";
+                            strqty = " left join (select BillNumberId,SUM(MQTY) AS qty FROM " + Tablename + "  where BillNumberId in(" + BillNumberID + ") group by BillNumberId) g on g.BillNumberId=a.BillNumberId";
                             strFreeTotal = " CASE WHEN Cast( abs(a.preferencemoney) as int)= abs(a.preferencemoney) THEN Cast(Cast( abs(a.preferencemoney) as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(a.preferencemoney) as decimal(22,8)) as varchar(200)) END  as FreeTotal ,";
                             strSumTotal = " CASE WHEN Cast(abs(a.totalmoney)-abs(a.preferencemoney) as int)=abs(a.totalmoney)-abs(a.preferencemoney)  THEN Cast(Cast( abs(a.totalmoney)-abs(a.preferencemoney)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(a.totalmoney)-abs(a.preferencemoney)  as decimal(22,8)) as varchar(200)) END as BillTotal ,";
                         }
@@ -134,7 +139,7 @@ namespace DBUtility.PhoneInterface
                             "  left join Department e on a.DTypeId=e.typeid left join employee b on a.etypeid=b.typeId left join btype c on a.DealBTypeID=c.typeId " +
                             "left join Stock d on a.ktypeid=d.typeId left join employee f on f.typeid=a.etypeid " + strqty +
                             " where a.BillNumberId in(" + BillNumberID + ")" +
-                            "  and a.billtype='" + BillTypeID + "' and draft ='1' and redword='0'  " + order);
+                            "  and a.billtype='" + BillTypeID + "' and draft ='1' and redword='0'  " + string.Format(order, qtyKey, "abs(a.totalmoney)"));
 
                         break;
                     case "Woolprocess":
@@ -156,14 +161,14 @@ namespace DBUtility.PhoneInterface
                                                 "  left join Department e on a.DTypeId=e.typeid left join btype c on a.DealBTypeID=c.typeId " +
                                                 " where a.etypeid=b.typeId and f.typeid=a.etypeid   " +
                                                 " and a.BillNumberId in(" + BillNumberID + ")" +
-                                                "  and a.billtype='" + BillTypeID + "' and draft ='0' and redword='0'  " + order);
+                                                "  and a.billtype='" + BillTypeID + "' and draft ='0' and redword='0'  " + string.Format(order, "(select null)", "abs(a.totalmoney)"));
                             }
                         else
                             {
                                 if (BillTypeID == "17")
                                 {
 
-                                    strqty = " ,(select SUM(MQTY) AS qty FROM " + Tablename + "  where BillNumberId in(" + BillNumberID + ")) g ";
+                                    strqty = " ,(select BillNumberId,SUM(MQTY) AS qty FROM " + Tablename + "  where BillNumberId in(" + BillNumberID + ") group by BillNumberId) g ";
                                     SqlStr.Append(" select  BillAttachFiles.data FileName,'' STypeID,a.atypeid PayATypeID, ac_items.fullname PayMoneyAccount,a.BillNumberId BillID,a.BillType BillType," +
                                                             " A.ktypeid2 kTypeID2_,S2.FullName  KTypeName2,a.checke CheckID,E2.fullname CheckName , " +
                                                             "isnull(c.fullname,'') AS BTypeName,isnull(f.fullname,'') AS ETypeName,e.FullName AS DTypeName,   " +
@@ -178,9 +183,9 @@ namespace DBUtility.PhoneInterface
                                                             "  ,BillIndex a left join ac_items on ac_items.nid=a.atypeid    LEFT JOIN  BillAttachFiles ON dbo.BillAttachFiles.BillNumberId=a.BillNumberId   " +
                                                             "   AND ( FileName LIKE '%png' OR FileName LIKE '%jpg') left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke" +
                                                             "  left join Department e on a.DTypeId=e.typeid left join btype c on a.DealBTypeID=c.typeId " +
-                                                            " where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid   " +
+                                                            " where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid and g.BillNumberId=a.BillNumberId   " +
                                                             " and a.BillNumberId in(" + BillNumberID + ")" +
-                                                            "  and a.billtype='" + BillTypeID + "' and draft ='0' and redword='0'  " + order);
+                                                            "  and a.billtype='" + BillTypeID + "' and draft ='0' and redword='0'  " + string.Format(order, "abs(g.qty)", "abs(a.totalinmoney)"));
                                 }
                                 else
                                 {
@@ -193,7 +198,7 @@ namespace DBUtility.PhoneInterface
                                     }
                                     else
                                     {
-                                        strqty = " ,(select SUM(MQTY) AS qty FROM " + Tablename + "  where BillNumberId in(" + BillNumberID + ")) g ";
+                                        strqty = " ,(select BillNumberId,SUM(MQTY) AS qty FROM " + Tablename + "  where BillNumberId in(" + BillNumberID + ") group by BillNumberId) g ";
                                     }
                                     SqlStr.Append(" select  BillAttachFiles.data FileName,'' STypeID,a.atypeid PayATypeID, ac_items.fullname PayMoneyAccount,a.BillNumberId BillID,a.BillType BillType," +
                                                             " A.ktypeid2 kTypeID2_,S2.FullName  KTypeName2,a.checke CheckID,E2.fullname CheckName , " +
@@ -209,9 +214,9 @@ namespace DBUtility.PhoneInterface
                                                             "  ,BillIndex a left join ac_items on ac_items.nid=a.atypeid    LEFT JOIN  BillAttachFiles ON dbo.BillAttachFiles.BillNumberId=a.BillNumberId   " +
                                                             "   AND ( FileName LIKE '%png' OR FileName LIKE '%jpg') left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke" +
                                                             "  left join Department e on a.DTypeId=e.typeid left join btype c on a.DealBTypeID=c.typeId " +
-                                                            " where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid   " +
+                                                            " where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid   " + (BillTypeID == "160" ? "" : " and g.BillNumberId=a.BillNumberId ") +
                                                             " and a.BillNumberId in(" + BillNumberID + ")" +
-                                                            "  and a.billtype='" + BillTypeID + "' and draft ='0' and redword='0'  " + order);
+                                                            "  and a.billtype='" + BillTypeID + "' and draft ='0' and redword='0'  " + string.Format(order, "abs(g.qty)", "abs(a.totalmoney)"));
                                 }
                             }
 
@@ -241,10 +246,10 @@ namespace DBUtility.PhoneInterface
                             " left join employee f on f.typeid=a.etypeid "+
                             "  left  join (SELECT billNumberID,SUM(ReachQty) AS ReachQty FROM OrderBill "+
                             "GROUP BY billNumberID) Ob on Ob.BillNumberId=a.BillNumberId  " +
-                            "left join (select BillNumberId,SUM(QTY/isnull(MUnitRate,'0')) AS qty,"+
+                            "left join (select BillNumberId,SUM(QTY/isnull(MUnitRate,1)) AS qty,"+
                             "sum((1-Discount)) as Discount FROM OrderBill"+
                             " where BillNumberId in(" + BillNumberID + ") AND IsGift='0'  group by  BillNumberId) g on g.BillNumberId=a.BillNumberId " +
-                            "where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + BillTypeID + "' and redword='0'  " + order);
+                            "where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + BillTypeID + "' and redword='0'  " + string.Format(order, "abs(g.qty)", "abs(a.totalmoney)-abs(a.totalmoney*g.Discount)"));
 
 
                         break;
@@ -449,9 +454,9 @@ namespace DBUtility.PhoneInterface
                             {
                                 Directory.CreateDirectory(path1);
                             }
-                            string path = System.Web.HttpRuntime.AppDomainAppPath + "UserData//ptype//" +de.FullName+ de.UserCode+(a+1) + ".jpg";
+                            string path = System.Web.HttpRuntime.AppDomainAppPath + "UserData//ptype//" +SafeFileName(de.FullName+ de.UserCode)+(a+1) + ".jpg";
 
-                            string ptycode = "UserData/ptype/"+de.FullName+ de.UserCode + (a + 1) + ".jpg";
+                            string ptycode = "UserData/ptype/"+SafeFileName(de.FullName+ de.UserCode) + (a + 1) + ".jpg";
 
                             ma.Save(HttpContext.Current.Server.MapPath(ptycode));
 
@@ -800,6 +805,19 @@ namespace DBUtility.PhoneInterface
                 items[i] = "'" + items[i].Replace("'", "''") + "'";
             }
             return string.Join(",", items);
+        }
+
+        private static string SafeFileName(string value)
+        {
+            if (value == null)
+            {
+                return "";
+            }
+            foreach (char c in Path.GetInvalidFileNameChars())
+            {
+                value = value.Replace(c, '_');
+            }
+            return value;
         }
     }
 }
