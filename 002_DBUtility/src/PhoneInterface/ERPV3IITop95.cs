@@ -205,8 +205,8 @@ namespace DBUtility.PhoneInterface
                                 {
                                     Directory.CreateDirectory(savefilePath);
                                 }
-                                string path = HttpRuntime.AppDomainAppPath + @"UserData//ptype//" + aa.FullName + aa.UserCode + (i + 1).ToString() + ".jpg";
-                                string dd = @"UserData/ptype/" + aa.FullName + aa.UserCode + (i + 1).ToString() + ".jpg";
+                                string path = HttpRuntime.AppDomainAppPath + @"UserData//ptype//" + SafeFileName(aa.FullName + aa.UserCode) + (i + 1).ToString() + ".jpg";
+                                string dd = @"UserData/ptype/" + SafeFileName(aa.FullName + aa.UserCode) + (i + 1).ToString() + ".jpg";
                                 bt.Save(HttpContext.Current.Server.MapPath(dd));//先将图片保存到文件夹下 与图片同步到数据库没有关系
                                 bt.Dispose();
                                 FileStream fs = new FileStream(path, FileMode.Open);
@@ -444,7 +444,7 @@ namespace DBUtility.PhoneInterface
 
             sbSql.Append("  From BType left join ");
             sbSql.Append(" (Select BTypeID,Sum(ARTotal) as ARTotal,Sum(APTotal) as APTotal From BType_ArApTotal Group by BTypeID) B ");
-            sbSql.Append(" on B.BTypeID=BType.TypeID where TypeID<>'00000' and deleted='0' and btype.xiwamaxnumber>" + SqlNumber(strWhere));
+            sbSql.Append(" on B.BTypeID=BType.TypeID where TypeID<>'00000' and deleted='0' and btype.IxveRixMaxNumber>" + SqlNumber(strWhere));
 
             return SQLDBManger.getDbHelper(DbName).sql_table(sbSql.ToString(), dtResult);
         }
@@ -595,6 +595,15 @@ namespace DBUtility.PhoneInterface
         private static string SqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
+        }
+
+        private static string SafeFileName(string value)
+        {
+            foreach (char c in Path.GetInvalidFileNameChars())
+            {
+                value = value.Replace(c, '_');
+            }
+            return value;
         }
 
         private static string SqlNumber(string value)
