@@ -277,14 +277,18 @@ namespace DBUtility.PhoneInterface
                             {
                                 System.IO.Directory.CreateDirectory(point);
                             }
-                            string filename = System.Web.HttpRuntime.AppDomainAppPath + "UserData//ptype//" + d.FullName + d.UserCode + (i +
-                                1) + ".jpg";
-                            string filename1 = "UserData/ptype/" + d.FullName + d.UserCode + (i + 1) + ".jpg";
+                            string safeName = System.IO.Path.GetFileName(d.FullName + d.UserCode + (i +
+                                1) + ".jpg");
+                            string filename = System.Web.HttpRuntime.AppDomainAppPath + "UserData//ptype//" + safeName;
+                            string filename1 = "UserData/ptype/" + safeName;
                             sImg.Save(HttpContext.Current.Server.MapPath(filename1));
                             sImg.Dispose();
-                            var fs = new System.IO.FileStream(filename, System.IO.FileMode.Open);
-                            var r = new System.IO.BinaryReader(fs);
-                            byte[] btImg = r.ReadBytes(Convert.ToInt32(fs.Length));
+                            byte[] btImg;
+                            using (var fs = new System.IO.FileStream(filename, System.IO.FileMode.Open))
+                            using (var r = new System.IO.BinaryReader(fs))
+                            {
+                                btImg = r.ReadBytes(Convert.ToInt32(fs.Length));
+                            }
                             try
                             {
                                 string insertimage2 = "select * from Belrator_PtypeImage where ptypeid_='" + ptypeID + "'  and NubCount='" + SqlText(imagetate.Rows[i]["NubCount"].ToString()) + "'  ";
@@ -338,19 +342,19 @@ namespace DBUtility.PhoneInterface
             {
                 if (SortID.ToString().Trim() == "1")
                 {
-                    sortsql = " order by cast(SumQty as DECIMAL(10,2)) desc ";
+                    sortsql = " order by {0} desc ";
                 }
                 else if (SortID.ToString().Trim() == "2")
                 {
-                    sortsql = " order by cast(SumQty as DECIMAL(10,2)) asc  ";
+                    sortsql = " order by {0} asc  ";
                 }
                 else if (SortID.ToString().Trim() == "3")
                 {
-                    sortsql = " order by cast(SumTotal as DECIMAL(10,2)) desc  ";
+                    sortsql = " order by {1} desc  ";
                 }
                 else if (SortID.ToString().Trim() == "4")
                 {
-                    sortsql = " order by cast(SumTotal as DECIMAL(10,2)) asc  ";
+                    sortsql = " order by {1} asc  ";
                 }
             }
             string tablename = "MoveBill";
@@ -358,6 +362,9 @@ namespace DBUtility.PhoneInterface
             string second = "";
             string three = "";
             string four = "";
+            // The ORDER BY sorts on the numbers behind SumQty ({0}) and SumTotal ({1}): SQL Server takes a
+            // select-list alias there only on its own, and a money bill's SumQty is ''.
+            string qtyKey = "abs(g.qty)";
             if (BillTypeID == "11")
             {
                 tablename = "SALEBILL";
@@ -441,10 +448,10 @@ namespace DBUtility.PhoneInterface
                           + "on a.DealBTypeID=c.typeId left join Stock d on a.ktypeid=d.typeId left join employee f on f.typeid=a.etypeid  " //工作单位，部门和销售部的外键
                           + "left  join (SELECT billNumberID,SUM(ReachQty) AS ReachQty FROM OrderBill "
                           + " GROUP BY billNumberID) Ob on Ob.BillNumberId=a.BillNumberId");
-                sb.Append("  left join (select BillNumberId,SUM(QTY/isnull(MUnitRate,'0')) AS qty,sum((1-Discount)) as Discount FROM OrderBill ");
+                sb.Append("  left join (select BillNumberId,SUM(QTY/isnull(MUnitRate,1)) AS qty,sum((1-Discount)) as Discount FROM OrderBill ");
                 sb.Append(" where BillNumberId in(" + BillNumberID + ") AND IsGift='0' group by  BillNumberId) g on g.BillNumberId=a.BillNumberId ");
 
-                sb.Append(" where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + SqlText(BillTypeID) + "' and redword='0'  " + sortsql);
+                sb.Append(" where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + SqlText(BillTypeID) + "' and redword='0'  " + string.Format(sortsql, "abs(g.qty)", "abs(a.totalmoney)-abs(a.totalmoney*g.Discount)"));
 
                 break;
                 //draft==0是已过账  draft==1未过账
@@ -459,11 +466,13 @@ namespace DBUtility.PhoneInterface
                     second = "";
                     three = " '' as FreeTotal,";
                     four = " '' as BillTotal,";
+                    qtyKey = "(select null)";
                 }
                 else if (BillTypeID == "160")
                 {
                     first = "  CASE WHEN Cast( g.qty   as int)=  g.qty   THEN Cast(Cast( g.qty    as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( g.qty"
                         +"   as decimal(22,8)) as varchar(020)) END as SumQty,";
+                    qtyKey = "g.qty";
 
                     second = " ,(SELECT a.QTY+b.QTY QTY FROM  "
                       + " (SELECT SUM(-QTY) QTY,SUM(-NTaxTotal)  Total,BillNumberID  FROM salegoodsexchangebill "
@@ -483,8 +492,8 @@ namespace DBUtility.PhoneInterface
                     first = "  CASE WHEN Cast(abs(g.qty)  as int)= abs(g.qty)  THEN Cast(Cast(abs(g.qty)  as decimal(22,8)) as varchar(200))  "
                         + "ELSE Cast(Cast(abs(g.qty)  as decimal(22,8)) as varchar(200)) END as SumQty,";
 
-                    second = " ,(select SUM(MQTY) AS qty FROM " + tablename + "  "
-                        + " where BillNumberId in(" + BillNumberID + ")) g";
+                    second = " left join (select BillNumberId,SUM(MQTY) AS qty FROM " + tablename + "  "
+                        + " where BillNumberId in(" + BillNumberID + ") group by BillNumberId) g on g.BillNumberId=a.BillNumberId";
 
                     three = " CASE WHEN Cast( abs(a.preferencemoney) as int)= abs(a.preferencemoney) "
                         +"THEN Cast(Cast( abs(a.preferencemoney) as decimal(22,8)) as varchar(200))  "
@@ -517,7 +526,7 @@ namespace DBUtility.PhoneInterface
                           + "left join employee b on a.etypeid=b.typeId left join btype c on a.DealBTypeID=c.typeId left join Stock d "
                           + "on a.ktypeid=d.typeId left join employee f on f.typeid=a.etypeid " + second);
 
-                sb.Append(" where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + SqlText(BillTypeID) + "' and draft ='1' and redword='0'  " + sortsql);
+                sb.Append(" where a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + SqlText(BillTypeID) + "' and draft ='1' and redword='0'  " + string.Format(sortsql, qtyKey, "abs(a.totalmoney)"));
                 break;
                 #endregion
             //已过账
@@ -543,13 +552,13 @@ namespace DBUtility.PhoneInterface
                           + "LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid "
                           + "left join btype c on a.DealBTypeID=c.typeId ");
                     sb.Append(" where a.etypeid=b.typeId and f.typeid=a.etypeid   ");
-                    sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + SqlText(BillTypeID) + "' and draft ='0' and redword='0'  " + sortsql);
+                    sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + SqlText(BillTypeID) + "' and draft ='0' and redword='0'  " + string.Format(sortsql, "(select null)", "abs(a.totalmoney)"));
                 }
                 
                 else if (BillTypeID == "17")
                 {
-                    second = " ,(select SUM(MQTY) AS qty FROM " + tablename + "  "
-                     + " where BillNumberId in(" + BillNumberID + ")) g ";
+                    second = " ,(select BillNumberId,SUM(MQTY) AS qty FROM " + tablename + "  "
+                     + " where BillNumberId in(" + BillNumberID + ") group by BillNumberId) g ";
                     sb.Append(" select  BillAttachFiles.data FileName,'' STypeID,a.atypeid PayATypeID, "
                      + "ac_items.fullname PayMoneyAccount,a.BillNumberId BillID,a.BillType BillType,"
                      + "A.ktypeid2 kTypeID2_,S2.FullName  KTypeName2,a.checke CheckID,E2.fullname CheckName , isnull(c.fullname,'') AS BTypeName,isnull(f.fullname,'') "
@@ -572,8 +581,8 @@ namespace DBUtility.PhoneInterface
                           + " AND ( FileName LIKE '%png' OR FileName LIKE '%jpg') left join Stock S2 on a.ktypeid2=S2.typeId "
                           + "LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid "
                           + "left join btype c on a.DealBTypeID=c.typeId  ");
-                    sb.Append(" where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid   "); //工作单位，部门和销售部的外键
-                    sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + SqlText(BillTypeID) + "' and draft ='0' and redword='0'  " + sortsql);
+                    sb.Append(" where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid and g.BillNumberId=a.BillNumberId   "); //工作单位，部门和销售部的外键
+                    sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + SqlText(BillTypeID) + "' and draft ='0' and redword='0'  " + string.Format(sortsql, "abs(g.qty)", "abs(a.totalinmoney)"));
                 }
                 else
                 {
@@ -588,8 +597,8 @@ namespace DBUtility.PhoneInterface
                     }
                     else
                     {
-                        second = " ,(select SUM(MQTY) AS qty FROM " + tablename + "  "
-                                     + " where BillNumberId in(" + BillNumberID + ")) g ";
+                        second = " ,(select BillNumberId,SUM(MQTY) AS qty FROM " + tablename + "  "
+                                     + " where BillNumberId in(" + BillNumberID + ") group by BillNumberId) g ";
                     }
                     sb.Append(" select  BillAttachFiles.data FileName,'' STypeID,a.atypeid PayATypeID, "
                     + "ac_items.fullname PayMoneyAccount,a.BillNumberId BillID,a.BillType BillType,"
@@ -613,8 +622,8 @@ namespace DBUtility.PhoneInterface
                           + " AND ( FileName LIKE '%png' OR FileName LIKE '%jpg') left join Stock S2 on a.ktypeid2=S2.typeId "
                           + "LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid "
                           + "left join btype c on a.DealBTypeID=c.typeId  ");
-                    sb.Append(" where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid   "); //工作单位，部门和销售部的外键
-                    sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + SqlText(BillTypeID) + "' and draft ='0' and redword='0'  " + sortsql);
+                    sb.Append(" where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid   " + (BillTypeID == "160" ? "" : " and g.BillNumberId=a.BillNumberId ")); //工作单位，部门和销售部的外键
+                    sb.Append(" and a.BillNumberId in(" + BillNumberID + ")  and a.billtype='" + SqlText(BillTypeID) + "' and draft ='0' and redword='0'  " + string.Format(sortsql, "abs(g.qty)", "abs(a.totalmoney)"));
                      
                 }
                 break;
