@@ -169,7 +169,7 @@ namespace DBUtility.PhoneInterface
             }
 
             //库房
-            if (!String.IsNullOrEmpty(KTypeID_))
+            if (!String.IsNullOrEmpty(KTypeID_) && KTypeID_.IndexOf(',') < 0)
             {
                 strWhere = strWhere + " and gs.KTypeID   like '" + EscapeSqlLiteral(KTypeID_) + "%'  ";
             }
@@ -315,7 +315,7 @@ namespace DBUtility.PhoneInterface
             // Detail rows join on order, colour and size together, so each colour and size cell
             // sums only its own stock.
             strSql.Append(" LEFT  JOIN goodsStockdetail gss ON gss.orderid = gs.orderid  AND gss.ColorID = c.ColorId  AND gss.SizeID = s.SizeID " + strWhere3);
-            strSql.Append("  Where  P.Deleted='0'   " + strWhere + strWhere8 + strWhere7 + strWhere5);
+            strSql.Append("  Where  P.Deleted='0'   " + strWhere + strWhere8 + strWhere7 + strWhere5 + STypeID);
             strSql.Append("  group by P.TypeID  ,P.ParID ,P.sonnum  ,p.UserCode  ,P.FullName  ,s.SizeId,c.ColorID,c.Name  ,s.Name  , P.Unit1  ,p.RetailPrice    ");
 
             strSql.Append("  )a  " + strWhere9);
@@ -358,16 +358,16 @@ namespace DBUtility.PhoneInterface
                 {
                     strWhere2 = "  PType P left join Belrator_PRight Wp   on Wp.RightID=P.typeId  ";
                     strWhere3 = "  and Wp.Etypeid='" + EscapeSqlLiteral(UserId) + "'  ";
-                    strWhere4 = " left join PType P on p.TypeID=gs.PtypeId  left join  Belrator_PRight Wpp   on Wpp.RightID=gs.PtypeId ";
+                    strWhere4 = "  left join  Belrator_PRight Wpp   on Wpp.RightID=gs.PtypeId ";
                     strWhere1 = " and Wpp.Etypeid='" + EscapeSqlLiteral(UserId) + "'  ";
                 }
                 if (KNum == "1")
                 {
-                    strWhere4 = "  left join PType P on p.TypeID=gs.PtypeId  ";
+                    strWhere4 = "  left join PType P on p.TypeID=gs.PtypeId  " + strWhere4;
                 }
                 else
                 {
-                    strWhere4 = strWhere4 + " left join PType P on p.TypeID=gs.PtypeId left join  Belrator_KRight Wk   on Wk.RightID=gs.ktypeId ";
+                    strWhere4 = " left join PType P on p.TypeID=gs.PtypeId " + strWhere4 + " left join  Belrator_KRight Wk   on Wk.RightID=gs.ktypeId ";
                     strWhere1 = strWhere1 + " and Wk.Etypeid='" + EscapeSqlLiteral(UserId) + "'  ";
                 }
             }
@@ -425,11 +425,11 @@ namespace DBUtility.PhoneInterface
                     {
                         if (k == 0)
                         {
-                            strWhere6 = strWhere6 + "     and (P.ParID like '" + EscapeSqlLiteral(B[k]) + "%'" + "  Or (P.TypeID like '" + EscapeSqlLiteral(B[k]) + "%' and P.sonnum='0'))     ";
+                            strWhere6 = strWhere6 + "     and ((P.ParID like '" + EscapeSqlLiteral(B[k]) + "%'" + "  Or (P.TypeID like '" + EscapeSqlLiteral(B[k]) + "%' and P.sonnum='0'))     ";
                         }
                         else if (k == B.Length - 1)
                         {
-                            strWhere6 = strWhere6 + "  or (P.ParID like '" + EscapeSqlLiteral(B[k]) + "%'" + "  Or (P.TypeID like '" + EscapeSqlLiteral(B[k]) + "%' and P.sonnum='0'))    ";
+                            strWhere6 = strWhere6 + "  or (P.ParID like '" + EscapeSqlLiteral(B[k]) + "%'" + "  Or (P.TypeID like '" + EscapeSqlLiteral(B[k]) + "%' and P.sonnum='0')))    ";
 
                         }
                         else
