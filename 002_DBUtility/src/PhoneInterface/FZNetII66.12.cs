@@ -28,6 +28,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetDealersBTypeAPTotalLinearReport(string DbName, string STypeID_, string BTypeID_, int j, string UserId)
         {
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             STypeID_ = SqlText(STypeID_);
             BTypeID_ = SqlText(BTypeID_);
             UserId = SqlText(UserId);
@@ -40,7 +41,7 @@ namespace DBUtility.PhoneInterface
                 Type = " BType B ";
                 Type2 = " where ";
             }
-            if (BNum == "1") //所有经销商的权限
+            else if (BNum == "1") //所有经销商的权限
             {
                 Type = " BType B ";
                 Type2 = " where ";
@@ -179,6 +180,8 @@ namespace DBUtility.PhoneInterface
             if (BTypeID_ == "00000")
             {
                 Type = " PType P ";
+                Type2 = " where ";
+                Condition11 = " where ";
             }
             else
             {
@@ -256,7 +259,7 @@ namespace DBUtility.PhoneInterface
             }
             sb.Append(" SELECT  p.typeid AS ptypeid,p.SonNum,d.qty1 OrderQty,d.qty2 OrderToQty,d.Total OrderTotal, ");
             sb.Append("         d.qty1 - d.qty2 AS qty3,G.qty AS Stockqty,CosTTotal StockTotal, ");
-            sb.Append("        cast(d.qty2/(case d.qty1 when 0 then 0 else d.qty1 end)*100 as dec(18,2)) CompleteRate,p.Unit1 Unit,p.FullName PFullName,p.UserCode PUserCode ");
+            sb.Append("        cast(d.qty2/(case d.qty1 when 0 then null else d.qty1 end)*100 as dec(18,2)) CompleteRate,p.Unit1 Unit,p.FullName PFullName,p.UserCode PUserCode ");
             sb.Append(" FROM   " + Type);
             sb.Append("   left JOIN ( SELECT  SUBSTRING(Ptypeid,1,len('" + PTypeID_ + "')+" + j + ") AS PtypeID,SUM(qty1) AS qty1, ");
             sb.Append("    SUM(qty2) AS qty2,SUM(total) AS total ");
@@ -401,7 +404,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(" ISNULL(G.qty, 0) AS Stockqty, ");
             sb.Append("  CosTTotal StockTotal,   G.qty,p.Unit,p.PFullName,p.PUserCode,   ");
             sb.Append(" s.SizeId,s.Name SizeName,s.BarCode SizeCode,c.ColorID,c.Name ColorName,c.BarCode ColorCode, ");
-            sb.Append("  cast(d.qty2/(case d.qty1 when 0 then 0 else d.qty1 end)*100 as dec(18,2)) CompleteRate ");
+            sb.Append("  cast(d.qty2/(case d.qty1 when 0 then null else d.qty1 end)*100 as dec(18,2)) CompleteRate ");
             sb.Append("  FROM    ( SELECT    typeid ptypeid,   ps.sizeid,pc.colorid,porder,pa.Unit1 Unit,pa.FullName PFullName,pa.UserCode PUserCode  ");
             sb.Append("  FROM   " + Type);
             sb.Append(" LEFT JOIN PtypeColor pc ON pa.typeid = pc.ptypeid  ");
@@ -442,11 +445,11 @@ namespace DBUtility.PhoneInterface
                 sb.Append(" AND s.BranchID like '" + STypeID_ + "%'   ");
             }
             sb.Append("  GROUP BY g.ptypeid,  sizeid, colorid ");
-            sb.Append("   ) G ON p.ptypeid = g.ptypeid ");
+            sb.Append("   ) G ON p.ptypeid = g.ptypeid  AND p.sizeid = g.sizeid  AND p.colorid = g.colorid ");
             sb.Append("  LEFT JOIN Color c ON c.ColorId = p.ColorId ");
             sb.Append(" \tLEFT JOIN Size s ON s.SizeID = p.SizeID\t ");
             sb.Append(" WHERE   CAST(p.sizeid AS VARCHAR(4)) LIKE '%' ");
-            sb.Append("   AND CAST(p.colorid AS VARCHAR(4)) LIKE '%'  AND p.sizeid = g.sizeid  AND p.colorid = g.colorid ");
+            sb.Append("   AND CAST(p.colorid AS VARCHAR(4)) LIKE '%' ");
             if (NotZreo == 1)
             {
                 sb.Append("    AND  qty1>0  ");
@@ -478,7 +481,7 @@ namespace DBUtility.PhoneInterface
             string Condition5 = "";  //权限
             if (!string.IsNullOrEmpty(PTypeID_) && PTypeID_ != "00000")
             {
-                Condition = Condition + " and   p.ParID  like '%" + PTypeID_ + "%' ";
+                Condition = Condition + " and   p.ParID  like '" + PTypeID_ + "%' ";
             }
             if (PNum == "1") //所有货品的权限
             {
