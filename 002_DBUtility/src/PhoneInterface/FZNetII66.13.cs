@@ -150,11 +150,11 @@ namespace DBUtility.PhoneInterface
 
             dts = SQLDBManger.getDbHelper(DbName).Query(sb.ToString()).Tables[0];
 
-            // The second query holds per-warehouse detail and goes to kdt. Qty and total are in
-            // the GROUP BY, so nothing is summed; only rows equal in every listed column merge.
+            // The second query holds per-warehouse detail and goes to kdt. Qty and total are
+            // summed per product, warehouse, colour and size.
             sb = new StringBuilder();
             //库存数量
-            sb.Append(" SELECT    a.Ptypeid PTypeID_, a.ktypeid KTypeID_,s.FullName KTypeName,c.Qty AS Qty, c.total total , sizeid, colorid ");
+            sb.Append(" SELECT    a.Ptypeid PTypeID_, a.ktypeid KTypeID_,s.FullName KTypeName,SUM(c.Qty) AS Qty, SUM(c.total) total , sizeid, colorid ");
             sb.Append(" 	FROM    GoodsStocks a  ");
             sb.Append("     INNER JOIN Goodsstockdetail c ON a.OrderId = c.OrderId  ");
             sb.Append(" 	INNER JOIN stock s ON s.TypeID=a.KtypeId  " + purright);
@@ -162,7 +162,7 @@ namespace DBUtility.PhoneInterface
             // Only colour/size pairs registered in ptypebar for the product are kept. The third
             // query repeats this test, so its totals agree with kdt.
             sb.Append(" AND EXISTS(SELECT 1 FROM ptypebar e WHERE e.ptypeid = a.PtypeId AND e.colorid = c.ColorId AND e.sizeid = c.SizeId)	 " + strwhere_pur + strwhere_kou + strwhere_sty);
-            sb.Append(" GROUP BY 	a.Ptypeid, a.ktypeid,s.FullName,c.Qty , c.total  , sizeid, colorid ORDER BY a.ptypeid, sizeid, colorid	 ");
+            sb.Append(" GROUP BY 	a.Ptypeid, a.ktypeid,s.FullName , sizeid, colorid ORDER BY a.ptypeid, sizeid, colorid	 ");
             kdt = SQLDBManger.getDbHelper(DbName).Query(sb.ToString()).Tables[0];
 
 
