@@ -89,17 +89,17 @@ namespace DBUtility.PhoneInterface
             sb.Append(" (select  b.KtypeId  ,a.date,a.AtypeId, a.BranchId, ");
             // Each rule checks left(comment,7) against 'zfbpay_' and left(comment,6) against
             // 'wxpay_', so each length must match its prefix if a prefix changes. A NULL comment
-            // makes the <> tests unknown, so that row never reaches xjSum or yhSum.
-            sb.Append(" (case when (a.vchtype in(11,24) or (a.vchtype =12 and b.total >= 0))  and a.atypeid like '0000100003%' and left(a.comment,7) <> 'zfbpay_' and left(a.comment,6) <> 'wxpay_' then a.total else 0 end ) as xjSum, ");
-            sb.Append("\t(case when (a.vchtype in(11,24) or (a.vchtype =12 and b.total >= 0))  and a.atypeid like '0000100004%' and left(a.comment,7) <> 'zfbpay_' and left(a.comment,6) <> 'wxpay_' then a.total else 0 end ) as yhSum,   ");
-            sb.Append(" (case when a.atypeid = '000040000300006' then a.total else 0 end ) as djqSum, ");
+            // is read as empty, so that row still reaches xjSum or yhSum.
+            sb.Append(" (case when (a.vchtype in(11,24) or (a.vchtype =12 and b.total >= 0))  and a.atypeid like '0000100003%' and left(isnull(a.comment,''),7) <> 'zfbpay_' and left(isnull(a.comment,''),6) <> 'wxpay_' then a.total else 0 end ) as xjSum, ");
+            sb.Append("\t(case when (a.vchtype in(11,24) or (a.vchtype =12 and b.total >= 0))  and a.atypeid like '0000100004%' and left(isnull(a.comment,''),7) <> 'zfbpay_' and left(isnull(a.comment,''),6) <> 'wxpay_' then a.total else 0 end ) as yhSum,   ");
+            sb.Append(" (case when not (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0)) and a.atypeid = '000040000300006' then a.total else 0 end ) as djqSum, ");
             // The sign of each column here is part of the contract with the second statement,
             // which sums x minus Returnx. Change a sign in both copies together.
-            sb.Append("  -(case when a.atypeid = '0000299999' then a.total else 0 end \t) as czkSum,   ");
+            sb.Append("  -(case when not (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0)) and a.atypeid = '0000299999' then a.total else 0 end \t) as czkSum,   ");
             sb.Append("  (case when   (a.atypeid like '0000100003%' or a.atypeid like '0000100004%' ) and left(a.comment,7) = 'zfbpay_'  then a.total else 0 end ) as zfbSum,   ");
             sb.Append(" (case when  (a.atypeid like '0000100003%' or a.atypeid like '0000100004%' ) and left(a.comment,6) = 'wxpay_' then a.total else 0 end ) as wxSum  , ");
-            sb.Append("  -(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) )  and a.atypeid like '0000100003%'and left(a.comment,7) <> 'zfbpay_' and left(a.comment,6) <> 'wxpay_' then a.total else 0 end ) as ReturnxjSum, ");
-            sb.Append("  -(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) )  and a.atypeid like '0000100004%' and left(a.comment,7) <> 'zfbpay_' and left(a.comment,6) <> 'wxpay_' then a.total else 0 end ) as ReturnyhSum, ");
+            sb.Append("  -(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) )  and a.atypeid like '0000100003%'and left(isnull(a.comment,''),7) <> 'zfbpay_' and left(isnull(a.comment,''),6) <> 'wxpay_' then a.total else 0 end ) as ReturnxjSum, ");
+            sb.Append("  -(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) )  and a.atypeid like '0000100004%' and left(isnull(a.comment,''),7) <> 'zfbpay_' and left(isnull(a.comment,''),6) <> 'wxpay_' then a.total else 0 end ) as ReturnyhSum, ");
             sb.Append(" -(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) )  and a.atypeid = '000040000300006' then a.total else 0 end ) as ReturndjqSum, ");
             sb.Append(" \t(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) )   and a.atypeid = '0000299999' then a.total else 0 end ) as ReturnczkSum, ");
             sb.Append(" \t-(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0))   and (a.atypeid like '0000100003%' or a.atypeid like '0000100004%' ) and left(a.comment,7) = 'zfbpay_'  then a.total else 0 end ) as ReturnzfbSum, ");
@@ -119,27 +119,25 @@ namespace DBUtility.PhoneInterface
             atypeDt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), atypeDt);
 
             sb = new StringBuilder();
-            // The CASE returns only the first nonzero net in this order for a date/KtypeId/AtypeId
-            // group. Later nonzero nets in the same group are not added. When every net is zero,
-            // total comes back NULL.
-            sb.Append("\tSELECT p.KtypeId,p.Date,p.AtypeId,a.FullName,  CASE WHEN SUM(xjSum-ReturnxjSum) <>0 THEN SUM(xjSum-ReturnxjSum)     ");
-            sb.Append("\tWHEN SUM(yhSum-ReturnyhSum) <>0 THEN SUM(yhSum-ReturnyhSum)     ");
-            sb.Append("\tWHEN SUM(djqSum-ReturndjqSum) <>0 THEN SUM(djqSum-ReturndjqSum)     ");
-            sb.Append("\tWHEN SUM(czkSum-ReturnczkSum) <>0 THEN SUM(czkSum-ReturnczkSum)     ");
-            sb.Append("\tWHEN SUM(zfbSum-ReturnzfbSum) <>0 THEN SUM(zfbSum-ReturnzfbSum)    ");
-            sb.Append("\tWHEN SUM(wxSum-ReturnwxSum) <>0 THEN SUM(wxSum-ReturnwxSum) END  AS total     ");
+            // total adds the nets of every category for a date/KtypeId/AtypeId group.
+            sb.Append("\tSELECT p.KtypeId,p.Date,p.AtypeId,a.FullName,  SUM(xjSum-ReturnxjSum)     ");
+            sb.Append("\t+ SUM(yhSum-ReturnyhSum)     ");
+            sb.Append("\t+ SUM(djqSum-ReturndjqSum)     ");
+            sb.Append("\t+ SUM(czkSum-ReturnczkSum)     ");
+            sb.Append("\t+ SUM(zfbSum-ReturnzfbSum)    ");
+            sb.Append("\t+ SUM(wxSum-ReturnwxSum)  AS total     ");
             // This subquery must stay identical to the one in the first statement. Otherwise the
             // account list in atypeDt and the totals in dts stop matching.
             sb.Append("\tFROM (select  b.KtypeId  ,a.date,a.AtypeId, a.BranchId,    ");
-            sb.Append("\t(case when (a.vchtype in(11,24) or (a.vchtype =12 and b.total >= 0))  and a.atypeid like '0000100003%' and left(a.comment,7) <> 'zfbpay_'   ");
-            sb.Append("\t  and left(a.comment,6) <> 'wxpay_' then a.total else 0 end ) as xjSum,    ");
-            sb.Append("\t(case when (a.vchtype in(11,24) or (a.vchtype =12 and b.total >= 0))  and a.atypeid like '0000100004%' and left(a.comment,7) <> 'zfbpay_' and left(a.comment,6) <> 'wxpay_' then a.total else 0 end ) as yhSum,   ");
-            sb.Append(" (case when a.atypeid = '000040000300006' then a.total else 0 end ) as djqSum, ");
-            sb.Append("  -(case when a.atypeid = '0000299999' then a.total else 0 end \t) as czkSum,   ");
+            sb.Append("\t(case when (a.vchtype in(11,24) or (a.vchtype =12 and b.total >= 0))  and a.atypeid like '0000100003%' and left(isnull(a.comment,''),7) <> 'zfbpay_'   ");
+            sb.Append("\t  and left(isnull(a.comment,''),6) <> 'wxpay_' then a.total else 0 end ) as xjSum,    ");
+            sb.Append("\t(case when (a.vchtype in(11,24) or (a.vchtype =12 and b.total >= 0))  and a.atypeid like '0000100004%' and left(isnull(a.comment,''),7) <> 'zfbpay_' and left(isnull(a.comment,''),6) <> 'wxpay_' then a.total else 0 end ) as yhSum,   ");
+            sb.Append(" (case when not (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0)) and a.atypeid = '000040000300006' then a.total else 0 end ) as djqSum, ");
+            sb.Append("  -(case when not (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0)) and a.atypeid = '0000299999' then a.total else 0 end \t) as czkSum,   ");
             sb.Append("  (case when   (a.atypeid like '0000100003%' or a.atypeid like '0000100004%' ) and left(a.comment,7) = 'zfbpay_'  then a.total else 0 end ) as zfbSum,   ");
             sb.Append(" (case when  (a.atypeid like '0000100003%' or a.atypeid like '0000100004%' ) and left(a.comment,6) = 'wxpay_' then a.total else 0 end ) as wxSum  , ");
-            sb.Append("  -(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) )  and a.atypeid like '0000100003%'and left(a.comment,7) <> 'zfbpay_' and left(a.comment,6) <> 'wxpay_' then a.total else 0 end ) as ReturnxjSum, ");
-            sb.Append("  -(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) )  and a.atypeid like '0000100004%' and left(a.comment,7) <> 'zfbpay_' and left(a.comment,6) <> 'wxpay_' then a.total else 0 end ) as ReturnyhSum, ");
+            sb.Append("  -(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) )  and a.atypeid like '0000100003%'and left(isnull(a.comment,''),7) <> 'zfbpay_' and left(isnull(a.comment,''),6) <> 'wxpay_' then a.total else 0 end ) as ReturnxjSum, ");
+            sb.Append("  -(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) )  and a.atypeid like '0000100004%' and left(isnull(a.comment,''),7) <> 'zfbpay_' and left(isnull(a.comment,''),6) <> 'wxpay_' then a.total else 0 end ) as ReturnyhSum, ");
             sb.Append(" -(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) )  and a.atypeid = '000040000300006' then a.total else 0 end ) as ReturndjqSum, ");
             sb.Append(" \t(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) )   and a.atypeid = '0000299999' then a.total else 0 end ) as ReturnczkSum, ");
             sb.Append(" \t-(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0))   and (a.atypeid like '0000100003%' or a.atypeid like '0000100004%' ) and left(a.comment,7) = 'zfbpay_'  then a.total else 0 end ) as ReturnzfbSum, ");
@@ -178,7 +176,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(" GROUP BY  DATE,KtypeId ");
             sb.Append(" UNION ");
             sb.Append(" SELECT DATE,KtypeId,'0' JINQYT,'0' JINTOTAL, '0'  SALEQYT,'0' SALETOTAL,'0' saletuiqty,  '0' saletuitotal ,SUM(Qty) purtuiqty, SUM(Tax_total) purtuitotal");
-            sb.Append(" FROM DlyData a " + r + " WHERE Vchtype='6'      " + str + r1);
+            sb.Append(" FROM DlyData a " + r + " WHERE Vchtype='6' and isnull(Usedtype,'0')<>'1'      " + str + r1);
             sb.Append(" GROUP BY  DATE,KtypeId ");
             // A left join, so stores with no stock row are kept with a NULL KtypeName.
             sb.Append(" ) A  left join stock on stock.typeid=A.KtypeId Group BY A.Date,A.KtypeId,stock.FullName ");
