@@ -195,7 +195,7 @@ namespace DBUtility.PhoneInterface
                         if (!SQLiteFill.SQLiteDataFill(SQLDBManger.getDbHelper(DbName), sqlBeginTime, "SType", connectstr, EditionName))
                             return false;
                              //--vipCard
-                        sqlBeginTime = "SELECT OrderID AS VipTypeID,Name AS VipCardName,  '' AS DisType, '' DisName,''AS PriceType,''AS PriceName,'' as VipCardJF,Comment  From VipCardTypes where IsStop='1' ";
+                        sqlBeginTime = "SELECT OrderID AS VipTypeID,Name AS VipCardName,  '' AS DisType, '' DisName,''AS PriceType,''AS PriceName,'' as VipCardJF,Comment  From VipCardTypes where IsStop='0' ";
                         // From this point blog carries the fill result, and false stops the copy.
                         blog= SQLiteFill.SQLiteDataFill(SQLDBManger.getDbHelper(DbName), sqlBeginTime, "Belrator_VipCardType", connectstr, EditionName);
                         if (blog == false)
