@@ -38,11 +38,11 @@ namespace DBUtility.PhoneInterface
             }
             if (SaveBeginDate.Trim().Length != 0)
             {
-                text += "  and  a.accounttime >= ''  ";
+                text = text + "  and  a.accounttime >= '" + EscapeSqlLiteral(SaveBeginDate) + "'  ";
             }
             if (SaveEnddate.Trim().Length != 0)
             {
-                text += "  and  a.accounttime <= '' ";
+                text = text + "  and  a.accounttime <= '" + EscapeSqlLiteral(SaveEnddate) + "' ";
             }
             // Id filters match by prefix. BillCode, below, matches anywhere in the number.
             if (EtypeID_.Trim().Length != 0)
