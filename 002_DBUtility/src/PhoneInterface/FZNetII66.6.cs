@@ -216,7 +216,7 @@ namespace DBUtility.PhoneInterface
             }
             sbsql.Append("   SELECT stock.FullName kTypeName,STOCK.UserCode KTypeCode, stock.SonNum Sonnum,stock.ParID ParID, kk.KtypeID KTypeID_,");
             sbsql.Append(" CAST(kk.Qty AS DECIMAL(10,2)) Qty,CAST(kk.price AS DECIMAL(10,2)) Price,CAST(kk.Total  AS  DECIMAL(10,2) ) Total,");
-            sbsql.Append(" CAST(kk.MTotal AS DECIMAL(10,2) ) MTotal,cast(kk.MTotal/kk.Total*100 as dec(18,2))   AS MlRate FROM  stock " + st + " LEFT JOIN (");
+            sbsql.Append(" CAST(kk.MTotal AS DECIMAL(10,2) ) MTotal,cast(kk.MTotal/NULLIF(kk.Total,0)*100 as dec(18,2))   AS MlRate FROM  stock " + st + " LEFT JOIN (");
             sbsql.Append("    Select SubString(B.Ktypeid,1,len('" + KTypeID_ + "')+" + j + ")   AS KtypeID,     -Sum(B.Qty) as Qty,  ");
             sbsql.Append(" Case When Sum(B.Qty)<>'0' Then IsNull(Sum(B.Tax_total)/Sum(B.Qty),'0') Else '0' End as Price,  ");
             sbsql.Append("  -Sum(B.Tax_total) as Total,-Sum(B.Tax_total)+SUM(CostTotal) MTotal From Dlyndx A  " + From + " ");
@@ -259,7 +259,7 @@ namespace DBUtility.PhoneInterface
             {
                 from = " DlyA    ";
             }
-            if (ANum == "1")
+            else if (ANum == "1")
             {
                 from = " DlyA    ";
             }
@@ -548,8 +548,8 @@ namespace DBUtility.PhoneInterface
             sbsql.Append("        Select BT.TypeID AS BTypeID_,BT.ParID as ParID,BT.Sonnum as Sonnum,    BT.UserCode as BTypeCode,BT.FullName as BTypeName,'' as Unit,     ");
             sbsql.Append(" CASE WHEN Cast(ISNULL(B.Qty,0) as int)=ISNULL(B.Qty,0) THEN Cast(Cast(ISNULL(B.Qty,0) as decimal(18,2)) as varchar(20))  ");
             sbsql.Append(" ELSE Cast(Cast(ISNULL(B.Qty,0) as decimal(18,2)) as varchar(20)) END as Qty ,    ");
-            sbsql.Append("   Case When B.bargaintotal<>0 Then IsNull(B.bargaintotal/B.Qty,'0') Else '0' End as Price, ");
-            sbsql.Append(" ISNULL(B.bargaintotal,0) Total,ISNULL((bargaintotal + CostTotal),0) AS MTotal,cast((bargaintotal + CostTotal)/B.bargaintotal*100 as dec(18,2))   AS MlRate  From   " + From);
+            sbsql.Append("   Case When B.Qty<>0 Then IsNull(B.bargaintotal/B.Qty,'0') Else '0' End as Price, ");
+            sbsql.Append(" ISNULL(B.bargaintotal,0) Total,ISNULL((bargaintotal + CostTotal),0) AS MTotal,cast((bargaintotal + CostTotal)/NULLIF(B.bargaintotal,0)*100 as dec(18,2))   AS MlRate  From   " + From);
             sbsql.Append("   Left Join  (  ");
 
             sbsql.Append(" SELECT bTypeID,SUM(qty) Qty,SUM(bargaintotal) bargaintotal,SUM(taxtotal) taxtotal,SUM(tax_total) tax_total,SUM(total) total, ");
