@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
                     stb.Append("  case when a.VchType='211' then s2.fullname else  isnull(d.fullname,'') end AS KTypeName,");
                     stb.Append(" case when a.VchType='211' then a.KtypeId  else a.ktypeid2 end kTypeID2_,");
                     stb.Append(" case when a.VchType='211' then isnull(d.fullname,'') else  s2.fullname end KTypeName2, ");
-                    stb.Append(" (select ac.fullname  from BakDly c,atype ac where c.vchcode in(" + billNumberList + ") and c.vchtype='" + BillTypeID + "' and c.atypeid=ac.typeid and c.usedtype='2' ) as PayMoneyAccount, ISNULL(a.comment,'') AS  Commnet, ISNULL(a.summary,'') AS Explain, ISNULL(a.Number,'') AS BillCode, CONVERT(varchar(10),a.date,121) billdate,     ");
+                    stb.Append(" (select top 1 ac.fullname  from BakDly c,atype ac where c.vchcode in(" + billNumberList + ") and c.vchtype='" + BillTypeID + "' and c.atypeid=ac.typeid and c.usedtype='2' ) as PayMoneyAccount, ISNULL(a.comment,'') AS  Commnet, ISNULL(a.summary,'') AS Explain, ISNULL(a.Number,'') AS BillCode, CONVERT(varchar(10),a.date,121) billdate,     ");
                     stb.Append("  CASE WHEN Cast(abs(g.qty)  as int)= abs(g.qty)  THEN Cast(Cast(abs(g.qty)  as decimal(20,8)) as varchar(2000))  ELSE Cast(Cast(abs(g.qty)  as decimal(20,8)) as varchar(2000)) END as SumQty,    ");
                     stb.Append("  CASE WHEN Cast( abs(g.Total) as int)= abs(g.Total) THEN Cast(Cast( abs(g.Total) as decimal(20,8)) as varchar(20))  ELSE Cast(Cast(abs(g.Total) as decimal(20,8)) as varchar(2000)) END as SumTotal,    ");
                     stb.Append("  CASE WHEN Cast( abs(h.YouHui) as int)= abs(h.YouHui) THEN Cast(Cast( abs(h.YouHui) as decimal(20,8)) as varchar(2000))  ELSE Cast(Cast(abs(h.YouHui) as decimal(20,8)) as varchar(2000)) END  as FreeTotal ,  ");
@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
                     stb.Append("   (select SUM(Qty) AS qty, SUM(Total) AS Total FROM     ");
                     stb.Append("  BakDlyOrder       ");
                     stb.Append("   where Vchcode in(" + billNumberList + ")) g,    ");
-                    stb.Append("  (select -SUM(qty*(1-Discount)) AS YouHui FROM BakDlyOrder where ATypeid='0000100001' and Vchcode in(" + billNumberList + ")) h,   ");
+                    stb.Append("  (select -isnull(SUM(qty*(1-Discount)),0) AS YouHui FROM BakDlyOrder where ATypeid='0000100001' and Vchcode in(" + billNumberList + ")) h,   ");
                     stb.Append("  (select SUM(TOTAL) AS SKTOTAL FROM BakDlyOrder    ");
                     stb.Append("   where ( ATypeid LIKE '0000100003%' OR ATypeid LIKE '0000100004%' ) and Vchcode in(" + billNumberList + ") ) i    ");
                     stb.Append("  where       ");
@@ -130,6 +130,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessInReport(String DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode,
             string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
         {
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             STypeID_ = EscapeSqlText(STypeID_);
             BTypeID_ = EscapeSqlText(BTypeID_);
             ETypeID_ = EscapeSqlText(ETypeID_);
@@ -219,7 +220,7 @@ namespace DBUtility.PhoneInterface
                     }
                     else
                     {
-                        srcsql1 = srcsql1 + "   left join Belrator_KRight k on dd.typeid=k.RightID  and wb.Etypeid='" + UserID + "' and k.Etypeid='" + UserID + "' ";
+                        srcsql1 = srcsql1 + "   left join Belrator_KRight k on dd.typeid=k.RightID  and k.Etypeid='" + UserID + "' ";
                     }
                 }
 
@@ -331,11 +332,13 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     Bcase1 = " left join  btype c on a.btypeid=c.typeId  left join Belrator_BRight wb on c.typeid=wb.RightID   and wb.Etypeid='" + UserID + "' ";
+                    Bcase = " and wb.RightID is not null ";
                 }
 
                 //返回订单商品专用（传入商品不为空时，订单查询）
                 if (PTypeID_.ToString() != "")
                 {
+                    wcase = " and a.vchcode in (select Vchcode from BakDly where PtypeId like '" + PTypeID_ + "%') ";
                     if (UserID == "00000")
                     {
                         Bcase1 = " left join  btype c on a.btypeid=c.typeId";
@@ -346,15 +349,15 @@ namespace DBUtility.PhoneInterface
 
                         if (BNum == "1")
                         {
-                            Bcase1 = "  ";
+                            Bcase1 = " left join  btype c on a.btypeid=c.typeId ";
 
                         }
                         else
                         {
-                            Bcase1 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid='" + UserID + "'  ";
+                            Bcase1 = " left join  btype c on a.btypeid=c.typeId  left join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid='" + UserID + "'  ";
                             if (KNum != "1")
                             {
-                                Bcase1 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID  and wb.Etypeid='" + UserID + "' and k.Etypeid='" + UserID + "'  ";
+                                Bcase1 = " left join  btype c on a.btypeid=c.typeId  left join Belrator_BRight wb on a.btypeid=wb.RightID  and wb.Etypeid='" + UserID + "'  left join Belrator_KRight k on a.ktypeid=k.RightID  and k.Etypeid='" + UserID + "'  ";
                             }
                         }
 
@@ -364,7 +367,7 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            wcasePT = " left join Belrator_pRight kk on b.PtypeId=kk.RightID   and kk.Etypeid='" + UserID + "' ";
+                            wcasePT = " left join BakDly b on a.vchcode=b.Vchcode left join Belrator_pRight kk on b.PtypeId=kk.RightID   and kk.Etypeid='" + UserID + "' ";
                         }
                     }
                 }
