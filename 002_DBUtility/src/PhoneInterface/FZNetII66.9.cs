@@ -204,7 +204,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(" CASE WHEN Cast(Isnull(B.Price,'0') as int)=Isnull(B.Price,'0') THEN Cast(Cast(Isnull(B.Price,'0') as decimal(18,2)) as varchar(20)) ELSE Cast(Cast(Isnull(B.Price,'0') as decimal(18,1)) as varchar(20)) END  as Price,  ");
             strSql.Append(" CASE WHEN Cast(IsNull(B.Total,'0') as int)=IsNull(B.Total,'0') THEN Cast(Cast(IsNull(B.Total,'0') as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(IsNull(B.Total,'0') as decimal(18,1)) as varchar(20)) END  as Total ");
             strSql.Append(" From " + sPMHJoin + strInventory + " Left Join  (  ");
-            strSql.Append(" Select SubString(B.PTypeID,1,len('" + PTypeID_ + "')+" + j + ")  as PTypeID,   -Sum(B.Qty) as Qty,  ");
+            strSql.Append(" Select SubString(B.PTypeID,1,len('" + PTypeID_ + "')+" + j + ")  as PTypeID,   Sum(B.Qty) as Qty,  ");
             strSql.Append(" Case When Sum(B.Qty)<>'0' Then IsNull(Sum(B.Tax_total)/Sum(B.Qty),'0') Else '0' End as Price,  ");
             strSql.Append(" Sum(B.Tax_total) as Total From Dlyndx A  " + strInventory + "  ,DlyData B  " + sPMWhere + " (A.vchtype='6' Or A.vchtype='7' Or A.vchtype='34' ) and A.RedOld='F' and A.Draft='2'  ");
             strSql.Append(" and A.vchcode=B.vchcode  " + sGsWhere);
@@ -454,7 +454,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(" CASE WHEN Cast(Isnull(B.Qty,'0') as int)=Isnull(B.Qty,'0') THEN Cast(Cast(Isnull(B.Qty,'0') as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(Isnull(B.Qty,'0') as decimal(18,2)) as varchar(20)) END  as Qty,  ");
             strSql.Append(" CASE WHEN Cast(Isnull(B.Price,'0') as int)=Isnull(B.Price,'0') THEN Cast(Cast(Isnull(B.Price,'0') as decimal(18,2)) as varchar(20)) ELSE Cast(Cast(Isnull(B.Price,'0') as decimal(18,2)) as varchar(20)) END  as Price,  ");
             strSql.Append(" CASE WHEN Cast(IsNull(B.Total,'0') as int)=IsNull(B.Total,'0') THEN Cast(Cast(IsNull(B.Total,'0') as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(IsNull(B.Total,'0') as decimal(18,2)) as varchar(20)) END  as Total ");
-            strSql.Append("  ,cast(B.MTotal AS DECIMAL(30,2)) MTotal,cast(B.MTotal/nullif(B.Total*100,0) as dec(18,2))   AS MlRate From " + sPMHJoin + " Left Join  (  ");
+            strSql.Append("  ,cast(B.MTotal AS DECIMAL(30,2)) MTotal,cast(B.MTotal*100/nullif(B.Total,0) as dec(18,2))   AS MlRate From " + sPMHJoin + " Left Join  (  ");
             strSql.Append(" Select SubString(B.PTypeID,1,len('" + PTypeID_ + "')+" + j + ")  as PTypeID,  -sum(isnull(b.[qty], 0)) AS Qty,    ");
             strSql.Append("  Case When Sum(B.Qty)<>'0' Then IsNull(Sum(B.BargainTotal)/nullif(Sum(B.Qty),0),'0') Else '0' End as Price,    ");
             strSql.Append(" -Sum(B.BargainTotal) as Total,-Sum(B.BargainTotal)+SUM(b.CostTotal) MTotal  ");
@@ -550,7 +550,7 @@ namespace DBUtility.PhoneInterface
             string JJZero = string.Empty;//去0
             if (NotZreo == 1)
             {
-                JJZero = string.Format(@" where  a.Qty<>'0' ");
+                JJZero = string.Format(@" where  cast(a.Qty as decimal(18,2))<>0 ");
 
             }
 
@@ -562,7 +562,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(" case when sum(-b.qty)=0  then '0' else case WHEN Cast(sum(-B.SaleMoney)/sum(-B.qty) as int)=sum(-B.SaleMoney)/sum(-B.qty) THEN Cast(Cast(sum(-B.SaleMoney)/sum(-B.qty) as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(sum(-B.SaleMoney)/sum(-B.qty) as decimal(18,1)) as varchar(20)) end END as Price,  ");
             strSql.Append(" CASE WHEN Cast(sum(-c.SaleMoney) as int)=sum(-c.SaleMoney)    ");
             strSql.Append(" THEN Cast(Cast(sum(-c.SaleMoney)  as decimal(18,2)) as varchar(20))     ");
-            strSql.Append(" ELSE Cast(Cast(sum(-c.SaleMoney)  as decimal(18,1)) as varchar(20)) END as Total ,-Sum(B.DiscountTotal)+SUM(B.CostTotal) MTotal ,cast((-Sum(B.DiscountTotal)+SUM(B.CostTotal))/(sum(-c.SaleMoney) )*100 as dec(18,2))   AS MlRate       ");
+            strSql.Append(" ELSE Cast(Cast(sum(-c.SaleMoney)  as decimal(18,1)) as varchar(20)) END as Total ,-Sum(B.DiscountTotal)+SUM(B.CostTotal) MTotal ,cast((-Sum(B.DiscountTotal)+SUM(B.CostTotal))/nullif(sum(-c.SaleMoney),0)*100 as dec(18,2))   AS MlRate       ");
             strSql.Append(" From Dlyndx A " + gjWehere + ",DlyData B,DlyDataDetail C,Color D,Size E ," + sLunchJoin + sGjHjoin + "  " + sPWehere);
             strSql.Append(" Where A.vchcode=B.vchcode and (A.vchtype='11' Or A.vchtype='12' Or A.vchtype='45' Or A.vchtype='24'  or A.vchtype='222' Or A.vchtype='224' ) and A.Redold='F' and A.Draft='2'    " + gjwstr);
             strSql.Append(" and  B.PTypeID=P.TypeID " + gkwstr + sPJoin + " AND B.Vchcode =C.Vchcode  AND B.DlyOrder =C.DlyOrder    ");
