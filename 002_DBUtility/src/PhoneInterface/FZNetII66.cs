@@ -21,6 +21,15 @@ namespace DBUtility.PhoneInterface
             return value == null ? "" : value.ToString().Replace("'", "''");
         }
 
+        private static string SafeFileName(string name)
+        {
+            foreach (char c in Path.GetInvalidFileNameChars())
+            {
+                name = name.Replace(c, '_');
+            }
+            return name;
+        }
+
         #region 拣货单
         public override DataTable GetGetBillCodeFromGrasp(string DbName, string LoginID, string nWork, string BillType, string oldBillCode, string BillDate)
         {
@@ -90,7 +99,7 @@ namespace DBUtility.PhoneInterface
                 }
                 //条码是否存在
                 const string sql2 = " SELECT COUNT(*) num FROM ptype WHERE BarCode='{0}' and TypeID!='{1}'  ";
-                if (int.Parse(SQLDBManger.getDbHelper(DbName).Query(string.Format(sql2, SqlText(p.PtypeID), SqlText(p.PtypeID))).Tables[0].Rows[0][0].ToString()) > 0)
+                if (p.Barcode.ToString() != "" && int.Parse(SQLDBManger.getDbHelper(DbName).Query(string.Format(sql2, SqlText(p.Barcode), SqlText(p.PtypeID))).Tables[0].Rows[0][0].ToString()) > 0)
                 {
                     return "商品条码重复!";
                 }
@@ -132,8 +141,9 @@ namespace DBUtility.PhoneInterface
                         {
                             Directory.CreateDirectory(imgpaths);
                         }
-                        string imgpath = System.Web.HttpRuntime.AppDomainAppPath + "UserData//ptype//" + p.FullName + p.UserCode + ".jpg";
-                        string newfileUrl = "UserData/ptype/" + p.FullName + p.UserCode + ".jpg";
+                        string imgname = SafeFileName(p.FullName + p.UserCode);
+                        string imgpath = System.Web.HttpRuntime.AppDomainAppPath + "UserData//ptype//" + imgname + ".jpg";
+                        string newfileUrl = "UserData/ptype/" + imgname + ".jpg";
                         bmp.Save(System.Web.HttpContext.Current.Server.MapPath(newfileUrl)); //定义图片存储的地址     
                         bmp.Dispose();
 
@@ -194,8 +204,8 @@ namespace DBUtility.PhoneInterface
                 }
                 //条码是否存在
                 const string sql2 = " SELECT COUNT(*) num FROM ptype WHERE BarCode='{0}' and TypeID!='{1}'  ";
-                DataTable dt12 = SQLDBManger.getDbHelper(DbName).Query(string.Format(sql2, SqlText(p.PTypeID_), SqlText(p.PTypeID_))).Tables[0];
-                if (int.Parse(dt12.Rows[0][0].ToString()) > 0)
+                DataTable dt12 = SQLDBManger.getDbHelper(DbName).Query(string.Format(sql2, SqlText(p.Barcode), SqlText(p.PTypeID_))).Tables[0];
+                if (p.Barcode.ToString() != "" && int.Parse(dt12.Rows[0][0].ToString()) > 0)
                 {
                     return "商品条码重复!";
                 }
@@ -411,7 +421,7 @@ namespace DBUtility.PhoneInterface
                     SQLDBManger.getDbHelper(DbName).ExcueNoQuery(sqlbtypeid1);
                     #endregion
                 }
-                catch { }
+                catch { return "FAI"; }
 
                 #region 组建barcode
                 string sqlbtypeid = "select typeid from ptype where usercode='" + SqlText(p.UserCode) + "' and fullname='" + SqlText(p.FullName) + "' ";
@@ -420,7 +430,7 @@ namespace DBUtility.PhoneInterface
                 {
                     //条码是否存在
                     const string sql21 = " SELECT COUNT(*) num FROM ptype WHERE BarCode='{0}' and TypeID!='{1}'  ";
-                    if (int.Parse(SQLDBManger.getDbHelper(DbName).Query(string.Format(sql21, SqlText(bardt.Rows[0][0].ToString()), SqlText(p.PTypeID_))).Tables[0].Rows[0][0].ToString()) <= 0)
+                    if (p.Barcode.ToString() == "" || int.Parse(SQLDBManger.getDbHelper(DbName).Query(string.Format(sql21, SqlText(p.Barcode), SqlText(p.PTypeID_))).Tables[0].Rows[0][0].ToString()) <= 0)
                     {
                         try
                         {
@@ -607,8 +617,9 @@ namespace DBUtility.PhoneInterface
                             {
                                 Directory.CreateDirectory(imgpaths);
                             }
-                            string imgpath = System.Web.HttpRuntime.AppDomainAppPath + "UserData//ptype//" + p.FullName + p.UserCode + ".jpg";
-                            string newfileUrl = "UserData/ptype/" + p.FullName + p.UserCode + ".jpg";
+                            string imgname = SafeFileName(p.FullName + p.UserCode);
+                            string imgpath = System.Web.HttpRuntime.AppDomainAppPath + "UserData//ptype//" + imgname + ".jpg";
+                            string newfileUrl = "UserData/ptype/" + imgname + ".jpg";
                             bmp.Save(System.Web.HttpContext.Current.Server.MapPath(newfileUrl)); //定义图片存储的地址     
                             bmp.Dispose();
                             FileStream fs1 = new FileStream(imgpath, FileMode.Open);
@@ -655,7 +666,7 @@ namespace DBUtility.PhoneInterface
                 }
                 #endregion
             }
-            catch { }
+            catch { return "FAI"; }
             return "SUC";
         }
         #endregion
