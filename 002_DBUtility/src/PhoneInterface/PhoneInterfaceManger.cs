@@ -13,6 +13,8 @@ namespace DBUtility.PhoneInterface
         //动态创建类  
         public static BasePhoneInterface getPhoneInterfaceVersion(string Version)
         {
+            lock (objs)
+            {
             BasePhoneInterface operClass;
             //如果类已经存在，直接返回  
             if (!operClassesDict.Keys.Contains(Version))
@@ -33,6 +35,7 @@ namespace DBUtility.PhoneInterface
                 Object testInstance = null;
                 operClassesDict.TryGetValue(Version, out testInstance);
                 return testInstance as BasePhoneInterface;
+            }
             }
 
         }
