@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
             /////////////////客户银行账户
             list["BankAcount"] = string.Empty;
             list["Email"] = string.Empty;
-            list["ETypeID"] = string.Empty;
+            list["ETypeID"] = ETypeID;
             list["isWeiWai"] = "0";
             list["AttnID"] = string.Empty;
             /////////////////纳税人造记号
@@ -320,7 +320,7 @@ namespace DBUtility.PhoneInterface
                 // leaf accounts through sonnum='0'.
                 if (da1.Rows[0][0].ToString() == "")
                 {
-                    sql = "Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200007'  then '1' when typeid='0000100016' then '2' else '0' end atype From ATypecw Where (TypeID like '0000100003%'    or TypeID like '0000100001%'    or TypeID like '0000100002%' )  and Deleted='0' and sonnum='0';";
+                    sql = "Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200007'  then '1' when typeid='0000100016' then '2' else '0' end Type From ATypecw Where (TypeID like '0000100003%'    or TypeID like '0000100001%'    or TypeID like '0000100002%' )  and Deleted='0' and sonnum='0';";
                     sql1 = "Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId='00004' Then '00002' When TypeID='0000200007' Then '00001' Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,'0' Type From ATypecw Where (TypeID like '0000100003%'    or TypeID like '0000100001%'    or TypeID like '0000100002%' )  and Deleted='0' and sonnum='0';";
                 }
                 else if (da1.Rows[0][0].ToString() == "商品流通企业")
@@ -330,8 +330,8 @@ namespace DBUtility.PhoneInterface
                 }
                 else if (da1.Rows[0][0].ToString() == "07会计准则")
                 {
-                    sql = "   Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId like '00001%' Then '00000' When ParId like '00002%' Then '00000'      Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200203'  then '1' when typeid='0000100123' then '2' else '0' end Type From ATypecw   Where  ( typeid like '0000100001%' or  typeid LIKE'0000100002%'  or  typeid LIKE'0000100003%'   and Deleted='0' and sonnum='0' )  or ( typeid='0000100123' or  typeid='0000200203')";
-                    sql1 = "   Select '00001' as STypeID_,TypeID as TypeID_, Case  When ParId like '00007%' Then '00000'  when TypeID='00006'   Then '00000'   Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber From ATypecw   Where  typeid LIKE'0000700013%'   or typeid LIKE'00006%'    or typeid LIKE'0000700014%'  or typeid LIKE'0000700015%'   and Deleted='0' and sonnum='0' ";
+                    sql = "   Select '00001' as STypeID_,TypeID as TypeID_, Case When ParId like '00001%' Then '00000' When ParId like '00002%' Then '00000'      Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber,case when typeid='0000200203'  then '1' when typeid='0000100123' then '2' else '0' end Type From ATypecw   Where  (( typeid like '0000100001%' or  typeid LIKE'0000100002%'  or  typeid LIKE'0000100003%')   and Deleted='0' and sonnum='0' )  or ( typeid='0000100123' or  typeid='0000200203')";
+                    sql1 = "   Select '00001' as STypeID_,TypeID as TypeID_, Case  When ParId like '00007%' Then '00000'  when TypeID='00006'   Then '00000'   Else ParId End as ParID,Leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,updatetag IxveRixMaxNumber From ATypecw   Where  (typeid LIKE'0000700013%'   or typeid LIKE'00006%'    or typeid LIKE'0000700014%'  or typeid LIKE'0000700015%')   and Deleted='0' and sonnum='0' ";
                 }
                 else if (da1.Rows[0][0].ToString() == "2012会计准则")
                 {
@@ -768,14 +768,14 @@ namespace DBUtility.PhoneInterface
                 K = KTypeID_ + "%";
             }
 
-            // A non-empty id is also matched exactly on the grouped rows, on top of the prefix
-            // LIKE inside.
-            if (PTypeID_.Trim() != "")
+            // A non-empty id other than 00000 is also matched exactly on the grouped rows, on top
+            // of the prefix LIKE inside.
+            if (PTypeID_.Trim() != "" && PTypeID_.Trim() != "00000")
             {
                 PTypeWhereStr = PTypeWhereStr + " and mm.ptypeid='" + PTypeID_ + "'";
             }
 
-            if (KTypeID_.Trim() != "")
+            if (KTypeID_.Trim() != "" && KTypeID_.Trim() != "00000")
             {
                 PTypeWhereStr = PTypeWhereStr + " and mm.ktypeid='" + KTypeID_ + "'";
             }
@@ -785,10 +785,10 @@ namespace DBUtility.PhoneInterface
             // quantity, Price shows the signed total instead of a unit price.
             strSql.Append("'' Unit,abs(ff.total) Total,ff.qty Qty ,case when abs(ff.qty)='0' then ff.total else abs(ff.total)/abs(ff.qty) END Price from   ( ");
             // Net quantity per goods and store is Qty + waitinordrqty + waitoutordrqty + inqty -
-            // OutOrderQty - outqty - waitoutordrqty. waitoutordrqty cancels out and InOrderQty is
-            // not part of it. Example: Qty 10, waitin 2, waitout 3, in 5, OutOrder 1, out 4 gives
-            // 10+2+3+5-1-4-3 = 12.
-            strSql.Append(" select mm.ptypeid ,mm.KtypeId, sum((mm.Qty+mm.waitinordrqty+mm.waitoutordrqty+mm.inqty-mm.OutOrderQty-");
+            // OutOrderQty + InOrderQty - outqty - waitoutordrqty, as in the goods-level report;
+            // waitoutordrqty cancels out. Example: Qty 10, waitin 2, waitout 3, in 5, OutOrder 1,
+            // InOrder 2, out 4 gives 10+2+3+5-1+2-4-3 = 14.
+            strSql.Append(" select mm.ptypeid ,mm.KtypeId, sum((mm.Qty+mm.waitinordrqty+mm.waitoutordrqty+mm.inqty-mm.OutOrderQty +mm.InOrderQty-");
             strSql.Append(" mm.outqty -mm.waitoutordrqty)) qty, ");
             strSql.Append(" sum(mm.total) total from ( ");
             strSql.Append(" SELECT ptypeid ptypeid,s.KtypeId, SUM(qty) Qty, SUM(InOrderQty) ");
@@ -1010,8 +1010,8 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     etype7 = " DlyOther a,Belrator_KRight W,Belrator_PRight wp where w.RightID=a.KtypeId and a.PtypeId=wp.RightID and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
-                    etype2 = " DlySale,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlySale.KtypeId and DlySale.PtypeId=wp.RightID  and wp.Etypeid='" + UserId + "' and ";
-                    etype6 = " DlyBuy,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlyBuy.KtypeId and DlyBuy.PtypeId=wp.RightID  and wp.Etypeid='" + UserId + "' and ";
+                    etype2 = " DlySale,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlySale.KtypeId and DlySale.PtypeId=wp.RightID  and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
+                    etype6 = " DlyBuy,Belrator_KRight W , Belrator_PRight wp where w.RightID=DlyBuy.KtypeId and DlyBuy.PtypeId=wp.RightID  and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
                     etype4 = " Stock , Belrator_KRight W  where w.RightID=Stock.typeId and w.Etypeid='" + UserId + "' and   ";
                     etype3 = "  Belrator_KRight W , GoodsStocks g,Belrator_PRight wp where w.RightID=g.KtypeId and g.PtypeId=wp.RightID and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
 
@@ -1210,18 +1210,17 @@ namespace DBUtility.PhoneInterface
                         strSql.Append("  T_Jxc_AccessoryFile Af   ");
                         strSql.Append("  WHERE ndx.Id=Dl.ParId AND Af.Id=Dl.AccessoryFileId  ");
                         strSql.Append("  AND (Dl.Suffix='jpg' OR Dl.Suffix='png' OR Dl.Suffix='jpeg') ");
-                        strSql.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1  left join Stock d on a.ktypeid=d.typeId , ");
+                        strSql.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1  left join Stock d on a.ktypeid=d.typeId  ");
                         // Quantities are divided by the unit rate of the line's unit and summed as
                         // absolute values. Example: 24 at rate 12 counts as 2. Lines without a
                         // matching T_Jxc_PtypeUnit row give NULL, which SUM skips.
-                        strSql.Append(" (select  SUM(ABS(QTY/T.UnitRate))  AS qty FROM BakDly left join T_Jxc_PtypeUnit t on BakDly.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + BillNumberID + ")) g,  ");
-                        // g, h and i are aggregates without GROUP BY, so each yields exactly one
-                        // row and the comma joins never drop the bill. When no lines match, their
-                        // values are NULL, and FreeTotal, BillTotal and ReTotal then come back
-                        // NULL.
-                        strSql.Append(" (select -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + BillNumberID + ")) h, ");
-                        strSql.Append(" (select -SUM(TOTAL) AS SKTOTAL FROM BakDly  ");
-                        strSql.Append(" where  usedtype='2'  AND Vchcode in(" + BillNumberID + ") ) i  ");
+                        strSql.Append(" LEFT JOIN (select BakDly.Vchcode, SUM(ABS(QTY/T.UnitRate))  AS qty FROM BakDly left join T_Jxc_PtypeUnit t on BakDly.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + BillNumberID + ") GROUP BY BakDly.Vchcode) g ON g.Vchcode=a.Vchcode  ");
+                        // g, h and i are summed per bill and left-joined on Vchcode, so they never
+                        // drop the bill. When no lines match, their values are NULL, and FreeTotal,
+                        // BillTotal and ReTotal then come back NULL.
+                        strSql.Append(" LEFT JOIN (select Vchcode, -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + BillNumberID + ") GROUP BY Vchcode) h ON h.Vchcode=a.Vchcode ");
+                        strSql.Append(" LEFT JOIN (select Vchcode, -SUM(TOTAL) AS SKTOTAL FROM BakDly  ");
+                        strSql.Append(" where  usedtype='2'  AND Vchcode in(" + BillNumberID + ") GROUP BY Vchcode) i ON i.Vchcode=a.Vchcode  ");
                         strSql.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + ordertype);
                     }
 
@@ -1351,9 +1350,9 @@ namespace DBUtility.PhoneInterface
                     // from the header total.
                     strSql.Append(" (select Vchcode,SUM(QTY/T.UnitRate) AS qty,sum(discounttotal) as Total FROM BakDlyOrder  left join T_Jxc_PtypeUnit t  on BakDlyOrder.PtypeId=t.PtypeId and BakDlyOrder.Unit=t.nUnit  where Vchcode in(" + BillNumberID + ") group by Vchcode) g on g.Vchcode=a.Vchcode  ");
                     strSql.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   GROUP   BY a.orderover, a.auditleveal, a.vchcode,a.btypeid,a.Number,a.vchtype,");
-                    strSql.Append(" e.name ,c.typeId ,  a.date, c.usercode,c.fullname");
-                    strSql.Append(" ,  f.usercode,f.fullname,DE.usercode,DE.fullname , ");
-                    strSql.Append(" d.usercode,d.fullname,g.fullname,a.summary ,a.total,img.img       " + ordertype);
+                    strSql.Append(" a.inputno,E2.fullname ,c.typeId ,  a.date, c.usercode,c.fullname");
+                    strSql.Append(" ,  b.fullname,a.etypeid,a.ktypeid,a.ProjectID,DE.usercode,DE.fullname , ");
+                    strSql.Append(" d.usercode,d.fullname,gg.ToQty,g.qty,g.Total,a.summary ,a.total,img.img       " + ordertype);
                     break;
                 default:
                     // Any other IsBusiness sends a statement of one space to sql_table.
