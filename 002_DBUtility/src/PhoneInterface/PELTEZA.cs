@@ -145,6 +145,10 @@ namespace DBUtility.PhoneInterface {
             {
                 sql.Append(" SELECT  count(*) AS count FROM orderindex where orderstate='1' and  billid='"+SqlText(vchcode)+"'   ");
             }
+            if (sql.Length == 0)
+            {
+                return false;
+            }
             bool flag = false;
             DataTable dtresult = SQLDBManger.getDbHelper(DbName).Query(sql.ToString()).Tables[0];
             if (dtresult.Rows.Count > 0 && int.Parse(dtresult.Rows[0][0].ToString()) > 0)
@@ -164,7 +168,7 @@ namespace DBUtility.PhoneInterface {
 
             if (billtypeid == "7" || billtypeid == "8")
             {
-                sql.Append(" SELECT  CAST(SUM(ReachQty)  AS DECIMAL(10,0)) AS ToQty FROM OrderBill WHERE  billid='" + SqlText(vchcode) + "' ");
+                sql.Append(" SELECT  ISNULL(CAST(SUM(ReachQty)  AS DECIMAL(10,0)),0) AS ToQty FROM OrderBill WHERE  billid='" + SqlText(vchcode) + "' ");
             }
             bool flag = false;
             DataTable dtresult = SQLDBManger.getDbHelper(DbName).Query(sql.ToString()).Tables[0];
