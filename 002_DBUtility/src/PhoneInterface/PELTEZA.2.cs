@@ -471,27 +471,27 @@ namespace DBUtility.PhoneInterface
                     // Qty, Price and Total leave the query as text, so sorting casts them back to
                     // get numeric order. A value above 99999999.99 does not fit decimal(10,2) and
                     // makes the query fail.
-                    strOrder = " order by cast(Qty as DECIMAL(10,2)) desc ";
+                    strOrder = " order by cast(Sum(GS.Qty) as DECIMAL(10,2)) desc ";
                 }
                 else if (SortID.ToString().Trim() == "2")
                 {
-                    strOrder = " order by cast(Qty as DECIMAL(10,2)) asc  ";
+                    strOrder = " order by cast(Sum(GS.Qty) as DECIMAL(10,2)) asc  ";
                 }
                 else if (SortID.ToString().Trim() == "3")
                 {
-                    strOrder = " order by cast(Total as DECIMAL(10,2)) desc  ";
+                    strOrder = " order by cast(Sum(Total) as DECIMAL(10,2)) desc  ";
                 }
                 else if (SortID.ToString().Trim() == "4")
                 {
-                    strOrder = " order by cast(Total as DECIMAL(10,2)) asc  ";
+                    strOrder = " order by cast(Sum(Total) as DECIMAL(10,2)) asc  ";
                 }
                 else if (SortID.ToString().Trim() == "5")
                 {
-                    strOrder = " order by cast(Price as DECIMAL(10,2)) desc  ";
+                    strOrder = " order by cast(Sum(Total)/Sum(GS.Qty) as DECIMAL(10,2)) desc  ";
                 }
                 else if (SortID.ToString().Trim() == "6")
                 {
-                    strOrder = " order by cast(Price as DECIMAL(10,2)) asc  ";
+                    strOrder = " order by cast(Sum(Total)/Sum(GS.Qty) as DECIMAL(10,2)) asc  ";
                 }
             }
 
@@ -623,16 +623,14 @@ namespace DBUtility.PhoneInterface
             {
                 if (dt2.Rows[0][0].ToString() != "")
                 {
-                    // Planned customers with a sign-in that day are removed. Joining
-                    // Belrator_Signing with a WHERE on its date also drops plans whose employee
-                    // signed in nowhere that day. Here BillDate is compared whole, not by its
-                    // first 11 characters.
+                    // Planned customers with a sign-in that day are removed. Here BillDate is
+                    // compared whole, not by its first 11 characters.
                     sql = " select c.Customerid,c.ETypeid,g.FullName ,g.area Address,g.comment COMMENT,g.TelAndAddress  from("
                            + " SELECT aa.etypeid,b.Customerid FROM Belrator_EmBaiCusPlan aa,  Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid " + planWhere + "  "
                            + " and aa.BillDate='" + edate + "'   "
                            + " and b.Customerid not in (select BtypeID from Belrator_Signing where SUBSTRING([Time],1,11)='" + edate + "'  " + signWhere + " and btypeid!='')"
                            + "  group by aa.etypeid,b.Customerid) c left join btype g on c.Customerid =g.TypeID "
-                           + "left join Belrator_Signing s  on s.EmployeeID=c.ETypeid where SUBSTRING(s.[Time],1,11)='" + edate + "' group by c.Customerid,c.ETypeid,g.FullName ,g.area,g.comment,g.TelAndAddress  "
+                           + "left join Belrator_Signing s  on s.EmployeeID=c.ETypeid and SUBSTRING(s.[Time],1,11)='" + edate + "' group by c.Customerid,c.ETypeid,g.FullName ,g.area,g.comment,g.TelAndAddress  "
                            + "";
                 }
                 else
