@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         A = "  CASE WHEN Cast(abs(g.qty)  as int)= abs(g.qty)  THEN Cast(Cast(abs(g.qty)  as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(abs(g.qty)  as decimal(18,2)) as varchar(20)) END as SumQty,";
-                        A1 = " ,(select SUM(AssQty) AS qty FROM " + B + "  where BillId in(" + BillNumberID + ")) g";
+                        A1 = " left join (select SUM(AssQty) AS qty,BillId FROM " + B + "  where BillId in(" + BillNumberID + ") group by BillId) g on g.BillId=a.BillId";
                         A2 = " CASE WHEN Cast( abs(a.BenefitMoney) as int)= abs(a.BenefitMoney) THEN Cast(Cast( abs(a.BenefitMoney) as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(abs(a.BenefitMoney) as decimal(18,2)) as varchar(20)) END  as FreeTotal ,";
                         A3 = " CASE WHEN Cast(abs(a.totalmoney)-abs(a.BenefitMoney) as int)=abs(a.totalmoney)-abs(a.BenefitMoney)  THEN Cast(Cast( abs(a.totalmoney)-abs(a.BenefitMoney)  as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(abs(a.totalmoney)-abs(a.BenefitMoney)  as decimal(18,2)) as varchar(20)) END as BillTotal ,";
                     }
@@ -134,8 +134,8 @@ namespace DBUtility.PhoneInterface
                         strSql.Append(" CASE WHEN Cast( abs(a.BenefitMoney) as int)= abs(a.BenefitMoney) THEN Cast(Cast( abs(a.BenefitMoney) as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(abs(a.BenefitMoney) as decimal(18,2)) as varchar(20)) END  as FreeTotal ,");
                         strSql.Append(" CASE WHEN Cast(abs(a.totalmoney)-abs(a.BenefitMoney) as int)=abs(a.totalmoney)-abs(a.BenefitMoney)  THEN Cast(Cast( abs(a.totalmoney)-abs(a.BenefitMoney)  as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(abs(a.totalmoney)-abs(a.BenefitMoney)  as decimal(18,2)) as varchar(20)) END as BillTotal ,");
                         strSql.Append(" case WHEN Cast( abs(a.totalinmoney) as int)= abs(a.totalinmoney) THEN Cast(Cast( abs(a.totalinmoney) as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(abs(a.totalinmoney) as decimal(18,2)) as varchar(20)) END as ReTotal ");
-                        strSql.Append(" from employee b,Stock d, employee f ,(select SUM(AssQty) AS qty FROM " + B + "  where BillId  in(" + BillNumberID + ")) g ");
-                        strSql.Append("  ,BillIndex a  LEFT JOIN  dbo.BillPayInfo ON a.BillID=dbo.BillPayInfo.BillID LEFT JOIN dbo.Atype ON ARec=atype.Rec  left join Stock S2 on a.KRec2=S2.Rec LEFT JOIN Employee E2 ON E2.REC=A.checke  left join Department e on a.Department=e.Rec left join btype c on a.bRec=c.Rec ");
+                        strSql.Append(" from employee b,Stock d, employee f ");
+                        strSql.Append("  ,BillIndex a  LEFT JOIN  dbo.BillPayInfo ON a.BillID=dbo.BillPayInfo.BillID LEFT JOIN dbo.Atype ON ARec=atype.Rec  left join Stock S2 on a.KRec2=S2.Rec LEFT JOIN Employee E2 ON E2.REC=A.checke  left join Department e on a.Department=e.Rec left join btype c on a.bRec=c.Rec left join (select SUM(AssQty) AS qty,BillId FROM " + B + "  where BillId  in(" + BillNumberID + ") group by BillId) g on g.BillId=a.BillId ");
                         strSql.Append(" where a.eRec=b.Rec and a.kRec=d.Rec and f.Rec=a.eRec   ");
                         strSql.Append(" and a.BillId in(" + BillNumberID + ")  and a.billtype='" + SqlText(BillTypeID) + "' and draft ='0' and redword='0'  " + OrderBiilWhere);
                     }
