@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
                 {
                     sb.Append("          select CUSlode.LODEID,c.Comment, la.Longitude,la.Latitude,g.person Person,g.linkphone Tel,g.linkphone MoPhone,c.sort,g.usercode BTypeCode, c.Customerid BTypeID,c.ETypeid,g.FullName BTypeName ,g.area Address,'' as  qiandaoadd,'' QiandaoAddress,'' QiandaoDate,CUSlode.lodeid ,TYPEE.FullName lodename,TYPEE.ETypeId lodeloginid,uu.LoginName lodeLOGINname  from(      ");
                     sb.Append("     SELECT aa.etypeid,b.Customerid,b.sort,aa.Comment,b.Lodeid FROM Belrator_EmBaiCusPlan aa,  ");
-                    sb.Append("     Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + LoginID + "' and aa.enddate<='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.BillDate>='" + DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
+                    sb.Append("     Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + LoginID + "' and aa.BillDate<='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.enddate>='" + DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
                     sb.Append("     and b.Customerid not in (select BtypeID from Belrator_Signing where SUBSTRING([Time],1,11)<='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and SUBSTRING([Time],1,11)>='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and EndTime!='' and  ");
                     sb.Append("     EmployeeID ='" + LoginID + "' and btypeid!='') ");
                     sb.Append("     group by aa.etypeid,b.Customerid,b.sort,aa.Comment,b.Lodeid) c left join btype g on c.Customerid =g.TypeID left join Belrator_Latitude la on  la.btypeid=g.typeid left join Belrator_Signing s on s.EmployeeID=c.ETypeid ");
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
                 {
                     sb.Append("        select CUSlode.LODEID,c.Comment, la.Longitude,la.Latitude,g.person Person,g.linkphone Tel,g.linkphone MoPhone,c.sort,g.usercode BTypeCode, c.Customerid BTypeID,c.ETypeid,g.FullName BTypeName ,g.area Address,'' as  qiandaoadd,'' QiandaoAddress,'' QiandaoDate,CUSlode.lodeid ,TYPEE.FullName lodename,TYPEE.ETypeId lodeloginid,uu.LoginName lodeLOGINname  from(    ");
                     sb.Append("     SELECT aa.etypeid,b.Customerid,b.sort,aa.Comment,b.Lodeid FROM Belrator_EmBaiCusPlan aa, ");
-                    sb.Append("     Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + LoginID + "' and aa.enddate<='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.BillDate>='" + DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
+                    sb.Append("     Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + LoginID + "' and aa.BillDate<='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.enddate>='" + DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
                     sb.Append("     group by aa.etypeid,b.Customerid,b.sort,aa.Comment,b.Lodeid) c left join btype g on c.Customerid =g.TypeID left join Belrator_Latitude la on  la.btypeid=g.typeid ");
                     sb.Append("     LEFT JOIN Belrator_BtypeCusLode CUSlode ");
                     sb.Append("      ON  CUSlode.BTYPEID=g.typeid and CUSlode.LoginID=c.ETypeid AND c.Lodeid=cuslode.Lodeid ");
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
             {
                 sb.Append("        select CUSlode.LODEID,c.Comment, la.Longitude,la.Latitude,g.person Person,g.linkphone Tel,g.linkphone MoPhone,c.sort,g.usercode BTypeCode, c.Customerid BTypeID,c.ETypeid,g.FullName BTypeName ,g.area Address,'' as  qiandaoadd,'' QiandaoAddress,'' QiandaoDate,CUSlode.lodeid ,TYPEE.FullName lodename,TYPEE.ETypeId lodeloginid,uu.LoginName lodeLOGINname  from(      ");
                 sb.Append("  SELECT aa.etypeid,b.Customerid,b.sort,aa.Comment,b.Lodeid FROM Belrator_EmBaiCusPlan aa, ");
-                sb.Append("  Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + LoginID + "' and aa.enddate<='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.BillDate>='" + DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
+                sb.Append("  Belrator_EmBaiCusPlan_list b WHERE aa.billid=b.billid and aa.etypeid ='" + LoginID + "' and aa.BillDate<='" + DateTime.Now.ToString("yyyy-MM-dd") + "' and aa.enddate>='" + DateTime.Now.ToString("yyyy-MM-dd") + "'  ");
                 sb.Append("  group by aa.etypeid,b.Customerid,b.sort,aa.Comment,b.Lodeid) c left join btype g on c.Customerid =g.TypeID left join Belrator_Latitude la on  la.btypeid=g.typeid  ");
                 sb.Append("   LEFT JOIN Belrator_BtypeCusLode CUSlode ");
                 sb.Append("   ON  CUSlode.BTYPEID=g.typeid and CUSlode.LoginID=c.ETypeid AND c.Lodeid=cuslode.Lodeid ");
@@ -128,7 +128,7 @@ namespace DBUtility.PhoneInterface
 
             sb.Append("   Case When (B.QTY)<>0 Then Cast(IsNull((B.Total)/(B.Qty),'0') as decimal(18,2)) Else '0' ");
             sb.Append("    End as Price, ");
-            sb.Append("    Cast(-(B.Total) as decimal(18,2)) as Total  ");
+            sb.Append("    Cast(-(B.Total) as decimal(18,2)) as Total,A.BillDate  ");
 
             sb.Append("     From InOutstocktable B,PType P,btype ,billindex A left join BillType on ");
             sb.Append("    BillType. billname=a.billtype ");
@@ -147,7 +147,7 @@ namespace DBUtility.PhoneInterface
 
             sb.Append("    '0.00' Price,  ");
 
-            sb.Append("    Cast(-(B.Total) as decimal(18,2)) as Total ");
+            sb.Append("    Cast(-(B.Total) as decimal(18,2)) as Total,A.BillDate ");
 
             sb.Append("   From gatheringbill B,btype ,billindex A left join BillType on ");
             sb.Append("   BillType. billname=a.billtype ");
@@ -157,7 +157,7 @@ namespace DBUtility.PhoneInterface
             sb.Append("    and btype.typeId='" + Btypeid + "' and A.BillDate>='" + BeginDate + "' and A.BillDate<='" + EndDate + "'");
             sb.Append("     GROUP BY A.BillDate,btype.typeId,btype.FullName,  a.BillID,a.BillCode,a.BillType");
 
-            sb.Append("  ,billtype.billName ,B.Total  order by a.date desc ");
+            sb.Append("  ,billtype.billName ,B.Total  order by BillDate desc ");
 
 
             return SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), kdt);
@@ -176,15 +176,16 @@ namespace DBUtility.PhoneInterface
             StringBuilder sb = new StringBuilder();
             DataTable kdt = new DataTable();
 
-            string existsSql = "Select Count(*) From sysobjects where name='BT'";
+            string tableName = "BT_" + Guid.NewGuid().ToString("N");
+            string existsSql = "Select Count(*) From sysobjects where name='" + tableName + "'";
             if (SQLDBManger.getDbHelper(DbName).sqltoname(existsSql, 0) == "1")
             {
                 StringBuilder sbDrop = new StringBuilder();
-                sbDrop.Append(" drop table BT;");
+                sbDrop.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DbName).ExecuteSql(sbDrop.ToString());
             }
 
-            sb.Append("   SELECT IDENTITY(INT,1,1) as SORT,FF.btypeid,bfullname, COMPANYADDRESS, TEL, TYPEFULLNAME,ARTotal,Person ,linkerTel,Total INTO BT FROM  ( ");
+            sb.Append("   SELECT IDENTITY(INT,1,1) as SORT,FF.btypeid,bfullname, COMPANYADDRESS, TEL, TYPEFULLNAME,ARTotal,Person ,linkerTel,Total INTO " + tableName + " FROM  ( ");
             sb.Append("  select B.typeid btypeid,B.fullname bfullname,B.Address COMPANYADDRESS,B.Tel TEL,TYPEE.FULLNAME TYPEFULLNAME ");
             sb.Append("   ,CASE WHEN Cast(B.ARTotal as int)=B.ARTotal THEN Cast(Cast(B.ARTotal as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(B.ARTotal as decimal(18,2)) as varchar(20)) END as ARTotal ");
             sb.Append("  ,B.Person ,B.LinkPhone linkerTel,MM.Total   from btype B LEFT JOIN Belrator_CustomerUnionType CUSTYPE ");
@@ -198,9 +199,9 @@ namespace DBUtility.PhoneInterface
             sb.Append("   )FF ORDER BY FF.Total DESC  ");
             SQLDBManger.getDbHelper(DbName).ExecuteSql(sb.ToString());
 
-            DataTable kdt2 = SQLDBManger.getDbHelper(DbName).Query(" select * from  BT where  btypeid='" + Btypeid + "' ").Tables[0];
+            DataTable kdt2 = SQLDBManger.getDbHelper(DbName).Query(" select * from  " + tableName + " where  btypeid='" + Btypeid + "' ").Tables[0];
 
-            string sb4 = " drop table  BT ";
+            string sb4 = " drop table  " + tableName + " ";
 
             SQLDBManger.getDbHelper(DbName).ExecuteSql(sb4);
 
