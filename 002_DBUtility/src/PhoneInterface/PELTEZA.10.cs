@@ -81,11 +81,10 @@ namespace DBUtility.PhoneInterface
                         // (sonnum '0'). A null parid concatenates as empty text, giving ParID =''.
                         sqlstr = sqlstr + " and (ParID ='" + EscapeSql(parid) + "' Or (typeid='" + EscapeSql(parid) + "' and sonnum='0'))  and deleted='0' ";
 
-                        // "110" lists every row. The reset also drops deleted='0', so deleted
-                        // categories are included.
+                        // "110" lists every undeleted row.
                         if (parid == "110")
                             {
-                                sqlstr = " 1=1 ";
+                                sqlstr = " 1=1 and deleted='0' ";
                             }
 
 
@@ -265,10 +264,10 @@ namespace DBUtility.PhoneInterface
                         string sql = "";
                         sqlstr = sqlstr + " and deleted='0' and (ParID ='" + EscapeSql(parid) + "' Or (typeid='" + EscapeSql(parid) + "' and sonnum='0')) ";
 
-                        // As in the stock list, "110" also drops deleted='0'.
+                        // As in the stock list, "110" lists every undeleted row.
                         if (parid == "110")
                             {
-                                sqlstr = " 1=1 ";
+                                sqlstr = " 1=1 and deleted='0' ";
                             }
 
                         if (SysRight == "1" && SYSSYSTEM != "1")
