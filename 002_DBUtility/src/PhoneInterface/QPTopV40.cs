@@ -86,13 +86,13 @@ namespace DBUtility.PhoneInterface {
             string appsql = "";
             if (SortID != null) {
                 if (SortID.ToString().Trim() == "1") {
-                    appsql = " order by cast(SumQty as DECIMAL(10,2)) desc ";
+                    appsql = " order by {0} desc ";
                 } else if (SortID.ToString().Trim() == "2") {
-                    appsql = " order by cast(SumQty as DECIMAL(10,2)) asc  ";
+                    appsql = " order by {0} asc  ";
                 } else if (SortID.ToString().Trim() == "3") {
-                    appsql = " order by cast(SumTotal as DECIMAL(10,2)) desc  ";
+                    appsql = " order by {1} desc  ";
                 } else if (SortID.ToString().Trim() == "4") {
-                    appsql = " order by cast(SumTotal as DECIMAL(10,2)) asc  ";
+                    appsql = " order by {1} asc  ";
                 }
             }
             string billmain = "MoveBill";
@@ -100,6 +100,9 @@ namespace DBUtility.PhoneInterface {
             string csql2 = "";
             string csql3 = "";
             string csql4 = "";
+            // The ORDER BY sorts on the numbers behind SumQty ({0}) and SumTotal ({1}): SQL Server takes a
+            // select-list alias there only on its own, and a money bill's SumQty is ''.
+            string qtyKey = "abs(g.qty)";
             if (BillTypeID == "11") {
                 billmain = "SALEBILL";
             }
@@ -135,14 +138,16 @@ namespace DBUtility.PhoneInterface {
                         csql2 = "";
                         csql3 = " '' as FreeTotal,";
                         csql4 = " '' as BillTotal,";
+                        qtyKey = "(select null)";
                     } else if (BillTypeID == "160") {
-                        csql2 = " ,(select SUM(QTY) AS qty FROM SaleGoodsExchangeBill where BillNumberId in("+BillNumberID + ")) g";
+                        csql2 = " left join (select BillNumberId,SUM(QTY) AS qty FROM SaleGoodsExchangeBill where BillNumberId in("+BillNumberID + ") group by BillNumberId) g on g.BillNumberId=a.BillNumberId";
+                        qtyKey = "g.qty";
                         csql = " g.qty SumQty,";
                         csql3 = " '' as FreeTotal,";
                         csql4 = " '' as BillTotal,";
                     } else {
                         csql = "  CASE WHEN Cast(abs(g.qty)  as int)= abs(g.qty)  THEN Cast(Cast(abs(g.qty)  as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(abs(g.qty)  as decimal(18,2)) as varchar(20)) END as SumQty,";
-                        csql2 = " ,(select SUM(QTY) AS qty FROM " + billmain + "  where BillNumberId in(" + BillNumberID + ")) g";
+                        csql2 = " left join (select BillNumberId,SUM(QTY) AS qty FROM " + billmain + "  where BillNumberId in(" + BillNumberID + ") group by BillNumberId) g on g.BillNumberId=a.BillNumberId";
                         csql3 = " CASE WHEN Cast( abs(a.preferencemoney) as int)= abs(a.preferencemoney) THEN Cast(Cast( abs(a.preferencemoney) as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(abs(a.preferencemoney) as decimal(18,2)) as varchar(20)) END  as FreeTotal ,";
                         csql4 = " CASE WHEN Cast(abs(a.totalmoney)-abs(a.preferencemoney) as int)=abs(a.totalmoney)-abs(a.preferencemoney)  THEN Cast(Cast( abs(a.totalmoney)-abs(a.preferencemoney)  as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(abs(a.totalmoney)-abs(a.preferencemoney)  as decimal(18,2)) as varchar(20)) END as BillTotal ,";
                     }
@@ -152,7 +157,7 @@ namespace DBUtility.PhoneInterface {
                     strsql.Append(" case WHEN Cast( abs(a.totalinmoney) as int)= abs(a.totalinmoney) THEN Cast(Cast( abs(a.totalinmoney) as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(abs(a.totalinmoney) as decimal(18,2)) as varchar(20)) END as ReTotal ");
                     strsql.Append(" from BillIndex a  left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join employee b on a.etypeid=b.typeId ");
                     strsql.Append(" left join btype c on a.btypeid=c.typeId left join Stock d on a.ktypeid=d.typeId left join employee f on f.typeid=a.etypeid   LEFT JOIN dbo.atype t ON t.typeId=a.atypeid  " + csql2);
-                    strsql.Append(" where a.BillNumberId in(" + BillNumberID + ")  and billtype='" + SqlText(BillTypeID) + "' and draft ='1' and redword='0'  " + appsql);
+                    strsql.Append(" where a.BillNumberId in(" + BillNumberID + ")  and billtype='" + SqlText(BillTypeID) + "' and draft ='1' and redword='0'  " + string.Format(appsql, qtyKey, "abs(a.totalmoney)"));
                     break;
                 case "Woolprocess":
                     if (BillTypeID == "4" || BillTypeID == "66" || BillTypeID == "158" || BillTypeID == "36" || BillTypeID ==  "34" || BillTypeID == "6" || BillTypeID == "45") {
@@ -165,7 +170,7 @@ namespace DBUtility.PhoneInterface {
                         strsql.Append(" ,t.FullName  PayMoneyAccount from employee b,employee f ");
                         strsql.Append("  ,BillIndex a  left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join btype c on a.btypeid=c.typeId ");
                         strsql.Append("   LEFT JOIN atype t ON t.typeId=a.atypeid where a.etypeid=b.typeId and f.typeid=a.etypeid   ");
-                        strsql.Append(" and a.BillNumberId in(" + BillNumberID + ")  and billtype='" + SqlText(BillTypeID) + "' and draft ='0' and redword='0'  " + appsql);
+                        strsql.Append(" and a.BillNumberId in(" + BillNumberID + ")  and billtype='" + SqlText(BillTypeID) + "' and draft ='0' and redword='0'  " + string.Format(appsql, "a.totalqty", "abs(a.totalmoney)"));
                         break;
                     } else if (BillTypeID == "17") {
                         strsql.Append(" select '' STypeID,a.BillNumberId BillID,a.BillType BillType,A.ktypeid2 kTypeID2_,S2.FullName  KTypeName2,a.checke CheckID,E2.fullname CheckName , isnull(c.fullname,'') AS BTypeName,isnull(f.fullname,'') AS ETypeName,e.FullName AS DTypeName,   ");
@@ -177,7 +182,7 @@ namespace DBUtility.PhoneInterface {
                         strsql.Append(" from employee b,Stock d, employee f ,(select SUM(QTY) AS qty FROM " + billmain + "  where BillNumberId in(" + BillNumberID + ")) g ");
                         strsql.Append("  ,BillIndex a  left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join btype c on a.btypeid=c.typeId ");
                         strsql.Append(" where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid   ");
-                        strsql.Append(" and a.BillNumberId in(" + BillNumberID + ")  and billtype='" + SqlText(BillTypeID) + "' and draft ='0' and redword='0'  " + appsql);
+                        strsql.Append(" and a.BillNumberId in(" + BillNumberID + ")  and billtype='" + SqlText(BillTypeID) + "' and draft ='0' and redword='0'  " + string.Format(appsql, "a.totalqty", "abs(a.totalinmoney)"));
                         break;
                     } else {
                         strsql.Append(" select '' STypeID,a.BillNumberId BillID,a.BillType BillType,A.ktypeid2 kTypeID2_,S2.FullName  KTypeName2,a.checke CheckID,E2.fullname CheckName , isnull(c.fullname,'') AS BTypeName,isnull(f.fullname,'') AS ETypeName,e.FullName AS DTypeName,   ");
@@ -190,7 +195,7 @@ namespace DBUtility.PhoneInterface {
                         strsql.Append(" from employee b,Stock d, employee f ,(select SUM(QTY) AS qty FROM " + billmain + "  where BillNumberId in(" + BillNumberID + ")) g ");
                         strsql.Append("  ,BillIndex a  left join Stock S2 on a.ktypeid2=S2.typeId LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join btype c on a.btypeid=c.typeId ");
                         strsql.Append(" where a.etypeid=b.typeId and a.ktypeid=d.typeId and f.typeid=a.etypeid   ");
-                        strsql.Append(" and a.BillNumberId in(" + BillNumberID + ")  and billtype='" + SqlText(BillTypeID) + "' and draft ='0' and redword='0'  " + appsql);
+                        strsql.Append(" and a.BillNumberId in(" + BillNumberID + ")  and billtype='" + SqlText(BillTypeID) + "' and draft ='0' and redword='0'  " + string.Format(appsql, "a.totalqty", "abs(a.totalmoney)"));
                         break;
                     }
                 case "Woolorder":
@@ -201,9 +206,9 @@ namespace DBUtility.PhoneInterface {
                     strsql.Append("  '0' as FreeTotal ,");
                     strsql.Append(" CASE WHEN Cast(abs(a.totalmoney)-abs(a.totalmoney*g.Discount) as int)=abs(a.totalmoney)-abs(a.totalmoney*g.Discount)  THEN Cast(Cast( abs(a.totalmoney)-abs(a.totalmoney*g.Discount)  as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(abs(a.totalmoney)-abs(a.totalmoney*g.Discount)  as decimal(18,2)) as varchar(20)) END as BillTotal ,");
                     strsql.Append(" case WHEN Cast( abs(a.totalmoney) as int)= abs(a.totalmoney) THEN Cast(Cast( abs(a.totalmoney) as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(abs(a.totalmoney) as decimal(18,2)) as varchar(20)) END as ReTotal ");
-                    strsql.Append(" from OrderIndex a   LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join employee b on a.etypeid=b.typeId left join btype c on a.btypeid=c.typeId left join Stock d on a.ktypeid=d.typeId left join employee f on f.typeid=a.etypeid,(select SUM(QTY) AS qty,(1-Discount) as Discount FROM OrderBill ");
-                    strsql.Append(" where BillNumberId in(" + BillNumberID + ") group by Discount) g ");
-                    strsql.Append(" where a.BillNumberId in(" + BillNumberID + ")  and billtype='" + SqlText(BillTypeID) + "' and redword='0'  " + appsql);
+                    strsql.Append(" from OrderIndex a   LEFT JOIN Employee E2 ON E2.typeId=A.checke  left join Department e on a.DTypeId=e.typeid left join employee b on a.etypeid=b.typeId left join btype c on a.btypeid=c.typeId left join Stock d on a.ktypeid=d.typeId left join employee f on f.typeid=a.etypeid left join (select BillNumberId,SUM(QTY) AS qty,(1-Discount) as Discount FROM OrderBill ");
+                    strsql.Append(" where BillNumberId in(" + BillNumberID + ") group by Discount,BillNumberId) g on g.BillNumberId=a.BillNumberId ");
+                    strsql.Append(" where a.BillNumberId in(" + BillNumberID + ")  and billtype='" + SqlText(BillTypeID) + "' and redword='0'  " + string.Format(appsql, "abs(g.qty)", "abs(a.totalmoney)"));
                     break;
                 default:
                     strsql.Append(" ");
