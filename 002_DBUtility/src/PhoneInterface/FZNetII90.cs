@@ -587,9 +587,9 @@ namespace DBUtility.PhoneInterface
                 }
 
 
-                string sql = @" SELECT COUNT(*) num FROM ptype WHERE BarCode='" + ip.PTypeID_ + "' and TypeID!='" + ip.PTypeID_ + "'  ";
+                string sql = @" SELECT COUNT(*) num FROM ptype WHERE BarCode='" + ip.Barcode.Replace("'", "''") + "' and TypeID!='" + ip.PTypeID_ + "'  ";
                 tok = SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
-                if (Int32.Parse(tok.Rows[0][0].ToString()) > 0)
+                if (ip.Barcode != "" && Int32.Parse(tok.Rows[0][0].ToString()) > 0)
                 {
                     return "商品条码重复!";
                 }
@@ -842,7 +842,7 @@ namespace DBUtility.PhoneInterface
             }
             catch
             {
-
+                return "FAI";
             }
 
             string sal = "select typeid from ptype where usercode='" + ip.UserCode + "' and fullname='" + ip.FullName + "' ";
@@ -850,8 +850,8 @@ namespace DBUtility.PhoneInterface
 
             if (tok1.Rows.Count == 1)
             {
-                sql = " SELECT COUNT(*) num FROM ptype WHERE BarCode='" + tok1.Rows[0][0].ToString() + "' and TypeID!='" + ip.PTypeID_ + "'  ";
-                if (Int32.Parse(SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0].Rows[0][0].ToString()) <= 0)
+                sql = " SELECT COUNT(*) num FROM ptype WHERE BarCode='" + ip.Barcode.Replace("'", "''") + "' and TypeID!='" + ip.PTypeID_ + "'  ";
+                if (ip.Barcode == "" || Int32.Parse(SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0].Rows[0][0].ToString()) <= 0)
                 {
 
                     try
@@ -1128,8 +1128,7 @@ namespace DBUtility.PhoneInterface
             }
             catch
             {
-
-
+                return "FAI";
             }
             return "SUC";
         }
@@ -1226,7 +1225,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    bsql = bsql + "  left join Stock d on a.ktypeid=d.typeId   left join Belrator_KRight k on d.typeid=k.RightID   and wb.Etypeid='" + UserID + "' and k.Etypeid='" + UserID + "' ";
+                    bsql = bsql + "  left join Stock d on a.ktypeid=d.typeId   left join Belrator_KRight k on d.typeid=k.RightID   and k.Etypeid='" + UserID + "' ";
                 }
                 string aaa = "";
                 string bbb = "";
@@ -1572,7 +1571,7 @@ namespace DBUtility.PhoneInterface
                     sql.Append("  case when a.VchType='211' then s2.fullname else  isnull(d.fullname,'') end AS KTypeName,");
                     sql.Append(" case when a.VchType='211' then a.KtypeId  else a.ktypeid2 end kTypeID2_,");
                     sql.Append(" case when a.VchType='211' then isnull(d.fullname,'') else  s2.fullname end KTypeName2, ");
-                    sql.Append(" (select ac.fullname  from BakDly c,atype ac where c.vchcode in(" + BillNumberID + ") and c.vchtype='" + BillTypeID + "' and c.atypeid=ac.typeid and c.usedtype='2' ) as PayMoneyAccount1, ISNULL(a.comment,'') AS  Commnet, ISNULL(a.summary,'') AS Explain, ISNULL(a.Number,'') AS BillCode, CONVERT(varchar(10),a.date,121) billdate,     ");
+                    sql.Append(" (select top 1 ac.fullname  from BakDly c,atype ac where c.vchcode in(" + BillNumberID + ") and c.vchtype='" + BillTypeID + "' and c.atypeid=ac.typeid and c.usedtype='2' ) as PayMoneyAccount1, ISNULL(a.comment,'') AS  Commnet, ISNULL(a.summary,'') AS Explain, ISNULL(a.Number,'') AS BillCode, CONVERT(varchar(10),a.date,121) billdate,     ");
                     sql.Append("  CASE WHEN Cast(abs(g.qty)  as int)= abs(g.qty)  THEN Cast(Cast(abs(g.qty)  as decimal(20,8)) as varchar(2000))  ELSE Cast(Cast(abs(g.qty)  as decimal(20,8)) as varchar(2000)) END as SumQty,    ");
                     sql.Append("  CASE WHEN Cast( abs(g.Total) as int)= abs(g.Total) THEN Cast(Cast( abs(g.Total) as decimal(20,8)) as varchar(2000))  ELSE Cast(Cast(abs(g.Total) as decimal(20,8)) as varchar(2000)) END as SumTotal,    ");
                     sql.Append("  CASE WHEN Cast( abs(h.YouHui) as int)= abs(h.YouHui) THEN Cast(Cast( abs(h.YouHui) as decimal(20,8)) as varchar(2000))  ELSE Cast(Cast(abs(h.YouHui) as decimal(20,8)) as varchar(2000)) END  as FreeTotal ,  ");
