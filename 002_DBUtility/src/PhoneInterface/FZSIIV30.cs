@@ -489,13 +489,13 @@ namespace DBUtility.PhoneInterface
             str.Append(" SELECT p.AtypeId,a.FullName FROM  ");
             str.Append(" (select  b.KtypeId  ,a.date,a.AtypeId, a.BranchId, ");
             str.Append(" (case when (a.vchtype in(11,24) or (a.vchtype =12 and b.total >= 0)) "); // 销售开单_销售类型= 现金 
-            str.Append("  and a.atypeid like '0000100003%' and left(a.comment,7) <> 'zfbpay_' and left(a.comment,6) <> 'wxpay_' then a.total else 0 end ) as xjSum, ");
+            str.Append("  and a.atypeid like '0000100003%' and left(isnull(a.comment,''),7) <> 'zfbpay_' and left(isnull(a.comment,''),6) <> 'wxpay_' then a.total else 0 end ) as xjSum, ");
 
             str.Append("	(case when (a.vchtype in(11,24) or (a.vchtype =12 and b.total >= 0)) "); // 销售开单+销售类型= 银行卡   
-            str.Append("  and a.atypeid like '0000100004%' and left(a.comment,7) <> 'zfbpay_' and left(a.comment,6) <> 'wxpay_' then a.total else 0 end ) as yhSum,   ");
+            str.Append("  and a.atypeid like '0000100004%' and left(isnull(a.comment,''),7) <> 'zfbpay_' and left(isnull(a.comment,''),6) <> 'wxpay_' then a.total else 0 end ) as yhSum,   ");
 
-            str.Append(" (case when a.atypeid = '000040000300006' then a.total else 0 end ) as djqSum, "); // 销售开单+销售类型=代金券 
-            str.Append("  -(case when a.atypeid = '0000299999' then a.total else 0 end 	) as czkSum,   "); //销售开单折扣
+            str.Append(" (case when not (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0)) and a.atypeid = '000040000300006' then a.total else 0 end ) as djqSum, "); // 销售开单+销售类型=代金券 
+            str.Append("  -(case when not (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0)) and a.atypeid = '0000299999' then a.total else 0 end 	) as czkSum,   "); //销售开单折扣
             /******zfbSum/wxSum******/
             str.Append("  (case when   (a.atypeid like '0000100003%' or a.atypeid like '0000100004%'  )  "); // 销售开单+销售类型= 自定义
             str.Append(" and left(a.comment,7) = 'zfbpay_'  then a.total else 0 end ) as zfbSum,   ");
@@ -504,10 +504,10 @@ namespace DBUtility.PhoneInterface
 
             /**********************************/
             str.Append("  -(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) ) "); // 销售开单(退)_销售类型= 现金 
-            str.Append("  and a.atypeid like '0000100003%'and left(a.comment,7) <> 'zfbpay_' and left(a.comment,6) <> 'wxpay_' then a.total else 0 end ) as ReturnxjSum, ");
+            str.Append("  and a.atypeid like '0000100003%'and left(isnull(a.comment,''),7) <> 'zfbpay_' and left(isnull(a.comment,''),6) <> 'wxpay_' then a.total else 0 end ) as ReturnxjSum, ");
 
             str.Append("  -(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) ) "); // 销售开单(退)+销售类型= 银行卡  
-            str.Append("  and a.atypeid like '0000100004%' and left(a.comment,7) <> 'zfbpay_' and left(a.comment,6) <> 'wxpay_' then a.total else 0 end ) as ReturnyhSum, ");
+            str.Append("  and a.atypeid like '0000100004%' and left(isnull(a.comment,''),7) <> 'zfbpay_' and left(isnull(a.comment,''),6) <> 'wxpay_' then a.total else 0 end ) as ReturnyhSum, ");
 
             str.Append(" -(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) ) "); // 销售开单(退)+销售类型=代金券 
             str.Append(" and a.atypeid = '000040000300006' then a.total else 0 end ) as ReturndjqSum, ");
@@ -536,23 +536,23 @@ namespace DBUtility.PhoneInterface
 
             //时间每天汇总：
  str.Clear();
-            str.Append("	SELECT p.KtypeId,p.Date,p.AtypeId,a.FullName,  CASE WHEN SUM(xjSum-ReturnxjSum) <>0 THEN SUM(xjSum-ReturnxjSum)     ");
-            str.Append("	WHEN SUM(yhSum-ReturnyhSum) <>0 THEN SUM(yhSum-ReturnyhSum)     ");
-            str.Append("	WHEN SUM(djqSum-ReturndjqSum) <>0 THEN SUM(djqSum-ReturndjqSum)     ");
-            str.Append("	WHEN SUM(czkSum-ReturnczkSum) <>0 THEN SUM(czkSum-ReturnczkSum)     ");
-            str.Append("	WHEN SUM(zfbSum-ReturnzfbSum) <>0 THEN SUM(zfbSum-ReturnzfbSum)    ");
-            str.Append("	WHEN SUM(wxSum-ReturnwxSum) <>0 THEN SUM(wxSum-ReturnwxSum) END  AS total     ");
+            str.Append("	SELECT p.KtypeId,p.Date,p.AtypeId,a.FullName,  SUM(xjSum-ReturnxjSum)     ");
+            str.Append("	+ SUM(yhSum-ReturnyhSum)     ");
+            str.Append("	+ SUM(djqSum-ReturndjqSum)     ");
+            str.Append("	+ SUM(czkSum-ReturnczkSum)     ");
+            str.Append("	+ SUM(zfbSum-ReturnzfbSum)    ");
+            str.Append("	+ SUM(wxSum-ReturnwxSum)  AS total     ");
 
             str.Append("	FROM (select  b.KtypeId  ,a.date,a.AtypeId, a.BranchId,    ");
             str.Append("	(case when (a.vchtype in(11,24) or (a.vchtype =12 and b.total >= 0)) "); // 销售开单_销售类型= 现金 
-            str.Append("	  and a.atypeid like '0000100003%' and left(a.comment,7) <> 'zfbpay_'   ");
-            str.Append("	  and left(a.comment,6) <> 'wxpay_' then a.total else 0 end ) as xjSum,    ");
+            str.Append("	  and a.atypeid like '0000100003%' and left(isnull(a.comment,''),7) <> 'zfbpay_'   ");
+            str.Append("	  and left(isnull(a.comment,''),6) <> 'wxpay_' then a.total else 0 end ) as xjSum,    ");
 
             str.Append("	(case when (a.vchtype in(11,24) or (a.vchtype =12 and b.total >= 0)) "); // 销售开单+销售类型= 银行卡   
-            str.Append("	  and a.atypeid like '0000100004%' and left(a.comment,7) <> 'zfbpay_' and left(a.comment,6) <> 'wxpay_' then a.total else 0 end ) as yhSum,   ");
+            str.Append("	  and a.atypeid like '0000100004%' and left(isnull(a.comment,''),7) <> 'zfbpay_' and left(isnull(a.comment,''),6) <> 'wxpay_' then a.total else 0 end ) as yhSum,   ");
 
-            str.Append(" (case when a.atypeid = '000040000300006' then a.total else 0 end ) as djqSum, "); // 销售开单+销售类型=代金券 
-            str.Append("  -(case when a.atypeid = '0000299999' then a.total else 0 end 	) as czkSum,   "); //销售开单折扣
+            str.Append(" (case when not (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0)) and a.atypeid = '000040000300006' then a.total else 0 end ) as djqSum, "); // 销售开单+销售类型=代金券 
+            str.Append("  -(case when not (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0)) and a.atypeid = '0000299999' then a.total else 0 end 	) as czkSum,   "); //销售开单折扣
             /******zfbSum/wxSum******/
             str.Append("  (case when (a.atypeid like '0000100003%' or a.atypeid like '0000100004%')  "); // 销售开单+销售类型= 自定义
             str.Append(" and left(a.comment,7) = 'zfbpay_'  then a.total else 0 end ) as zfbSum,   ");
@@ -561,9 +561,9 @@ namespace DBUtility.PhoneInterface
 
             /**********************************/
             str.Append("  -(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) ) "); // 销售开单(退)_销售类型= 现金 
-            str.Append("  and a.atypeid like '0000100003%'and left(a.comment,7) <> 'zfbpay_' and left(a.comment,6) <> 'wxpay_' then a.total else 0 end ) as ReturnxjSum, ");
+            str.Append("  and a.atypeid like '0000100003%'and left(isnull(a.comment,''),7) <> 'zfbpay_' and left(isnull(a.comment,''),6) <> 'wxpay_' then a.total else 0 end ) as ReturnxjSum, ");
             str.Append("  -(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) ) "); // 销售开单(退)+销售类型= 银行卡  
-            str.Append("  and a.atypeid like '0000100004%' and left(a.comment,7) <> 'zfbpay_' and left(a.comment,6) <> 'wxpay_' then a.total else 0 end ) as ReturnyhSum, ");
+            str.Append("  and a.atypeid like '0000100004%' and left(isnull(a.comment,''),7) <> 'zfbpay_' and left(isnull(a.comment,''),6) <> 'wxpay_' then a.total else 0 end ) as ReturnyhSum, ");
             str.Append(" -(case when (a.vchtype in(13,45) or (a.vchtype =12 and b.total < 0) ) "); // 销售开单(退)+销售类型=代金券 
             str.Append(" and a.atypeid = '000040000300006' then a.total else 0 end ) as ReturndjqSum, ");
 
@@ -617,7 +617,7 @@ namespace DBUtility.PhoneInterface
             str.Append(" GROUP BY  DATE,KtypeId ");
              str.Append(" UNION ");
             str.Append(" SELECT DATE,KtypeId,'0' JINQYT,'0' JINTOTAL, '0'  SALEQYT,'0' SALETOTAL,'0' saletuiqty,  '0' saletuitotal ,SUM(Qty) purtuiqty, SUM(Tax_total) purtuitotal");
-            str.Append(" FROM DlyData a " + qxselete + " WHERE Vchtype='6'      " + timewhere + qxwhere);
+            str.Append(" FROM DlyData a " + qxselete + " WHERE Vchtype='6' and isnull(Usedtype,'0')<>'1'      " + timewhere + qxwhere);
             str.Append(" GROUP BY  DATE,KtypeId ");
             str.Append(" ) A  left join stock on stock.typeid=A.KtypeId Group BY A.Date,A.KtypeId,stock.FullName ");
 
