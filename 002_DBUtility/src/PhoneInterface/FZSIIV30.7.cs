@@ -106,7 +106,7 @@ namespace DBUtility.PhoneInterface
             str1.Append(" CASE WHEN Cast(Isnull(B.Qty,'0') as int)=Isnull(B.Qty,'0') THEN Cast(Cast(Isnull(B.Qty,'0') as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(Isnull(B.Qty,'0') as decimal(18,2)) as varchar(20)) END  as Qty,  ");
             str1.Append(" CASE WHEN Cast(Isnull(B.Price,'0') as int)=Isnull(B.Price,'0') THEN Cast(Cast(Isnull(B.Price,'0') as decimal(18,2)) as varchar(20)) ELSE Cast(Cast(Isnull(B.Price,'0') as decimal(18,2)) as varchar(20)) END  as Price,  ");
             str1.Append(" CASE WHEN Cast(IsNull(B.Total,'0') as int)=IsNull(B.Total,'0') THEN Cast(Cast(IsNull(B.Total,'0') as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(IsNull(B.Total,'0') as decimal(18,2)) as varchar(20)) END  as Total ");
-            str1.Append(" ,cast(B.MTotal AS DECIMAL(30,2)) MTotal,cast(B.MTotal/nullif(B.Total*100,0) as dec(18,2))   AS MlRate   From " + where1 + " Left Join  (  ");
+            str1.Append(" ,cast(B.MTotal AS DECIMAL(30,2)) MTotal,cast(B.MTotal*100/nullif(B.Total,0) as dec(18,2))   AS MlRate   From " + where1 + " Left Join  (  ");
             str1.Append(" Select SubString(B.PTypeID,1,len('" + PTypeID_ + "')+" + j + ")  as PTypeID,   -Sum(B.Qty) as Qty,  ");
             str1.Append(" Case When Sum(B.Qty)<>'0' Then IsNull(Sum(B.BargainTotal)/Sum(B.Qty),'0') Else '0' End as Price,  ");
             str1.Append(" -Sum(B.BargainTotal) as Total ,-Sum(B.BargainTotal)+SUM(CostTotal) MTotal From Dlyndx A  " + bb + "  ,DlyData B  " + where2 + ee + "  where (A.vchtype='11' Or A.vchtype='12' Or A.vchtype='45' Or A.vchtype='24' Or A.vchtype='222' or a.vchtype='224' ) and A.RedOld='F' and A.Draft='2'  " + CC);
@@ -165,7 +165,7 @@ namespace DBUtility.PhoneInterface
             string where4 = "";
             if (NotZreo == 1)
             {
-                where4 = " where  a.Qty<>'0' ";
+                where4 = " where  cast(a.Qty as decimal(18,2))<>0 ";
             }
             str1.Append("SELECT * FROM (  ");
             str1.Append(" Select CONVERT(varchar(10),A.Date,121) AS BillDate,BT.TypeId AS BTypeID_,BT.UserCode AS BTypeCode,BT.FullName as BTypeName, P.TypeID AS PTypeID_,P.UserCode as PTypeCode,P.FullName as PTypeName,    ");
