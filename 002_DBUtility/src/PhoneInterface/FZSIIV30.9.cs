@@ -138,7 +138,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(" s.SizeId,s.Name SizeName,s.BarCode SizeCode,c.ColorID,c.Name ColorName,c.BarCode ColorCode, ");
             // CompleteRate is the delivered quantity over the ordered quantity, expressed as a
             // percentage with two decimals.
-            strSql.Append("  cast(d.qty2/(case d.qty1 when 0 then 0 else d.qty1 end)*100 as dec(18,2)) CompleteRate ");
+            strSql.Append("  cast(d.qty2/(case d.qty1 when 0 then null else d.qty1 end)*100 as dec(18,2)) CompleteRate ");
             // Base rows are every undeleted leaf product except code 00000, one row for each
             // colour and size pairing it has. Orders and stock are joined onto these rows.
             strSql.Append("  FROM    ( SELECT    typeid ptypeid,   ps.sizeid,pc.colorid,porder,pa.Unit1 Unit,pa.FullName PFullName,pa.UserCode PUserCode  ");
@@ -190,17 +190,15 @@ namespace DBUtility.PhoneInterface
             // stock query in this file carries the same exclusion.
             strSql.Append("   AND Ktypeid NOT LIKE '00004%' ");
             strSql.Append("  GROUP BY ptypeid,  sizeid, colorid ");
-            // Only the product code is matched in this join. Size and colour are matched in the
-            // WHERE below, so a product/colour/size combination with no stock row is left out of
-            // the result even if it has orders.
-            strSql.Append("   ) G ON p.ptypeid = g.ptypeid ");
+            // Stock attaches to a base row only when product, size and colour all match.
+            strSql.Append("   ) G ON p.ptypeid = g.ptypeid  AND p.sizeid = g.sizeid  AND p.colorid = g.colorid ");
 
             strSql.Append("  LEFT JOIN Color c ON c.ColorId = p.ColorId ");
             strSql.Append(" \tLEFT JOIN Size s ON s.SizeID = p.SizeID\t ");
             // LIKE '%' is never true for NULL, so base rows with no colour or size from the left
             // joins above are dropped here.
             strSql.Append(" WHERE   CAST(p.sizeid AS VARCHAR(4)) LIKE '%' ");
-            strSql.Append("   AND CAST(p.colorid AS VARCHAR(4)) LIKE '%'  AND p.sizeid = g.sizeid  AND p.colorid = g.colorid ");
+            strSql.Append("   AND CAST(p.colorid AS VARCHAR(4)) LIKE '%' ");
             // NotZreo = 1 keeps only combinations with an ordered quantity above zero.
             if (NotZreo == 1)
             {
@@ -515,13 +513,13 @@ namespace DBUtility.PhoneInterface
 
 
             strSql = new StringBuilder();
-            strSql.Append(" SELECT    Ptypeid PTypeID_, a.ktypeid KTypeID_,s.FullName KTypeName,c.Qty AS Qty, c.total total , sizeid, colorid ");
+            strSql.Append(" SELECT    Ptypeid PTypeID_, a.ktypeid KTypeID_,s.FullName KTypeName,SUM(c.Qty) AS Qty, SUM(c.total) total , sizeid, colorid ");
             strSql.Append(" \tFROM    GoodsStocks a  ");
             strSql.Append("     INNER JOIN Goodsstockdetail c ON a.OrderId = c.OrderId  ");
             strSql.Append(" \tINNER JOIN stock s ON s.TypeID=a.KtypeId  " + _tableName_P);
             strSql.Append(" WHERE   EXISTS (SELECT 1 from stock b,ptype p WHERE a.KtypeId = b.typeId AND a.ptypeid = p.typeid) ");
             strSql.Append(" AND EXISTS(SELECT 1 FROM ptypebar e WHERE e.ptypeid = a.PtypeId AND e.colorid = c.ColorId AND e.sizeid = c.SizeId)\t " + p_where + s_where + b_where);
-            strSql.Append(" GROUP BY \tPtypeid, a.ktypeid,s.FullName,c.Qty , c.total  , sizeid, colorid ORDER BY ptypeid, sizeid, colorid\t ");
+            strSql.Append(" GROUP BY \tPtypeid, a.ktypeid,s.FullName , sizeid, colorid ORDER BY ptypeid, sizeid, colorid\t ");
             kdt = SQLDBManger.getDbHelper(DbName).Query(strSql.ToString()).Tables[0];
 
 
