@@ -446,7 +446,7 @@ namespace DBUtility.PhoneInterface
 
            
                 strSql.Append("  SELECT stock.FullName kTypeName,STOCK.UserCode KTypeCode, stock.SonNum Sonnum,stock.ParID ParID, kk.KtypeID KTypeID_,kk.price Price,");
-                strSql.Append(" CAST(kk.Qty AS DECIMAL(18,2)) Qty,CAST(kk.Total  AS  DECIMAL(18,2) ) Total,CAST(kk.Total-kk.CostTotal AS DECIMAL(18,2) ) MTotal,cast((kk.Total-kk.CostTotal)/kk.Total*100 as dec(18,2))   AS MlRate FROM  stock " + newKtypeSql1 + " LEFT JOIN (");
+                strSql.Append(" CAST(kk.Qty AS DECIMAL(18,2)) Qty,CAST(kk.Total  AS  DECIMAL(18,2) ) Total,CAST(kk.Total-kk.CostTotal AS DECIMAL(18,2) ) MTotal,cast((kk.Total-kk.CostTotal)/NULLIF(kk.Total,0)*100 as dec(18,2))   AS MlRate FROM  stock " + newKtypeSql1 + " LEFT JOIN (");
                 // Cuts each warehouse ID to the parent length plus j so it matches a child's
                 // TypeID. For example, KTypeID_ "00001" with j 5 keeps 10 characters. j must equal
                 // the length a child adds, or no stock row will match.
