@@ -204,6 +204,7 @@ namespace DBUtility.PhoneInterface
             }
             catch
             {
+                return "FAI";
             }
             try
             {
