@@ -273,7 +273,7 @@ namespace DBUtility.PhoneInterface
 
 
                 //会员类型 没有折扣 折让
-                sqlstr = "SELECT OrderID AS VipTypeID,Name AS VipCardName,  '' AS DisType, '' DisName,''AS PriceType,''AS PriceName,'' as VipCardJF,Comment  From VipCardTypes where IsStop='1' ";
+                sqlstr = "SELECT OrderID AS VipTypeID,Name AS VipCardName,  '' AS DisType, '' DisName,''AS PriceType,''AS PriceName,'' as VipCardJF,Comment  From VipCardTypes where IsStop='0' ";
                 rst = SQLiteFill.SQLiteDataFill(SQLDBManger.getDbHelper(DbName), sqlstr, "Belrator_VipCardType", connectstr, EditionName);
                 if (!rst) { return false; }
                 //会员信息
