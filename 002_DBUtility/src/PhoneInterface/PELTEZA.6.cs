@@ -320,27 +320,27 @@ namespace DBUtility.PhoneInterface
             {
                 if (SortID.ToString().Trim() == "1")
                 {
-                    order = " order by cast(Qty as DECIMAL(10,2)) desc ";
+                    order = " order by cast(Sum(GS.Qty) as DECIMAL(10,2)) desc ";
                 }
                 else if (SortID.ToString().Trim() == "2")
                 {
-                    order = " order by cast(Qty as DECIMAL(10,2)) asc  ";
+                    order = " order by cast(Sum(GS.Qty) as DECIMAL(10,2)) asc  ";
                 }
                 else if (SortID.ToString().Trim() == "3")
                 {
-                    order = " order by cast(Total as DECIMAL(10,2)) desc  ";
+                    order = " order by cast(Sum(Total) as DECIMAL(10,2)) desc  ";
                 }
                 else if (SortID.ToString().Trim() == "4")
                 {
-                    order = " order by cast(Total as DECIMAL(10,2)) asc  ";
+                    order = " order by cast(Sum(Total) as DECIMAL(10,2)) asc  ";
                 }
                 else if (SortID.ToString().Trim() == "5")
                 {
-                    order = " order by cast(Price as DECIMAL(10,2)) desc  ";
+                    order = " order by cast(Sum(Total)/Sum(GS.Qty) as DECIMAL(10,2)) desc  ";
                 }
                 else if (SortID.ToString().Trim() == "6")
                 {
-                    order = " order by cast(Price as DECIMAL(10,2)) asc  ";
+                    order = " order by cast(Sum(Total)/Sum(GS.Qty) as DECIMAL(10,2)) asc  ";
                 }
             }
 
@@ -394,13 +394,13 @@ namespace DBUtility.PhoneInterface
                 {
                     if (PNum == "1")
                     {
-                        strFrom = "  GoodsStocks GS LEFT JOIN stock ON stock.Rec=gs.KRec  left join  Belrator_KRight W on w.RightID=stock.typeId and w.Etypeid='" + Loginid + "' where ";
+                        strFrom = "  GoodsStocks GS LEFT JOIN stock ON stock.Rec=gs.KRec  inner join  Belrator_KRight W on w.RightID=stock.typeId and w.Etypeid='" + Loginid + "' where ";
                     }
                     else
                     {
 
 
-                        strFrom = "  GoodsStocks GS LEFT JOIN stock ON stock.Rec=gs.KRec  left join  Belrator_KRight W on w.RightID=stock.typeId and w.Etypeid='" + Loginid + "'   LEFT JOIN dbo.ptype ON ptype.Rec=gs.PRec   left join Belrator_PRight wp on    ptype.typeId=wp.RightID   and wp.Etypeid='" + Loginid + "' and ";
+                        strFrom = "  GoodsStocks GS LEFT JOIN stock ON stock.Rec=gs.KRec  inner join  Belrator_KRight W on w.RightID=stock.typeId and w.Etypeid='" + Loginid + "'   LEFT JOIN dbo.ptype ON ptype.Rec=gs.PRec   inner join Belrator_PRight wp on    ptype.typeId=wp.RightID   and wp.Etypeid='" + Loginid + "' where ";
 
 
                     }
@@ -431,7 +431,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                strFrom = "  Atype A left join  Belrator_ARight W on w.RightID=A.TYPEID and w.Etypeid='" + Loginid + "'  WHERE  ";
+                strFrom = "  Atype A inner join  Belrator_ARight W on w.RightID=A.TYPEID and w.Etypeid='" + Loginid + "'  WHERE  ";
             }
             sbStr.Append("   select SUM(Total)  as  Total from     " + strFrom + "  (TypeId LIKE '0000100003%' OR TypeId  LIKE '0000100004%' )  ");
             DataTable dt1 = SQLDBManger.getDbHelper(DbName).Query(sbStr.ToString()).Tables[0];
