@@ -70,6 +70,16 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void J09_OrderBillHeaderOnTheCMEdition()
+        {
+            // a CM edition (CMBNETV135) reads an order's header from DlyndxOrder and its lines (J15CData: sale order 2001)
+            Site.Seed("J15CData", "J15CData.sql");
+            var head = JArray.Parse(Call("GetBusinessBillReport", "\"SortID\":\"\",\"IsBusiness\":\"Woolorder\",\"BillTypeID\":\"151\",\"BillNumberID\":\"2001\"",
+                "\"DbName\":\"J15CData\",\"EditionName\":\"CMBNETV135\"")).Single();
+            Assert.Equal("DD-2001:好又多超市:5.00000000:60.00000000", head["BillCode"] + ":" + head["BTypeName"] + ":" + head["SumQty"] + ":" + head["SumTotal"]);
+        }
+
+        [Fact]
         public void J10_StockReportComesInPagesByCountNub()
         {
             // 25 goods: page 1 holds 18 rows, page 2 the other 7
@@ -95,6 +105,17 @@ namespace EVTAVIA.Tests
             var rows = Rows("GetStockReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\",\"LoginID\":\"00002\"");
             Assert.Equal("5.00", (string)Row(rows, "PTypeID_", "00001")["Qty"]);
             Assert.Equal("0.00", (string)Row(rows, "PTypeID_", "00002")["Qty"]);
+        }
+
+        [Fact]
+        public void J10_ClothingStockDetailCoversEveryWarehouseAsked()
+        {
+            // the clothing edition (FZNetII66) reads stock per colour and size from its own tables (J10FZData)
+            Site.Seed("J10FZData", "J10FZ.sql");
+            const string fz = "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"DbName\":\"J10FZData\",\"EditionName\":\"FZNetII66\",\"LoginID\":\"00000\","
+                + "\"PTypeID_\":\"\",\"ColorID\":\"\",\"SizeID\":\"\",\"STypeID_\":\"\",\"NotZreo\":0,\"CountNub\":\"1\"";
+            Assert.Equal(4m, (decimal)JArray.Parse(Site.Phone("GetStockMXReport", "BelratorValue", "{" + fz + ",\"KTypeID_\":\"00002\"}")).Single()["Qty"]);
+            Assert.Equal(7m, (decimal)JArray.Parse(Site.Phone("GetStockMXReport", "BelratorValue", "{" + fz + ",\"KTypeID_\":\"00001,00002\"}")).Single()["Qty"]);
         }
 
         [Fact]
@@ -130,6 +151,9 @@ namespace EVTAVIA.Tests
 
             var cash = Rows("GetATypeTotalReport", "\"CodeWord\":\"WltWord\",\"CountNub\":\"1\"");
             Assert.Equal(new[] { "现金:150.00", "银行存款:1200.00" }, cash.Select(r => (string)r["ATypeName"] + ":" + (string)r["Total"]));
+            // an account's ledger: May's two sales on the receivable account, each with the balance after it
+            var ledger = Rows("GetATypeDetailTotalReport", "\"CodeWord\":\"WltWord\",\"CountNub\":\"1\",\"ATypeID_\":\"0000100005\"");
+            Assert.Equal(new[] { "XS-2026-0001:120", "XS-2026-0002:180" }, ledger.Select(r => (string)r["BillCode"] + ":" + (string)r["Balance"]));
 
             // expenses: the top account sums its sub-accounts; asking for it lists them
             Assert.Equal("管理费用:420.00", string.Join(",", Rows("GetCostReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\"").Select(r => (string)r["ATypeName"] + ":" + (string)r["Total"])));

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -48,6 +49,19 @@ namespace EVTAVIA.Tests
             Assert.Equal("[{\"ReturnValues\":\"SUC\"}]", FieldWork.Phone("AddBTypeVisit", "BillDate", FieldWork.Today, "EndDate", FieldWork.Today, "BillNumberID", "VP-J13-2",
                 "UserID", "U02", "UserName", "李四", "Visitplan", new[] { Customer("B02", "物美超市", "1") }));
             Assert.Equal("B02", Site.Db(FieldWork.Db, "select l.Customerid from Belrator_EmBaiCusPlan p join Belrator_EmBaiCusPlan_List l on l.BillId=p.BillId where p.ETypeid='U02'").Rows[0][0]);
+        }
+
+        [Fact]
+        public void APlanOverSeveralDaysIsListedTodayOnTheERPEdition()
+        {
+            // ERPA8Top90 (database J09AData): a plan from yesterday to tomorrow is one of today's visits
+            Site.Seed("J09AData", "J09A.sql");
+            Site.Db("J09AData", "INSERT INTO Belrator_EmBaiCusPlan (BillId, ETypeid, BillDate, enddate, comment) VALUES ('VP-J20A', 'U01', @p0, @p1, '')",
+                DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"), DateTime.Now.AddDays(1).ToString("yyyy-MM-dd"));
+            Site.Db("J09AData", "INSERT INTO Belrator_EmBaiCusPlan_List (BillId, Customerid, CustomerName, Sort, Lodeid) VALUES ('VP-J20A', 'B01', N'华联超市', 1, '')");
+            var today = JArray.Parse(Site.Phone("GetBTypeVisitList", "BelratorValue", FieldJobs.JsonOn("J09AData", new object[] { "EditionName", "ERPA8Top90",
+                "CodeWord", "WltWord", "LoginID", "U01", "ConditionType", "", "Condition", "", "CountNub", "1" })));
+            Assert.Equal(new[] { "B01:华联超市" }, today.Select(c => (string)c["BTypeID"] + ":" + (string)c["BTypeName"]));
         }
 
         [Fact]

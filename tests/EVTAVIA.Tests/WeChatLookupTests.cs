@@ -35,6 +35,7 @@ namespace EVTAVIA.Tests
             var user = Ask("GetUserInfoList", "\"WechatID\":\"wx-zhang\"");
             Assert.Equal("U01", (string)user["LoginID"]);
             Assert.Equal("张三", (string)user["Person"]);
+            Assert.Null((string)Ask("GetUserInfoList", "\"WechatID\":\"wx-nobody\"")["LoginID"]);   // an unknown WeChat id: the empty user
 
             var day = Ask("GetReportDaySumMary", "\"BeginDate\":\"2026-12-10\",\"EndDate\":\"2026-12-10\"").First(r => (string)r["loginid"] == "U01");
             Assert.Equal(14m, (decimal)day["saleqty"]);
