@@ -726,6 +726,18 @@ namespace DBUtility.PhoneInterface
         }
 
         /// <summary>
+        /// 图片文件名：文件名中不能用的字符（如路径分隔符）换成 _，文件只写在所给的文件夹下。
+        /// </summary>
+        protected static string SafeFileName(string name)
+        {
+            foreach (char c in System.IO.Path.GetInvalidFileNameChars())
+            {
+                name = name.Replace(c, '_');
+            }
+            return name;
+        }
+
+        /// <summary>
         /// 保存新增单位的经纬度（Belrator_Latitude 每个单位一行：有则改，无则加）。
         /// </summary>
         protected void savedata(string DbName, string btypeid, string Longitude, string Latitude)

@@ -187,7 +187,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
         {
             Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
-            BillNumberID = SqlIdList(BillNumberID);
+            BillNumberID = SafeIdList(BillNumberID);
             StringBuilder strSql = new StringBuilder();
             DataTable dt = new DataTable();
             string order = "";
@@ -337,7 +337,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
             Billtype.GetBillTypeid(BillTypeID, EditionName).ToString().Trim();
-            BillNumberID = SqlIdList(BillNumberID); BillTypeID = SqlText(BillTypeID);
+            BillNumberID = SafeIdList(BillNumberID); BillTypeID = SqlText(BillTypeID);
             StringBuilder strSql = new StringBuilder();
             string order = "";
             if (SortID != null)
@@ -779,24 +779,6 @@ namespace DBUtility.PhoneInterface
             }
             DataTable dt = new DataTable();
             return SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        private static string SqlIdList(string ids)
-        {
-            foreach (string id in ids.Split(','))
-            {
-                long n;
-                if (!long.TryParse(id.Trim(), out n))
-                {
-                    throw new ArgumentException("Invalid id list");
-                }
-            }
-            return ids;
         }
     }
 }

@@ -200,7 +200,7 @@ namespace DBUtility.PhoneInterface
         /// notice. Null or empty input comes back unchanged, and input with no valid part comes
         /// back as an empty string.
         /// </summary>
-        private static string SafeIdList(string ids)
+        protected static string SafeIdList(string ids)
         {
             if (string.IsNullOrEmpty(ids))
             {

@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
     /// </summary>
     partial class CMBV13 : BasePhoneInterface
     {
-        private static string SqlText(string value)
+        protected static string SqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }

@@ -350,7 +350,7 @@ namespace DBUtility.PhoneInterface
 
             sb.Append(" CASE WHEN Cast(BB.YRTotal as int)=BB.YRTotal THEN Cast(Cast(BB.YRTotal as decimal(18,2)) as  decimal(18,2))  ELSE Cast(Cast(BB.YRTotal as decimal(18,2)) as  decimal(18,2)) END as YRTotal ,  ");
             sb.Append("  CASE WHEN Cast(BB.YPTotal as int)=BB.YPTotal THEN Cast(Cast(BB.YPTotal as decimal(18,2)) as  decimal(18,2)) ELSE Cast(BB.YPTotal as decimal(18,2))  END  as YPTotal  ");
-            BTypeID_ = EscapeSqlText(BTypeID_);
+            BTypeID_ = SqlText(BTypeID_);
             sb.Append("  From " + bbs + " Left Join (  ");
             sb.Append("  Select SubString(typeId,1,Len('" + BTypeID_ + "')+" + j + ") as BTypeID,Sum(ARTotal) as ARTotal,Sum(APTotal) as APTotal,Sum(preartotal) as YRTotal,Sum(preaptotal) as YPTotal    From Btype " + ss + " Deleted='0' and typeId Like '%'  ");
             sb.Append("  Group By SubString(typeId,1,Len('" + BTypeID_ + "')+" + j + ") ) BB  On BB.BTypeID =B.typeId  ");
@@ -460,12 +460,12 @@ namespace DBUtility.PhoneInterface
             sb.Append("   CASE WHEN Cast(IsNull(B.Total,'0') as bigint)=IsNull(B.Total,'0') THEN Cast(Cast(IsNull(B.Total,'0') as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(IsNull(B.Total,'0') as decimal(18,2)) as varchar(20)) END as Total, ");
             sb.Append(" CASE WHEN Cast(IsNull(B.MTotal,'0') as bigint)=IsNull(B.MTotal,'0') THEN Cast(Cast(IsNull(B.MTotal,'0') as decimal(18,2)) as varchar(20)) ");
             sb.Append(" ELSE Cast(Cast(IsNull(B.MTotal,'0') as decimal(18,2)) as varchar(20)) END  as MTotal ");
-            sb.Append("   From " + bbs + " Left Join (  Select SubString(B.bTypeID,1,len('" + EscapeSqlText(BTypeID_) + "')+" + j + ") as BTypeID,'' as Unit1,Sum(-B.Qty) as Qty,   ");
+            sb.Append("   From " + bbs + " Left Join (  Select SubString(B.bTypeID,1,len('" + SqlText(BTypeID_) + "')+" + j + ") as BTypeID,'' as Unit1,Sum(-B.Qty) as Qty,   ");
             sb.Append("  Case When Sum(B.QTY)<>0 Then IsNull(Sum(B.Total)/Sum(B.Qty),'0') Else '0' End as Price,  -Sum(B.DiscountTotal) as Total,-Sum(B.DiscountTotal-CostTotal) as MTotal ");
             sb.Append("  From DlyNdx A  " + ksss + ",DlySale B," + ss + " (A.VchType='11' Or A.VchType='45') and A.Draft='2' and A.RedOld='F'  and A.Vchcode=B.Vchcode and B.PTypeID=P.TypeID And P.Deleted='0'   " + assss);
-            sb.Append("  and A.Date>='" + EscapeSqlText(BeginDate) + "' and A.Date<='" + EscapeSqlText(EndDate) + "' and P.TypeID LIKE '" + EscapeSqlText(PTypeID_) + "%'  ");
-            sb.Append("   And A.KTypeID like '" + EscapeSqlText(KTypeID_) + "%' AND A.projectid like  '" + EscapeSqlText(DTypeID_) + "%' and A.ETypeID like '" + EscapeSqlText(ETypeID) + "%'  and B.Qty<>0 Group By SubString(B.bTypeID,1,len('" + EscapeSqlText(BTypeID_) + "')+" + j + ") ) B On BT.TypeID=SubString(B.bTypeID,1,len('" + EscapeSqlText(BTypeID_) + "')+" + j + ")   ");
-            sb.Append("   Where  (BT.ParID ='" + EscapeSqlText(BTypeID_) + "' Or (BT.TypeID='" + EscapeSqlText(BTypeID_) + "' and BT.sonnum='0'))   " + userssss + ptype);
+            sb.Append("  and A.Date>='" + SqlText(BeginDate) + "' and A.Date<='" + SqlText(EndDate) + "' and P.TypeID LIKE '" + SqlText(PTypeID_) + "%'  ");
+            sb.Append("   And A.KTypeID like '" + SqlText(KTypeID_) + "%' AND A.projectid like  '" + SqlText(DTypeID_) + "%' and A.ETypeID like '" + SqlText(ETypeID) + "%'  and B.Qty<>0 Group By SubString(B.bTypeID,1,len('" + SqlText(BTypeID_) + "')+" + j + ") ) B On BT.TypeID=SubString(B.bTypeID,1,len('" + SqlText(BTypeID_) + "')+" + j + ")   ");
+            sb.Append("   Where  (BT.ParID ='" + SqlText(BTypeID_) + "' Or (BT.TypeID='" + SqlText(BTypeID_) + "' and BT.sonnum='0'))   " + userssss + ptype);
 
 
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);
@@ -870,8 +870,8 @@ namespace DBUtility.PhoneInterface
             getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             Billtype.GetBillTypeid(BillType, EditionName).Trim();
-            BillCode = EscapeSqlText(BillCode);
-            Comment = EscapeSqlText(Comment);
+            BillCode = SqlText(BillCode);
+            Comment = SqlText(Comment);
             StringBuilder sb = new StringBuilder();
 
             string ss = "";
@@ -1599,13 +1599,8 @@ namespace DBUtility.PhoneInterface
             sb.Append(@"GROUP BY PTypeID, Vchtype) t GROUP BY PTypeID ");
             sb.Append(@" ) s GROUP BY LEFT(ptypeid, " + j + @") )mm	 ) g ON p.TypeID = g.PTypeID ");
 
-            sb.Append(@" WHERE (P.ParID ='" + EscapeSqlText(PTypeID_) + "' Or (P.TypeID='" + EscapeSqlText(PTypeID_) + "' and P.sonnum='0'))  " + ss + "");
+            sb.Append(@" WHERE (P.ParID ='" + SqlText(PTypeID_) + "' Or (P.TypeID='" + SqlText(PTypeID_) + "' and P.sonnum='0'))  " + ss + "");
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
     }

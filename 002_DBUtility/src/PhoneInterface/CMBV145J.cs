@@ -420,11 +420,6 @@ namespace DBUtility.PhoneInterface
             return DBManager.SQLDBManger.getDbHelper(DbName).sql_table(vSqlBuild.ToString(), vDT);
 
         }
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override System.Data.DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
         {
             string vVchTypeId = Billtype.GetBillTypeid(BillTypeID, EditionName);

@@ -315,21 +315,11 @@ Where (TypeID like '00005%'
            return true;
 
        }
-       private static string QuoteSafe(string value)
-       {
-           return value == null ? null : value.Replace("'", "''");
-       }
-
-       private static string NumberList(string value)
-       {
-           return value == null ? null : Regex.Replace(value, "[^0-9,]", "");
-       }
-
        public override DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum)
        {
            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-           UserId = QuoteSafe(UserId);
-           BTypeID_ = QuoteSafe(BTypeID_);
+           UserId = SqlText(UserId);
+           BTypeID_ = SqlText(BTypeID_);
            DataTable tb = new DataTable();
            StringBuilder strJoin = new StringBuilder();
            string Left = "";
@@ -363,13 +353,13 @@ Where (TypeID like '00005%'
        public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
        {
            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-           BeginDate = QuoteSafe(BeginDate);
-           EndDate = QuoteSafe(EndDate);
-           KTypeID_ = QuoteSafe(KTypeID_);
-           PTypeID_ = QuoteSafe(PTypeID_);
-           ETypeID = QuoteSafe(ETypeID);
-           BTypeID_ = QuoteSafe(BTypeID_);
-           DTypeID_ = QuoteSafe(DTypeID_);
+           BeginDate = SqlText(BeginDate);
+           EndDate = SqlText(EndDate);
+           KTypeID_ = SqlText(KTypeID_);
+           PTypeID_ = SqlText(PTypeID_);
+           ETypeID = SqlText(ETypeID);
+           BTypeID_ = SqlText(BTypeID_);
+           DTypeID_ = SqlText(DTypeID_);
            DataTable tb = new DataTable();
            StringBuilder strJoin = new StringBuilder();
            string Left = "";
@@ -470,8 +460,8 @@ Where (TypeID like '00005%'
        public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
        {
            string FileBillID = Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
-           BillTypeID = QuoteSafe(BillTypeID);
-           BillNumberID = NumberList(BillNumberID);
+           BillTypeID = SqlText(BillTypeID);
+           BillNumberID = SafeIdList(BillNumberID);
            StringBuilder strJoin = new StringBuilder();
            DataTable tb = new DataTable();
            string order = "";
@@ -847,8 +837,8 @@ Where (TypeID like '00005%'
        {
            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
            string FileBillID = Billtype.GetBillTypeid(BillType, EditionName).Trim();
-           BillCode = QuoteSafe(BillCode);
-           Comment = QuoteSafe(Comment);
+           BillCode = SqlText(BillCode);
+           Comment = SqlText(Comment);
            StringBuilder strJoin = new StringBuilder();
            string order = "";
            if (SortID != null)

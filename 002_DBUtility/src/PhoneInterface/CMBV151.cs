@@ -1347,15 +1347,5 @@ namespace DBUtility.PhoneInterface
             return Convert.ToString(value).Replace("'", "''");
         }
 
-        protected static string SafeFileName(object value)
-        {
-            string name = Convert.ToString(value);
-            foreach (char c in Path.GetInvalidFileNameChars())
-            {
-                name = name.Replace(c, '_');
-            }
-            return name;
-        }
-
     }
 }

@@ -197,21 +197,6 @@ namespace DBUtility.PhoneInterface
             }
             return mResult;
         }
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-        private static string SqlIdList(string ids)
-        {
-            List<string> parts = new List<string>();
-            foreach (string part in (ids ?? "").Split(','))
-            {
-                long id;
-                if (long.TryParse(part.Trim().Trim('\''), out id))
-                    parts.Add(id.ToString());
-            }
-            return parts.Count > 0 ? string.Join(",", parts.ToArray()) : "NULL";
-        }
         public override string InsertPtype(string DbName, string BelratorValue)
         {
             Dictionary<string, object> para = new Dictionary<string, object>();
@@ -956,7 +941,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
         {
             bool bRes = Billtype.GetBillTypeid(BillTypeID, EditionName).Trim() == "";
-            BillNumberID = SqlIdList(BillNumberID);
+            BillNumberID = SafeIdList(BillNumberID);
             StringBuilder strSql = new StringBuilder();
             DataTable dt = new DataTable();
             string strzhaly = "";

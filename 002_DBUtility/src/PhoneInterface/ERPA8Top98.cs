@@ -20,15 +20,6 @@ namespace DBUtility.PhoneInterface
             return value == null ? null : value.Replace("'", "''");
         }
 
-        private static string SafeFileName(string value)
-        {
-            foreach (char c in Path.GetInvalidFileNameChars())
-            {
-                value = value.Replace(c, '_');
-            }
-            return value;
-        }
-
         public override string InsertPtype(string DbName, string BelratorValue)
         {
             Dictionary<string, object> XmlValue = new Dictionary<string, object>();

@@ -806,18 +806,5 @@ namespace DBUtility.PhoneInterface
             }
             return string.Join(",", items);
         }
-
-        private static string SafeFileName(string value)
-        {
-            if (value == null)
-            {
-                return "";
-            }
-            foreach (char c in Path.GetInvalidFileNameChars())
-            {
-                value = value.Replace(c, '_');
-            }
-            return value;
-        }
     }
 }

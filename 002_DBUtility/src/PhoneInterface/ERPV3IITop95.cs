@@ -597,15 +597,6 @@ namespace DBUtility.PhoneInterface
             return value == null ? null : value.Replace("'", "''");
         }
 
-        private static string SafeFileName(string value)
-        {
-            foreach (char c in Path.GetInvalidFileNameChars())
-            {
-                value = value.Replace(c, '_');
-            }
-            return value;
-        }
-
         private static string SqlNumber(string value)
         {
             decimal number;

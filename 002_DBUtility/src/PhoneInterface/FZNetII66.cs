@@ -21,15 +21,6 @@ namespace DBUtility.PhoneInterface
             return value == null ? "" : value.ToString().Replace("'", "''");
         }
 
-        private static string SafeFileName(string name)
-        {
-            foreach (char c in Path.GetInvalidFileNameChars())
-            {
-                name = name.Replace(c, '_');
-            }
-            return name;
-        }
-
         #region 拣货单
         public override DataTable GetGetBillCodeFromGrasp(string DbName, string LoginID, string nWork, string BillType, string oldBillCode, string BillDate)
         {
