@@ -218,7 +218,7 @@ namespace DBUtility.WEBEditionName
           try
           {
               string[] codes = btypeid.Split(';');
-              string Sql = "select * from btype  where deleted=0 and ";
+              string Sql = "select * from btype  where deleted=0 and (";
               for (int i = 0; i < codes.Length; i++)
               {
                   string aa = codes[i].Substring(0, codes[i].IndexOf(','));
@@ -238,11 +238,12 @@ namespace DBUtility.WEBEditionName
                       }
                   }
               }
+              Sql += ")";
               DataTable dt=DBUtility.DBManager.SQLDBManger.getDbHelper( DBName).Query(Sql).Tables[0];
               string strSql = string.Empty;
               for (int i = 0; i < dt.Rows.Count; i++)
               {
-                  strSql += string.Format("insert into PromoBtype values('{0}','{1}','{2}','{3}');",SqlText(billNid),  dt.Rows[i]["FullName"], dt.Rows[i]["UserCode"], dt.Rows[i]["typeId"]);
+                  strSql += string.Format("insert into PromoBtype values('{0}','{1}','{2}','{3}');",SqlText(billNid),  SqlText(dt.Rows[i]["FullName"].ToString()), SqlText(dt.Rows[i]["UserCode"].ToString()), SqlText(dt.Rows[i]["typeId"].ToString()));
               }
               return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql) > 0;
           }
@@ -471,7 +472,7 @@ namespace DBUtility.WEBEditionName
                                         p.FullName as funllname,UserCode,ParId,P.typeId as typeid,row_number() over(partition by P.typeId order by getdate()) no 
                                         from 
                                         ptype p left join Belrator_PTypeUnits i on i.PTypeID_=p.typeId 
-                                        where {0} and  p.deleted=0
+                                        where ({0}) and  p.deleted=0
                                         ) n where  no=1",Sql2);
 
               DataTable dt2 = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(sql).Tables[0];
@@ -685,7 +686,7 @@ namespace DBUtility.WEBEditionName
                                         where w.BillNumberID='{0}' and w.type='0';", billNumberID);
 
           strSql += string.Format(@"insert into PromoBtype(BillNumberID,Bfullname,UserCode,BtypeID)
-                                select w.BillNumberID,e.FullName,e.Parid,w.BtypeID from belrator_PromoBtype  w left join btype e on e.typeId=w.BtypeID
+                                select w.BillNumberID,e.FullName,e.UserCode,w.BtypeID from belrator_PromoBtype  w left join btype e on e.typeId=w.BtypeID
                                 where w.BillNumberID='{0}' and e.deleted=0 and w.type='0';", billNumberID);
           strSql+= string.Format(@"insert into PromoStock(BillNumberID,FullName,UserCode,typeId)
                                 select w.BillNumberID,s.FullName,s.UserCode,s.typeId 
@@ -711,8 +712,8 @@ namespace DBUtility.WEBEditionName
       public override bool BoolPtomoPtype(string billNumberId ,string DBName)
       {
           var strSql = string.Format(@"select COUNT(*) from (
-                            select ROW_NUMBER()over(partition by Typeid_ order by getdate())No,* from PromoPtype 
-                            ) t  where No='1' and BillNumberID='{0}' and CAST(price as float)<=0", SqlText(billNumberId));
+                            select ROW_NUMBER()over(partition by Typeid_ order by getdate())No,* from PromoPtype where BillNumberID='{0}'
+                            ) t  where No='1' and CAST(price as float)<=0", SqlText(billNumberId));
           return Convert.ToInt32(DBUtility.DBManager.SQLDBManger.getDbHelper( DBName).GetFirstCell(strSql)) > 0;
       }
       //促销单主表保存
