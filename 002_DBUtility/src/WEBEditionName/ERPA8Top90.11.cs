@@ -57,14 +57,14 @@ public partial class ERPA8Top90:BaseWEBEditionName
         // current time as text in the current culture.
         string sql = string.Format(@"insert into belrator_PromoPtype (BillNumberID,price,unitid,unitname,comment,ptypeId,qty,xiwamaxtime)
                             select BillNumberID,price,unitid,unitname,comment,TypeId_,qty,'{1}' as xiwamaxtime from 
-                            (select * from (select ROW_NUMBER()over(partition by Typeid_ order by getdate())No,* from PromoPtype
+                            (select * from (select ROW_NUMBER()over(partition by Typeid_ order by getdate())No,* from PromoPtype where BillNumberID='{0}'
                             ) t where No='1' and BillNumberID='{0}') 
                             t where BillNumberID='{0}'", SqlText(billNumberId), System.DateTime.Now);
         SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sql);
         // Uses the same filter as the insert, so the result is the number of goods rows just
         // copied.
         string sql1 = string.Format(@"select COUNT(No) from (
-                                            select ROW_NUMBER()over(partition by Typeid_ order by getdate())No,* from PromoPtype
+                                            select ROW_NUMBER()over(partition by Typeid_ order by getdate())No,* from PromoPtype where BillNumberID='{0}'
                                             ) t where No='1' and  BillNumberID='{0}'", SqlText(billNumberId));
         return (int)SQLDBManger.getDbHelper(DBName).GetFirstCell(sql1);
 
@@ -233,7 +233,7 @@ public partial class ERPA8Top90:BaseWEBEditionName
                                          FROM PromoRule PR,
                                         ----适用商品(即主商品，管家婆存在多个主商品，我们只支持一个)
                                         (SELECT PromoRuleID,COUNT(*)counts FROM PromoRule_Detail_PConfig GROUP BY PromoRuleID) PP
-                                        WHERE PR.ID=PP.PromoRuleID AND counts=1  AND CreateDate<='{0}' AND CreateDate>='{1}'
+                                        WHERE PR.ID=PP.PromoRuleID AND counts=1  AND CreateDate>='{0}' AND CreateDate<='{1}'
                                         AND PromoStylePtype='1' ---买够商品
                                         AND PromoStyleDiscount='2' ----送赠品
                                         AND VIPConfig='0' ----全部客户，固定
