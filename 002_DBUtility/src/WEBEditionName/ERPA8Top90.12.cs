@@ -238,15 +238,16 @@ namespace DBUtility.WEBEditionName
                             Belrator_User.LoginID is not null and Belrator_User.LoginID !=''    and Belrator_User.deleted=0     {2}    {3} order by QDate desc, SignInTimer desc,SignOutTimer desc ", strDate, strDate2, strbLogin, date);
 
             StringBuilder strSqlD = new StringBuilder();
-            string get_sql = "Select Count(*) From sysobjects where name='recorKaoQin'";
+            string tableName = "recorKaoQin_" + Guid.NewGuid().ToString("N");
+            string get_sql = "Select Count(*) From sysobjects where name='" + tableName + "'";
             if (SQLDBManger.getDbHelper(DBName).GetFirstCell(get_sql).ToString() == "1")
             {
                 strSqlD = new StringBuilder();
-                strSqlD.Append(" drop table recorKaoQin;");
+                strSqlD.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(strSqlD.ToString());
             }
             strSqlD = new StringBuilder();
-            strSqlD.Append(" CREATE TABLE recorKaoQin( ");
+            strSqlD.Append(" CREATE TABLE " + tableName + "( ");
             strSqlD.Append(" [id] [nvarchar](150),");
             strSqlD.Append(" [LoginID] [nvarchar](150),");
             strSqlD.Append(" [FullName] [nvarchar](150),");
@@ -266,19 +267,20 @@ namespace DBUtility.WEBEditionName
             strSqlD.Append(" [QOutImage] [nvarchar](150));");
             SQLDBManger.getDbHelper(DBName).ExecuteSql(strSqlD.ToString());//生成数据表
                                                                             //执行insert语句
-            string strInsert = @"insert into recorKaoQin(id,LoginID,FullName,SignIn,SignInState,SignInTimer,
+            string strInsert = @"insert into " + tableName + @"(id,LoginID,FullName,SignIn,SignInState,SignInTimer,
                            SignInSay,QInAddress,QInImage,SignOut,SignOutState,SignOutTimer,SignOutSay,QWeek,QDate,QOutAddress,QOutImage)  " + strSelect;
             SQLDBManger.getDbHelper(DBName).Query(strInsert);
             //获得行数
-            string strSelectCount = @"select count(id) from recorKaoQin;";
+            string strSelectCount = @"select count(id) from " + tableName + ";";
             DataTable dtCont = SQLDBManger.getDbHelper(DBName).Query(strSelectCount).Tables[0];
             recordCount = int.Parse(dtCont.Rows[0][0].ToString());
             strSelectCount = string.Format(@"select * from  (
                                 select ROW_NUMBER()over(order by QDate desc, SignInTimer desc,SignOutTimer desc) Nid,
                                  id, LoginID,FullName,
-                                 SignIn,SignInState,SignInTimer, SignInSay,QInAddress,QInImage,SignOut,SignOutState,SignOutTimer,SignOutSay,QWeek,QDate,QOutAddress,QOutImage from recorKaoQin
-                                 ) t where t.Nid between {0} and {1}", page + 1, page + pageSize);
+                                 SignIn,SignInState,SignInTimer, SignInSay,QInAddress,QInImage,SignOut,SignOutState,SignOutTimer,SignOutSay,QWeek,QDate,QOutAddress,QOutImage from {2}
+                                 ) t where t.Nid between {0} and {1}", page + 1, page + pageSize, tableName);
             dtCont = SQLDBManger.getDbHelper(DBName).Query(strSelectCount.ToString()).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
             return dtCont;
         }
 
@@ -460,7 +462,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             string newStrWhere = string.Empty;
-            string[] ustrWhere = new string[customerid.Length];
+            string[] ustrWhere = new string[0];
 
             if (!string.IsNullOrEmpty(customerid))
             {
