@@ -468,10 +468,10 @@ namespace DBUtility.WEBEditionName
                 {
                     strSql.Append(" insert into " + tableName + "(ImgIn,Name,billdate,comment,Typename,LoginName,times,address,newname,newid) ");
                     // Values map by position. billdate gets the Date argument for every row,
-                    // comment gets the row's billdate, and newname and newid get the row's
-                    // billdate too. Because billdate is then the same on every row, the result
+                    // and newname and newid get the row's billdate. Because billdate is then
+                    // the same on every row, the result
                     // holds one group.
-                    strSql.Append(" values('./" + SqlText(dt.Rows[i]["ImgIn"].ToString()) + "','" + SqlText(dt.Rows[i]["name"].ToString()) + "','" + SqlText(Date) + "','" + SqlText(dt.Rows[i]["billdate"].ToString()) + "','" + SqlText(dt.Rows[i]["comment"].ToString()) + "','" + SqlText(dt.Rows[i]["Typename"].ToString()) + "','" + SqlText(dt.Rows[i]["LoginName"].ToString()) + "','" + SqlText(dt.Rows[i]["times"].ToString()) + "','" + SqlText(dt.Rows[i]["billdate"].ToString()) + "','" + SqlText(dt.Rows[i]["billdate"].ToString()) + "') ");
+                    strSql.Append(" values('./" + SqlText(dt.Rows[i]["ImgIn"].ToString()) + "','" + SqlText(dt.Rows[i]["name"].ToString()) + "','" + SqlText(Date) + "','" + SqlText(dt.Rows[i]["comment"].ToString()) + "','" + SqlText(dt.Rows[i]["Typename"].ToString()) + "','" + SqlText(dt.Rows[i]["LoginName"].ToString()) + "','" + SqlText(dt.Rows[i]["times"].ToString()) + "','" + SqlText(dt.Rows[i]["address"].ToString()) + "','" + SqlText(dt.Rows[i]["billdate"].ToString()) + "','" + SqlText(dt.Rows[i]["billdate"].ToString()) + "') ");
 
 
                 }
