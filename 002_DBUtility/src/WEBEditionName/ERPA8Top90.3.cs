@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
                 string sql1 = " select c.loginid, btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID ,"
                                  + " belrator_btypelode.etypeid,c.phone,c.btypename  from btype,Belrator_UpdateCustomer c "
                                   + " left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid and"
-                                  + " c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' or  c.BtypeName is not null) and c.btypeid='" + EscapeSqlText(typeid) + "' ";
+                                  + " c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' and  c.BtypeName is not null) and c.btypeid='" + EscapeSqlText(typeid) + "' ";
                 DataTable dt_customer = SQLDBManger.getDbHelper(DBName).Query(sql1).Tables[0];
                 if (dt_customer.Rows.Count > 0)
                 {
@@ -398,7 +398,7 @@ namespace DBUtility.WEBEditionName
             string sql4 = string.Empty;
             if (chk1 == "a")
             {
-                sql4 += " or SignCount='0' ";
+                sql4 += " and 1=1 ";
             }
             else
             {
@@ -406,7 +406,7 @@ namespace DBUtility.WEBEditionName
             }
             if (chk2 == "b")
             {
-                sql4 += " or ImageCount='0' ";
+                sql4 += " and 1=1 ";
             }
             else
             {
