@@ -131,11 +131,12 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder builder = new StringBuilder();
             builder.Append(" delete  from Belrator_EmBaiCusPlan_list  where BillId='" + SafeSql(billid) + "'  and Customerid='" + SafeSql(customerid) + "'and num='" + SafeSql(num) + "' ");
+            string delsort = Convert.ToString(DBManager.SQLDBManger.getDbHelper(DBName).GetFirstCell(" select sort from Belrator_EmBaiCusPlan_list  where BillId='" + SafeSql(billid) + "'  and Customerid='" + SafeSql(customerid) + "'and num='" + SafeSql(num) + "' "));
             int n = DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(builder.ToString());
             if (n > 0)
             {
                 StringBuilder builder_EmBaiCusPlan_list = new StringBuilder();
-                builder_EmBaiCusPlan_list.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + SafeSql(billid) + "' and num>'" + SafeSql(num) + "'; ");
+                builder_EmBaiCusPlan_list.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + SafeSql(billid) + "' and sort>'" + SafeSql(delsort) + "'; ");
                 builder_EmBaiCusPlan_list.Append(" select * from Belrator_EmBaiCusPlan_list  where BillId='" + SafeSql(billid) + "'");
                 DataTable dt = DBManager.SQLDBManger.getDbHelper(DBName).Query(builder_EmBaiCusPlan_list.ToString()).Tables[0];
                 if (dt.Rows.Count <= 0)
@@ -379,11 +380,12 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder builder = new StringBuilder();
             builder.Append(" delete  from Belrator_EmBaiCusPlan_list  where BillId='" + SafeSql(billid) + "'  and Customerid='" + SafeSql(customerid) + "'and num='" + SafeSql(num) + "' ");
+            string delsort = Convert.ToString(DBManager.SQLDBManger.getDbHelper(DBName).GetFirstCell(" select sort from Belrator_EmBaiCusPlan_list  where BillId='" + SafeSql(billid) + "'  and Customerid='" + SafeSql(customerid) + "'and num='" + SafeSql(num) + "' "));
             int n = DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(builder.ToString());
             if (n > 0)
             {
                 StringBuilder builder_EmBaiCusPlan_list = new StringBuilder();
-                builder_EmBaiCusPlan_list.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + SafeSql(billid) + "' and num>'" + SafeSql(num) + "'; ");
+                builder_EmBaiCusPlan_list.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + SafeSql(billid) + "' and sort>'" + SafeSql(delsort) + "'; ");
                 builder_EmBaiCusPlan_list.Append(" select * from Belrator_EmBaiCusPlan_list  where BillId='" + SafeSql(billid) + "'");
                 DataTable dt = DBManager.SQLDBManger.getDbHelper(DBName).Query(builder_EmBaiCusPlan_list.ToString()).Tables[0];
                 if (dt.Rows.Count <= 0)
