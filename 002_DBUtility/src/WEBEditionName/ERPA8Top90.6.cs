@@ -209,7 +209,7 @@ namespace DBUtility.WEBEditionName
                }
                else if (selType == "2")
                {
-                   strwhere = " and  fullname ='" + EscapeSqlText(nameORcode) + "' and sonnum='0'";
+                   strwhere = " and  fullname like '%" + EscapeSqlText(nameORcode) + "%' and sonnum='0'";
                }
            }
            sql += @"select count(*)  from Stock   where 1=1 and deleted='0'" + strwhere + " ";
@@ -303,11 +303,11 @@ namespace DBUtility.WEBEditionName
            {
                if (selType == "1")
                {
-                   strwhere = " and  usercode like '%" + EscapeSqlText(nameORcode) + "%'";
+                   strwhere = " and  usercode like '%" + EscapeSqlText(nameORcode) + "%' and sonnum='0'";
                }
                else if (selType == "2")
                {
-                   strwhere = " and  fullname ='" + EscapeSqlText(nameORcode) + "'";
+                   strwhere = " and  fullname like '%" + EscapeSqlText(nameORcode) + "%' and sonnum='0'";
                }
            }
            sql += @"select count(*)  from stype   where 1=1 and deleted='0'" + strwhere + " ";
@@ -733,7 +733,7 @@ namespace DBUtility.WEBEditionName
                                    else if (zaoin1 == "3")
                                    {
                                        dttable1.Rows[i][ii] = "×";
-                                       wowans++;
+                                       quekaDays += 1;
                                    }
                                    #endregion
 
