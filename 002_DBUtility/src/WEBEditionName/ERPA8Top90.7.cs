@@ -93,17 +93,18 @@ namespace DBUtility.WEBEditionName
             }
 
             StringBuilder strSql = new StringBuilder();
-            string strsqlb = "Select Count(*) From sysobjects where name='recordetale'";
-            // recordetale is dropped and rebuilt on every call, so it only holds the result of the
-            // latest run.
+            string tableName = "recordetale_" + Guid.NewGuid().ToString("N");
+            string strsqlb = "Select Count(*) From sysobjects where name='" + tableName + "'";
+            // Each call builds its own scratch table and drops it after reading, so it only holds
+            // the result of this run.
             if (SQLDBManger.getDbHelper(DBName).sqltoname(strsqlb, 0) == "1")
             {
                 strSql = new StringBuilder();
-                strSql.Append(" drop table recordetale;");
+                strSql.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql.ToString());
             }
             strSql = new StringBuilder();
-            strSql.Append(" CREATE TABLE recordetale( ");
+            strSql.Append(" CREATE TABLE " + tableName + "( ");
             strSql.Append(" [id] [nvarchar](150),");
             strSql.Append(" [EmployeeID] [nvarchar](150),");
             strSql.Append(" [employeename] [nvarchar](150),");
@@ -114,12 +115,13 @@ namespace DBUtility.WEBEditionName
             // One row per employee per date, with the check-in count stored as text in obligate.
             // Unlike GetAttendanceList, rows with obligate2='1' or an empty Address are not
             // excluded.
-            string str1 = "insert into recordetale(id,employeeid,employeename,obligate,Time) select NEWID() as id, EmployeeID,employeename,COUNT(*) obligate, substring(time,1,10) Time from Belrator_Signing where 1=1 " + where + " and (longitude NOT LIKE '%E%' AND latitude NOT  LIKE '%E%') group by substring(time,1,10),employeename,EmployeeID order by Time desc,EmployeeID asc";
+            string str1 = "insert into " + tableName + "(id,employeeid,employeename,obligate,Time) select NEWID() as id, EmployeeID,employeename,COUNT(*) obligate, substring(time,1,10) Time from Belrator_Signing where 1=1 " + where + " and (longitude NOT LIKE '%E%' AND latitude NOT  LIKE '%E%') group by substring(time,1,10),employeename,EmployeeID order by Time desc,EmployeeID asc";
             // count is the number of rows inserted, i.e. employee-day groups.
             count = SQLDBManger.getDbHelper(DBName).ExcueNoQuery(str1);
             // page is a row offset: rows whose id is among the first page ids are skipped.
-            string str2 = " select top " + pagesize + " EmployeeID,employeename,obligate, substring(time,1,10) Time from recordetale  where id  not in(  select top " + page + " id from recordetale  );";
+            string str2 = " select top " + pagesize + " EmployeeID,employeename,obligate, substring(time,1,10) Time from " + tableName + "  where id  not in(  select top " + page + " id from " + tableName + "  );";
             System.Data.DataTable dt = SQLDBManger.getDbHelper(DBName).Query(str2).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
             return dt;
         }
         //根据员工id 获取签到信息
@@ -396,7 +398,7 @@ namespace DBUtility.WEBEditionName
         //添加图片类型
         public override bool AddImgType(string typename, string DBName)
         {
-            string str = "select  max(typelid) typelid  from Belrator_ImageType where deleted=0 ";
+            string str = "select top 1 typelid  from Belrator_ImageType where deleted=0 order by len(typelid) desc, typelid desc ";
             string typelid = SQLDBManger.getDbHelper(DBName).GetFirstCell(str).ToString();
             string num = string.Empty;
             // Next id: drop the first three characters of the highest non-deleted typelid, add 1,
