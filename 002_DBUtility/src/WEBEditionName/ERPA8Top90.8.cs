@@ -272,8 +272,8 @@ namespace DBUtility.WEBEditionName
             }
             if (!string.IsNullOrEmpty(cusname))
             {
-                string POSTREGEX = @"select|insert|delete|from|count\(|drop table|update|truncate|asc\(|mid\(|char\(|xp_cmdshell|exec master|netlocalgroup administrators|:|net user|""|or|and";
-                string BADCHARACTER = @"[-|;|,|/|\(|\)|\[|\]|}|{|%|\@|*|!|']";
+                string POSTREGEX = @"select|insert|delete|from|count\(|drop table|update|truncate|asc\(|mid\(|char\(|xp_cmdshell|exec master|netlocalgroup administrators|:|net user|""|\bor\b|\band\b";
+                string BADCHARACTER = @"[|;|,|/|\(|\)|\[|\]|}|{|%|\@|*|!|']";
                 if (System.Text.RegularExpressions.Regex.IsMatch(cusname, POSTREGEX, System.Text.RegularExpressions.RegexOptions.IgnoreCase) || System.Text.RegularExpressions.Regex.IsMatch(cusname, BADCHARACTER))
                 {
                     return new DataTable();
@@ -324,7 +324,7 @@ namespace DBUtility.WEBEditionName
 			                            Belrator_MyCustomerCommunicate c left join Belrator_MyCustomerNetwork m on c.LoginID=m.LoginID and c.CustomName=m.CustomName and c.tel=m.tel
 	                                where 1=1 {2}
 	                                AND c.Nub NOT IN (select TOP {1} c.Nub from  Belrator_MyCustomerCommunicate c left join Belrator_MyCustomerNetwork m on c.LoginID=m.LoginID 
-	                                and c.CustomName=m.CustomName and c.tel=m.tel {2} order by c.date)
+	                                and c.CustomName=m.CustomName and c.tel=m.tel where 1=1 {2} order by c.date)
 	                                order by c.date", pageSize, page, where);
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(_sql).Tables[0];
         }
@@ -355,7 +355,7 @@ namespace DBUtility.WEBEditionName
             }
             string _sql = string.Format(@"select top {0} billnumberid,bill.btypeid, date,bill.loginid,bill.loginname,bill.comment,btype.fullname bfullname,btype.UserCode,employee.fullname efullname 
                                               from Belrator_BtypeCardBillindex bill left join btype on bill.btypeid=btype.typeid   left  join employee on employee.typeid=bill.etypeid  where 1=1
-                                              and billnumberid not in (select top {1} billnumberid from Belrator_BtypeCardBillindex where 1=1  {2} order by date desc) {2} order by bill.date desc ", pageSize, page, sql);
+                                              and billnumberid not in (select top {1} billnumberid from Belrator_BtypeCardBillindex bill where 1=1  {2} order by date desc) {2} order by bill.date desc ", pageSize, page, sql);
             string _sqlcount = "select count(billnumberid) from Belrator_BtypeCardBillindex bill left join btype on bill.btypeid=btype.typeid   left  join employee on employee.typeid=bill.etypeid where 1=1" + sql;
             DataTable dt = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(_sqlcount).Tables[0];
             count = int.Parse(dt.Rows[0][0].ToString());
@@ -446,7 +446,7 @@ namespace DBUtility.WEBEditionName
             }
             if (!string.IsNullOrEmpty(loginid))
             {
-                where = "  and  billindex.loginid='" + SqlText(loginid) + "' ";
+                where += "  and  billindex.loginid='" + SqlText(loginid) + "' ";
             }
             StringBuilder strb = new StringBuilder();
             string _sql = "Select Count(*) From sysobjects where name='BtypeCardCount'";
@@ -470,8 +470,8 @@ namespace DBUtility.WEBEditionName
             strb = new StringBuilder();
             strb.Append("    declare @sql varchar(8000); ");
             strb.Append("   SET @sql='select top " + pageSize + " btype.usercode 客户编号, btype.fullname 客户名称,  Address 地址,Person 联系人 ,Tel 电话 '  ");
-            strb.Append("   SET @sql='select  btype.usercode 客户编号,btype.fullname 客户名称, TelAndAddress 地址,LinkMan1 联系人 ,Tel1 电话 '  ");
-            strb.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
+            strb.Append("   SET @sql='select top " + pageSize + " btype.usercode 客户编号,btype.fullname 客户名称, TelAndAddress 地址,LinkMan1 联系人 ,Tel1 电话 '  ");
+            strb.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' ");
             strb.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
             strb.Append("   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1 ");
             strb.Append("   and  btype.fullname not in (select top " + (pageSize * (pIndex - 1)) + " btype.fullname from BtypeCardCount left join  ");
@@ -482,7 +482,7 @@ namespace DBUtility.WEBEditionName
             //总数据
             _sql = @"    declare @sql varchar(8000); 
                           SET @sql='select btype.fullname 客户名称, TelAndAddress 地址,LinkMan1 联系人 ,Tel1 电话 ' 
-                        SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' 
+                        SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' 
                           from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a 
                          SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1 and btype.fullname!=''''        
                         and btype.deleted=''0''  group by btype.fullname   ,TelAndAddress ,LinkMan1  ,Tel1      ' 
