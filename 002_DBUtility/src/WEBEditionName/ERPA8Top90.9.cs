@@ -232,7 +232,7 @@ namespace DBUtility.WEBEditionName
                     if (Code == "00000")
                     {
 
-                        CodeWhere += string.Format("  p.soncount ={0}", 0);
+                        CodeWhere += string.Format((i == 0 ? "" : "  or ") + "  p.soncount ={0}", 0);
                         continue;
                     }
                     // AND binds tighter than OR, so each term reads as "typeId starts with the
