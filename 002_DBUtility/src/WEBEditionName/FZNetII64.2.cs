@@ -170,6 +170,8 @@ namespace DBUtility.WEBEditionName
                         where += string.Format(" or e.typeid like '{0}%' and e.soncount ='0'", EscapeSqlValue(typeids));
                 }
             }
+            if (string.IsNullOrEmpty(where))
+                return 0;
             string sql = string.Format(@"SELECT e.typeId,e.FullName ,e.Comment , UserCode FROM  Employee e
                             WHERE Parid !='0'  AND e.TypeId NOT IN 
                             (SELECT LoginID FROM Belrator_User WHERE IsStop=0 AND Deleted=0 )  and ({0})
