@@ -234,7 +234,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else if (selType == "2")
                 {
-                    where = " and  fullname ='" + SqlLiteral(nameORcode) + "' and sonnum='0'";
+                    where = " and  fullname like '%" + SqlLiteral(nameORcode) + "%' and sonnum='0'";
                 }
             }
             s = s + "select count(*)  from btype   where 1=1 and deleted='0'" + where + " ";
@@ -583,7 +583,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override bool CustomerCheck(string cid, string loginId, string DBName)
         {
-            string sql = "update Belrator_UpdateCustomer set Longitude='',Checkzt='1',CheckDate='" + DateTime.Now.ToString("yyyy-MM-dd") + "',Checkid='" + SqlLiteral(loginId) + "',date='" + DateTime.Now.ToString("yyyy-MM-dd") + "' where Btypeid='" + SqlLiteral(cid) + "'";
+            string sql = "update Belrator_UpdateCustomer set Checkzt='1',CheckDate='" + DateTime.Now.ToString("yyyy-MM-dd") + "',Checkid='" + SqlLiteral(loginId) + "',date='" + DateTime.Now.ToString("yyyy-MM-dd") + "' where Btypeid='" + SqlLiteral(cid) + "'";
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sql) > 0;
         }
 
@@ -596,7 +596,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 #region saas
-                string strSql = " select c.loginid, btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID ,belrator_btypelode.etypeid,c.phone,c.btypename  from btype,Belrator_UpdateCustomer c left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' or  c.BtypeName is not null) and c.btypeid='" + SqlLiteral(typeid) + "' ";
+                string strSql = " select c.loginid, btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID ,belrator_btypelode.etypeid,c.phone,c.btypename  from btype,Belrator_UpdateCustomer c left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' and  c.BtypeName is not null) and c.btypeid='" + SqlLiteral(typeid) + "' ";
                 DataTable dtcustom = SQLDBManger.getDbHelper(DBName).Query(strSql).Tables[0];
                 if (dtcustom.Rows.Count > 0)//有更新客户数据
                 {
