@@ -284,11 +284,11 @@ namespace DBUtility.WEBEditionName
                 num = SafeNumber(num);
                 if (operation == "up")
                 {
-                    strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort<" + sort + " AND Lodeid='" + lodeid + "') WHERE Lodeid='" + lodeid + "' AND Num=" + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort < " + sort + ")  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
+                    strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort<" + sort + " AND Lodeid='" + lodeid + "') WHERE Lodeid='" + lodeid + "' AND Num=" + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort < " + sort + " AND Lodeid = '" + lodeid + "')  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
                 }
                 else
                 {
-                    strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort>" + sort + " AND Lodeid='" + lodeid + "') WHERE Lodeid='" + lodeid + "' AND Num = " + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort > " + sort + ")  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
+                    strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort>" + sort + " AND Lodeid='" + lodeid + "') WHERE Lodeid='" + lodeid + "' AND Num = " + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort > " + sort + " AND Lodeid = '" + lodeid + "')  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
                 }
                 return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
         }
@@ -758,9 +758,9 @@ namespace DBUtility.WEBEditionName
                     {
                         tmp = " and  usercode like '%" + SafeSql(nameORcode) + "%' and sonnum='0'";
                     }
-                    else if (selType == "2")
+                    else
                     {
-                        tmp = " and  fullname ='" + SafeSql(nameORcode) + "' and sonnum='0'";
+                        tmp = " and  fullname like '%" + SafeSql(nameORcode) + "%' and sonnum='0'";
                     }
                 }
                 strWhere += "select count(*)  from Stock   where 1=1 and deleted='0'" + tmp + " ";
@@ -854,7 +854,7 @@ namespace DBUtility.WEBEditionName
                     }
                     else if (selType == "2")
                     {
-                        tmp = " and  fullname ='" + SafeSql(nameORcode) + "' and sonnum='0'";
+                        tmp = " and  fullname like '%" + SafeSql(nameORcode) + "%' and sonnum='0'";
                     }
                 }
                 strWhere += "select count(*)  from stype   where 1=1 and deleted='0'" + tmp + " ";
@@ -882,7 +882,7 @@ namespace DBUtility.WEBEditionName
         public override int GetBranchCountBack(string parid, string DBName)
         {
                 string strWhere = "";
-                strWhere += "select count(*)  from stype  where parid in (select parid from Stock  where typeid='" + SafeSql(parid) + "') ";
+                strWhere += "select count(*)  from stype  where parid in (select parid from stype  where typeid='" + SafeSql(parid) + "') ";
                 return Convert.ToInt32(SQLDBManger.getDbHelper(DBName).GetFirstCell(strWhere));
         }
         #endregion
