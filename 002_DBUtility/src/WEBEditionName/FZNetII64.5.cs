@@ -1030,7 +1030,7 @@ namespace DBUtility.WEBEditionName
                     // "00000" selects every product with no children.
                     if (typeidpaixu == "00000")
                     {
-                        condition2 += string.Format(@"  p.soncount ={0}", 0);
+                        condition2 += string.Format(@"  {1}p.soncount ={0}", 0, i == 0 ? "" : "or  ");
                     }
                     else if (i == 0)
                     {
