@@ -685,7 +685,7 @@ namespace DBUtility.WEBEditionName
         public int SavePromoPtype(string billNumberId, string DBName)
         {
             string strSql1 = string.Format(@"insert into belrator_PromoPtype (BillNumberID,price,unitid,unitname,comment,ptypeId,qty,xiwamaxtime)
-                            select '{0}',price,unitid,unitname,comment,TypeId_,qty,'{1}' as xiwamaxtime from PromoPtype
+                            select '{0}',price,unitid,unitname,comment,TypeId_,qty,'{1}' as xiwamaxtime from PromoPtype where BillNumberID='{0}'
                         ", EscapeSqlText(billNumberId), System.DateTime.Now);
             SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql1);
             string strSql = string.Format("select COUNT(*) from  PromoPtype where BillNumberID='{0}'", EscapeSqlText(billNumberId));
