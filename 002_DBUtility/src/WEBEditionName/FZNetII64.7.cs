@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
             // written instead.
             if (SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sql) <= 0)
             {
-                sql = string.Format("insert into Belrator_PromoRule_list  (BillNumberID,xiwamaxtime) values ('0','{1}')", billNumberID, DateTime.Now);
+                sql = string.Format("insert into Belrator_PromoRule_list  (BillNumberID,xiwamaxtime) values ('{0}','{1}')", EscapeSqlText(billNumberID), DateTime.Now);
 
                 SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sql);
             }
@@ -324,8 +324,8 @@ namespace DBUtility.WEBEditionName
             }
 
 
-            // Paging again treats page as a count of pp.Nub values to skip. Results are grouped to
-            // one row per promotion rule.
+            // Paging again treats page as a count of promotion rules to skip, in billcode order.
+            // Results are grouped to one row per promotion rule.
             string sql = string.Format(@"select top {1} data.*,Belrator_User.LoginName FullName from  
                                         (
 	                                        select p.BillNumberID,p.BillCode,p.PromoName,p.PromoType,p.Loginid,
@@ -340,10 +340,10 @@ namespace DBUtility.WEBEditionName
                                         left join Belrator_PromoStock ps on ps.BillNumberID=data.BillNumberID   
                                         left join belrator_user on Belrator_User.LoginID=data.Loginid  
                                         where 1=1 and Belrator_User.Deleted='0' {0}
-                                         AND pp.nub not in 
+                                         AND data.BillNumberID not in 
                                         (
-                                        select top {2} Nub from (
-                                        select pp.Nub,data.*,Belrator_User.LoginName FullName from  
+                                        select top {2} BillNumberID from (
+                                        select data.*,Belrator_User.LoginName FullName from  
                                         (
 	                                        select p.BillNumberID,p.BillCode,p.PromoName,p.PromoType,p.Loginid,
 	                                        p.CreateDate,p.StartDate,p.EndDate,p.PromoDays,p.PromoDayDetail,p.StartTime,
@@ -360,13 +360,13 @@ namespace DBUtility.WEBEditionName
                                         GROUP by   
                                         data.BillNumberID,data.BillCode,data.PromoName,data.PromoType,data.Loginid,  
                                         data.CreateDate,data.StartDate,data.EndDate,data.PromoDays,Belrator_User.LoginName,  
-                                        data.PromoDayDetail,data.StartTime,data.EndTime,data.PromoPtypeQty,data.Commet,pp.nub 
-                                        ) t  order by Nub )
+                                        data.PromoDayDetail,data.StartTime,data.EndTime,data.PromoPtypeQty,data.Commet 
+                                        ) t  order by BillCode, BillNumberID )
                                         GROUP by   
                                         data.BillNumberID,data.BillCode,data.PromoName,data.PromoType,data.Loginid,  
                                         data.CreateDate,data.StartDate,data.EndDate,data.PromoDays,Belrator_User.LoginName,  
                                         data.PromoDayDetail,data.StartTime,data.EndTime,data.PromoPtypeQty,data.Commet 
-                                        order by billcode", where, pageSize, page);
+                                        order by billcode, data.BillNumberID", where, pageSize, page);
 
 
             // The count applies the same filters and grouping as the page query, without the
