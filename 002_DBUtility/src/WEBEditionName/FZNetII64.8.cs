@@ -369,8 +369,8 @@ namespace DBUtility.WEBEditionName
             if (!string.IsNullOrEmpty(begindate) && string.IsNullOrEmpty(enddate))
             {
                 // Style 120 renders CREATETIME as 'yyyy-mm-dd hh:mi:ss' text, so these comparisons
-                // are on that text, and equality needs the whole text to match.
-                sbWhere.Append(" AND CONVERT(varchar, CREATETIME, 120 )='" + SqlValue(begindate) + "'");
+                // are on that text, and a plain date matches it as a prefix.
+                sbWhere.Append(" AND CONVERT(varchar, CREATETIME, 120 ) LIKE '" + SqlValue(begindate) + "%'");
             }
             else if (string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
             {
