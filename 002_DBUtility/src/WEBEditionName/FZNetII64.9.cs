@@ -506,7 +506,7 @@ namespace DBUtility.WEBEditionName
                 for (int i = 0; i < tabledate.Rows.Count; i++)
                 {
                     sb1.Append(" insert into " + tableName + "(ImgIn,Name,billdate,comment,Typename,LoginName,times,address,newname,newid) ");
-                    sb1.Append(" values('./" + EscapeSql(tabledate.Rows[i]["ImgIn"].ToString()) + "','" + EscapeSql(tabledate.Rows[i]["name"].ToString()) + "','" + EscapeSql(Date) + "','" + EscapeSql(tabledate.Rows[i]["billdate"].ToString()) + "','" + EscapeSql(tabledate.Rows[i]["comment"].ToString()) + "','" + EscapeSql(tabledate.Rows[i]["Typename"].ToString()) + "','" + EscapeSql(tabledate.Rows[i]["LoginName"].ToString()) + "','" + EscapeSql(tabledate.Rows[i]["times"].ToString()) + "','" + EscapeSql(tabledate.Rows[i]["billdate"].ToString()) + "','" + EscapeSql(tabledate.Rows[i]["billdate"].ToString()) + "') ");
+                    sb1.Append(" values('./" + EscapeSql(tabledate.Rows[i]["ImgIn"].ToString()) + "','" + EscapeSql(tabledate.Rows[i]["name"].ToString()) + "','" + EscapeSql(Date) + "','" + EscapeSql(tabledate.Rows[i]["comment"].ToString()) + "','" + EscapeSql(tabledate.Rows[i]["Typename"].ToString()) + "','" + EscapeSql(tabledate.Rows[i]["LoginName"].ToString()) + "','" + EscapeSql(tabledate.Rows[i]["times"].ToString()) + "','" + EscapeSql(tabledate.Rows[i]["address"].ToString()) + "','" + EscapeSql(tabledate.Rows[i]["billdate"].ToString()) + "','" + EscapeSql(tabledate.Rows[i]["billdate"].ToString()) + "') ");
                 }
                 SQLDBManger.getDbHelper(DbName).ExcueNoQuery(sb1.ToString());
             }
