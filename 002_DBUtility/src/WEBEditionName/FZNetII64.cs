@@ -130,7 +130,7 @@ namespace DBUtility.WEBEditionName
             //存在图片就更新 不存在就新增
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Image from Belrator_PtypeImage where PtypeID_='" + Esc(ptypeid) + "' and NubCount='" + Esc(nubcount) + "'");
-            return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
+            return SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0].Rows.Count;
         }
 
         /// <summary>
