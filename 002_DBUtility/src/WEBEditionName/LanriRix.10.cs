@@ -60,15 +60,16 @@ namespace DBUtility.WEBEditionName
 
             #region 创建临时表
             StringBuilder testb = new StringBuilder();
-            string validDrop = @"Select Count(*) From sysobjects where name='UpLoadImages'";
+            string tempTable = "UpLoadImages_" + Guid.NewGuid().ToString("N");
+            string validDrop = "Select Count(*) From sysobjects where name='" + tempTable + "'";
             if (SQLDBManger.getDbHelper(DBName).sqltoname(validDrop, 0) == "1")
             {
                 testb = new StringBuilder();
-                testb.Append(" drop table UpLoadImages;");
+                testb.Append(" drop table " + tempTable + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(testb.ToString());
             }
             testb = new StringBuilder();
-            testb.Append(" CREATE TABLE UpLoadImages( ");
+            testb.Append(" CREATE TABLE " + tempTable + "( ");
             testb.Append(" [id] [nvarchar](150),");
             testb.Append(" [BillId] [nvarchar](150),");
             testb.Append(" [GPS] [nvarchar](150),");
@@ -85,14 +86,21 @@ namespace DBUtility.WEBEditionName
             testb.Append(" [num] [nvarchar](150));");
             SQLDBManger.getDbHelper(DBName).ExecuteSql(testb.ToString());
 
-            string inserttemp = @"insert into UpLoadImages(id,BillId,GPS,ImageTypeID,address,Typename,Btypeid,billdate,DeviceID
+            string inserttemp = "insert into " + tempTable + @"(id,BillId,GPS,ImageTypeID,address,Typename,Btypeid,billdate,DeviceID
                            ,etypeid,COMMENT,cusname,fullname,num)  " + restr;
             SQLDBManger.getDbHelper(DBName).Query(inserttemp);
             #endregion
 
-            string str = " select top " + pagesize + " id,BillId,GPS,ImageTypeID,Address,Typename,Btypeid,BillDate,DeviceID,etypeid,Comment,CusName,FullName,Num from UpLoadImages where id  not in(  select top " + page + " id from UpLoadImages  );";
+            string str = " select top " + pagesize + " id,BillId,GPS,ImageTypeID,Address,Typename,Btypeid,BillDate,DeviceID,etypeid,Comment,CusName,FullName,Num from " + tempTable + " where id  not in(  select top " + page + " id from " + tempTable + "  );";
 
-            return SQLDBManger.getDbHelper(DBName).Query(str.ToString()).Tables[0];
+            try
+            {
+                return SQLDBManger.getDbHelper(DBName).Query(str.ToString()).Tables[0];
+            }
+            finally
+            {
+                SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tempTable + ";");
+            }
         }
 
 
@@ -127,7 +135,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool AddImgType(string typename, string DBName)
         {
-            string sql = @"select  max(typelid) typelid  from Belrator_ImageType where deleted=0 ";
+            string sql = @"select top 1 typelid  from Belrator_ImageType where deleted=0 order by len(typelid) desc, typelid desc ";
             string num = SQLDBManger.getDbHelper(DBName).GetFirstCell(sql).ToString();
             string typeid = string.Empty;
 
@@ -668,7 +676,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                sqlpar = string.Format(" and btype.parid='{0}'", "root");
+                sqlpar = string.Format(" and btype.parid='{0}'", "0");
             }
             if (!string.IsNullOrEmpty(name))
             {
