@@ -323,6 +323,8 @@ namespace DBUtility.WEBEditionName
                  for(int i=0;i<dt.Rows.Count;i++)
                  {
                      unitCode = dt.Rows[i]["ucode"].ToString();
+                     unitId = string.Empty;
+                     unitName = string.Empty;
                      ptypeid = dt.Rows[i]["ptypeID"].ToString();
                      // The unit is found by matching the product's UCode to Ordid in xw_PtypeUnit,
                      // then joining Belrator_Units on the unit name. Only the first match is read.
@@ -574,7 +576,7 @@ namespace DBUtility.WEBEditionName
             {
                 string[] ssortid = btypeid.Split(';');
 
-                string strSql = "select *from(select * from btype  where";
+                string strSql = "select *from(select * from btype  where (";
 
                 for (int i = 0; i < ssortid.Length; i++)
                 {
@@ -586,7 +588,7 @@ namespace DBUtility.WEBEditionName
                     string sql = ssortid[i].Substring(0, ssortid[i].IndexOf(','));
                     if (sql == "00000")
                     {
-                        strSql += string.Format("  soncount ={0}", 0);
+                        strSql += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
                     }
                     else if (i == 0)
                     {
@@ -599,7 +601,7 @@ namespace DBUtility.WEBEditionName
                 }
                 // Ids already stored for this bill are left out, so repeating the same selection
                 // adds nothing twice.
-                strSql += " and deleted=0 and isstop=0 ) b where btypeId NOT IN ( select btypeId from PromoBtype where BillNumberID='" + EscapeSql(billNid) + "')";
+                strSql += " ) and deleted=0 and isstop=0 ) b where btypeId NOT IN ( select btypeId from PromoBtype where BillNumberID='" + EscapeSql(billNid) + "')";
                 DataTable dt = SQLDBManger.getDbHelper(DBName).Query(strSql).Tables[0];
                 if (dt == null || dt.Rows.Count < 1)
                 {
@@ -706,7 +708,7 @@ namespace DBUtility.WEBEditionName
                     string sql = ssortid[i].Substring(0, ssortid[i].IndexOf(','));
                     if (sql == "00000")
                     {
-                        strSql += string.Format("  soncount ={0}", 0);
+                        strSql += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
                     }
                     else if (i == 0)
                     {
