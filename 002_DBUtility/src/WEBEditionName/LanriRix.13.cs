@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
                     string id = btypeids[i].IndexOf(',') > 0 ? btypeids[i].Substring(0, btypeids[i].IndexOf(',')) : btypeids[i];
                     if (id == "00000")
                     {
-                        btypecoms += string.Format("  p.soncount ={0}", 0);
+                        btypecoms += string.Format(i == 0 ? "  p.soncount ={0}" : "  or  p.soncount ={0}", 0);
                     }
                     else if (i == 0)
                     {
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
                 string sql_1 = string.Format(@"select * from (
                                                  select UnitID_ as unitid,'' price,UnitName,p.pComment as comment,p.pFullName as funllname,pUserCode UserCode,ParId,P.ptypeId as typeid
                                                     from ptype p 
-                                                    left join Belrator_PTypeUnits i on i.PTypeID_=p.ptypeId and i.IsDefault='1' where  p.isStop=0 and p.deleted=0 and  {0} ) t 
+                                                    left join Belrator_PTypeUnits i on i.PTypeID_=p.ptypeId and i.IsDefault='1' where  p.isStop=0 and p.deleted=0 and  ({0}) ) t 
                                              where typeid NOT IN (
                                                         select typeid_ from PromoPtype where BillNumberID='{1}'
                                                     ) ", btypecoms, EscapeSqlLiteral(billNid));
@@ -92,9 +92,9 @@ namespace DBUtility.WEBEditionName
                 for (int index = 0; index < dt.Rows.Count; index++)
                 {
                     sql_InsertInto += string.Format(@"insert into PromoPtype 
-                                    values('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}');", EscapeSqlLiteral(billNid), string.IsNullOrEmpty(dt.Rows[index]["price"].ToString()) ? "1.00" : dt.Rows[index]["price"],
-                                                        dt.Rows[index]["unitid"], dt.Rows[index]["unitname"], " ",
-                                                        dt.Rows[index]["funllname"], dt.Rows[index]["UserCode"], dt.Rows[index]["ParId"], "1", dt.Rows[index]["typeid"]);
+                                    values('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}');", EscapeSqlLiteral(billNid), string.IsNullOrEmpty(dt.Rows[index]["price"].ToString()) ? "1.00" : EscapeSqlLiteral(dt.Rows[index]["price"].ToString()),
+                                                        EscapeSqlLiteral(dt.Rows[index]["unitid"].ToString()), EscapeSqlLiteral(dt.Rows[index]["unitname"].ToString()), " ",
+                                                        EscapeSqlLiteral(dt.Rows[index]["funllname"].ToString()), EscapeSqlLiteral(dt.Rows[index]["UserCode"].ToString()), EscapeSqlLiteral(dt.Rows[index]["ParId"].ToString()), "1", EscapeSqlLiteral(dt.Rows[index]["typeid"].ToString()));
                 }
                 return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sql_InsertInto) > 0;
             }
@@ -515,10 +515,10 @@ namespace DBUtility.WEBEditionName
 		                                '{0}','{1}','{2}','1','{3}',
 		                                '{4}','{5}','{6}','{7}','{8}',
 		                                '{9}','{10}','{11}','{12}','0','0','1','1','1','1','','','','','','{13}'
-		                                )", vchcode, dt.Rows[j]["Number"].ToString(), dt.Rows[j]["BillName"].ToString(), EscapeSqlLiteral(LoginId),
+		                                )", vchcode, EscapeSqlLiteral(dt.Rows[j]["Number"].ToString()), EscapeSqlLiteral(dt.Rows[j]["BillName"].ToString()), EscapeSqlLiteral(LoginId),
                                   DateTime.Now.ToShortDateString().Replace("/", "-"), sql_2, sql_3, sql_4.Split(',').Length, sql_4,
                                   dt.Rows[j]["PromoStartTime"].ToString(), dt.Rows[j]["PromoEndTime"].ToString(), dt.Rows[j]["PromoCount"].ToString(),
-                                  dt.Rows[j]["summary"].ToString(), DateTime.Now);
+                                  EscapeSqlLiteral(dt.Rows[j]["summary"].ToString()), DateTime.Now);
 
                     int chlcount1 = SQLDBManger.getDbHelper(DBName).ExcueNoQuery(jhccodecoms);
                     string hhbtype = dt.Rows[j]["btypeID"].ToString().ToString();
@@ -605,6 +605,10 @@ namespace DBUtility.WEBEditionName
                     {
                         sqltext = string.Empty;
                     }
+                    if (dt2.Rows.Count == 0)
+                    {
+                        continue;
+                    }
                     sqltext += string.Format(@"insert into Belrator_PromoRule_list 
                                     (BillNumberID,GiftId,GiftUsercode,GiftFullname,GiftQty,unitid,unitname,xiwamaxtime,Commet)
                                     values('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}') ; ", EscapeSqlLiteral(BillNumberID), ungoodcomment1,
@@ -614,7 +618,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sqltext);
+            return string.IsNullOrEmpty(sqltext) ? 0 : SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sqltext);
         }
 
 
