@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
 	                                    select UnitID_ as unitid,'' price,UnitName,p.pComment as comment,p.pFullName as funllname,pUserCode UserCode,ParId,P.ptypeId as typeid
 		                                    from  ptype p 
 		                                    left join Belrator_PTypeUnits i on i.PTypeID_=p.ptypeId AND I.IsDefault='1'
-	                                    WHERE {0} and  p.isStop=0 and p.deleted=0 ) T
+	                                    WHERE ({0}) and  p.isStop=0 and p.deleted=0 ) T
                                     WHERE TYPEID NOt IN 
                                     (
 	                                    SELECT typeid_ FROM PromoPtype_List WHERE BillNumberID='{1}'
@@ -165,10 +165,10 @@ namespace DBUtility.WEBEditionName
                                         left join Belrator_PromoStock ps on ps.BillNumberID=data.BillNumberID   
                                         left join belrator_user on Belrator_User.LoginID=data.Loginid  
                                         where 1=1 and Belrator_User.Deleted='0' {0}
-                                         AND pp.nub not in 
+                                         AND data.BillNumberID not in 
                                         (
-                                        select top {2} Nub from (
-                                        select pp.Nub,data.*,Belrator_User.LoginName FullName from  
+                                        select top {2} BillNumberID from (
+                                        select data.*,Belrator_User.LoginName FullName from  
                                         (
 	                                        select p.BillNumberID,p.BillCode,p.PromoName,p.PromoType,p.Loginid,
 	                                        p.CreateDate,p.StartDate,p.EndDate,p.PromoDays,p.PromoDayDetail,p.StartTime,
@@ -185,8 +185,8 @@ namespace DBUtility.WEBEditionName
                                         GROUP by   
                                         data.BillNumberID,data.BillCode,data.PromoName,data.PromoType,data.Loginid,  
                                         data.CreateDate,data.StartDate,data.EndDate,data.PromoDays,Belrator_User.LoginName,  
-                                        data.PromoDayDetail,data.StartTime,data.EndTime,data.PromoPtypeQty,data.Commet,pp.nub 
-                                        ) t  order by Nub )
+                                        data.PromoDayDetail,data.StartTime,data.EndTime,data.PromoPtypeQty,data.Commet 
+                                        ) t  order by BillCode )
                                         GROUP by   
                                         data.BillNumberID,data.BillCode,data.PromoName,data.PromoType,data.Loginid,  
                                         data.CreateDate,data.StartDate,data.EndDate,data.PromoDays,Belrator_User.LoginName,  
@@ -424,15 +424,16 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder strS1 = new StringBuilder();
 
-            string sqlrr = "Select Count(*) From sysobjects where name='recorKaoQin'";
+            string tbl = "recorKaoQin_" + Guid.NewGuid().ToString("N");
+            string sqlrr = "Select Count(*) From sysobjects where name='" + tbl + "'";
             if ((SQLDBManger.getDbHelper(DBName).GetFirstCell(sqlrr)).ToString() == "1")
             {
                 strS1 = new StringBuilder();
-                strS1.Append(" drop table recorKaoQin;");
+                strS1.Append(" drop table " + tbl + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(strS1.ToString());
             }
             strS1 = new StringBuilder();
-            strS1.Append(" CREATE TABLE recorKaoQin( ");
+            strS1.Append(" CREATE TABLE " + tbl + "( ");
             strS1.Append(" [id] [nvarchar](150),");
             strS1.Append(" [LoginID] [nvarchar](150),");
             strS1.Append(" [FullName] [nvarchar](150),");
@@ -451,20 +452,21 @@ namespace DBUtility.WEBEditionName
             strS1.Append(" [QOutAddress] [nvarchar](150),");
             strS1.Append(" [QOutImage] [nvarchar](150));");
             SQLDBManger.getDbHelper(DBName).ExecuteSql(strS1.ToString());
-            string stwr = @"insert into recorKaoQin(id,LoginID,FullName,SignIn,SignInState,SignInTimer,
+            string stwr = "insert into " + tbl + @"(id,LoginID,FullName,SignIn,SignInState,SignInTimer,
                            SignInSay,QInAddress,QInImage,SignOut,SignOutState,SignOutTimer,SignOutSay,QWeek,QDate,QOutAddress,QOutImage)  " + sqlt + "";
             SQLDBManger.getDbHelper(DBName).Query(stwr);
 
-            string sqltss = "select count(id) from recorKaoQin;";
+            string sqltss = "select count(id) from " + tbl + ";";
             DataTable trew = SQLDBManger.getDbHelper(DBName).Query(sqltss).Tables[0];
 
             recordCount = int.Parse(trew.Rows[0][0].ToString());
 
             //计算分页
-            sqltss = " select top " + pageSize + " id, LoginID,FullName,SignIn,SignInState,SignInTimer, SignInSay,QInAddress,QInImage,SignOut,SignOutState,SignOutTimer,SignOutSay,QWeek,QDate,QOutAddress,QOutImage from recorKaoQin where id " +
-            " not in(  select top " + page + " id from recorKaoQin  order by QDate desc, SignInTimer desc,SignOutTimer desc) order by QDate desc, SignInTimer desc,SignOutTimer desc";
+            sqltss = " select top " + pageSize + " id, LoginID,FullName,SignIn,SignInState,SignInTimer, SignInSay,QInAddress,QInImage,SignOut,SignOutState,SignOutTimer,SignOutSay,QWeek,QDate,QOutAddress,QOutImage from " + tbl + " where id " +
+            " not in(  select top " + page + " id from " + tbl + "  order by QDate desc, SignInTimer desc,SignOutTimer desc) order by QDate desc, SignInTimer desc,SignOutTimer desc";
 
             trew = SQLDBManger.getDbHelper(DBName).Query(sqltss.ToString()).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tbl + ";");
             return trew;
 
             #endregion
