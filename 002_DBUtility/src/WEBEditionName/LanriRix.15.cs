@@ -281,7 +281,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    sqlstr = "select   P.Ptypeid , parid, " + php1 + " Psonnum," + php3 + " Pusercode," + php + " Ptypeid," + php + " PCode," + php2 + " Pfullname,T.RState PZT from Ptype P left join Belrator_DealersPRight T on T.RightID=" + php + " and  t.etypeid='" + parid + "' where p.deleted!='1'  " + ljz + " and p.isStop!='1'";
+                    sqlstr = "select   P.Ptypeid , parid, " + php1 + " Psonnum," + php3 + " Pusercode," + php + " Ptypeid," + php + " PCode," + php2 + " Pfullname,T.RState PZT from Ptype P left join Belrator_DealersPRight T on T.RightID=" + php + " and  t.etypeid='" + userid + "' where p.deleted!='1'  " + ljz + " and p.isStop!='1'";
                 }
             }
             return SQLDBManger.getDbHelper(DBName).Query(sqlstr).Tables[0];
@@ -538,7 +538,7 @@ namespace DBUtility.WEBEditionName
             {
                 sqlwhere.Append(" AND CONVERT(varchar, CREATETIME, 120 ) BETWEEN '" + begindate + "' AND '" + enddate + "'");
             }
-            else if (!string.IsNullOrEmpty(title))
+            if (!string.IsNullOrEmpty(title))
             {
                 sqlwhere.Append(" AND NOTICETITLE LIKE '%" + title + "%'");
             }
