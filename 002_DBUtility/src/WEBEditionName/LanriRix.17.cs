@@ -361,7 +361,7 @@ namespace DBUtility.WEBEditionName
                 for (int j = 0; j < dtComboxData.Rows.Count; j++)
                 {
                     sqlstr.Append(" insert into " + tableName + "(ImgIn,Name,billdate,comment,Typename,LoginName,times,address,newname,newid) ");
-                    sqlstr.Append(" values('./" + Esc(dtComboxData.Rows[j]["ImgIn"].ToString()) + "','" + Esc(dtComboxData.Rows[j]["name"].ToString()) + "','" + Esc(Date) + "','" + Esc(dtComboxData.Rows[j]["billdate"].ToString()) + "','" + Esc(dtComboxData.Rows[j]["comment"].ToString()) + "','" + Esc(dtComboxData.Rows[j]["Typename"].ToString()) + "','" + Esc(dtComboxData.Rows[j]["LoginName"].ToString()) + "','" + Esc(dtComboxData.Rows[j]["times"].ToString()) + "','" + Esc(dtComboxData.Rows[j]["billdate"].ToString()) + "','" + Esc(dtComboxData.Rows[j]["billdate"].ToString()) + "') ");
+                    sqlstr.Append(" values('./" + Esc(dtComboxData.Rows[j]["ImgIn"].ToString()) + "','" + Esc(dtComboxData.Rows[j]["name"].ToString()) + "','" + Esc(dtComboxData.Rows[j]["billdate"].ToString()) + "','" + Esc(dtComboxData.Rows[j]["comment"].ToString()) + "','" + Esc(dtComboxData.Rows[j]["Typename"].ToString()) + "','" + Esc(dtComboxData.Rows[j]["LoginName"].ToString()) + "','" + Esc(dtComboxData.Rows[j]["times"].ToString()) + "','" + Esc(dtComboxData.Rows[j]["address"].ToString()) + "','" + Esc(dtComboxData.Rows[j]["billdate"].ToString()) + "','" + Esc(Date) + "') ");
                 }
                 SQLDBManger.getDbHelper(DbName).ExcueNoQuery(sqlstr.ToString());
             }
