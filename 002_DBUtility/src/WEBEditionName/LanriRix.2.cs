@@ -211,7 +211,7 @@ namespace DBUtility.WEBEditionName
                     string detypeId = etypeids[i].Substring(0, etypeids[i].IndexOf(','));
                     if (detypeId == "00000")
                     {
-                        whereSql += string.Format("  e.soncount ={0}", 0);
+                        whereSql += (i == 0 ? "" : " or") + string.Format("  e.soncount ={0}", 0);
                     }
                     else
                     {
