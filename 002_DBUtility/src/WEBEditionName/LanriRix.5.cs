@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
                 // that are neither stopped nor deleted.
                 string sql = @" select c.loginid, btype.btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID,belrator_btypelode.etypeid ,c.phone,c.btypename  
                                             from btype,Belrator_UpdateCustomer c left join belrator_btypelode on belrator_btypelode.num=c.LineID 
-                                            where btype.btypeid=c.btypeid  AND btype.isStop='0' AND btype.DELETED='0' and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' or  c.BtypeName is not null) and c.btypeid='" + SqlEscape(typeid) + @"' ";
+                                            where btype.btypeid=c.btypeid  AND btype.isStop='0' AND btype.DELETED='0' and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' and  c.BtypeName is not null) and c.btypeid='" + SqlEscape(typeid) + @"' ";
                 DataTable data = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(sql).Tables[0];
                 if (data.Rows.Count > 0)
                 {
@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
                         // Setting Uploadzt='1' in the same batch as the btype update takes this
                         // edit out of the Uploadzt='0' filter, so the edit is applied once. The
                         // date stamp comes from the web server's clock, not the database's.
-                        str += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + System.DateTime.Now.ToString("yyyy-MM-dd")+ @"'  where btypeid='" + SqlEscape(data.Rows[i]["btypeid"].ToString()) + "' ";
+                        str += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + System.DateTime.Now.ToString("yyyy-MM-dd")+ @"'  where btypeid='" + SqlEscape(data.Rows[i]["btypeid"].ToString()) + "' and Checkzt='1' and Uploadzt='0' ";
                         // f reflects only the last row's update. Whether earlier rows touched
                         // anything does not affect the result.
                         f = (SQLDBManger.getDbHelper(DBName).ExecuteSql(str) > 0);
@@ -174,7 +174,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else if (selType == "2")
                 {
-                    strcondition = " and  bfullname ='" + SqlEscape(nameORcode) + "'  and bsonnum=0";
+                    strcondition = " and  bfullname like '%" + SqlEscape(nameORcode) + "%'  and bsonnum=0";
                 }
 
             }
@@ -398,13 +398,14 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                if (btypeid == null || btypeid == "")
+                if (!string.IsNullOrEmpty(btypeid))
                 {
                     STRWHERE = " and b.bTypeID='" + SqlEscape(btypeid) + "' and b.bsonnum='0' ";
                     STRWHERE2 = " and BtypeID='" + SqlEscape(btypeid) + "' ";
                     STRWHERE1 = " and u.btypeid='" + SqlEscape(btypeid) + "' ";
                 }
             }
+            btypeid = btypeid ?? "";
             string lage = "";
             // lage is the prefix whose length sets the grouping key. The root maps to "", so the
             // keys become the first 5 characters.
@@ -437,7 +438,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                StrWhere += " and ImageCount!='0' ";
+                StrWhere = " and (1=1" + StrWhere + ") and ImageCount!='0' ";
             }
 
             STRSQL.Append(@"select * from (  select wc.BtypeId,wc.BName, wc.LoginName,wc.bSonnum Sonnum,wc.BCode,wc.BLodeId,wc.LName,wc.LCode,isnull( qiandao.signcount,'0') SignCount,isnull( wimage.imagecount,'0') ImageCount,wc.loginid EmployeeID from ( ");
