@@ -94,11 +94,11 @@ namespace DBUtility.WEBEditionName
             if (operation == "up")
             {
 
-                str.Append("UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort<" + sort + " AND Lodeid='" + EscapeSqlLiteral(lodeid) + "') WHERE Lodeid='" + EscapeSqlLiteral(lodeid) + "' AND Num=" + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort < " + sort + ")  AND NUM<> " + num + " AND Lodeid = '" + EscapeSqlLiteral(lodeid) + "'");
+                str.Append("UPDATE Belrator_BtypeCusLode SET Sort=ISNULL((SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort<" + sort + " AND Lodeid='" + EscapeSqlLiteral(lodeid) + "')," + sort + ") WHERE Lodeid='" + EscapeSqlLiteral(lodeid) + "' AND Num=" + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort < " + sort + " AND Lodeid = '" + EscapeSqlLiteral(lodeid) + "')  AND NUM<> " + num + " AND Lodeid = '" + EscapeSqlLiteral(lodeid) + "'");
             }
             else
             {
-                str.Append("UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort>" + sort + " AND Lodeid='" + EscapeSqlLiteral(lodeid) + "') WHERE Lodeid='" + EscapeSqlLiteral(lodeid) + "' AND Num = " + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort > " + sort + ")  AND NUM<> " + num + " AND Lodeid = '" + EscapeSqlLiteral(lodeid) + "'");
+                str.Append("UPDATE Belrator_BtypeCusLode SET Sort=ISNULL((SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort>" + sort + " AND Lodeid='" + EscapeSqlLiteral(lodeid) + "')," + sort + ") WHERE Lodeid='" + EscapeSqlLiteral(lodeid) + "' AND Num = " + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort > " + sort + " AND Lodeid = '" + EscapeSqlLiteral(lodeid) + "')  AND NUM<> " + num + " AND Lodeid = '" + EscapeSqlLiteral(lodeid) + "'");
             }
             return DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(str.ToString());
 
@@ -190,7 +190,7 @@ namespace DBUtility.WEBEditionName
         public override int DelCusLode(string num, string lodeid, string DBName)
         {
             StringBuilder strSq = new StringBuilder();
-            strSq.Append("delete from   Belrator_BtypeCusLode where num='" + EscapeSqlLiteral(num) + "'; update Belrator_BtypeCusLode set sort=sort-1 where lodeid='" + EscapeSqlLiteral(lodeid) + "' and num>'" + EscapeSqlLiteral(num) + "'");
+            strSq.Append("update Belrator_BtypeCusLode set sort=sort-1 where lodeid='" + EscapeSqlLiteral(lodeid) + "' and sort>(select sort from Belrator_BtypeCusLode where num='" + EscapeSqlLiteral(num) + "'); delete from   Belrator_BtypeCusLode where num='" + EscapeSqlLiteral(num) + "'");
             return DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSq.ToString());
 
         }
@@ -293,6 +293,7 @@ WHERE BILLDATE >= '{0}'
   ORDER BY a.Num DESC)
   GROUP BY a.num, B.BILLID,A.BILLID, 
   A.ETYPENAME, A.BILLDATE, A.ENDDATE,A.DAYS,A.LOGINID,A.XIWAMAXTIME ,T.CUSCOUNT ,W.NOCOUNT
+  ORDER BY a.Num DESC
                 ", EscapeSqlLiteral(begindate), EscapeSqlLiteral(enddate), strWhere, page, pagesize));
 
 
@@ -383,7 +384,7 @@ WHERE BILLDATE >= '{0}'
                                             BELRATOR_CUSTOMERSETTYPE TYPEE ON TYPEE.TYPEID_=CUSTYPE.TYPEID   LEFT JOIN AREATYPE    ON AREATYPE.RTYPEID=G.AREATYPEID  
                                             LEFT JOIN BELRATOR_SIGNING S    ON C.ETYPEID=S.EMPLOYEEID WHERE    G.DELETED=0 AND G.ISSTOP=0 AND S.ENDTIME!='' AND SUBSTRING(S.TIME,1,11)  >=C.BILLDATE    AND  SUBSTRING(S.ENDTIME,1,11)  <=C.ENDDATE
 											AND C.CUSTOMERID=S.BTYPEID 
-                                            ORDER BY C.BILLDATE DESC", EscapeSqlLiteral(billid), EscapeSqlLiteral(billdate), EscapeSqlLiteral(enddate)));
+                                            ORDER BY S.TIME DESC", EscapeSqlLiteral(billid), EscapeSqlLiteral(billdate), EscapeSqlLiteral(enddate)));
                 #endregion
 
 
