@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
             string CountStr = string.Format(@"SELECT COUNT(*) FROM BELRATOR_USER WHERE ISSTOP='0' AND DELETED='0'  AND LOGINID!='' {0}", hqwhere);
             count = Convert.ToInt32(SQLDBManger.getDbHelper(DBName).GetFirstCell(CountStr));
             StringBuilder StrSql = new StringBuilder();
-            StrSql.Append(string.Format(@"SELECT TOP " + pagesize + @"  num,LOGINID ETYPEID,LOGINID USERCODE,LOGINNAME FULLNAME,TYPEID_,ETYPEID_,EFULLNAME,ISSTOP,DELETED  FROM BELRATOR_USER WHERE ISSTOP = '0' AND DELETED = '0'  AND LOGINID != ''  and  num NOT IN(SELECT TOP  " + page + @"  num FROM  BELRATOR_USER WHERE ISSTOP = '0' AND DELETED = '0'  AND LOGINID != ''  ORDER BY NUM) ORDER BY NUM"));
+            StrSql.Append(string.Format(@"SELECT TOP " + pagesize + @"  num,LOGINID ETYPEID,LOGINID USERCODE,LOGINNAME FULLNAME,TYPEID_,ETYPEID_,EFULLNAME,ISSTOP,DELETED  FROM BELRATOR_USER WHERE ISSTOP = '0' AND DELETED = '0'  AND LOGINID != '' {0} and  num NOT IN(SELECT TOP  " + page + @"  num FROM  BELRATOR_USER WHERE ISSTOP = '0' AND DELETED = '0'  AND LOGINID != '' {0} ORDER BY NUM) ORDER BY NUM", hqwhere));
             return SQLDBManger.getDbHelper(DBName).Query(StrSql.ToString()).Tables[0];
             
 
@@ -213,11 +213,12 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sbdel = new StringBuilder();
             sbdel.Append(" delete  from Belrator_EmBaiCusPlan_list  where BillId='" + SafeSql(billid) + "'  and Customerid='" + SafeSql(customerid) + "'and num='" + SafeSql(num) + "' ");
+            string delsort = Convert.ToString(SQLDBManger.getDbHelper(DBName).GetFirstCell(" select sort from Belrator_EmBaiCusPlan_list  where BillId='" + SafeSql(billid) + "'  and Customerid='" + SafeSql(customerid) + "'and num='" + SafeSql(num) + "' "));
             int i = SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sbdel.ToString());
             if (i > 0)
             {
                 StringBuilder sbdelmax = new StringBuilder();
-                sbdelmax.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + SafeSql(billid) + "' and num>'" + SafeSql(num) + "'; ");//更改大于删除数据的别的数据排序码
+                sbdelmax.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + SafeSql(billid) + "' and sort>'" + SafeSql(delsort) + "'; ");//更改大于删除数据的别的数据排序码
                 //更改排序码成功，判断是否删除所有数据，是的话 计划也删除掉
                 sbdelmax.Append(" select * from Belrator_EmBaiCusPlan_list  where BillId='" + SafeSql(billid) + "'");
                 DataTable dt = SQLDBManger.getDbHelper(DBName).Query(sbdelmax.ToString()).Tables[0];
@@ -434,11 +435,12 @@ namespace DBUtility.WEBEditionName
             StringBuilder sbdel = new StringBuilder();
 
             sbdel.Append(" delete  from Belrator_EmBaiCusPlan_list  where BillId='" + SafeSql(billid) + "'  and Customerid='" + SafeSql(customerid) + "'and num='" + SafeSql(num) + "' ");
+            string delsort = Convert.ToString(SQLDBManger.getDbHelper(DBName).GetFirstCell(" select sort from Belrator_EmBaiCusPlan_list  where BillId='" + SafeSql(billid) + "'  and Customerid='" + SafeSql(customerid) + "'and num='" + SafeSql(num) + "' "));
             int i = SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sbdel.ToString());
             if (i > 0)
             {
                 StringBuilder sbdelmax = new StringBuilder();
-                sbdelmax.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + SafeSql(billid) + "' and num>'" + SafeSql(num) + "'; ");//更改大于删除数据的别的数据排序码
+                sbdelmax.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + SafeSql(billid) + "' and sort>'" + SafeSql(delsort) + "'; ");//更改大于删除数据的别的数据排序码
                 //更改排序码成功，判断是否删除所有数据，是的话 计划也删除掉
                 sbdelmax.Append(" select * from Belrator_EmBaiCusPlan_list  where BillId='" + SafeSql(billid) + "'");
                 DataTable dt = SQLDBManger.getDbHelper(DBName).Query(sbdelmax.ToString()).Tables[0];
