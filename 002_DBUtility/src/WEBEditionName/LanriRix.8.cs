@@ -28,7 +28,7 @@ namespace DBUtility.WEBEditionName
             string where = string.Empty;
             if (!string.IsNullOrEmpty(customerid))
             {
-                parentIds = customerid.Split(';');
+                parentIds = customerid.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             }
             else
             {
@@ -95,7 +95,7 @@ namespace DBUtility.WEBEditionName
             string where = string.Empty;
             if (!string.IsNullOrEmpty(customerid))
             {
-                parentIds = customerid.Split(';');
+                parentIds = customerid.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             }
             else
             {
@@ -405,7 +405,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else if (selType == "2")
                 {
-                    strWhere = " and  kfullname ='" + SqlEscape(nameORcode) + "' and ksonnum='0'";
+                    strWhere = " and  kfullname like '%" + SqlEscape(nameORcode) + "%' and ksonnum='0'";
                 }
             }
             strSql += "select count(*)  from Stock   where 1=1 and deleted='0'" + strWhere + " ";
@@ -428,8 +428,8 @@ namespace DBUtility.WEBEditionName
                                                 (
                                                     select top {1} ktypeId
 	                                                    from Stock  
-                                                    where parid in (select parid from Stock  where ktypeid='{2}')
-                                                )", pagesize, page, SqlEscape(parid));
+                                                    where parid in (select parid from Stock  where ktypeid='{2}') order by ktypeId
+                                                ) order by ktypeId", pagesize, page, SqlEscape(parid));
 
 
             return SQLDBManger.getDbHelper(DBName).Query(strSql).Tables[0];
