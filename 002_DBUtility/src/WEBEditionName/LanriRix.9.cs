@@ -77,17 +77,20 @@ namespace DBUtility.WEBEditionName
             sb.Append(" select  '28' ,0    " + str1);
             sb.AppendFormat(" )aa where gg.Deleted!='1')a left join (select Belrator_User.LoginID EmployeeID,loginname EmployeeName, substring(date,9,3) days,   \r\n                           REPLACE(qweek,'星期','周') qweek ,cast( isnull(ff.SignInState,'2') as varchar(500))+','+isnull(SignInTimer,'0')+';'+ cast(ISNULL( ff.SignOutState,'2') as varchar(500))+','+isnull(ff.SignOutTimer,'0')   time       \r\n                          from Belrator_User     \r\n                          left JOIN (   \r\n\t                        select belrator_userkaoqin.LoginID,belrator_userkaoqin.date, '1' SignIn,isnull(state,'0') SignInState,\r\n\t                        signtimer SignInTimer,say SignInSay \r\n\t                        ,signoutdt. SignOut,signoutdt.SignOutState,signoutdt.SignOutTimer,signoutdt.SignOutSay ,\r\n\t                        belrator_userkaoqin.Address as QInAddress\r\n\t                        ,belrator_userkaoqin.Image1 as QInImage,\r\n\t                        belrator_userkaoqin.Week as QWeek,\r\n\t                        belrator_userkaoqin.Date as QDate \r\n\t                        ,QOutAddress,QOutImage\r\n\t                        from belrator_userkaoqin \r\n\t                        left join (select LoginID,date, '1' SignOut,isnull(state,'0') SignOutState,signtimer SignOutTimer,say SignOutSay\r\n\t                        ,Address as QOutAddress,Image1 as QOutImage from  belrator_userkaoqin \r\n\t                        where signtype=2  {0} \r\n\t                        )signoutdt on signoutdt.LoginID=belrator_userkaoqin.LoginID   and  \r\n\t                        signoutdt.date=belrator_userkaoqin.date   where signtype=1 {0}  \r\n\t                        union  \r\n\t                        select belrator_userkaoqin.LoginID,belrator_userkaoqin.date,signindt. SignIn,signindt.SignInState,signindt.SignInTimer,signindt.SignInSay  \r\n\t                        , '1' SignOut,isnull(state,'0') SignOutState,signtimer SignOutTimer,say SignOutSay ,\r\n\t                        QInAddress,QInImage,\r\n\t                        belrator_userkaoqin.Week as QWeek,\r\n\t                        belrator_userkaoqin.Date as QDate,\r\n\t\t                        belrator_userkaoqin.Address as QOutAddress\r\n\t                        ,belrator_userkaoqin.Image1 as QOutImage\r\n\t                        from belrator_userkaoqin  \r\n\t                        left join (select LoginID,date, '1' SignIn ,isnull(state,'0') SignInState ,signtimer SignInTimer ,say SignInSay  \r\n\t\t                        ,Address as QInAddress,Image1 as QInImage from  belrator_userkaoqin \r\n\t\t                        where signtype=1 {0} \r\n\t\t                        )signindt on signindt.LoginID=belrator_userkaoqin.LoginID   and  \r\n\t\t                        signindt.date=belrator_userkaoqin.date   where signtype=2  {0}  \r\n\t\t                        )ff    on ff.LoginID=Belrator_User.LoginID  where Belrator_User.Deleted!='1' \r\n                                 )b on b.days=a.days  and a.LoginID=b.EmployeeID     where 1=1  {1}  \r\n                            group by a.LoginName,a.LoginID,a.days,b.time,qweek  ", s, u);
             dt = DBManager.SQLDBManger.getDbHelper(DBName).Query(sb.ToString()).Tables[0];
+            dt.DefaultView.Sort = "EmployeeID";
+            dt = dt.DefaultView.ToTable();
             dtnew = GetCrossTable(dt, "EmployeeID", "days", "times");
             System.Text.StringBuilder sb1 = new System.Text.StringBuilder();
-            string dtname = "Select Count(*) From sysobjects where name='attendance'";
+            string attTable = "attendance" + Guid.NewGuid().ToString("N");
+            string dtname = "Select Count(*) From sysobjects where name='" + attTable + "'";
             if (DBManager.SQLDBManger.getDbHelper(DBName).sqltoname(dtname, 0) == "1")
             {
                 sb1 = new System.Text.StringBuilder();
-                sb1.Append(" drop table attendance;");
+                sb1.Append(" drop table " + attTable + ";");
                 DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(sb1.ToString());
             }
             sb1 = new System.Text.StringBuilder();
-            sb1.Append(" CREATE TABLE attendance( ");
+            sb1.Append(" CREATE TABLE " + attTable + "( ");
             sb1.Append(" [Num] INT PRIMARY KEY IDENTITY(1,1),");
             sb1.Append(" [EmployeeID] [nvarchar](150),");
             sb1.Append(" [UserName] [nvarchar](150),");
@@ -130,13 +133,13 @@ namespace DBUtility.WEBEditionName
                     }
                     if (!ifdatecount(month + "-" + dayKey, DBName).Contains(dayKey))
                     {
-                        if (int.Parse(System.DateTime.Now.ToString("yyyy-MM-d").Split('-')[2]) < int.Parse(de.ToString()))
+                        if (new DateTime(year, months, de) > System.DateTime.Now.Date)
                         {
                             dtnew.Rows[i][dayKey] = "";
                         }
                         else
                         {
-                            if (dtnew.Rows[i][dayKey].ToString().Trim() == "0") //0是两个都没打卡
+                            if (dtnew.Rows[i][dayKey].ToString().Trim() == "0" || dtnew.Rows[i][dayKey].ToString().Trim() == "") //0是两个都没打卡
                             {
                                 dtnew.Rows[i][dayKey] = "×";//两个都没打卡显示"×"
                                 al1++;
@@ -247,11 +250,11 @@ namespace DBUtility.WEBEditionName
                     sb1 = new System.Text.StringBuilder();
                     if (string.IsNullOrEmpty(o) == true)
                     {
-                        sb1.Append(" insert into attendance(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28,EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
+                        sb1.Append(" insert into " + attTable + "(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28,EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
                     }
                     else
                     {
-                        sb1.Append(" insert into attendance(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28," + o + ",EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
+                        sb1.Append(" insert into " + attTable + "(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28," + o + ",EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
                     }
                     
                     sb1.Append(" '" + SqlText(dtnew.Rows[i]["EmployeeID"].ToString().Trim()) + "','" + SqlText(dtnew.Rows[i]["EmployeeName"].ToString().Trim()) + "', ");
@@ -284,14 +287,14 @@ namespace DBUtility.WEBEditionName
             int zhoui = GetWorkDay(DBName);
 
 
-            string attend = " select  EmployeeID  from  attendance ";
+            string attend = " select  EmployeeID  from  " + attTable + " ";
             da = DBManager.SQLDBManger.getDbHelper(DBName).Query(attend).Tables[0];
             count = da.Rows.Count;
-            attend = " select TOP " + pagesize + " EmployeeID,UserName,EarlyDays,LateDays , KGDays, LeaveDays, WorkDays,TravelDays," + zhoui + " Days from  attendance  WHERE EmployeeID NOT IN (SELECT TOP " + page + " EmployeeID  FROM attendance order by EmployeeID) order by EmployeeID  ";
+            attend = " select TOP " + pagesize + " EmployeeID,UserName,EarlyDays,LateDays , KGDays, LeaveDays, WorkDays,TravelDays," + zhoui + " Days from  " + attTable + "  WHERE EmployeeID NOT IN (SELECT TOP " + page + " EmployeeID  FROM " + attTable + " order by EmployeeID) order by EmployeeID  ";
             da = DBManager.SQLDBManger.getDbHelper(DBName).Query(attend).Tables[0];
 
             sb1 = new System.Text.StringBuilder();
-            sb1.Append(" drop table attendance;");
+            sb1.Append(" drop table " + attTable + ";");
             DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sb1.ToString());
             return da;
         }
@@ -461,25 +464,28 @@ namespace DBUtility.WEBEditionName
                 sqlWhere = sqlWhere + " and EmployeeID='" + SqlText(employee) + "'";
             }
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            string dt1 = "Select Count(*) From sysobjects where name='recordetale'";
+            string recTable = "recordetale" + Guid.NewGuid().ToString("N");
+            string dt1 = "Select Count(*) From sysobjects where name='" + recTable + "'";
             if (DBManager.SQLDBManger.getDbHelper(DBName).sqltoname(dt1, 0) == "1")
             {
                 sb = new System.Text.StringBuilder();
-                sb.Append(" drop table recordetale;");
+                sb.Append(" drop table " + recTable + ";");
                 DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(sb.ToString());
             }
             sb = new System.Text.StringBuilder();
-            sb.Append(" CREATE TABLE recordetale( ");
+            sb.Append(" CREATE TABLE " + recTable + "( ");
             sb.Append(" [id] [nvarchar](150),");
             sb.Append(" [EmployeeID] [nvarchar](150),");
             sb.Append(" [employeename] [nvarchar](150),");
             sb.Append(" [obligate] [nvarchar](150),");
             sb.Append(" [Time] [nvarchar](150));");
             DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(sb.ToString());
-            string sqls = "insert into recordetale(id,employeeid,employeename,obligate,Time) select NEWID() as id, EmployeeID,employeename,COUNT(*) obligate, substring(time,1,10) Time from Belrator_Signing where 1=1 " + sqlWhere + " and (longitude NOT LIKE '%E%' AND latitude NOT  LIKE '%E%') group by substring(time,1,10),employeename,EmployeeID order by Time desc,EmployeeID asc";
+            string sqls = "insert into " + recTable + "(id,employeeid,employeename,obligate,Time) select NEWID() as id, EmployeeID,employeename,COUNT(*) obligate, substring(time,1,10) Time from Belrator_Signing where 1=1 " + sqlWhere + " and (longitude NOT LIKE '%E%' AND latitude NOT  LIKE '%E%') group by substring(time,1,10),employeename,EmployeeID order by Time desc,EmployeeID asc";
             count = DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sqls);
-            string sqlss = " select top " + pagesize + " EmployeeID,employeename,obligate, substring(time,1,10) Time from recordetale  where id  not in(  select top " + page + " id from recordetale  );";
-            return DBManager.SQLDBManger.getDbHelper(DBName).Query(sqlss).Tables[0];
+            string sqlss = " select top " + pagesize + " EmployeeID,employeename,obligate, substring(time,1,10) Time from " + recTable + "  where id  not in(  select top " + page + " id from " + recTable + "  );";
+            System.Data.DataTable result = DBManager.SQLDBManger.getDbHelper(DBName).Query(sqlss).Tables[0];
+            DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + recTable + ";");
+            return result;
         }
         /// <summary>
         /// 显示签到详情的数据源
