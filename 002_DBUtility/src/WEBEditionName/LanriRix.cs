@@ -154,7 +154,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sql = new StringBuilder();
             sql.Append("select Image from Belrator_PtypeImage where PtypeID_='" + SqlText(ptypeid) + "' and NubCount='" + SqlText(nubcount) + "'");
-            return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sql.ToString());
+            return SQLDBManger.getDbHelper(DBName).Query(sql.ToString()).Tables[0].Rows.Count;
         }
 
         /// <summary>
