@@ -191,14 +191,14 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool AddImgType(string typename, string DBName)
         {
-            // max is taken only over non-deleted rows and compares typelid by its column type.
-            string sqldetail = "select  max(typelid) typelid  from Belrator_ImageType where deleted=0 ";
+            // max is taken over all rows, deleted ones included, and compares typelid by its column type.
+            string sqldetail = "select  max(typelid) typelid  from Belrator_ImageType ";
             string num = SQLDBManger.getDbHelper(DBName).GetFirstCell(sqldetail).ToString();
             string newnum = string.Empty;
-            // Drops the first three characters and adds 1 to the number that is left. For example,
-            // max typelid "00005" gives "05", then 6, and newnum becomes "00006".
-            int NewNum = int.Parse(num.Substring(3)) + 1;
-            newnum = "0000" + NewNum;
+            // Adds 1 to the number in the max typelid and pads it with zeros to the same length.
+            // For example, max typelid "00005" gives 6, and newnum becomes "00006".
+            int NewNum = int.Parse(num) + 1;
+            newnum = NewNum.ToString().PadLeft(num.Length, '0');
 
             // These are positional values, so they must follow the table's column order. The new
             // code goes into the first two columns, the name into the third, and the remaining
