@@ -27,8 +27,8 @@ namespace DBUtility.WEBEditionName
 
             if (!string.IsNullOrEmpty(cusname))
             {
-                string[] keys = new[] { "select", "insert", "delete", "from", "count\\(" ,"drop table", "update", "truncate", "asc\\(", "mid\\(", "char\\(", "xp_cmdshell", "exec master", "netlocalgroup administrators", ":", "net user", "\"", "or", "and"};//进行sql注入关键词过滤 
-                string[] exceptKeys = new[] { "[-|;|,|/|\\(|\\)|\\[|\\]|}|{|%|\\@|*|!|']"};//进行sql注入符号过滤 
+                string[] keys = new[] { "select", "insert", "delete", "from", "count\\(" ,"drop table", "update", "truncate", "asc\\(", "mid\\(", "char\\(", "xp_cmdshell", "exec master", "netlocalgroup administrators", ":", "net user", "\"", "\\bor\\b", "\\band\\b"};//进行sql注入关键词过滤 
+                string[] exceptKeys = new[] { "[;|/|\\(|\\)|\\[|\\]|}|{|%|\\@|*|!|']"};//进行sql注入符号过滤 
                 if (Regex.IsMatch(cusname, @"" + String.Join("|", keys), RegexOptions.IgnoreCase) || Regex.IsMatch(cusname, @"" + String.Join("|", exceptKeys)))
                 {
                     return new DataTable();
@@ -89,7 +89,7 @@ namespace DBUtility.WEBEditionName
 			                            Belrator_MyCustomerCommunicate c left join Belrator_MyCustomerNetwork m on c.LoginID=m.LoginID and c.CustomName=m.CustomName and c.tel=m.tel
 	                                where 1=1 {2}
 	                                AND c.Nub NOT IN (select TOP {1} c.Nub from  Belrator_MyCustomerCommunicate c left join Belrator_MyCustomerNetwork m on c.LoginID=m.LoginID 
-	                                and c.CustomName=m.CustomName and c.tel=m.tel {2} order by c.date)
+	                                and c.CustomName=m.CustomName and c.tel=m.tel where 1=1 {2} order by c.date)
 	                                order by c.date", pageSize, page, params12);
 
             return SQLDBManger.getDbHelper(DBName).Query(maxSql).Tables[0];
@@ -136,16 +136,17 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCustomerCardStat(string contion, ref DataTable dtTitle, string DBName)
         {
             StringBuilder sbSql = new StringBuilder();
-            string cSql = "Select Count(*) From sysobjects where name='BtypeCardCount'";
+            string tableName = "BtypeCardCount_" + Guid.NewGuid().ToString("N");
+            string cSql = "Select Count(*) From sysobjects where name='" + tableName + "'";
             if (SQLDBManger.getDbHelper(DBName).sqltoname(cSql, 0) == "1")
             {
                 sbSql = new StringBuilder();
-                sbSql.Append(" drop table BtypeCardCount;");
+                sbSql.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(sbSql.ToString());
             }
             sbSql = new StringBuilder();
             //升级之后表名称变更需要重建表
-            sbSql.Append(" CREATE TABLE BtypeCardCount( ");
+            sbSql.Append(" CREATE TABLE " + tableName + "( ");
             sbSql.Append(" [Num] INT PRIMARY KEY IDENTITY(1,1),");
             sbSql.Append(" [Btypeid] [nvarchar](1500),");
             sbSql.Append(" [Ptypename] [nvarchar](1500),");
@@ -153,25 +154,27 @@ namespace DBUtility.WEBEditionName
             SQLDBManger.getDbHelper(DBName).ExecuteSql(sbSql.ToString());
 
             //插入数据
-            string insert = " insert into BtypeCardCount (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + contion;
+            string insert = " insert into " + tableName + " (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + contion;
             SQLDBManger.getDbHelper(DBName).ExecuteSql(insert);
 
-            string sql = "select * from BtypeCardCount";
+            string sql = "select * from " + tableName;
             dtTitle = SQLDBManger.getDbHelper(DBName).Query(sql).Tables[0];
 
             sbSql = new StringBuilder();
             sbSql.Append("    declare @sql varchar(8000); ");
             sbSql.Append("   SET @sql='select btype.fullname 客户名称,  Address 地址,Person 联系人 ,Tel 电话 '  ");
             sbSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
-            sbSql.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
-            sbSql.Append("   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1   and btype.fullname!=''''   ");
+            sbSql.Append("   from(SELECT DISTINCT Ptypename FROM " + tableName + ") a ");
+            sbSql.Append("   SET @sql=@sql+' from " + tableName + " left join  btype on btype.typeid=" + tableName + ".Btypeid   where 1=1   and btype.fullname!=''''   ");
             sbSql.Append("   and btype.deleted=''0'' group by btype.fullname , Address ,Person ,Tel          ' ");
             sbSql.Append("  exec(@sql); ");
 
 
 
 
-            return SQLDBManger.getDbHelper(DBName).Query(sbSql.ToString()).Tables[0];
+            DataTable result = SQLDBManger.getDbHelper(DBName).Query(sbSql.ToString()).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+            return result;
         }
 
         public override DataTable GetExcelCustomerCard(string begindate, string enddate, string btypeid, string loginid, string DBName)
@@ -238,16 +241,17 @@ namespace DBUtility.WEBEditionName
             }
 
             StringBuilder sbSql = new StringBuilder();
-            string cSql = "Select Count(*) From sysobjects where name='BtypeCardCount'";
+            string tableName = "BtypeCardCount_" + Guid.NewGuid().ToString("N");
+            string cSql = "Select Count(*) From sysobjects where name='" + tableName + "'";
             if (SQLDBManger.getDbHelper(DBName).sqltoname(cSql, 0) == "1")
             {
                 sbSql = new StringBuilder();
-                sbSql.Append(" drop table BtypeCardCount;");
+                sbSql.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(sbSql.ToString());
             }
             sbSql = new StringBuilder();
             //升级之后表名称变更需要重建表
-            sbSql.Append(" CREATE TABLE BtypeCardCount( ");
+            sbSql.Append(" CREATE TABLE " + tableName + "( ");
             sbSql.Append(" [Num] INT PRIMARY KEY IDENTITY(1,1),");
             sbSql.Append(" [Btypeid] [nvarchar](1500),");
             sbSql.Append(" [Ptypename] [nvarchar](1500),");
@@ -255,20 +259,20 @@ namespace DBUtility.WEBEditionName
             SQLDBManger.getDbHelper(DBName).ExecuteSql(sbSql.ToString());
 
             //插入数据
-            string insert = " insert into BtypeCardCount (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + condition;
+            string insert = " insert into " + tableName + " (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + condition;
             SQLDBManger.getDbHelper(DBName).ExecuteSql(insert);
 
             sbSql = new StringBuilder();
             sbSql.Append("    declare @sql varchar(8000); ");
             sbSql.Append("   SET @sql='select top " + pageSize + " btype.usercode 客户编号, btype.fullname 客户名称,  Address 地址,Person 联系人 ,Tel 电话 '  ");
 
-            sbSql.Append("   SET @sql='select  btype.usercode 客户编号,btype.fullname 客户名称, Address 地址,LinkMan1 联系人 ,Tel1 电话 '  ");
+            sbSql.Append("   SET @sql='select top " + pageSize + " btype.usercode 客户编号,btype.fullname 客户名称, Address 地址,LinkMan1 联系人 ,Tel1 电话 '  ");
 
             sbSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
-            sbSql.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
-            sbSql.Append("   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1 ");
-            sbSql.Append("   and  btype.fullname not in (select top " + (pageSize * (pIndex - 1)) + " btype.fullname from BtypeCardCount left join  ");
-            sbSql.Append("   btype on btype.typeid=BtypeCardCount.Btypeid where    btype.fullname!=''''   and btype.deleted=''0''  ");
+            sbSql.Append("   from(SELECT DISTINCT Ptypename FROM " + tableName + ") a ");
+            sbSql.Append("   SET @sql=@sql+' from " + tableName + " left join  btype on btype.typeid=" + tableName + ".Btypeid   where 1=1 ");
+            sbSql.Append("   and  btype.fullname not in (select top " + (pageSize * (pIndex - 1)) + " btype.fullname from " + tableName + " left join  ");
+            sbSql.Append("   btype on btype.typeid=" + tableName + ".Btypeid where    btype.fullname!=''''   and btype.deleted=''0''  ");
             sbSql.Append("   group by btype.fullname , Address ,Address  ,Tel1,LinkMan1,btype.usercode   ) ");
             sbSql.Append("   and btype.fullname!=''''        and btype.deleted=''0''  group by btype.fullname   ,Address ,Address  ,Tel1,LinkMan1,btype.usercode       ' ");
             sbSql.Append("  exec(@sql); ");
@@ -280,16 +284,18 @@ namespace DBUtility.WEBEditionName
             string sqlConut = string.Format(@"    declare @sql varchar(8000); 
                           SET @sql='select btype.fullname 客户名称, Address 地址,LinkMan1 联系人 ,Tel1 电话 ' 
                         SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' 
-                          from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a 
-                         SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1 and btype.fullname!=''''        
+                          from(SELECT DISTINCT Ptypename FROM {0}) a 
+                         SET @sql=@sql+' from {0} left join  btype on btype.typeid={0}.Btypeid   where 1=1 and btype.fullname!=''''        
                         and btype.deleted=''0''  group by btype.fullname   ,Address ,LinkMan1  ,Tel1      ' 
-                        exec(@sql);");
+                        exec(@sql);", tableName);
 
 
             DataTable dt = SQLDBManger.getDbHelper(DBName).Query(sqlConut).Tables[0];
             recordCount = dt.Rows.Count;
 
-            return SQLDBManger.getDbHelper(DBName).Query(sbSql.ToString()).Tables[0];
+            DataTable result = SQLDBManger.getDbHelper(DBName).Query(sbSql.ToString()).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+            return result;
 
 
         }
@@ -466,15 +472,16 @@ namespace DBUtility.WEBEditionName
 
             //创建表
             StringBuilder sbCreatTableSql = new StringBuilder();
-            string cSql = "Select Count(*) From sysobjects where name='recorSQ'";
+            string tableName = "recorSQ_" + Guid.NewGuid().ToString("N");
+            string cSql = "Select Count(*) From sysobjects where name='" + tableName + "'";
             if (SQLDBManger.getDbHelper(DBName).sqltoname(cSql, 0) == "1")
             {
                 sbCreatTableSql = new StringBuilder();
-                sbCreatTableSql.Append(" drop table recorSQ;");
+                sbCreatTableSql.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(sbCreatTableSql.ToString());
             }
             sbCreatTableSql = new StringBuilder();
-            sbCreatTableSql.Append(" CREATE TABLE recorSQ( ");
+            sbCreatTableSql.Append(" CREATE TABLE " + tableName + "( ");
             sbCreatTableSql.Append(" [id] [nvarchar](150),");
 
             sbCreatTableSql.Append(" [qty] [nvarchar](150),");
@@ -498,20 +505,21 @@ namespace DBUtility.WEBEditionName
             SQLDBManger.getDbHelper(DBName).ExecuteSql(sbCreatTableSql.ToString());
 
             //插入数据
-            string icnSql = @"insert into recorSQ(id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName
+            string icnSql = "insert into " + tableName + @"(id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName
                            ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,comment)  " + sbSql;
             SQLDBManger.getDbHelper(DBName).Query(icnSql);
 
             //查询数量
-            string dtCoun = "select count(id) from recorSQ;";
+            string dtCoun = "select count(id) from " + tableName + ";";
             DataTable countdt = SQLDBManger.getDbHelper(DBName).Query(dtCoun).Tables[0];
             count = int.Parse(countdt.Rows[0][0].ToString());
 
 
             //查询
             dtCoun = " select top " + pageSize + @" id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName 
-                    ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,Comment from recorSQ where id  not in(  select top " + page + " id from recorSQ  );";
+                    ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,Comment from " + tableName + " where id  not in(  select top " + page + " id from " + tableName + "  );";
             countdt = SQLDBManger.getDbHelper(DBName).Query(dtCoun.ToString()).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
 
 
             return countdt;
@@ -572,7 +580,7 @@ namespace DBUtility.WEBEditionName
                 string tpeye = selectPtypeid[j].Substring(0, selectPtypeid[j].IndexOf(','));
                 if (tpeye == "00000")
                 {
-                    typeStr += string.Format("  p.soncount ={0}", 0);
+                    typeStr += string.Format("{0}  p.soncount ={1}", j == 0 ? "" : "  or", 0);
                 }
                 else if (j == 0)
                 {
