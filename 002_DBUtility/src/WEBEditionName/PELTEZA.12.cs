@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
                     // "00000" selects every leaf employee (soncount 0) regardless of typeId.
                     if (typeid == "00000")
                     {
-                        sqlwhere += string.Format("  soncount ={0}", 0);
+                        sqlwhere += string.Format("{0}  soncount ={1}", i == 0 ? string.Empty : "  or", 0);
                     }
                     else
                     {
@@ -410,7 +410,7 @@ namespace DBUtility.WEBEditionName
             // Returns the number of staging product rows for the bill. This becomes PromoPtypeQty
             // in the callers.
             string sql = string.Format(@"insert into belrator_PromoPtype (BillNumberID,price,unitid,unitname,comment,ptypeId,qty,xiwamaxtime)
-                            select '{0}',price,unitid,unitname,comment,TypeId_,qty,'{1}' as xiwamaxtime from PromoPtype
+                            select '{0}',price,unitid,unitname,comment,TypeId_,qty,'{1}' as xiwamaxtime from PromoPtype where BillNumberID='{0}'
                         ", EscapeSqlLiteral(billNumberId), DateTime.Now);
 
             DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sql);
