@@ -144,11 +144,11 @@ namespace DBUtility.WEBEditionName
                     string tid = tidlist[i].Substring(0, tidlist[i].IndexOf(','));
                     if (tid == "00000")
                     {
-                        wheretype += string.Format("  e.soncount ={0}", 0);
+                        wheretype += (wheretype.Length > 0 ? " or" : "") + string.Format("  e.soncount ={0}", 0);
                     }
                     else
                     {
-                        if (i == 0)
+                        if (wheretype.Length == 0)
                         {
                             wheretype += string.Format(" e.typeid like '{0}%' and e.soncount ='0'", SqlText(tid));
                         }
@@ -158,6 +158,11 @@ namespace DBUtility.WEBEditionName
                         }
                     }
                 }
+            }
+
+            if (string.IsNullOrEmpty(wheretype))
+            {
+                return 0;
             }
 
             string sql = string.Format(@"SELECT e.typeId typeId,e.FullName FullName,e.Comment Comment,UserCode FROM  Employee e
@@ -217,7 +222,7 @@ namespace DBUtility.WEBEditionName
         {
             #region 修改SQL
             string str1 = "SELECT COUNT(*) FROM BELRATOR_USER A "
-                          + " LEFT JOIN EMPLOYEE C ON  C.TYPEID=A.TYPEID_   WHERE SYSTYPE<>'8'";
+                          + " LEFT JOIN EMPLOYEE C ON  C.TYPEID=A.TYPEID_   WHERE SYSTYPE<>'8' AND A.DELETED=0";
             count = (int)SQLDBManger.getDbHelper(DBName).GetFirstCell(str1);
             string str2 = String.Format(@"SELECT TOP {0} CASE WHEN A.BINDINGPNONEMODE ='' OR A.BINDINGPNONEMODE IS NULL THEN '无' ELSE '有' END BINDINGPNONEMODE,A.NUM
             ,A.SYSTYPE,A.LOGINID,A.LOGINID LID, ETYPEID_,A.LOGINNAME,C.FULLNAME,A.ISSTOP,A.LOGINSET,A.PASSWORD,A.COMMENT FROM BELRATOR_USER 
