@@ -509,7 +509,7 @@ namespace DBUtility.WEBEditionName
             bool zon = false;
             try
             {
-                string aa = " select c.loginid, btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID ,belrator_btypelode.etypeid,c.phone,c.btypename  from btype,Belrator_UpdateCustomer c left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' or  c.BtypeName is not null) and c.btypeid='" + SqlValue(typeid) + "' ";
+                string aa = " select c.loginid, btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID ,belrator_btypelode.etypeid,c.phone,c.btypename  from btype,Belrator_UpdateCustomer c left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' and  c.BtypeName is not null) and c.btypeid='" + SqlValue(typeid) + "' ";
                 DataTable dt = SQLDBManger.getDbHelper(DBName).Query(aa).Tables[0];
                 if (dt.Rows.Count > 0)
                 {
@@ -611,7 +611,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else if (selType == "2")
                 {
-                    typeid = " and  fullname ='" + SqlValue(nameORcode) + "' and sonnum='0'";
+                    typeid = " and  fullname like '%" + SqlValue(nameORcode) + "%' and sonnum='0'";
                 }
             }
 
