@@ -245,8 +245,8 @@ namespace DBUtility.WEBEditionName
                 if (string.IsNullOrEmpty(btypeid))
                 {
                     btypeid = "00000";
-                    stype = " and (b.parid ='" + btypeid + "' ) and ( b.typeid!='00000')   ";
                 }
+                stype = " and (b.parid ='" + btypeid + "' ) and ( b.typeid!='00000')   ";
             }
             else
             {
@@ -280,7 +280,7 @@ namespace DBUtility.WEBEditionName
             string signNumWhereSql = string.Empty;
             if (chk1 == "a")
             {
-                signNumWhereSql += " or SignCount='0' ";
+                signNumWhereSql += " and 1=1 ";
             }
             else
             {
@@ -288,7 +288,7 @@ namespace DBUtility.WEBEditionName
             }
             if (chk2 == "b")
             {
-                signNumWhereSql += " or ImageCount='0' ";
+                signNumWhereSql += " and 1=1 ";
             }
             else
             {
@@ -668,12 +668,12 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             if (operation == "up")//上移
             {
-                strSql.Append(@"UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort<" + sort + " AND Lodeid='" + lodeid + "') WHERE Lodeid='" + lodeid + "' AND Num=" + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort < " + sort + " AND Lodeid='" + lodeid + "')  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
+                strSql.Append(@"UPDATE Belrator_BtypeCusLode SET Sort=ISNULL((SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort<" + sort + " AND Lodeid='" + lodeid + "'), " + sort + ") WHERE Lodeid='" + lodeid + "' AND Num=" + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort < " + sort + " AND Lodeid='" + lodeid + "')  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
 
             }
             else//下移
             {
-                strSql.Append(@"UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort>" + sort + " AND Lodeid='" + lodeid + "') WHERE Lodeid='" + lodeid + "' AND Num = " + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MIN(SORT)  FROM Belrator_BtypeCusLode WHERE Sort > " + sort + " AND Lodeid='" + lodeid + "')  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
+                strSql.Append(@"UPDATE Belrator_BtypeCusLode SET Sort=ISNULL((SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort>" + sort + " AND Lodeid='" + lodeid + "'), " + sort + ") WHERE Lodeid='" + lodeid + "' AND Num = " + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MIN(SORT)  FROM Belrator_BtypeCusLode WHERE Sort > " + sort + " AND Lodeid='" + lodeid + "')  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
             }
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
         }
@@ -779,7 +779,7 @@ namespace DBUtility.WEBEditionName
             num = SafeSql(num);
             lodeid = SafeSql(lodeid);
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("delete from   Belrator_BtypeCusLode where num='" + num + "'; update Belrator_BtypeCusLode set sort=sort-1 where lodeid='" + lodeid + "' and num>'" + num + "'");
+            strSql.Append("update Belrator_BtypeCusLode set sort=sort-1 where lodeid='" + lodeid + "' and sort>(select sort from Belrator_BtypeCusLode where num='" + num + "'); delete from   Belrator_BtypeCusLode where num='" + num + "'");
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
         }
         #endregion
