@@ -77,8 +77,7 @@ AND EmployeeID = p.ETypeid)SIGNDATA WHERE SIGNDATA.BTYPEID = BAIFANG.CUSTOMERID
 AND SIGNDATA.EMPLOYEEID = BAIFANG.ETYPEID) 
 GROUP BY LIST.BILLID 
 ) W ON W.BILLID = A.BILLID 
-WHERE BILLDATE >= '{5}'
-AND BILLDATE <= '{6}'
+WHERE 1=1
 {7} 
 and a.Num NOT IN(SELECT TOP {8} 
 a.Num FROM BELRATOR_EMBAICUSPLAN A 
@@ -99,14 +98,14 @@ AND EmployeeID = p.ETypeid)SIGNDATA WHERE SIGNDATA.BTYPEID = BAIFANG.CUSTOMERID
 AND SIGNDATA.EMPLOYEEID = BAIFANG.ETYPEID) 
 GROUP BY LIST.BILLID 
 ) W ON W.BILLID = A.BILLID 
-WHERE BILLDATE >= '{13}'  
-AND BILLDATE <= '{14}' 
+WHERE 1=1 
 {15} 
 GROUP BY a.num, B.BILLID,A.BILLID,
 A.ETYPENAME, A.BILLDATE, A.ENDDATE,A.DAYS,A.LOGINID,A.XIWAMAXTIME ,T.CUSCOUNT ,W.NOCOUNT
 ORDER BY a.Num DESC)
 GROUP BY a.num, B.BILLID,A.BILLID,
-A.ETYPENAME, A.BILLDATE, A.ENDDATE,A.DAYS,A.LOGINID,A.XIWAMAXTIME ,T.CUSCOUNT ,W.NOCOUNT"
+A.ETYPENAME, A.BILLDATE, A.ENDDATE,A.DAYS,A.LOGINID,A.XIWAMAXTIME ,T.CUSCOUNT ,W.NOCOUNT
+ORDER BY a.Num DESC"
 , pagesize, begindate, enddate, begindate, enddate,begindate, enddate, where, page, begindate, enddate, begindate, begindate, begindate, enddate, where);
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strsql1).Tables[0];
         }
@@ -256,7 +255,7 @@ A.ETYPENAME, A.BILLDATE, A.ENDDATE,A.DAYS,A.LOGINID,A.XIWAMAXTIME ,T.CUSCOUNT ,W
                 strSql1.Append(string.Format("SELECT TOP {0} ID,TIME,BILLDATE,ETYPENAME,FULLNAME,USERCODE,TYPENAME,AREA  " +
                      ", ADDRESS, TEL, BFADDRESS, ACCURACY FROM EMBAICUSDETAIL" +
                     " WHERE  ID NOT IN(SELECT TOP {1}  ID FROM EMBAICUSDETAIL " +
-                     " ORDER BY TIME) ORDER BY TIME", pagesize, page));
+                     " ORDER BY ID) ORDER BY ID", pagesize, page));
                 return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strSql1.ToString()).Tables[0];
             }
         }
@@ -308,9 +307,9 @@ A.ETYPENAME, A.BILLDATE, A.ENDDATE,A.DAYS,A.LOGINID,A.XIWAMAXTIME ,T.CUSCOUNT ,W
 
             StringBuilder strSql1 = new StringBuilder();
             strSql1.Append(string.Format("SELECT TOP {0}  num,LOGINID ETYPEID,LOGINID USERCODE,LOGINNAME FULLNAME,TYPEID_,ETYPEID_,EFULLNAME,ISSTOP,DELETED " +
-                    " FROM BELRATOR_USER WHERE ISSTOP = '0' AND DELETED = '0'  AND LOGINID != ''  " +
-                    " and  num NOT IN(SELECT TOP  {1}  num FROM  BELRATOR_USER WHERE ISSTOP = '0' AND DELETED = '0'  AND LOGINID != ''  " +
-                    " ORDER BY num DESC) ORDER BY num DESC", pagesize, page));
+                    " FROM BELRATOR_USER WHERE ISSTOP = '0' AND DELETED = '0'  AND LOGINID != '' {2} " +
+                    " and  num NOT IN(SELECT TOP  {1}  num FROM  BELRATOR_USER WHERE ISSTOP = '0' AND DELETED = '0'  AND LOGINID != '' {2} " +
+                    " ORDER BY num DESC) ORDER BY num DESC", pagesize, page, where));
 
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strSql1.ToString()).Tables[0];
         }
