@@ -248,9 +248,9 @@ namespace DBUtility.WEBEditionName
                 {
                     sqlstr = " and  usercode like '%" + SqlEscape(nameORcode) + "%' and sonnum='0'";
                 }
-                else if (selType == "2")
+                else
                 {
-                    sqlstr = " and  fullname ='" + SqlEscape(nameORcode) + "' and sonnum='0'";
+                    sqlstr = " and  fullname like '%" + SqlEscape(nameORcode) + "%' and sonnum='0'";
                 }
 
             }
@@ -351,9 +351,9 @@ namespace DBUtility.WEBEditionName
                 {
                     sqlstr = " and  usercode like '%" + SqlEscape(nameORcode) + "%' and sonnum='0'";
                 }
-                else if (selType == "2")
+                else
                 {
-                    sqlstr = " and  fullname ='" + SqlEscape(nameORcode) + "' and sonnum='0'";
+                    sqlstr = " and  fullname like '%" + SqlEscape(nameORcode) + "%' and sonnum='0'";
                 }
 
             }
