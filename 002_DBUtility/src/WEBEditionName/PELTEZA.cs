@@ -105,7 +105,7 @@ namespace DBUtility.WEBEditionName
 		{
 			StringBuilder strSql = new StringBuilder();
 				strSql.Append("select Image from Belrator_PtypeImage where PtypeID_='" + SqlText(ptypeid) + "' and NubCount='" + SqlText(nubcount)+ "'");
-                return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
+                return SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0].Rows.Count;
         }
 
 		/// <summary>
