@@ -74,7 +74,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 string[] array = btypeid.Split(';');
-                string strbtypeid = "select * from btype  where deleted=0 and ";
+                string strbtypeid = "select * from btype  where deleted=0 and ( ";
                 for (int i = 0; i < array.Length; i++)
                 {
                     // Each ';'-separated entry must contain a comma, and only the part before it
@@ -98,7 +98,7 @@ namespace DBUtility.WEBEditionName
                         strbtypeid += string.Format("  or  typeId like '{0}%' and soncount='0'", QuoteSqlValue(childNodes));
                     }
                 }
-                DataTable dtbtype = SQLDBManger.getDbHelper(DBName).Query(strbtypeid).Tables[0];
+                DataTable dtbtype = SQLDBManger.getDbHelper(DBName).Query(strbtypeid + " )").Tables[0];
                 string strinsert = string.Empty;
                 for (int i = 0; i < dtbtype.Rows.Count; i++)
                 {
@@ -337,7 +337,7 @@ namespace DBUtility.WEBEditionName
                                         p.FullName as funllname,UserCode,ParId,P.typeId as typeid,row_number() over(partition by P.typeId order by getdate()) no 
                                         from 
                                         ptype p left join Belrator_PTypeUnits i on i.PTypeID_=p.typeId 
-                                        where {strbtypeid} and p.deleted=0 
+                                        where ({strbtypeid}) and p.deleted=0 
                                         ) n where  no=1";
                 DataTable dtbtype = SQLDBManger.getDbHelper(DBName).Query(sql1).Tables[0];
                 string strinsert = string.Empty;
@@ -578,7 +578,7 @@ namespace DBUtility.WEBEditionName
                                         select w.BillNumberID,e.FullName,e.UserCode,e.Parid,w.EtypeID from belrator_PromoEtype  w left join employee e on e.typeId=w.EtypeID 
                                         where w.BillNumberID='{0}' and w.type='0';", safeBillNumberID);
             sql += string.Format(@"insert into PromoBtype(BillNumberID,Bfullname,UserCode,BtypeID)
-                                select w.BillNumberID,e.FullName,e.Parid,w.BtypeID from belrator_PromoBtype  w left join btype e on e.typeId=w.BtypeID
+                                select w.BillNumberID,e.FullName,e.UserCode,w.BtypeID from belrator_PromoBtype  w left join btype e on e.typeId=w.BtypeID
                                 where w.BillNumberID='{0}' and e.deleted=0 and w.type='0';", safeBillNumberID);
             sql += string.Format(@"insert into PromoStock(BillNumberID,FullName,UserCode,typeId)
                                 select w.BillNumberID,s.FullName,s.UserCode,s.typeId 
@@ -710,13 +710,13 @@ namespace DBUtility.WEBEditionName
             // written in the current culture's default format.
             string str = $@"insert into belrator_PromoPtype (BillNumberID,price,unitid,unitname,comment,ptypeId,qty,xiwamaxtime)
                             select BillNumberID,price,unitid,unitname,comment,TypeId_,qty,'{System.DateTime.Now}' as xiwamaxtime from 
-                            (select * from (select ROW_NUMBER()over(partition by Typeid_ order by getdate())No,* from PromoPtype
+                            (select * from (select ROW_NUMBER()over(partition by BillNumberID,Typeid_ order by getdate())No,* from PromoPtype
                             ) t where No='1' and BillNumberID='{QuoteSqlValue(billNumberId)}') 
                             t where BillNumberID='{QuoteSqlValue(billNumberId)}'";
             SQLDBManger.getDbHelper(DBName).ExcueNoQuery(str);
             //取得记录数
             string sqlText = $@"select COUNT(No) from (
-                                            select ROW_NUMBER()over(partition by Typeid_ order by getdate())No,* from PromoPtype
+                                            select ROW_NUMBER()over(partition by BillNumberID,Typeid_ order by getdate())No,* from PromoPtype
                                             ) t where No='1' and  BillNumberID='{QuoteSqlValue(billNumberId)}'";
             return (int)SQLDBManger.getDbHelper(DBName).GetFirstCell(sqlText);
         }
