@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName
                                          FROM PromoRule PR,
                                         ----适用商品(即主商品，管家婆存在多个主商品，我们只支持一个)
                                         (SELECT PromoRuleID,COUNT(*)counts FROM PromoRule_Detail_PConfig GROUP BY PromoRuleID) PP
-                                        WHERE PR.ID=PP.PromoRuleID AND counts=1  AND CreateDate<='{0}' AND CreateDate>='{1}'
+                                        WHERE PR.ID=PP.PromoRuleID AND counts=1  AND CreateDate>='{0}' AND CreateDate<='{1}'
                                         AND PromoStylePtype='1' ---买够商品
                                         AND PromoStyleDiscount='2' ----送赠品
                                         AND VIPConfig='0' ----全部客户，固定
@@ -195,6 +195,10 @@ namespace DBUtility.WEBEditionName
                     {
                         sql = string.Empty;
                     }
+                    if (dataptype.Rows.Count == 0)
+                    {
+                        continue;
+                    }
                     sql += string.Format(@"insert into Belrator_PromoRule_list 
                                     (BillNumberID,GiftId,GiftUsercode,GiftFullname,GiftQty,unitid,unitname,xiwamaxtime,Commet)
                                     values('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}') ; ", BillNumberID, Ptypeid, EscapeSql(dataptype.Rows[0]["usercode"].ToString()),
@@ -202,6 +206,10 @@ namespace DBUtility.WEBEditionName
 
 
                 }
+            }
+            if (string.IsNullOrEmpty(sql))
+            {
+                return 0;
             }
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sql);
 
@@ -419,7 +427,7 @@ namespace DBUtility.WEBEditionName
                     string typeid = EscapeSql(arrType[i].Substring(0, arrType[i].IndexOf(',')));
                     if (typeid == "00000")
                     {
-                        strW += string.Format("  p.soncount ={0}", 0);
+                        strW += (i == 0 ? "" : "  or") + string.Format("  p.soncount ={0}", 0);
                         continue;
                     }
                     if (i == 0)
@@ -442,7 +450,7 @@ namespace DBUtility.WEBEditionName
                                         p.FullName as funllname,UserCode,ParId,P.typeId as typeid,row_number() over(partition by P.typeId order by getdate()) no 
                                         from 
                                         ptype p left join Belrator_PTypeUnits i on i.PTypeID_=p.typeId 
-                                        where {0} and p.deleted=0 
+                                        where ({0}) and p.deleted=0 
                                         ) n where  no=1", strW);
                 DataTable dtView = SQLDBManger.getDbHelper(DBName).Query(txtSql).Tables[0];
                 if (dtView.Rows.Count > 0 && dtView != null)
