@@ -49,8 +49,8 @@ namespace DBUtility.WEBEditionName
             }
             else if ((typeId.Length >= 5) && (typeId.Length < 10))
             {
-                where += " and ( A.typeid like '0000100004%' or A.typeid like '0000400003%'   )    ";
-                where += " and (A.typeid like '0000100003%'  or A.TypeId LIKE '0000100007%')   ";
+                where += " and ( A.typeid like '0000100004%' or A.typeid like '0000400003%'       ";
+                where += " or A.typeid like '0000100003%'  or A.TypeId LIKE '0000100007%')   ";
             }
             else if (typeId.Length >= 10)
             {
@@ -320,7 +320,7 @@ namespace DBUtility.WEBEditionName
             {
                 sbWhere.Append(" AND CONVERT(varchar, CREATETIME, 120 ) BETWEEN '" + begindate + "' AND '" + enddate + "'");
             }
-            else if (!string.IsNullOrEmpty(title))
+            if (!string.IsNullOrEmpty(title))
             {
                 sbWhere.Append(" AND NOTICETITLE LIKE '%" + title + "%'");
             }
