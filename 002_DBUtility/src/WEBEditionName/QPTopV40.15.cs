@@ -409,14 +409,14 @@ namespace DBUtility.WEBEditionName
                    sb.Append(" values("
                        + "'./" + SqlText(dtb.Rows[i]["ImgIn"].ToString()) + "',"
                        + "'" + SqlText(dtb.Rows[i]["name"].ToString()) + "',"
-                       + "'" + SqlText(Date) + "',"
                        + "'" + SqlText(dtb.Rows[i]["billdate"].ToString()) + "',"
                        + "'" + SqlText(dtb.Rows[i]["comment"].ToString()) + "',"
                        + "'" + SqlText(dtb.Rows[i]["Typename"].ToString()) + "',"
                        + "'" + SqlText(dtb.Rows[i]["LoginName"].ToString()) + "',"
                        + "'" + SqlText(dtb.Rows[i]["times"].ToString()) + "',"
+                       + "'" + SqlText(dtb.Rows[i]["address"].ToString()) + "',"
                        + "'" + SqlText(dtb.Rows[i]["billdate"].ToString()) + "',"
-                       + "'" + SqlText(dtb.Rows[i]["billdate"].ToString())
+                       + "'" + SqlText(Date)
                        + "') ");
 
 
