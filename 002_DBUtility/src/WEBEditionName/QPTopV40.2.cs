@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
 
                     if (id == "00000")
                     {
-                        condition += string.Format("  e.soncount ={0}", 0);
+                        condition += string.Format("{0}  e.soncount ={1}", i == 0 ? "" : " or", 0);
                         continue;
                     }
                     else if (i == 0)
@@ -226,7 +226,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetWLTUserRightsList(int page, int pagesize, ref int count, string DBName)
         {
             string sqlcount = @"SELECT COUNT(*) FROM BELRATOR_USER A  LEFT JOIN  LOGINUSER B ON  A.TYPEID_=B.ETYPEID LEFT JOIN EMPLOYEE C ON  
-                                C.TYPEID=B.ETYPEID WHERE SYSTYPE<>'8'";
+                                C.TYPEID=B.ETYPEID WHERE SYSTYPE<>'8' AND A.DELETED=0";
             count = (int)SQLDBManger.getDbHelper(DBName).GetFirstCell(sqlcount);
             StringBuilder strSql = new StringBuilder();
             strSql.Append(string.Format(@"SELECT * FROM (SELECT ROW_NUMBER() OVER(ORDER BY LOGINID)NID, CASE WHEN A.BINDINGPNONEMODE ='' OR A.BINDINGPNONEMODE IS NULL THEN '无' ELSE '有' END BINDINGPNONEMODE,SYSTYPE
