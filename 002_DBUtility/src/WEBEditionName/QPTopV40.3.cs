@@ -466,7 +466,7 @@ union all Select SysID,TypeName,FullName,CASE WHEN TypeValues='Sale' THEN 'é”€å”
             bool b = false;
             try
             {
-                string strSql_Cus = " select c.loginid, btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID ,belrator_btypelode.etypeid,c.phone,c.btypename  from btype,Belrator_UpdateCustomer c left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' or  c.BtypeName is not null) and c.btypeid='" + EscapeSqlText(typeid) + "' ";
+                string strSql_Cus = " select c.loginid, btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID ,belrator_btypelode.etypeid,c.phone,c.btypename  from btype,Belrator_UpdateCustomer c left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' and  c.BtypeName is not null) and c.btypeid='" + EscapeSqlText(typeid) + "' ";
                 DataTable dt_Cus = SQLDBManger.getDbHelper(DBName).Query(strSql_Cus).Tables[0];
                 if (dt_Cus.Rows.Count > 0)
                 {
