@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
             {
                 parid = "00000";
             }
-            string sql = "select * from ( select ROW_NUMBER()over(order by b.parid) NumId, b.typeid TypeID_,TelAndAddress address,  b.parid,b.sonnum sonnum,b.usercode usercode,b.fullname fullname,a.FullName Area , b.comment from btype  b LEFT JOIN  AreaType  a ON a.typeId=b.typeId  where b.parid in (select parid from btype  where typeid='" + SqlText(parid) + "') ) t where  t.NumId between " + (page + 1) + " and " + (page + pagesize) + " order by parid";
+            string sql = "select * from ( select ROW_NUMBER()over(order by b.parid) NumId, b.typeid TypeID_,TelAndAddress address,  b.parid,b.sonnum sonnum,b.usercode usercode,b.fullname fullname,a.FullName Area , b.comment from btype  b LEFT JOIN  AreaType  a ON a.typeId=b.AreaTypeId  where b.parid in (select parid from btype  where typeid='" + SqlText(parid) + "') ) t where  t.NumId between " + (page + 1) + " and " + (page + pagesize) + " order by parid";
             return SQLDBManger.getDbHelper(DBName).Query(sql).Tables[0];
         }
 
@@ -317,7 +317,7 @@ namespace DBUtility.WEBEditionName
             string filterWhere = string.Empty;
             if (chk1 == "a")//筛选签到数量为0
             {
-                filterWhere += " or SignCount='0' ";
+                filterWhere += " and 1=1 ";
             }
             else
             {
@@ -325,7 +325,7 @@ namespace DBUtility.WEBEditionName
             }
             if (chk2 == "b")//筛选照片数量为0
             {
-                filterWhere += " or ImageCount='0' ";
+                filterWhere += " and 1=1 ";
             }
             else
             {
@@ -656,13 +656,13 @@ namespace DBUtility.WEBEditionName
             if (operation == "up")
             {
                 strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort<" + SqlNumber(sort) + " AND Lodeid='" + SqlText(lodeid) + "') WHERE Lodeid='" + SqlText(lodeid) + "' AND Num=" + SqlNumber(num) + ";" +
-                                "UPDATE Belrator_BtypeCusLode SET Sort = " + SqlNumber(sort) + " WHERE Sort = (SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort < " + SqlNumber(sort) + ")  " +
+                                "UPDATE Belrator_BtypeCusLode SET Sort = " + SqlNumber(sort) + " WHERE Sort = (SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort < " + SqlNumber(sort) + " AND Lodeid='" + SqlText(lodeid) + "')  " +
                                 "AND NUM<> " + SqlNumber(num) + " AND Lodeid = '" + SqlText(lodeid) + "'");
             }
             else
             {
                 strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort>" + SqlNumber(sort) + " AND Lodeid='" + SqlText(lodeid) + "') WHERE Lodeid='" + SqlText(lodeid) + "' AND Num = " + SqlNumber(num) + ";" +
-                                "UPDATE Belrator_BtypeCusLode SET Sort = " + SqlNumber(sort) + " WHERE Sort = (SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort > " + SqlNumber(sort) + ")  " +
+                                "UPDATE Belrator_BtypeCusLode SET Sort = " + SqlNumber(sort) + " WHERE Sort = (SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort > " + SqlNumber(sort) + " AND Lodeid='" + SqlText(lodeid) + "')  " +
                                 "AND NUM<> " + SqlNumber(num) + " AND Lodeid = '" + SqlText(lodeid) + "'");
             }
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
@@ -760,7 +760,7 @@ namespace DBUtility.WEBEditionName
         public override int DelCusLode(string num, string lodeid, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("delete from   Belrator_BtypeCusLode where num='" + SqlText(num) + "'; update Belrator_BtypeCusLode set sort=sort-1 where lodeid='" + SqlText(lodeid) + "' and num>'" + SqlText(num) + "'");
+            strSql.Append("update Belrator_BtypeCusLode set sort=sort-1 where lodeid='" + SqlText(lodeid) + "' and sort>(select sort from Belrator_BtypeCusLode where num='" + SqlText(num) + "'); delete from   Belrator_BtypeCusLode where num='" + SqlText(num) + "'");
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
         }
         #endregion
