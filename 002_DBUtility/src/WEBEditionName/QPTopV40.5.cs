@@ -69,11 +69,12 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@" delete  from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSqlValue(billid) + "'  and Customerid='" + EscapeSqlValue(customerid) + "'and num='" + EscapeSqlValue(num) + "' ");
+            string delSort = Convert.ToString(SQLDBManger.getDbHelper(DBName).GetFirstCell("select sort from Belrator_EmBaiCusPlan_list where BillId='" + EscapeSqlValue(billid) + "' and Customerid='" + EscapeSqlValue(customerid) + "' and num='" + EscapeSqlValue(num) + "'"));
             int result= SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
             if (result > 0)
             {
                 StringBuilder strSql2 = new StringBuilder();
-                strSql2.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + EscapeSqlValue(billid) + "' and num>'" + EscapeSqlValue(num) + "'; ");
+                strSql2.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + EscapeSqlValue(billid) + "' and sort>'" + EscapeSqlValue(delSort) + "'; ");
                 strSql2.Append(" select * from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSqlValue(billid) + "'");
                 DataTable dt = SQLDBManger.getDbHelper(DBName).Query(strSql2.ToString()).Tables[0];
                 if (dt.Rows.Count <= 0)
@@ -205,7 +206,7 @@ namespace DBUtility.WEBEditionName
         {
            
                 StringBuilder strSql = new StringBuilder();
-            strSql.Append(@"select a.billid, a.etypename, a.BillDate, a.enddate,a.days,a.ETypeid,a.loginid,t.cusCount,a.xiwamaxtime from Belrator_EmBaiCusPlan a 
+            strSql.Append(@"select distinct a.billid, a.etypename, a.BillDate, a.enddate,a.days,a.ETypeid,a.loginid,t.cusCount,a.xiwamaxtime from Belrator_EmBaiCusPlan a 
                                         left join Belrator_EmBaiCusPlan_list b on a.billid = b.billid
                                         left join(select a.billid, count(b.billid) as cusCount  from Belrator_EmBaiCusPlan a
                                         left join Belrator_EmBaiCusPlan_list b on a.billid = b.billid group by a.billid) t on t.billid = a.billid ");
@@ -240,11 +241,12 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@" delete  from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSqlValue(billid) + "'  and Customerid='" + EscapeSqlValue(customerid) + "'and num='" + EscapeSqlValue(num) + "' ");
+            string delSort = Convert.ToString(SQLDBManger.getDbHelper(DBName).GetFirstCell("select sort from Belrator_EmBaiCusPlan_list where BillId='" + EscapeSqlValue(billid) + "' and Customerid='" + EscapeSqlValue(customerid) + "' and num='" + EscapeSqlValue(num) + "'"));
             int result = SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
             if (result > 0)
             {
                 StringBuilder strSql2 = new StringBuilder();
-                strSql2.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + EscapeSqlValue(billid) + "' and num>'" + EscapeSqlValue(num) + "'; ");
+                strSql2.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + EscapeSqlValue(billid) + "' and sort>'" + EscapeSqlValue(delSort) + "'; ");
                 strSql2.Append(" select * from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSqlValue(billid) + "'");
                 DataTable dt = SQLDBManger.getDbHelper(DBName).Query(strSql2.ToString()).Tables[0];
                 if (dt.Rows.Count <= 0)
@@ -558,9 +560,9 @@ namespace DBUtility.WEBEditionName
                 {
                     strWhere = " and  usercode like '%" + EscapeSqlValue(nameORcode) + "%' and sonnum='0'";
                 }
-                else if (selType == "2")
+                else
                 {
-                    strWhere = " and  fullname ='" + EscapeSqlValue(nameORcode) + "' and sonnum='0'";
+                    strWhere = " and  fullname like '%" + EscapeSqlValue(nameORcode) + "%' and sonnum='0'";
                 }
 
 
