@@ -89,7 +89,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else if (selType == "2")
                 {
-                    strif = " and  fullname ='" + EscapeSqlValue(nameORcode) + "' and sonnum='0'";
+                    strif = " and  fullname like '%" + EscapeSqlValue(nameORcode) + "%' and sonnum='0'";
                 }
             }
 
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
         {
             string strSql = "";
 
-            strSql += "select count(*)  from stype  where parid in (select parid from Stock  where typeid='" + EscapeSqlValue(parid) + "') ";
+            strSql += "select count(*)  from stype  where parid in (select parid from stype  where typeid='" + EscapeSqlValue(parid) + "') ";
             return Convert.ToInt32(SQLDBManger.getDbHelper(DBName).GetFirstCell(strSql));
 
         }
@@ -347,16 +347,17 @@ namespace DBUtility.WEBEditionName
               
 
                 StringBuilder strSqlX = new StringBuilder();
-                String strSqlXIsTable = "Select Count(*) From sysobjects where name='attendance'";
+                string attendanceTable = "attendance_" + Guid.NewGuid().ToString("N");
+                String strSqlXIsTable = "Select Count(*) From sysobjects where name='" + attendanceTable + "'";
                 if (SQLDBManger.getDbHelper(DBName).sqltoname(strSqlXIsTable, 0) == "1")
                 {
                     strSqlX = new StringBuilder();
-                    strSqlX.Append(" drop table attendance;");
+                    strSqlX.Append(" drop table " + attendanceTable + ";");
                     SQLDBManger.getDbHelper(DBName).ExecuteSql(strSqlX.ToString());
                 }
 
                 strSqlX = new StringBuilder();
-                strSqlX.Append(" CREATE TABLE attendance( ")
+                strSqlX.Append(" CREATE TABLE " + attendanceTable + "( ")
                      .Append(" [Num] INT PRIMARY KEY IDENTITY(1,1),")
                      .Append(" [EmployeeID] [nvarchar](150),")
                      .Append(" [UserName] [nvarchar](150),");
@@ -402,7 +403,7 @@ namespace DBUtility.WEBEditionName
                         }
                         else
                         {
-                            if (int.Parse(DateTime.Now.ToString("yyyy-MM-d").Split('-')[2]) < int.Parse(j.ToString()))
+                            if (DateTime.Parse(month + "-" + strt) > DateTime.Today)
                             {
                                 dt.Rows[i][strt] = "";
                             }
@@ -528,11 +529,11 @@ namespace DBUtility.WEBEditionName
                         strSqlX = new StringBuilder();
                         if (string.IsNullOrEmpty(tableliename1))
                         {
-                            strSqlX.Append(" insert into attendance(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28,EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
+                            strSqlX.Append(" insert into " + attendanceTable + "(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28,EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
                         }
                         else
                         {
-                            strSqlX.Append(" insert into attendance(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28," + tableliename1 + ",EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
+                            strSqlX.Append(" insert into " + attendanceTable + "(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28," + tableliename1 + ",EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
                         }
                         strSqlX.Append(" '" + EscapeSqlValue(dt.Rows[i]["EmployeeID"].ToString().Trim()) + "','" + EscapeSqlValue(dt.Rows[i]["EmployeeName"].ToString().Trim()) + "', ")
                             .Append(" '" + dt.Rows[i]["01"].ToString().Trim() + "','" + dt.Rows[i]["02"].ToString().Trim() + "', ")
@@ -562,19 +563,19 @@ namespace DBUtility.WEBEditionName
                     }
                 }
 
-                int workdate = GetWorkDay(DBName);
-                string strSqlCount = " select  EmployeeID  from  attendance ";
+                int workdate = GetWorkDay(month, DBName);
+                string strSqlCount = " select  EmployeeID  from  " + attendanceTable + " ";
                 DataTable dtNumber = SQLDBManger.getDbHelper(DBName).Query(strSqlCount).Tables[0];
 
                 count = dtNumber.Rows.Count;
                 strSqlCount =
                     "   select *  from (select ROW_NUMBER()over(order by EmployeeID) nId, EmployeeID,UserName,EarlyDays,LateDays , KGDays, LeaveDays, WorkDays,TravelDays," +
-                    workdate + " Days from  attendance  "
+                    workdate + " Days from  " + attendanceTable + "  "
                     + " )  t where  t.nId between " + (page + 1) + " and " + (page + pagesize) + "";
                 dtNumber = SQLDBManger.getDbHelper(DBName).Query(strSqlCount).Tables[0];
 
                 strSqlX = new StringBuilder();
-                strSqlX.Append(" drop table attendance;");
+                strSqlX.Append(" drop table " + attendanceTable + ";");
                 SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSqlX.ToString());
            
            
@@ -586,12 +587,17 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override int GetWorkDay(string DBName)
         {
+            return GetWorkDay(DateTime.Now.ToString("yyyy-MM"), DBName);
+        }
+
+        private int GetWorkDay(string month, string DBName)
+        {
             int number1 = 0;
             string zhouqishu = GetZHOUQI(DBName);
             if (zhouqishu != "0")
             {
 
-                string[] aArame = DateTime.Now.ToString("yyyy-MM").ToString().Split('-');
+                string[] aArame = month.Split('-');
                 int y = int.Parse(aArame[0]);
                 string m = aArame[1];
                 int d = System.Threading.Thread.CurrentThread.CurrentUICulture.Calendar.GetDaysInMonth(y, int.Parse(m));
@@ -763,16 +769,17 @@ namespace DBUtility.WEBEditionName
                 strWhere += " and EmployeeID='" + EscapeSqlValue(employee) + "'";
             }
             StringBuilder strSqlX = new StringBuilder();
-            String strSqlXIsTable = "Select Count(*) From sysobjects where name='recordetale'";
+            string recordTable = "recordetale_" + Guid.NewGuid().ToString("N");
+            String strSqlXIsTable = "Select Count(*) From sysobjects where name='" + recordTable + "'";
             if (SQLDBManger.getDbHelper(DBName).sqltoname(strSqlXIsTable, 0) == "1")
             {
                 strSqlX = new StringBuilder();
-                strSqlX.Append(" drop table recordetale;");
+                strSqlX.Append(" drop table " + recordTable + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(strSqlX.ToString());
             }
 
             strSqlX = new StringBuilder();
-            strSqlX.Append(" CREATE TABLE recordetale( ")
+            strSqlX.Append(" CREATE TABLE " + recordTable + "( ")
                  .Append(" [id] [nvarchar](150),")
                  .Append(" [EmployeeID] [nvarchar](150),")
                  .Append(" [employeename] [nvarchar](150),")
@@ -781,14 +788,16 @@ namespace DBUtility.WEBEditionName
             SQLDBManger.getDbHelper(DBName).ExecuteSql(strSqlX.ToString());
 
 
-            string strSql = " insert into recordetale(id,employeeid,employeename,obligate,Time) select NEWID() as id, EmployeeID,employeename,COUNT(*) obligate, substring(time,1,10) Time from Belrator_Signing where 1=1 " + strWhere + " and (longitude NOT LIKE '%E%' AND latitude NOT  LIKE '%E%') group by substring(time,1,10),employeename,EmployeeID order by Time desc,EmployeeID asc";
+            string strSql = " insert into " + recordTable + "(id,employeeid,employeename,obligate,Time) select NEWID() as id, EmployeeID,employeename,COUNT(*) obligate, substring(time,1,10) Time from Belrator_Signing where 1=1 " + strWhere + " and (longitude NOT LIKE '%E%' AND latitude NOT  LIKE '%E%') group by substring(time,1,10),employeename,EmployeeID order by Time desc,EmployeeID asc";
 
             count =SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql);
 
 
 
-            string pageSql = " select top " + pagesize + " EmployeeID,employeename,obligate, substring(time,1,10) Time from recordetale  where id  not in(  select top " + page + " id from recordetale  );";
-            return SQLDBManger.getDbHelper(DBName).Query(pageSql).Tables[0];
+            string pageSql = " select top " + pagesize + " EmployeeID,employeename,obligate, substring(time,1,10) Time from " + recordTable + "  where id  not in(  select top " + page + " id from " + recordTable + " order by Time desc,EmployeeID asc,id ) order by Time desc,EmployeeID asc,id;";
+            DataTable pageTable = SQLDBManger.getDbHelper(DBName).Query(pageSql).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + recordTable + ";");
+            return pageTable;
         }
 
         public override DataTable GetAttendanceStatLat(string employeeid, string starttime, string DBName)
