@@ -365,7 +365,7 @@ namespace DBUtility.WEBEditionName
         {
             // Next id = highest non-deleted typelid with its first three characters dropped, plus
             // one, behind a fixed "0000" prefix: "00007" gives 7+1 and then "00008".
-            string SQL = "select  max(typelid) typelid  from Belrator_ImageType where deleted=0 ";
+            string SQL = "select top 1 typelid  from Belrator_ImageType where deleted=0 order by len(typelid) desc, typelid desc ";
             string typelid = SQLDBManger.getDbHelper(DBName).GetFirstCell(SQL).ToString();
             string newTypelId = string.Empty;
             // int.Parse throws if the remaining characters are not numeric.
