@@ -158,7 +158,7 @@ namespace DBUtility.WEBEditionName
 			                            Belrator_MyCustomerCommunicate c left join Belrator_MyCustomerNetwork m on c.LoginID=m.LoginID and c.CustomName=m.CustomName and c.tel=m.tel
 	                                where 1=1 {2}
 	                                AND c.Nub NOT IN (select TOP {1} c.Nub from  Belrator_MyCustomerCommunicate c left join Belrator_MyCustomerNetwork m on c.LoginID=m.LoginID 
-	                                and c.CustomName=m.CustomName and c.tel=m.tel {2} order by c.date)
+	                                and c.CustomName=m.CustomName and c.tel=m.tel where 1=1 {2} order by c.date)
 	                                order by c.date", pageSize, page, tcIn);
 
 
@@ -190,7 +190,7 @@ namespace DBUtility.WEBEditionName
             //根据查询条件执行搜索代码
             string querysql = string.Format(@"select top {0} billnumberid,bill.btypeid, date,bill.loginid,bill.loginname,bill.comment,btype.fullname bfullname,btype.UserCode,employee.fullname efullname 
                                               from Belrator_BtypeCardBillindex bill left join btype on bill.btypeid=btype.typeid   left  join employee on employee.typeid=bill.etypeid  where 1=1
-                                              and billnumberid not in (select top {1} billnumberid from Belrator_BtypeCardBillindex where 1=1  {2} order by date desc) {2} order by bill.date desc", pageSize, page, Condition);
+                                              and billnumberid not in (select top {1} billnumberid from Belrator_BtypeCardBillindex bill where 1=1  {2} order by date desc) {2} order by bill.date desc", pageSize, page, Condition);
 
 
             string sqlcount = "select count(billnumberid) from Belrator_BtypeCardBillindex bill left join btype on bill.btypeid=btype.typeid   left  join employee on employee.typeid=bill.etypeid where 1=1" + Condition;
@@ -341,7 +341,7 @@ namespace DBUtility.WEBEditionName
             strSql = new StringBuilder();
             strSql.Append("    declare @sql varchar(8000); ");
             strSql.Append(@"   SET @sql='select top " + pageSize + @" btype.usercode 客户编号, btype.fullname 客户名称,  Address 地址,Person 联系人 ,Tel 电话 '  ");
-            strSql.Append(@"   SET @sql='select  btype.usercode 客户编号,btype.fullname 客户名称, TelAndAddress 地址,LinkMan1 联系人 ,Tel1 电话 '  ");
+            strSql.Append(@"   SET @sql='select top " + pageSize + @" btype.usercode 客户编号,btype.fullname 客户名称, TelAndAddress 地址,LinkMan1 联系人 ,Tel1 电话 '  ");
             strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
             strSql.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
             strSql.Append(@"   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1 ");
