@@ -137,7 +137,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder query = new StringBuilder();
             query.Append("select Image from Belrator_PtypeImage where PtypeID_='" + SqlText(ptypeid) + "' and NubCount='" + SqlText(nubcount) + "'");
-            return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(query.ToString());
+            return SQLDBManger.getDbHelper(DBName).Query(query.ToString()).Tables[0].Rows.Count;
         }
         /// <summary>
         /// 送货单打印新增印章
@@ -334,9 +334,11 @@ namespace DBUtility.WEBEditionName
         public override int NewCommoditiesPhotoes(string ptypeid, byte[] imageBytes, string DBName)
         {
             StringBuilder query = new StringBuilder();
+            query.Append("if (select COUNT(*) from Belrator_PtypeImage where PtypeID_='" + SqlText(ptypeid) + "')>=3 begin ");
             query.Append("  delete  from  Belrator_PtypeImage  where PtypeID_='" + SqlText(ptypeid) + "' and Nub=(select MIN(Nub) from Belrator_PtypeImage where PtypeID_='" + SqlText(ptypeid) + "');");
             query.Append("update Belrator_PtypeImage set NubCount=(NubCount-1)  where PtypeID_='" + SqlText(ptypeid) + "';");
-            query.Append("insert into Belrator_PtypeImage(PtypeID_,NubCount,Image) values('" + SqlText(ptypeid) + "','3',@image)");//插入商品图片表
+            query.Append(" end;");
+            query.Append("insert into Belrator_PtypeImage(PtypeID_,NubCount,Image) values('" + SqlText(ptypeid) + "',(select COUNT(*)+1 from Belrator_PtypeImage where PtypeID_='" + SqlText(ptypeid) + "'),@image)");//插入商品图片表
             return SQLDBManger.getDbHelper(DBName).Write(query.ToString(), imageBytes);
         }
 
