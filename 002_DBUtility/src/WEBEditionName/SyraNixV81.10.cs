@@ -109,17 +109,18 @@ namespace DBUtility.WEBEditionName
 
 
             //判断表是否已经存在
-            string tablesq = "Select Count(*) From sysobjects where name='UpLoadImages'";
+            string tableName = "UpLoadImages_" + Guid.NewGuid().ToString("N");
+            string tablesq = "Select Count(*) From sysobjects where name='" + tableName + "'";
             string iscunzai = DBManager.SQLDBManger.getDbHelper(DBName).sqltoname(tablesq, 0);
             if (iscunzai == "1")
             {
                 strBuilder = new StringBuilder();
-                strBuilder.Append(" drop table UpLoadImages;");
+                strBuilder.Append(" drop table " + tableName + ";");
                 DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(strBuilder.ToString());
             }
             strBuilder = new StringBuilder();
 
-            strBuilder.Append(" CREATE TABLE UpLoadImages( ");
+            strBuilder.Append(" CREATE TABLE " + tableName + "( ");
 
             // Every column is nvarchar(150), so num and billdate are stored as text. A value
             // longer than 150 characters makes the INSERT fail under SQL Server's default
@@ -143,15 +144,22 @@ namespace DBUtility.WEBEditionName
             // The INSERT fills UpLoadImages by position. This column list must stay in the same
             // order as the select list built into sql above. Adding or moving a column in one
             // without the other shifts values into the wrong columns.
-            string tejdj = "insert into UpLoadImages(id,BillId,GPS,ImageTypeID,address,Typename,Btypeid,billdate,DeviceID\r\n                           ,etypeid,COMMENT,cusname,fullname,num)  " + sql;
+            string tejdj = "insert into " + tableName + "(id,BillId,GPS,ImageTypeID,address,Typename,Btypeid,billdate,DeviceID\r\n                           ,etypeid,COMMENT,cusname,fullname,num)  " + sql;
             DBManager.SQLDBManger.getDbHelper(DBName).Query(tejdj);
 
             // page is a row offset, not a page number. Rows whose id is among the first page rows
             // are skipped, so pagesize 20 with page 40 returns rows 41 to 60.
             sql = " select top " + pagesize + " id,BillId,GPS,ImageTypeID,Address,Typename,Btypeid,BillDate,DeviceID,etypeid," +
-                "Comment,CusName,FullName,Num from UpLoadImages where id  not in(  select top " + page + " id from UpLoadImages  );";
+                "Comment,CusName,FullName,Num from " + tableName + " where id  not in(  select top " + page + " id from " + tableName + "  );";
 
-            return DBManager.SQLDBManger.getDbHelper(DBName).Query(sql.ToString()).Tables[0];
+            try
+            {
+                return DBManager.SQLDBManger.getDbHelper(DBName).Query(sql.ToString()).Tables[0];
+            }
+            finally
+            {
+                DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+            }
         }
         /// <summary>
         /// 获取图片类型
@@ -180,7 +188,7 @@ namespace DBUtility.WEBEditionName
         public override bool AddImgType(string typename, string DBName)
         {
             //获取type最大值的
-            string getmaxnub = "select  max(typelid) typelid  from Belrator_ImageType where deleted=0 ";
+            string getmaxnub = "select top 1 typelid from Belrator_ImageType order by len(typelid) desc, typelid desc ";
             string nub = DBManager.SQLDBManger.getDbHelper(DBName).GetFirstCell(getmaxnub).ToString();
             string data = string.Empty;
             // This drops the first three characters of the highest id, parses the rest and adds
