@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
 			                                Belrator_MyCustomerCommunicate c left join Belrator_MyCustomerNetwork m on c.LoginID=m.LoginID and c.CustomName=m.CustomName and c.tel=m.tel
 	                                where 1=1 {2}
 	                                AND c.Nub NOT IN (select TOP {1} c.Nub from  Belrator_MyCustomerCommunicate c left join Belrator_MyCustomerNetwork m on c.LoginID=m.LoginID 
-	                                and c.CustomName=m.CustomName and c.tel=m.tel {2} order by c.date)
+	                                and c.CustomName=m.CustomName and c.tel=m.tel where 1=1 {2} order by c.date)
 	                                order by c.date", pageSize, page, strWhere);
             return SQLDBManger.getDbHelper(DBName).Query(strSql).Tables[0];
         }
@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
             }
             string strSql = string.Format(@"select top {0} billnumberid,bill.btypeid, date,bill.loginid,bill.loginname,bill.comment,btype.fullname bfullname,btype.UserCode,employee.fullname efullname 
                                               from Belrator_BtypeCardBillindex bill left join btype on bill.btypeid=btype.typeid   left  join employee on employee.typeid=bill.etypeid  where 1=1
-                                              and billnumberid not in (select top {1} billnumberid from Belrator_BtypeCardBillindex where 1=1  {2} order by date desc) {2} order by bill.date desc", pageSize, page, strWhere);
+                                              and billnumberid not in (select top {1} billnumberid from Belrator_BtypeCardBillindex bill where 1=1  {2} order by date desc) {2} order by bill.date desc", pageSize, page, strWhere);
             string cout = "select count(billnumberid) from Belrator_BtypeCardBillindex bill left join btype on bill.btypeid=btype.typeid" +
                 "   left  join employee on employee.typeid=bill.etypeid where 1=1" + strWhere;
             DataTable dt = SQLDBManger.getDbHelper(DBName).Query(cout).Tables[0]; ;
@@ -159,37 +159,45 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCustomerCardStat(string contion, ref DataTable dtTitle, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
+            string tableName = "BtypeCardCount_" + Guid.NewGuid().ToString("N");
 
-            string SecondString = "Select Count(*) From sysobjects where name='BtypeCardCount'";
+            string SecondString = "Select Count(*) From sysobjects where name='" + tableName + "'";
             if (SQLDBManger.getDbHelper(DBName).sqltoname(SecondString, 0) == "1")
             {  //判断表是否存在
                 //先删除表
                 strSql = new StringBuilder();
-                strSql.Append(" drop table BtypeCardCount;");
+                strSql.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql.ToString());
             }
             strSql = new StringBuilder();
-            strSql.Append(" CREATE TABLE BtypeCardCount( ");
+            strSql.Append(" CREATE TABLE " + tableName + "( ");
             strSql.Append(" [Num] INT PRIMARY KEY IDENTITY(1,1),");
             strSql.Append(" [Btypeid] [nvarchar](1500),");
             strSql.Append(" [Ptypename] [nvarchar](1500),");
             strSql.Append(" [Qty] [float] );");
             SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql.ToString());
-            string AoortmentSql = " insert into BtypeCardCount (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from " +
+            string AoortmentSql = " insert into " + tableName + " (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from " +
                 " Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list " +
                 "   where billindex.billnumberid=list.billnumberid   " + contion;
             SQLDBManger.getDbHelper(DBName).ExecuteSql(AoortmentSql);
 
-            string titleSql = "select * from BtypeCardCount";
+            string titleSql = "select * from " + tableName;
             dtTitle = SQLDBManger.getDbHelper(DBName).Query(titleSql).Tables[0];
             strSql = new StringBuilder();
             strSql.Append("    declare @sql varchar(8000); ");
             strSql.Append("   SET @sql='select " + "btype.fullname 客户名称,  Address 地址,Tel 电话 " + "'  ");
             strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
-            strSql.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
-            strSql.Append("   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1 and btype.fullname!=''''      and btype.deleted=''0'' group by btype.fullname , Address ,Tel          ' ");
+            strSql.Append("   from(SELECT DISTINCT Ptypename FROM " + tableName + ") a ");
+            strSql.Append("   SET @sql=@sql+' from " + tableName + " left join  btype on btype.typeid=" + tableName + ".Btypeid   where 1=1 and btype.fullname!=''''      and btype.deleted=''0'' group by btype.fullname , Address ,Tel          ' ");
             strSql.Append("   exec(@sql); ");
-            return SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0];
+            try
+            {
+                return SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0];
+            }
+            finally
+            {
+                SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+            }
         }
 
         /// <summary>
@@ -270,25 +278,26 @@ namespace DBUtility.WEBEditionName
             }
             if (!string.IsNullOrEmpty(loginid))
             {
-                strWhere = "  and  billindex.loginid='" + SqlText(loginid) + "' ";
+                strWhere += "  and  billindex.loginid='" + SqlText(loginid) + "' ";
             }
             StringBuilder strSql = new StringBuilder();
-            string SecondString = "Select Count(*) From sysobjects where name='BtypeCardCount'";
+            string tableName = "BtypeCardCount_" + Guid.NewGuid().ToString("N");
+            string SecondString = "Select Count(*) From sysobjects where name='" + tableName + "'";
             if (SQLDBManger.getDbHelper(DBName).sqltoname(SecondString, 0) == "1")
             {  //判断表是否存在
                 //先删除表
                 strSql = new StringBuilder();
-                strSql.Append(" drop table BtypeCardCount;");
+                strSql.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql.ToString());
             }
             strSql = new StringBuilder();
-            strSql.Append(" CREATE TABLE BtypeCardCount( ");
+            strSql.Append(" CREATE TABLE " + tableName + "( ");
             strSql.Append(" [Num] INT PRIMARY KEY IDENTITY(1,1),");
             strSql.Append(" [Btypeid] [nvarchar](1500),");
             strSql.Append(" [Ptypename] [nvarchar](1500),");
             strSql.Append(" [Qty] [float]  );");
             SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql.ToString());
-            string AoortmentSql = " insert into BtypeCardCount (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from " +
+            string AoortmentSql = " insert into " + tableName + " (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from " +
                 " Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list " +
                 "   where billindex.billnumberid=list.billnumberid   " + strWhere;
             SQLDBManger.getDbHelper(DBName).ExecuteSql(AoortmentSql);
@@ -296,15 +305,15 @@ namespace DBUtility.WEBEditionName
             strSql.Append("    declare @sql varchar(8000); ");
             strSql.Append("   SET @sql='select top " + pageSize + " btype.usercode 客户编号, btype.fullname 客户名称,  " +
                           "Address 地址,Person 联系人 ,Tel 电话 " + "'  ");
-            strSql.Append("   SET @sql='select  btype.usercode 客户编号,btype.fullname 客户名称, Address 地址,LinkMan1" +
+            strSql.Append("   SET @sql='select top " + pageSize + " btype.usercode 客户编号,btype.fullname 客户名称, Address 地址,LinkMan1" +
                           " 联系人 ,Tel1 电话 " + "'  ");
             strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
-            strSql.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
-            strSql.Append("   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid " +
+            strSql.Append("   from(SELECT DISTINCT Ptypename FROM " + tableName + ") a ");
+            strSql.Append("   SET @sql=@sql+' from " + tableName + " left join  btype on btype.typeid=" + tableName + ".Btypeid " +
                           "  where 1=1 ");
             strSql.Append("   and  btype.fullname not in (select top " + pageSize * (pIndex - 1) + " btype.fullname from" +
-                          " BtypeCardCount left join  ");
-            strSql.Append("   btype on btype.typeid=BtypeCardCount.Btypeid where "
+                          " " + tableName + " left join  ");
+            strSql.Append("   btype on btype.typeid=" + tableName + ".Btypeid where "
                           + "   btype.fullname!=''''   and btype.deleted=''0''  ");
             strSql.Append("   group by btype.fullname , Address ,Address  ,Tel1,LinkMan1,btype.usercode   ) ");
             strSql.Append("   and btype.fullname!=''''        and btype.deleted=''0''  group by btype.fullname   " +
@@ -313,13 +322,20 @@ namespace DBUtility.WEBEditionName
             AoortmentSql = string.Format(@"    declare @sql varchar(8000); 
                           SET @sql='select btype.fullname 客户名称, Address 地址,LinkMan1 联系人 ,Tel1 电话 ' 
                         SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' 
-                          from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a 
-                         SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1 and btype.fullname!=''''        
+                          from(SELECT DISTINCT Ptypename FROM " + tableName + @") a 
+                         SET @sql=@sql+' from " + tableName + @" left join  btype on btype.typeid=" + tableName + @".Btypeid   where 1=1 and btype.fullname!=''''        
                         and btype.deleted=''0''  group by btype.fullname   ,Address ,LinkMan1  ,Tel1      ' 
                         exec(@sql);");
             DataTable tab = SQLDBManger.getDbHelper(DBName).Query(AoortmentSql).Tables[0];
             recordCount = tab.Rows.Count;
-            return SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0];
+            try
+            {
+                return SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0];
+            }
+            finally
+            {
+                SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+            }
         }
 
         /// <summary>
@@ -510,17 +526,18 @@ namespace DBUtility.WEBEditionName
             strSql.Append(@"  ff.LoginID,ff.LoginName,ff.BTypeID_  ,ff.fullname,ff.PTypeID_,ff.usercode,ff.sUserCode,ff.sFullName, ");
             strSql.Append(@"  ff.pfullname,ff.KTypeID_,unitname,ff.Comment,ff.qty  order by ff.BillDate,ff.BTypeID_  desc ");
             StringBuilder dtsql = new StringBuilder();
+            string tableName = "recorSQ_" + Guid.NewGuid().ToString("N");
 
-            string SecondString = "Select Count(*) From sysobjects where name='recorSQ'";
+            string SecondString = "Select Count(*) From sysobjects where name='" + tableName + "'";
             if (SQLDBManger.getDbHelper(DBName).sqltoname(SecondString, 0) == "1")
             {  //判断表是否存在
                 //先删除表
                 dtsql = new StringBuilder();
-                dtsql.Append(" drop table recorSQ;");
+                dtsql.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(dtsql.ToString());
             }
             dtsql = new StringBuilder();
-            dtsql.Append(" CREATE TABLE recorSQ( ");
+            dtsql.Append(" CREATE TABLE " + tableName + "( ");
             dtsql.Append(" [id] [nvarchar](150),");
             dtsql.Append(" [qty] [nvarchar](150),");
             dtsql.Append(" [maxlimit] [nvarchar](150),");
@@ -542,21 +559,28 @@ namespace DBUtility.WEBEditionName
             dtsql.Append(" [comment] [nvarchar](150));");
             SQLDBManger.getDbHelper(DBName).ExecuteSql(dtsql.ToString());
 
-            string sql = @"insert into recorSQ(id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName
+            string sql = "insert into " + tableName + @"(id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName
                            ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,comment)  " + strSql.ToString();
 
             SQLDBManger.getDbHelper(DBName).Query(sql);
 
-            string cout = "select count(id) from recorSQ;";
+            string cout = "select count(id) from " + tableName + ";";
             DataTable dt = SQLDBManger.getDbHelper(DBName).Query(cout).Tables[0];
 
             count = int.Parse(dt.Rows[0][0].ToString());
 
             cout = " select top " + pageSize + " id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName" +
-                " ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,comment from recorSQ where id " +
-                " not in( " + " select top " + page + " id from recorSQ  );";
+                " ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,comment from " + tableName + " where id " +
+                " not in( " + " select top " + page + " id from " + tableName + "  );";
 
-            dt = SQLDBManger.getDbHelper(DBName).Query(cout.ToString()).Tables[0];
+            try
+            {
+                dt = SQLDBManger.getDbHelper(DBName).Query(cout.ToString()).Tables[0];
+            }
+            finally
+            {
+                SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+            }
             return dt;
         }
 
@@ -633,7 +657,7 @@ namespace DBUtility.WEBEditionName
                     string typeid = ptypeids[i].Substring(0, ptypeids[i].IndexOf(','));
                     if (typeid == "00000")
                     {
-                        strWhere += string.Format("  p.soncount ={0}", 0);
+                        strWhere += string.Format(i == 0 ? "  p.soncount ={0}" : "  or  p.soncount ={0}", 0);
                     }
                     else
                     {
