@@ -162,7 +162,7 @@ namespace DBUtility.WEBEditionName
                                         select w.BillNumberID,e.FullName,e.UserCode,e.Parid,w.EtypeID from belrator_PromoEtype  w left join employee e on e.typeId=w.EtypeID 
                                         where w.BillNumberID='{0}' and w.type='0';", EscapeSql(billNumberID));
             strsql += string.Format(@"insert into PromoBtype(BillNumberID,Bfullname,UserCode,BtypeID)
-                                select w.BillNumberID,e.FullName,e.Parid,w.BtypeID from belrator_PromoBtype  w left join btype e on e.typeId=w.BtypeID
+                                select w.BillNumberID,e.FullName,e.UserCode,w.BtypeID from belrator_PromoBtype  w left join btype e on e.typeId=w.BtypeID
                                 where w.BillNumberID='{0}' and w.type='0';", EscapeSql(billNumberID));
             strsql += string.Format(@"insert into PromoStock(BillNumberID,FullName,UserCode,typeId)
                                 select w.BillNumberID,s.FullName,s.UserCode,s.typeId 
@@ -249,7 +249,7 @@ namespace DBUtility.WEBEditionName
         public int SavePromoPtype(string billNumberId, string DBName)
         {
             string strsql = string.Format(@"insert into belrator_PromoPtype (BillNumberID,price,unitid,unitname,comment,ptypeId,qty,xiwamaxtime)
-                            select '{0}',price,unitid,unitname,comment,TypeId_,qty,'{1}' as xiwamaxtime from PromoPtype
+                            select '{0}',price,unitid,unitname,comment,TypeId_,qty,'{1}' as xiwamaxtime from PromoPtype where BillNumberID='{0}'
                         ", EscapeSql(billNumberId), DateTime.Now);
             SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strsql);
             string strcount = string.Format("select COUNT(*) from PromoPtype where BillNumberID='{0}'", EscapeSql(billNumberId));
@@ -458,8 +458,8 @@ namespace DBUtility.WEBEditionName
                     foreach (DataRow row in data.Rows)
                     {
                         inserSql += string.Format(@"insert into PromoPtype_List  values
-                                    ('{0}','{1}','{2}','{3}','{4}','{5}','{6}',{7},'1','{8}')", EscapeSql(billNid),
-                                              EscapeSql(string.IsNullOrEmpty(row["price"].ToString()) ? "1.00" : row["price"].ToString()), EscapeSql(Convert.ToString(row["unitid"])), EscapeSql(Convert.ToString(row["UnitName"])), EscapeSql(Convert.ToString(row["comment"])), EscapeSql(Convert.ToString(row["funllname"])), EscapeSql(Convert.ToString(row["UserCode"])), row["ParId"], EscapeSql(Convert.ToString(row["typeid"])));
+                                    ('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','1','{8}')", EscapeSql(billNid),
+                                              EscapeSql(string.IsNullOrEmpty(row["price"].ToString()) ? "1.00" : row["price"].ToString()), EscapeSql(Convert.ToString(row["unitid"])), EscapeSql(Convert.ToString(row["UnitName"])), EscapeSql(Convert.ToString(row["comment"])), EscapeSql(Convert.ToString(row["funllname"])), EscapeSql(Convert.ToString(row["UserCode"])), EscapeSql(Convert.ToString(row["ParId"])), EscapeSql(Convert.ToString(row["typeid"])));
                     }
                     SQLDBManger.getDbHelper(DBName).ExcueNoQuery(inserSql);
                 }
