@@ -96,8 +96,8 @@ namespace DBUtility.PhoneInterface
                     }
                     else
                     {
-                        where3 = " ,Belrator_KRight W , Belrator_PRight wp where w.RightID=t.KtypeId and t.PtypeId=wp.RightID  and wp.Etypeid='" + SqlLiteral(UserId) + "' and ";
-                        where2 = " V_Goodsstocks g,Belrator_KRight W , Belrator_PRight wp where w.RightID=g.KtypeId and g.PtypeId=wp.RightID  and wp.Etypeid='" + SqlLiteral(UserId) + "' and ";
+                        where3 = " ,Belrator_KRight W , Belrator_PRight wp where w.RightID=t.KtypeId and t.PtypeId=wp.RightID  and w.Etypeid='" + SqlLiteral(UserId) + "' and wp.Etypeid='" + SqlLiteral(UserId) + "' and ";
+                        where2 = " V_Goodsstocks g,Belrator_KRight W , Belrator_PRight wp where w.RightID=g.KtypeId and g.PtypeId=wp.RightID  and w.Etypeid='" + SqlLiteral(UserId) + "' and wp.Etypeid='" + SqlLiteral(UserId) + "' and ";
                     }
                 }
             }
