@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
                 string str = strs[i].Substring(0, strs[i].IndexOf(','));
                 if (str == "00000")     //如果是非产品,查询为产品的分类
                 {
-                    wheresql += string.Format("  p.soncount ={0}", 0);
+                    wheresql += string.Format(i == 0 ? "  p.soncount ={0}" : "  or  p.soncount ={0}", 0);
                     continue;
                 }
                 if (i == 0)
