@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
                     // the tree.
                     if (childNodes == "00000")
                     {
-                        strbtypeid += string.Format("  soncount ={0}", 0);
+                        strbtypeid += (i == 0 ? "" : "  or") + string.Format("  soncount ={0}", 0);
                     }
                     else if (i == 0)
                     {
@@ -207,7 +207,7 @@ namespace DBUtility.WEBEditionName
                     string childNodes = array[i].Substring(0, array[i].IndexOf(','));
                     if (childNodes == "00000")
                     {
-                        strstock += string.Format("  soncount ={0}", 0);
+                        strstock += (i == 0 ? "" : "  or") + string.Format("  soncount ={0}", 0);
                     }
                     else if (i == 0)
                     {
@@ -318,7 +318,7 @@ namespace DBUtility.WEBEditionName
                     string childNodes = array[i].IndexOf(',') > 0 ? array[i].Substring(0, array[i].IndexOf(',')) : array[i];
                     if (childNodes == "00000")
                     {
-                        strbtypeid += string.Format("  p.soncount ={0}", 0);
+                        strbtypeid += (i == 0 ? "" : "  or") + string.Format("  p.soncount ={0}", 0);
                     }
                     else if (i == 0)
                     {
@@ -484,7 +484,7 @@ namespace DBUtility.WEBEditionName
                     string childNodes = array[i].Substring(0, array[i].IndexOf(','));
                     if (childNodes == "00000")
                     {
-                        strbtypeid += string.Format("  soncount ={0}", 0);
+                        strbtypeid += (i == 0 ? "" : "  or") + string.Format("  soncount ={0}", 0);
                     }
                     else if (i == 0)
                     {
@@ -602,7 +602,7 @@ namespace DBUtility.WEBEditionName
             // Returns true when any kept product row of the bill has a price of zero or less.
             // price is varchar, so the float cast fails on any text that is not a number.
             string sql = $@"select COUNT(*) from (
-                            select ROW_NUMBER()over(partition by Typeid_ order by getdate())No,* from PromoPtype 
+                            select ROW_NUMBER()over(partition by BillNumberID,Typeid_ order by getdate())No,* from PromoPtype 
                             ) t  where No='1' and BillNumberID='{QuoteSqlValue(billNumberId)}' and CAST(price as float)<=0";
             if (Convert.ToInt32(SQLDBManger.getDbHelper(DBName).GetFirstCell(sql)) > 0)
             {
