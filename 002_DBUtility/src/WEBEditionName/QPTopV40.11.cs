@@ -179,6 +179,8 @@ namespace DBUtility.WEBEditionName
                 for (int i = 0; i < data.Rows.Count; i++)
                 {
                     Ptypeid = EscapeSql(data.Rows[i]["Ptypeid"].ToString());
+                    unitid = string.Empty;
+                    unitname = string.Empty;
 
                     string unit = "SELECT UnitID_,UnitName FROM Belrator_PTypeUnits where PTypeID_='" + Ptypeid + "'";
                     DataTable dataunit = SQLDBManger.getDbHelper(DBName).Query(unit).Tables[0];
