@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
                     }
                     else if ((typeId != "00000") && (typeId.Length == 5))
                     {
-                        uSql = " select parid parid,typeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  isnull(T.RState,'0') SZT  from atype A left join Belrator_ARight T   on A.TypeId=T.RightID  WHERE A.deleted!='1'   and (A.TypeId LIKE '0000100003%' or A.TypeId LIKE '0000100004%'  ) AND (A.ParId='" + typeId + "' or A.ParId='00001')    group by parid ,typeid ,A.sonnum  ,usercode ,A.fullname,T.RState";
+                        uSql = " select parid parid,typeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  isnull(T.RState,'0') SZT  from atype A left join Belrator_ARight T   on A.TypeId=T.RightID and t.etypeid='" + UserId + "'  WHERE A.deleted!='1'   and (A.TypeId LIKE '0000100003%' or A.TypeId LIKE '0000100004%'  ) AND (A.ParId='" + typeId + "' or A.ParId='00001')    group by parid ,typeid ,A.sonnum  ,usercode ,A.fullname,T.RState";
 
                     }
 
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
                     }
                     else if ((typeId != "00000") && (typeId.Length == 5))
                     {
-                        uSql = " select parid parid,typeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  isnull(T.RState,'0') SZT  from atype A left join Belrator_ARight T   on A.TypeId=T.RightID  WHERE A.deleted!='1'   and (A.TypeId LIKE '0000100003%' or A.TypeId LIKE '0000100004%' or A.TypeId LIKE '0000100009'  ) AND (A.ParId='" + typeId + "' or A.ParId='00001')  group by parid ,typeid ,A.sonnum  ,usercode ,A.fullname,T.RState";
+                        uSql = " select parid parid,typeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  isnull(T.RState,'0') SZT  from atype A left join Belrator_ARight T   on A.TypeId=T.RightID and t.etypeid='" + UserId + "'  WHERE A.deleted!='1'   and (A.TypeId LIKE '0000100003%' or A.TypeId LIKE '0000100004%' or A.TypeId LIKE '0000100009'  ) AND (A.ParId='" + typeId + "' or A.ParId='00001')  group by parid ,typeid ,A.sonnum  ,usercode ,A.fullname,T.RState";
                     }
                     else if (typeId == "0000100007")
                     {
@@ -480,7 +480,7 @@ namespace DBUtility.WEBEditionName
                 string typeid=SqlText(split[i].Substring(0,split[i].IndexOf(',')));
                 if (typeid=="00000")
                 {
-                    where += string.Format("  soncount ={0}",0);
+                    where += (i == 0 ? "" : "  or") + string.Format("  soncount ={0}",0);
                 }
                 else if(i==0)
                 {
