@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
                     string typeid = Esc(ary[i].Substring(0, ary[i].IndexOf(',')));
                     if (typeid=="00000")
                     {
-                        where += "  soncount =0";
+                        where += (i == 0 ? "" : "  or") + "  soncount =0";
                     }
                     else if (i == 0)
                     {
