@@ -162,6 +162,10 @@ namespace DBUtility.WEBEditionName
                     }
                 }
             }
+            if (string.IsNullOrEmpty(condition))
+            {
+                return 0;
+            }
             string sql = string.Format(@"SELECT e.typeId typeId,e.FullName FullName,e.Comment Comment,UserCode FROM  Employee e
                          WHERE (Parid !='root' and parid!='00000') AND e.UserCode NOT IN (SELECT LoginID FROM Belrator_User WHERE IsStop=0 AND Deleted=0 )  AND ({0})", condition);
             DataTable dt = SQLDBManger.getDbHelper(DBName).Query(sql).Tables[0];
