@@ -53,7 +53,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else if (selType == "2")
                 {
-                    Stringwhere = " and  fullname ='" + SqlText(nameORcode) + "' and sonnum=0";
+                    Stringwhere = " and  fullname like '%" + SqlText(nameORcode) + "%' and sonnum=0";
                 }
 
             }
@@ -655,13 +655,13 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             if (operation == "up")
             {
-                strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort<" + SqlNumber(sort) + " AND Lodeid='" + SqlText(lodeid) + "') WHERE Lodeid='" + SqlText(lodeid) + "' AND Num=" + SqlNumber(num) + ";" +
+                strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=ISNULL((SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort<" + SqlNumber(sort) + " AND Lodeid='" + SqlText(lodeid) + "'), " + SqlNumber(sort) + ") WHERE Lodeid='" + SqlText(lodeid) + "' AND Num=" + SqlNumber(num) + ";" +
                                 "UPDATE Belrator_BtypeCusLode SET Sort = " + SqlNumber(sort) + " WHERE Sort = (SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort < " + SqlNumber(sort) + " AND Lodeid='" + SqlText(lodeid) + "')  " +
                                 "AND NUM<> " + SqlNumber(num) + " AND Lodeid = '" + SqlText(lodeid) + "'");
             }
             else
             {
-                strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort>" + SqlNumber(sort) + " AND Lodeid='" + SqlText(lodeid) + "') WHERE Lodeid='" + SqlText(lodeid) + "' AND Num = " + SqlNumber(num) + ";" +
+                strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=ISNULL((SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort>" + SqlNumber(sort) + " AND Lodeid='" + SqlText(lodeid) + "'), " + SqlNumber(sort) + ") WHERE Lodeid='" + SqlText(lodeid) + "' AND Num = " + SqlNumber(num) + ";" +
                                 "UPDATE Belrator_BtypeCusLode SET Sort = " + SqlNumber(sort) + " WHERE Sort = (SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort > " + SqlNumber(sort) + " AND Lodeid='" + SqlText(lodeid) + "')  " +
                                 "AND NUM<> " + SqlNumber(num) + " AND Lodeid = '" + SqlText(lodeid) + "'");
             }
