@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
                 {
                     strif = " and  usercode like '%" + EscapeSqlValue(nameORcode) + "%' and sonnum='0'";
                 }
-                else if (selType == "2")
+                else
                 {
                     strif = " and  fullname like '%" + EscapeSqlValue(nameORcode) + "%' and sonnum='0'";
                 }
