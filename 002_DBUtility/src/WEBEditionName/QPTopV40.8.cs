@@ -207,18 +207,19 @@ namespace DBUtility.WEBEditionName
         {
             //查询表与条件
             StringBuilder strSql = new StringBuilder();
-            string sqlselect = "Select Count(*) From sysobjects where name='BtypeCardCount'";
+            string cardCountTable = "BtypeCardCount_" + Guid.NewGuid().ToString("N");
+            string sqlselect = "Select Count(*) From sysobjects where name='" + cardCountTable + "'";
             //判断存储表中是否存在此表,如果存在则删除
             if (DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).sqltoname(sqlselect, 0) == "1")
             {
                 strSql = new StringBuilder();
-                strSql.Append(@" drop table BtypeCardCount;");
+                strSql.Append(@" drop table " + cardCountTable + ";");
                 DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql.ToString());
             }
 
             //创建存储表
             strSql = new StringBuilder();
-            strSql.Append(" CREATE TABLE BtypeCardCount( ");
+            strSql.Append(" CREATE TABLE " + cardCountTable + "( ");
             strSql.Append(" [Num] INT PRIMARY KEY IDENTITY(1,1),");
             strSql.Append(" [Btypeid] [nvarchar](1500),");
             strSql.Append(" [Ptypename] [nvarchar](1500),");
@@ -226,11 +227,11 @@ namespace DBUtility.WEBEditionName
             DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql.ToString());
 
             //将查询出的数据插入到存储表中
-            string inserCardCount = @" insert into BtypeCardCount (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + contion;
+            string inserCardCount = @" insert into " + cardCountTable + @" (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + contion;
             DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(inserCardCount);
 
             //查询列名
-            string getCardCountTitle = @"select * from BtypeCardCount";
+            string getCardCountTitle = @"select * from " + cardCountTable;
             dtTitle = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(getCardCountTitle).Tables[0];
 
 
@@ -239,12 +240,14 @@ namespace DBUtility.WEBEditionName
             strSql.Append("    declare @sql varchar(8000); ");
             strSql.Append(@"   SET @sql='select btype.fullname 客户名称, TelAndAddress 地址,LinkMan1 联系人 ,Tel1 电话 '  ");
             strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
-            strSql.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
-            strSql.Append(@"   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1 and btype.fullname!=''''        and btype.deleted=''0''  group by btype.fullname   ,TelAndAddress ,LinkMan1  ,Tel1      ' ");
+            strSql.Append("   from(SELECT DISTINCT Ptypename FROM " + cardCountTable + ") a ");
+            strSql.Append(@"   SET @sql=@sql+' from " + cardCountTable + " left join  btype on btype.typeid=" + cardCountTable + @".Btypeid   where 1=1 and btype.fullname!=''''        and btype.deleted=''0''  group by btype.fullname   ,TelAndAddress ,LinkMan1  ,Tel1      ' ");
             strSql.Append("  exec(@sql); ");
 
 
-            return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0];
+            DataTable statTable = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0];
+            DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + cardCountTable + ";");
+            return statTable;
         }
 
 
@@ -315,18 +318,19 @@ namespace DBUtility.WEBEditionName
             }
             //查询表与查询条件
             StringBuilder strSql = new StringBuilder();
-            string sqlselect = "Select Count(*) From sysobjects where name='BtypeCardCount'";
+            string cardCountTable = "BtypeCardCount_" + Guid.NewGuid().ToString("N");
+            string sqlselect = "Select Count(*) From sysobjects where name='" + cardCountTable + "'";
             //判断存储表中是否存在此表,如果存在则删除
             if (DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).sqltoname(sqlselect, 0) == "1")
             {
                 strSql = new StringBuilder();
-                strSql.Append(@" drop table BtypeCardCount;");
+                strSql.Append(@" drop table " + cardCountTable + ";");
                 DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql.ToString());
             }
 
             //创建存储表
             strSql = new StringBuilder();
-            strSql.Append(" CREATE TABLE BtypeCardCount( ");
+            strSql.Append(" CREATE TABLE " + cardCountTable + "( ");
             strSql.Append(" [Num] INT PRIMARY KEY IDENTITY(1,1),");
             strSql.Append(" [Btypeid] [nvarchar](1500),");
             strSql.Append(" [Ptypename] [nvarchar](1500),");
@@ -334,7 +338,7 @@ namespace DBUtility.WEBEditionName
             DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql.ToString());
 
             //将查询出的数据插入到存储表中
-            string inserCardCount = @" insert into BtypeCardCount (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + contion;
+            string inserCardCount = @" insert into " + cardCountTable + @" (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + contion;
             DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(inserCardCount);
 
             //查询条件
@@ -343,10 +347,10 @@ namespace DBUtility.WEBEditionName
             strSql.Append(@"   SET @sql='select top " + pageSize + @" btype.usercode 客户编号, btype.fullname 客户名称,  Address 地址,Person 联系人 ,Tel 电话 '  ");
             strSql.Append(@"   SET @sql='select top " + pageSize + @" btype.usercode 客户编号,btype.fullname 客户名称, TelAndAddress 地址,LinkMan1 联系人 ,Tel1 电话 '  ");
             strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
-            strSql.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
-            strSql.Append(@"   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1 ");
-            strSql.Append(@"   and  btype.fullname not in (select top " + pageSize * (pIndex - 1) + @" btype.fullname from BtypeCardCount left join  ");
-            strSql.Append(@"   btype on btype.typeid=BtypeCardCount.Btypeid where    btype.fullname!=''''   and btype.deleted=''0''  ");
+            strSql.Append("   from(SELECT DISTINCT Ptypename FROM " + cardCountTable + ") a ");
+            strSql.Append(@"   SET @sql=@sql+' from " + cardCountTable + " left join  btype on btype.typeid=" + cardCountTable + @".Btypeid   where 1=1 ");
+            strSql.Append(@"   and  btype.fullname not in (select top " + pageSize * (pIndex - 1) + @" btype.fullname from " + cardCountTable + @" left join  ");
+            strSql.Append(@"   btype on btype.typeid=" + cardCountTable + @".Btypeid where    btype.fullname!=''''   and btype.deleted=''0''  ");
             strSql.Append(@"   group by btype.fullname , TelAndAddress ,TelAndAddress  ,Tel1,LinkMan1,btype.usercode   ) ");
             strSql.Append(@"   and btype.fullname!=''''        and btype.deleted=''0''  group by btype.fullname   ,TelAndAddress ,TelAndAddress  ,Tel1,LinkMan1,btype.usercode       ' ");
             strSql.Append("  exec(@sql); ");
@@ -355,8 +359,8 @@ namespace DBUtility.WEBEditionName
             string sqlcount = @"    declare @sql varchar(8000); 
                           SET @sql='select btype.fullname 客户名称, TelAndAddress 地址,LinkMan1 联系人 ,Tel1 电话 ' 
                         SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' 
-                          from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a 
-                         SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1 and btype.fullname!=''''        
+                          from(SELECT DISTINCT Ptypename FROM " + cardCountTable + @") a 
+                         SET @sql=@sql+' from " + cardCountTable + " left join  btype on btype.typeid=" + cardCountTable + @".Btypeid   where 1=1 and btype.fullname!=''''        
                         and btype.deleted=''0''  group by btype.fullname   ,TelAndAddress ,LinkMan1  ,Tel1      ' 
                         exec(@sql);";
 
@@ -364,7 +368,9 @@ namespace DBUtility.WEBEditionName
 
             DataTable countTab = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(sqlcount).Tables[0];
             recordCount = countTab.Rows.Count;
-            return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0];
+            DataTable pageTable = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0];
+            DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + cardCountTable + ";");
+            return pageTable;
         }
 
         /// <summary>
@@ -532,16 +538,17 @@ namespace DBUtility.WEBEditionName
 
 
             System.Text.StringBuilder strSqlOne = new System.Text.StringBuilder();
-            string sqlselect = "Select Count(*) From sysobjects where name='recorSQ'";
+            string stockTable = "recorSQ_" + Guid.NewGuid().ToString("N");
+            string sqlselect = "Select Count(*) From sysobjects where name='" + stockTable + "'";
             //判断存储表中是否存在此表,如果存在则删除
             if (DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).sqltoname(sqlselect, 0) == "1")
             {
                 strSqlOne = new System.Text.StringBuilder();
-                strSqlOne.Append(@" drop table recorSQ;");
+                strSqlOne.Append(@" drop table " + stockTable + ";");
                 DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(strSqlOne.ToString());
             }
             strSqlOne = new System.Text.StringBuilder();
-            strSqlOne.Append(" CREATE TABLE recorSQ( ");
+            strSqlOne.Append(" CREATE TABLE " + stockTable + "( ");
             strSqlOne.Append(" [id] [nvarchar](150),");
             strSqlOne.Append(" [qty] [nvarchar](150),");
             strSqlOne.Append(" [maxlimit] [nvarchar](150),");
@@ -563,15 +570,17 @@ namespace DBUtility.WEBEditionName
             strSqlOne.Append(" [comment] [nvarchar](150));");
             DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(strSqlOne.ToString());
 
-            string SqlOne = @"insert into recorSQ(id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName
+            string SqlOne = @"insert into " + stockTable + @"(id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName
                            ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,comment)  " + strSql.ToString();
             DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(SqlOne);
-            string getCount = @"select count(id) from recorSQ;";
+            string getCount = @"select count(id) from " + stockTable + ";";
             DataTable countTab = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(getCount).Tables[0];
             count = int.Parse(countTab.Rows[0][0].ToString());
-            getCount = @" select top " + pageSize + @" id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,comment from recorSQ where id  not in(  select top " + page + @" id from recorSQ  );";
+            getCount = @" select top " + pageSize + @" id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,comment from " + stockTable + @" where id  not in(  select top " + page + @" id from " + stockTable + @" order by BillDate,BTypeID_ desc,id ) order by BillDate,BTypeID_ desc,id;";
 
-            return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(getCount).Tables[0];
+            DataTable pageTable = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(getCount).Tables[0];
+            DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + stockTable + ";");
+            return pageTable;
 
         }
 
