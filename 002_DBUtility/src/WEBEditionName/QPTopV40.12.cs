@@ -117,16 +117,17 @@ namespace DBUtility.WEBEditionName
                             Belrator_User.LoginID is not null and Belrator_User.LoginID !=''    and Belrator_User.deleted=0     {2}    {3} order by QDate desc, SignInTimer desc,SignOutTimer desc ", ifwhere, ifwhere1, sbWhere, sel);
 
             StringBuilder deleteSql;
-            string countSql = "Select Count(*) From sysobjects where name='recorKaoQin'";
+            string kaoQinTable = "recorKaoQin_" + Guid.NewGuid().ToString("N");
+            string countSql = "Select Count(*) From sysobjects where name='" + kaoQinTable + "'";
             string count = SQLDBManger.getDbHelper(DBName).GetFirstCell(countSql).ToString();
             if (count == "1")
             {
                 deleteSql = new StringBuilder();
-                deleteSql.Append(" drop table recorKaoQin;");
+                deleteSql.Append(" drop table " + kaoQinTable + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(deleteSql.ToString());
             }
             deleteSql = new StringBuilder();
-            deleteSql.Append(" CREATE TABLE recorKaoQin( ");
+            deleteSql.Append(" CREATE TABLE " + kaoQinTable + "( ");
             deleteSql.Append(" [id] [nvarchar](150),");
             deleteSql.Append(" [LoginID] [nvarchar](150),");
             deleteSql.Append(" [FullName] [nvarchar](150),");
@@ -145,18 +146,19 @@ namespace DBUtility.WEBEditionName
             deleteSql.Append(" [QOutAddress] [nvarchar](150),");
             deleteSql.Append(" [QOutImage] [nvarchar](150));");
             SQLDBManger.getDbHelper(DBName).ExecuteSql(deleteSql.ToString());
-            string insertSql = "insert into recorKaoQin(id,LoginID,FullName,SignIn,SignInState,SignInTimer,\r\n                           SignInSay,QInAddress,QInImage,SignOut,SignOutState,SignOutTimer,SignOutSay,QWeek,QDate,QOutAddress,QOutImage)  " + sbSql;
+            string insertSql = "insert into " + kaoQinTable + "(id,LoginID,FullName,SignIn,SignInState,SignInTimer,\r\n                           SignInSay,QInAddress,QInImage,SignOut,SignOutState,SignOutTimer,SignOutSay,QWeek,QDate,QOutAddress,QOutImage)  " + sbSql;
             SQLDBManger.getDbHelper(DBName).Query(insertSql);
 
-            string selectSql = "select count(id) from recorKaoQin;";
+            string selectSql = "select count(id) from " + kaoQinTable + ";";
             DataTable ds = SQLDBManger.getDbHelper(DBName).Query(selectSql).Tables[0];
             recordCount = int.Parse(ds.Rows[0][0].ToString());
             selectSql = string.Format(@"select * from  (
                                 select ROW_NUMBER()over(order by QDate desc, SignInTimer desc,SignOutTimer desc) Nid,
                                  id, LoginID,FullName,
-                                 SignIn,SignInState,SignInTimer, SignInSay,QInAddress,QInImage,SignOut,SignOutState,SignOutTimer,SignOutSay,QWeek,QDate,QOutAddress,QOutImage from recorKaoQin
+                                 SignIn,SignInState,SignInTimer, SignInSay,QInAddress,QInImage,SignOut,SignOutState,SignOutTimer,SignOutSay,QWeek,QDate,QOutAddress,QOutImage from " + kaoQinTable + @"
                                  ) t where t.Nid between {0} and {1}", page + 1, page + pageSize);
             ds = SQLDBManger.getDbHelper(DBName).Query(selectSql.ToString()).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + kaoQinTable + ";");
             return ds;
         }
 
