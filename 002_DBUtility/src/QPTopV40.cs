@@ -547,7 +547,7 @@ namespace DBUtility
                 ptypeid = EscapeSql(ptypeid);
                 commodityBtypeid = EscapeSql(commodityBtypeid);
                 string[] value = commodityBtypeid.Split(';');
-                string typeIdsql = "select typeId from ptype  where deleted=0 and ";
+                string typeIdsql = "select typeId from ptype  where deleted=0 and (";
                 string strSql = string.Format("select '{0}',typeId,parid,FullName,'0',Comment,'{1}' from ptype  where deleted=0 and (", ptypeid, DateTime.Now);
                 string selectsqlstr,
                        insertsqlstr;
@@ -556,8 +556,8 @@ namespace DBUtility
                     string ssss = value[i].Substring(0, value[i].IndexOf(','));
                     if (ssss == "00000")
                     {
-                        typeIdsql += string.Format("  soncount ={0}", 0);
-                        strSql += string.Format("  soncount ={0}", 0);
+                        typeIdsql += (i == 0 ? "" : "  or") + string.Format("  soncount ={0}", 0);
+                        strSql += (i == 0 ? "" : "  or") + string.Format("  soncount ={0}", 0);
                     }
                     else
                     {
@@ -574,7 +574,7 @@ namespace DBUtility
                     }
                 }
                 strSql += string.Format(" )and typeId not in (select typeid from  Belrator_PtypeGroupSet where PtypeId ='{0}' and deleted='0')", ptypeid);
-                selectsqlstr = string.Format(@"delete Belrator_PtypeGroupSet where typeid IN ({0})
+                selectsqlstr = string.Format(@"delete Belrator_PtypeGroupSet where typeid IN ({0}))
                                           and PtypeId='{1}' and deleted='1'", typeIdsql, ptypeid);
                 insertsqlstr = string.Format("insert into Belrator_PtypeGroupSet (PtypeId,typeId,parid,fullname,Deleted,Comment,xiwamaxtime){0}", strSql);
                 //先删除  后添加
