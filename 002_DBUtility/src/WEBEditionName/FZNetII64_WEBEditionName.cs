@@ -355,7 +355,6 @@ namespace DBUtility.WEBEditionName
             sb.Append(" insert into belrator_aright (etypeid,rightid,rstate) select '" + _LoginID + "',rightid,rstate from belrator_aright where etypeid='" + FromID + "';");
             sb.Append(" insert into belrator_bright (etypeid,rightid,rstate) select '" + _LoginID + "',rightid,rstate from belrator_bright where etypeid='" + FromID + "';");
             sb.Append(" insert into belrator_pright (etypeid,rightid,rstate) select '" + _LoginID + "',rightid,rstate from belrator_pright where etypeid='" + FromID + "';");
-            sb.Append(" insert into belrator_sright (etypeid,rightid,rstate) select '" + _LoginID + "',rightid,rstate from belrator_sright where etypeid='" + FromID + "';");
             sb.Append(" insert into belrator_eright (etypeid,rightid,rstate) select '" + _LoginID + "',rightid,rstate from belrator_eright where etypeid='" + FromID + "';");
 
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sb.ToString());
@@ -403,11 +402,11 @@ namespace DBUtility.WEBEditionName
             sql = string.Format(@"select TOP {1} s.LimitName,s.LimitId,s.Sort,s.LimitType
 	                                        from Belrator_LimitGroupSet  s 
 	                                        left join Belrator_LimitGroup g on s.LimitId=g.Id 
-                                         where s.LimitValue='1' and s.LimitId='{0}' AND s.Num NOT iN
+                                         where s.Deleted=0 and s.LimitValue='1' and s.LimitId='{0}' AND s.Num NOT iN
 		                                    (select TOP {2} s.Num
 			                                        from Belrator_LimitGroupSet  s 
 			                                        left join Belrator_LimitGroup g on s.LimitId=g.Id 
-		                                    where s.LimitValue='1' and s.LimitId='{0}')", LimitId, pagesize, page);
+		                                    where s.Deleted=0 and s.LimitValue='1' and s.LimitId='{0}')", LimitId, pagesize, page);
 
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(sql).Tables[0];
         }
@@ -605,8 +604,8 @@ namespace DBUtility.WEBEditionName
                 string a = pzt[i].Substring(0, pzt[i].IndexOf(','));
                 if (a == "00000")
                 {
-                    str += string.Format("  soncount ={0}", 0);
-                    str1 += string.Format("  soncount ={0}", 0);
+                    str += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
+                    str1 += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
                     continue;
                 }
                 if (i == 0)
