@@ -852,7 +852,7 @@ namespace DBUtility.WEBEditionName
                     {
                         tmp = " and  usercode like '%" + SafeSql(nameORcode) + "%' and sonnum='0'";
                     }
-                    else if (selType == "2")
+                    else
                     {
                         tmp = " and  fullname like '%" + SafeSql(nameORcode) + "%' and sonnum='0'";
                     }
