@@ -144,7 +144,7 @@ namespace DBUtility.WEBEditionName
                     string btypeId = btypeids[i].Substring(0, btypeids[i].IndexOf(','));
                     if (btypeId == "00000")
                     {
-                        strSql += string.Format("  soncount ={0}", 0);
+                        strSql += string.Format("  {1}soncount ={0}", 0, i == 0 ? "" : "or  ");
                     }
                     else if (i == 0)
                     {
@@ -252,7 +252,7 @@ namespace DBUtility.WEBEditionName
                     string btypeId = btypeids[i].Substring(0, btypeids[i].IndexOf(','));
                     if (btypeId == "00000")
                     {
-                        strSql += string.Format("  soncount ={0}", 0);
+                        strSql += string.Format("  {1}soncount ={0}", 0, i == 0 ? "" : "or  ");
                     }
                     else if (i == 0)
                     {
@@ -363,7 +363,7 @@ namespace DBUtility.WEBEditionName
                     string btypeId = btypeids[i].IndexOf(',') > 0 ? btypeids[i].Substring(0, btypeids[i].IndexOf(',')) : btypeids[i];
                     if (btypeId == "00000")
                     {
-                        strSql += string.Format("  p.soncount ={0}", 0);
+                        strSql += string.Format("  {1}p.soncount ={0}", 0, i == 0 ? "" : "or  ");
                     }
                     else if (i == 0)
                     {
@@ -497,7 +497,7 @@ namespace DBUtility.WEBEditionName
                     string btypeId = btypeids[i].Substring(0, btypeids[i].IndexOf(','));
                     if (btypeId == "00000")
                     {
-                        strSql += string.Format("  soncount ={0}", 0);
+                        strSql += string.Format("  {1}soncount ={0}", 0, i == 0 ? "" : "or  ");
                     }
                     else if (i == 0)
                     {
