@@ -208,7 +208,7 @@ namespace DBUtility.WEBEditionName
                     // prefix.
                     if (ptypeid_ == "00000")//全部
                     {
-                        btiypewhere += string.Format("  p.soncount ={0}", 0);
+                        btiypewhere += string.Format("  {1}p.soncount ={0}", 0, i == 0 ? "" : "or  ");
                     }
                     else if (i == 0)
                     {
