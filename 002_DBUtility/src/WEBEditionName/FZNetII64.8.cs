@@ -601,9 +601,9 @@ namespace DBUtility.WEBEditionName
                 string typeid = str[i].Substring(0, str[i].IndexOf(','));
                 if (typeid == "00000")
                 {
-                    // This clause has no leading "or", so "00000" must be the first entry. It
-                    // matches every row with soncount 0.
-                    sql += string.Format("  soncount ={0}", 0);
+                    // After the first entry this clause is joined with "or". It matches every
+                    // row with soncount 0.
+                    sql += string.Format("  {1}soncount ={0}", 0, i == 0 ? "" : "or  ");
                 }
                 else if (i == 0)
                 {
@@ -699,7 +699,7 @@ namespace DBUtility.WEBEditionName
                     string typeid = str[i].Substring(0, str[i].IndexOf(','));
                     if (typeid == "00000")
                     {
-                        sql += string.Format("  soncount ={0}", 0);
+                        sql += string.Format("  {1}soncount ={0}", 0, i == 0 ? "" : "or  ");
                     }
                     else if (i == 0)
                     {
