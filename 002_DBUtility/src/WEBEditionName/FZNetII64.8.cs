@@ -365,7 +365,7 @@ namespace DBUtility.WEBEditionName
         {
 
             StringBuilder sbWhere = new StringBuilder();
-            // Only one branch applies. The title is searched only when both dates are empty.
+            // Only one date branch applies. The title is searched whatever the dates.
             if (!string.IsNullOrEmpty(begindate) && string.IsNullOrEmpty(enddate))
             {
                 // Style 120 renders CREATETIME as 'yyyy-mm-dd hh:mi:ss' text, so these comparisons
@@ -380,7 +380,7 @@ namespace DBUtility.WEBEditionName
             {
                 sbWhere.Append(" AND CONVERT(varchar, CREATETIME, 120 ) BETWEEN '" + SqlValue(begindate) + "' AND '" + SqlValue(enddate) + "'");
             }
-            else if (!string.IsNullOrEmpty(title))
+            if (!string.IsNullOrEmpty(title))
             {
                 sbWhere.Append(" AND NOTICETITLE LIKE '%" + SqlValue(title) + "%'");
             }
