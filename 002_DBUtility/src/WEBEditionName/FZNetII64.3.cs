@@ -211,7 +211,7 @@ namespace DBUtility.WEBEditionName
                                         from btype 
                                         left join AreaType on AreaType.rtypeid=btype.AreaTypeID    
                                     where 1=1 and btype.deleted='0' {0} order by btypeid
-                                )", where, pagesize, page);
+                                ) order by btypeid", where, pagesize, page);
             return SQLDBManger.getDbHelper(DBName).Query(s).Tables[0];
         }
         public override int GetcustomerSelect(string selType, string nameORcode, string parid, string DBName)
