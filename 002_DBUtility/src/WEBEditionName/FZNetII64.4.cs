@@ -510,11 +510,11 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetSimpleCustomeres(string customerid, string DBName)
         {
             
-                string[] strList = new string[customerid.Length];
+                string[] strList = new string[0];
                 string whereStr = string.Empty;
                 if (!string.IsNullOrEmpty(customerid))
                 {
-                    strList = customerid.Split(';');
+                    strList = customerid.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                 }
                 else
                 {
