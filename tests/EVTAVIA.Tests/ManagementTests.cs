@@ -240,6 +240,22 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void J30_PeriodPromotionTakesOnlyItsOwnStagedProductsOnFZ()
+        {
+            // the FZ web editions (account set J15F): the shared work table also holds another bill's product
+            Site.Seed("J15CData", "J15CData.sql");
+            var http = Site.Browser("J15F", "admin", "pw15");
+            string bill = "J30F-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            http.Get("/RALMEVELManage/GetPeriodPromotion?btypeid=&billNid=" + bill + "&pagesize=10&page=0");   // makes the promotion's work table
+            Site.Db("J15CData", "INSERT INTO PromoPtype (BillNumberID, price, unitid, unitname, comment, FullName, UserCode, ParId, qty, TypeId_) VALUES (@p0, '5', '1', '瓶', ' ', '可乐', 'F1', '00000', '1', 'F1');"
+                + "INSERT INTO PromoPtype (BillNumberID, price, unitid, unitname, comment, FullName, UserCode, ParId, qty, TypeId_) VALUES (@p1, '6', '1', '瓶', ' ', '雪碧', 'F2', '00000', '1', 'F2')", bill, bill + "X");
+            Assert.Equal("ok", http.Post("/RALMEVELManage/SavePeriod", "check", "1", "pmStartDate", "2026-12-01", "pmEndDate", "2026-12-31", "strdatename", "08:00",
+                "enddatename", "20:00", "txtbfullname", "促销", "rsRemark", "", "billNid", "Cxd-" + bill, "billnumberId", bill, "type", "Add"));
+            var saved = Site.Db("J15CData", "SELECT COUNT(*), MIN(PtypeID) FROM Belrator_PromoPtype WHERE BillNumberID=@p0", bill).Rows[0];
+            Assert.Equal("1 F1", saved[0] + " " + saved[1]);
+        }
+
+        [Fact]
         public void J35_VisitSignOffBillIsSavedCopiedAndListedByCustomer()
         {
             string bill = "H" + Guid.NewGuid().ToString("N").Substring(0, 8);
