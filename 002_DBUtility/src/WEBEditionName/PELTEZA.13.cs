@@ -189,18 +189,19 @@ namespace DBUtility.WEBEditionName
                             Belrator_User.LoginID is not null and Belrator_User.LoginID !=''    and Belrator_User.deleted=0     {2}    {3} order by QDate desc, SignInTimer desc,SignOutTimer desc ", stD, stE, stC, wherepdf);
             System.Text.StringBuilder stSqlStr = new System.Text.StringBuilder();
 
-            // recorKaoQin is an ordinary table that is dropped and rebuilt on every call, so it
-            // holds only the rows of the latest call against that database.
-            string baby1 = "Select Count(*) From sysobjects where name='recorKaoQin'";
+            // Each call builds its own work table with a unique name and drops it after reading,
+            // so it holds only the rows of this call.
+            string tableName = "recorKaoQin_" + Guid.NewGuid().ToString("N");
+            string baby1 = "Select Count(*) From sysobjects where name='" + tableName + "'";
             if (DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).GetFirstCell(baby1).ToString() == "1")
             {
                 stSqlStr = new System.Text.StringBuilder();
-                stSqlStr.Append(" drop table recorKaoQin;");
+                stSqlStr.Append(" drop table " + tableName + ";");
                 DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(stSqlStr.ToString());
             }
 
             stSqlStr = new System.Text.StringBuilder();
-            stSqlStr.Append(" CREATE TABLE recorKaoQin( ");
+            stSqlStr.Append(" CREATE TABLE " + tableName + "( ");
             stSqlStr.Append(" [id] [nvarchar](150),");
             stSqlStr.Append(" [LoginID] [nvarchar](150),");
             stSqlStr.Append(" [FullName] [nvarchar](150),");
@@ -223,11 +224,11 @@ namespace DBUtility.WEBEditionName
 
             // The insert maps columns by position, so the select list of strSql1 must keep the
             // same column order as this column list.
-            string sql = "insert into recorKaoQin(id,LoginID,FullName,SignIn,SignInState,SignInTimer, "
+            string sql = "insert into " + tableName + "(id,LoginID,FullName,SignIn,SignInState,SignInTimer, "
             + " SignInSay,QInAddress,QInImage,SignOut,SignOutState,SignOutTimer,SignOutSay,QWeek,QDate,QOutAddress,QOutImage)  " + strSql1;
             DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(sql);
 
-            string countSql = @"select count(id) from recorKaoQin;";
+            string countSql = @"select count(id) from " + tableName + ";";
             System.Data.DataTable countDr = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(countSql).Tables[0];
             // recordCount is the total before paging, counted from the freshly filled table.
             recordCount = int.Parse(countDr.Rows[0][0].ToString());
@@ -236,10 +237,11 @@ namespace DBUtility.WEBEditionName
             // this returns rows 41 to 60. The inner and outer order by must stay identical, or the
             // skipped set and the returned set stop lining up.
             countSql = @" select top " + pageSize + @" id, LoginID,FullName,SignIn,SignInState,SignInTimer,
-                              SignInSay,QInAddress,QInImage,SignOut,SignOutState,SignOutTimer,SignOutSay,QWeek,QDate,QOutAddress,QOutImage from recorKaoQin where id  not in(  
-                               select top " + page + @" id from recorKaoQin  order by QDate desc, SignInTimer desc,SignOutTimer desc) order by QDate desc, SignInTimer desc,SignOutTimer desc";
+                              SignInSay,QInAddress,QInImage,SignOut,SignOutState,SignOutTimer,SignOutSay,QWeek,QDate,QOutAddress,QOutImage from " + tableName + @" where id  not in(  
+                               select top " + page + @" id from " + tableName + @"  order by QDate desc, SignInTimer desc,SignOutTimer desc) order by QDate desc, SignInTimer desc,SignOutTimer desc";
 
             System.Data.DataTable dr = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(countSql.ToString()).Tables[0];
+            DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
             return dr;
         }
 
