@@ -341,7 +341,7 @@ namespace DBUtility.WEBEditionName
             {
                 strWhere.Append(" AND CONVERT(varchar, CREATETIME, 120 ) BETWEEN '" + SqlText(begindate) + "' AND '" + SqlText(enddate) + "'");
             }
-            else if (!string.IsNullOrEmpty(title))
+            if (!string.IsNullOrEmpty(title))
             {
                 strWhere.Append(" AND NOTICETITLE LIKE '%" + SqlText(title) + "%'");
             }
