@@ -102,22 +102,23 @@ namespace DBUtility.WEBEditionName
                                 + strwhere + " and u.deleted!='1'  and " + strwhere1 + " ";
 
             StringBuilder strSql = new StringBuilder();
-            // UpLoadImages is a real table in the target database. It is dropped when present and
-            // rebuilt on every call, so it holds only this call's filtered rows.
-            string tablename = "Select Count(*) From sysobjects where name='UpLoadImages'";
+            // Each call builds its own work table with a unique name and drops it after reading,
+            // so it holds only this call's filtered rows.
+            string tempTable = "UpLoadImages_" + Guid.NewGuid().ToString("N");
+            string tablename = "Select Count(*) From sysobjects where name='" + tempTable + "'";
             // sqltoname returns the count as text. Only the exact string "1" counts as the table
             // existing.
             string IsTableExits = SQLDBManger.getDbHelper(DBName).sqltoname(tablename, 0);
             if (IsTableExits == "1")
             {
                 strSql = new StringBuilder();
-                strSql.Append(" drop table UpLoadImages;");
+                strSql.Append(" drop table " + tempTable + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql.ToString());
             }
             strSql = new StringBuilder();
             // Every column is nvarchar(150). num and billdate are stored as text, and each copied
             // value must fit in 150 characters for the insert to succeed.
-            strSql.Append(" CREATE TABLE UpLoadImages( ");
+            strSql.Append(" CREATE TABLE " + tempTable + "( ");
             strSql.Append(" [id] [nvarchar](150),");
             strSql.Append(" [BillId] [nvarchar](150),");
             strSql.Append(" [GPS] [nvarchar](150),");
@@ -136,18 +137,19 @@ namespace DBUtility.WEBEditionName
             // The insert matches columns by position. The column list must stay in the same order
             // as the select list in strsql: CusName is btype.fullname and fullname is the user's
             // LoginName.
-            string strgetinsert = "insert into UpLoadImages(id,BillId,GPS,ImageTypeID,address,Typename,Btypeid,billdate,DeviceID\r\n" +
+            string strgetinsert = "insert into " + tempTable + "(id,BillId,GPS,ImageTypeID,address,Typename,Btypeid,billdate,DeviceID\r\n" +
                                             "                           ,etypeid,COMMENT,cusname,fullname,num)  " + strsql;
             SQLDBManger.getDbHelper(DBName).Query(strgetinsert);
 
             // page is a row offset, not a page number. The query returns up to pagesize rows whose
             // id is not among the first page ids the inner select returns. For example, pagesize
             // 10 and page 20 skip 20 ids and take the next 10.
-            string tsqldetails = " select top " + pagesize + " id,BillId,GPS,ImageTypeID,Address,Typename,Btypeid,BillDate,DeviceID,etypeid,Comment,CusName,FullName,Num from UpLoadImages where id " +
+            string tsqldetails = " select top " + pagesize + " id,BillId,GPS,ImageTypeID,Address,Typename,Btypeid,BillDate,DeviceID,etypeid,Comment,CusName,FullName,Num from " + tempTable + " where id " +
                                             " not in(" +
-                                            "  select top " + page + " id from UpLoadImages " +
+                                            "  select top " + page + " id from " + tempTable + " " +
                                             " );";
             DataTable dt = SQLDBManger.getDbHelper(DBName).Query(tsqldetails.ToString()).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tempTable + ";");
             return dt;
         }
 
