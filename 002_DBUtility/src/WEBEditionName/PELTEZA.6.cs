@@ -77,7 +77,7 @@ AND EmployeeID = p.ETypeid)SIGNDATA WHERE SIGNDATA.BTYPEID = BAIFANG.CUSTOMERID
 AND SIGNDATA.EMPLOYEEID = BAIFANG.ETYPEID) 
 GROUP BY LIST.BILLID 
 ) W ON W.BILLID = A.BILLID 
-WHERE 1=1
+WHERE 1=1 AND A.ETYPEID IN (SELECT LOGINID FROM BELRATOR_USER WHERE ISSTOP=0 AND DELETED=0)
 {7} 
 and a.Num NOT IN(SELECT TOP {8} 
 a.Num FROM BELRATOR_EMBAICUSPLAN A 
@@ -98,7 +98,7 @@ AND EmployeeID = p.ETypeid)SIGNDATA WHERE SIGNDATA.BTYPEID = BAIFANG.CUSTOMERID
 AND SIGNDATA.EMPLOYEEID = BAIFANG.ETYPEID) 
 GROUP BY LIST.BILLID 
 ) W ON W.BILLID = A.BILLID 
-WHERE 1=1 
+WHERE 1=1 AND A.ETYPEID IN (SELECT LOGINID FROM BELRATOR_USER WHERE ISSTOP=0 AND DELETED=0) 
 {15} 
 GROUP BY a.num, B.BILLID,A.BILLID,
 A.ETYPENAME, A.BILLDATE, A.ENDDATE,A.DAYS,A.LOGINID,A.XIWAMAXTIME ,T.CUSCOUNT ,W.NOCOUNT
@@ -122,6 +122,7 @@ ORDER BY a.Num DESC"
             billid = EscapeSql(billid);
             billdate = EscapeSql(billdate);
             enddate = EscapeSql(enddate);
+            string tableName = "EmBaiCusDetail_" + Guid.NewGuid().ToString("N"); //每次调用一张表，读后删除
             if (state == "0")
             {//未签
                 StringBuilder strSql = new StringBuilder();
@@ -145,17 +146,17 @@ ORDER BY a.Num DESC"
 
                 StringBuilder strInser = new StringBuilder();  //执行插入操作
 
-                strExists.Append("Select Count(*) From sysobjects where name='EmBaiCusDetail'"); //检查是否存在EmBaiCusDetail表
+                strExists.Append("Select Count(*) From sysobjects where name='" + tableName + "'"); //检查是否存在EmBaiCusDetail表
                 if (DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).sqltoname(strExists.ToString(), 0) == "1")
                 {//如果存在，执行删除操作
                     strDelete = new StringBuilder(); //执行删除操作
-                    strDelete.Append(" drop table EmBaiCusDetail;");  //执行删除操作
+                    strDelete.Append(" drop table " + tableName + ";");  //执行删除操作
                     DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(strDelete.ToString());  //执行
                 }
 
                 strCreate = new StringBuilder(); //执行创建表操作
 
-                strCreate.Append(" CREATE TABLE EmBaiCusDetail( ");
+                strCreate.Append(" CREATE TABLE " + tableName + "( ");
                 strCreate.Append(" [id] INT PRIMARY KEY IDENTITY(1,1),");
                 strCreate.Append(" [time] [nvarchar](150),");
                 strCreate.Append(" [billdate] [nvarchar](150),");
@@ -174,19 +175,21 @@ ORDER BY a.Num DESC"
                 //执行保存并记录
                 strInser = new StringBuilder();
                 strInser.Append(string.Format(
-                    "insert into EmBaiCusDetail(time,billdate,etypename,fullname,usercode,\r\n                           typename,area,address,BFaddress,ACCURACY,TEL)  " + strSql, ""));
+                    "insert into " + tableName + "(time,billdate,etypename,fullname,usercode,\r\n                           typename,area,address,BFaddress,ACCURACY,TEL)  " + strSql, ""));
                 DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strInser.ToString());
                 //插入完整，并查出数据
                 //执行分页操作
                 StringBuilder strSql1 = new StringBuilder();
 
-                string strCount = "SELECT COUNT(*) FROM EMBAICUSDETAIL";
+                string strCount = "SELECT COUNT(*) FROM " + tableName;
                 count = (int)DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).GetFirstCell(strCount);
                 strSql1.Append(string.Format("SELECT TOP {0} ID,TIME,BILLDATE,ETYPENAME,FULLNAME,USERCODE,TYPENAME,AREA " +
-                    " , ADDRESS, TEL, BFADDRESS, ACCURACY FROM EMBAICUSDETAIL" +
-                    " WHERE  ID NOT IN(SELECT TOP {1}  ID FROM EMBAICUSDETAIL " +
+                    " , ADDRESS, TEL, BFADDRESS, ACCURACY FROM " + tableName +
+                    " WHERE  ID NOT IN(SELECT TOP {1}  ID FROM " + tableName + " " +
                     " ORDER BY ID DESC) ORDER BY ID DESC", pagesize, page));
-                return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strSql1.ToString()).Tables[0];
+                DataTable result = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strSql1.ToString()).Tables[0];
+                DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+                return result;
             }
             else
             {//已签
@@ -215,17 +218,17 @@ ORDER BY a.Num DESC"
 
                 StringBuilder strInser = new StringBuilder();  //执行插入操作
 
-                strExists.Append("Select Count(*) From sysobjects where name='EmBaiCusDetail'"); //检查是否存在EmBaiCusDetail表
+                strExists.Append("Select Count(*) From sysobjects where name='" + tableName + "'"); //检查是否存在EmBaiCusDetail表
                 if (DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).sqltoname(strExists.ToString(), 0) == "1")
                 {//如果存在，执行删除操作
                     strDelete = new StringBuilder(); //执行删除操作
-                    strDelete.Append(" drop table EmBaiCusDetail;");  //执行删除操作
+                    strDelete.Append(" drop table " + tableName + ";");  //执行删除操作
                     DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(strDelete.ToString());  //执行
                 }
 
                 strCreate = new StringBuilder(); //执行创建表操作
 
-                strCreate.Append(" CREATE TABLE EmBaiCusDetail( ");
+                strCreate.Append(" CREATE TABLE " + tableName + "( ");
                 strCreate.Append("[id] INT PRIMARY KEY IDENTITY(1,1),");
                 strCreate.Append(" [time] [nvarchar](150),");
                 strCreate.Append(" [billdate] [nvarchar](150),");
@@ -244,19 +247,21 @@ ORDER BY a.Num DESC"
                 //执行保存并记录
                 strInser = new StringBuilder();
                 strInser.Append(string.Format(
-                    "insert into EmBaiCusDetail(time,billdate,etypename,fullname,usercode,\r\n                           typename,area,address,tel,BFaddress,ACCURACY)  " + strSql, ""));
+                    "insert into " + tableName + "(time,billdate,etypename,fullname,usercode,\r\n                           typename,area,address,tel,BFaddress,ACCURACY)  " + strSql, ""));
                 DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strInser.ToString());
                 //插入完整，并查出数据
                 //执行分页操作
                 StringBuilder strSql1 = new StringBuilder();
 
-                string strCount = "SELECT COUNT(*) FROM EMBAICUSDETAIL";
+                string strCount = "SELECT COUNT(*) FROM " + tableName;
                 count = (int)DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).GetFirstCell(strCount);
                 strSql1.Append(string.Format("SELECT TOP {0} ID,TIME,BILLDATE,ETYPENAME,FULLNAME,USERCODE,TYPENAME,AREA  " +
-                     ", ADDRESS, TEL, BFADDRESS, ACCURACY FROM EMBAICUSDETAIL" +
-                    " WHERE  ID NOT IN(SELECT TOP {1}  ID FROM EMBAICUSDETAIL " +
+                     ", ADDRESS, TEL, BFADDRESS, ACCURACY FROM " + tableName +
+                    " WHERE  ID NOT IN(SELECT TOP {1}  ID FROM " + tableName + " " +
                      " ORDER BY ID) ORDER BY ID", pagesize, page));
-                return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strSql1.ToString()).Tables[0];
+                DataTable result = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strSql1.ToString()).Tables[0];
+                DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+                return result;
             }
         }
         /// <summary>
