@@ -107,18 +107,19 @@ namespace DBUtility.WEBEditionName
             //指定月考勤总数
             //考勤
             StringBuilder sb = new StringBuilder();
-            string sql1 = "Select Count(*) From sysobjects where name='attendance'";
+            string attTable = "attendance_" + Guid.NewGuid().ToString("N");
+            string sql1 = "Select Count(*) From sysobjects where name='" + attTable + "'";
             string NameorPrice = SQLDBManger.getDbHelper(DBName).sqltoname(sql1, 0);
-            // "1" means a table named attendance already exists, so it is dropped before being
-            // recreated with this month's day columns.
+            // Each call builds its own work table with a unique name, with this month's day
+            // columns, and drops it after reading.
             if (NameorPrice == "1")
             {
                 sb = new StringBuilder();
-                sb.Append(" drop table attendance;");
+                sb.Append(" drop table " + attTable + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(sb.ToString());
             }
             sb = new StringBuilder();
-            sb.Append(" CREATE TABLE attendance( ");
+            sb.Append(" CREATE TABLE " + attTable + "( ");
             sb.Append(" [Num] INT PRIMARY KEY IDENTITY(1,1),");
             sb.Append(" [EmployeeID] [nvarchar](150),");
             sb.Append(" [UserName] [nvarchar](150),");
@@ -298,13 +299,13 @@ namespace DBUtility.WEBEditionName
                     string day = dt4.Rows[k]["01"].ToString().Trim();
                     if (string.IsNullOrEmpty(select))
                     {
-                        sb.Append(" insert into attendance(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28,EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
+                        sb.Append(" insert into " + attTable + "(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28,EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
                     }
                     else
                     {
                         // The extra column list in select (d29..d31) must match the number of
                         // values in employees. Both are chosen from the same day count a.
-                        sb.Append(" insert into attendance(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28," + select + ",EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
+                        sb.Append(" insert into " + attTable + "(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28," + select + ",EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
                     }
                     sb.Append(" '" + SqlText(dt4.Rows[k]["EmployeeID"].ToString().Trim()) + "','" + SqlText(dt4.Rows[k]["EmployeeName"].ToString().Trim()) + "', ");
                     sb.Append(" '" + dt4.Rows[k]["01"].ToString().Trim() + "','" + dt4.Rows[k]["02"].ToString().Trim() + "', ");
@@ -339,17 +340,17 @@ namespace DBUtility.WEBEditionName
             }
             //过滤工作日
             int count34 = GetWorkDay(DBName);
-            string sql35 = " select  EmployeeID  from  attendance ";
+            string sql35 = " select  EmployeeID  from  " + attTable + " ";
             dt3 = SQLDBManger.getDbHelper(DBName).Query(sql35).Tables[0];
             count = dt3.Rows.Count;
             // page is the number of rows to skip, not a page index. Both the skip subquery and the
             // outer query order by EmployeeID so that skipping and taking use the same order.
-            sql35 = " select TOP " + pagesize + " EmployeeID,UserName,EarlyDays,LateDays , KGDays, LeaveDays, WorkDays,TravelDays," + count34 + " Days from  attendance  WHERE EmployeeID NOT IN (SELECT TOP " + page + " EmployeeID FROM attendance order by EmployeeID) order by EmployeeID  ";
+            sql35 = " select TOP " + pagesize + " EmployeeID,UserName,EarlyDays,LateDays , KGDays, LeaveDays, WorkDays,TravelDays," + count34 + " Days from  " + attTable + "  WHERE EmployeeID NOT IN (SELECT TOP " + page + " EmployeeID FROM " + attTable + " order by EmployeeID) order by EmployeeID  ";
            
             dt3 = SQLDBManger.getDbHelper(DBName).Query(sql35).Tables[0];
             //drop
             sb = new StringBuilder();
-            sb.Append(" drop table attendance;");
+            sb.Append(" drop table " + attTable + ";");
             SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sb.ToString());
             // The attendance table exists only for this call. It is dropped here, after the page
             // has been read into dt3.
@@ -546,18 +547,18 @@ namespace DBUtility.WEBEditionName
 
             #endregion
             StringBuilder sb = new StringBuilder();
-            string sql = "Select Count(*) From sysobjects where name='recordetale'";
+            string recTable = "recordetale_" + Guid.NewGuid().ToString("N");
+            string sql = "Select Count(*) From sysobjects where name='" + recTable + "'";
             string NameorPrice = SQLDBManger.getDbHelper(DBName).sqltoname(sql, 0);
-            // "1" means recordetale exists from an earlier call. It is not dropped after the
-            // query, so it stays until the next call.
+            // Each call builds its own work table with a unique name and drops it after reading.
             if (NameorPrice == "1")
             {
                 sb = new StringBuilder();
-                sb.Append(" drop table recordetale;");
+                sb.Append(" drop table " + recTable + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(sb.ToString());
             }
             sb = new StringBuilder();
-            sb.Append(" CREATE TABLE recordetale( ");
+            sb.Append(" CREATE TABLE " + recTable + "( ");
             sb.Append(" [id] [nvarchar](150),");
             sb.Append(" [EmployeeID] [nvarchar](150),");
             sb.Append(" [employeename] [nvarchar](150),");
@@ -567,11 +568,13 @@ namespace DBUtility.WEBEditionName
             // One row per employee per day: substring(time,1,10) is the date part, and obligate
             // holds the number of sign records that day. Unlike the record list, this has no
             // obligate2 or Address filter.
-            string insert = "insert into recordetale(id,employeeid,employeename,obligate,Time) select NEWID() as id, EmployeeID,employeename,COUNT(*) obligate, substring(time,1,10) Time from Belrator_Signing where 1=1 " + sqlPar + " and (longitude NOT LIKE '%E%' AND latitude NOT  LIKE '%E%') group by substring(time,1,10),employeename,EmployeeID order by Time desc,EmployeeID asc";
+            string insert = "insert into " + recTable + "(id,employeeid,employeename,obligate,Time) select NEWID() as id, EmployeeID,employeename,COUNT(*) obligate, substring(time,1,10) Time from Belrator_Signing where 1=1 " + sqlPar + " and (longitude NOT LIKE '%E%' AND latitude NOT  LIKE '%E%') group by substring(time,1,10),employeename,EmployeeID order by Time desc,EmployeeID asc";
             // count is the number of rows inserted, i.e. employee-day groups.
             count = SQLDBManger.getDbHelper(DBName).ExcueNoQuery(insert);
-            string sql1 = " select top " + pagesize + " EmployeeID,employeename,obligate, substring(time,1,10) Time from recordetale  where id  not in(  select top " + page + " id from recordetale  );";
-            return SQLDBManger.getDbHelper(DBName).Query(sql1).Tables[0];
+            string sql1 = " select top " + pagesize + " EmployeeID,employeename,obligate, substring(time,1,10) Time from " + recTable + "  where id  not in(  select top " + page + " id from " + recTable + "  );";
+            DataTable dt = SQLDBManger.getDbHelper(DBName).Query(sql1).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + recTable + ";");
+            return dt;
         }
         #endregion
 
