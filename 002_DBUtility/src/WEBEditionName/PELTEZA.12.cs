@@ -666,7 +666,7 @@ namespace DBUtility.WEBEditionName
 
                     if (typeid == "00000")
                     {
-                        sqlwhere += string.Format("  p.soncount ={0}", 0);
+                        sqlwhere += string.Format("{0}  p.soncount ={1}", i == 0 ? string.Empty : "  or", 0);
                     }
                     else
                     {
@@ -801,11 +801,9 @@ namespace DBUtility.WEBEditionName
                 term += string.Format(" and data.StartDate<='{0}'", EscapeSqlLiteral(endDateCX));
             }
 
-            // page is a row offset over product rows (pp.Nub), not a page index or a rule count.
-            // The inner query skips the lowest {page} Nub values matching the same filters, then
-            // the outer query groups per rule and takes the top pageSize. With page 5, the five
-            // lowest product Nubs are skipped, which can remove fewer than five rules when one
-            // rule has several products.
+            // page is a row offset over rules, not a page index. The inner query skips the first
+            // {page} rules in bill code order under the same filters, then the outer query groups
+            // per rule and takes the top pageSize in the same order.
             string sql = string.Format(@"select top {1} data.*,Belrator_User.LoginName FullName from  
                                         (
 	                                        select p.BillNumberID,p.BillCode,p.PromoName,p.PromoType,p.Loginid,
@@ -820,10 +818,10 @@ namespace DBUtility.WEBEditionName
                                         left join Belrator_PromoStock ps on ps.BillNumberID=data.BillNumberID   
                                         left join belrator_user on Belrator_User.LoginID=data.Loginid  
                                         where 1=1 and Belrator_User.Deleted='0' {0}
-                                         AND pp.nub not in 
+                                         AND data.BillNumberID not in 
                                         (
-                                        select top {2} Nub from (
-                                        select pp.Nub,data.*,Belrator_User.LoginName FullName from  
+                                        select top {2} BillNumberID from (
+                                        select data.*,Belrator_User.LoginName FullName from  
                                         (
 	                                        select p.BillNumberID,p.BillCode,p.PromoName,p.PromoType,p.Loginid,
 	                                        p.CreateDate,p.StartDate,p.EndDate,p.PromoDays,p.PromoDayDetail,p.StartTime,
@@ -840,16 +838,15 @@ namespace DBUtility.WEBEditionName
                                         GROUP by   
                                         data.BillNumberID,data.BillCode,data.PromoName,data.PromoType,data.Loginid,  
                                         data.CreateDate,data.StartDate,data.EndDate,data.PromoDays,Belrator_User.LoginName,  
-                                        data.PromoDayDetail,data.StartTime,data.EndTime,data.PromoPtypeQty,data.Commet,pp.nub 
-                                        ) t  order by Nub )
+                                        data.PromoDayDetail,data.StartTime,data.EndTime,data.PromoPtypeQty,data.Commet 
+                                        ) t  order by BillCode )
                                         GROUP by   
                                         data.BillNumberID,data.BillCode,data.PromoName,data.PromoType,data.Loginid,  
                                         data.CreateDate,data.StartDate,data.EndDate,data.PromoDays,Belrator_User.LoginName,  
                                         data.PromoDayDetail,data.StartTime,data.EndTime,data.PromoPtypeQty,data.Commet 
                                         order by billcode", term, pageSize, page);
 
-            // Counts grouped rules under the same filters as the page query, so counts is in rules
-            // while the page offset is in product rows.
+            // Counts grouped rules under the same filters as the page query.
             string sqlCount = string.Format(@"select COUNT(*) from (
                                         select data.*,Belrator_User.LoginName FullName from  
                                         (
