@@ -582,7 +582,7 @@ namespace DBUtility.WEBEditionName
                 string btypeids = parry[i].Substring(0, parry[i].IndexOf(','));
                 if (btypeids == "00000")
                 {
-                    strTypeid += string.Format("  soncount ={0}", 0);
+                    strTypeid += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
                     continue;
                 }
                 else if (i == 0)
@@ -653,7 +653,7 @@ namespace DBUtility.WEBEditionName
                     string ptypeids = parry[i].Substring(0, parry[i].IndexOf(','));
                     if (ptypeids == "00000")
                     {
-                        strWhere += string.Format("  soncount ={0}", 0);
+                        strWhere += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
                         continue;
                     }
                     else if (i == 0)
