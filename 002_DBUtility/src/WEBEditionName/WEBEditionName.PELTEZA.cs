@@ -386,11 +386,10 @@ namespace DBUtility.WEBEditionName
                    // a trailing ';', makes Substring throw, and the catch below turns that into
                    // false.
                    string btypeid1 = EscapeSql(arr[i].Substring(0, arr[i].IndexOf(',')));
-                   // "00000" adds a bare soncount condition with no leading "or". It only yields
-                   // valid SQL as the first entry.
+                   // "00000" adds a soncount condition, joined with "or" unless it is the first entry.
                    if (btypeid1 == "00000")
                    {
-                       sql += string.Format("  soncount ={0}", 0);
+                       sql += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
                    }
                    else if (i == 0)
                    {
@@ -502,7 +501,7 @@ namespace DBUtility.WEBEditionName
                    string btypeid1 = EscapeSql(arr[i].Substring(0, arr[i].IndexOf(',')));
                    if (btypeid1 == "00000")
                    {
-                       sql += string.Format("  soncount ={0}", 0);
+                       sql += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
                    }
                    else if (i == 0)
                    {
@@ -605,7 +604,7 @@ namespace DBUtility.WEBEditionName
                    string d = EscapeSql(arr[i].IndexOf(',') > 0 ? arr[i].Substring(0, arr[i].IndexOf(',')) : arr[i]);
                    if (d == "00000")
                    {
-                       sqlwhere += string.Format("  p.soncount ={0}", 0);
+                       sqlwhere += string.Format("{0}  p.soncount ={1}", i == 0 ? "" : "  or", 0);
                    }
                    else if (i == 0)
                    {
