@@ -271,11 +271,11 @@ namespace DBUtility.WEBEditionName
             string sql = string.Format(@"select TOP {1} s.LimitName,s.LimitId,s.Sort,s.LimitType
 	                                        from Belrator_LimitGroupSet  s 
 	                                        left join Belrator_LimitGroup g on s.LimitId=g.Id 
-                                         where s.LimitValue='1' and s.LimitId='{0}' AND s.Num NOT iN
+                                         where s.Deleted=0 and s.LimitValue='1' and s.LimitId='{0}' AND s.Num NOT iN
 		                                    (select TOP {2} s.Num
 			                                        from Belrator_LimitGroupSet  s 
 			                                        left join Belrator_LimitGroup g on s.LimitId=g.Id 
-		                                    where s.LimitValue='1' and s.LimitId='{0}')"
+		                                    where s.Deleted=0 and s.LimitValue='1' and s.LimitId='{0}')"
                                         , LimitId, pagesize, page);
             return DBManager.SQLDBManger.getDbHelper(DBName).Query(sql).Tables[0];
         }
@@ -341,7 +341,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPtypeGroupSet(string PtypeCode, int pagesize, int page, ref int count, string DBName)
         {
             PtypeCode = SafeSql(PtypeCode);
-            string sqlCount = string.Format("select count(*) from Belrator_PtypeGroupSet where Deleted=0  and PtypeId='{0}' ", PtypeCode);
+            string sqlCount = string.Format("select count(*) from Belrator_PtypeGroupSet a, ptype p WHERE a.typeId=p.typeId AND p.deleted=0 AND  a.Deleted=0  AND a.PtypeId='{0}' ", PtypeCode);
             count = (int)DBManager.SQLDBManger.getDbHelper(DBName).GetFirstCell(sqlCount);
             sqlCount = string.Format(@"
                                 select Top {0} a.* from Belrator_PtypeGroupSet a, ptype p WHERE a.typeId=p.typeId AND p.deleted=0 AND  a.Deleted=0  AND a.PtypeId='{2}' AND Num NOT IN
@@ -405,8 +405,8 @@ namespace DBUtility.WEBEditionName
                 string typeIdTemp = commodityBtypes[i].Substring(0, length);
                 if (typeIdTemp == "00000")//全选
                 {
-                    commodityBtypesTmp += string.Format("  soncount ={0}", 0);
-                    baseSql += string.Format("  soncount ={0}", 0);
+                    commodityBtypesTmp += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
+                    baseSql += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
                 }
                 else if (i == 0)//没选中 或第一个的时候不需要加 or
                 {
