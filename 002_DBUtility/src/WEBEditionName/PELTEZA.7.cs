@@ -112,11 +112,12 @@ namespace DBUtility.WEBEditionName
             StringBuilder strsql = new StringBuilder();
 
             strsql.Append(@" delete  from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSql(billid) + @"'  and Customerid='" + EscapeSql(customerid) + @"'and num='" + EscapeSql(num) + @"' ");
+            string delsort = Convert.ToString(SQLDBManger.getDbHelper(DBName).GetFirstCell(@" select sort from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSql(billid) + @"'  and Customerid='" + EscapeSql(customerid) + @"'and num='" + EscapeSql(num) + @"' "));
             int count = SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strsql.ToString());
             if (count > 0)
             {
                 StringBuilder strsqlListCount = new StringBuilder();
-                strsqlListCount.Append(@"update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + EscapeSql(billid) + @"' and num>" + long.Parse(num) + @"; ");
+                strsqlListCount.Append(@"update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + EscapeSql(billid) + @"' and sort>'" + EscapeSql(delsort) + @"'; ");
                 strsqlListCount.Append(@" select * from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSql(billid) + @"'");
                 DataTable dt = SQLDBManger.getDbHelper(DBName).Query(strsqlListCount.ToString()).Tables[0];
 
@@ -313,11 +314,12 @@ namespace DBUtility.WEBEditionName
             StringBuilder strsql = new StringBuilder();
 
             strsql.Append(@" delete  from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSql(billid) + @"'  and Customerid='" + EscapeSql(customerid) + @"'and num='" + EscapeSql(num) + @"' ");
+            string delsort = Convert.ToString(SQLDBManger.getDbHelper(DBName).GetFirstCell(@" select sort from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSql(billid) + @"'  and Customerid='" + EscapeSql(customerid) + @"'and num='" + EscapeSql(num) + @"' "));
             int count = SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strsql.ToString());
             if (count > 0)
             {
                 StringBuilder strsqlListCount = new StringBuilder();
-                strsqlListCount.Append(@"update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + EscapeSql(billid) + @"' and num>" + long.Parse(num) + @"; ");
+                strsqlListCount.Append(@"update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + EscapeSql(billid) + @"' and sort>'" + EscapeSql(delsort) + @"'; ");
                 strsqlListCount.Append(@" select * from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSql(billid) + @"'");
 
                 DataTable dt = SQLDBManger.getDbHelper(DBName).Query(strsqlListCount.ToString()).Tables[0];
