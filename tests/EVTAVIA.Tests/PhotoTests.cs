@@ -89,5 +89,18 @@ namespace EVTAVIA.Tests
             Assert.Contains("\"TypelId\":\"00005\",\"Typename\":\"POP\",\"Typeusercode\":\"00005\"", types);
             Assert.Equal("1", Site.Db(FieldJobs.Db, "select isstop from Belrator_ImageType where TypelId='00004'").Rows[0][0]);
         }
+
+        [Fact]
+        public void PhotoTypesAfterTheNinthGetTheNextNumbers()
+        {
+            // PELTEZA (account set J12P on J12's database) numbers a new type from the highest one
+            Site.Db("RalmevelSystemData", "DELETE FROM Belrator_ZT WHERE ZTCode='J12P'; INSERT INTO Belrator_ZT (ZTCode, ZTName, EditionName, SqlDatatBase, State, Virtual) VALUES ('J12P', 'J12 PELTEZA', 'PELTEZA', 'J12Data', '0', '')");
+            Site.Db(FieldJobs.Db, "INSERT INTO Belrator_ImageType (TypelId, Typename, Typeusercode, COMMENT, deleted, isstop) VALUES ('00009', 'T9', '00009', '', '0', '0')");
+            var http = Site.Browser("J12P", "zhang", "123");
+            Assert.Equal("ok", http.Post("/DataQuery/AddImgType", "typename", "T10"));
+            Assert.Equal("ok", http.Post("/DataQuery/AddImgType", "typename", "T11"));
+            Assert.Equal(new[] { "00010 T10", "00011 T11" }, Site.Db(FieldJobs.Db, "select TypelId, Typename from Belrator_ImageType where Typename in ('T10', 'T11') order by Typename")
+                .Rows.Cast<System.Data.DataRow>().Select(r => r[0] + " " + r[1]).ToArray());
+        }
     }
 }
