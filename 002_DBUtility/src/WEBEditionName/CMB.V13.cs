@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
                 string GetSZtyoeid = SZtyoeids[i].Substring(0, SZtyoeids[i].IndexOf(','));
                 if (GetSZtyoeid == "00000")
                 {
-                    SSql += string.Format("  soncount ={0}", 0);
+                    SSql += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
                 }
                 else if (i == 0)
                 {
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
                     string GetSZtyoeid = SZtyoeids[i].Substring(0, SZtyoeids[i].IndexOf(','));
                     if (GetSZtyoeid == "00000")
                     {
-                        SSql += string.Format("  soncount ={0}", 0);
+                        SSql += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
                     }
                     else if (i == 0)
                     {
