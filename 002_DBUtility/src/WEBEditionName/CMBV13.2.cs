@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetWLTUserRightsList(int page, int pagesize, ref int count, string DBName)
         {
-            string countsql = "SELECT COUNT(*) FROM BELRATOR_USER A  LEFT JOIN T_GBL_LOGINUSER B ON A.TYPEID_=B.ETYPEID \r\n                                LEFT JOIN EMPLOYEE C ON C.TYPEID=B.ETYPEID WHERE SYSTYPE<>'8' AND A.TYPEID_<>'00000'";
+            string countsql = "SELECT COUNT(*) FROM BELRATOR_USER A  LEFT JOIN T_GBL_LOGINUSER B ON A.TYPEID_=B.ETYPEID \r\n                                LEFT JOIN EMPLOYEE C ON C.TYPEID=B.ETYPEID WHERE SYSTYPE<>'8' AND A.TYPEID_<>'00000' AND A.DELETED=0";
             count = (int)SQLDBManger.getDbHelper(DBName).GetFirstCell(countsql);
             StringBuilder strSql = new StringBuilder();
             strSql.Append(string.Format("SELECT * FROM (SELECT ROW_NUMBER() OVER(ORDER BY NUM)NID, CASE WHEN A.BINDINGPNONEMODE ='' OR A.BINDINGPNONEMODE IS NULL THEN '无' ELSE '有' END BINDINGPNONEMODE\r\n                                    ,A.LOGINID,A.NUM,A.SYSTYPE,STYPEID_,ETYPEID_,EFULLNAME,LOGINID AS LID,A.LOGINNAME,B.ETYPEID TYPEID_,C.FULLNAME\r\n                                    ,A.ISSTOP,A.LOGINSET,A.PASSWORD,A.COMMENT FROM BELRATOR_USER A LEFT JOIN T_GBL_LOGINUSER B ON A.TYPEID_=B.ETYPEID \r\n                                    LEFT JOIN EMPLOYEE C ON C.TYPEID=B.ETYPEID WHERE SYSTYPE<>'8' AND A.TYPEID_<>'00000' AND A.DELETED=0)T WHERE T.NID BETWEEN {0} AND {1}", page + 1, page + pagesize));
