@@ -427,7 +427,7 @@ namespace DBUtility.WEBEditionName
                                            select ROW_NUMBER()over(order by s.sort)Nid,s.LimitName,s.LimitId,s.Sort,s.LimitType from 
                                            Belrator_LimitGroupSet  s left join 
                                            Belrator_LimitGroup g on s.LimitId=g.Id 
-                                           where s.LimitValue='1' and s.LimitId='{0}'
+                                           where s.Deleted=0 and s.LimitValue='1' and s.LimitId='{0}'
                                     ) t where Nid between {1} and {2}", EscapeSqlLiteral(LimitId), page + 1, page + pagesize);
             return SQLDBManger.getDbHelper(DBName).Query(strSql).Tables[0];
         }
@@ -633,8 +633,8 @@ namespace DBUtility.WEBEditionName
                 string strtypeid = strpid[i].Substring(0, strpid[i].IndexOf(','));
                 if (strtypeid == "00000")
                 {
-                    strupdate += string.Format("  soncount ={0}", 0);
-                    strSql += string.Format("  soncount ={0}", 0);
+                    strupdate += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
+                    strSql += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
                 }
                 else if (i == 0)
                 {
