@@ -346,7 +346,7 @@ namespace DBUtility.WEBEditionName {
                 if (dt.Rows.Count > 0) {
                     for (int i = 0; i < dt.Rows.Count; i++) {
                         string str = " update btype set person='" + SqlText(dt.Rows[i]["Person"]) + "',Area='" + SqlText(dt.Rows[i]["Mobile"]) + "', TelAndAddress='" + SqlText(dt.Rows[i]["newaddress"]) + "', mobile='" + SqlText(dt.Rows[i]["phone"]) + "', FullName='" + SqlText(dt.Rows[i]["btypename"]) + "' where  typeid='" + SqlText(dt.Rows[i]["btypeid"]) + "' ";
-                        str += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + DateTime.Now.ToString("yyyy-MM-dd") + "' where btypeid='" + SqlText(dt.Rows[i]["btypeid"]) + "' ";
+                        str += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + DateTime.Now.ToString("yyyy-MM-dd") + "' where btypeid='" + SqlText(dt.Rows[i]["btypeid"]) + "' and Checkzt='1' and Uploadzt='0' ";
                         isUpdate = (SQLDBManger.getDbHelper(DBName).ExecuteSql(str) > 0) ? true : false;
 
                         //更新位置信息
