@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else if (selType == "2")
                 {
-                    strdo = " and  btype.fullname ='" + nameORcode + "' and btype.sonnum=0";
+                    strdo = " and  btype.fullname like '%" + nameORcode + "%' and btype.sonnum=0";
                 }
             }
             strSql = strSql + "select count(*)  from btype   where 1=1 and deleted='0'" + strdo + " ";
@@ -317,7 +317,7 @@ namespace DBUtility.WEBEditionName
             string ifstype = string.Empty;
             if (chk1 == "a")
             {
-                ifstype += " or SignCount='0' ";
+                ifstype += " and 1=1 ";
             }
             else
             {
@@ -325,7 +325,7 @@ namespace DBUtility.WEBEditionName
             }
             if (chk2 == "b")
             {
-                ifstype += " or ImageCount='0' ";
+                ifstype += " and 1=1 ";
             }
             else
             {
@@ -575,11 +575,11 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             if (operation == "up")
             {
-                strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort<" + sort + " AND Lodeid='" + lodeid + "') WHERE Lodeid='" + lodeid + "' AND Num=" + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort < " + sort + " AND Lodeid = '" + lodeid + "')  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
+                strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=ISNULL((SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort<" + sort + " AND Lodeid='" + lodeid + "'), " + sort + ") WHERE Lodeid='" + lodeid + "' AND Num=" + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort < " + sort + " AND Lodeid = '" + lodeid + "')  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
             }
             else
             {
-                strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort>" + sort + " AND Lodeid='" + lodeid + "') WHERE Lodeid='" + lodeid + "' AND Num = " + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort > " + sort + " AND Lodeid = '" + lodeid + "')  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
+                strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=ISNULL((SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort>" + sort + " AND Lodeid='" + lodeid + "'), " + sort + ") WHERE Lodeid='" + lodeid + "' AND Num = " + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort > " + sort + " AND Lodeid = '" + lodeid + "')  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
             }
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
         }
