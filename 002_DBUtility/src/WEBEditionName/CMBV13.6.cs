@@ -61,8 +61,8 @@ namespace DBUtility.WEBEditionName
         public override int DelCusLode(string num, string lodeid, string DBName)
         {
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
-            strSql.Append("delete from   Belrator_BtypeCusLode where num='" + EscapeLiteral(num) + "';" +
-                " update Belrator_BtypeCusLode set sort=sort-1 where lodeid='" + EscapeLiteral(lodeid) + "' and num>'" + EscapeLiteral(num) + "'");
+            strSql.Append("update Belrator_BtypeCusLode set sort=sort-1 where lodeid='" + EscapeLiteral(lodeid) + "' and sort>(select sort from Belrator_BtypeCusLode where num='" + EscapeLiteral(num) + "');" +
+                " delete from   Belrator_BtypeCusLode where num='" + EscapeLiteral(num) + "'");
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
         }
 
@@ -158,15 +158,16 @@ namespace DBUtility.WEBEditionName
 
                 StringBuilder strSql11 = new StringBuilder();
                 StringBuilder strSql12 = new StringBuilder();
-                strSql12.Append("Select Count(*) From sysobjects where name='EmBaiCusDetail'");
+                string tableName = "EmBaiCusDetail_" + Guid.NewGuid().ToString("N");
+                strSql12.Append("Select Count(*) From sysobjects where name='" + tableName + "'");
                 if (SQLDBManger.getDbHelper(DBName).sqltoname(strSql12.ToString(), 0) == "1")
                 {
                     strSql11 = new StringBuilder();
-                    strSql11.Append(" drop table EmBaiCusDetail;");
+                    strSql11.Append(" drop table " + tableName + ";");
                     SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql11.ToString());
                 }
                 strSql11 = new StringBuilder();
-                strSql11.Append(" CREATE TABLE EmBaiCusDetail( ");
+                strSql11.Append(" CREATE TABLE " + tableName + "( ");
                 strSql11.Append("[id] INT PRIMARY KEY IDENTITY(1,1),");
                 strSql11.Append(" [time] [nvarchar](150),");
                 strSql11.Append(" [billdate] [nvarchar](150),");
@@ -182,15 +183,17 @@ namespace DBUtility.WEBEditionName
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql11.ToString());
 
                 StringBuilder strSql = new StringBuilder();
-                strSql.Append(string.Format(@"insert into EmBaiCusDetail(time,billdate,etypename,fullname,usercode,
+                strSql.Append(string.Format(@"insert into " + tableName + @"(time,billdate,etypename,fullname,usercode,
                            typename,area,address,BFaddress,ACCURACY,TEL)  " + stiSql));
                 SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
                 StringBuilder strSql1 = new StringBuilder();
-                String strData1 = "SELECT COUNT(*) FROM EMBAICUSDETAIL";
+                String strData1 = "SELECT COUNT(*) FROM " + tableName;
                 count = int.Parse(SQLDBManger.getDbHelper(DBName).GetFirstCell(strData1).ToString());
                 strSql1.Append(string.Format(@"SELECT *  FROM (SELECT ROW_NUMBER()OVER(ORDER BY FULLNAME) NID,ID,TIME,BILLDATE,ETYPENAME,FULLNAME,USERCODE,TYPENAME,AREA
-                                           ,ADDRESS,BFADDRESS,ACCURACY,TEL FROM EMBAICUSDETAIL)T WHERE T.NID BETWEEN {0} AND {1}", page + 1, page + pagesize));
-                return SQLDBManger.getDbHelper(DBName).Query(strSql1.ToString()).Tables[0];
+                                           ,ADDRESS,BFADDRESS,ACCURACY,TEL FROM {2})T WHERE T.NID BETWEEN {0} AND {1}", page + 1, page + pagesize, tableName));
+                DataTable dt = SQLDBManger.getDbHelper(DBName).Query(strSql1.ToString()).Tables[0];
+                SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+                return dt;
                 #endregion
             }
             else
@@ -218,15 +221,16 @@ namespace DBUtility.WEBEditionName
                                         order by s.Time desc",EscapeLiteral(billid),EscapeLiteral(billdate),EscapeLiteral(enddate)));
                 StringBuilder strSql11 = new StringBuilder();
                 StringBuilder strSql12 = new StringBuilder();
-                strSql12.Append("Select Count(*) From sysobjects where name='EmBaiCusDetail'");
+                string tableName = "EmBaiCusDetail_" + Guid.NewGuid().ToString("N");
+                strSql12.Append("Select Count(*) From sysobjects where name='" + tableName + "'");
                 if (SQLDBManger.getDbHelper(DBName).sqltoname(strSql12.ToString(), 0) == "1")
                 {
                     strSql11 = new StringBuilder();
-                    strSql11.Append(" drop table EmBaiCusDetail;");
+                    strSql11.Append(" drop table " + tableName + ";");
                     SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql11.ToString());
                 }
                 strSql11 = new StringBuilder();
-                strSql11.Append(" CREATE TABLE EmBaiCusDetail( ");
+                strSql11.Append(" CREATE TABLE " + tableName + "( ");
                 strSql11.Append(" [id] INT PRIMARY KEY IDENTITY(1,1),");
                 strSql11.Append(" [time] [nvarchar](150),");
                 strSql11.Append(" [billdate] [nvarchar](150),");
@@ -241,15 +245,17 @@ namespace DBUtility.WEBEditionName
                 strSql11.Append(" [TEL] [nvarchar](150));");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql11.ToString());
                 StringBuilder strSql = new StringBuilder();
-                strSql.Append(string.Format(@"insert into EmBaiCusDetail(time,billdate,etypename,fullname,usercode,
+                strSql.Append(string.Format(@"insert into " + tableName + @"(time,billdate,etypename,fullname,usercode,
                            typename,area,address,BFaddress,ACCURACY,TEL)  " + stiSql));
                 SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
                 StringBuilder strSql1 = new StringBuilder();
-                String strData1 = "SELECT COUNT(*) FROM EMBAICUSDETAIL";
+                String strData1 = "SELECT COUNT(*) FROM " + tableName;
                 count = int.Parse(SQLDBManger.getDbHelper(DBName).GetFirstCell(strData1).ToString());
                 strSql1.Append(string.Format(@"SELECT *  FROM (SELECT ROW_NUMBER()OVER(ORDER BY FULLNAME) NID,ID,TIME,BILLDATE,ETYPENAME,FULLNAME,USERCODE,TYPENAME,AREA
-                                           ,ADDRESS,BFADDRESS,ACCURACY,TEL FROM EMBAICUSDETAIL)T WHERE T.NID BETWEEN {0} AND {1}", page + 1, page + pagesize));
-                return SQLDBManger.getDbHelper(DBName).Query(strSql1.ToString()).Tables[0];
+                                           ,ADDRESS,BFADDRESS,ACCURACY,TEL FROM {2})T WHERE T.NID BETWEEN {0} AND {1}", page + 1, page + pagesize, tableName));
+                DataTable dt = SQLDBManger.getDbHelper(DBName).Query(strSql1.ToString()).Tables[0];
+                SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+                return dt;
             }
         }
 
