@@ -64,11 +64,12 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" delete  from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSqlValue(billid) + "'  and Customerid='" + EscapeSqlValue(customerid) + "'and num='" + EscapeSqlValue(num) + "' ");
+            string delsort = Convert.ToString(SQLDBManger.getDbHelper(DBName).GetFirstCell(" select sort from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSqlValue(billid) + "'  and Customerid='" + EscapeSqlValue(customerid) + "'and num='" + EscapeSqlValue(num) + "' "));
             int rows = SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
             if (rows > 0)//如果有删除记录，更新sort
             {
                 StringBuilder strSql2 = new StringBuilder();
-                strSql2.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + EscapeSqlValue(billid) + "' and num>'" + EscapeSqlValue(num) + "'; ");
+                strSql2.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + EscapeSqlValue(billid) + "' and sort>'" + EscapeSqlValue(delsort) + "'; ");
                 strSql2.Append(" select * from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSqlValue(billid) + "'");
                 DataTable dt = SQLDBManger.getDbHelper(DBName).Query(strSql2.ToString()).Tables[0];
                 if (dt.Rows.Count <= 0)//如果list中删除的记录对应BillIndex中没有任何记录，删除BillIndex中相应记录
@@ -260,11 +261,12 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" delete  from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSqlValue(billid) + "'  and Customerid='" + EscapeSqlValue(customerid) + "'and num='" + EscapeSqlValue(num) + "' ");
+            string delsort = Convert.ToString(SQLDBManger.getDbHelper(DBName).GetFirstCell(" select sort from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSqlValue(billid) + "'  and Customerid='" + EscapeSqlValue(customerid) + "'and num='" + EscapeSqlValue(num) + "' "));
             int rows = SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
             if (rows > 0)//如果有删除记录，更新sort
             {
                 StringBuilder strSql2 = new StringBuilder();
-                strSql2.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + EscapeSqlValue(billid) + "' and num>'" + EscapeSqlValue(num) + "'; ");
+                strSql2.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + EscapeSqlValue(billid) + "' and sort>'" + EscapeSqlValue(delsort) + "'; ");
                 strSql2.Append(" select * from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSqlValue(billid) + "'");
                 DataTable dt = SQLDBManger.getDbHelper(DBName).Query(strSql2.ToString()).Tables[0];
                 if (dt.Rows.Count <= 0)//如果list中删除的记录对应BillIndex中没有任何记录，删除BillIndex中相应记录
@@ -291,12 +293,12 @@ namespace DBUtility.WEBEditionName
         // 简易计划保存
         public override DataTable GetSelectCustomersToSimple(string customerid, string billid, string DBName)
         {
-            var arr = new String[customerid.Length];
+            var arr = new String[0];
             string where = string.Empty;
 
             if (!string.IsNullOrEmpty(customerid))
             {
-                arr = customerid.Split(';');
+                arr = customerid.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             }
             else
             {
@@ -349,12 +351,12 @@ namespace DBUtility.WEBEditionName
         //获取所有客户
         public override DataTable GetSimpleCustomeres(string customerid, string DBName)
         {
-            var arr = new String[customerid.Length];
+            var arr = new String[0];
             string where = string.Empty;
 
             if (!string.IsNullOrEmpty(customerid))
             {
-                arr = customerid.Split(';');
+                arr = customerid.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             }
             else
             {
