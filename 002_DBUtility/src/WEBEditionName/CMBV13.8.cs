@@ -88,9 +88,9 @@ namespace DBUtility.WEBEditionName
                  {
                      where = " and  usercode like '%" + SqlText(nameORcode) + "%' and sonnum='0'";
                  }
-                 else if (selType == "2")
+                 else
                  {
-                     where = " and  fullname ='" + SqlText(nameORcode) + "' and sonnum='0'";
+                     where = " and  fullname like '%" + SqlText(nameORcode) + "%' and sonnum='0'";
                  }
              }
              sql += "select count(*)  from stype  " +
@@ -280,6 +280,8 @@ namespace DBUtility.WEBEditionName
                         "                            group by a.LoginName,a.LoginID,a.days,b.time,qweek  ", where, whereID);
 
              dt = SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0];
+             dt.DefaultView.Sort = "EmployeeID";
+             dt = dt.DefaultView.ToTable();
              crossTable = GetCrossTable(dt, "EmployeeID", "days", "times");
              StringBuilder sss = new StringBuilder();
              string tableName = "attendance_" + Guid.NewGuid().ToString("N");
@@ -348,7 +350,7 @@ namespace DBUtility.WEBEditionName
                          }
                          else
                          {
-                             if (crossTable.Rows[i][liii].ToString().Trim() == "0")
+                             if (crossTable.Rows[i][liii].ToString().Trim() == "0" || crossTable.Rows[i][liii].ToString().Trim() == "")
                              {
                                  crossTable.Rows[i][liii] = "×";
                                  qingjiashijian = qingjiashijian + 1;
@@ -434,7 +436,7 @@ namespace DBUtility.WEBEditionName
                                  else if (zhengchangss == "3")
                                  {
                                      crossTable.Rows[i][liii] = "×";
-                                     zhengachangdan = zhengachangdan + 1;
+                                     qingjiashijian = qingjiashijian + 1;
                                  }
 
                              }
@@ -671,7 +673,7 @@ namespace DBUtility.WEBEditionName
              string sii = "insert into " + tableName + "(id,employeeid,employeename,obligate,Time) select NEWID() as id, EmployeeID,employeename,COUNT(*) obligate, substring(time,1,10) Time from Belrator_Signing where 1=1 " + strr + " and (longitude NOT LIKE '%E%' AND latitude NOT  LIKE '%E%') group by substring(time,1,10),employeename,EmployeeID order by Time desc,EmployeeID asc";
              count = SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sii);
 
-             string sqll = " select top " + pagesize + " EmployeeID,employeename,obligate, substring(time,1,10) Time from " + tableName + "  where id  not in(  select top " + page + " id from " + tableName + "  );";
+             string sqll = " select top " + pagesize + " EmployeeID,employeename,obligate, substring(time,1,10) Time from " + tableName + "  where id  not in(  select top " + page + " id from " + tableName + " order by Time desc,EmployeeID asc,id ) order by Time desc,EmployeeID asc,id;";
              DataTable result = SQLDBManger.getDbHelper(DBName).Query(sqll).Tables[0];
              SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
              return result;
