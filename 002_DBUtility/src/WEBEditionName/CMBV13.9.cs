@@ -318,8 +318,8 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool AddImgType(string typename, string DBName)
         {
-            // Only types not marked deleted are used to find the current highest id.
-            string sql = @"select top 1 typelid  from Belrator_ImageType where deleted=0 order by len(typelid) desc, typelid desc ";
+            // Types marked deleted keep their id, so they count too when finding the highest id.
+            string sql = @"select top 1 typelid  from Belrator_ImageType order by len(typelid) desc, typelid desc ";
             string typelid = DBManager.SQLDBManger.getDbHelper(DBName).GetFirstCell(sql).ToString();
             string nowid = string.Empty;
             // The first three characters of the highest id are dropped, the rest is parsed and
