@@ -226,33 +226,36 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCustomerCardStat(string contion, ref DataTable dtTitle, string DBName)
         {
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
-            string sqlstr = "Select Count(*) From sysobjects where name='BtypeCardCount'"; //判断临时表是否存在
+            string tableName = "BtypeCardCount_" + Guid.NewGuid().ToString("N");
+            string sqlstr = "Select Count(*) From sysobjects where name='" + tableName + "'"; //判断临时表是否存在
             if (SQLDBManger.getDbHelper(DBName).sqltoname(sqlstr, 0) == "1")
             {
                 strSql = new System.Text.StringBuilder();
-                strSql.Append(" drop table BtypeCardCount;");
+                strSql.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql.ToString());
             }
             strSql = new System.Text.StringBuilder();
-            strSql.Append(" CREATE TABLE BtypeCardCount( ");
+            strSql.Append(" CREATE TABLE " + tableName + "( ");
             strSql.Append(" [Num] INT PRIMARY KEY IDENTITY(1,1),");
             strSql.Append(" [Btypeid] [nvarchar](1500),");
             strSql.Append(" [Ptypename] [nvarchar](1500),");
             strSql.Append(" [Qty] [float] );");
             SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql.ToString());
 
-            string sqlselectInsert = " insert into BtypeCardCount (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + contion;
+            string sqlselectInsert = " insert into " + tableName + " (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + contion;
             SQLDBManger.getDbHelper(DBName).ExecuteSql(sqlselectInsert);
-            string queryTitle = "select * from BtypeCardCount";
+            string queryTitle = "select * from " + tableName;
             dtTitle = SQLDBManger.getDbHelper(DBName).Query(queryTitle).Tables[0];
             strSql = new System.Text.StringBuilder();
             strSql.Append("    declare @sql varchar(8000); ");
             strSql.Append("   SET @sql='select btype.fullname 客户名称,  TelAndAddress 地址,Person 联系人 ,Area 电话 '  ");
-            strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
-            strSql.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
-            strSql.Append("   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1   and btype.fullname!=''''   and btype.deleted=''0''  group by btype.fullname , TelAndAddress ,Person  ,Area          ' ");
+            strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' ");
+            strSql.Append("   from(SELECT DISTINCT Ptypename FROM " + tableName + ") a ");
+            strSql.Append("   SET @sql=@sql+' from " + tableName + " left join  btype on btype.typeid=" + tableName + ".Btypeid   where 1=1   and btype.fullname!=''''   and btype.deleted=''0''  group by btype.fullname , TelAndAddress ,Person  ,Area          ' ");
             strSql.Append("  exec(@sql); ");
-            return SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0];
+            DataTable stat = SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+            return stat;
         }
         #endregion
 
@@ -318,46 +321,49 @@ namespace DBUtility.WEBEditionName
                 contion += "  and  billindex.loginid='" + SqlSafe(loginid) + "' ";
             }
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
-            string sqlstr = "Select Count(*) From sysobjects where name='BtypeCardCount'"; //判断临时表是否存在
+            string tableName = "BtypeCardCount_" + Guid.NewGuid().ToString("N");
+            string sqlstr = "Select Count(*) From sysobjects where name='" + tableName + "'"; //判断临时表是否存在
             if (SQLDBManger.getDbHelper(DBName).sqltoname(sqlstr, 0) == "1")
             {
                 strSql = new System.Text.StringBuilder();
-                strSql.Append(" drop table BtypeCardCount;");
+                strSql.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql.ToString());
             }
             strSql = new System.Text.StringBuilder();
-            strSql.Append(" CREATE TABLE BtypeCardCount( ");
+            strSql.Append(" CREATE TABLE " + tableName + "( ");
             strSql.Append(" [Num] INT PRIMARY KEY IDENTITY(1,1),");
             strSql.Append(" [Btypeid] [nvarchar](1500),");
             strSql.Append(" [Ptypename] [nvarchar](1500),");
             strSql.Append(" [Qty] [float]  );");
             SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql.ToString());
 
-            string sqlselectInsert = " insert into BtypeCardCount (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + contion;
+            string sqlselectInsert = " insert into " + tableName + " (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + contion;
             SQLDBManger.getDbHelper(DBName).ExecuteSql(sqlselectInsert);
 
             strSql = new System.Text.StringBuilder();
             strSql.Append("    declare @sql varchar(8000); ");
             strSql.Append("   SET @sql='select top " + pageSize + " btype.usercode 客户编号, btype.fullname 客户名称,  Address 地址,Person 联系人 ,Tel 电话 '  ");
             strSql.Append("   SET @sql='select top " + pageSize + " btype.usercode 客户编号,btype.fullname 客户名称, TelAndAddress 地址,LinkMan1 联系人 ,Tel1 电话 '  ");
-            strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
-            strSql.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
-            strSql.Append("   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1 ");
-            strSql.Append("   and  btype.fullname not in (select top " + pageSize * (pIndex - 1) + " btype.fullname from BtypeCardCount left join  ");
-            strSql.Append("   btype on btype.typeid=BtypeCardCount.Btypeid where    btype.fullname!=''''   and btype.deleted=''0''  ");
+            strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' ");
+            strSql.Append("   from(SELECT DISTINCT Ptypename FROM " + tableName + ") a ");
+            strSql.Append("   SET @sql=@sql+' from " + tableName + " left join  btype on btype.typeid=" + tableName + ".Btypeid   where 1=1 ");
+            strSql.Append("   and  btype.fullname not in (select top " + pageSize * (pIndex - 1) + " btype.fullname from " + tableName + " left join  ");
+            strSql.Append("   btype on btype.typeid=" + tableName + ".Btypeid where    btype.fullname!=''''   and btype.deleted=''0''  ");
             strSql.Append("   group by btype.fullname , TelAndAddress ,TelAndAddress  ,Tel1,LinkMan1,btype.usercode   ) ");
             strSql.Append("   and btype.fullname!=''''        and btype.deleted=''0''  group by btype.fullname   ,TelAndAddress ,TelAndAddress  ,Tel1,LinkMan1,btype.usercode       ' ");
             strSql.Append("  exec(@sql); ");
             string sql = @"    declare @sql varchar(8000); 
                           SET @sql='select btype.fullname 客户名称, TelAndAddress 地址,LinkMan1 联系人 ,Tel1 电话 ' 
-                        SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' 
-                          from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a 
-                         SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1 and btype.fullname!=''''        
+                        SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' 
+                          from(SELECT DISTINCT Ptypename FROM " + tableName + @") a 
+                         SET @sql=@sql+' from " + tableName + @" left join  btype on btype.typeid=" + tableName + @".Btypeid   where 1=1 and btype.fullname!=''''        
                         and btype.deleted=''0''  group by btype.fullname   ,TelAndAddress ,LinkMan1  ,Tel1      ' 
                         exec(@sql);";
             DataTable dt = SQLDBManger.getDbHelper(DBName).Query(sql).Tables[0];
             recordCount = dt.Rows.Count;
-            return SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0];
+            dt = SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+            return dt;
         }
         #endregion
         #endregion
@@ -524,15 +530,16 @@ namespace DBUtility.WEBEditionName
             strSql.Append("  ff.LoginID,ff.LoginName,ff.BTypeID_  ,ff.fullname,ff.PTypeID_,ff.usercode,ff.sUserCode,ff.sFullName, ");
             strSql.Append("  ff.pfullname,ff.KTypeID_,unitname,ff.Comment,ff.qty order by ff.BillDate,ff.BTypeID_  desc ");
             System.Text.StringBuilder strSqlExists = new System.Text.StringBuilder();
-            string sqlstr = "Select Count(*) From sysobjects where name='recorSQ'"; //判断临时表是否存在
+            string tableName = "recorSQ_" + Guid.NewGuid().ToString("N");
+            string sqlstr = "Select Count(*) From sysobjects where name='" + tableName + "'"; //判断临时表是否存在
             if (SQLDBManger.getDbHelper(DBName).sqltoname(sqlstr, 0) == "1")
             {
                 strSqlExists = new System.Text.StringBuilder();
-                strSqlExists.Append(" drop table recorSQ;");
+                strSqlExists.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(strSqlExists.ToString());
             }
             strSqlExists = new System.Text.StringBuilder();
-            strSqlExists.Append(" CREATE TABLE recorSQ( ");
+            strSqlExists.Append(" CREATE TABLE " + tableName + "( ");
             strSqlExists.Append(" [id] [nvarchar](150),");
             strSqlExists.Append(" [qty] [nvarchar](150),");
             strSqlExists.Append(" [maxlimit] [nvarchar](150),");
@@ -553,17 +560,18 @@ namespace DBUtility.WEBEditionName
             strSqlExists.Append(" [unitname] [nvarchar](150),");
             strSqlExists.Append(" [comment] [nvarchar](150));");
             SQLDBManger.getDbHelper(DBName).ExecuteSql(strSqlExists.ToString());
-            string selectSql = @"insert into recorSQ(id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName
+            string selectSql = @"insert into " + tableName + @"(id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName
                            ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,comment)  " + strSql.ToString();
             SQLDBManger.getDbHelper(DBName).Query(selectSql);
 
-            string sel = @"select count(id) from recorSQ;";
+            string sel = @"select count(id) from " + tableName + ";";
 
             DataTable dttemp = SQLDBManger.getDbHelper(DBName).Query(sel).Tables[0];
             count = int.Parse(dttemp.Rows[0][0].ToString());
 
-            sel = " select top " + pageSize + " id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,comment from recorSQ where id  not in(  select top " + page + " id from recorSQ  );";
+            sel = " select top " + pageSize + " id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,comment from " + tableName + " where id  not in(  select top " + page + " id from " + tableName + "  );";
             dttemp = SQLDBManger.getDbHelper(DBName).Query(sel.ToString()).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
             return dttemp;
         }
 
