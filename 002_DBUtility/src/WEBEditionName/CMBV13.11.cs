@@ -71,11 +71,11 @@ namespace DBUtility.WEBEditionName
             {
                 string ptypIDVlaue = chckpType[i].Substring(0, chckpType[i].IndexOf(','));
 
-                // "00000" adds only a leaf test with no leading "or", so it must be the first
-                // entry. As the first entry it matches every leaf product, whatever follows.
+                // "00000" adds a leaf test, joined with "or" after the first entry, so it
+                // matches every leaf product wherever it stands.
                 if (ptypIDVlaue == "00000")
                 {
-                    isNoUnit += string.Format("  p.soncount ={0}", 0);
+                    isNoUnit += string.Format("{0}  p.soncount ={1}", i == 0 ? "" : "  or", 0);
                 }
                 else if (i == 0)
                 {
@@ -607,7 +607,7 @@ namespace DBUtility.WEBEditionName
         {
             try
             {
-                // Entries use the same "prefix,text;" format and leading "00000" rule as in
+                // Entries use the same "prefix,text;" format and "00000" rule as in
                 // GetCusPtypeAlarmSet. A malformed entry throws inside the try, and the method
                 // returns false.
                 string[] chckbtype = btypeid.Split(';');
@@ -619,7 +619,7 @@ namespace DBUtility.WEBEditionName
                     string btypeValue = chckbtype[i].Substring(0, chckbtype[i].IndexOf(','));
                     if (btypeValue == "00000")
                     {
-                        isNoClient += string.Format("  soncount ={0}", 0);
+                        isNoClient += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
                     }
                     else if (i == 0)
                     {
@@ -755,7 +755,7 @@ namespace DBUtility.WEBEditionName
                     string btypeValue = chckbtype[i].Substring(0, chckbtype[i].IndexOf(','));
                     if (btypeValue == "00000")
                     {
-                        strClient += string.Format("  soncount ={0}", 0);
+                        strClient += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
                     }
                     else if (i == 0)
                     {
