@@ -200,7 +200,7 @@ namespace DBUtility.WEBEditionName
                     // returns false and GetPromoEtype returns null.
                     var btypeidItem = btypeidArr[j].Substring(0, btypeidArr[j].IndexOf(','));
                     if (btypeidItem == "00000")
-                        btypeidIn += string.Format("  soncount ={0}", 0);
+                        btypeidIn += string.Format("{0}  soncount ={1}", j == 0 ? "" : "  or", 0);
                     else if (j == 0)
                         btypeidIn += string.Format("  typeId like '{0}%' and soncount ='0'", SqlText(btypeidItem));
                     else
@@ -277,7 +277,7 @@ namespace DBUtility.WEBEditionName
                                         where w.BillNumberID='{0}' and w.type='0';", SqlText(billNumberID));
             //执行 业务类型
             sql += string.Format(@"insert into PromoBtype(BillNumberID,Bfullname,UserCode,BtypeID)
-                                select w.BillNumberID,e.FullName,e.Parid,w.BtypeID from belrator_PromoBtype  w left join btype e on e.typeId=w.BtypeID
+                                select w.BillNumberID,e.FullName,e.UserCode,w.BtypeID from belrator_PromoBtype  w left join btype e on e.typeId=w.BtypeID
                                 where w.BillNumberID='{0}' and w.type='0';", SqlText(billNumberID));
             //执行 仓库
             sql += string.Format(@"insert into PromoStock(BillNumberID,FullName,UserCode,typeId)
@@ -305,8 +305,8 @@ namespace DBUtility.WEBEditionName
             // price is stored as text, so it is cast to float for the comparison. True means at
             // least one counted product has a zero or negative price.
             string sql = string.Format(@"select COUNT(*) from (
-                            select ROW_NUMBER()over(partition by Typeid_ order by getdate())No,* from PromoPtype 
-                            ) t  where No='1' and BillNumberID='{0}' and CAST(price as float)<=0", SqlText(billNumberId));
+                            select ROW_NUMBER()over(partition by Typeid_ order by getdate())No,* from PromoPtype where BillNumberID='{0}'
+                            ) t  where No='1' and CAST(price as float)<=0", SqlText(billNumberId));
             return Convert.ToInt32(SQLDBManger.getDbHelper(DBName).GetFirstCell(sql)) > 0;
         }
 
@@ -606,7 +606,7 @@ namespace DBUtility.WEBEditionName
                     // comma or the method returns false.
                     var btypeidItem = btypeidArr[j].Substring(0, btypeidArr[j].IndexOf(','));
                     if (btypeidItem == "00000")
-                        btypeidIn += string.Format("  p.soncount ={0}", 0);
+                        btypeidIn += string.Format("{0}  p.soncount ={1}", j == 0 ? "" : "  or", 0);
                     else if (j == 0)
                         btypeidIn += string.Format("  p.typeId like '{0}%' and p.soncount ='0'", SqlText(btypeidItem));
                     else
