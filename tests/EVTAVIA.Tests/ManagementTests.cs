@@ -256,6 +256,19 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void J30_PeriodPromotionWithoutAPriceIsRefusedOnCMBV13WhenAnotherBillPricesTheProduct()
+        {
+            Site.Seed("J15CData", "J15CData.sql");
+            var http = Site.Browser("J15C", "admin", "pw15");
+            string bill = "J30C-" + Guid.NewGuid().ToString("N").Substring(0, 8), other = "J30C-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            http.Get("/RALMEVELManage/GetPeriodPromotion?btypeid=&billNid=" + bill + "&pagesize=10&page=0");   // makes the promotion's work table
+            foreach (var row in new[] { new[] { other, "5" }, new[] { bill, "0" } })   // another user's bill holds the same product, priced
+                Site.Db("J15CData", "INSERT INTO PromoPtype (BillNumberID, price, unitid, unitname, comment, FullName, UserCode, ParId, qty, TypeId_) VALUES (@p0, @p1, '1', '瓶', ' ', '可乐', 'P1', '00000', '1', 'P1')", row[0], row[1]);
+            Assert.Equal("errprice", http.Post("/RALMEVELManage/SavePeriod", "check", "1", "pmStartDate", "2026-12-01", "pmEndDate", "2026-12-31", "strdatename", "08:00",
+                "enddatename", "20:00", "txtbfullname", "促销", "rsRemark", "", "billNid", "Cxd-" + bill, "billnumberId", bill, "type", "Add"));
+        }
+
+        [Fact]
         public void J35_VisitSignOffBillIsSavedCopiedAndListedByCustomer()
         {
             string bill = "H" + Guid.NewGuid().ToString("N").Substring(0, 8);
