@@ -132,8 +132,8 @@ namespace DBUtility.WEBEditionName
             else
                 if (typeId.Length >= 5 && typeId.Length < 10)
                 {
-                    strwhere += " and ( A.ntypeid like '0000100004%' or A.ntypeid like '0000400003%'   )    ";
-                    strwhere += " and (A.ntypeid like '0000100003%'  or A.nTypeId LIKE '0000100007%')   ";
+                    strwhere += " and ( A.ntypeid like '0000100004%' or A.ntypeid like '0000400003%'   ";
+                    strwhere += " or A.ntypeid like '0000100003%'  or A.nTypeId LIKE '0000100007%')   ";
                 }
                 else
                     if (typeId.Length >= 10)
@@ -197,7 +197,7 @@ namespace DBUtility.WEBEditionName
                             if (typeId != "00000" && typeId.Length == 5)
                             {
 
-                                strsql = @" select Nparid parid,Ntypeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  isnull(T.RState,'0') SZT  from Ac_Items A left join Belrator_DealersARight T   on A.nTypeId=T.RightID  WHERE A.deleted!='1'   and (A.nTypeId LIKE '0000100003%' or A.nTypeId LIKE '0000100004%'  ) AND (A.nParId='" + SqlText(typeId) + @"' or A.nParId='00001') or ( A.nParId='00004' and   A.nTypeId LIKE '0000400003%')   group by Nparid ,Ntypeid ,A.sonnum  ,usercode ,A.fullname,T.RState";
+                                strsql = @" select Nparid parid,Ntypeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  isnull(T.RState,'0') SZT  from Ac_Items A left join Belrator_DealersARight T   on A.nTypeId=T.RightID and t.etypeid='" + SqlText(UserId) + @"'  WHERE A.deleted!='1'   and ((A.nTypeId LIKE '0000100003%' or A.nTypeId LIKE '0000100004%'  ) AND (A.nParId='" + SqlText(typeId) + @"' or A.nParId='00001') or ( A.nParId='00004' and   A.nTypeId LIKE '0000400003%'))   group by Nparid ,Ntypeid ,A.sonnum  ,usercode ,A.fullname,T.RState";
                             }
                             else if (typeId == "0000400003")
                             {
@@ -221,7 +221,7 @@ namespace DBUtility.WEBEditionName
                             if (typeId != "00000" && typeId.Length == 5)
                             {
 
-                                strsql = @" select Nparid parid,Ntypeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  isnull(T.RState,'0') SZT  from Ac_Items A left join Belrator_DealersARight T   on A.nTypeId=T.RightID  WHERE A.deleted!='1'   and (A.nTypeId LIKE '0000100003%' or A.nTypeId LIKE '0000100004%'  ) AND (A.nParId='" + SqlText(typeId) + @"' or A.nParId='00001') or ( A.nParId='00004' and   A.nTypeId LIKE '0000400003%')   group by Nparid ,Ntypeid ,A.sonnum  ,usercode ,A.fullname,T.RState";
+                                strsql = @" select Nparid parid,Ntypeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  isnull(T.RState,'0') SZT  from Ac_Items A left join Belrator_DealersARight T   on A.nTypeId=T.RightID and t.etypeid='" + SqlText(UserId) + @"'  WHERE A.deleted!='1'   and (A.nTypeId LIKE '0000100003%' or A.nTypeId LIKE '0000100004%'  ) AND (A.nParId='" + SqlText(typeId) + @"' or A.nParId='00001') or ( A.nParId='00004' and   A.nTypeId LIKE '0000400003%')   group by Nparid ,Ntypeid ,A.sonnum  ,usercode ,A.fullname,T.RState";
                             }
                             else if (typeId == "0000100007")
                             {
@@ -450,7 +450,7 @@ namespace DBUtility.WEBEditionName
             System.Text.StringBuilder strwhere = new System.Text.StringBuilder();
             if (!string.IsNullOrEmpty(begindate) && string.IsNullOrEmpty(enddate))
             {
-                strwhere.Append(" AND CONVERT(varchar, CREATETIME, 120 )='" + SqlText(begindate) + "'");
+                strwhere.Append(" AND CONVERT(varchar, CREATETIME, 120 )>='" + SqlText(begindate) + "'");
             }
             else if (string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
             {
@@ -460,7 +460,7 @@ namespace DBUtility.WEBEditionName
             {
                 strwhere.Append(" AND CONVERT(varchar, CREATETIME, 120 ) BETWEEN '" + SqlText(begindate) + "' AND '" + SqlText(enddate) + "'");
             }
-            else if (!string.IsNullOrEmpty(title))
+            if (!string.IsNullOrEmpty(title))
             {
                 strwhere.Append(" AND NOTICETITLE LIKE '%" + SqlText(title) + "%'");
             }
