@@ -171,7 +171,7 @@ namespace DBUtility.WEBEditionName
                         if (typeId != "00000" && typeId.Length == 5)
                         {
 
-                            strsql = @" select Nparid parid,Ntypeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  '2' SZT  from Ac_Items A left join Belrator_DealersARight T   on A.nTypeId=T.RightID  WHERE A.deleted!='1' AND (A.nParId='" + SqlText(typeId) + "' or A.nParId='00001')   group by Nparid ,Ntypeid ,A.sonnum  ,usercode ,A.fullname,T.RState";
+                            strsql = @" select Nparid parid,Ntypeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  '2' SZT  from Ac_Items A left join Belrator_DealersARight T   on A.nTypeId=T.RightID and t.etypeid='" + SqlText(UserId) + "'  WHERE A.deleted!='1' AND (A.nParId='" + SqlText(typeId) + "' or A.nParId='00001')   group by Nparid ,Ntypeid ,A.sonnum  ,usercode ,A.fullname,T.RState";
                         }
 
                         else if (typeId == "0000100007")
@@ -221,7 +221,7 @@ namespace DBUtility.WEBEditionName
                             if (typeId != "00000" && typeId.Length == 5)
                             {
 
-                                strsql = @" select Nparid parid,Ntypeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  isnull(T.RState,'0') SZT  from Ac_Items A left join Belrator_DealersARight T   on A.nTypeId=T.RightID and t.etypeid='" + SqlText(UserId) + @"'  WHERE A.deleted!='1'   and (A.nTypeId LIKE '0000100003%' or A.nTypeId LIKE '0000100004%'  ) AND (A.nParId='" + SqlText(typeId) + @"' or A.nParId='00001') or ( A.nParId='00004' and   A.nTypeId LIKE '0000400003%')   group by Nparid ,Ntypeid ,A.sonnum  ,usercode ,A.fullname,T.RState";
+                                strsql = @" select Nparid parid,Ntypeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  isnull(T.RState,'0') SZT  from Ac_Items A left join Belrator_DealersARight T   on A.nTypeId=T.RightID and t.etypeid='" + SqlText(UserId) + @"'  WHERE A.deleted!='1'   and ((A.nTypeId LIKE '0000100003%' or A.nTypeId LIKE '0000100004%'  ) AND (A.nParId='" + SqlText(typeId) + @"' or A.nParId='00001') or ( A.nParId='00004' and   A.nTypeId LIKE '0000400003%'))   group by Nparid ,Ntypeid ,A.sonnum  ,usercode ,A.fullname,T.RState";
                             }
                             else if (typeId == "0000100007")
                             {
@@ -454,7 +454,7 @@ namespace DBUtility.WEBEditionName
             }
             else if (string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
             {
-                strwhere.Append(" AND CONVERT(varchar, CREATETIME, 120 )='" + SqlText(enddate) + "'");
+                strwhere.Append(" AND CONVERT(varchar, CREATETIME, 120 )<='" + SqlText(enddate) + "'");
             }
             else if (!string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
             {
