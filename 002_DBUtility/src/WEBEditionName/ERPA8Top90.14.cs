@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
                 string str = btypeArr[i].Substring(0, btypeArr[i].IndexOf(','));
                 if (str == "00000")
                 {
-                    strWhere = strWhere +string.Format(@"  soncount ={0}", 0);
+                    strWhere = strWhere + (i == 0 ? "" : "  or ") + string.Format(@"  soncount ={0}", 0);
                 }
                 else
                 {
