@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
                     string str = ptypeArr[i].Substring(0, ptypeArr[i].IndexOf(','));
                     if (str == "00000")
                     {
-                        strWhere = strWhere + string.Format(@"  soncount ={0}", 0);
+                        strWhere = strWhere + (i == 0 ? "" : "  or ") + string.Format(@"  soncount ={0}", 0);
                     }
                     else
                     {
