@@ -59,8 +59,8 @@ namespace DBUtility.WEBEditionName
             }
             else if (typeId.Length >= 5 && typeId.Length < 10)
             {
-                strAnd += " and ( A.ntypeid like '0000100004%' or A.ntypeid like '0000400003%'   )    ";
-                strAnd += " and (A.ntypeid like '0000100003%'  or A.nTypeId LIKE '0000100007%')   ";
+                strAnd += " and ( A.ntypeid like '0000100004%' or A.ntypeid like '0000400003%'       ";
+                strAnd += " or A.ntypeid like '0000100003%'  or A.nTypeId LIKE '0000100007%')   ";
             }
             else if (typeId.Length >= 10)
             {
@@ -143,11 +143,11 @@ namespace DBUtility.WEBEditionName
                     {
                         strSql = " select Nparid parid,Ntypeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  isnull(T.RState,'0') SZT  from Ac_Items A "
                                      + "left join Belrator_ARight T "
-                                  + "on A.nTypeId=T.RightID  "
+                                  + "on A.nTypeId=T.RightID and t.etypeid='" + UserId + "' "
                                   + "WHERE A.deleted!='1'   "
-                                  + " and (A.nTypeId LIKE '0000100003%' or A.nTypeId LIKE '0000100004%'  ) "
+                                  + " and ((A.nTypeId LIKE '0000100003%' or A.nTypeId LIKE '0000100004%'  ) "
                                   + " AND (A.nParId='" + typeId + "' or A.nParId='00001') "
-                                  + " or ( A.nParId='00004' and   A.nTypeId LIKE '0000400003%') "
+                                  + " or ( A.nParId='00004' and   A.nTypeId LIKE '0000400003%')) "
                                   + "group by Nparid ,Ntypeid ,A.sonnum  ,usercode ,A.fullname,T.RState";
                     }
                     else if (typeId == "0000400003")
@@ -187,7 +187,7 @@ namespace DBUtility.WEBEditionName
                     {
                         strSql = " select Nparid parid,Ntypeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  isnull(T.RState,'0') SZT  from Ac_Items A "
                                   + "left join Belrator_ARight T "
-                                   + "on A.nTypeId=T.RightID  "
+                                   + "on A.nTypeId=T.RightID and t.etypeid='" + UserId + "' "
                                   + "WHERE A.deleted!='1'   "
                                   + " and (A.nTypeId LIKE '0000100003%' or A.nTypeId LIKE '0000100004%' or A.nTypeId LIKE '0000100009'  ) "
                                   + " AND (A.nParId='" + typeId + "' or A.nParId='00001')  "
@@ -510,7 +510,7 @@ namespace DBUtility.WEBEditionName
                                            select ROW_NUMBER()over(order by s.sort)Nid,s.LimitName,s.LimitId,s.Sort,s.LimitType from 
                                            Belrator_LimitGroupSet  s left join 
                                            Belrator_LimitGroup g on s.LimitId=g.Id 
-                                           where s.LimitValue='1' and s.LimitId='{0}'
+                                           where s.Deleted=0 and s.LimitValue='1' and s.LimitId='{0}'
                                     ) t where Nid between {1} and {2}", LimitId, page + 1, page + pagesize);
             return SQLDBManger.getDbHelper(DBName).Query(strSql).Tables[0];
         }
