@@ -97,15 +97,15 @@ namespace DBUtility.WEBEditionName
                     }
                     else if (typeId == "00000")
                     {
-                        strSql = "select nparid parid,ntypeid typeid," + strAsonNum + " ASonnum," + strUserCode + " Ausercode," + strAtypeId + " AtypeId," + strAFullName + " AfullName, '2' SZT from ac_items A left join Belrator_ARight T on T.RightID='" + strAtypeId + "' and   t.etypeid='" + UserId + "' where A.deleted!='1'  " + strAnd
-                                  + "    or (  (    A.nTypeId LIKE '0000200006') or  ( A.nParId='00004' and   A.nTypeId LIKE '0000400003%')  )    ";
+                        strSql = "select nparid parid,ntypeid typeid," + strAsonNum + " ASonnum," + strUserCode + " Ausercode," + strAtypeId + " AtypeId," + strAFullName + " AfullName, '2' SZT from ac_items A left join Belrator_ARight T on T.RightID='" + strAtypeId + "' and   t.etypeid='" + UserId + "' where A.deleted!='1' and (1=1 " + strAnd
+                                  + "    or (  (    A.nTypeId LIKE '0000200006') or  ( A.nParId='00004' and   A.nTypeId LIKE '0000400003%')  ))    ";
 
                     }
                     else if (typeId != "00000" && typeId.Length == 5)
                     {
                         strSql = " select Nparid parid,Ntypeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  '2' SZT  from Ac_Items A "
                                     + "left join Belrator_ARight T "
-                                  + "on A.nTypeId=T.RightID  "
+                                  + "on A.nTypeId=T.RightID and t.etypeid='" + UserId + "' "
                                   + "WHERE A.deleted!='1'   "
                                   + " and (A.nTypeId LIKE '0000100003%' or A.nTypeId LIKE '0000100004%'  or A.nTypeId LIKE '0000100009'   ) "
                                   + " AND (A.nParId='" + typeId + "' or A.nParId='00001') "
@@ -180,8 +180,8 @@ namespace DBUtility.WEBEditionName
                     }
                     else if (typeId == "00000")
                     {
-                        strSql = "select nparid parid,ntypeid typeid," + strAsonNum + " ASonnum," + strUserCode + " Ausercode," + strAtypeId + " AtypeId," + strAFullName + " AfullName,  t.rstate SZT from Ac_Items A left join Belrator_ARight T on T.RightID=" + strAtypeId + " and   t.etypeid='" + UserId + "' where A.deleted!='1'  " + strAnd
-                                  + "    or ( A.nTypeId LIKE '0000200006'  or  ( A.nParId='00004' and   A.nTypeId LIKE '0000400003%'  ))  ";
+                        strSql = "select nparid parid,ntypeid typeid," + strAsonNum + " ASonnum," + strUserCode + " Ausercode," + strAtypeId + " AtypeId," + strAFullName + " AfullName,  t.rstate SZT from Ac_Items A left join Belrator_ARight T on T.RightID=" + strAtypeId + " and   t.etypeid='" + UserId + "' where A.deleted!='1' and (1=1 " + strAnd
+                                  + "    or ( A.nTypeId LIKE '0000200006'  or  ( A.nParId='00004' and   A.nTypeId LIKE '0000400003%'  )))  ";
                     }
                     else if (typeId != "00000" && typeId.Length == 5)
                     {
@@ -699,7 +699,7 @@ namespace DBUtility.WEBEditionName
             commodityBtypeid = SqlText(commodityBtypeid);
 
             string[] arTypeId = commodityBtypeid.Split(';');
-            string strSqlP = "select typeId from ptype  where  deleted=0 and ";
+            string strSqlP = "select typeId from ptype  where  deleted=0 and (";
             string strSqlIn = string.Format("select '{0}',typeId,parid,FullName,'0',Comment,'{1}' from ptype  where  deleted=0 and  (", ptypeid, DateTime.Now);
             for (int i = 0; i < arTypeId.Length; i++)
             {
@@ -707,8 +707,8 @@ namespace DBUtility.WEBEditionName
                 string strtemptypeId = arTypeId[i].Substring(0, arTypeId[i].IndexOf(','));
                 if (strtemptypeId == "00000")
                 {
-                    strSqlP += string.Format("  soncount ={0}", 0);
-                    strSqlIn += string.Format("  soncount ={0}", 0);
+                    strSqlP += string.Format((i == 0 ? "" : "  or ") + "  soncount ={0}", 0);
+                    strSqlIn += string.Format((i == 0 ? "" : "  or ") + "  soncount ={0}", 0);
                 }
                 else if (i == 0)
                 {
@@ -723,7 +723,7 @@ namespace DBUtility.WEBEditionName
 
             }
             strSqlIn += string.Format(" )and typeId not in (select typeid from  Belrator_PtypeGroupSet where PtypeId ='{0}' and deleted='0') ", ptypeid);
-            string strDelSql = string.Format(@"delete Belrator_PtypeGroupSet where typeid In ({0})
+            string strDelSql = string.Format(@"delete Belrator_PtypeGroupSet where typeid In ({0}))
                                           and PtypeId='{1}' and deleted='1'", strSqlP, ptypeid);
             string strSql = string.Format("insert into Belrator_PtypeGroupSet (PtypeId,typeId,parid,fullname,Deleted,Comment,xiwamaxtime){0}", strSqlIn);
             SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strDelSql);
