@@ -224,7 +224,7 @@ namespace DBUtility.WEBEditionName
                   string aa = codes[i].Substring(0, codes[i].IndexOf(','));
                   if (aa == "00000")
                   {
-                      Sql += string.Format("  soncount ={0}", 0);
+                      Sql += string.Format((i == 0 ? "" : "  or ") + "  soncount ={0}", 0);
                   }
                   else
                   {
@@ -339,7 +339,7 @@ namespace DBUtility.WEBEditionName
                   string aa = codes[i].Substring(0, codes[i].IndexOf(','));
                   if (aa == "00000")
                   {
-                      Sql += string.Format("  soncount ={0}", 0);
+                      Sql += string.Format((i == 0 ? "" : "  or ") + "  soncount ={0}", 0);
                   }
                   else
                   {
@@ -357,7 +357,7 @@ namespace DBUtility.WEBEditionName
               string strSql = string.Empty;
               for (int i = 0; i < dt.Rows.Count; i++)
               {
-                  strSql += string.Format("insert into PromoStock values('{0}','{1}','{2}','{3}');", SqlText(billNid), dt.Rows[i]["FullName"], dt.Rows[i]["UserCode"], dt.Rows[i]["typeId"]);
+                  strSql += string.Format("insert into PromoStock values('{0}','{1}','{2}','{3}');", SqlText(billNid), SqlText(dt.Rows[i]["FullName"].ToString()), SqlText(dt.Rows[i]["UserCode"].ToString()), SqlText(dt.Rows[i]["typeId"].ToString()));
               }
               return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql) > 0;
           }
@@ -452,7 +452,7 @@ namespace DBUtility.WEBEditionName
 
                   if (aa == "00000")
                   {
-                      Sql2 += string.Format("  p.soncount ={0}", 0);
+                      Sql2 += string.Format((i == 0 ? "" : "  or ") + "  p.soncount ={0}", 0);
                   }
                   else
                   {
@@ -483,10 +483,10 @@ namespace DBUtility.WEBEditionName
               {
                   strSql += string.Format(@"insert into PromoPtype 
                                     values('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}');", SqlText(billNid),
-                                     string.IsNullOrEmpty(dt2.Rows[i]["price"].ToString())?"1.00":dt2.Rows[i]["price"], dt2.Rows[i]["unitid"],
-                                     dt2.Rows[i]["unitname"],
-                                     " ", dt2.Rows[i]["funllname"], dt2.Rows[i]["UserCode"], dt2.Rows[i]["ParId"],
-                                     "1", dt2.Rows[i]["typeid"]);
+                                     string.IsNullOrEmpty(dt2.Rows[i]["price"].ToString())?"1.00":dt2.Rows[i]["price"], SqlText(dt2.Rows[i]["unitid"].ToString()),
+                                     SqlText(dt2.Rows[i]["unitname"].ToString()),
+                                     " ", SqlText(dt2.Rows[i]["funllname"].ToString()), SqlText(dt2.Rows[i]["UserCode"].ToString()), SqlText(dt2.Rows[i]["ParId"].ToString()),
+                                     "1", SqlText(dt2.Rows[i]["typeid"].ToString()));
               }
               return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql) > 0;
           }
@@ -601,7 +601,7 @@ namespace DBUtility.WEBEditionName
                   string aa = codes[i].Substring(0, codes[i].IndexOf(','));
                   if (aa == "00000")
                   {
-                      Sql += string.Format("  soncount ={0}", 0);
+                      Sql += string.Format((i == 0 ? "" : "  or ") + "  soncount ={0}", 0);
                   }
                   else
                   {
@@ -621,7 +621,7 @@ namespace DBUtility.WEBEditionName
               string strSql = string.Empty;
               for (int i = 0; i < dt.Rows.Count; i++)
               {
-                  strSql += string.Format(@"insert into PromoEtype values('{0}','{1}','{2}','{3}','{4}');", SqlText(billNid), dt.Rows[i]["FullName"], dt.Rows[i]["UserCode"], dt.Rows[i]["parid"], dt.Rows[i]["typeId"]);
+                  strSql += string.Format(@"insert into PromoEtype values('{0}','{1}','{2}','{3}','{4}');", SqlText(billNid), SqlText(dt.Rows[i]["FullName"].ToString()), SqlText(dt.Rows[i]["UserCode"].ToString()), SqlText(dt.Rows[i]["parid"].ToString()), SqlText(dt.Rows[i]["typeId"].ToString()));
               }
               return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql) > 0;
           }
