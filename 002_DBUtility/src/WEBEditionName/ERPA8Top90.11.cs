@@ -373,6 +373,8 @@ public partial class ERPA8Top90:BaseWEBEditionName
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 typeId = dt.Rows[i]["Ptypeid"].ToString();
+                unitId = string.Empty;
+                unitName = string.Empty;
                 string strSql2 = "SELECT UnitID_,UnitName FROM Belrator_PTypeUnits where PTypeID_='" + SqlText(typeId) + "'";
                 DataTable dtUnits = SQLDBManger.getDbHelper(DBName).Query(strSql2).Tables[0];
                 if (dtUnits.Rows.Count > 0)
@@ -382,9 +384,13 @@ public partial class ERPA8Top90:BaseWEBEditionName
                     unitName = dtUnits.Rows[0]["UnitName"].ToString();
                 }
                 string strSql3 = "SELECT usercode,fullname from ptype where  deleted=0 and typeid='" + SqlText(typeId) + "'";
-                // Precondition: each gift goods needs a non-deleted ptype row, because Rows[0] is
-                // read below.
+                // A gift goods without a non-deleted ptype row is left out, as Rows[0] is read
+                // below.
                 DataTable dtPtype = SQLDBManger.getDbHelper(DBName).Query(strSql3).Tables[0];
+                if (dtPtype.Rows.Count == 0)
+                {
+                    continue;
+                }
 
                 // All gift inserts are collected and sent as one batch.
                 sql += string.Format(@"insert into Belrator_PromoRule_list 
@@ -392,6 +398,10 @@ public partial class ERPA8Top90:BaseWEBEditionName
                                     values('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}') ; ", SqlText(BillNumberID), SqlText(typeId), SqlText(dtPtype.Rows[0]["usercode"].ToString())
                                      , SqlText(dtPtype.Rows[0]["fullname"].ToString()), SqlText(dt.Rows[i]["Qty"].ToString()), SqlText(unitId), SqlText(unitName), DateTime.Now, "");
             }
+        }
+        if (string.IsNullOrEmpty(sql))
+        {
+            return 0;
         }
         return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sql);
     }
@@ -418,6 +428,8 @@ public partial class ERPA8Top90:BaseWEBEditionName
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 typeId = dt.Rows[i]["Ptypeid"].ToString();
+                unitId = string.Empty;
+                unitName = string.Empty;
                 string strSql = "SELECT UnitID_,UnitName FROM Belrator_PTypeUnits where PTypeID_='" + SqlText(typeId) + "'";
                 DataTable dtUnits = SQLDBManger.getDbHelper(DBName).Query(strSql).Tables[0];
                 if (dtUnits.Rows.Count > 0)
@@ -600,7 +612,7 @@ public partial class ERPA8Top90:BaseWEBEditionName
                 string sql = Typeid[i].Substring(0, Typeid[i].IndexOf(','));
                 if (sql == "00000")
                 {
-                    typeId += string.Format("  p.soncount ={0}", 0);
+                    typeId += string.Format((i == 0 ? "" : "  or ") + "  p.soncount ={0}", 0);
                 }
                 else
                 {
@@ -620,7 +632,7 @@ public partial class ERPA8Top90:BaseWEBEditionName
                                         p.FullName as funllname,UserCode,ParId,P.typeId as typeid,row_number() over(partition by P.typeId order by getdate()) no 
                                         from 
                                         ptype p left join Belrator_PTypeUnits i on i.PTypeID_=p.typeId 
-                                        where {0}  and p.deleted=0
+                                        where ({0})  and p.deleted=0
                                         ) n where  no=1", typeId);
             DataTable dt = SQLDBManger.getDbHelper(DBName).Query(sql1).Tables[0];
             if (dt.Rows.Count > 0 && dt != null)
