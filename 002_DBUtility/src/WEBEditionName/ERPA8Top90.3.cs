@@ -86,7 +86,7 @@ namespace DBUtility.WEBEditionName
                                            " linktel1='" + EscapeSqlText(dt_customer.Rows[i]["phone"]) + "',FullName='" + EscapeSqlText(dt_customer.Rows[i]["btypename"]) + "'" +
                                            " where  typeid='" + EscapeSqlText(dt_customer.Rows[i]["btypeid"]) + "' "
                                             + " update Belrator_UpdateCustomer set Uploadzt='1',date='" + DateTime.Now.ToString("yyyy-MM-dd") + "'  where "
-                                           + "btypeid='" + EscapeSqlText(dt_customer.Rows[i]["btypeid"]) + "' ";
+                                           + "btypeid='" + EscapeSqlText(dt_customer.Rows[i]["btypeid"]) + "' and Checkzt='1' and Uploadzt='0' ";
                         if (SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sql) > 0)
                         {
                             flag = true;
@@ -364,8 +364,8 @@ namespace DBUtility.WEBEditionName
                 if (string.IsNullOrEmpty(btypeid))
                 {
                     btypeid = "00001";
-                    sql1 = " and (b.parid ='" + btypeid + "' ) and ( b.typeid!='00000')   ";
                 }
+                sql1 = " and (b.parid ='" + EscapeSqlText(btypeid) + "' ) and ( b.typeid!='00000')   ";
             }
             else
             {
