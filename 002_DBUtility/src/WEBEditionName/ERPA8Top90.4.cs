@@ -41,11 +41,11 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             if (operation == "up")
             {
-                strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort<" + sort + " AND Lodeid='" + lodeid + "') WHERE Lodeid='" + lodeid + "' AND Num=" + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort < " + sort + ")  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
+                strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=ISNULL((SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort<" + sort + " AND Lodeid='" + lodeid + "'), " + sort + ") WHERE Lodeid='" + lodeid + "' AND Num=" + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort < " + sort + " AND Lodeid='" + lodeid + "')  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
             }
             else
             {
-                strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort>" + sort + " AND Lodeid='" + lodeid + "') WHERE Lodeid='" + lodeid + "' AND Num = " + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort > " + sort + ")  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
+                strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=ISNULL((SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort>" + sort + " AND Lodeid='" + lodeid + "'), " + sort + ") WHERE Lodeid='" + lodeid + "' AND Num = " + num + ";UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort > " + sort + " AND Lodeid='" + lodeid + "')  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
             }
             return  SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
         }
@@ -117,7 +117,7 @@ namespace DBUtility.WEBEditionName
         public override int DelCusLode(string num, string lodeid,string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("delete from   Belrator_BtypeCusLode where num='" + num + "'; update Belrator_BtypeCusLode set sort=sort-1 where lodeid='" + lodeid + "' and num>'" + num + "'");
+            strSql.Append("update Belrator_BtypeCusLode set sort=sort-1 where lodeid='" + lodeid + "' and sort>(select sort from Belrator_BtypeCusLode where num='" + num + "'); delete from   Belrator_BtypeCusLode where num='" + num + "'");
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
         }
 
@@ -207,15 +207,16 @@ namespace DBUtility.WEBEditionName
                                                 order by c.billdate desc ", billid));
                 StringBuilder strdropsql = new StringBuilder();
                 StringBuilder strsql = new StringBuilder();
-                strsql.Append("Select Count(*) From sysobjects where name='EmBaiCusDetail'");
+                string tableName = "EmBaiCusDetail_" + Guid.NewGuid().ToString("N");
+                strsql.Append("Select Count(*) From sysobjects where name='" + tableName + "'");
                 if (SQLDBManger.getDbHelper(DBName).sqltoname(strsql.ToString(), 0) == "1")
                 {
                     strdropsql = new StringBuilder();
-                    strdropsql.Append(" drop table EmBaiCusDetail;");
+                    strdropsql.Append(" drop table " + tableName + ";");
                     SQLDBManger.getDbHelper(DBName).ExecuteSql(strdropsql.ToString());
                 }
                 strdropsql = new StringBuilder();
-                strdropsql.Append(" CREATE TABLE EmBaiCusDetail( ");
+                strdropsql.Append(" CREATE TABLE " + tableName + "( ");
                 strdropsql.Append(" [id] INT PRIMARY KEY IDENTITY(1,1),");
                 strdropsql.Append(" [time] [nvarchar](150),");
                 strdropsql.Append(" [billdate] [nvarchar](150),");
@@ -230,15 +231,17 @@ namespace DBUtility.WEBEditionName
                 strdropsql.Append(" [TEL] [nvarchar](150));");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(strdropsql.ToString());
                 StringBuilder strsqls = new StringBuilder();
-                strsqls.Append(string.Format(@"insert into EmBaiCusDetail(time,billdate,etypename,fullname,usercode,
+                strsqls.Append(string.Format(@"insert into " + tableName + @"(time,billdate,etypename,fullname,usercode,
                            typename,area,address,BFaddress,ACCURACY,TEL)  " + strSql));
                 SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strsqls.ToString());
                 StringBuilder strSqlcc = new StringBuilder();
-                string dart = "SELECT COUNT(*) FROM EMBAICUSDETAIL";
+                string dart = "SELECT COUNT(*) FROM " + tableName;
                 count = (int)SQLDBManger.getDbHelper(DBName).GetFirstCell(dart);
                 strSqlcc.Append(string.Format(@"SELECT *  FROM (SELECT ROW_NUMBER()OVER(ORDER BY FULLNAME) NID,ID,TIME,BILLDATE,ETYPENAME,FULLNAME,USERCODE,TYPENAME,AREA
-                                           ,ADDRESS,BFADDRESS,ACCURACY,TEL FROM EMBAICUSDETAIL)T WHERE T.NID BETWEEN {0} AND {1}", page + 1, page + pagesize));
-                return SQLDBManger.getDbHelper(DBName).Query(strSqlcc.ToString()).Tables[0];
+                                           ,ADDRESS,BFADDRESS,ACCURACY,TEL FROM {2})T WHERE T.NID BETWEEN {0} AND {1}", page + 1, page + pagesize, tableName));
+                DataTable dt = SQLDBManger.getDbHelper(DBName).Query(strSqlcc.ToString()).Tables[0];
+                SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+                return dt;
                 #endregion
             }
             else
@@ -264,15 +267,16 @@ namespace DBUtility.WEBEditionName
 							                                                   AND c.Customerid=s.BtypeID order by s.Time desc", billid, billdate, enddate));
                 StringBuilder strdropsql = new StringBuilder();
                 StringBuilder strsql = new StringBuilder();
-                strsql.Append("Select Count(*) From sysobjects where name='EmBaiCusDetail'");
+                string tableName = "EmBaiCusDetail_" + Guid.NewGuid().ToString("N");
+                strsql.Append("Select Count(*) From sysobjects where name='" + tableName + "'");
                 if (SQLDBManger.getDbHelper(DBName).sqltoname(strsql.ToString(), 0) == "1")
                 {
                     strdropsql = new StringBuilder();
-                    strdropsql.Append(" drop table EmBaiCusDetail;");
+                    strdropsql.Append(" drop table " + tableName + ";");
                     SQLDBManger.getDbHelper(DBName).ExecuteSql(strdropsql.ToString());
                 }
                 strdropsql = new StringBuilder();
-                strdropsql.Append(" CREATE TABLE EmBaiCusDetail( ");
+                strdropsql.Append(" CREATE TABLE " + tableName + "( ");
                 strdropsql.Append(" [id] INT PRIMARY KEY IDENTITY(1,1),");
                 strdropsql.Append(" [time] [nvarchar](150),");
                 strdropsql.Append(" [billdate] [nvarchar](150),");
@@ -287,15 +291,17 @@ namespace DBUtility.WEBEditionName
                 strdropsql.Append(" [TEL] [nvarchar](150));");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(strdropsql.ToString());
                 StringBuilder strsqls = new StringBuilder();
-                strsqls.Append(string.Format(@"insert into EmBaiCusDetail(time,billdate,etypename,fullname,usercode,
+                strsqls.Append(string.Format(@"insert into " + tableName + @"(time,billdate,etypename,fullname,usercode,
                            typename,area,address,BFaddress,ACCURACY,TEL)  " + strSql));
                 SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strsqls.ToString());
                 StringBuilder strSqlc = new StringBuilder();
-                string dat = "SELECT COUNT(*) FROM EMBAICUSDETAIL";
+                string dat = "SELECT COUNT(*) FROM " + tableName;
                 count = (int)SQLDBManger.getDbHelper(DBName).GetFirstCell(dat);
                 strSqlc.Append(string.Format(@"SELECT *  FROM (SELECT ROW_NUMBER()OVER(ORDER BY FULLNAME) NID,ID,TIME,BILLDATE,ETYPENAME,FULLNAME,USERCODE,TYPENAME,AREA
-                                           ,ADDRESS,BFADDRESS,ACCURACY,TEL FROM EMBAICUSDETAIL)T WHERE T.NID BETWEEN {0} AND {1}", page + 1, page + pagesize));
-                return SQLDBManger.getDbHelper(DBName).Query(strSqlc.ToString()).Tables[0];
+                                           ,ADDRESS,BFADDRESS,ACCURACY,TEL FROM {2})T WHERE T.NID BETWEEN {0} AND {1}", page + 1, page + pagesize, tableName));
+                DataTable dt = SQLDBManger.getDbHelper(DBName).Query(strSqlc.ToString()).Tables[0];
+                SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+                return dt;
             }
             #endregion
         }
