@@ -419,11 +419,11 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetSelectCustomersToSimple(string customerid, string billid, string DBName)
         {
-            string[] customerarray = new string[customerid.Length];
+            string[] customerarray = new string[0];
             string like = string.Empty;
             if (!string.IsNullOrEmpty(customerid))
             {
-                customerarray = customerid.Split(';');
+                customerarray = customerid.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             }
             else
             {
@@ -480,11 +480,11 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetSimpleCustomeres(string customerid, string DBName)
         {
-            string[] customerarray = new string[customerid.Length];
+            string[] customerarray = new string[0];
             string like = string.Empty;
             if (!string.IsNullOrEmpty(customerid))
             {
-                customerarray = customerid.Split(';');
+                customerarray = customerid.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             }
             else
             {
