@@ -207,7 +207,7 @@ namespace DBUtility.WEBEditionName
                {
                    strwhere = " and  usercode like '%" + EscapeSqlText(nameORcode) + "%' and sonnum='0' ";
                }
-               else if (selType == "2")
+               else
                {
                    strwhere = " and  fullname like '%" + EscapeSqlText(nameORcode) + "%' and sonnum='0'";
                }
@@ -305,7 +305,7 @@ namespace DBUtility.WEBEditionName
                {
                    strwhere = " and  usercode like '%" + EscapeSqlText(nameORcode) + "%' and sonnum='0'";
                }
-               else if (selType == "2")
+               else
                {
                    strwhere = " and  fullname like '%" + EscapeSqlText(nameORcode) + "%' and sonnum='0'";
                }
@@ -547,6 +547,8 @@ namespace DBUtility.WEBEditionName
                                  )b on b.days=a.days  and a.LoginID=b.EmployeeID     where 1=1  {1}  
                             group by a.LoginName,a.LoginID,a.days,b.time,qweek  ", dvalue6, zhzzyh);
            dttable2 = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(sql.ToString()).Tables[0];
+           dttable2.DefaultView.Sort = "EmployeeID";
+           dttable2 = dttable2.DefaultView.ToTable();
 
            //行列转换
            dttable1 = GetCrossTable(dttable2, "EmployeeID", "days", "times");
@@ -555,16 +557,17 @@ namespace DBUtility.WEBEditionName
            #region--------------------通勤记录信息表------------------------
 
            sql = new StringBuilder();
-           string sqlwodite = "Select Count(*) From sysobjects where name='attendance'";
+           string tableName = "attendance_" + Guid.NewGuid().ToString("N");
+           string sqlwodite = "Select Count(*) From sysobjects where name='" + tableName + "'";
            if (DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).sqltoname(sqlwodite, 0) == "1")
            {
                sql = new StringBuilder();
-               sql.Append(" drop table attendance;");
+               sql.Append(" drop table " + tableName + ";");
                DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(sql.ToString());
            }
 
            sql = new StringBuilder();
-           sql.Append(" CREATE TABLE attendance( ");
+           sql.Append(" CREATE TABLE " + tableName + "( ");
            sql.Append(" [Num] INT PRIMARY KEY IDENTITY(1,1),");
            sql.Append(" [EmployeeID] [nvarchar](150),");
            sql.Append(" [UserName] [nvarchar](150),");
@@ -629,7 +632,7 @@ namespace DBUtility.WEBEditionName
                        else
                        {
                            //当不存在考勤时旷课
-                           if (dttable1.Rows[i][ii].ToString().Trim() == "0")
+                           if (dttable1.Rows[i][ii].ToString().Trim() == "0" || dttable1.Rows[i][ii].ToString().Trim() == "")
                            {
 
                                dttable1.Rows[i][ii] = "×";
@@ -726,7 +729,7 @@ namespace DBUtility.WEBEditionName
                                        else if (wanout1 == "3")
                                        {
                                            dttable1.Rows[i][ii] = "×";
-                                           wowans++;
+                                           quekaDays += 1;
                                        }
                                    }
                                    //签到严重迟到
@@ -762,11 +765,11 @@ namespace DBUtility.WEBEditionName
 
                    if (string.IsNullOrEmpty(dvalue3))
                    {
-                       sql.Append(" insert into attendance(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28,EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
+                       sql.Append(" insert into " + tableName + "(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28,EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
                    }
                    else
                    {
-                       sql.Append(" insert into attendance(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28," + dvalue3 + ",EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
+                       sql.Append(" insert into " + tableName + "(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28," + dvalue3 + ",EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
                    }
                    sql.Append(" '" + EscapeSqlText(dttable1.Rows[i]["EmployeeID"].ToString().Trim()) + "','" + EscapeSqlText(dttable1.Rows[i]["EmployeeName"].ToString().Trim()) + "', ");
                    sql.Append(" '" + dttable1.Rows[i]["01"].ToString().Trim() + "','" + dttable1.Rows[i]["02"].ToString().Trim() + "', ");
@@ -795,15 +798,15 @@ namespace DBUtility.WEBEditionName
                }
            }
            //获取员工应出勤天数
-           int workday = GetWorkDay(DBName);
-           string sql3 = " select  EmployeeID  from  attendance ";
+           int workday = GetWorkDay(month, DBName);
+           string sql3 = " select  EmployeeID  from  " + tableName + " ";
            dt = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(sql3.ToString()).Tables[0];
            count = dt.Rows.Count;
-           sql3 = @"   select *  from (select ROW_NUMBER()over(order by EmployeeID) nId, EmployeeID,UserName,EarlyDays,LateDays , KGDays, LeaveDays, WorkDays,TravelDays," + workday + @" Days from  attendance  )  t where  t.nId between " + (page + 1) + " and " + (page + pagesize);
+           sql3 = @"   select *  from (select ROW_NUMBER()over(order by EmployeeID) nId, EmployeeID,UserName,EarlyDays,LateDays , KGDays, LeaveDays, WorkDays,TravelDays," + workday + @" Days from  " + tableName + "  )  t where  t.nId between " + (page + 1) + " and " + (page + pagesize);
            dt = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(sql3.ToString()).Tables[0];
 
            sql = new StringBuilder();
-           sql.Append(" drop table attendance;");
+           sql.Append(" drop table " + tableName + ";");
            DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sql.ToString());
            return dt;
            #endregion
@@ -815,11 +818,16 @@ namespace DBUtility.WEBEditionName
        /// <returns></returns>
        public override int GetWorkDay(string DBName)
        {
+           return GetWorkDay(DateTime.Now.ToString("yyyy-MM"), DBName);
+       }
+
+       private int GetWorkDay(string month, string DBName)
+       {
            int workdays = 0;
            String weeks = GetZHOUQI(DBName);
            if (weeks != "0")
            {
-               string[] thisTime = (DateTime.Now.ToString("yyyy-MM")).ToString().Split('-');
+               string[] thisTime = month.Split('-');
                int year = int.Parse(thisTime[0]); ;   //年
                string moonth = thisTime[1];//月
 
