@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
             // count is the number of rows inserted, i.e. employee-day groups.
             count = SQLDBManger.getDbHelper(DBName).ExcueNoQuery(str1);
             // page is a row offset: rows whose id is among the first page ids are skipped.
-            string str2 = " select top " + pagesize + " EmployeeID,employeename,obligate, substring(time,1,10) Time from " + tableName + "  where id  not in(  select top " + page + " id from " + tableName + "  );";
+            string str2 = " select top " + pagesize + " EmployeeID,employeename,obligate, substring(time,1,10) Time from " + tableName + "  where id  not in(  select top " + page + " id from " + tableName + " order by Time desc,EmployeeID asc,id ) order by Time desc,EmployeeID asc,id;";
             System.Data.DataTable dt = SQLDBManger.getDbHelper(DBName).Query(str2).Tables[0];
             SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
             return dt;
