@@ -365,34 +365,37 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCustomerCardStat(string contion, ref DataTable dtTitle, string DBName)
         {
             StringBuilder strb = new StringBuilder();
-            string _sql = "Select Count(*) From sysobjects where name='BtypeCardCount'";
+            string tableName = "BtypeCardCount_" + Guid.NewGuid().ToString("N");
+            string _sql = "Select Count(*) From sysobjects where name='" + tableName + "'";
             if (DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).sqltoname(_sql, 0) == "1")
             {
                 strb = new StringBuilder();
-                strb.Append(" drop table BtypeCardCount;");
+                strb.Append(" drop table " + tableName + ";");
                 DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(strb.ToString());
             }
             strb = new StringBuilder();
-            strb.Append(" CREATE TABLE BtypeCardCount( ");
+            strb.Append(" CREATE TABLE " + tableName + "( ");
             strb.Append(" [Num] INT PRIMARY KEY IDENTITY(1,1),");
             strb.Append(" [Btypeid] [nvarchar](1500),");
             strb.Append(" [Ptypename] [nvarchar](1500),");
             strb.Append(" [Qty] [float] );");
             DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(strb.ToString());
             //源数据
-            string _sqlcard = @" insert into BtypeCardCount (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + contion;
+            string _sqlcard = " insert into " + tableName + @" (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + contion;
             DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(_sqlcard);
             //创建表头
-            _sqlcard = "select * from BtypeCardCount";
+            _sqlcard = "select * from " + tableName;
             dtTitle = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(_sqlcard).Tables[0];
             strb = new StringBuilder();
             strb.Append("    declare @sql varchar(8000); ");
             strb.Append("   SET @sql='select btype.fullname 客户名称, TelAndAddress 地址,LinkMan1 联系人 ,Tel1 电话 '  ");
-            strb.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
-            strb.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
-            strb.Append("   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1 and btype.fullname!=''''        and btype.deleted=''0''  group by btype.fullname   ,TelAndAddress ,LinkMan1  ,Tel1      ' ");
+            strb.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' ");
+            strb.Append("   from(SELECT DISTINCT Ptypename FROM " + tableName + ") a ");
+            strb.Append("   SET @sql=@sql+' from " + tableName + " left join  btype on btype.typeid=" + tableName + ".Btypeid   where 1=1 and btype.fullname!=''''        and btype.deleted=''0''  group by btype.fullname   ,TelAndAddress ,LinkMan1  ,Tel1      ' ");
             strb.Append("  exec(@sql); ");
-            return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strb.ToString()).Tables[0];
+            DataTable dtStat = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strb.ToString()).Tables[0];
+            DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+            return dtStat;
 
         }
         public override DataTable GetExcelCustomerCard(string begindate, string enddate, string btypeid, string loginid, string DBName)
@@ -449,22 +452,23 @@ namespace DBUtility.WEBEditionName
                 where += "  and  billindex.loginid='" + SqlText(loginid) + "' ";
             }
             StringBuilder strb = new StringBuilder();
-            string _sql = "Select Count(*) From sysobjects where name='BtypeCardCount'";
+            string tableName = "BtypeCardCount_" + Guid.NewGuid().ToString("N");
+            string _sql = "Select Count(*) From sysobjects where name='" + tableName + "'";
             if (DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).sqltoname(_sql, 0) == "1")
             {
                 strb = new StringBuilder();
-                strb.Append(" drop table BtypeCardCount;");
+                strb.Append(" drop table " + tableName + ";");
                 DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(strb.ToString());
             }
             strb = new StringBuilder();
-            strb.Append(" CREATE TABLE BtypeCardCount( ");
+            strb.Append(" CREATE TABLE " + tableName + "( ");
             strb.Append(" [Num] INT PRIMARY KEY IDENTITY(1,1),");
             strb.Append(" [Btypeid] [nvarchar](1500),");
             strb.Append(" [Ptypename] [nvarchar](1500),");
             strb.Append(" [Qty] [float]  );");
             DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(strb.ToString());
             //源数据
-            string _sqlcard = @" insert into BtypeCardCount (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + where;
+            string _sqlcard = " insert into " + tableName + @" (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + where;
             DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(_sqlcard);
             //裂变
             strb = new StringBuilder();
@@ -472,10 +476,10 @@ namespace DBUtility.WEBEditionName
             strb.Append("   SET @sql='select top " + pageSize + " btype.usercode 客户编号, btype.fullname 客户名称,  Address 地址,Person 联系人 ,Tel 电话 '  ");
             strb.Append("   SET @sql='select top " + pageSize + " btype.usercode 客户编号,btype.fullname 客户名称, TelAndAddress 地址,LinkMan1 联系人 ,Tel1 电话 '  ");
             strb.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' ");
-            strb.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
-            strb.Append("   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1 ");
-            strb.Append("   and  btype.fullname not in (select top " + (pageSize * (pIndex - 1)) + " btype.fullname from BtypeCardCount left join  ");
-            strb.Append("   btype on btype.typeid=BtypeCardCount.Btypeid where    btype.fullname!=''''   and btype.deleted=''0''  ");
+            strb.Append("   from(SELECT DISTINCT Ptypename FROM " + tableName + ") a ");
+            strb.Append("   SET @sql=@sql+' from " + tableName + " left join  btype on btype.typeid=" + tableName + ".Btypeid   where 1=1 ");
+            strb.Append("   and  btype.fullname not in (select top " + (pageSize * (pIndex - 1)) + " btype.fullname from " + tableName + " left join  ");
+            strb.Append("   btype on btype.typeid=" + tableName + ".Btypeid where    btype.fullname!=''''   and btype.deleted=''0''  ");
             strb.Append("   group by btype.fullname , TelAndAddress ,TelAndAddress  ,Tel1,LinkMan1,btype.usercode   ) ");
             strb.Append("   and btype.fullname!=''''        and btype.deleted=''0''  group by btype.fullname   ,TelAndAddress ,TelAndAddress  ,Tel1,LinkMan1,btype.usercode       ' ");
             strb.Append("  exec(@sql); ");
@@ -483,13 +487,15 @@ namespace DBUtility.WEBEditionName
             _sql = @"    declare @sql varchar(8000); 
                           SET @sql='select btype.fullname 客户名称, TelAndAddress 地址,LinkMan1 联系人 ,Tel1 电话 ' 
                         SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' 
-                          from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a 
-                         SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1 and btype.fullname!=''''        
+                          from(SELECT DISTINCT Ptypename FROM " + tableName + @") a 
+                         SET @sql=@sql+' from " + tableName + @" left join  btype on btype.typeid=" + tableName + @".Btypeid   where 1=1 and btype.fullname!=''''        
                         and btype.deleted=''0''  group by btype.fullname   ,TelAndAddress ,LinkMan1  ,Tel1      ' 
                         exec(@sql);";
             DataTable dt = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(_sql).Tables[0];
             recordCount = dt.Rows.Count;
-            return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strb.ToString()).Tables[0];
+            dt = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strb.ToString()).Tables[0];
+            DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+            return dt;
         }
 
         #endregion
