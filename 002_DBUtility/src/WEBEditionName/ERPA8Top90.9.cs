@@ -16,9 +16,9 @@ namespace DBUtility.WEBEditionName
        
 
         /// <summary>
-        /// Builds the safety-stock demand report, copies it into the work table recorSQ, sets count
+        /// Builds the safety-stock demand report, copies it into a work table of its own, sets count
         /// to the total row count and returns one slice. page is the number of rows to skip, not a
-        /// page index: pageSize 20 with page 40 returns rows 41 to 60 of recorSQ.
+        /// page index: pageSize 20 with page 40 returns rows 41 to 60 of that table.
         /// </summary>
         public override System.Data.DataTable GetPtypeStock(string StartTime, string EndTime, string cusid, string empid, int pageSize, int page, ref int count, string DBName)
         {
@@ -93,19 +93,20 @@ namespace DBUtility.WEBEditionName
 
 
             StringBuilder sb1 = new StringBuilder();
-            string sqlcmd = "Select Count(*) From sysobjects where name='recorSQ'";
+            string tableName = "recorSQ_" + Guid.NewGuid().ToString("N");
+            string sqlcmd = "Select Count(*) From sysobjects where name='" + tableName + "'";
 
-            // recorSQ is dropped and recreated on every call, so the count and the slice reflect
-            // only this query's rows.
+            // Each call fills a work table of its own and drops it after reading, so the count and
+            // the slice reflect only this query's rows.
             if (SQLDBManger.getDbHelper(DBName).sqltoname(sqlcmd, 0) == "1")
             {
                 sb1 = new StringBuilder();
-                sb1.Append(" drop table recorSQ;");
+                sb1.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(sb1.ToString());
             }
             sb1 = new StringBuilder();
             // Every column is nvarchar(150), so numbers and dates are stored as text.
-            sb1.Append(" CREATE TABLE recorSQ( ");
+            sb1.Append(" CREATE TABLE " + tableName + "( ");
             sb1.Append(" [id] [nvarchar](150),");//默认
             sb1.Append(" [qty] [nvarchar](150),");//"总量"
             sb1.Append(" [maxlimit] [nvarchar](150),");//"安全库存上限"
@@ -127,17 +128,18 @@ namespace DBUtility.WEBEditionName
             sb1.Append(" [comment] [nvarchar](150));");//"备注"
             SQLDBManger.getDbHelper(DBName).ExecuteSql(sb1.ToString());
             //向表里插入数据
-            string InSQL = "insert into recorSQ(id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName\r\n                           ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,comment)  " + sb.ToString();
+            string InSQL = "insert into " + tableName + "(id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName\r\n                           ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,comment)  " + sb.ToString();
             SQLDBManger.getDbHelper(DBName).Query(InSQL);    
-            string SilSQL = "select count(id) from recorSQ;";
+            string SilSQL = "select count(id) from " + tableName + ";";
             DataTable dt = SQLDBManger.getDbHelper(DBName).Query(SilSQL).Tables[0];
             count = int.Parse(dt.Rows[0][0].ToString());
             // newid() gave each row a unique id, which the NOT IN relies on to skip the first page
             // rows. page 0 makes the subquery empty and returns the first pageSize rows.
             SilSQL = " select top " + pageSize + " id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName"+
-                        " ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,comment from recorSQ"+
-                        " where id  not in(  select top " + page + " id from recorSQ  );";
+                        " ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,comment from " + tableName +
+                        " where id  not in(  select top " + page + " id from " + tableName + " order by BillDate,BTypeID_ desc,id ) order by BillDate,BTypeID_ desc,id;";
             dt = SQLDBManger.getDbHelper(DBName).Query(SilSQL.ToString()).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
 
             return dt;
         }
