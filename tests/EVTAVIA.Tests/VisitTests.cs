@@ -68,6 +68,22 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void RemovingAReorderedPlanCustomerOnTheERPEditionClosesItsSortGap()
+        {
+            // ERPA8Top90 (J09A): a plan whose customers were moved (sort 3, 1, 2 by row); removing the first in sort order moves the others up
+            Site.Seed("RalmevelSystemData", "J09AZT.sql");
+            Site.Seed("J09AData", "J09A.sql");
+            Site.Db("J09AData", "DELETE FROM Belrator_User; INSERT INTO Belrator_User (STypeID_, LoginID, LoginName, TypeID_, PassWord, SysType, IsStop, Deleted) VALUES ('00001', 'U01', N'张三', '00001', '123', '1', '0', '0')");
+            Site.Db("J09AData", "INSERT INTO Belrator_EmBaiCusPlan (BillId, ETypeid, BillDate, enddate, comment) VALUES ('VP-J09A', 'U01', '2026-05-10', '2026-05-10', '')");
+            foreach (var c in new[] { "B01:3", "B02:1", "B03:2" })
+                Site.Db("J09AData", "INSERT INTO Belrator_EmBaiCusPlan_List (BillId, Customerid, CustomerName, Sort, Lodeid) VALUES ('VP-J09A', @p0, '', @p1, '')", c.Split(':')[0], int.Parse(c.Split(':')[1]));
+            string num = Site.Db("J09AData", "select Num from Belrator_EmBaiCusPlan_List where Customerid='B02'").Rows[0][0].ToString();
+            Assert.Equal("删除成功！", Site.Browser("J09A", "U01", "123").Post("/Shop/DelNewCallPlanning", "billid", "VP-J09A", "customerid", "B02", "num", num));
+            var sorts = Site.Db("J09AData", "select Customerid, Sort from Belrator_EmBaiCusPlan_List where BillId='VP-J09A' order by Customerid");
+            Assert.Equal(new[] { "B01:2", "B03:1" }, sorts.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + r[1]));
+        }
+
+        [Fact]
         public void AVisitedCustomersSalesAndReceiptsOnTheQPEdition()
         {
             // QPTopV40 (database J20QPData): the sale and the receipt of customer B01, newest first
