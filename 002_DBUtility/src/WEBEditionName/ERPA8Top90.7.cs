@@ -398,10 +398,10 @@ namespace DBUtility.WEBEditionName
         //添加图片类型
         public override bool AddImgType(string typename, string DBName)
         {
-            string str = "select top 1 typelid  from Belrator_ImageType where deleted=0 order by len(typelid) desc, typelid desc ";
+            string str = "select top 1 typelid  from Belrator_ImageType order by len(typelid) desc, typelid desc ";
             string typelid = SQLDBManger.getDbHelper(DBName).GetFirstCell(str).ToString();
             string num = string.Empty;
-            // Next id: drop the first three characters of the highest non-deleted typelid, add 1,
+            // Next id: drop the first three characters of the highest typelid, deleted or not, add 1,
             // then prefix "0000". "00005" gives "05", then 6, then "00006". A non-numeric
             // remainder throws FormatException.
             int nun = int.Parse(typelid.Substring(3)) + 1;
