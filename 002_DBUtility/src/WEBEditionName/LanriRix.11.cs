@@ -33,8 +33,8 @@ namespace DBUtility.WEBEditionName
 
                 #region 过滤sql注入和非法字符
 
-                string[] sql_injection = { "select", "insert", "delete", "from", "count\\(", "drop table", "update", "truncate", "asc\\(", "mid\\(", "char\\(", "xp_cmdshell", "exec master", "netlocalgroup administrators", ":", "net user", "\"", "or", "and" };//其他
-                string str_sql_injection = @"[-|;|,|/|\(|\)|\[|\]|}|{|%|\@|*|!|']";
+                string[] sql_injection = { "select", "insert", "delete", "from", "count\\(", "drop table", "update", "truncate", "asc\\(", "mid\\(", "char\\(", "xp_cmdshell", "exec master", "netlocalgroup administrators", ":", "net user", "\"", "\\bor\\b", "\\band\\b" };//其他
+                string str_sql_injection = @"[;|/|\(|\)|\[|\]|}|{|%|\@|*|!|']";
                 if (System.Text.RegularExpressions.Regex.IsMatch(cusname, string.Join("|", sql_injection), System.Text.RegularExpressions.RegexOptions.IgnoreCase)
                     || System.Text.RegularExpressions.Regex.IsMatch(cusname, str_sql_injection))
                     return new DataTable();
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
 			                            Belrator_MyCustomerCommunicate c left join Belrator_MyCustomerNetwork m on c.LoginID=m.LoginID and c.CustomName=m.CustomName and c.tel=m.tel
 	                                where 1=1 {2}
 	                                AND c.Nub NOT IN (select TOP {1} c.Nub from  Belrator_MyCustomerCommunicate c left join Belrator_MyCustomerNetwork m on c.LoginID=m.LoginID 
-	                                and c.CustomName=m.CustomName and c.tel=m.tel {2} order by c.date)
+	                                and c.CustomName=m.CustomName and c.tel=m.tel where 1=1 {2} order by c.date)
 	                                order by c.date", pageSize, page, countionStr);
             return SQLDBManger.getDbHelper(DBName).Query(strSql).Tables[0];  
             
@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
             string strSql = string.Format(@"select top {0} billnumberid,bill.btypeid, date,bill.loginid,bill.loginname,bill.comment,btype.bfullname,btype.bUserCode UserCode,
                                               employee.efullname from Belrator_BtypeCardBillindex bill left join btype on bill.btypeid=btype.btypeid  
                                                left  join employee on employee.etypeid=bill.etypeid  where 1=1
-                                              and billnumberid not in (select top {1} billnumberid from Belrator_BtypeCardBillindex where 1=1  {2} order by date desc) {2} order by bill.date desc", pageSize, page, countionStr);
+                                              and billnumberid not in (select top {1} billnumberid from Belrator_BtypeCardBillindex bill where 1=1  {2} order by date desc) {2} order by bill.date desc", pageSize, page, countionStr);
             string strCount = @"select count(billnumberid) from Belrator_BtypeCardBillindex bill left join btype on bill.btypeid=btype.btypeid  
                                                left  join employee on employee.etypeid=bill.etypeid where 1=1" + countionStr;
             DataTable dtCount = SQLDBManger.getDbHelper(DBName).Query(strCount).Tables[0];
@@ -651,7 +651,7 @@ namespace DBUtility.WEBEditionName
                     string subPtypeId = arrPtypeid[i].Substring(0, arrPtypeid[i].IndexOf(','));
                     if (subPtypeId == "00000")
                     {
-                        Wherecondition += string.Format("  p.soncount ={0}", 0);
+                        Wherecondition += string.Format("{0}  p.soncount ={1}", i == 0 ? "" : "  or", 0);
                         continue;
                     }
                     if (i == 0)
