@@ -641,7 +641,7 @@ namespace DBUtility.WEBEditionName
             sqlCount = string.Format(@"
                                 select Top {0} a.* from Belrator_PtypeGroupSet a, ptype p WHERE a.typeId=p.ptypeId AND p.deleted=0 AND  a.Deleted=0  AND p.isstop=0  AND a.PtypeId='{2}' AND Num NOT IN
                                 (
-                                select top {1} a.Num  from Belrator_PtypeGroupSet a, ptype p WHERE a.typeId=p.ptypeId AND p.deleted=0  AND p.deleted=0 AND  p.isstop=0  AND a.PtypeId='{2}'
+                                select top {1} a.Num  from Belrator_PtypeGroupSet a, ptype p WHERE a.typeId=p.ptypeId AND p.deleted=0  AND a.Deleted=0 AND  p.isstop=0  AND a.PtypeId='{2}'
                                 )", pagesize, page, PtypeCode);
             return SQLDBManger.getDbHelper(DBName).Query(sqlCount).Tables[0];
         }
