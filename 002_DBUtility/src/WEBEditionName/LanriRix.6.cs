@@ -308,6 +308,7 @@ WHERE BILLDATE >= '{0}'
         {
             StringBuilder strSqlAllbuilder, sqlAreaNameBulider, strSqlTableBuilder, strSqlInsertBuilder, strSqlCountBuilder;
             string strCount;
+            string tableName = "EmBaiCusDetail_" + Guid.NewGuid().ToString("N");
             if (state == "0")
             {
                 strSqlAllbuilder = new StringBuilder();
@@ -327,16 +328,16 @@ WHERE BILLDATE >= '{0}'
 
                 strSqlTableBuilder = new StringBuilder();
                 strSqlCountBuilder = new StringBuilder();
-                strSqlCountBuilder.Append("Select Count(*) From sysobjects where name='EmBaiCusDetail'");
+                strSqlCountBuilder.Append("Select Count(*) From sysobjects where name='" + tableName + "'");
                 if (DBManager.SQLDBManger.getDbHelper(DBName).sqltoname(strSqlCountBuilder.ToString(), 0) == "1")//如果存在
                 {
                     strSqlTableBuilder = new StringBuilder();
-                    strSqlTableBuilder.Append(" drop table EmBaiCusDetail;");
+                    strSqlTableBuilder.Append(" drop table " + tableName + ";");
                     DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(strSqlTableBuilder.ToString());
                 }
 
                 strSqlTableBuilder = new StringBuilder();
-                strSqlTableBuilder.Append(" CREATE TABLE EmBaiCusDetail( ");
+                strSqlTableBuilder.Append(" CREATE TABLE " + tableName + "( ");
                 strSqlTableBuilder.Append(" [id] INT PRIMARY KEY IDENTITY(1,1),");
                 strSqlTableBuilder.Append(" [time] [nvarchar](150),");
                 strSqlTableBuilder.Append(" [billdate] [nvarchar](150),");
@@ -352,19 +353,21 @@ WHERE BILLDATE >= '{0}'
                 DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(strSqlTableBuilder.ToString());
 
                 strSqlInsertBuilder = new StringBuilder();
-                strSqlInsertBuilder.Append(string.Format(@"insert into EmBaiCusDetail(time,billdate,etypename,fullname,usercode,
+                strSqlInsertBuilder.Append(string.Format(@"insert into " + tableName + @"(time,billdate,etypename,fullname,usercode,
                            typename,area,address,tel,BFaddress,ACCURACY)  " + strSqlAllbuilder + "", state));
 
                 DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSqlInsertBuilder.ToString());
 
                 sqlAreaNameBulider = new StringBuilder();
                 
-                sqlAreaNameBulider.Append(string.Format(@"SELECT TOP {0} ID,TIME,BILLDATE,ETYPENAME,FULLNAME,USERCODE,TYPENAME,AREA  , ADDRESS, TEL, BFADDRESS, ACCURACY FROM EMBAICUSDETAIL WHERE  ID NOT IN(SELECT TOP {3}  ID FROM EMBAICUSDETAIL  ORDER BY ID DESC) ORDER BY ID DESC", pagesize, state, billid, page));
+                sqlAreaNameBulider.Append(string.Format(@"SELECT TOP {0} ID,TIME,BILLDATE,ETYPENAME,FULLNAME,USERCODE,TYPENAME,AREA  , ADDRESS, TEL, BFADDRESS, ACCURACY FROM " + tableName + @" WHERE  ID NOT IN(SELECT TOP {3}  ID FROM " + tableName + @"  ORDER BY ID DESC) ORDER BY ID DESC", pagesize, state, billid, page));
 
-                strCount = "SELECT COUNT(*) FROM EMBAICUSDETAIL";
+                strCount = "SELECT COUNT(*) FROM " + tableName;
                 count = int.Parse(DBManager.SQLDBManger.getDbHelper(DBName).GetFirstCell(strCount).ToString());
 
-                return DBManager.SQLDBManger.getDbHelper(DBName).Query(sqlAreaNameBulider.ToString()).Tables[0];
+                DataTable detail = DBManager.SQLDBManger.getDbHelper(DBName).Query(sqlAreaNameBulider.ToString()).Tables[0];
+                DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+                return detail;
             }
             else
             {
@@ -391,16 +394,16 @@ WHERE BILLDATE >= '{0}'
 
                 strSqlTableBuilder = new StringBuilder();
                 strSqlCountBuilder = new StringBuilder();
-                strSqlCountBuilder.Append("Select Count(*) From sysobjects where name='EmBaiCusDetail'");
+                strSqlCountBuilder.Append("Select Count(*) From sysobjects where name='" + tableName + "'");
                 if (DBManager.SQLDBManger.getDbHelper(DBName).sqltoname(strSqlCountBuilder.ToString(), 0) == "1")//如果存在
                 {
                     strSqlTableBuilder = new StringBuilder();
-                    strSqlTableBuilder.Append(" drop table EmBaiCusDetail;");
+                    strSqlTableBuilder.Append(" drop table " + tableName + ";");
                     DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(strSqlTableBuilder.ToString());
                 }
 
                 strSqlTableBuilder = new StringBuilder();
-                strSqlTableBuilder.Append(" CREATE TABLE EmBaiCusDetail( ");
+                strSqlTableBuilder.Append(" CREATE TABLE " + tableName + "( ");
                 strSqlTableBuilder.Append(" [id] INT PRIMARY KEY IDENTITY(1,1),");
                 strSqlTableBuilder.Append(" [time] [nvarchar](150),");
                 strSqlTableBuilder.Append(" [billdate] [nvarchar](150),");
@@ -416,18 +419,20 @@ WHERE BILLDATE >= '{0}'
                 DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(strSqlTableBuilder.ToString());
 
                 strSqlInsertBuilder = new StringBuilder();
-                strSqlInsertBuilder.Append(string.Format(@"insert into EmBaiCusDetail(time,billdate,etypename,fullname,usercode,
+                strSqlInsertBuilder.Append(string.Format(@"insert into " + tableName + @"(time,billdate,etypename,fullname,usercode,
                            typename,area,address,tel,BFaddress,ACCURACY)  " + strSqlAll + "", state));
 
                 DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSqlInsertBuilder.ToString());
 
                 sqlAreaNameBulider = new StringBuilder();
 
-                sqlAreaNameBulider.Append(string.Format(@"SELECT TOP {0} ID,TIME,BILLDATE,ETYPENAME,FULLNAME,USERCODE,TYPENAME,AREA   , ADDRESS, TEL, BFADDRESS, ACCURACY FROM EMBAICUSDETAIL WHERE  ID NOT IN(SELECT TOP {3}  ID FROM EMBAICUSDETAIL  ORDER BY ID DESC) ORDER BY ID DESC", pagesize, state, billid, page));
+                sqlAreaNameBulider.Append(string.Format(@"SELECT TOP {0} ID,TIME,BILLDATE,ETYPENAME,FULLNAME,USERCODE,TYPENAME,AREA   , ADDRESS, TEL, BFADDRESS, ACCURACY FROM " + tableName + @" WHERE  ID NOT IN(SELECT TOP {3}  ID FROM " + tableName + @"  ORDER BY ID DESC) ORDER BY ID DESC", pagesize, state, billid, page));
 
-                strCount = "SELECT COUNT(*) FROM EMBAICUSDETAIL";
+                strCount = "SELECT COUNT(*) FROM " + tableName;
                 count = int.Parse(DBManager.SQLDBManger.getDbHelper(DBName).GetFirstCell(strCount).ToString());
-                return DBManager.SQLDBManger.getDbHelper(DBName).Query(sqlAreaNameBulider.ToString()).Tables[0];
+                DataTable detail = DBManager.SQLDBManger.getDbHelper(DBName).Query(sqlAreaNameBulider.ToString()).Tables[0];
+                DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+                return detail;
             }
         }
         #endregion
