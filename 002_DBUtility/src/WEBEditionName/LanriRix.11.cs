@@ -175,18 +175,19 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCustomerCardStat(string contion, ref DataTable dtTitle, string DBName)
         {
             StringBuilder str = new StringBuilder();
-            string str_s = "Select Count(*) From sysobjects where name='BtypeCardCount'";
+            string tableName = "BtypeCardCount_" + Guid.NewGuid().ToString("N");
+            string str_s = "Select Count(*) From sysobjects where name='" + tableName + "'";
             if (SQLDBManger.getDbHelper(DBName).sqltoname(str_s, 0) == "1")
             {
                 str = new StringBuilder();
-                str.Append(" drop table BtypeCardCount;");
+                str.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(str.ToString());
             }
 
 
 
             str = new StringBuilder();
-            str.Append(" CREATE TABLE BtypeCardCount( ");
+            str.Append(" CREATE TABLE " + tableName + "( ");
             str.Append(" [Num] INT PRIMARY KEY IDENTITY(1,1),");
             str.Append(" [Btypeid] [nvarchar](1500),");
             str.Append(" [Ptypename] [nvarchar](1500),");
@@ -194,19 +195,21 @@ namespace DBUtility.WEBEditionName
 
             SQLDBManger.getDbHelper(DBName).ExecuteSql(str.ToString());
             //插入表数据
-            string strSql = @" insert into BtypeCardCount (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + contion;
+            string strSql = @" insert into " + tableName + @" (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + contion;
             SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql);
-            strSql = "select * from BtypeCardCount";
+            strSql = "select * from " + tableName;
 
             dtTitle = SQLDBManger.getDbHelper(DBName).Query(strSql).Tables[0];
             str = new StringBuilder();
             str.Append("    declare @sql varchar(8000); ");
             str.Append("   SET @sql='select btype.bfullname 客户名称,  Area 地址,person 联系人,Telandaddress 电话 '  ");
-            str.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
-            str.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
-            str.Append("   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.btypeid=BtypeCardCount.Btypeid   where 1=1   and btype.bfullname!=''''      and btype.deleted=''0'' group by btype.bfullname   ,Area ,person ,Telandaddress   '  ");
+            str.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' ");
+            str.Append("   from(SELECT DISTINCT Ptypename FROM " + tableName + ") a ");
+            str.Append("   SET @sql=@sql+' from " + tableName + " left join  btype on btype.btypeid=" + tableName + ".Btypeid   where 1=1   and btype.bfullname!=''''      and btype.deleted=''0'' group by btype.bfullname   ,Area ,person ,Telandaddress   '  ");
             str.Append("  exec(@sql); ");
-            return SQLDBManger.getDbHelper(DBName).Query(str.ToString()).Tables[0];
+            DataTable stat = SQLDBManger.getDbHelper(DBName).Query(str.ToString()).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+            return stat;
         }
 
 
@@ -306,31 +309,32 @@ namespace DBUtility.WEBEditionName
 
 
             StringBuilder str = new StringBuilder();
-            string str_s = "Select Count(*) From sysobjects where name='BtypeCardCount'";
+            string tableName = "BtypeCardCount_" + Guid.NewGuid().ToString("N");
+            string str_s = "Select Count(*) From sysobjects where name='" + tableName + "'";
             if (SQLDBManger.getDbHelper(DBName).sqltoname(str_s, 0) == "1")
             {
                 str = new StringBuilder();
-                str.Append(" drop table BtypeCardCount;");
+                str.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(str.ToString());
             }
             str = new StringBuilder();
-            str.Append(" CREATE TABLE BtypeCardCount( ");
+            str.Append(" CREATE TABLE " + tableName + "( ");
             str.Append(" [Num] INT PRIMARY KEY IDENTITY(1,1),");
             str.Append(" [Btypeid] [nvarchar](1500),");
             str.Append(" [Ptypename] [nvarchar](1500),");
             str.Append(" [Qty] [float]  );");
             SQLDBManger.getDbHelper(DBName).ExecuteSql(str.ToString());
             //插入表数据
-            string strSql = @" insert into BtypeCardCount (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + countionStr;
+            string strSql = @" insert into " + tableName + @" (btypeid,Ptypename,Qty) select btypeid,ptypename,qty from  Belrator_BtypeCardBillindex billindex,Belrator_BtypeCardBillindex_list list   where billindex.billnumberid=list.billnumberid   " + countionStr;
             SQLDBManger.getDbHelper(DBName).ExecuteSql(strSql);
             str = new StringBuilder();
             str.Append("    declare @sql varchar(8000); ");
             str.Append("   SET @sql='select top " + pageSize + " btype.busercode 客户编号,btype.bfullname 客户名称,  Area 地址,person 联系人,Telandaddress 电话 '  ");
-            str.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
-            str.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
-            str.Append("   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.btypeid=BtypeCardCount.Btypeid   where 1=1 ");
-            str.Append("   and  btype.bfullname not in (select top " + pageSize * (pIndex - 1) + " btype.bfullname from BtypeCardCount left join  ");
-            str.Append("   btype on btype.btypeid=BtypeCardCount.Btypeid  where    btype.bfullname!=''''   and btype.deleted=''0''  ");
+            str.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' ");
+            str.Append("   from(SELECT DISTINCT Ptypename FROM " + tableName + ") a ");
+            str.Append("   SET @sql=@sql+' from " + tableName + " left join  btype on btype.btypeid=" + tableName + ".Btypeid   where 1=1 ");
+            str.Append("   and  btype.bfullname not in (select top " + pageSize * (pIndex - 1) + " btype.bfullname from " + tableName + " left join  ");
+            str.Append("   btype on btype.btypeid=" + tableName + ".Btypeid  where    btype.bfullname!=''''   and btype.deleted=''0''  ");
             str.Append("   group by btype.bfullname , Area ,Person  ,Telandaddress ,btype.busercode ) ");
             str.Append("     and btype.bfullname!=''''      and btype.deleted=''0'' group by btype.bfullname   ,Area ,person ,Telandaddress,btype.busercode   '  ");
             str.Append("  exec(@sql); ");
@@ -339,15 +343,17 @@ namespace DBUtility.WEBEditionName
 
             strSql = string.Format(@"    declare @sql varchar(8000);
                            SET @sql='select btype.bfullname 客户名称,  Area 地址,person 联系人,Telandaddress 电话 '  
-                           SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' 
-                           from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a 
-                          SET @sql=@sql+' from BtypeCardCount left join  btype on btype.btypeid=BtypeCardCount.Btypeid   where 1=1   
+                           SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' 
+                           from(SELECT DISTINCT Ptypename FROM " + tableName + @") a 
+                          SET @sql=@sql+' from " + tableName + @" left join  btype on btype.btypeid=" + tableName + @".Btypeid   where 1=1   
                         and btype.bfullname!=''''      and btype.deleted=''0'' group by btype.bfullname   ,Area ,person ,Telandaddress   '  
                          exec(@sql); ");
             DataTable dt = SQLDBManger.getDbHelper(DBName).Query(strSql).Tables[0];
             recordCount = dt.Rows.Count;
 
-            return SQLDBManger.getDbHelper(DBName).Query(str.ToString()).Tables[0];
+            dt = SQLDBManger.getDbHelper(DBName).Query(str.ToString()).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+            return dt;
         }
         #endregion
 
@@ -540,16 +546,17 @@ namespace DBUtility.WEBEditionName
             sb.Append("  ff.LoginID,ff.LoginName,ff.BTypeID_  ,ff.Bfullname,ff.PTypeID_,ff.usercode,ff.sUserCode,ff.sFullName,  ");
             sb.Append("   ff.pfullname,ff.KTypeID_,unitname,ff.Comment,ff.qty order by ff.BillDate,ff.BTypeID_  desc ");
             StringBuilder str = new StringBuilder();
-            string str_s = "Select Count(*) From sysobjects where name='recorSQ'";
+            string tableName = "recorSQ_" + Guid.NewGuid().ToString("N");
+            string str_s = "Select Count(*) From sysobjects where name='" + tableName + "'";
             if (SQLDBManger.getDbHelper(DBName).sqltoname(str_s, 0) == "1")
             {
                 str = new StringBuilder();
-                str.Append(" drop table recorSQ;");
+                str.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(str.ToString());
             }
             str = new StringBuilder();
 
-            str.Append(" CREATE TABLE recorSQ( ");
+            str.Append(" CREATE TABLE " + tableName + "( ");
             str.Append(" [id] [nvarchar](150),");
             str.Append(" [qty] [nvarchar](150),");
             str.Append(" [maxlimit] [nvarchar](150),");
@@ -570,14 +577,15 @@ namespace DBUtility.WEBEditionName
             str.Append(" [unitname] [nvarchar](150),");
             str.Append(" [comment] [nvarchar](150));");
             SQLDBManger.getDbHelper(DBName).ExecuteSql(str.ToString());
-            string strSql = @"insert into recorSQ(id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName
+            string strSql = @"insert into " + tableName + @"(id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName
                            ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,comment)  " + sb.ToString();
             SQLDBManger.getDbHelper(DBName).Query(strSql);
-            strSql = @"select count(id) from recorSQ;";
+            strSql = @"select count(id) from " + tableName + ";";
             DataTable dt = SQLDBManger.getDbHelper(DBName).Query(strSql).Tables[0];
             count = int.Parse(dt.Rows[0][0].ToString());
-            strSql = @" select top " + pageSize + " id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,comment from recorSQ where id  not in(  select top " + page + " id from recorSQ  );";
+            strSql = @" select top " + pageSize + " id,qty,maxlimit,maxcha,MINcha,minlimit,BillDate,LoginID,LoginName ,BTypeID_,Bfullname,PTypeID_,usercode,sUserCode,sFullName,pfullname,KTypeID_,unitname,comment from " + tableName + " where id  not in(  select top " + page + " id from " + tableName + "  );";
             dt = SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
             return dt;
         }
 
