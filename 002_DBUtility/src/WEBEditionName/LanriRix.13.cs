@@ -180,7 +180,7 @@ namespace DBUtility.WEBEditionName
                     string id = btypeids[i].Substring(0, btypeids[i].IndexOf(','));
                     if (id == "00000")
                     {
-                        btypecoms += string.Format("  soncount ={0}", 0);
+                        btypecoms += string.Format(i == 0 ? "  soncount ={0}" : "  or  soncount ={0}", 0);
                     }
                     else if (i == 0)
                     {
@@ -401,7 +401,7 @@ namespace DBUtility.WEBEditionName
                                     from PromoPtype_List where BillNumberID='{1}'", DateTime.Now, EscapeSqlLiteral(billNumberID));
             if (SQLDBManger.getDbHelper(DBName).ExcueNoQuery(SqlText) <= 0)
             {
-                string.Format(@"insert into Belrator_PromoRule_list  (BillNumberID,xiwamaxtime) values ('0','{1}')", billNumberID, DateTime.Now);
+                SqlText = string.Format(@"insert into Belrator_PromoRule_list  (BillNumberID,xiwamaxtime) values ('{0}','{1}')", EscapeSqlLiteral(billNumberID), DateTime.Now);
                 SQLDBManger.getDbHelper(DBName).ExcueNoQuery(SqlText);
             }
             return true;
@@ -590,6 +590,8 @@ namespace DBUtility.WEBEditionName
                 {
                     ungoodcomment2 = dt.Rows[i]["unit"].ToString();
                     ungoodcomment1 = dt.Rows[i]["ptypeID"].ToString();
+                    unitID = string.Empty;
+                    unitname = string.Empty;
                     string sqltext1 = "SELECT UnitID_,FullName FROM xw_PtypeUnit p LEFT JOIN Belrator_Units u ON p.Unit1=u.FullName WHERE PTypeId='"
                                             + ungoodcomment1 + "' AND  Ordid='" + ungoodcomment2 + "' ";
                     DataTable dt1 = SQLDBManger.getDbHelper(DBName).Query(sqltext1).Tables[0];
@@ -612,7 +614,7 @@ namespace DBUtility.WEBEditionName
                     sqltext += string.Format(@"insert into Belrator_PromoRule_list 
                                     (BillNumberID,GiftId,GiftUsercode,GiftFullname,GiftQty,unitid,unitname,xiwamaxtime,Commet)
                                     values('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}') ; ", EscapeSqlLiteral(BillNumberID), ungoodcomment1,
-                                             dt2.Rows[0]["pusercode"].ToString(), dt2.Rows[0]["pfullname"].ToString(), dt.Rows[i]["PromoQty"].ToString(),
+                                             EscapeSqlLiteral(dt2.Rows[0]["pusercode"].ToString()), EscapeSqlLiteral(dt2.Rows[0]["pfullname"].ToString()), dt.Rows[i]["PromoQty"].ToString(),
                                                  unitID, unitname, DateTime.Now, "");
 
                 }
