@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
                     string strnameid = ussr[i].Substring(0, ussr[i].IndexOf(","));
                     if (strnameid == "00000")
                     {
-                        aa += string.Format("  p.soncount ={0}", 0);
+                        aa += string.Format(i == 0 ? "  p.soncount ={0}" : "  or  p.soncount ={0}", 0);
                     }
                     else if (i == 0)
                     {
@@ -66,9 +66,9 @@ namespace DBUtility.WEBEditionName
                     foreach (DataRow dtrow in dt.Rows)
                     {
                         SqlSave += string.Format(@"insert into PromoPtype_List  values
-                                    ('{0}','{1}','{2}','{3}','{4}','{5}','{6}',{7},'1','{8}')",
+                                    ('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','1','{8}')",
                              EscapeSql(billNid), (string.IsNullOrEmpty(dtrow["price"].ToString())) ? "1.00" : dtrow["price"], EscapeSql(dtrow["unitid"]), EscapeSql(dtrow["UnitName"]), EscapeSql(dtrow["comment"]), EscapeSql(dtrow["funllname"]),
-                               EscapeSql(dtrow["UserCode"]), dtrow["ParId"], EscapeSql(dtrow["typeid"]));
+                               EscapeSql(dtrow["UserCode"]), EscapeSql(dtrow["ParId"]), EscapeSql(dtrow["typeid"]));
                     }
                     SQLDBManger.getDbHelper(DBName).ExcueNoQuery(SqlSave);
                 }
