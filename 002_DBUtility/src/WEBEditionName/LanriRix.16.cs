@@ -111,7 +111,7 @@ namespace DBUtility.WEBEditionName
                 string backup = tp[i].Substring(0, tp[i].IndexOf(","));
                 if (backup == "00000")
                 {
-                    back += string.Format("  soncount ={0}", 0);
+                    back += string.Format(i == 0 ? "  soncount ={0}" : "  or  soncount ={0}", 0);
                 }
                 else if (i == 0)
                 {
@@ -191,7 +191,7 @@ namespace DBUtility.WEBEditionName
                     string backup = tp[i].Substring(0, tp[i].IndexOf(","));
                     if (backup == "00000")
                     {
-                        back += String.Format("  soncount ={0}", 0);
+                        back += String.Format(i == 0 ? "  soncount ={0}" : "  or  soncount ={0}", 0);
                     }
                     else if (i == 0)
                     {
@@ -205,7 +205,7 @@ namespace DBUtility.WEBEditionName
                     }
                 }
                 string Ksql = string.Format(@"select * from (
-                                                 select '{1}' BillNumberID,pFullName FullName,pUserCode UserCode,ptypeId typeId,'0.00' price,'0' qty,'' comment from ptype where {0}  and isStop=0 and deleted=0
+                                                 select '{1}' BillNumberID,pFullName FullName,pUserCode UserCode,ptypeId typeId,'0.00' price,'0' qty,'' comment from ptype where ({0})  and isStop=0 and deleted=0
 
                                              )z where  typeid not in
                                                 (
