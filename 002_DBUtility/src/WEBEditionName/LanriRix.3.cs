@@ -517,11 +517,11 @@ namespace DBUtility.WEBEditionName
             string sql = string.Format(@"select TOP {1} s.LimitName,s.LimitId,s.Sort,s.LimitType
 	                                        from Belrator_LimitGroupSet  s 
 	                                        left join Belrator_LimitGroup g on s.LimitId=g.Id 
-                                         where s.LimitValue='1' and s.LimitId='{0}' AND s.Num NOT iN
+                                         where s.Deleted=0 and s.LimitValue='1' and s.LimitId='{0}' AND s.Num NOT iN
 		                                    (select TOP {2} s.Num
 			                                        from Belrator_LimitGroupSet  s 
 			                                        left join Belrator_LimitGroup g on s.LimitId=g.Id 
-		                                    where s.LimitValue='1' and s.LimitId='{0}')", LimitId,pagesize,page);
+		                                    where s.Deleted=0 and s.LimitValue='1' and s.LimitId='{0}')", LimitId,pagesize,page);
             return SQLDBManger.getDbHelper(DBName).Query(sql).Tables[0];        
         }
 
@@ -742,7 +742,7 @@ namespace DBUtility.WEBEditionName
             string[] commodityBtypeids = commodityBtypeid.Split(';');
 
             //删除已删除的明细表数据
-            string del = "select ptypeId from ptype  where isstop=0  and ";
+            string del = "select ptypeId from ptype  where isstop=0  and (";
             //插入明细表数据
             string sqlInsert = string.Format("select '{0}',ptypeId typeId,parid,pFullName FullName,'0',pComment Comment,'{1}' from ptype  where isStop=0 and (",ptypeid ,DateTime.Now);
 
@@ -751,8 +751,8 @@ namespace DBUtility.WEBEditionName
                 string typeId = commodityBtypeids[i].Substring(0, commodityBtypeids[i].IndexOf(','));//类型编码subBtypeStr[0]
                 if (typeId == "00000")
                 {
-                    del += string.Format("  soncount ={0}", 0);
-                    sqlInsert += string.Format("  soncount ={0}", 0);
+                    del += string.Format(i == 0 ? "  soncount ={0}" : "  or  soncount ={0}", 0);
+                    sqlInsert += string.Format(i == 0 ? "  soncount ={0}" : "  or  soncount ={0}", 0);
                 }
                 else if (i == 0)
                 {
@@ -768,6 +768,7 @@ namespace DBUtility.WEBEditionName
             sqlInsert += string.Format(@" )and ptypeId not in (
                                 select typeid from  Belrator_PtypeGroupSet where PtypeId ='{0}' and deleted='0') ", ptypeid);
 
+            del += " )";
             string sqlDel = string.Format(@"delete Belrator_PtypeGroupSet where typeId In ({0})
                                           and PtypeId='{1}'  and deleted='1'", del, ptypeid);
             string sqlInsert2 = string.Format("insert into Belrator_PtypeGroupSet (PtypeId,typeId,parid,fullname,Deleted,Comment,xiwamaxtime){0}", sqlInsert);
