@@ -224,6 +224,11 @@ namespace DBUtility.WEBEditionName
             }
             #endregion
 
+            if (string.IsNullOrEmpty(whereSql))
+            {
+                return 0;
+            }
+
             #region 执行
             sqlEmployee = string.Format(@"SELECT e.etypeId,e.eFullName,e.eComment,eUserCode UserCode FROM  Employee e
                         WHERE Parid !='root' AND e.eUserCode NOT IN (SELECT LoginID FROM Belrator_User WHERE IsStop=0 AND Deleted=0 ) and ({0})", whereSql);
