@@ -226,7 +226,7 @@ namespace DBUtility.WEBEditionName
                                 else if (SignInState == "3")
                                 {
                                     dtnew.Rows[i][dayKey] = "×";
-                                    be++;
+                                    al1++;
                                 }
                             }
                         }
@@ -284,7 +284,7 @@ namespace DBUtility.WEBEditionName
                     DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sb1.ToString());
                 }
             }
-            int zhoui = GetWorkDay(DBName);
+            int zhoui = GetWorkDay(month, DBName);
 
 
             string attend = " select  EmployeeID  from  " + attTable + " ";
@@ -300,11 +300,16 @@ namespace DBUtility.WEBEditionName
         }
         public override int GetWorkDay(string DBName)
         {
+            return GetWorkDay(System.DateTime.Now.ToString("yyyy-MM"), DBName);
+        }
+
+        private int GetWorkDay(string month, string DBName)
+        {
             int zhoui = 0;
             string ends = GetZHOUQI(DBName);
             if (ends != "0")
             {
-                string[] dates = System.DateTime.Now.ToString("yyyy-MM").ToString().Split('-');
+                string[] dates = month.Split('-');
 
                 int year = int.Parse(dates[0]);
                 string months = dates[1];
@@ -482,7 +487,7 @@ namespace DBUtility.WEBEditionName
             DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(sb.ToString());
             string sqls = "insert into " + recTable + "(id,employeeid,employeename,obligate,Time) select NEWID() as id, EmployeeID,employeename,COUNT(*) obligate, substring(time,1,10) Time from Belrator_Signing where 1=1 " + sqlWhere + " and (longitude NOT LIKE '%E%' AND latitude NOT  LIKE '%E%') group by substring(time,1,10),employeename,EmployeeID order by Time desc,EmployeeID asc";
             count = DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sqls);
-            string sqlss = " select top " + pagesize + " EmployeeID,employeename,obligate, substring(time,1,10) Time from " + recTable + "  where id  not in(  select top " + page + " id from " + recTable + "  );";
+            string sqlss = " select top " + pagesize + " EmployeeID,employeename,obligate, substring(time,1,10) Time from " + recTable + "  where id  not in(  select top " + page + " id from " + recTable + " order by Time desc,EmployeeID asc,id ) order by Time desc,EmployeeID asc,id;";
             System.Data.DataTable result = DBManager.SQLDBManger.getDbHelper(DBName).Query(sqlss).Tables[0];
             DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + recTable + ";");
             return result;
