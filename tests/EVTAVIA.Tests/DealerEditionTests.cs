@@ -116,6 +116,7 @@ namespace EVTAVIA.Tests
             Assert.Equal("保存成功！", Post("/DealerEdition/UpdateNoticeFunction", "title", "J24 通知", "begindate", "2026-12-01", "enddate", "2026-12-31", "content", "新品到货"));
             string id = Cell("select NOTICEID from Belrator_DealersNotice where LOGINID='J24A'");
             Assert.Contains("J24 通知", Post("/DealerEdition/GetNoticesList", "page", "0", "pagesize", "10"));
+            Assert.DoesNotContain("J24 通知", Post("/DealerEdition/GetNoticesList", "page", "0", "pagesize", "10", "title", "无此标题"));   // the title filters along with the dates
             Assert.Equal("保存成功！", Post("/DealerEdition/UpdateNoticeFunction", "noticeid", id, "title", "J24 通知改", "begindate", "2026-12-01", "enddate", "2026-12-31", "content", "改"));
             Assert.Equal("J24 通知改", Cell("select NOTICETITLE from Belrator_DealersNotice where NOTICEID=@p0", id));
             Assert.Equal("处理异常，请联系管理员！", Post("/DealerEdition/DelNoticeFunction"));
