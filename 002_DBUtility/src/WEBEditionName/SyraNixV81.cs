@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql_updatestr = new StringBuilder();
             strSql_updatestr.Append("select Image from Belrator_PtypeImage where PtypeID_='" + SqlValue(ptypeid) + "' and NubCount='" + SqlValue(nubcount) + "'");
-            return DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql_updatestr.ToString());
+            return DBManager.SQLDBManger.getDbHelper(DBName).Query(strSql_updatestr.ToString()).Tables[0].Rows.Count;
         }
 
         public override int NewSeal(string ptypeid, string nub, byte[] imageBytes, string DBName)
