@@ -183,7 +183,7 @@ namespace DBUtility.WEBEditionName
                     string typeid_ = EscapeSqlText(typeidArr[i].Substring(0, typeidArr[i].IndexOf(',')));
                     if (typeid_ == "00000")
                     {
-                        strWhere += string.Format("  e.soncount ={0}", 0);
+                        strWhere += (i == 0 ? "" : " or") + string.Format("  e.soncount ={0}", 0);
                     }
                     else if (i == 0)
                     {
@@ -194,6 +194,10 @@ namespace DBUtility.WEBEditionName
                         strWhere += string.Format(" or e.typeid like '{0}%' and e.soncount ='0'", typeid_);
                     }
                 }
+            }
+            if (string.IsNullOrEmpty(strWhere))
+            {
+                return 0;
             }
             string strSql =
                     string.Format(@"SELECT e.typeId typeId,e.FullName FullName,e.Comment Comment,UserCode FROM  Employee e
