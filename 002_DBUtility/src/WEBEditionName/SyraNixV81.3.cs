@@ -356,11 +356,11 @@ namespace DBUtility.WEBEditionName
             sql = string.Format(@"select TOP {1} s.LimitName,s.LimitId,s.Sort,s.LimitType
 	                                        from Belrator_LimitGroupSet  s 
 	                                        left join Belrator_LimitGroup g on s.LimitId=g.Id 
-                                         where s.LimitValue='1' and s.LimitId='{0}' AND s.Num NOT iN
+                                         where s.Deleted=0 and s.LimitValue='1' and s.LimitId='{0}' AND s.Num NOT iN
 		                                    (select TOP {2} s.Num
 			                                        from Belrator_LimitGroupSet  s 
 			                                        left join Belrator_LimitGroup g on s.LimitId=g.Id 
-		                                    where s.LimitValue='1' and s.LimitId='{0}')",
+		                                    where s.Deleted=0 and s.LimitValue='1' and s.LimitId='{0}')",
                                         SqlText(LimitId), pagesize, page);
             return SQLDBManger.getDbHelper(DBName).Query(sql).Tables[0];
         }
@@ -521,8 +521,8 @@ namespace DBUtility.WEBEditionName
 
                 if (id == "00000")
                 {
-                    sqlws += string.Format("  soncount ={0}", 0);
-                    tkg += string.Format("  soncount ={0}", 0);
+                    sqlws += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
+                    tkg += string.Format("{0}  soncount ={1}", i == 0 ? "" : "  or", 0);
                 }
                 else if (i == 0)
                 {
