@@ -552,14 +552,14 @@ union all Select SysID,TypeName,FullName,CASE WHEN TypeValues='Sale' THEN 'é”€å”
             bool flag = false;
             try
             {
-                string sqllin = " select c.loginid, btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID ,belrator_btypelode.etypeid,c.phone,c.btypename  from btype,Belrator_UpdateCustomer c left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' or  c.BtypeName is not null) and c.btypeid='" + SafeSql(typeid) + "' ";
+                string sqllin = " select c.loginid, btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID ,belrator_btypelode.etypeid,c.phone,c.btypename  from btype,Belrator_UpdateCustomer c left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' and  c.BtypeName is not null) and c.btypeid='" + SafeSql(typeid) + "' ";
                 System.Data.DataTable dtlines = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(sqllin).Tables[0];
                 if (dtlines.Rows.Count > 0)
                 {
                     for (int i = 0; i < dtlines.Rows.Count; i++)
                     {
                         string sql = " declare @TG  INT  exec Gp_XW_BaseUpdateTag 'B',@TG OUT;update btype set  Updatetag=@TG, fullname='" + SafeSql(dtlines.Rows[i]["BtypeName"].ToString()) + "',  person='" + SafeSql(dtlines.Rows[i]["Person"].ToString()) + "', LinkPhone='" + SafeSql(dtlines.Rows[i]["phone"].ToString()) + "',Tel='" + SafeSql(dtlines.Rows[i]["Mobile"].ToString()) + "',  Address='" + SafeSql(dtlines.Rows[i]["newaddress"].ToString()) + "' where  typeid='" + SafeSql(dtlines.Rows[i]["btypeid"].ToString()) + "' ";
-                        sql += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + DateTime.Now.ToString("yyyy-MM-dd") + "' where btypeid='" + SafeSql(dtlines.Rows[i]["btypeid"].ToString()) + "' ";
+                        sql += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + DateTime.Now.ToString("yyyy-MM-dd") + "' where btypeid='" + SafeSql(dtlines.Rows[i]["btypeid"].ToString()) + "' and Checkzt='1' and Uploadzt='0' ";
                         flag = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sql) > 0 ? true : false;
 
                         string upsql = " update Belrator_Latitude set longitude='" + SafeSql(dtlines.Rows[i]["Longitude"].ToString()) + "',latitude='" + SafeSql(dtlines.Rows[i]["Latitude"].ToString()) + "' where btypeid='" + SafeSql(dtlines.Rows[i]["btypeid"].ToString()) + "' ";
@@ -670,7 +670,7 @@ union all Select SysID,TypeName,FullName,CASE WHEN TypeValues='Sale' THEN 'é”€å”
                 }
                 else if (selType == "2")
                 {
-                    strWhere = " and  fullname ='" + SafeSql(nameORcode) + "' and sonnum='0'";
+                    strWhere = " and  fullname like '%" + SafeSql(nameORcode) + "%' and sonnum='0'";
                 }
             }
             strSql += "select count(*)  from btype   where 1=1 and deleted='0'" + strWhere + " ";
