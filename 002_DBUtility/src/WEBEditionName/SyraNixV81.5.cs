@@ -195,8 +195,8 @@ namespace DBUtility.WEBEditionName
                 if (string.IsNullOrEmpty(btypeid))
                 {
                     btypeid = "00001";
-                    Skid = " and (b.parid ='" + btypeid + "' ) and ( b.typeid!='00000')   ";
                 }
+                Skid = " and (b.parid ='" + btypeid + "' ) and ( b.typeid!='00000')   ";
             }
             else
             {
@@ -241,7 +241,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                strwhere = strwhere + " and ImageCount!='0' ";
+                strwhere = " and (1=1" + strwhere + ") and ImageCount!='0' ";
             }
             strSql.Append("select * from (  select wc.BtypeId,wc.BName, wc.LoginName,wc.Sonnum,wc.BCode,wc.BLodeId,wc.LName,wc.LCode,isnull( qiandao.signcount,'0') SignCount,isnull( wimage.imagecount,'0') ImageCount,wc.loginid EmployeeID from ( ");
             strSql.Append("  SELECT distinct b.typeId BtypeId, b.FullName BName,b.UserCode BCode,c.num BLodeId,c.fullName LName,c.UserCode LCode,MonSignNum,  ");
@@ -507,14 +507,14 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             if (operation == "up")
             {
-                strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort<" + sort + " AND Lodeid='" + lodeid + "') WHERE Lodeid='" + lodeid + "' AND Num=" + num + ";" +
-                  "UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort < " + sort + ")  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
+                strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=ISNULL((SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort<" + sort + " AND Lodeid='" + lodeid + "'), " + sort + ") WHERE Lodeid='" + lodeid + "' AND Num=" + num + ";" +
+                  "UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MAX(SORT) FROM Belrator_BtypeCusLode WHERE Sort < " + sort + " AND Lodeid = '" + lodeid + "')  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
 
             }
             else
             {
-                strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=(SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort>" + sort + " AND Lodeid='" + lodeid + "') WHERE Lodeid='" + lodeid + "' AND Num = " + num + ";" +
-                 "UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort > " + sort + ")  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
+                strSql.Append("UPDATE Belrator_BtypeCusLode SET Sort=ISNULL((SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort>" + sort + " AND Lodeid='" + lodeid + "'), " + sort + ") WHERE Lodeid='" + lodeid + "' AND Num = " + num + ";" +
+                 "UPDATE Belrator_BtypeCusLode SET Sort = " + sort + " WHERE Sort = (SELECT MIN(SORT) FROM Belrator_BtypeCusLode WHERE Sort > " + sort + " AND Lodeid = '" + lodeid + "')  AND NUM<> " + num + " AND Lodeid = '" + lodeid + "'");
             }
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
         }
@@ -604,7 +604,7 @@ namespace DBUtility.WEBEditionName
         public override int DelCusLode(string num, string lodeid, string DBName)
         {
             StringBuilder strSql2 = new StringBuilder();
-            strSql2.Append("delete from   Belrator_BtypeCusLode where num='" + num + "'; update Belrator_BtypeCusLode set sort=sort-1 where lodeid='" + lodeid + "' and num>'" + num + "'");
+            strSql2.Append("update Belrator_BtypeCusLode set sort=sort-1 where lodeid='" + lodeid + "' and sort>(select sort from Belrator_BtypeCusLode where num='" + num + "'); delete from   Belrator_BtypeCusLode where num='" + num + "'");
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql2.ToString());
 
         }
