@@ -55,8 +55,8 @@ namespace DBUtility.WEBEditionName
                                     A.ETYPENAME, A.BILLDATE, A.ENDDATE,A.DAYS,A.LOGINID,A.XIWAMAXTIME ,T.CUSCOUNT ,W.NOCOUNT", strWhere, strWhere1);
             count = SQLDBManger.getDbHelper(DBName).Query(sqlCount).Tables[0].Rows.Count;
 
-            string sql = string.Format(@"SELECT TOP " + pagesize + @" a.Num,A.BILLID, A.ETYPENAME, A.BILLDATE, A.ENDDATE,A.DAYS,A.LOGINID,T.CUSCOUNT,A.XIWAMAXTIME, CASE WHEN T.CUSCOUNT = 0 THEN '0' ELSE (T.CUSCOUNT - ISNULL(W.NOCOUNT, '0')) END COUNT, CASE WHEN ISNULL(W.NOCOUNT, '0') = NULL THEN '0'  WHEN(T.CUSCOUNT - ISNULL(W.NOCOUNT, '0')) = 0 THEN '0'  WHEN  T.CUSCOUNT = 0 THEN '0'  ELSE  CAST(CAST((T.CUSCOUNT - ISNULL(W.NOCOUNT, '0')) * 1.0 / T.CUSCOUNT * 100 AS DECIMAL(10, 2)) AS VARCHAR(10)) + '%'  END RATE FROM BELRATOR_EMBAICUSPLAN A  LEFT JOIN BELRATOR_EMBAICUSPLAN_LIST B ON A.BILLID = B.BILLID  LEFT JOIN(SELECT A.BILLID, COUNT(B.BILLID) AS CUSCOUNT  FROM BELRATOR_EMBAICUSPLAN A  LEFT JOIN BELRATOR_EMBAICUSPLAN_LIST B ON A.BILLID = B.BILLID GROUP BY A.BILLID) T ON T.BILLID = A.BILLID  LEFT JOIN(SELECT COUNT(LIST.BILLID)  NOCOUNT, LIST.BILLID FROM BELRATOR_EMBAICUSPLAN P,  BELRATOR_EMBAICUSPLAN_LIST LIST  WHERE  P.BILLID = LIST.BILLID AND SUBSTRING(P.BILLDATE, 0, 11) BETWEEN '" + begindate + @"' AND '" + enddate + @"'  AND LIST.CUSTOMERID NOT IN(SELECT SIGNDATA.BTYPEID FROM(SELECT P.ETYPENAME, P.BILLDATE, LIST.CUSTOMERID, P.ETYPEID, LIST.BILLID  FROM BELRATOR_EMBAICUSPLAN P, BELRATOR_EMBAICUSPLAN_LIST LIST   WHERE  P.BILLID = LIST.BILLID AND SUBSTRING(P.BILLDATE, 0, 11) BETWEEN '" + begindate + @"'  AND  '" + enddate + @"') BAIFANG, (SELECT BTYPEID, EMPLOYEEID FROM BELRATOR_SIGNING WHERE SUBSTRING(TIME,0, 11) >= P.BILLDATE  AND SUBSTRING(TIME, 0, 11) <= P.ENDDATE AND ENDTIME != ''  AND EmployeeID = p.ETypeid)SIGNDATA WHERE SIGNDATA.BTYPEID = BAIFANG.CUSTOMERID  AND SIGNDATA.EMPLOYEEID = BAIFANG.ETYPEID)  GROUP BY LIST.BILLID  ) W ON W.BILLID = A.BILLID  WHERE BILLDATE >= '" + begindate + @"'    AND BILLDATE <= '" + enddate + @"'  " + strWhere + @"  and a.Num NOT IN(SELECT TOP " + page + @" 
-                                a.Num FROM BELRATOR_EMBAICUSPLAN A  LEFT JOIN BELRATOR_EMBAICUSPLAN_LIST B ON A.BILLID = B.BILLID  LEFT JOIN(SELECT A.BILLID, COUNT(B.BILLID) AS CUSCOUNT  FROM BELRATOR_EMBAICUSPLAN A  LEFT JOIN BELRATOR_EMBAICUSPLAN_LIST B ON A.BILLID = B.BILLID GROUP BY A.BILLID) T ON T.BILLID = A.BILLID  LEFT JOIN(SELECT COUNT(LIST.BILLID)  NOCOUNT, LIST.BILLID FROM BELRATOR_EMBAICUSPLAN P,  BELRATOR_EMBAICUSPLAN_LIST LIST  WHERE  P.BILLID = LIST.BILLID AND SUBSTRING(P.BILLDATE, 0, 11) BETWEEN '" + begindate + @"' AND '" + enddate + @"'  AND LIST.CUSTOMERID NOT IN(SELECT SIGNDATA.BTYPEID FROM(SELECT P.ETYPENAME, P.BILLDATE, LIST.CUSTOMERID, P.ETYPEID, LIST.BILLID  FROM BELRATOR_EMBAICUSPLAN P, BELRATOR_EMBAICUSPLAN_LIST LIST   WHERE  P.BILLID = LIST.BILLID AND SUBSTRING(P.BILLDATE, 0, 11) BETWEEN '" + begindate + @"'  AND  '" + begindate + @"') BAIFANG, (SELECT BTYPEID, EMPLOYEEID FROM BELRATOR_SIGNING WHERE SUBSTRING(TIME,0, 11) >= P.BILLDATE  AND SUBSTRING(TIME, 0, 11) <= P.ENDDATE AND ENDTIME != ''  AND EmployeeID = p.ETypeid)SIGNDATA WHERE SIGNDATA.BTYPEID = BAIFANG.CUSTOMERID  AND SIGNDATA.EMPLOYEEID = BAIFANG.ETYPEID)  GROUP BY LIST.BILLID  ) W ON W.BILLID = A.BILLID  WHERE BILLDATE >= '" + begindate + @"'    AND BILLDATE <= '" + enddate + @"'  " + strWhere + @"  GROUP BY a.num, B.BILLID,A.BILLID,  A.ETYPENAME, A.BILLDATE, A.ENDDATE,A.DAYS,A.LOGINID,A.XIWAMAXTIME ,T.CUSCOUNT ,W.NOCOUNT  ORDER BY a.Num DESC)  GROUP BY a.num, B.BILLID,A.BILLID,  A.ETYPENAME, A.BILLDATE, A.ENDDATE,A.DAYS,A.LOGINID,A.XIWAMAXTIME ,T.CUSCOUNT ,W.NOCOUNT  ORDER BY a.Num DESC");
+            string sql = string.Format(@"SELECT TOP " + pagesize + @" a.Num,A.BILLID, A.ETYPENAME, A.BILLDATE, A.ENDDATE,A.DAYS,A.LOGINID,T.CUSCOUNT,A.XIWAMAXTIME, CASE WHEN T.CUSCOUNT = 0 THEN '0' ELSE (T.CUSCOUNT - ISNULL(W.NOCOUNT, '0')) END COUNT, CASE WHEN ISNULL(W.NOCOUNT, '0') = NULL THEN '0'  WHEN(T.CUSCOUNT - ISNULL(W.NOCOUNT, '0')) = 0 THEN '0'  WHEN  T.CUSCOUNT = 0 THEN '0'  ELSE  CAST(CAST((T.CUSCOUNT - ISNULL(W.NOCOUNT, '0')) * 1.0 / T.CUSCOUNT * 100 AS DECIMAL(10, 2)) AS VARCHAR(10)) + '%'  END RATE FROM BELRATOR_EMBAICUSPLAN A  LEFT JOIN BELRATOR_EMBAICUSPLAN_LIST B ON A.BILLID = B.BILLID  LEFT JOIN(SELECT A.BILLID, COUNT(B.BILLID) AS CUSCOUNT  FROM BELRATOR_EMBAICUSPLAN A  LEFT JOIN BELRATOR_EMBAICUSPLAN_LIST B ON A.BILLID = B.BILLID GROUP BY A.BILLID) T ON T.BILLID = A.BILLID  LEFT JOIN(SELECT COUNT(LIST.BILLID)  NOCOUNT, LIST.BILLID FROM BELRATOR_EMBAICUSPLAN P,  BELRATOR_EMBAICUSPLAN_LIST LIST  WHERE  P.BILLID = LIST.BILLID AND SUBSTRING(P.BILLDATE, 0, 11) BETWEEN '" + begindate + @"' AND '" + enddate + @"'  AND LIST.CUSTOMERID NOT IN(SELECT SIGNDATA.BTYPEID FROM(SELECT P.ETYPENAME, P.BILLDATE, LIST.CUSTOMERID, P.ETYPEID, LIST.BILLID  FROM BELRATOR_EMBAICUSPLAN P, BELRATOR_EMBAICUSPLAN_LIST LIST   WHERE  P.BILLID = LIST.BILLID AND SUBSTRING(P.BILLDATE, 0, 11) BETWEEN '" + begindate + @"'  AND  '" + enddate + @"') BAIFANG, (SELECT BTYPEID, EMPLOYEEID FROM BELRATOR_SIGNING WHERE SUBSTRING(TIME,0, 11) >= P.BILLDATE  AND SUBSTRING(TIME, 0, 11) <= P.ENDDATE AND ENDTIME != ''  AND EmployeeID = p.ETypeid)SIGNDATA WHERE SIGNDATA.BTYPEID = BAIFANG.CUSTOMERID  AND SIGNDATA.EMPLOYEEID = BAIFANG.ETYPEID)  GROUP BY LIST.BILLID  ) W ON W.BILLID = A.BILLID  WHERE 1=1 " + strWhere + @"  and a.Num NOT IN(SELECT TOP " + page + @" 
+                                a.Num FROM BELRATOR_EMBAICUSPLAN A  LEFT JOIN BELRATOR_EMBAICUSPLAN_LIST B ON A.BILLID = B.BILLID  LEFT JOIN(SELECT A.BILLID, COUNT(B.BILLID) AS CUSCOUNT  FROM BELRATOR_EMBAICUSPLAN A  LEFT JOIN BELRATOR_EMBAICUSPLAN_LIST B ON A.BILLID = B.BILLID GROUP BY A.BILLID) T ON T.BILLID = A.BILLID  LEFT JOIN(SELECT COUNT(LIST.BILLID)  NOCOUNT, LIST.BILLID FROM BELRATOR_EMBAICUSPLAN P,  BELRATOR_EMBAICUSPLAN_LIST LIST  WHERE  P.BILLID = LIST.BILLID AND SUBSTRING(P.BILLDATE, 0, 11) BETWEEN '" + begindate + @"' AND '" + enddate + @"'  AND LIST.CUSTOMERID NOT IN(SELECT SIGNDATA.BTYPEID FROM(SELECT P.ETYPENAME, P.BILLDATE, LIST.CUSTOMERID, P.ETYPEID, LIST.BILLID  FROM BELRATOR_EMBAICUSPLAN P, BELRATOR_EMBAICUSPLAN_LIST LIST   WHERE  P.BILLID = LIST.BILLID AND SUBSTRING(P.BILLDATE, 0, 11) BETWEEN '" + begindate + @"'  AND  '" + begindate + @"') BAIFANG, (SELECT BTYPEID, EMPLOYEEID FROM BELRATOR_SIGNING WHERE SUBSTRING(TIME,0, 11) >= P.BILLDATE  AND SUBSTRING(TIME, 0, 11) <= P.ENDDATE AND ENDTIME != ''  AND EmployeeID = p.ETypeid)SIGNDATA WHERE SIGNDATA.BTYPEID = BAIFANG.CUSTOMERID  AND SIGNDATA.EMPLOYEEID = BAIFANG.ETYPEID)  GROUP BY LIST.BILLID  ) W ON W.BILLID = A.BILLID  WHERE 1=1 " + strWhere + @"  GROUP BY a.num, B.BILLID,A.BILLID,  A.ETYPENAME, A.BILLDATE, A.ENDDATE,A.DAYS,A.LOGINID,A.XIWAMAXTIME ,T.CUSCOUNT ,W.NOCOUNT  ORDER BY a.Num DESC)  GROUP BY a.num, B.BILLID,A.BILLID,  A.ETYPENAME, A.BILLDATE, A.ENDDATE,A.DAYS,A.LOGINID,A.XIWAMAXTIME ,T.CUSCOUNT ,W.NOCOUNT  ORDER BY a.Num DESC");
 
             return SQLDBManger.getDbHelper(DBName).Query(sql).Tables[0];
         }
@@ -77,6 +77,7 @@ namespace DBUtility.WEBEditionName
             billid = SqlText(billid);
             billdate = SqlText(billdate);
             enddate = SqlText(enddate);
+            string tableName = "EmBaiCusDetail_" + Guid.NewGuid().ToString("N");
             if (state == "0")
             {
                 StringBuilder sb = new StringBuilder();
@@ -96,15 +97,15 @@ namespace DBUtility.WEBEditionName
                 //构建沿用临时表
                 StringBuilder sb3 = new StringBuilder();
                 StringBuilder sb4 = new StringBuilder();
-                sb4.Append("Select Count(*) From sysobjects where name='EmBaiCusDetail'");
+                sb4.Append("Select Count(*) From sysobjects where name='" + tableName + "'");
                 if (SQLDBManger.getDbHelper(DBName).sqltoname(sb4.ToString(), 0) == "1")
                 {
                     sb3 = new StringBuilder();
-                    sb3.Append(" drop table EmBaiCusDetail;");
+                    sb3.Append(" drop table " + tableName + ";");
                     SQLDBManger.getDbHelper(DBName).ExecuteSql(sb3.ToString());
                 }
                 sb3 = new StringBuilder();
-                sb3.Append(" CREATE TABLE EmBaiCusDetail( ");
+                sb3.Append(" CREATE TABLE " + tableName + "( ");
                 sb3.Append(" [id] INT PRIMARY KEY IDENTITY(1,1),");
                 sb3.Append(" [time] [nvarchar](150),");
                 sb3.Append(" [billdate] [nvarchar](150),");
@@ -119,15 +120,22 @@ namespace DBUtility.WEBEditionName
                 sb3.Append(" [TEL] [nvarchar](150));");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(sb3.ToString());
                 StringBuilder sb1 = new StringBuilder();
-                sb1.Append(string.Format(@"insert into EmBaiCusDetail(time,billdate,etypename,fullname,usercode,
+                sb1.Append(string.Format(@"insert into " + tableName + @"(time,billdate,etypename,fullname,usercode,
                            typename,area,address,BFaddress,ACCURACY,TEL)  " + sb + @" "));
                 SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sb1.ToString());
                 //从临时表查询
                 StringBuilder sb2 = new StringBuilder();
-                string sqlCount = "SELECT COUNT(*) FROM EMBAICUSDETAIL";
+                string sqlCount = "SELECT COUNT(*) FROM " + tableName;
                 count = (int)SQLDBManger.getDbHelper(DBName).GetFirstCell(sqlCount);
-                sb2.Append(string.Format(@"SELECT TOP " + pagesize + @" ID,TIME,BILLDATE,ETYPENAME,FULLNAME,USERCODE,TYPENAME,AREA  , ADDRESS, TEL, BFADDRESS, ACCURACY FROM EMBAICUSDETAIL WHERE  ID NOT IN(SELECT TOP " + page + @"  ID FROM EMBAICUSDETAIL  ORDER BY ID DESC) ORDER BY ID DESC"));
-                return SQLDBManger.getDbHelper(DBName).Query(sb2.ToString()).Tables[0];
+                sb2.Append(string.Format(@"SELECT TOP " + pagesize + @" ID,TIME,BILLDATE,ETYPENAME,FULLNAME,USERCODE,TYPENAME,AREA  , ADDRESS, TEL, BFADDRESS, ACCURACY FROM " + tableName + @" WHERE  ID NOT IN(SELECT TOP " + page + @"  ID FROM " + tableName + @"  ORDER BY ID DESC) ORDER BY ID DESC"));
+                try
+                {
+                    return SQLDBManger.getDbHelper(DBName).Query(sb2.ToString()).Tables[0];
+                }
+                finally
+                {
+                    SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+                }
             }
             else
             {
@@ -151,15 +159,15 @@ namespace DBUtility.WEBEditionName
             //构建沿用临时表
             StringBuilder sb3 = new StringBuilder();
             StringBuilder sb4 = new StringBuilder();
-            sb4.Append("Select Count(*) From sysobjects where name='EmBaiCusDetail'");
+            sb4.Append("Select Count(*) From sysobjects where name='" + tableName + "'");
             if (SQLDBManger.getDbHelper(DBName).sqltoname(sb4.ToString(), 0) == "1")
             {
                 sb3 = new StringBuilder();
-                sb3.Append(" drop table EmBaiCusDetail;");
+                sb3.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(sb3.ToString());
             }
             sb3 = new StringBuilder();
-            sb3.Append(" CREATE TABLE EmBaiCusDetail( ");
+            sb3.Append(" CREATE TABLE " + tableName + "( ");
             sb3.Append("[id] INT PRIMARY KEY IDENTITY(1,1),");
             sb3.Append(" [time] [nvarchar](150),");
             sb3.Append(" [billdate] [nvarchar](150),");
@@ -174,15 +182,22 @@ namespace DBUtility.WEBEditionName
             sb3.Append(" [TEL] [nvarchar](150));");
             SQLDBManger.getDbHelper(DBName).ExecuteSql(sb3.ToString());
             StringBuilder sb1 = new StringBuilder();
-            sb1.Append(string.Format(@"insert into EmBaiCusDetail(time,billdate,etypename,fullname,usercode,
+            sb1.Append(string.Format(@"insert into " + tableName + @"(time,billdate,etypename,fullname,usercode,
                            typename,area,address,tel,BFaddress,ACCURACY)  " + sb + @" "));
             SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sb1.ToString());
             //从临时表查询
             StringBuilder sb2 = new StringBuilder();
-            string sqlCount = "SELECT COUNT(*) FROM EMBAICUSDETAIL";
+            string sqlCount = "SELECT COUNT(*) FROM " + tableName;
             count = (int)SQLDBManger.getDbHelper(DBName).GetFirstCell(sqlCount);
-            sb2.Append(string.Format(@"SELECT TOP " + pagesize + @" ID,TIME,BILLDATE,ETYPENAME,FULLNAME,USERCODE,TYPENAME,AREA  , ADDRESS, TEL, BFADDRESS, ACCURACY FROM EMBAICUSDETAIL WHERE  ID NOT IN(SELECT TOP " + page + @"  ID FROM EMBAICUSDETAIL  ORDER BY TIME) ORDER BY TIME"));
-            return SQLDBManger.getDbHelper(DBName).Query(sb2.ToString()).Tables[0];
+            sb2.Append(string.Format(@"SELECT TOP " + pagesize + @" ID,TIME,BILLDATE,ETYPENAME,FULLNAME,USERCODE,TYPENAME,AREA  , ADDRESS, TEL, BFADDRESS, ACCURACY FROM " + tableName + @" WHERE  ID NOT IN(SELECT TOP " + page + @"  ID FROM " + tableName + @"  ORDER BY ID) ORDER BY ID"));
+            try
+            {
+                return SQLDBManger.getDbHelper(DBName).Query(sb2.ToString()).Tables[0];
+            }
+            finally
+            {
+                SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+            }
             }
         }
         /// <summary>
@@ -229,7 +244,7 @@ namespace DBUtility.WEBEditionName
             count = (int)SQLDBManger.getDbHelper(DBName).GetFirstCell(sqlCount);
             StringBuilder strSql = new StringBuilder();
 
-            strSql.Append(string.Format(@"SELECT TOP " + pagesize + @"  num,LOGINID ETYPEID,LOGINID USERCODE,LOGINNAME FULLNAME,TYPEID_,ETYPEID_,EFULLNAME,ISSTOP,DELETED  FROM BELRATOR_USER WHERE ISSTOP = '0' AND DELETED = '0'  AND LOGINID != ''  and  num NOT IN(SELECT TOP  " + page + @"  num FROM  BELRATOR_USER WHERE ISSTOP = '0' AND DELETED = '0'  AND LOGINID != ''  ORDER BY num) ORDER BY num"));
+            strSql.Append(string.Format(@"SELECT TOP " + pagesize + @"  num,LOGINID ETYPEID,LOGINID USERCODE,LOGINNAME FULLNAME,TYPEID_,ETYPEID_,EFULLNAME,ISSTOP,DELETED  FROM BELRATOR_USER WHERE ISSTOP = '0' AND DELETED = '0'  AND LOGINID != '' {0} and  num NOT IN(SELECT TOP  " + page + @"  num FROM  BELRATOR_USER WHERE ISSTOP = '0' AND DELETED = '0'  AND LOGINID != '' {0} ORDER BY num) ORDER BY num", strWhere));
             return SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0];
         }
         /// <summary>
