@@ -73,11 +73,12 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" delete  from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSqlLiteral(billid) + "'  and Customerid='" + EscapeSqlLiteral(customerid) + "'and num='" + EscapeSqlLiteral(num) + "' ");
+            string delsort = Convert.ToString(DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).GetFirstCell(" select sort from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSqlLiteral(billid) + "'  and Customerid='" + EscapeSqlLiteral(customerid) + "'and num='" + EscapeSqlLiteral(num) + "' "));
             int i = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
             if (i > 0)
             {
                 StringBuilder strSql1 = new StringBuilder();
-                strSql1.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + EscapeSqlLiteral(billid) + "' and num>'" + EscapeSqlLiteral(num) + "'; ");
+                strSql1.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + EscapeSqlLiteral(billid) + "' and sort>'" + EscapeSqlLiteral(delsort) + "'; ");
                 strSql1.Append(" select * from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSqlLiteral(billid) + "'");
                 if (DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strSql1.ToString()).Tables[0].Rows.Count <= 0)
                 {
@@ -214,7 +215,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetSimpleCallPlannings(string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(@"select a.billid, a.etypename, a.BillDate, a.enddate,a.days,a.ETypeid,a.loginid,t.cusCount,a.xiwamaxtime from Belrator_EmBaiCusPlan a 
+            strSql.Append(@"select distinct a.billid, a.etypename, a.BillDate, a.enddate,a.days,a.ETypeid,a.loginid,t.cusCount,a.xiwamaxtime from Belrator_EmBaiCusPlan a 
                                         left join Belrator_EmBaiCusPlan_list b on a.billid = b.billid
                                         left join(select a.billid, count(b.billid) as cusCount  from Belrator_EmBaiCusPlan a
                                         left join Belrator_EmBaiCusPlan_list b on a.billid = b.billid group by a.billid) t on t.billid = a.billid ");
@@ -250,11 +251,12 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql1 = new StringBuilder();
             strSql1.Append(" delete  from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSqlLiteral(billid) + "'  and Customerid='" + EscapeSqlLiteral(customerid) + "'and num='" + EscapeSqlLiteral(num) + "' ");
+            string delsort = Convert.ToString(DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).GetFirstCell(" select sort from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSqlLiteral(billid) + "'  and Customerid='" + EscapeSqlLiteral(customerid) + "'and num='" + EscapeSqlLiteral(num) + "' "));
             int i = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql1.ToString());
             if (i > 0)
             {
                 StringBuilder strSql2 = new StringBuilder();
-                strSql2.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + EscapeSqlLiteral(billid) + "' and num>'" + EscapeSqlLiteral(num) + "'; ");
+                strSql2.Append("update Belrator_EmBaiCusPlan_list set sort=sort-1 where  billid='" + EscapeSqlLiteral(billid) + "' and sort>'" + EscapeSqlLiteral(delsort) + "'; ");
                 strSql2.Append(" select * from Belrator_EmBaiCusPlan_list  where BillId='" + EscapeSqlLiteral(billid) + "'");
                 if (DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strSql2.ToString()).Tables[0].Rows.Count <= 0)
                 {
@@ -279,7 +281,7 @@ namespace DBUtility.WEBEditionName
             string strwhere = string.Empty;
             if (!string.IsNullOrEmpty(customerid))
             {
-                arrcustomerid = customerid.Split(';');
+                arrcustomerid = customerid.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             }
             else
             {
@@ -327,7 +329,7 @@ namespace DBUtility.WEBEditionName
             string strwhere = string.Empty;
             if (!string.IsNullOrEmpty(customerid))
             {
-                arrcustomerid = customerid.Split(';');
+                arrcustomerid = customerid.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             }
             else
             {
