@@ -313,9 +313,9 @@ namespace DBUtility.WEBEditionName
                 {
                     condition = " and  usercode like '%" + SqlEscape(nameORcode) + "%' and sonnum='0'";
                 }
-                else if (selType == "2")
+                else
                 {
-                    condition = " and  fullname ='" + SqlEscape(nameORcode) + "' and sonnum='0'";
+                    condition = " and  fullname like '%" + SqlEscape(nameORcode) + "%' and sonnum='0'";
                 }
             }
             sql = sql + "select count(*)  from Stock   where 1=1 and deleted='0'" + condition + " ";
@@ -411,9 +411,9 @@ namespace DBUtility.WEBEditionName
                 {
                     condition = " and  usercode like '%" + SqlEscape(nameORcode) + "%' and sonnum='0'";
                 }
-                else if (selType == "2")
+                else
                 {
-                    condition = " and  fullname ='" + SqlEscape(nameORcode) + "' and sonnum='0'";
+                    condition = " and  fullname like '%" + SqlEscape(nameORcode) + "%' and sonnum='0'";
                 }
             }
             sql = sql + "select count(*)  from stype   where 1=1 and deleted='0'" + condition + " ";
