@@ -74,20 +74,23 @@ namespace DBUtility.WEBEditionName
             strSql.Append(" select  '28' ,0    " + d28 + " )aa where gg.Deleted!='1')a left join (select Belrator_User.LoginID EmployeeID,loginname EmployeeName, substring(date,9,3) days,   " + "\r\n" + "                           REPLACE(qweek,'星期','周') qweek ,cast( isnull(ff.SignInState,'2') as varchar(500))+','+isnull(SignInTimer,'0')+';'+ cast(ISNULL( ff.SignOutState,'2') as varchar(500))+','+isnull(ff.SignOutTimer,'0')   time       " + "\r\n" + "                          from Belrator_User     " + "\r\n" + "                          left JOIN (   " + "\r\n" + "\t                        select belrator_userkaoqin.LoginID,belrator_userkaoqin.date, '1' SignIn,isnull(state,'0') SignInState,       " + "\r\n" + "\t                        signtimer SignInTimer,say SignInSay " + "\r\n" + "\t                        ,signoutdt.SignOut,signoutdt.SignOutState,signoutdt.SignOutTimer,signoutdt.SignOutSay ,    " + "\r\n" + "\t                        belrator_userkaoqin.Address as QInAddress" + "\r\n" + "\t                        ,belrator_userkaoqin.Image1 as QInImage," + "\r\n" + "\t                        belrator_userkaoqin.Week as QWeek," + "\r\n" + "\t                        belrator_userkaoqin.Date as QDate " + "\r\n" + "\t                        ,QOutAddress,QOutImage " + "\r\n" + "\t                        from belrator_userkaoqin         " + "\r\n" + "\t                        left join (select LoginID,date, '1' SignOut,isnull(state,'0') SignOutState,signtimer SignOutTimer,say SignOutSay" + "\r\n" + "\t                        ,Address as QOutAddress,Image1 as QOutImage from  belrator_userkaoqin where signtype=2  " + belrator_userkaoqin1 + "  )signoutdt " + "\r\n" + "\t                        on signoutdt.LoginID=belrator_userkaoqin.LoginID" + "   and  " + "\r\n" + "\t                        signoutdt.date=belrator_userkaoqin.date   where signtype=1 " + belrator_userkaoqin1 + "  " + "\r\n" + "\t                        union  " + "\r\n" + "\t                        select belrator_userkaoqin.LoginID,belrator_userkaoqin.date,signindt. SignIn,signindt.SignInState,signindt.SignInTimer,signindt.SignInSay  " + "\r\n" + "\t                        , '1' SignOut,isnull(state,'0') SignOutState,signtimer SignOutTimer,say SignOutSay ,    " + "\r\n" + "\t                        QInAddress,QInImage,   " + "\r\n" + "\t                        belrator_userkaoqin.Week as QWeek,  " + "\r\n" + "\t                        belrator_userkaoqin.Date as QDate, " + "\r\n" + "\t                        " + "\r\n" + "\t\t                        belrator_userkaoqin.Address as QOutAddress" + "\r\n" + "\t                        ,belrator_userkaoqin.Image1 as QOutImage" + "\r\n" + "\t                        from belrator_userkaoqin  " + "\r\n" + "\t                        left join (select LoginID,date, '1' SignIn ,isnull(state,'0') SignInState ,signtimer SignInTimer ,say SignInSay  " + "\r\n" + "\t\t                        ,Address as QInAddress,Image1 as QInImage from  belrator_userkaoqin        " + "\r\n" + "\t\t                        where signtype=1 " + belrator_userkaoqin1 + "  " + "\r\n" + "\t\t                        )signindt on signindt.LoginID=belrator_userkaoqin.LoginID" + "   and  " + "\r\n" + "\t\t                        signindt.date=belrator_userkaoqin.date   where signtype=2  " + belrator_userkaoqin1 + "  " + "\r\n" + "\t\t                        )ff  " + "  on ff.LoginID=Belrator_User.LoginID  where Belrator_User.Deleted!='1' " + "\r\n" + "                                 )b on b.days=a.days " + "  and a.LoginID=b.EmployeeID     where 1=1  " + yeardate + "  " + "\r\n" + "                            group by a.LoginName,a.LoginID,a.days,b.time,qweek  ");
 
             dt = SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0];
+            dt.DefaultView.Sort = "EmployeeID";
+            dt = dt.DefaultView.ToTable();
 
             dt1 = GetCrossTable(dt, "EmployeeID", "days", "times");
 
             //新建时间表
             StringBuilder strSqltable = new StringBuilder();
-            string isStr = "Select Count(*) From sysobjects where name='attendance'";
+            string tableName = "attendance_" + Guid.NewGuid().ToString("N");
+            string isStr = "Select Count(*) From sysobjects where name='" + tableName + "'";
             if (SQLDBManger.getDbHelper(DBName).sqltoname(isStr, 0) == "1")
             {
                 strSqltable = new StringBuilder();
-                strSqltable.Append(" drop table attendance;");
+                strSqltable.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(strSqltable.ToString());
             }
             strSqltable = new StringBuilder();
-            strSqltable.Append(" CREATE TABLE attendance( ");
+            strSqltable.Append(" CREATE TABLE " + tableName + "( ");
             strSqltable.Append(" [Num] INT PRIMARY KEY IDENTITY(1,1),");
             strSqltable.Append(" [EmployeeID] [nvarchar](150),");
             strSqltable.Append(" [UserName] [nvarchar](150),");
@@ -135,11 +138,11 @@ namespace DBUtility.WEBEditionName
 
                     if (!ifdatecount(month + "-" + fff, DBName).Contains(fff))
                     {
-                        if (int.Parse(DateTime.Now.ToString("yyyy-MM-d").Split('-')[2]) < int.Parse(c.ToString()))
+                        if (new DateTime(aYear, aMonth, c) > DateTime.Today)
                         {
                             dt1.Rows[i][fff] = "";
                         }
-                        else if (dt1.Rows[i][fff].ToString().Trim() == "0")
+                        else if (dt1.Rows[i][fff].ToString().Trim() == "0" || dt1.Rows[i][fff].ToString().Trim() == "")
                         {
                             dt1.Rows[i][fff] = "×";
                             kuanggongshu++;
@@ -229,7 +232,7 @@ namespace DBUtility.WEBEditionName
                             else if (ssaa == "3")
                             {
                                 dt1.Rows[i][fff] = "×";
-                                shishshu = shishshu + 1;
+                                kuanggongshu = kuanggongshu + 1;
                             }
 
                         }
@@ -256,12 +259,12 @@ namespace DBUtility.WEBEditionName
                     if (string.IsNullOrEmpty(d29d30))
                     {
 
-                        strSqltable.Append(" insert into attendance(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28,EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
+                        strSqltable.Append(" insert into " + tableName + "(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28,EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
                     }
                     else
                     {
 
-                        strSqltable.Append(" insert into attendance(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28," + d29d30 + ",EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
+                        strSqltable.Append(" insert into " + tableName + "(EmployeeID,UserName,d1,d2,d3,d4,d5,d6,d7,d8,d9,d10,d11,d12,d13,d14,d15,d16,d17,d18,d19,d20,d21,d22,d23,d24,d25,d26,d27,d28," + d29d30 + ",EarlyDays,LateDays ,KGDays, LeaveDays, TravelDays,WorkDays) values (");
                     }
 
                     strSqltable.Append(" '" + SqlValue(dt1.Rows[i]["EmployeeID"].ToString().Trim()) + "','" + SqlValue(dt1.Rows[i]["EmployeeName"].ToString().Trim()) + "', ");
@@ -292,17 +295,17 @@ namespace DBUtility.WEBEditionName
             }
 
             //人数
-            int zhouqijiang = GetWorkDay(DBName); //周期天数计算
+            int zhouqijiang = GetWorkDay(month, DBName); //周期天数计算
 
-            string strSql1rowcount = " select  EmployeeID  from  attendance ";
+            string strSql1rowcount = " select  EmployeeID  from  " + tableName + " ";
             dtrcount = SQLDBManger.getDbHelper(DBName).Query(strSql1rowcount).Tables[0];
             count = dtrcount.Rows.Count;
-            strSql1rowcount = "   select *  from (select ROW_NUMBER()over(order by EmployeeID) nId, EmployeeID,UserName,EarlyDays,LateDays , KGDays, LeaveDays, WorkDays,TravelDays," + zhouqijiang + " Days from  attendance  )  t where  t.nId between " + (page + 1) + " and " + (page + pagesize);
+            strSql1rowcount = "   select *  from (select ROW_NUMBER()over(order by EmployeeID) nId, EmployeeID,UserName,EarlyDays,LateDays , KGDays, LeaveDays, WorkDays,TravelDays," + zhouqijiang + " Days from  " + tableName + "  )  t where  t.nId between " + (page + 1) + " and " + (page + pagesize);
 
             dt1 = SQLDBManger.getDbHelper(DBName).Query(strSql1rowcount).Tables[0];
 
             strSqltable = new StringBuilder();
-            strSqltable.Append(" drop table attendance;");
+            strSqltable.Append(" drop table " + tableName + ";");
             SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSqltable.ToString());
             return dt1;
         }
@@ -316,13 +319,18 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override int GetWorkDay(string DBName)
         {
+            return GetWorkDay(System.DateTime.Now.ToString("yyyy-MM"), DBName);
+        }
+
+        private int GetWorkDay(string month, string DBName)
+        {
             int days = 0;
             string week = GetZHOUQI(DBName);
             if (week != "0")
             {
 
 
-                string[] amonth = System.DateTime.Now.ToString("yyyy-MM").ToString().Split('-');
+                string[] amonth = month.Split('-');
                 int aYear = int.Parse(amonth[0]);
                 string aMonth = amonth[1];
                 int monthday = System.Threading.Thread.CurrentThread.CurrentUICulture.Calendar.GetDaysInMonth(aYear, int.Parse(aMonth));
@@ -538,29 +546,32 @@ namespace DBUtility.WEBEditionName
                 str += " and EmployeeID='" + SqlValue(employee) + "'";
             }
             StringBuilder strSqltable = new StringBuilder();
-            string isStr = "Select Count(*) From sysobjects where name='recordetale'";
+            string tableName = "recordetale_" + Guid.NewGuid().ToString("N");
+            string isStr = "Select Count(*) From sysobjects where name='" + tableName + "'";
             if (SQLDBManger.getDbHelper(DBName).sqltoname(isStr, 0) == "1")
             {
                 strSqltable = new StringBuilder();
-                strSqltable.Append(" drop table recordetale;");
+                strSqltable.Append(" drop table " + tableName + ";");
                 SQLDBManger.getDbHelper(DBName).ExecuteSql(strSqltable.ToString());
             }
             strSqltable = new StringBuilder();
-            strSqltable.Append(" CREATE TABLE recordetale( ");
+            strSqltable.Append(" CREATE TABLE " + tableName + "( ");
             strSqltable.Append(" [id] [nvarchar](150),");
             strSqltable.Append(" [EmployeeID] [nvarchar](150),");
             strSqltable.Append(" [employeename] [nvarchar](150),");
             strSqltable.Append(" [obligate] [nvarchar](150),");
             strSqltable.Append(" [Time] [nvarchar](150));");
             SQLDBManger.getDbHelper(DBName).ExecuteSql(strSqltable.ToString());
-            string strSql = "insert into recordetale(id,employeeid,employeename,obligate,Time) select NEWID()  as id, EmployeeID,employeename,COUNT(*) obligate, " +
+            string strSql = "insert into " + tableName + "(id,employeeid,employeename,obligate,Time) select NEWID()  as id, EmployeeID,employeename,COUNT(*) obligate, " +
                              "substring(time,1,10) Time from Belrator_Signing " +
                              "where 1=1 " + str + " and (longitude NOT LIKE '%E%' AND latitude NOT  LIKE '%E%') " +
                              "group by substring(time,1,10),employeename,EmployeeID order by Time desc,EmployeeID asc";
             count = SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql);
-            string strSql1 = " select top " + pagesize + " EmployeeID,employeename,obligate, substring(time,1,10) Time from recordetale  where id  not  in(  select top " + page + " id from recordetale  );";
+            string strSql1 = " select top " + pagesize + " EmployeeID,employeename,obligate, substring(time,1,10) Time from " + tableName + "  where id  not  in(  select top " + page + " id from " + tableName + " order by Time desc,EmployeeID asc,id ) order by Time desc,EmployeeID asc,id;";
 
-            return SQLDBManger.getDbHelper(DBName).Query(strSql1).Tables[0];
+            DataTable pageTable = SQLDBManger.getDbHelper(DBName).Query(strSql1).Tables[0];
+            SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+            return pageTable;
         }
 
         /// <summary>
