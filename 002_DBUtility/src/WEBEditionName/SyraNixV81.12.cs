@@ -349,7 +349,7 @@ namespace DBUtility.WEBEditionName
                     string btyp = ArrValuep[i].Substring(0, ArrValuep[i].IndexOf(','));
                     if (btyp == "00000")
                     {
-                        sqlstrAll += string.Format("  soncount ={0}", 0);
+                        sqlstrAll += string.Format(i == 0 ? "  soncount ={0}" : "  or  soncount ={0}", 0);
                     }
                     else if (i == 0)
                     {
@@ -457,7 +457,7 @@ namespace DBUtility.WEBEditionName
                     string btyp = ArrValuep[i].Substring(0, ArrValuep[i].IndexOf(','));
                     if (btyp == "00000")
                     {
-                        sqlstrAll += string.Format("  soncount ={0}", 0);
+                        sqlstrAll += string.Format(i == 0 ? "  soncount ={0}" : "  or  soncount ={0}", 0);
                     }
                     else if (i == 0)
                     {
@@ -562,7 +562,7 @@ namespace DBUtility.WEBEditionName
                     string btyp = ArrValuep[i].IndexOf(',') > 0 ? ArrValuep[i].Substring(0, ArrValuep[i].IndexOf(',')) : ArrValuep[i];
                     if (btyp == "00000")
                     {
-                        sqlstrAll += string.Format("  p.soncount ={0}", 0);
+                        sqlstrAll += string.Format(i == 0 ? "  p.soncount ={0}" : "  or  p.soncount ={0}", 0);
                     }
                     else if (i == 0)
                     {
