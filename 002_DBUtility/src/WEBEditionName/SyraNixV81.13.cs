@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
 
                     if (t == "00000")
                     {
-                        bttypeid += string.Format("  soncount ={0}", "0");
+                        bttypeid += string.Format(i == 0 ? "  soncount ={0}" : "  or  soncount ={0}", "0");
                     }
                     else
                     {
@@ -428,7 +428,7 @@ namespace DBUtility.WEBEditionName
                     string t = EscapeSql(bt[i].Substring(0, bt[i].IndexOf(',')));
                     if (t == "00000")
                     {
-                        bttypeid += string.Format("  p.soncount ={0}", "0");
+                        bttypeid += string.Format(i == 0 ? "  p.soncount ={0}" : "  or  p.soncount ={0}", "0");
                     }
                     else
                     {
@@ -549,10 +549,10 @@ namespace DBUtility.WEBEditionName
                                         left join Belrator_PromoStock ps on ps.BillNumberID=data.BillNumberID   
                                         left join belrator_user on Belrator_User.LoginID=data.Loginid  
                                         where 1=1 and Belrator_User.Deleted='0' {0}
-                                         AND pp.nub not in 
+                                         AND data.BillNumberID not in 
                                         (
-                                        select top {2} Nub from (
-                                        select pp.Nub,data.*,Belrator_User.LoginName FullName from  
+                                        select top {2} BillNumberID from (
+                                        select data.*,Belrator_User.LoginName FullName from  
                                         (
 	                                        select p.BillNumberID,p.BillCode,p.PromoName,p.PromoType,p.Loginid,
 	                                        p.CreateDate,p.StartDate,p.EndDate,p.PromoDays,p.PromoDayDetail,p.StartTime,
@@ -569,8 +569,8 @@ namespace DBUtility.WEBEditionName
                                         GROUP by   
                                         data.BillNumberID,data.BillCode,data.PromoName,data.PromoType,data.Loginid,  
                                         data.CreateDate,data.StartDate,data.EndDate,data.PromoDays,Belrator_User.LoginName,  
-                                        data.PromoDayDetail,data.StartTime,data.EndTime,data.PromoPtypeQty,data.Commet,pp.nub 
-                                        ) t  order by Nub )
+                                        data.PromoDayDetail,data.StartTime,data.EndTime,data.PromoPtypeQty,data.Commet 
+                                        ) t  order by BillCode )
                                         GROUP by   
                                         data.BillNumberID,data.BillCode,data.PromoName,data.PromoType,data.Loginid,  
                                         data.CreateDate,data.StartDate,data.EndDate,data.PromoDays,Belrator_User.LoginName,  
