@@ -35,8 +35,8 @@ namespace DBUtility.WEBEditionName
             }
             if (!string.IsNullOrEmpty(cusname))
             {
-                string str = @"select|insert|delete|from|count\(|drop table|update|truncate|asc\(|mid\(|char\(|xp_cmdshell|exec master|netlocalgroup administrators|:|net user|""|or|and";
-                string str2 = @"[-|;|,|/|\(|\)|\[|\]|}|{|%|\@|*|!|']";
+                string str = @"select|insert|delete|from|count\(|drop table|update|truncate|asc\(|mid\(|char\(|xp_cmdshell|exec master|netlocalgroup administrators|:|net user|""|\bor\b|\band\b";
+                string str2 = @"[;|/|\(|\)|\[|\]|}|{|%|\@|*|!|']";
                 bool result = Regex.IsMatch(cusname, str, RegexOptions.IgnoreCase) || Regex.IsMatch(cusname, str2);
                 if (result)
                 {
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
             strSql = new StringBuilder();
             strSql.Append("    declare @sql varchar(8000); ");
             strSql.Append("   SET @sql='select " + "btype.fullname 客户名称,  Address 地址,Tel 电话 " + "'  ");
-            strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
+            strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' ");
             strSql.Append("   from(SELECT DISTINCT Ptypename FROM " + tableName + ") a ");
             strSql.Append("   SET @sql=@sql+' from " + tableName + " left join  btype on btype.typeid=" + tableName + ".Btypeid   where 1=1 and btype.fullname!=''''      and btype.deleted=''0'' group by btype.fullname , Address ,Tel          ' ");
             strSql.Append("   exec(@sql); ");
@@ -307,7 +307,7 @@ namespace DBUtility.WEBEditionName
                           "Address 地址,Person 联系人 ,Tel 电话 " + "'  ");
             strSql.Append("   SET @sql='select top " + pageSize + " btype.usercode 客户编号,btype.fullname 客户名称, Address 地址,LinkMan1" +
                           " 联系人 ,Tel1 电话 " + "'  ");
-            strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
+            strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' ");
             strSql.Append("   from(SELECT DISTINCT Ptypename FROM " + tableName + ") a ");
             strSql.Append("   SET @sql=@sql+' from " + tableName + " left join  btype on btype.typeid=" + tableName + ".Btypeid " +
                           "  where 1=1 ");
@@ -321,7 +321,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append("  exec(@sql); ");
             AoortmentSql = string.Format(@"    declare @sql varchar(8000); 
                           SET @sql='select btype.fullname 客户名称, Address 地址,LinkMan1 联系人 ,Tel1 电话 ' 
-                        SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' 
+                        SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' 
                           from(SELECT DISTINCT Ptypename FROM " + tableName + @") a 
                          SET @sql=@sql+' from " + tableName + @" left join  btype on btype.typeid=" + tableName + @".Btypeid   where 1=1 and btype.fullname!=''''        
                         and btype.deleted=''0''  group by btype.fullname   ,Address ,LinkMan1  ,Tel1      ' 
