@@ -198,20 +198,20 @@ namespace DBUtility.WEBEditionName
             // newid() gives each row the id used for paging below.
             StringBuilder difinitionIdSb = new StringBuilder();
             //检查表是否已存在，存在则首先删除
-            string isExits = "Select Count(*) From sysobjects where name='recorKaoQin'";
+            string tableName = "recorKaoQin_" + Guid.NewGuid().ToString("N");
+            string isExits = "Select Count(*) From sysobjects where name='" + tableName + "'";
             string isExitsValue = DBManager.SQLDBManger.getDbHelper(DBName).GetFirstCell(isExits).ToString();
-            // recorKaoQin is an ordinary table with a fixed name, dropped and rebuilt on every
-            // call. Each call against the same database replaces the rows of the previous one.
+            // Each call builds its own work table under a new name and drops it after reading.
             if (isExitsValue == "1")
             {
                 difinitionIdSb = new StringBuilder();
-                difinitionIdSb.Append(" drop table recorKaoQin;");
+                difinitionIdSb.Append(" drop table " + tableName + ";");
                 DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(difinitionIdSb.ToString());
             }
             //创建表
             difinitionIdSb = new StringBuilder();
             // Every column is nvarchar, so QDate and the timers are stored and sorted as text.
-            difinitionIdSb.Append(" CREATE TABLE recorKaoQin( ");
+            difinitionIdSb.Append(" CREATE TABLE " + tableName + "( ");
             difinitionIdSb.Append(" [id] [nvarchar](150),");
             difinitionIdSb.Append(" [LoginID] [nvarchar](150),");
             difinitionIdSb.Append(" [FullName] [nvarchar](150),");
@@ -231,19 +231,21 @@ namespace DBUtility.WEBEditionName
             difinitionIdSb.Append(" [QOutImage] [nvarchar](150));");
             DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(difinitionIdSb.ToString());
             //将数据插入表，以备分页
-            string sqlInset = "insert into recorKaoQin(id,LoginID,FullName,SignIn,SignInState,SignInTimer,\r\n                           SignInSay,QInAddress,QInImage,SignOut,SignOutState,SignOutTimer,SignOutSay,QWeek,QDate,QOutAddress,QOutImage)  " + sqlSelect;
+            string sqlInset = "insert into " + tableName + "(id,LoginID,FullName,SignIn,SignInState,SignInTimer,\r\n                           SignInSay,QInAddress,QInImage,SignOut,SignOutState,SignOutTimer,SignOutSay,QWeek,QDate,QOutAddress,QOutImage)  " + sqlSelect;
             // Query is used only to run the insert, and its result is not read.
             DBManager.SQLDBManger.getDbHelper(DBName).Query(sqlInset);
             //取得数量
-            string sqlCount = "select count(id) from recorKaoQin;";
+            string sqlCount = "select count(id) from " + tableName + ";";
             DataTable dt = DBManager.SQLDBManger.getDbHelper(DBName).Query(sqlCount).Tables[0];
             // recordCount is the total number of rows before paging.
             recordCount = int.Parse(dt.Rows[0][0].ToString());
             //执行分页
-            sqlCount = " select top " + pageSize + " id, LoginID,FullName,SignIn,SignInState,SignInTimer, SignInSay,QInAddress,QInImage,SignOut,SignOutState,SignOutTimer,SignOutSay,QWeek,QDate,QOutAddress,QOutImage from recorKaoQin where id  not in(  select top " + page + " id from recorKaoQin  order by QDate desc, SignInTimer desc,SignOutTimer desc) order by QDate desc, SignInTimer desc,SignOutTimer desc";
+            sqlCount = " select top " + pageSize + " id, LoginID,FullName,SignIn,SignInState,SignInTimer, SignInSay,QInAddress,QInImage,SignOut,SignOutState,SignOutTimer,SignOutSay,QWeek,QDate,QOutAddress,QOutImage from " + tableName + " where id  not in(  select top " + page + " id from " + tableName + "  order by QDate desc, SignInTimer desc,SignOutTimer desc) order by QDate desc, SignInTimer desc,SignOutTimer desc";
             // page is the number of rows to skip, not a page number. With pageSize 20 and page 40,
             // rows 41 to 60 come back in QDate/SignInTimer/SignOutTimer descending order.
-            return dt = DBManager.SQLDBManger.getDbHelper(DBName).Query(sqlCount.ToString()).Tables[0];
+            dt = DBManager.SQLDBManger.getDbHelper(DBName).Query(sqlCount.ToString()).Tables[0];
+            DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(" drop table " + tableName + ";");
+            return dt;
         }
         /// <summary>
         /// 获取员工打卡情况(导出)
@@ -502,7 +504,7 @@ namespace DBUtility.WEBEditionName
             string where = string.Empty;
             // An empty customerid leaves this array empty. The loop then adds nothing, and the
             // filter becomes "1=1", which means all leaf customers.
-            string[] hidGroup = new string[customerid.Length];
+            string[] hidGroup = new string[0];
             if (!string.IsNullOrEmpty(customerid))
             {
                 // The expected form is "typeid,flag;typeid,flag". Every entry needs a comma, so an
