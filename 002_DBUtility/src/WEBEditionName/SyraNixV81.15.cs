@@ -294,7 +294,7 @@ namespace DBUtility.WEBEditionName
             {
                 tWhere.Append(" AND CONVERT(varchar, CREATETIME, 120 ) BETWEEN '" + SqlText(begindate) + "' AND '" + SqlText(enddate) + "'");
             }
-            else if (!string.IsNullOrEmpty(title))
+            if (!string.IsNullOrEmpty(title))
             {
                 tWhere.Append(" AND NOTICETITLE LIKE '%" + SqlText(title) + "%'");
             }
@@ -502,7 +502,7 @@ namespace DBUtility.WEBEditionName
                 string strTypeid = typeid[matchnum].Substring(0, typeid[matchnum].IndexOf(','));
                 if (strTypeid == "00000")
                 {
-                    strWhere += string.Format("  soncount ={0}", 0);
+                    strWhere += string.Format(matchnum == 0 ? "  soncount ={0}" : "  or  soncount ={0}", 0);
                 }
                 else
                 {
@@ -574,7 +574,7 @@ namespace DBUtility.WEBEditionName
                     string strTypeid = typeid[matchnum].Substring(0, typeid[matchnum].IndexOf(','));
                     if (strTypeid == "00000")
                     {
-                        strWhere += string.Format("  soncount ={0}", 0);
+                        strWhere += string.Format(matchnum == 0 ? "  soncount ={0}" : "  or  soncount ={0}", 0);
                     }
                     else
                     {
