@@ -239,12 +239,14 @@ namespace EVTAVIA.Tests
                 "enddatename", "20:00", "txtbfullname", "促销", "rsRemark", "", "billNid", "Cxd-" + bill, "billnumberId", bill, "type", "Add"));
         }
 
-        [Fact]
-        public void J30_PeriodPromotionTakesOnlyItsOwnStagedProductsOnFZ()
+        [Theory]
+        [InlineData("J15F")]   // FZNetII66, inheriting FZNetII64
+        [InlineData("J15S")]   // SyraNixV81
+        public void J30_PeriodPromotionTakesOnlyItsOwnStagedProducts(string accountSet)
         {
-            // the FZ web editions (account set J15F): the shared work table also holds another bill's product
+            // the shared work table also holds another open bill's product
             Site.Seed("J15CData", "J15CData.sql");
-            var http = Site.Browser("J15F", "admin", "pw15");
+            var http = Site.Browser(accountSet, "admin", "pw15");
             string bill = "J30F-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             http.Get("/RALMEVELManage/GetPeriodPromotion?btypeid=&billNid=" + bill + "&pagesize=10&page=0");   // makes the promotion's work table
             Site.Db("J15CData", "INSERT INTO PromoPtype (BillNumberID, price, unitid, unitname, comment, FullName, UserCode, ParId, qty, TypeId_) VALUES (@p0, '5', '1', '瓶', ' ', '可乐', 'F1', '00000', '1', 'F1');"
