@@ -163,7 +163,7 @@ namespace DBUtility.WEBEditionName
             sbSql = new StringBuilder();
             sbSql.Append("    declare @sql varchar(8000); ");
             sbSql.Append("   SET @sql='select btype.fullname 客户名称,  Address 地址,Person 联系人 ,Tel 电话 '  ");
-            sbSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
+            sbSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' ");
             sbSql.Append("   from(SELECT DISTINCT Ptypename FROM " + tableName + ") a ");
             sbSql.Append("   SET @sql=@sql+' from " + tableName + " left join  btype on btype.typeid=" + tableName + ".Btypeid   where 1=1   and btype.fullname!=''''   ");
             sbSql.Append("   and btype.deleted=''0'' group by btype.fullname , Address ,Person ,Tel          ' ");
@@ -268,7 +268,7 @@ namespace DBUtility.WEBEditionName
 
             sbSql.Append("   SET @sql='select top " + pageSize + " btype.usercode 客户编号,btype.fullname 客户名称, Address 地址,LinkMan1 联系人 ,Tel1 电话 '  ");
 
-            sbSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
+            sbSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' ");
             sbSql.Append("   from(SELECT DISTINCT Ptypename FROM " + tableName + ") a ");
             sbSql.Append("   SET @sql=@sql+' from " + tableName + " left join  btype on btype.typeid=" + tableName + ".Btypeid   where 1=1 ");
             sbSql.Append("   and  btype.fullname not in (select top " + (pageSize * (pIndex - 1)) + " btype.fullname from " + tableName + " left join  ");
@@ -283,7 +283,7 @@ namespace DBUtility.WEBEditionName
 
             string sqlConut = string.Format(@"    declare @sql varchar(8000); 
                           SET @sql='select btype.fullname 客户名称, Address 地址,LinkMan1 联系人 ,Tel1 电话 ' 
-                        SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' 
+                        SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' 
                           from(SELECT DISTINCT Ptypename FROM {0}) a 
                          SET @sql=@sql+' from {0} left join  btype on btype.typeid={0}.Btypeid   where 1=1 and btype.fullname!=''''        
                         and btype.deleted=''0''  group by btype.fullname   ,Address ,LinkMan1  ,Tel1      ' 
