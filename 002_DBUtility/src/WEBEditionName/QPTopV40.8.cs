@@ -239,7 +239,7 @@ namespace DBUtility.WEBEditionName
             strSql = new StringBuilder();
             strSql.Append("    declare @sql varchar(8000); ");
             strSql.Append(@"   SET @sql='select btype.fullname 客户名称, TelAndAddress 地址,LinkMan1 联系人 ,Tel1 电话 '  ");
-            strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
+            strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' ");
             strSql.Append("   from(SELECT DISTINCT Ptypename FROM " + cardCountTable + ") a ");
             strSql.Append(@"   SET @sql=@sql+' from " + cardCountTable + " left join  btype on btype.typeid=" + cardCountTable + @".Btypeid   where 1=1 and btype.fullname!=''''        and btype.deleted=''0''  group by btype.fullname   ,TelAndAddress ,LinkMan1  ,Tel1      ' ");
             strSql.Append("  exec(@sql); ");
@@ -346,7 +346,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append("    declare @sql varchar(8000); ");
             strSql.Append(@"   SET @sql='select top " + pageSize + @" btype.usercode 客户编号, btype.fullname 客户名称,  Address 地址,Person 联系人 ,Tel 电话 '  ");
             strSql.Append(@"   SET @sql='select top " + pageSize + @" btype.usercode 客户编号,btype.fullname 客户名称, TelAndAddress 地址,LinkMan1 联系人 ,Tel1 电话 '  ");
-            strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
+            strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' ");
             strSql.Append("   from(SELECT DISTINCT Ptypename FROM " + cardCountTable + ") a ");
             strSql.Append(@"   SET @sql=@sql+' from " + cardCountTable + " left join  btype on btype.typeid=" + cardCountTable + @".Btypeid   where 1=1 ");
             strSql.Append(@"   and  btype.fullname not in (select top " + pageSize * (pIndex - 1) + @" btype.fullname from " + cardCountTable + @" left join  ");
@@ -358,7 +358,7 @@ namespace DBUtility.WEBEditionName
             //用于查询总数
             string sqlcount = @"    declare @sql varchar(8000); 
                           SET @sql='select btype.fullname 客户名称, TelAndAddress 地址,LinkMan1 联系人 ,Tel1 电话 ' 
-                        SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' 
+                        SELECT @sql=@sql+',max(case Ptypename when '''+REPLACE(Ptypename,'''','''''')+''' then QTY else 0 end)['+REPLACE(Ptypename,']',']]')+']' 
                           from(SELECT DISTINCT Ptypename FROM " + cardCountTable + @") a 
                          SET @sql=@sql+' from " + cardCountTable + " left join  btype on btype.typeid=" + cardCountTable + @".Btypeid   where 1=1 and btype.fullname!=''''        
                         and btype.deleted=''0''  group by btype.fullname   ,TelAndAddress ,LinkMan1  ,Tel1      ' 
