@@ -550,7 +550,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strb = new StringBuilder();
             string where = string.Empty;
-            string[] cusId = new string[0];
+            string[] cusId = new string[customerid.Length];
             if (!string.IsNullOrEmpty(customerid))
             {
                 cusId = customerid.Split(';');

@@ -454,7 +454,7 @@ namespace DBUtility.WEBEditionName
             }
             else if (string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
             {
-                strwhere.Append(" AND CONVERT(varchar, CREATETIME, 120 )<='" + SqlText(enddate) + "'");
+                strwhere.Append(" AND CONVERT(varchar, CREATETIME, 120 )='" + SqlText(enddate) + "'");
             }
             else if (!string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
             {

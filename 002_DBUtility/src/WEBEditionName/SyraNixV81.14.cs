@@ -504,7 +504,7 @@ namespace DBUtility.WEBEditionName
             string where = string.Empty;
             // An empty customerid leaves this array empty. The loop then adds nothing, and the
             // filter becomes "1=1", which means all leaf customers.
-            string[] hidGroup = new string[0];
+            string[] hidGroup = new string[customerid.Length];
             if (!string.IsNullOrEmpty(customerid))
             {
                 // The expected form is "typeid,flag;typeid,flag". Every entry needs a comma, so an
