@@ -459,7 +459,14 @@ namespace EVTAVIA
                             }
                             else if (obj.Billndex.isDEALER == "1")
                             {
-                                retVal = "SUC:" + bll_sb.GerVchcodeById(obj.DbName, BillNumberID);
+                                if (iResult1 != 0 && iResult2 != 0 && IsSubmit == true)
+                                {
+                                    retVal = "SUC:" + bll_sb.GerVchcodeById(obj.DbName, BillNumberID);
+                                }
+                                else
+                                {
+                                    retVal = "FAI";
+                                }
                             }
                             else if (BillPosting_bll.ifDataTrue(obj.DbName, obj.EditionName, obj.BillNumberID, obj.Billndex.BillTypeID))
                             {
