@@ -35,7 +35,7 @@ namespace EVTAVIA
             string strResult = "FAI";
             try
             {
-                int Lrun = 0; int Drun = 0;
+                int Lrun = 0; int Drun = 1;
                 string strBillNumberID = "";
                 #region 取出JSON值
                 JsonClass.RootObject model =
@@ -197,7 +197,10 @@ namespace EVTAVIA
                         }
                         #endregion
 
-                        Drun = bllWBIndexList.Add(model.EditionName, model.DbName, modelWBIndexList);
+                        if (bllWBIndexList.Add(model.EditionName, model.DbName, modelWBIndexList) == 0)
+                        {
+                            Drun = 0;
+                        }
                     }
                     #endregion
                 }
@@ -379,7 +382,7 @@ namespace EVTAVIA
                     modelWBIndex.UserTypeID = model.Billndex.UserTypeID;
                     modelWBIndex.UserFullName = model.Billndex.UserFullName;
                     modelWBIndex.LoginDate = model.Billndex.Logindate;
-                    modelWBIndex.BillType = model.Billndex.BillType;
+                    modelWBIndex.BillType = strBillType;
                     modelWBIndex.BillTypeID = model.Billndex.BillTypeID;
                     modelWBIndex.BillDate = model.Billndex.BillDate;
                     modelWBIndex.BTypeID_ = model.Billndex.BTypeID_;
@@ -405,7 +408,14 @@ namespace EVTAVIA
                     modelWBIndex.PayMoney = model.Billndex.PayMoney;
                     modelWBIndex.OrderCode = model.Billndex.OrderCode;
                     modelWBIndex.BillCheckID = model.Billndex.LoginId;
-                    bllWBIndex.Add(model.DbName, modelWBIndex, model.EditionName);
+                    if (bllWBIndex.Add(model.DbName, modelWBIndex, model.EditionName) == 0)
+                    {
+                        rvs.Add(new ReturnValue()
+                        {
+                            ReturnValues = strResult
+                        });
+                        return JsonConvert.SerializeObject(rvs);
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -492,7 +502,14 @@ namespace EVTAVIA
                         }
                         #endregion
 
-                        bllWBIndexList.Add(model.EditionName, model.DbName, modelWBIndexList);
+                        if (bllWBIndexList.Add(model.EditionName, model.DbName, modelWBIndexList) == 0)
+                        {
+                            rvs.Add(new ReturnValue()
+                            {
+                                ReturnValues = strResult
+                            });
+                            return JsonConvert.SerializeObject(rvs);
+                        }
                     }
                     #endregion
                 }
