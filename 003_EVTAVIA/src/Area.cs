@@ -26,7 +26,7 @@ namespace EVTAVIA
 		/// The database assigns this on insert, and AutoSync.Always reads it back after each
 		/// submit, so any value set in code before an insert is not sent.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_typeid", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_typeid", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int typeid
 		{
 			get
