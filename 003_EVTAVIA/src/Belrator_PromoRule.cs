@@ -75,7 +75,7 @@ namespace EVTAVIA
 		/// Database identity. It is refreshed after every insert and update because AutoSync is
 		/// Always, so never rely on a value assigned before the insert.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Nub", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Nub", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int Nub
 		{
 			get
