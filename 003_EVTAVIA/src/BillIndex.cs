@@ -201,7 +201,7 @@ namespace EVTAVIA
         /// back into _BillNumberId after every insert and update, so any value set before insert is
         /// ignored and then overwritten. Decimal(10,0) holds whole numbers of at most 10 digits.
         /// </summary>
-        [Column(Storage = "_BillNumberId", AutoSync = AutoSync.Always, DbType = "Decimal(10,0) NOT NULL IDENTITY", IsDbGenerated = true)]
+        [Column(Storage = "_BillNumberId", AutoSync = AutoSync.Always, DbType = "Decimal(10,0) NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true)]
         public decimal BillNumberId
         {
             get
