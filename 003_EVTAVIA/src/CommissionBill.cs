@@ -539,7 +539,7 @@ namespace EVTAVIA
         /// <summary>
         /// Int NOT NULL IDENTITY(db info)
         /// </summary>       
-        [Column(Storage = "_ID", DbType = "Int NOT NULL IDENTITY", IsDbGenerated = true, AutoSync = AutoSync.Always)]
+        [Column(Storage = "_ID", DbType = "Int NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true, AutoSync = AutoSync.Always)]
         public int ID
         {
 
