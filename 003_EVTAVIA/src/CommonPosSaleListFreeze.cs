@@ -7,9 +7,8 @@ namespace EVTAVIA
 	using System;
 
 	/// <summary>
-	/// Maps one line item of a held sale to dbo.CommonPosSaleListFreeze. No member is marked
-	/// IsPrimaryKey, so LINQ to SQL can read these rows but refuses to insert, update or delete
-	/// them.
+	/// Maps one line item of a held sale to dbo.CommonPosSaleListFreeze. ListID is marked
+	/// IsPrimaryKey, so LINQ to SQL can read, insert, update and delete these rows.
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.CommonPosSaleListFreeze")]
 	public class CommonPosSaleListFreeze
@@ -74,9 +73,9 @@ namespace EVTAVIA
 		
 		/// <summary>
 		/// The database fills ListID from its IDENTITY column. A value set in code is not written,
-		/// and AutoSync.Always reads the stored number back after each insert and update.
+		/// and AutoSync.OnInsert reads the stored number back after each insert.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ListID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ListID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int ListID
 		{
 			get
