@@ -111,7 +111,7 @@ namespace EVTAVIA.Controllers
             string strWhereno = string.Empty;
             if (!string.IsNullOrEmpty(strWhere) || !string.IsNullOrEmpty(Request.QueryString["strWhere"]))
             {
-                strWhereno = " and LoginID not in ('" + EscapeIdList(Request.QueryString["strWhere"]) + "') and SysType<>1";
+                strWhereno = " and LoginID not in ('" + EscapeIdList(string.IsNullOrEmpty(strWhere) ? Request.QueryString["strWhere"] : strWhere) + "') and SysType<>1";
             }
             DataTable arow = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetUserListMore(selType, nameORcode, strWhereno, DBName);
             DataTable pp = arow.Clone();
