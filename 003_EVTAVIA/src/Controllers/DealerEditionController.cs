@@ -247,7 +247,7 @@ namespace EVTAVIA.Controllers
                             Bitmap Img = new Bitmap(mStream);
                             Img.Save(Server.MapPath("~/UserData/MainImage/" + DBName + 3 + ".jpg"));
                             mStream.Close();
-                            WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).LoadMainImage(DBName, (i1 + 3));
+                            WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).LoadMainImage(DBName, 3);
                         }
                     }
                 }
