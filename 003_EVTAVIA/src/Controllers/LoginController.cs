@@ -70,6 +70,10 @@ namespace EVTAVIA.Controllers
          {
              string EditionName = string.Empty;
              string DBname = string.Empty;
+             if (zt == null || ztcode == null || username == null || password == null)
+             {
+                 return Content(JsonConvert.SerializeObject(new AjaxResult { Code = 1, Result = false, Message = "用户名或密码错误！" }));
+             }
               
              zt = FilterVal(zt);
              username = FilterVal(username);
