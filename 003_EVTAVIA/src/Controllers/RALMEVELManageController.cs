@@ -72,7 +72,7 @@ namespace EVTAVIA.Controllers
                 htmlStr += "<select id='UnitName'  class='form-control'>";
                 foreach (DataRow dr in dtUnitName.Rows)
                 {
-                    htmlStr += string.Format("<option value='{0}'>{1}</option>", dr["UnitID_"], dr["UnitName"]);
+                    htmlStr += string.Format("<option value='{0}'>{1}</option>", HttpUtility.HtmlEncode(dr["UnitID_"].ToString()), HttpUtility.HtmlEncode(dr["UnitName"].ToString()));
                 }
                 htmlStr += "</select>";
                 return Content(htmlStr);
