@@ -60,6 +60,7 @@ namespace EVTAVIA.Controllers
                                     if (WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).NewSeal(Request["ptypeid"].ToString(), (bussinessnum + 1) + "", byteData, DBName) > 0)
                                     {
                                         upTotal++;
+                                        bussinessnum++;
                                     }
                                     fst.Dispose();
                                 }
