@@ -90,7 +90,7 @@ namespace EVTAVIA.Controllers
         {
             ViewBag.IsFzLimit = IsFzLimit();
             ViewBag.LoginID=Request["LoginID"];
-            ViewBag.isClothing = IsClothing(this.DBName);        //判断是否是服装版本
+            ViewBag.isClothing = IsClothing(EditionName);        //判断是否是服装版本
             ViewBag.isdistribution = IsDistribution(EditionName); //判断当前版本的连接ID是否支持配送 
             DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetFastCommodities(DBName);
             ViewBag.Fast = dt;
