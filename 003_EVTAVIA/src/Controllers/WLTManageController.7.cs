@@ -106,6 +106,7 @@ namespace EVTAVIA.Controllers
                 return RedirectToAction("Default", "Login");
             }
             bool resCheck = false;
+            bool allChecked = true;
             string[] typeId = btypeid.Split(',');
             for (int i = 0; i < typeId.Length; i++)
             {
@@ -117,10 +118,11 @@ namespace EVTAVIA.Controllers
                 else
                 {
                     resCheck = false;
+                    allChecked = false;
                 }
             }
 
-            if (resCheck)
+            if (resCheck && allChecked)
             {
                 return Content("ok");
             }
