@@ -77,7 +77,7 @@ namespace EVTAVIA.Controllers
             StringBuilder strOption = new StringBuilder();
             for (int i = 0; i < dtData.Rows.Count; i++)
             {
-                strOption.Append(string.Format(" <option text='{1}' value='{0}'>{1}</option>", dtData.Rows[i]["pricetypeid"], dtData.Rows[i]["fullname"]));
+                strOption.Append(string.Format(" <option text='{1}' value='{0}'>{1}</option>", HttpUtility.HtmlAttributeEncode(Convert.ToString(dtData.Rows[i]["pricetypeid"])), HttpUtility.HtmlEncode(Convert.ToString(dtData.Rows[i]["fullname"]))));
             }
             return Content(strOption.ToString());
         }
