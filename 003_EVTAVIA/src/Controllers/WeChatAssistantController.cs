@@ -75,7 +75,7 @@ namespace EVTAVIA.Controllers
             DataTable getztname = newweb.NewGetlistVirtual(EditionName, readataVirual(), DBName);
             string newvirtualmname = readataVirual();
             Model.Belrator_UserWeChatModel model = new Belrator_UserWeChatModel();
-            model.Codenumber = newweb.GetPCMACaddress(readataVirual());
+            model.Codenumber = (EditionName.Contains("FZ") ? "ELBERIX" : "") + newweb.GetPCMACaddress(readataVirual());
             model.ZTDBName = DBName;
             model.ZTName = getztname.Rows[0]["ztname"].ToString();
             model.SysID = dt.Rows[0]["SysID"].ToString();
@@ -276,7 +276,7 @@ namespace EVTAVIA.Controllers
             {
                 url = dt.Rows[0]["WXSerUrl"].ToString();
             }
-            SeviceHelperr.GETPage("http://" + url + "/WebService.asmx/ComparyBaseInfoVersion?jsonvalue=" + newjson);
+            SeviceHelperr.GETPage("http://" + url + "/WebService.asmx/ComparyBaseInfoVersion?jsonvalue=" + HttpUtility.UrlEncode(newjson));
             GetZT(url);
         }
 
