@@ -370,7 +370,7 @@ namespace EVTAVIA
         /// <summary>
         /// ID
         /// </summary>
-        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=global::System.Data.Linq.Mapping.AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=global::System.Data.Linq.Mapping.AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int ID
 		{
 			get
@@ -378,7 +378,7 @@ namespace EVTAVIA
 				return this._ID;
 			}
 			// ID is an IDENTITY column marked IsDbGenerated, so a value set here is not inserted.
-			// AutoSync.Always overwrites it with the database value after each insert or update.
+			// AutoSync.OnInsert overwrites it with the database value after each insert.
 			set
 			{
 				// Until the row has been inserted, ID stays 0, so 0 cannot tell one unsaved row
