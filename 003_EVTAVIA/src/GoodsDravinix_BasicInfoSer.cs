@@ -21,7 +21,7 @@ namespace EVTAVIA
         /// back into this property after each insert or update, and a value set here is not
         /// written.
         /// </summary>
-        [Column(Storage = "_Num", AutoSync = AutoSync.Always, DbType = "BigInt NOT NULL IDENTITY", IsDbGenerated = true)]
+        [Column(Storage = "_Num", AutoSync = AutoSync.Always, DbType = "BigInt NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true)]
         public long Num
         {
             get
