@@ -16,10 +16,10 @@ namespace EVTAVIA
         private long _Num;
 
         /// <summary>
-        /// Identity key filled by the database on insert and copied back by AutoSync.Always; it is
+        /// Identity key filled by the database on insert and copied back by AutoSync.OnInsert; it is
         /// read back, not written.
         /// </summary>
-        [Column(Storage = "_Num", AutoSync = AutoSync.Always, DbType = "BigInt NOT NULL IDENTITY", IsDbGenerated = true)]
+        [Column(Storage = "_Num", AutoSync = AutoSync.OnInsert, DbType = "BigInt NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true)]
         public long Num
         {
             get
