@@ -19,7 +19,7 @@ namespace EVTAVIA
         /// Database-generated identity; AutoSync.Always refreshes it after insert, so any value
         /// assigned before submitting is overwritten.
         /// </summary>
-        [Column(Storage = "_Num", AutoSync = AutoSync.Always, DbType = "BigInt NOT NULL IDENTITY", IsDbGenerated = true)]
+        [Column(Storage = "_Num", AutoSync = AutoSync.Always, DbType = "BigInt NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true)]
         public long Num
         {
             get
