@@ -95,7 +95,7 @@ namespace EVTAVIA
         /// <summary>
         /// 自增长型
         /// </summary>
-        [System.Data.Linq.Mapping.Column(Storage="_Num", AutoSync=System.Data.Linq.Mapping.AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+        [System.Data.Linq.Mapping.Column(Storage="_Num", AutoSync=System.Data.Linq.Mapping.AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
         public int Num
 		{
 			// The value comes from the IDENTITY column. Because IsDbGenerated is set, it is never
