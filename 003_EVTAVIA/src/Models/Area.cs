@@ -22,10 +22,10 @@ namespace EVTAVIA.Models
 		}
 		
 		/// <summary>
-		/// Identity column filled by the database. AutoSync.Always reads it back after every
-		/// submit, so a value set here before insert is never stored.
+		/// Identity column filled by the database and used as the primary key. AutoSync.OnInsert reads it back
+		/// after insert, so a value set here before insert is never stored.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_typeid", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_typeid", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int typeid
 		{
 			get
