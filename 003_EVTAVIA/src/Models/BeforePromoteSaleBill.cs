@@ -7,10 +7,9 @@ namespace EVTAVIA.Models
 	using System;
 
 	/// <summary>
-	/// Maps each row of dbo.BeforePromoteSaleBill to one instance. No member is marked
-	/// IsPrimaryKey, and LINQ to SQL can only update or delete entities that have a primary key, so
-	/// rows of this type can be read and inserted through a DataContext but not changed in place
-	/// through it. The class does not implement the change-notification interfaces, so the
+	/// Maps each row of dbo.BeforePromoteSaleBill to one instance. ID is marked IsPrimaryKey, so
+	/// rows of this type can be read, inserted, updated and deleted through a DataContext. The
+	/// class does not implement the change-notification interfaces, so the
 	/// DataContext finds edits by comparing against a copy of the original values it keeps for each
 	/// tracked object.
 	/// </summary>
@@ -464,7 +463,7 @@ namespace EVTAVIA.Models
 		/// AutoSync.Always reads the generated value back into _ID after the insert and after any
 		/// update.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int ID
 		{
 			get
