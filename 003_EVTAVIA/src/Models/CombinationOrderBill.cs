@@ -301,7 +301,7 @@ namespace EVTAVIA.Models
 		/// here is not sent. AutoSync.Always makes LINQ to SQL read the value back after every
 		/// insert and update, so the field holds the stored key once SubmitChanges returns.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OrderID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OrderID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int OrderID
 		{
 			get
