@@ -18,7 +18,7 @@ namespace EVTAVIA.Models
         {
         }
 
-        [Column(Storage = "_SizeID", DbType = "Int NOT NULL")]
+        [Column(Storage = "_SizeID", DbType = "Int NOT NULL", IsPrimaryKey = true)]
         public int SizeID { get { return this._SizeID; } set { if (this._SizeID != value) { this._SizeID = value; } } }
 
         /// <summary>
