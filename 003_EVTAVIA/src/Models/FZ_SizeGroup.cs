@@ -15,7 +15,7 @@ namespace EVTAVIA.Models
         {
         }
 
-        [Column(Storage = "_SizeGroupID", DbType = "Int NOT NULL")]
+        [Column(Storage = "_SizeGroupID", DbType = "Int NOT NULL", IsPrimaryKey = true)]
         public int SizeGroupID { get { return this._SizeGroupID; } set { if (this._SizeGroupID != value) { this._SizeGroupID = value; } } }
 
         /// <summary>
