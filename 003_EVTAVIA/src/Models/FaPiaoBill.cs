@@ -363,7 +363,7 @@ namespace EVTAVIA.Models
         /// anything assigned before submitting is ignored. AutoSync.Always reads the generated
         /// value back into _ID after every insert and update.
         /// </summary>
-        [Column(Storage = "_ID", AutoSync = System.Data.Linq.Mapping.AutoSync.Always, DbType = "Int NOT NULL IDENTITY", IsDbGenerated = true)]
+        [Column(Storage = "_ID", AutoSync = System.Data.Linq.Mapping.AutoSync.Always, DbType = "Int NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true)]
         public int ID
         {
             get
