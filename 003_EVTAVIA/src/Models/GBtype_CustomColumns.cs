@@ -47,7 +47,7 @@ namespace EVTAVIA.Models
         /// inserts. AutoSync.Always reloads it into ID after every insert and update, so any value
         /// set beforehand is overwritten.
         /// </summary>
-        [Column(Storage = "_ID", AutoSync = AutoSync.Always, DbType = "BigInt NOT NULL IDENTITY", IsDbGenerated = true)]
+        [Column(Storage = "_ID", AutoSync = AutoSync.Always, DbType = "BigInt NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true)]
         public long ID { get { return this._ID; } set { if (this._ID != value) { this._ID = value; } } }
 
         /// <summary>
