@@ -23,7 +23,7 @@ namespace EVTAVIA.Models
         /// The database does not generate this value. The caller must set ID before insert, or 0 is
         /// written.
         /// </summary>
-        [Column(Storage = "_ID", DbType = "Int NOT NULL")]
+        [Column(Storage = "_ID", DbType = "Int NOT NULL", IsPrimaryKey = true)]
         public int ID { get { return this._ID; } set { if (this._ID != value) { this._ID = value; } } }
 
         [Column(Storage = "_SETCODECHAR", DbType = "VarChar(50) NOT NULL", CanBeNull = false)]
