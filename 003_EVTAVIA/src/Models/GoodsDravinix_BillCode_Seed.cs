@@ -40,7 +40,7 @@ namespace EVTAVIA.Models
 		/// Because it is an identity, the database assigns the value on insert and AutoSync reads
 		/// it back, so any value set before SubmitChanges is ignored.
 		/// </summary>
-		[Column(Name="[_ID]", Storage="__ID", DbType="Int NOT NULL IDENTITY", IsDbGenerated=true, AutoSync=AutoSync.Always, UpdateCheck=UpdateCheck.Never)]
+		[Column(Name="[_ID]", Storage="__ID", DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true, AutoSync=AutoSync.Always, UpdateCheck=UpdateCheck.Never)]
 		public int _ID
 		{
 			get
