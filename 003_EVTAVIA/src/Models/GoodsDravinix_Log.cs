@@ -48,7 +48,7 @@ namespace EVTAVIA.Models
         /// BigInt identity assigned by the database on insert and copied back after SubmitChanges.
         /// Values set before insert are ignored.
         /// </summary>
-        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id", AutoSync=AutoSync.Always, DbType="BigInt NOT NULL IDENTITY", IsDbGenerated=true)]
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id", AutoSync=AutoSync.Always, DbType="BigInt NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
         public long Id
         {
             get
