@@ -74,7 +74,7 @@ namespace EVTAVIA.Models
         /// <summary>
         /// Int identity, generated on insert and copied back through AutoSync.Always.
         /// </summary>
-        [Column(Storage = "_Num", AutoSync = AutoSync.Always, DbType = "Int NOT NULL IDENTITY", IsDbGenerated = true, UpdateCheck = UpdateCheck.Never)]
+        [Column(Storage = "_Num", AutoSync = AutoSync.Always, DbType = "Int NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true, UpdateCheck = UpdateCheck.Never)]
         public int Num
         {
             get { return _Num; }
