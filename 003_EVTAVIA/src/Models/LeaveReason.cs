@@ -21,7 +21,7 @@ namespace EVTAVIA.Models
 		/// The database does not generate this Id, so callers must choose it. A new object starts
 		/// at 0.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id", DbType="Int NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id", DbType="Int NOT NULL", IsPrimaryKey=true)]
 		public int Id
 		{
 			get
