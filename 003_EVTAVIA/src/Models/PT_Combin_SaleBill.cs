@@ -6,8 +6,8 @@ namespace EVTAVIA.Models
 {
 	/// <summary>
 	/// Each instance maps one row of dbo.PT_Combin_SaleBill. The mapping comes only from these
-	/// attributes, with no external mapping file. No column here is marked as a primary key, so the
-	/// mapping does not identify a row by any single member.
+	/// attributes, with no external mapping file. The ID column is marked as the primary key, so the
+	/// mapping identifies a row by that member.
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.PT_Combin_SaleBill")]
 	public class PT_Combin_SaleBill
@@ -473,7 +473,7 @@ namespace EVTAVIA.Models
 		/// not sent. Because of AutoSync.Always, the value is read back from the database after
 		/// every insert and update, and overwrites what the caller set.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int ID
 		{
 			get
