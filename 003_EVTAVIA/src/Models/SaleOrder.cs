@@ -171,7 +171,7 @@ namespace EVTAVIA.Models
         /// written. AutoSync.Always reads the generated value back into this property after each
         /// submit. That read-back is what makes the new ID available for PosId on rows saved later.
         /// </summary>
-        [System.Data.Linq.Mapping.Column(Storage = "_ID", AutoSync = System.Data.Linq.Mapping.AutoSync.Always, DbType = "Int NOT NULL IDENTITY", IsDbGenerated = true)]
+        [System.Data.Linq.Mapping.Column(Storage = "_ID", AutoSync = System.Data.Linq.Mapping.AutoSync.Always, DbType = "Int NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true)]
         public int ID {
             get {
                 return this._ID;
