@@ -364,7 +364,7 @@ namespace EVTAVIA
         /// sending a value on insert, and AutoSync.Always reads the generated value back into _ID
         /// after each insert and update. A value set before insert is overwritten.
         /// </summary>
-        [Column(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+        [Column(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
         public int ID
         {
             get
