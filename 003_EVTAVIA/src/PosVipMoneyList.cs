@@ -32,7 +32,7 @@ namespace EVTAVIA
 		/// <summary>
 		/// The value is generated on insert and copied back into the object after SubmitChanges.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BillnumberID", AutoSync=AutoSync.Always, DbType="Decimal(9,0) NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BillnumberID", AutoSync=AutoSync.OnInsert, DbType="Decimal(9,0) NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public decimal BillnumberID
 		{
 			get
