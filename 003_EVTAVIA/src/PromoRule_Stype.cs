@@ -21,7 +21,7 @@ namespace EVTAVIA
         /// Identity column filled by SQL Server on insert; AutoSync.Always reads the new value
         /// back, so any value set before submit is ignored.
         /// </summary>
-        [Column(Storage = "_ID", AutoSync = AutoSync.Always, DbType = "Decimal(18,0) NOT NULL IDENTITY", IsDbGenerated = true)]        
+        [Column(Storage = "_ID", AutoSync = AutoSync.Always, DbType = "Decimal(18,0) NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true)]        
         public decimal ID                
         {
             get
