@@ -71,10 +71,10 @@ namespace EVTAVIA
 
         /// <summary>
         /// Identity column filled by SQL Server. On insert any value set here is not sent, and
-        /// AutoSync.Always reads the generated number back after SubmitChanges. Decimal(10,0) holds
+        /// AutoSync.OnInsert reads the generated number back after the insert. Decimal(10,0) holds
         /// whole numbers up to 9,999,999,999.
         /// </summary>
-        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage = "_BillNumberId", AutoSync = AutoSync.Always, DbType = "Decimal(10,0) NOT NULL IDENTITY", IsDbGenerated = true)]
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage = "_BillNumberId", AutoSync = AutoSync.OnInsert, DbType = "Decimal(10,0) NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true)]
         public decimal BillNumberId
         {
             get
