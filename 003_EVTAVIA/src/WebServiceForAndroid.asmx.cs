@@ -80,6 +80,7 @@ namespace EVTAVIA
                     detailTable = imageData.ToDataTable(root.UPbillList);
                     for (int count = detailTable.Rows.Count, i = 0; i < count; i++)
                     {
+                        imagePath = string.Empty;
                         if (detailTable.Rows[i]["ImgIn"].ToString().Length != 0)
                         {
                             try
