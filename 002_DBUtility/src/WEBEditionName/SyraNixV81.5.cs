@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 namespace DBUtility.WEBEditionName
 {
     public partial class SyraNixV81 : BaseWEBEditionName
@@ -29,14 +30,14 @@ namespace DBUtility.WEBEditionName
 				                                            left join area on area.typeid=btype.Area
 			                                            where  btype.DELETED='0' and btype.parid in (
 				                                            select btype.parid from btype 
-				                                            where typeid='{2}') )", pagesize, page, parid);
+				                                            where typeid='{2}') )", pagesize, page, SqlText(parid));
 
             return SQLDBManger.getDbHelper(DBName).Query(sql).Tables[0];
         }
 
         public override int GetBackcustomerSelect(string parid, string DBName)
         {
-            string sql = "select count(*)  from btype  where parid in (select parid from btype  where typeid='" + parid + "') ";
+            string sql = "select count(*)  from btype  where parid in (select parid from btype  where typeid='" + SqlText(parid) + "') ";
             return Convert.ToInt32(SQLDBManger.getDbHelper(DBName).GetFirstCell(sql));
         }
 
@@ -54,40 +55,40 @@ namespace DBUtility.WEBEditionName
                 {
                     if (EtypeId == loginid)
                     {
-                        strKh = " AND  RIGHTID='" + EtypeId + "' ";
-                        strWhere = "  AND (A.EMPLOYEEID='" + loginid + "'    OR    A.EMPLOYEEID IN (SELECT RIGHTID FROM BELRATOR_USERRIGHT WHERE LOGINID ='" + loginid + "' " + strKh + ")     )  ";
+                        strKh = " AND  RIGHTID='" + SqlText(EtypeId) + "' ";
+                        strWhere = "  AND (A.EMPLOYEEID='" + SqlText(loginid) + "'    OR    A.EMPLOYEEID IN (SELECT RIGHTID FROM BELRATOR_USERRIGHT WHERE LOGINID ='" + SqlText(loginid) + "' " + strKh + ")     )  ";
                     }
                     else
                     {
-                        strKh = " AND  RIGHTID='" + EtypeId + "' ";
-                        strWhere = "  AND  A.EMPLOYEEID IN (SELECT RIGHTID FROM BELRATOR_USERRIGHT WHERE LOGINID ='" + loginid + "' " + strKh + ")       ";
+                        strKh = " AND  RIGHTID='" + SqlText(EtypeId) + "' ";
+                        strWhere = "  AND  A.EMPLOYEEID IN (SELECT RIGHTID FROM BELRATOR_USERRIGHT WHERE LOGINID ='" + SqlText(loginid) + "' " + strKh + ")       ";
                     }
                 }
                 else
                 {
-                    strWhere = "  AND (A.EMPLOYEEID='" + loginid + "'    OR  A.EMPLOYEEID IN (SELECT RIGHTID FROM BELRATOR_USERRIGHT WHERE LOGINID ='" + loginid + "' " + strKh + ") )      ";
+                    strWhere = "  AND (A.EMPLOYEEID='" + SqlText(loginid) + "'    OR  A.EMPLOYEEID IN (SELECT RIGHTID FROM BELRATOR_USERRIGHT WHERE LOGINID ='" + SqlText(loginid) + "' " + strKh + ") )      ";
                 }
             }
             if (!string.IsNullOrEmpty(BtypeId))
             {
-                strWhere = strWhere + " AND B.TYPEID='" + BtypeId + "'";
+                strWhere = strWhere + " AND B.TYPEID='" + SqlText(BtypeId) + "'";
             }
             if (!string.IsNullOrEmpty(BeginTime))
             {
-                strWhere = strWhere + " AND SUBSTRING(A.TIME,1,10) >='" + BeginTime + "'";
+                strWhere = strWhere + " AND SUBSTRING(A.TIME,1,10) >='" + SqlText(BeginTime) + "'";
             }
             if (!string.IsNullOrEmpty(EndTime))
             {
-                strWhere = strWhere + " AND SUBSTRING(A.TIME,1,10)<='" + EndTime + "'";
+                strWhere = strWhere + " AND SUBSTRING(A.TIME,1,10)<='" + SqlText(EndTime) + "'";
             }
 
             if (!string.IsNullOrEmpty(minAccuracy))
             {
-                strWhere = strWhere + " AND A.ACCURACY>=" + minAccuracy;
+                strWhere = strWhere + " AND A.ACCURACY>=" + SqlNumber(minAccuracy);
             }
             if (!string.IsNullOrEmpty(maxAccuracy))
             {
-                strWhere = strWhere + " AND A.ACCURACY<=" + maxAccuracy;
+                strWhere = strWhere + " AND A.ACCURACY<=" + SqlNumber(maxAccuracy);
             }
             strSql.Append("  SELECT DISTINCT E.*,D.LOGINNAME ENAME FROM DBO.BELRATOR_USER D,(SELECT  A.EMPLOYEEID,A.BTYPEID,A.QIANTYPE, A.LONGITUDE,A.LATITUDE, ");
             strSql.Append("  C.FULLNAME LNAME,B.FULLNAME BNAME,A.TIME,A.ENDTIME,'' INTIME,'' OUTTIME,A.ADDRESS,A.ACCURACY  FROM DBO.BELRATOR_SIGNING A LEFT JOIN  BTYPE B  ON   ");
@@ -149,15 +150,15 @@ namespace DBUtility.WEBEditionName
             string strWhere = string.Empty;
             if (!string.IsNullOrEmpty(fullname))
             {
-                strWhere = strWhere + " and b.fullname like '%" + fullname + "%' ";
+                strWhere = strWhere + " and b.fullname like '%" + SqlText(fullname) + "%' ";
             }
             if (!string.IsNullOrEmpty(loginname))
             {
-                strWhere = strWhere + " and c.loginname like '%" + loginname + "%' ";
+                strWhere = strWhere + " and c.loginname like '%" + SqlText(loginname) + "%' ";
             }
             if (!string.IsNullOrEmpty(usercode))
             {
-                strWhere = strWhere + " and b.usercode like '%" + usercode + "%' ";
+                strWhere = strWhere + " and b.usercode like '%" + SqlText(usercode) + "%' ";
             }
             #endregion
             StringBuilder strSql = new StringBuilder();
@@ -175,7 +176,7 @@ namespace DBUtility.WEBEditionName
         /// <returns>影响行数</returns>
         public override int DeleteCollectionInfo(string nub, string DBName)
         {
-            string strSql = string.Format(@" delete from Belrator_PtypeCollection where  nub = '{0}'", nub);
+            string strSql = string.Format(@" delete from Belrator_PtypeCollection where  nub = '{0}'", SqlText(nub));
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql);
         }
 
@@ -185,6 +186,9 @@ namespace DBUtility.WEBEditionName
         #region 拜访稽查图片统计
         public override DataTable GetCusSignimageCountList(string starttime, string endtime, string btypeid, string ifs, string chk1, string chk2, string DBName)
         {
+            starttime = SqlText(starttime);
+            endtime = SqlText(endtime);
+            btypeid = SqlText(btypeid);
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string Skid = "";
@@ -219,12 +223,12 @@ namespace DBUtility.WEBEditionName
             if (!string.IsNullOrEmpty(starttime))
             {
                 withskid = withskid + " and substring(time,1,10)>='" + starttime + "' ";
-                withskid1 = withskid1 + " and SUBSTRING(u.billdate,0,10)>='" + starttime + "' ";
+                withskid1 = withskid1 + " and SUBSTRING(u.billdate,1,10)>='" + starttime + "' ";
             }
             if (!string.IsNullOrEmpty(endtime))
             {
                 withskid = withskid + " and substring(time,1,10)<='" + endtime + "' ";
-                withskid1 = withskid1 + " and SUBSTRING(u.billdate,0,10)<='" + endtime + "'  ";
+                withskid1 = withskid1 + " and SUBSTRING(u.billdate,1,10)<='" + endtime + "'  ";
             }
             string strwhere = string.Empty;
             if (chk1 == "a")
@@ -237,7 +241,7 @@ namespace DBUtility.WEBEditionName
             }
             if (chk2 == "b")
             {
-                strwhere = strwhere + " or ImageCount='0' ";
+                strwhere = strwhere + " and (1=1 or ImageCount='0') ";
             }
             else
             {
@@ -286,7 +290,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("update Belrator_EmBaiCusPlan set etypeid='" + etypeid + "',etypename='" + name + "',billdate='" + date + "',enddate='" + date + "' where billid='" + billid + "' ;");
+            strSql.Append("update Belrator_EmBaiCusPlan set etypeid='" + SqlText(etypeid) + "',etypename='" + SqlText(name) + "',billdate='" + SqlText(date) + "',enddate='" + SqlText(date) + "' where billid='" + SqlText(billid) + "' ;");
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
         }
 
@@ -387,7 +391,7 @@ namespace DBUtility.WEBEditionName
         public override int DeleteBtypeLode(string num, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(" delete from Belrator_BtypeLode where num='" + num + "'; delete from Belrator_BtypeCusLode  where Lodeid='" + num + "'");
+            strSql.Append(" delete from Belrator_BtypeLode where num='" + SqlText(num) + "'; delete from Belrator_BtypeCusLode  where Lodeid='" + SqlText(num) + "'");
 
 
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
@@ -408,7 +412,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append("update Belrator_BtypeLode set ");
             if (lodeusercode != null)
             {
-                strSql.Append("Usercode='" + lodeusercode + "',");
+                strSql.Append("Usercode='" + SqlText(lodeusercode) + "',");
             }
             else
             {
@@ -416,7 +420,7 @@ namespace DBUtility.WEBEditionName
             }
             if (lodename != null)
             {
-                strSql.Append("Fullname='" + lodename + "',");
+                strSql.Append("Fullname='" + SqlText(lodename) + "',");
             }
             else
             {
@@ -424,7 +428,7 @@ namespace DBUtility.WEBEditionName
             }
             if (lodecomment != null)
             {
-                strSql.Append("Comment='" + lodecomment + "',");
+                strSql.Append("Comment='" + SqlText(lodecomment) + "',");
             }
             else
             {
@@ -433,7 +437,7 @@ namespace DBUtility.WEBEditionName
             }
             if (etypeid != null)
             {
-                strSql.Append("EtypeId='" + etypeid + "',");
+                strSql.Append("EtypeId='" + SqlText(etypeid) + "',");
             }
             else
             {
@@ -441,7 +445,7 @@ namespace DBUtility.WEBEditionName
             }
             int n = strSql.ToString().LastIndexOf(",");
             strSql.Remove(n, 1);
-            strSql.Append(" where Num=" + num);
+            strSql.Append(" where Num=" + SqlNumber(num));
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
 
         }
@@ -504,6 +508,9 @@ namespace DBUtility.WEBEditionName
 
         public override int UpOrDownCustomersByLode(string lodeid, string sort, string num, string operation, string DBName)
         {
+            lodeid = SqlText(lodeid);
+            sort = SqlNumber(sort);
+            num = SqlNumber(num);
             StringBuilder strSql = new StringBuilder();
             if (operation == "up")
             {
@@ -609,5 +616,10 @@ namespace DBUtility.WEBEditionName
 
         }
         #endregion
+
+        private static string SqlNumber(string value)
+        {
+            return decimal.Parse(value, NumberStyles.Float, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
+        }
     }
 }
