@@ -274,11 +274,11 @@ namespace DBUtility.WEBEditionName
                     condition = string.Format("  and FullName like '%{0}%' and sonnum='0' ", SqlEscape(nameORcode));
                 }
             }
-            string sqlWhere = string.Format(@"select * from 
+            string sqlWhere = @"select * from 
                                     (select ROW_NUMBER()over(order by typeId) NID,typeId,parid,
                                      soncount,sonnum,FullName,UserCode from Stock
                                      where deleted='0' " + condition + " ) t where NID between "
-                                    + (page + 1) + " and " + (page + pagesize) + "order by parid ");
+                                    + (page + 1) + " and " + (page + pagesize) + "order by parid ";
             string sql = "";
 
             sql = sqlWhere;
@@ -373,11 +373,11 @@ namespace DBUtility.WEBEditionName
                     condition = string.Format("  and FullName like '%{0}%'  and sonnum='0'", SqlEscape(nameORcode));
                 }
             }
-            string sqlWhere = string.Format(@"select * from 
+            string sqlWhere = @"select * from 
                                     (select ROW_NUMBER()over(order by typeId) NID,typeId,parid,
                                      soncount,sonnum,FullName,UserCode from stype
                                      where deleted='0' " + condition + " ) t where NID between "
-                                    + (page + 1) + " and " + (page + pagesize) + "order by parid ");
+                                    + (page + 1) + " and " + (page + pagesize) + "order by parid ";
 
             string sql = "";
             sql = sqlWhere;
