@@ -219,10 +219,10 @@ namespace DBUtility.WEBEditionName
                     sqlstr = string.Format(@"  and FullName like '%{0}%'  and sonnum='0'", SqlEscape(nameORcode));
                 }
             }
-            string sqlString = string.Format(@"select * from 
+            string sqlString = @"select * from 
                                     (select ROW_NUMBER()over(order by typeId) NID,typeId,parid,
                                      soncount,sonnum,FullName,UserCode from Stock
-                                     where deleted='0' " + sqlstr + @" ) t where NID between " + (page + 1) + " and " + (page + pagesize) + "order by parid ");
+                                     where deleted='0' " + sqlstr + @" ) t where NID between " + (page + 1) + " and " + (page + pagesize) + "order by parid ";
 
             return SQLDBManger.getDbHelper(DBName).Query(sqlString).Tables[0];
 
@@ -323,10 +323,10 @@ namespace DBUtility.WEBEditionName
                     sqlstr = string.Format(@"  and FullName like '%{0}%'  and sonnum='0'", SqlEscape(nameORcode));
                 }
             }
-            string sqlString = string.Format(@"select * from 
+            string sqlString = @"select * from 
                                     (select ROW_NUMBER()over(order by typeId) NID,typeId,parid,
                                      soncount,sonnum,FullName,UserCode from stype
-                                     where deleted='0' " + sqlstr + @" ) t where NID between " + (page + 1) + " and " + (page + pagesize) + "order by parid ");
+                                     where deleted='0' " + sqlstr + @" ) t where NID between " + (page + 1) + " and " + (page + pagesize) + "order by parid ";
 
             return SQLDBManger.getDbHelper(DBName).Query(sqlString).Tables[0];
         }
