@@ -822,11 +822,11 @@ namespace DBUtility.WEBEditionName
                         strWhere = string.Format("  and FullName like '%{0}%'  and sonnum='0'", SafeSql(nameORcode));
                     }
                 }
-                string strList = string.Format(@"select * from 
+                string strList = @"select * from 
                                     (select ROW_NUMBER()over(order by typeId) NID,typeId,parid,
                                      soncount,sonnum,FullName,UserCode from stype
                                      where deleted='0' " + strWhere + " ) t where NID between " + (page + 1) +
-                                    " and " + (page + pagesize) + "order by parid ");
+                                    " and " + (page + pagesize) + "order by parid ";
 
                 return SQLDBManger.getDbHelper(DBName).Query(strList).Tables[0];
         }
