@@ -434,7 +434,7 @@ namespace DBUtility.WEBEditionName
             }
             if (chk2 == "b")
             {
-                StrWhere += " or ImageCount='0' ";
+                StrWhere += " and (1=1 or ImageCount='0') ";
             }
             else
             {
