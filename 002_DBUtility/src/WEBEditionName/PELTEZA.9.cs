@@ -101,6 +101,8 @@ namespace DBUtility.WEBEditionName
             // timer '0'. The {0} month filter must be applied in all four subqueries.
             sb1.AppendFormat(" )aa where gg.Deleted!='1')a left join (select Belrator_User.LoginID EmployeeID,loginname EmployeeName, substring(date,9,3) days,   \r\n                           REPLACE(qweek,'星期','周') qweek ,cast( isnull(ff.SignInState,'2') as varchar(500))+','+isnull(SignInTimer,'0')+';'+ cast(ISNULL( ff.SignOutState,'2') as varchar(500))+','+isnull(ff.SignOutTimer,'0')   time       \r\n                          from Belrator_User     \r\n                          left JOIN (   \r\n\t                        select belrator_userkaoqin.LoginID,belrator_userkaoqin.date, '1' SignIn,isnull(state,'0') SignInState,\r\n\t                        signtimer SignInTimer,say SignInSay \r\n\t                        ,signoutdt. SignOut,signoutdt.SignOutState,signoutdt.SignOutTimer,signoutdt.SignOutSay ,\r\n\t                        belrator_userkaoqin.Address as QInAddress\r\n\t                        ,belrator_userkaoqin.Image1 as QInImage,\r\n\t                        belrator_userkaoqin.Week as QWeek,\r\n\t                        belrator_userkaoqin.Date as QDate \r\n\t                        ,QOutAddress,QOutImage\r\n\t                        from belrator_userkaoqin \r\n\t                        left join (select LoginID,date, '1' SignOut,isnull(state,'0') SignOutState,signtimer SignOutTimer,say SignOutSay\r\n\t                        ,Address as QOutAddress,Image1 as QOutImage from  belrator_userkaoqin \r\n\t                        where signtype=2  {0} \r\n\t                        )signoutdt on signoutdt.LoginID=belrator_userkaoqin.LoginID   and  \r\n\t                        signoutdt.date=belrator_userkaoqin.date   where signtype=1 {0}  \r\n\t                        union  \r\n\t                        select belrator_userkaoqin.LoginID,belrator_userkaoqin.date,signindt. SignIn,signindt.SignInState,signindt.SignInTimer,signindt.SignInSay  \r\n\t                        , '1' SignOut,isnull(state,'0') SignOutState,signtimer SignOutTimer,say SignOutSay ,\r\n\t                        QInAddress,QInImage,\r\n\t                        belrator_userkaoqin.Week as QWeek,\r\n\t                        belrator_userkaoqin.Date as QDate,\r\n\t\t                        belrator_userkaoqin.Address as QOutAddress\r\n\t                        ,belrator_userkaoqin.Image1 as QOutImage\r\n\t                        from belrator_userkaoqin  \r\n\t                        left join (select LoginID,date, '1' SignIn ,isnull(state,'0') SignInState ,signtimer SignInTimer ,say SignInSay  \r\n\t\t                        ,Address as QInAddress,Image1 as QInImage from  belrator_userkaoqin \r\n\t\t                        where signtype=1 {0} \r\n\t\t                        )signindt on signindt.LoginID=belrator_userkaoqin.LoginID   and  \r\n\t\t                        signindt.date=belrator_userkaoqin.date   where signtype=2  {0}  \r\n\t\t                        )ff    on ff.LoginID=Belrator_User.LoginID  where Belrator_User.Deleted!='1' \r\n                                 )b on b.days=a.days  and a.LoginID=b.EmployeeID     where 1=1  {1}  \r\n                            group by a.LoginName,a.LoginID,a.days,b.time,qweek  ", sql5, managelogin);
             dt = SQLDBManger.getDbHelper(DBName).Query(sb1.ToString()).Tables[0];
+            dt.DefaultView.Sort = "EmployeeID";
+            dt = dt.DefaultView.ToTable();
             // The day labels ('01'..'31') become column names of dt4. The loops below and the
             // 29/30/31 values index the cells by these exact two-digit strings.
             dt4 = GetCrossTable(dt, "EmployeeID", "days", "times");
@@ -169,9 +171,10 @@ namespace DBUtility.WEBEditionName
                         }
                         else
                         {
-                            // A cell is exactly "0" only when it still holds the column default
-                            // "0" set in GetCrossTable. It is then counted as one full missed day.
-                            if (dt4.Rows[k]["" + days + ""].ToString().Trim() == "0")
+                            // A cell is "0" when it still holds the column default set in
+                            // GetCrossTable, and empty when the day has no punch; either counts as
+                            // one full missed day.
+                            if (dt4.Rows[k]["" + days + ""].ToString().Trim() == "0" || dt4.Rows[k]["" + days + ""].ToString().Trim() == "")
                             {
                                 dt4.Rows[k]["" + days + ""] = "×";
                                 qq++;//错误
@@ -339,7 +342,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             //过滤工作日
-            int count34 = GetWorkDay(DBName);
+            int count34 = GetWorkDay(month, DBName);
             string sql35 = " select  EmployeeID  from  " + attTable + " ";
             dt3 = SQLDBManger.getDbHelper(DBName).Query(sql35).Tables[0];
             count = dt3.Rows.Count;
@@ -358,12 +361,17 @@ namespace DBUtility.WEBEditionName
         }
         public override int GetWorkDay(string DBName)
         {
+            return GetWorkDay(DateTime.Now.ToString("yyyy-MM"), DBName);
+        }
+
+        private int GetWorkDay(string month, string DBName)
+        {
             int count = 0;
             string oneDay = GetZHOUQI(DBName);
             // "0" is what GetZHOUQI returns when there is no settings row, giving 0 working days.
             if (!(oneDay == "0"))
             {
-                string[] arr = DateTime.Now.ToString("yyyy-MM").ToString().Split('-');
+                string[] arr = month.Split('-');
                 int qyear = int.Parse(arr[0]);
                 string qMonth = arr[1];
                 int days = Thread.CurrentThread.CurrentUICulture.Calendar.GetDaysInMonth(qyear, int.Parse(qMonth));
