@@ -2,6 +2,7 @@ using DBUtility.DBManager;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Text;
 namespace DBUtility.WEBEditionName
 {
@@ -98,7 +99,7 @@ namespace DBUtility.WEBEditionName
             string strSql = string.Format(@"select * from ( select ROW_NUMBER()over(order by btype.parid) NumId, btype.typeid TypeID_,TelAndAddress address, btype.parid,btype.sonnum,btype.usercode,
                                  btype.fullname,AreaType.FullName Area , btype.comment  from btype left JOIN AreaType on AreaType.TypeID=Btype.AreaTypeID  where 1=1 and btype.deleted='0' 
                                   and btype.parid in (select parid from btype  where typeid='{0}') ) t 
-                                 where  t.NumId between {1} and {2} order by parid", parid, page + 1, (page + pagesize));
+                                 where  t.NumId between {1} and {2} order by parid", SqlText(parid), page + 1, (page + pagesize));
             return SQLDBManger.getDbHelper(DBName).Query(strSql).Tables[0];
         }
         #endregion
@@ -109,7 +110,7 @@ namespace DBUtility.WEBEditionName
         public override int GetBackcustomerSelect(string parid, string DBName)
         {
             string strSql = "";
-            strSql = strSql + "select count(*)  from btype  where parid in (select parid from btype  where typeid='" + parid + "') ";
+            strSql = strSql + "select count(*)  from btype  where parid in (select parid from btype  where typeid='" + SqlText(parid) + "') ";
             return Convert.ToInt32(SQLDBManger.getDbHelper(DBName).GetFirstCell(strSql));
         }
         #endregion
@@ -124,6 +125,11 @@ namespace DBUtility.WEBEditionName
         /// <param name="BtypeId">客户ID</param>
         public override System.Data.DataTable GetBtypeSignList(string loginid, string EtypeId, string BtypeId, string BeginTime, string EndTime, int page, int pagesize, ref int count, string DBName, string maxAccuracy, string minAccuracy)
         {
+            loginid = SqlText(loginid);
+            EtypeId = SqlText(EtypeId);
+            BtypeId = SqlText(BtypeId);
+            BeginTime = SqlText(BeginTime);
+            EndTime = SqlText(EndTime);
             DataTable DT = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string strWhere = "";
@@ -163,11 +169,11 @@ namespace DBUtility.WEBEditionName
             }
             if (!string.IsNullOrEmpty(minAccuracy))
             {
-                strWhere += " AND A.ACCURACY>=" + minAccuracy;
+                strWhere += " AND A.ACCURACY>=" + SqlNumber(minAccuracy);
             }
             if (!string.IsNullOrEmpty(maxAccuracy))
             {
-                strWhere += " AND A.ACCURACY<=" + maxAccuracy;
+                strWhere += " AND A.ACCURACY<=" + SqlNumber(maxAccuracy);
             }
             strSql.Append("  SELECT DISTINCT E.*,D.LOGINNAME ENAME FROM DBO.BELRATOR_USER D,(SELECT  A.EMPLOYEEID,A.BTYPEID,A.QIANTYPE, A.LONGITUDE,A.LATITUDE, ");
             strSql.Append("  C.FULLNAME LNAME,B.FULLNAME BNAME,A.TIME,A.ENDTIME,'' INTIME,'' OUTTIME,A.ADDRESS,A.ACCURACY  FROM DBO.BELRATOR_SIGNING A LEFT JOIN  BTYPE B  ON   ");
@@ -216,6 +222,9 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override System.Data.DataTable GetCollectionInfoList(string fullname, string loginname, string usercode, string DBName)
         {
+            fullname = SqlText(fullname);
+            loginname = SqlText(loginname);
+            usercode = SqlText(usercode);
             string str = string.Empty;
             if (!string.IsNullOrEmpty(fullname))
             {
@@ -242,7 +251,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override int DeleteCollectionInfo(string nub,string DBName)
         {
-            string strSql = string.Format(@" delete from Belrator_PtypeCollection where  nub = '{0}'", nub);
+            string strSql = string.Format(@" delete from Belrator_PtypeCollection where  nub = '{0}'", SqlText(nub));
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql);
         }
         #endregion
@@ -267,6 +276,9 @@ namespace DBUtility.WEBEditionName
         /// <param name="chk2">图片复选框</param>
         public override System.Data.DataTable GetCusSignimageCountList(string starttime, string endtime, string btypeid, string ifs, string chk1, string chk2, string DBName)
         {
+            starttime = SqlText(starttime);
+            endtime = SqlText(endtime);
+            btypeid = SqlText(btypeid);
             StringBuilder strSql = new StringBuilder();
             string str = "";
             string strSql1 = "";
@@ -369,6 +381,10 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override int UpdateSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
         {
+            billid = SqlText(billid);
+            etypeid = SqlText(etypeid);
+            date = SqlText(date);
+            name = SqlText(name);
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update Belrator_EmBaiCusPlan set etypeid='" + etypeid + "',etypename='" + name + "',billdate='" + date + "',enddate='" + date + "' where billid='" + billid + "' ;");
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
@@ -449,6 +465,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override int DeleteBtypeLode(string num, string DBName)
         {
+            num = SqlText(num);
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" delete from Belrator_BtypeLode where num='" + num + "'; delete from Belrator_BtypeCusLode  where Lodeid='" + num + "'");
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
@@ -458,6 +475,10 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override int UpdateBtypeLode(string lodeusercode, string lodename, string etypeid, string lodecomment, string num, string DBName)
         {
+            lodeusercode = SqlText(lodeusercode);
+            lodename = SqlText(lodename);
+            etypeid = SqlText(etypeid);
+            lodecomment = SqlText(lodecomment);
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update Belrator_BtypeLode set ");
             if (lodeusercode != null)
@@ -494,7 +515,7 @@ namespace DBUtility.WEBEditionName
             }
             int n = strSql.ToString().LastIndexOf(",");
             strSql.Remove(n, 1);
-            strSql.Append(" where Num=" + num);
+            strSql.Append(" where Num=" + SqlNumber(num));
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
         }
         /// <summary>
@@ -572,6 +593,9 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override int UpOrDownCustomersByLode(string lodeid, string sort, string num, string operation, string DBName)
         {
+            lodeid = SqlText(lodeid);
+            sort = SqlNumber(sort);
+            num = SqlNumber(num);
             StringBuilder strSql = new StringBuilder();
             if (operation == "up")
             {
@@ -612,5 +636,10 @@ namespace DBUtility.WEBEditionName
 
         }
         #endregion
+
+        private static string SqlNumber(string value)
+        {
+            return decimal.Parse(value, NumberStyles.Float, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
+        }
     }
 }
