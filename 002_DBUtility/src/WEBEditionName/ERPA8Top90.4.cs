@@ -38,6 +38,9 @@ namespace DBUtility.WEBEditionName
 
         public override int UpOrDownCustomersByLode(string lodeid, string sort, string num, string operation,string DBName)
         {
+            lodeid = EscapeSqlText(lodeid);
+            sort = EscapeSqlNumber(sort);
+            num = EscapeSqlNumber(num);
             StringBuilder strSql = new StringBuilder();
             if (operation == "up")
             {
