@@ -85,6 +85,25 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void J29_DeletingAUserWithTwoRoutesAndTwoVisitPlansRemovesAllTheirCustomersOnSyraNixV81()
+        {
+            // account set J15S (SyraNixV81, database J15CData): user U29D owns two routes and two visit plans, one customer each
+            Site.Seed("J15CData", "J15CData.sql");
+            Site.Db("J15CData", "DELETE FROM Belrator_BtypeCusLode WHERE loginid='U29D'; DELETE FROM Belrator_BtypeLode WHERE etypeid='U29D';"
+                + "DELETE FROM Belrator_EmBaiCusPlan_List WHERE BillId LIKE 'VP-U29D%'; DELETE FROM Belrator_EmBaiCusPlan WHERE ETypeid='U29D';"
+                + "INSERT INTO Belrator_User (SysType, LoginID, LoginName, PassWord, IsStop, Deleted) VALUES (0, 'U29D', 'del29', 'p', '0', '0');"
+                + "INSERT INTO Belrator_BtypeLode (fullname, etypeid) VALUES (N'东线', 'U29D'); INSERT INTO Belrator_BtypeLode (fullname, etypeid) VALUES (N'西线', 'U29D');"
+                + "INSERT INTO Belrator_BtypeCusLode (Btypeid, Lodeid, loginid) SELECT 'B1', Num, 'U29D' FROM Belrator_BtypeLode WHERE etypeid='U29D';"
+                + "INSERT INTO Belrator_EmBaiCusPlan (BillId, ETypeid) VALUES ('VP-U29D-1', 'U29D'); INSERT INTO Belrator_EmBaiCusPlan (BillId, ETypeid) VALUES ('VP-U29D-2', 'U29D');"
+                + "INSERT INTO Belrator_EmBaiCusPlan_List (BillId, Customerid, Sort) VALUES ('VP-U29D-1', 'B1', 1); INSERT INTO Belrator_EmBaiCusPlan_List (BillId, Customerid, Sort) VALUES ('VP-U29D-2', 'B1', 1)");
+            var http = Site.Browser("J15S", "admin", "pw15");
+            string num = Site.Db("J15CData", "SELECT num FROM Belrator_User WHERE LoginID='U29D'").Rows[0][0].ToString();
+            Assert.Equal("删除成功！", http.Post("/WLTManage/DeleteUser", "LodinID", "U29D", "Num", num));
+            Assert.Equal("0 0", Site.Db("J15CData", "SELECT COUNT(*) FROM Belrator_BtypeCusLode WHERE loginid='U29D'").Rows[0][0] + " "
+                + Site.Db("J15CData", "SELECT COUNT(*) FROM Belrator_EmBaiCusPlan_List WHERE BillId LIKE 'VP-U29D%'").Rows[0][0]);
+        }
+
+        [Fact]
         public void J30_PeriodPromotionIsSavedOnlyWithPricesAndListed()
         {
             string bill = "J30-" + Guid.NewGuid().ToString("N").Substring(0, 8), other = bill + "X";
