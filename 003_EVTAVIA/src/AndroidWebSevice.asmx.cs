@@ -405,9 +405,18 @@ namespace EVTAVIA
                         {
                             iResult2 = bll2.Add(obj.EditionName, obj.DbName, model2);
                         }
+                        if (iResult2 == 0)
+                        {
+                            break;
+                        }
                     }
                 }
                 catch (Exception e)
+                {
+                    ReturnValues.Add(new ReturnValue { ReturnValues = retVal });
+                    return Newtonsoft.Json.JsonConvert.SerializeObject(ReturnValues);
+                }
+                if (iResult1 == 0 || iResult2 == 0)
                 {
                     ReturnValues.Add(new ReturnValue { ReturnValues = retVal });
                     return Newtonsoft.Json.JsonConvert.SerializeObject(ReturnValues);
@@ -471,6 +480,10 @@ namespace EVTAVIA
                             else if (BillPosting_bll.ifDataTrue(obj.DbName, obj.EditionName, obj.BillNumberID, obj.Billndex.BillTypeID))
                             {
                                 retVal = "DlyAccount:数据有误，无法过账！";
+                            }
+                            else if (IsSubmit == false)
+                            {
+                                retVal = "FAI";
                             }
                             else
                             {
