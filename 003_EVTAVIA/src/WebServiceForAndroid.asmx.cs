@@ -116,6 +116,10 @@ namespace EVTAVIA
                         imageDetail.Times = detailTable.Rows[i]["Times"].ToString();
                         imageDetail.Comment = root.Upbillindex.Obligate1;
                         detailResult = imageData.UploadImagelistAdd(root.EditionName, root.DbName, imageDetail);
+                        if (detailResult == 0)
+                        {
+                            break;
+                        }
                     }
                 }
                 catch
