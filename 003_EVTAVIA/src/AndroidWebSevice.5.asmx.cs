@@ -34,7 +34,7 @@ namespace EVTAVIA
                 entity.Ptypeid_ = _PtypeCollection.PTypeIDList[i].ToString();
                 entity.LoginId = LoginId;
                 entity.Createdate = DateTime.Now.ToString("yyyy-MM-dd");
-                result = _pblllist.AddBelrator_PtypeCollection(_PtypeCollection.DbName, _PtypeCollection.EditionName, entity);
+                result = _pblllist.AddBelrator_PtypeCollection(_PtypeCollection.DbName, _PtypeCollection.EditionName, entity) && result;
             }
             return result;
         }
