@@ -45,6 +45,14 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void AcceptanceOnAnErpEditionIsStoredUnderItsInspectionBillType()
+        {
+            Assert.Equal("SUC", (string)JArray.Parse(Site.Phone("UpLoadBillAcceptanceServer", "BelratorValue", BillTests.Bill("J07Data", "ERPA8Top90", "J07-Y3",
+                "BillTypeID=8", "BillType=Buy", "OrderCode=701", "STypeID_=00002", "KTypeID_=00002")))[0]["ReturnValues"]);
+            Assert.Equal("采购入库验货", Site.Db("J07Data", "SELECT BillType FROM Belrator_BillIndex WHERE BillNumberID = 'J07-Y3'").Rows[0][0].ToString());
+        }
+
+        [Fact]
         public void StockTakeOnlyForAStoreBeingCounted()
         {
             Assert.Equal("true", PdState("00002"));
