@@ -59,6 +59,22 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void APhotoRowWithoutAPictureGetsNoPath()
+        {
+            string[] stored = new string[0];
+            try
+            {
+                var list = new[] { new { ImgIn = FieldJobs.Picture, ImageTypeid = "00001", Times = "2026-12-13 10:01:02", Detailrowid = "1" },
+                    new { ImgIn = "", ImageTypeid = "00001", Times = "2026-12-13 10:01:05", Detailrowid = "2" } };
+                Assert.Equal("[{\"ReturnValues\":\"SUC\"}]", Site.Phone("UpMoreImage", "BelratorValue", FieldJobs.Json("Upbillindex", new { BillID = "PH-J12-2", BTypeID_ = "00001", ETypeID_ = "U1",
+                    DeviceID = "IMEI1", GPS = "116.1,39.9", Comment = "visit", Address = "1 Old Road", BtypeName = "Shop A", Obligate1 = "" }, "UPbillList", list)));
+                stored = Site.Db(FieldJobs.Db, "select ImgIn from Belrator_UpLoadImage_list where BillId='PH-J12-2' order by Detailrowid").Rows.Cast<System.Data.DataRow>().Select(r => r[0].ToString()).ToArray();
+                Assert.Equal(new[] { "UserData/货架陈列/Shop A2026-12-13100102.jpg", "" }, stored);
+            }
+            finally { FieldJobs.Delete(stored); }
+        }
+
+        [Fact]
         public void PhotoDetailPagesOfUsersAtTheSameTimeEachShowTheirCustomer()
         {
             // CMBV13 (account set J15C) groups a customer's photos in a work table while the detail page is built
