@@ -93,7 +93,7 @@ namespace EVTAVIA.Controllers
             {
                 url = xell.Rows[0]["WXSerUrl"].ToString();
             }
-            return SeviceHelper.GETPage("http://" + url + "/WebService.asmx/DeleteUserWeiXin?jsonvalue=" + newjson);
+            return SeviceHelper.GETPage("http://" + url + "/WebService.asmx/DeleteUserWeiXin?jsonvalue=" + HttpUtility.UrlEncode(newjson));
         }
 
         /// <summary>
@@ -310,7 +310,7 @@ namespace EVTAVIA.Controllers
             }
 
             string newjson = JsonConvert.SerializeObject(myList, new DataTableConverter());
-            return SeviceHelperr.GETPage("http://" + WXSerUrl + "/WebService.asmx/UserPCZTyBaseInfo?jsonvalue=" + newjson);
+            return SeviceHelperr.GETPage("http://" + WXSerUrl + "/WebService.asmx/UserPCZTyBaseInfo?jsonvalue=" + HttpUtility.UrlEncode(newjson));
         }
         private string readataVirual()
         {
@@ -471,7 +471,7 @@ namespace EVTAVIA.Controllers
             {
                 url = xell.Rows[0]["WXSerUrl"].ToString();
             }
-            SeviceHelperr.GETPage("http://" + url + "/WebService.asmx/WxuserBaseInfo?jsonvalue=" + newjson);
+            SeviceHelperr.GETPage("http://" + url + "/WebService.asmx/WxuserBaseInfo?jsonvalue=" + HttpUtility.UrlEncode(newjson));
         }
 
         /// <summary>
