@@ -144,13 +144,13 @@ namespace EVTAVIA.Controllers
         public ActionResult BatchCommit(string btypeid)
         {
 
-            bool resPL = false;
+            bool resPL = true;
             string[] typeId = btypeid.Split(',');
             for (int i = 0; i < typeId.Length; i++)
             {
-                if (WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).PLTJData(typeId[i],DBName))
+                if (!WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).PLTJData(typeId[i],DBName))
                 {
-                    resPL = true;
+                    resPL = false;
                 }
             }
             if (resPL)
