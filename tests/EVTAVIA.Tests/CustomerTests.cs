@@ -76,6 +76,16 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void SeveralCustomersAreOkOnlyWhenEveryOneIsReviewedAndSubmitted()
+        {
+            Site.Db(FieldJobs.Db, "insert into Belrator_UpdateCustomer (Btypeid, loginid, NewAddress, Person, Mobile, Phone, BtypeName, Checkzt, Uploadzt) values ('00001', 'U1', '3 High St', 'Li', '1393', '010-3', 'Shop A2', '0', '0')");
+            var http = FieldJobs.Browser();
+            Assert.Equal("err", http.Post("/WLTManage/Reviewed", "btypeid", "99999,00001"));
+            Assert.Equal("err", http.Post("/WLTManage/BatchCommit", "btypeid", "99999,00001"));
+            Assert.Equal("Shop A2", Site.Db(FieldJobs.Db, "select bfullname from btype where btypeid='00001'").Rows[0][0]);
+        }
+
+        [Fact]
         public void MemosAreOpenedFinishedAndFilteredByState()
         {
             Assert.Equal("true", Site.Phone("InsertBTypeNote", "BelratorValue", FieldJobs.Json("LoginID", "U1", "BTypeID_", "00001", "Content", "Call back Monday", "Comment", "")));
