@@ -399,6 +399,25 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void J37_CompanyCommentReachesTheServerUnchanged()
+        {
+            var row = Site.Db("RalmevelSystemData", "SELECT SysID FROM Belrator_UserPCInfo WHERE Virtual=''");
+            string comment = "2楼 #3 A&B+C";
+            Assert.Equal("保存成功", Post("/WeChatAssistant/SaveCompanyinformation", "comparyid", row.Rows.Count > 0 ? (string)row.Rows[0][0] : "", "userfullname", "J15公司",
+                "person", "王", "persontel", "13800000015", "hangye", "零售", "province", "北京", "city", "北京", "PCUrl", "", "PCPort", "", "WXSerUrl", "", "comment", comment));
+            var file = JObject.Parse(File.ReadAllText(Path.Combine(Site.Root, ".run", "hosts", "wechat.json")));
+            Assert.Contains(file["companies"], c => (string)c["Comment"] == comment);
+        }
+
+        [Fact]
+        public void J29_MessageRightsPageFlagsAClothingEdition()
+        {
+            Site.Seed("J15CData", "J15CData.sql");
+            Assert.Contains("isClothing: 0", Site.Browser("J15F", "admin", "pw15").Get("/WLTManage/WLTMessageRightsSetting?LoginID=00000"));
+            Assert.Contains("isClothing: 1", Get("/WLTManage/WLTMessageRightsSetting?LoginID=00000"));
+        }
+
+        [Fact]
         public void J38_AdminListIsTheDemoListBehindTheLogin()
         {
             var page = JObject.Parse(Get("/Users/GetAdminList?pagesize=5&page=10"));
