@@ -40,7 +40,7 @@ static class Program
     static void Serve(HttpListenerContext ctx, WeChat wechat, Geocoder geocoder)
     {
         var req = ctx.Request;
-        // RawUrl keeps the query as the client sent it: the WeChat calls append raw JSON after "jsonvalue="
+        // RawUrl keeps the query as the client sent it
         string raw = req.RawUrl ?? "/";
         if (raw.Any(c => c > 0x7F)) // unescaped UTF-8 bytes arrive one char a byte
             raw = Encoding.UTF8.GetString(Encoding.Latin1.GetBytes(raw));

@@ -6,7 +6,7 @@
 //   WxuserBaseInfo?jsonvalue={user}              stores a bound WeChat user (by SysID)
 //   DeleteUserWeiXin?jsonvalue={user}            removes that user: "true", or "false" if unknown
 //   CheckWeiXinNo?wechatid=..&pcid=..            "true" unless that WeChat code is bound to another PC
-// The controller appends the JSON unencoded, so everything after "jsonvalue=" is the value.
+// The query is decoded as ASP.NET decodes it ("+" is a space, "&" ends a value).
 using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Json.Nodes;
@@ -77,10 +77,8 @@ class WeChat
 
     static JsonNode Json(string query)
     {
-        const string key = "jsonvalue=";
-        int at = query.IndexOf(key, StringComparison.OrdinalIgnoreCase);
-        if (at < 0) throw new ArgumentException("jsonvalue is missing");
-        return JsonNode.Parse(Uri.UnescapeDataString(query.Substring(at + key.Length)));
+        if (!Program.Form(query).TryGetValue("jsonvalue", out string json)) throw new ArgumentException("jsonvalue is missing");
+        return JsonNode.Parse(json);
     }
 
     void Put(string list, JsonObject item, Func<JsonNode, bool> same)
