@@ -1037,7 +1037,7 @@ namespace EVTAVIA.Controllers
             string strHTML = "<option value=\"0\"></option>";
             foreach (DataRow row in dt.Rows)
             {
-                strHTML += string.Format("<option value='{0}'>{1}</option>", row["CustomID"], row["CustomName"]);
+                strHTML += string.Format("<option value='{0}'>{1}</option>", HttpUtility.HtmlEncode(row["CustomID"].ToString()), HttpUtility.HtmlEncode(row["CustomName"].ToString()));
             }
             return Content(strHTML);
         }
@@ -1052,7 +1052,7 @@ namespace EVTAVIA.Controllers
             string strHTML = "<option value=\"\"></option>";
             foreach (DataRow row in dt.Rows)
             {
-                strHTML += string.Format("<option value='{0}'>{1}</option>", row["Nub"], row["TypeName"]);
+                strHTML += string.Format("<option value='{0}'>{1}</option>", HttpUtility.HtmlEncode(row["Nub"].ToString()), HttpUtility.HtmlEncode(row["TypeName"].ToString()));
             }
             return Content(strHTML);
         }
@@ -1067,7 +1067,7 @@ namespace EVTAVIA.Controllers
             string strHTML = "<option value=\"\"></option>";
             foreach (DataRow row in dt.Rows)
             {
-                strHTML += string.Format("<option value='{0}'>{1}</option>", row["TypeID_"], row["FullName"]);
+                strHTML += string.Format("<option value='{0}'>{1}</option>", HttpUtility.HtmlEncode(row["TypeID_"].ToString()), HttpUtility.HtmlEncode(row["FullName"].ToString()));
             }
             return Content(strHTML);
         }
@@ -1907,7 +1907,7 @@ namespace EVTAVIA.Controllers
             string strHTML = string.Empty;
             foreach (DataRow row in dtuser.Rows)
             {
-                strHTML += string.Format("<option value='{0}'>{1}</option>", row["LoginID"], row["LoginName"]);
+                strHTML += string.Format("<option value='{0}'>{1}</option>", HttpUtility.HtmlEncode(row["LoginID"].ToString()), HttpUtility.HtmlEncode(row["LoginName"].ToString()));
             }
             return Content(strHTML);
         }
