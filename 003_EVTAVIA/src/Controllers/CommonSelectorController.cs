@@ -74,7 +74,7 @@ namespace EVTAVIA.Controllers
 
         public ActionResult SalesmanSelectorMore()
         {
-            TempData["strWhere"] = Request.QueryString["strWhere"];
+            TempData["strWhere"] = Request["strWhere"];
             if (!string.IsNullOrEmpty(Request["strWhere"]))
             {
                 DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetNotInRights(Request["strWhere"], DBName);
