@@ -71,8 +71,14 @@ namespace EVTAVIA.Tests
                 Assert.Equal("{}", http.PostAsync("/Uploader/ImagesUploader?operation=commodities&ptypeid=00001", upload).Result.Content.ReadAsStringAsync().Result);
                 Assert.True(File.Exists(FieldJobs.File("UserData/CommoditiesImages/j12tea.png")));
                 Assert.Equal(1, Site.Db(FieldJobs.Db, "select * from Belrator_PtypeImage where PtypeID_='00001' and NubCount=1").Rows.Count);
+                // two pictures at once take the next two places on the wall
+                var two = new MultipartFormDataContent();
+                two.Add(new ByteArrayContent(Convert.FromBase64String(FieldJobs.Picture)), "file", "j12tea2.png");
+                two.Add(new ByteArrayContent(Convert.FromBase64String(FieldJobs.Picture)), "file2", "j12tea3.png");
+                Assert.Equal("{}", http.PostAsync("/Uploader/ImagesUploader?operation=commodities&ptypeid=00001", two).Result.Content.ReadAsStringAsync().Result);
+                Assert.Equal(3, Site.Db(FieldJobs.Db, "select distinct NubCount from Belrator_PtypeImage where PtypeID_='00001'").Rows.Count);
             }
-            finally { FieldJobs.Delete("UserData/CommoditiesImages/j12tea.png"); }
+            finally { FieldJobs.Delete("UserData/CommoditiesImages/j12tea.png", "UserData/CommoditiesImages/j12tea2.png", "UserData/CommoditiesImages/j12tea3.png"); }
         }
     }
 }
