@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using DBUtility.DBManager;
 
 namespace DBUtility.WEBEditionName
@@ -811,6 +812,16 @@ namespace DBUtility.WEBEditionName
         {
             SQLDBManger.getDbHelper(DBName).ExecuteSql("delete HttpPromoPtype where BillNumberID=@BillNumberID", new SqlParameter("@BillNumberID", billNid ?? ""));
             return true;
+        }
+
+        /// <summary>
+        /// 将数值字符串转换为SQL数值文本
+        /// </summary>
+        /// <param name="value">原始值</param>
+        /// <returns>数值文本</returns>
+        protected static string SqlNumber(string value)
+        {
+            return decimal.Parse(value, NumberStyles.Float, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
         }
 
         #region 微信助手

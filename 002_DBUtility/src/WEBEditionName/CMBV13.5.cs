@@ -2,7 +2,6 @@ using DBUtility.DBManager;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Globalization;
 using System.Text;
 namespace DBUtility.WEBEditionName
 {
@@ -636,10 +635,5 @@ namespace DBUtility.WEBEditionName
 
         }
         #endregion
-
-        private static string SqlNumber(string value)
-        {
-            return decimal.Parse(value, NumberStyles.Float, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
-        }
     }
 }

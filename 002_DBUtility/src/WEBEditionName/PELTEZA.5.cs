@@ -783,15 +783,5 @@ namespace DBUtility.WEBEditionName
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql.ToString());
         }
         #endregion
-
-        /// <summary>
-        /// 将数值字符串转换为SQL数值文本
-        /// </summary>
-        /// <param name="value">原始值</param>
-        /// <returns>数值文本</returns>
-        private static string SqlNumber(string value)
-        {
-            return decimal.Parse(value, NumberStyles.Float, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
-        }
     }
 }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using System.Globalization;
 namespace DBUtility.WEBEditionName
 {
     public partial class SyraNixV81 : BaseWEBEditionName
@@ -616,10 +615,5 @@ namespace DBUtility.WEBEditionName
 
         }
         #endregion
-
-        private static string SqlNumber(string value)
-        {
-            return decimal.Parse(value, NumberStyles.Float, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
-        }
     }
 }
