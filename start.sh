@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the site: the stand-ins (stubs/: SqlServer on 127.0.0.1:14330 with its databases in .run/sqldata, new ones made from sql/*.sql,
-# Hosts on 127.0.0.1:8090), fastcgi-mono-server4 on 003_EVTAVIA/ and nginx on 127.0.0.1:8080.
+# Hosts on 127.0.0.1:8090), fastcgi-mono-server4 on EVTAVIA/ and nginx on 127.0.0.1:8080.
 # Usage: ./start.sh [stop]   (run the build first: see README.md)
 set -e
 ROOT="$(cd "$(dirname "$0")" && pwd)"
@@ -20,9 +20,9 @@ echo $! > "$RUN/sqlserver.pid"
 dotnet "$ROOT/stubs/Hosts/bin/Debug/net10.0/Hosts.dll" 8090 "$RUN/hosts" > "$RUN/hosts.log" 2>&1 &
 echo $! > "$RUN/hosts.pid"
 export MONO_IOMAP=all
-cd "$ROOT/003_EVTAVIA"   # the site's relative folders (SqliteFileData) are under the site root
+cd "$ROOT/EVTAVIA"   # the site's relative folders (SqliteFileData) are under the site root
 mkdir -p App_Data
-fastcgi-mono-server4 /applications=/:"$ROOT/003_EVTAVIA" /socket=tcp:127.0.0.1:$FCGI_PORT \
+fastcgi-mono-server4 /applications=/:"$ROOT/EVTAVIA" /socket=tcp:127.0.0.1:$FCGI_PORT \
   > "$RUN/fastcgi.log" 2>&1 &
 echo $! > "$RUN/fastcgi.pid"
 cat > "$RUN/nginx/nginx.conf" <<CONF
@@ -41,7 +41,7 @@ http {
   client_max_body_size 100m;
   server {
     listen 127.0.0.1:8080;
-    root $ROOT/003_EVTAVIA;
+    root $ROOT/EVTAVIA;
     location / {
       fastcgi_pass 127.0.0.1:$FCGI_PORT;
       fastcgi_read_timeout 600s;

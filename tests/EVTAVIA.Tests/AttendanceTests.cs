@@ -46,7 +46,7 @@ namespace EVTAVIA.Tests
             Assert.Equal("1", (string)day["SignOut"]);
             string outPhoto = (string)day["QOutImage"];
             Assert.StartsWith("UserData/KaoQin/张三", outPhoto);
-            Assert.True(File.Exists(Path.Combine(Site.Root, "003_EVTAVIA", outPhoto)), outPhoto);
+            Assert.True(File.Exists(Path.Combine(Site.Root, "EVTAVIA", outPhoto)), outPhoto);
             Assert.Equal(2, JObject.Parse(site.Get("/DataQuery/InOutImg?loginID=U01&aQDate=" + FieldWork.Today + "&aFlag=2"))["data"].Count());
 
             var month = JArray.Parse(FieldWork.Phone("GetUserKaoQinList", "LoginID", "U01", "BeginDate", FieldWork.Today, "EndDate", FieldWork.Today, "OneSelf", "1", "UseID", "", "State", "0"));

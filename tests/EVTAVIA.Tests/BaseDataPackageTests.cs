@@ -32,7 +32,7 @@ namespace EVTAVIA.Tests
         static List<string> Rows(string zip, string sql)
         {
             string dir = Path.Combine(Path.GetTempPath(), "j04-" + Guid.NewGuid().ToString("N"));
-            ZipFile.ExtractToDirectory(Path.Combine(Site.Root, "003_EVTAVIA", "App_Data", zip), dir);
+            ZipFile.ExtractToDirectory(Path.Combine(Site.Root, "EVTAVIA", "App_Data", zip), dir);
             try
             {
                 var rows = new List<string>();

@@ -102,7 +102,7 @@ namespace EVTAVIA.Tests
 
             Assert.Equal("ok", Post("/DealerEdition/UplodaFirstImg", "img0", "data:image/png;base64," + Png));
             Assert.Equal("J24Data1.jpg", Cell("select Feld1 from Belrator_DealersSysdata where TypeName='UploadMainImage'"));
-            Assert.True(File.Exists(Path.Combine(Site.Root, "003_EVTAVIA", "UserData", "MainImage", "J24Data1.jpg")));
+            Assert.True(File.Exists(Path.Combine(Site.Root, "EVTAVIA", "UserData", "MainImage", "J24Data1.jpg")));
             Assert.Equal("ok", Post("/DealerEdition/DelFirstImg", "imgname", "J24Data1.jpg"));
             Assert.Equal("", Cell("select Feld1 from Belrator_DealersSysdata where TypeName='UploadMainImage'"));
 

@@ -33,7 +33,7 @@ namespace EVTAVIA.Tests
         public static HttpClient Browser() { return Site.Browser("J12", "zhang", "123"); }
 
         /// <summary>The file under the site root that a stored path such as "UserData/KeHu/x.jpg" points to.</summary>
-        public static string File(string stored) { return Path.Combine(Site.Root, "003_EVTAVIA", stored.TrimStart('~', '/')); }
+        public static string File(string stored) { return Path.Combine(Site.Root, "EVTAVIA", stored.TrimStart('~', '/')); }
 
         public static void Delete(params string[] stored)
         {

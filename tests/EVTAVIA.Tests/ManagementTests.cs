@@ -166,7 +166,7 @@ namespace EVTAVIA.Tests
             form.Add(new ByteArrayContent(png), "file", "seal.png");
             Assert.Contains("上传成功", web.PostAsync("/WLTManage/UploadImageSeals", form).Result.Content.ReadAsStringAsync().Result);
             Assert.Equal("UploadImageSealsJ15Data.png", Site.Db("J15Data", "SELECT TypeValues FROM Belrator_Sysdata WHERE TypeName='UploadImageSeals'").Rows[0][0]);
-            Assert.True(File.Exists(Path.Combine(Site.Root, "003_EVTAVIA", "UserData", "CommoditiesImages", "UploadImageSealsJ15Data.png")));
+            Assert.True(File.Exists(Path.Combine(Site.Root, "EVTAVIA", "UserData", "CommoditiesImages", "UploadImageSealsJ15Data.png")));
             Assert.Equal(1L, Convert.ToInt64(Site.Db("J15Data", "SELECT COUNT(*) FROM Belrator_Seal").Rows[0][0]));
             Assert.Equal("ok", Get("/WLTManage/DelImageSeals"));
             Assert.Equal("err", Get("/WLTManage/DelImageSeals"));
