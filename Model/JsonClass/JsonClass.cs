@@ -15,7 +15,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class AddBTypeVisitRootObject
     {
@@ -30,7 +30,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.3.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.CustomersWorkLogAndAttendance.asmx.cs.
     /// </summary>
     public class AddDailyRootObject
     {
@@ -50,7 +50,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.3.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.CustomersWorkLogAndAttendance.asmx.cs.
     /// </summary>
     public class AddNewBtypeRootObject
     {
@@ -79,7 +79,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.3.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.CustomersWorkLogAndAttendance.asmx.cs.
     /// </summary>
     public class AddPlanRootObject
     {
@@ -156,7 +156,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class BaiFangRootObject
     {
@@ -169,7 +169,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class Belrator_UserObject
     {
@@ -179,7 +179,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class FinishBTypeNoteRootObject
     {
@@ -191,7 +191,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs.
     /// </summary>
     public class FZSearchFZGetBillCourseRootObject
     {
@@ -214,7 +214,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.3.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.CustomersWorkLogAndAttendance.asmx.cs.
     /// </summary>
     public class fzTodayDataaRootObject
     {
@@ -229,7 +229,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.3.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.CustomersWorkLogAndAttendance.asmx.cs.
     /// </summary>
     public class FZUploadBtypeDataRootObject
     {
@@ -278,7 +278,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs.
     /// </summary>
     public class GetATypeTotalDetailReportRootObject
     {
@@ -294,7 +294,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs.
     /// </summary>
     public class GetATypeTotalReportRootObject
     {
@@ -336,7 +336,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class GetBillCodeFromGraspObject
     {
@@ -364,7 +364,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class GetBillLookFujinObject
     {
@@ -374,7 +374,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class GetBillTypeObject
     {
@@ -387,8 +387,8 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs,
-    /// AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs,
+    /// AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class GetBTypeAPTotalLinearReportRootObject
     {
@@ -402,8 +402,8 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs,
-    /// AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs,
+    /// AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class GetBTypeAPTotalReportRootObject
     {
@@ -417,7 +417,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class GetBtypeSignRootObject
     {
@@ -433,7 +433,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class GetBTypeVisitListRootObject
     {
@@ -447,7 +447,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs.
     /// </summary>
     public class GetBusinessBillListReportRootObject
     {
@@ -462,7 +462,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs.
     /// </summary>
     public class GetBusinessBillReportRootObject
     {
@@ -475,8 +475,8 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs,
-    /// AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs,
+    /// AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class GetBusinessInReportRootObject
     {
@@ -515,7 +515,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.3.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.CustomersWorkLogAndAttendance.asmx.cs.
     /// </summary>
     public class GetCostReportRootObject
     {
@@ -532,7 +532,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs.
     /// </summary>
     public class GetDBtimeRootObject
     {
@@ -542,7 +542,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class GetDealersNoticeObject
     {
@@ -554,7 +554,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs.
     /// </summary>
     public class GetEmployeeSaleReportRootObject
     {
@@ -574,7 +574,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class GetEmpVisitDataRootObject
     {
@@ -588,7 +588,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs.
     /// </summary>
     public class GetFZFZGetBillCourseDetailRootObject
     {
@@ -600,7 +600,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class GetFZStockAreaDetailReportObject
     {
@@ -617,7 +617,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class GetFZStockAreaReportObject
     {
@@ -659,7 +659,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs.
     /// </summary>
     public class GetImagesRootObject
     {
@@ -669,7 +669,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class GetPhotoListObject
     {
@@ -686,7 +686,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.3.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.CustomersWorkLogAndAttendance.asmx.cs.
     /// </summary>
     public class GetPlanRootObject
     {
@@ -713,7 +713,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class GetProcurementDetailObject
     {
@@ -733,7 +733,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class GetProcurementGoodsStatObject
     {
@@ -753,7 +753,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class GetProcurementSupplierStatObject
     {
@@ -773,7 +773,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class GetProductionBillDetailObject
     {
@@ -785,7 +785,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class GetProductionBillListObject
     {
@@ -804,7 +804,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs.
     /// </summary>
     public class GetPTypeImageRootObject
     {
@@ -815,7 +815,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class GetPtypeImagesRootObject
     {
@@ -826,7 +826,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs.
     /// </summary>
     public class GetPTypeSaleReportRootObject
     {
@@ -848,7 +848,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs.
     /// </summary>
     public class GetReceivableListReportRootObject
     {
@@ -863,7 +863,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class GetReportPowerObject
     {
@@ -890,7 +890,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs.
     /// </summary>
     public class GetSaleDetailReportRootObject
     {
@@ -911,7 +911,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class GetSaleOrderPTypeReportObject
     {
@@ -982,7 +982,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class GetSignTotalDataObject
     {
@@ -1083,8 +1083,8 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.3.asmx.cs,
-    /// AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.CustomersWorkLogAndAttendance.asmx.cs,
+    /// AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class GetTodaySaleInfoRootObject
     {
@@ -1096,7 +1096,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.3.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.CustomersWorkLogAndAttendance.asmx.cs.
     /// </summary>
     public class GetUserKaoQinList
     {
@@ -1110,7 +1110,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.3.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.CustomersWorkLogAndAttendance.asmx.cs.
     /// </summary>
     public class GetUserKaoQinState
     {
@@ -1119,7 +1119,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class GetVipCardBirthdayObject
     {
@@ -1167,7 +1167,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class InsertBTypeNoteRootObject
     {
@@ -1228,8 +1228,8 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.3.asmx.cs,
-    /// AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.CustomersWorkLogAndAttendance.asmx.cs,
+    /// AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class LoginRootObject
     {
@@ -1240,7 +1240,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class LogUpdatePwdRootObject
     {
@@ -1252,7 +1252,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.3.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.CustomersWorkLogAndAttendance.asmx.cs.
     /// </summary>
     public class LookBtypeImageRootObject
     {
@@ -1261,7 +1261,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class LookBTypeNoteRootObject
     {
@@ -1276,7 +1276,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class MyCustomerCommunicateRootObject
     {
@@ -1290,7 +1290,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class MyCustomerNetworkRootObject
     {
@@ -1311,7 +1311,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class PBSGetObject
     {
@@ -1329,7 +1329,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class PhoneCheckedRootObject
     {
@@ -1345,7 +1345,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.3.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.CustomersWorkLogAndAttendance.asmx.cs.
     /// </summary>
     public class PigeonRootObject
     {
@@ -1361,7 +1361,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class PtypeCollectionAddObject
     {
@@ -1372,7 +1372,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class PtypeCollectionGetObject
     {
@@ -1382,7 +1382,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class ReportDaySumObject
     {
@@ -1415,7 +1415,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class StockPDStateRootObject
     {
@@ -1427,7 +1427,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.3.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.CustomersWorkLogAndAttendance.asmx.cs.
     /// </summary>
     public class SubmitKaoQinSay
     {
@@ -1440,7 +1440,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.3.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.CustomersWorkLogAndAttendance.asmx.cs.
     /// </summary>
     public class SubmitUserKaoQin
     {
@@ -1469,7 +1469,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.3.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.CustomersWorkLogAndAttendance.asmx.cs.
     /// </summary>
     public class TodayDataaRootObject
     {
@@ -1562,7 +1562,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs.
     /// </summary>
     public class UpdateWltCYDatabaseRootObject
     {
@@ -1574,7 +1574,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.2.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.ReportsAndDataPackages.asmx.cs.
     /// </summary>
     public class UpdateWltDatabaseRootObject
     {
@@ -1594,7 +1594,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.3.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.CustomersWorkLogAndAttendance.asmx.cs.
     /// </summary>
     public class UploadBtypeDataRootObject
     {
@@ -1631,7 +1631,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class VipCardConsumptionObject
     {
@@ -1648,7 +1648,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class VipCardFZConsumptionObject
     {
@@ -1662,7 +1662,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class VipCardRechargeObject
     {
@@ -1676,7 +1676,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.5.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VipCardsAndLists.asmx.cs.
     /// </summary>
     public class VipCardRechargeoObject
     {
@@ -1706,7 +1706,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in AndroidWebSevice.4.asmx.cs.
+    /// Request posted by the phone as JSON; read in AndroidWebSevice.VisitsAndLogin.asmx.cs.
     /// </summary>
     public class VisitPlanRootObject
     {

@@ -1,5 +1,5 @@
 // Stand-in for the reverse geocoder that the test WebMethod GetAddress
-// (EVTAVIA/AndroidWebSevice.4.asmx.cs) calls: <url>?...&location=<lat>,<lng>&output=xml.
+// (EVTAVIA/AndroidWebSevice.VisitsAndLogin.asmx.cs) calls: <url>?...&location=<lat>,<lng>&output=xml.
 // It answers from a table (geocoder.txt: one "lat<TAB>lng<TAB>address" a line, # starts a comment)
 // in the geocoder's XML form: status 0 and the formatted_address of the nearest row within
 // 0.01 degrees; with no such row, status 0 and no formatted_address.
