@@ -84,7 +84,7 @@ namespace DBUtility.PhoneInterface
             {
                 PT = "1";
             }
-            string Piter = "0";
+            string cspz = "0";
             if (IP.ColorIdList.ToString().Trim() == "")
             {
                 IP.ColorIdList = "1";
@@ -100,16 +100,16 @@ namespace DBUtility.PhoneInterface
             {
                 if (IP.SizeIdList == "1")
                 {
-                    Piter = "3";
+                    cspz = "3";
                 }
                 else
                 {
-                    Piter = "2";
+                    cspz = "2";
                 }
             }
             else if (IP.SizeIdList == "1")
             {
-                Piter = "1";
+                cspz = "1";
             }
 
 
@@ -145,7 +145,7 @@ namespace DBUtility.PhoneInterface
             stringMap["breakwarn"] = "0";
             stringMap["Formatid"] = PT;
 
-            stringMap["cspz"] = Piter;
+            stringMap["cspz"] = cspz;
             stringMap["backRec"] = "";
             stringMap["material"] = "";
             stringMap["season"] = "";
