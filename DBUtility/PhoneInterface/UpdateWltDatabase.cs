@@ -137,8 +137,8 @@ namespace DBUtility.PhoneInterface
 				{
 					// Both sides go through Convert.ToDateTime, so the gap is measured to whole
 					// seconds. A stored value that is not a date throws here.
-					TimeSpan SimerSpan=Convert.ToDateTime(strDate)-Convert.ToDateTime( strTimer);   
-					TimerCount=SimerSpan.TotalMinutes;
+					TimeSpan TimerSpan=Convert.ToDateTime(strDate)-Convert.ToDateTime( strTimer);   
+					TimerCount=TimerSpan.TotalMinutes;
 				}
 				// Within one minute of the last rebuild, the existing zip name is returned and
 				// nothing is rebuilt.
@@ -231,8 +231,8 @@ namespace DBUtility.PhoneInterface
 						// Only files created more than 24 hours ago are removed, and files that
 						// cannot be deleted are skipped.
 						System.TimeSpan NowTimer = new System.TimeSpan(System.DateTime.Now.Ticks);
-						System.TimeSpan Filesimer= NowTimer.Subtract(new System.TimeSpan(F.CreationTime.Ticks));
-						if (Filesimer.TotalDays>1)
+						System.TimeSpan FileAge= NowTimer.Subtract(new System.TimeSpan(F.CreationTime.Ticks));
+						if (FileAge.TotalDays>1)
 						{
 							try
 							{
