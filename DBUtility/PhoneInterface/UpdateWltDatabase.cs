@@ -339,11 +339,11 @@ namespace DBUtility.PhoneInterface
 			int index = input.LastIndexOf("\\");
 			int index2 = input2.LastIndexOf("\\");
 			//bl 网站文件夹 +;
-			string adf = input.Substring(index + 1);   
-			string filelist = input2.Substring(index2 + 1);  
-			if (adf.ToUpper().Trim() != filelist.ToUpper().Trim())  
+			string appFolder = input.Substring(index + 1);   
+			string rootFolder = input2.Substring(index2 + 1);  
+			if (appFolder.ToUpper().Trim() != rootFolder.ToUpper().Trim())  
 			{
-				return adf;
+				return appFolder;
 			}
 			else
 				return "";
