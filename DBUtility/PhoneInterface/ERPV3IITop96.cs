@@ -140,8 +140,8 @@ namespace DBUtility.PhoneInterface
 
                             // Unlike the branch for an existing unit, this one also sets
                             // AssistantUnitId.
-                            string ssdfd = " update ptype set SaleUnitId='" + tableS.Rows[0]["UnitsId"].ToString() + "',BuyUnitId='" + tableS.Rows[0]["UnitsId"].ToString() + "',StockUnitId='" + tableS.Rows[0]["UnitsId"].ToString() + "',JobUnitId='" + tableS.Rows[0]["UnitsId"].ToString() + "',baseUnitId='" + tableS.Rows[0]["UnitsId"].ToString() + "',AssistantUnitId='" + tableS.Rows[0]["UnitsId"].ToString() + "' where usercode='" + SqlText(insertP.UserCode) + "' and fullname='" + SqlText(insertP.FullName) + "'   ";
-                            SQLDBManger.getDbHelper(DbName).ExecuteSql(ssdfd);
+                            string strSql = " update ptype set SaleUnitId='" + tableS.Rows[0]["UnitsId"].ToString() + "',BuyUnitId='" + tableS.Rows[0]["UnitsId"].ToString() + "',StockUnitId='" + tableS.Rows[0]["UnitsId"].ToString() + "',JobUnitId='" + tableS.Rows[0]["UnitsId"].ToString() + "',baseUnitId='" + tableS.Rows[0]["UnitsId"].ToString() + "',AssistantUnitId='" + tableS.Rows[0]["UnitsId"].ToString() + "' where usercode='" + SqlText(insertP.UserCode) + "' and fullname='" + SqlText(insertP.FullName) + "'   ";
+                            SQLDBManger.getDbHelper(DbName).ExecuteSql(strSql);
                         }
                     }
                 }
