@@ -377,8 +377,8 @@ namespace DBUtility.PhoneInterface
 
                         string imageName = SafeFileName(IP.FullName + IP.UserCode) + ".jpg";
                         string path = HttpRuntime.AppDomainAppPath + "UserData//ptype//" + imageName;
-                        string serlcoat = "UserData/ptype/" + imageName;
-                        ManageImage.Save(HttpContext.Current.Server.MapPath(serlcoat));
+                        string relativePath = "UserData/ptype/" + imageName;
+                        ManageImage.Save(HttpContext.Current.Server.MapPath(relativePath));
                         ManageImage.Dispose();
 
 
