@@ -1526,7 +1526,7 @@ namespace Model.JsonClass
     }
 
     /// <summary>
-    /// Request posted by the phone as JSON; read in FZNetII66.cs, FZNetII90.cs, FZSIIV80.2.cs. and
+    /// Request posted by the phone as JSON; read in FZNetII66.cs, FZNetII90.cs, FZSIIV80.ProductsAndSync.cs. and
     /// others.
     /// </summary>
     public class UpdatePFZ
