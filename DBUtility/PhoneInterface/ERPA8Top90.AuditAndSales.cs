@@ -583,33 +583,33 @@ namespace DBUtility.PhoneInterface
 
             }
 
-            string powzzz = string.Empty;
+            string pow9 = string.Empty;
 
 
             if (UserId == "00001")
             {
                 pow = " PType W ";
                 pow2 = " BB.TypeID=w.typeId";
-                powzzz = "BB.TypeID=W.typeId";
+                pow9 = "BB.TypeID=W.typeId";
                 pow4 = "  ";
                 pow3 = "";
             }
             else
             {
                 // With PType W every product is left-joined to the lines, and the WHERE built from
-                // powzzz keeps only products that have lines. With Belrator_PRight W the same test
+                // pow9 keeps only products that have lines. With Belrator_PRight W the same test
                 // against p also drops rights whose product is missing.
                 if (PNum == "1")
                 {
                     pow = " PType W ";
                     pow2 = " BB.TypeID=w.typeId";
-                    powzzz = "BB.TypeID=W.typeId";
+                    pow9 = "BB.TypeID=W.typeId";
                 }
                 else
                 {
                     pow = " Belrator_PRight W left join PType P on W.RightID=P.typeId and w.Etypeid='" + UserId + "'";
                     pow2 = " BB.TypeID=w.rightid";
-                    powzzz = "BB.TypeID=p.typeId";
+                    pow9 = "BB.TypeID=p.typeId";
 
                 }
                 if (BNum == "1")
@@ -659,7 +659,7 @@ namespace DBUtility.PhoneInterface
             str.Append(" and P.TypeID LIKE '" + PTypeID_ + "%'  and BT.TypeID  Like  '" + BTypeID_ + "%'   " + pow6 + pow5 + "");
             str.Append("    and A.ETypeID like  '" + ETypeID + "%'     ORDER BY  a.BillDate ASC   ");
             str.Append(" ) BB  on " + pow2 + " " + pow4 + " ");
-            str.Append(" where " + powzzz + " " + pow3 + "   " + summ + "   order by BB.BillDate desc ");
+            str.Append(" where " + pow9 + " " + pow3 + "   " + summ + "   order by BB.BillDate desc ");
             return SQLDBManger.getDbHelper(DbName).sql_table(str.ToString(), dt);
 
 
