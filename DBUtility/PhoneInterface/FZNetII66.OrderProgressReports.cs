@@ -61,26 +61,26 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string[] Birr = STypeID_.Split(',');
-                if (Birr.Length == 1)//单个门店
+                string[] BranchId = STypeID_.Split(',');
+                if (BranchId.Length == 1)//单个门店
                 {
                     Condition5 = "  And BR.BranchId like '" + STypeID_ + "%'  ";
                 }
                 else
                 {
-                    for (int i = 0; i < Birr.Length; i++)
+                    for (int i = 0; i < BranchId.Length; i++)
                     {
                         if (i == 0)//第一
                         {
-                            Condition5 = Condition5 + "  And (BR.BranchId like '" + Birr[i] + "%'  ";
+                            Condition5 = Condition5 + "  And (BR.BranchId like '" + BranchId[i] + "%'  ";
                         }
-                        else if (i == Birr.Length - 1)//最后一个
+                        else if (i == BranchId.Length - 1)//最后一个
                         {
-                            Condition5 = Condition5 + "  or BR.BranchId like '" + Birr[i] + "%' ) ";
+                            Condition5 = Condition5 + "  or BR.BranchId like '" + BranchId[i] + "%' ) ";
                         }
                         else//中间的
                         {
-                            Condition5 = Condition5 + "  or BR.BranchId like '" + Birr[i] + "%'  ";
+                            Condition5 = Condition5 + "  or BR.BranchId like '" + BranchId[i] + "%'  ";
                         }
 
 
