@@ -35,13 +35,13 @@ namespace DBUtility
         /// <returns></returns>
         private static byte[] AddFileHeader(byte[] bytes, int length)
         {
-            int xxx = length / (256 * 256 * 256);
-            int yyy = (length - xxx * 256 * 256 * 256) / (256 * 256);
-            int zzz = (length - xxx * 256 * 256 * 256 - yyy * 256 * 256) / 256;
-            int www = length - xxx * 256 * 256 * 256 - yyy * 256 * 256 - zzz * 256;
-            // Bytes go lowest first: for a length of 70000, xxx=0, yyy=1, zzz=17, www=112, so the
+            int byte3 = length / (256 * 256 * 256);
+            int byte2 = (length - byte3 * 256 * 256 * 256) / (256 * 256);
+            int byte1 = (length - byte3 * 256 * 256 * 256 - byte2 * 256 * 256) / 256;
+            int byte0 = length - byte3 * 256 * 256 * 256 - byte2 * 256 * 256 - byte1 * 256;
+            // Bytes go lowest first: for a length of 70000, byte3=0, byte2=1, byte1=17, byte0=112, so the
             // header is {112,17,1,0}.
-            byte[] result = new byte[] {byte.Parse(www.ToString()),byte.Parse(zzz.ToString()),byte.Parse(yyy.ToString()),byte.Parse(xxx.ToString()) }
+            byte[] result = new byte[] {byte.Parse(byte0.ToString()),byte.Parse(byte1.ToString()),byte.Parse(byte2.ToString()),byte.Parse(byte3.ToString()) }
                 .Concat(bytes).ToArray();
             bytes = null;
             return result;
