@@ -401,9 +401,9 @@ namespace DBUtility.PhoneInterface
 
                 }
             }
-            String ksss = "";
-            String assss = "";
-            String userssss = "";
+            String ERightJoinStr = "";
+            String ERightWhereStr = "";
+            String BRightWhereStr = "";
 
             if (UserId == "00000")
             {
@@ -420,7 +420,7 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     bbs = " BType BT  left join Belrator_BRight W on W.RightID=BT.typeId   ";
-                    userssss = "  and w.Etypeid='" + UserId + "' ";
+                    BRightWhereStr = "  and w.Etypeid='" + UserId + "' ";
 
                 }
                 if (PNum == "1")
@@ -439,13 +439,13 @@ namespace DBUtility.PhoneInterface
                 }
                 if (ENum == "1")
                 {
-                    ksss = "  ";
+                    ERightJoinStr = "  ";
 
                 }
                 else
                 {
-                    ksss = " left join Belrator_ERight WE    on WE.RightID=A.EtypeId ";
-                    assss = " and WE.Etypeid='" + UserId + "' ";
+                    ERightJoinStr = " left join Belrator_ERight WE    on WE.RightID=A.EtypeId ";
+                    ERightWhereStr = " and WE.Etypeid='" + UserId + "' ";
 
                 }
 
@@ -462,10 +462,10 @@ namespace DBUtility.PhoneInterface
             sb.Append(" ELSE Cast(Cast(IsNull(B.MTotal,'0') as decimal(18,2)) as varchar(20)) END  as MTotal ");
             sb.Append("   From " + bbs + " Left Join (  Select SubString(B.bTypeID,1,len('" + SqlText(BTypeID_) + "')+" + j + ") as BTypeID,'' as Unit1,Sum(-B.Qty) as Qty,   ");
             sb.Append("  Case When Sum(B.QTY)<>0 Then IsNull(Sum(B.Total)/Sum(B.Qty),'0') Else '0' End as Price,  -Sum(B.DiscountTotal) as Total,-Sum(B.DiscountTotal-CostTotal) as MTotal ");
-            sb.Append("  From DlyNdx A  " + ksss + ",DlySale B," + ss + " (A.VchType='11' Or A.VchType='45') and A.Draft='2' and A.RedOld='F'  and A.Vchcode=B.Vchcode and B.PTypeID=P.TypeID And P.Deleted='0'   " + assss);
+            sb.Append("  From DlyNdx A  " + ERightJoinStr + ",DlySale B," + ss + " (A.VchType='11' Or A.VchType='45') and A.Draft='2' and A.RedOld='F'  and A.Vchcode=B.Vchcode and B.PTypeID=P.TypeID And P.Deleted='0'   " + ERightWhereStr);
             sb.Append("  and A.Date>='" + SqlText(BeginDate) + "' and A.Date<='" + SqlText(EndDate) + "' and P.TypeID LIKE '" + SqlText(PTypeID_) + "%'  ");
             sb.Append("   And A.KTypeID like '" + SqlText(KTypeID_) + "%' AND A.projectid like  '" + SqlText(DTypeID_) + "%' and A.ETypeID like '" + SqlText(ETypeID) + "%'  and B.Qty<>0 Group By SubString(B.bTypeID,1,len('" + SqlText(BTypeID_) + "')+" + j + ") ) B On BT.TypeID=SubString(B.bTypeID,1,len('" + SqlText(BTypeID_) + "')+" + j + ")   ");
-            sb.Append("   Where  (BT.ParID ='" + SqlText(BTypeID_) + "' Or (BT.TypeID='" + SqlText(BTypeID_) + "' and BT.sonnum='0'))   " + userssss + ptype);
+            sb.Append("   Where  (BT.ParID ='" + SqlText(BTypeID_) + "' Or (BT.TypeID='" + SqlText(BTypeID_) + "' and BT.sonnum='0'))   " + BRightWhereStr + ptype);
 
 
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);
