@@ -58,10 +58,10 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     string bb = " select Leveal  from AuditDetail where Vchtype ='" + mVchType + "' ";
-                    DataTable dtaa = SQLDBManger.getDbHelper(DbName).Query(bb).Tables[0];
-                    if (dtaa.Rows.Count > 0)
+                    DataTable auditnum = SQLDBManger.getDbHelper(DbName).Query(bb).Tables[0];
+                    if (auditnum.Rows.Count > 0)
                     {
-                        if (dtaa.Rows.Count > 1)
+                        if (auditnum.Rows.Count > 1)
                         {
                             string cc = " Select Leveal SonLeveal,Vchcode,VchType From  BillAuditDetailRecord  WHERE  Etypeid='" + OperatorId + "' and vchtype = '" + mVchType + "' and vchcode = '" + nBillID + "'   ";
                             DataTable dtbb = SQLDBManger.getDbHelper(DbName).Query(cc).Tables[0];
@@ -70,8 +70,8 @@ namespace DBUtility.PhoneInterface
                                 for (int i = dtbb.Rows.Count - 1; i >= 0; i--)
                                 {
                                     string dd = " select AuditType  from AuditDetail where Leveal='" + dtbb.Rows[i]["SonLeveal"].ToString() + "' and  Vchtype ='" + dtbb.Rows[i]["VchType"].ToString() + "' AND AuditType='0'  ";
-                                    DataTable dtrr = SQLDBManger.getDbHelper(DbName).Query(dd).Tables[0];
-                                    if (dtrr.Rows.Count > 0)
+                                    DataTable fixedLevel = SQLDBManger.getDbHelper(DbName).Query(dd).Tables[0];
+                                    if (fixedLevel.Rows.Count > 0)
                                     {
                                         string ee = " SELECT count(*) num FROM  dbo.BillAuditDetailRecord WHERE Leveal='" + dtbb.Rows[i]["SonLeveal"].ToString() + "' and   Vchcode='" + dtbb.Rows[i]["Vchcode"].ToString() + "' AND VchType='" + dtbb.Rows[i]["VchType"].ToString() + "' AND IsAudit='1'";
                                         DataTable ff = SQLDBManger.getDbHelper(DbName).Query(ee).Tables[0];
@@ -102,21 +102,21 @@ namespace DBUtility.PhoneInterface
                             else
                             {
                                 string ff = "  select AuditType  from AuditDetail where  Vchtype='" + mVchType + "' and Leveal='" + dtbb.Rows[0][0].ToString() + "' ";
-                                DataTable dtas = SQLDBManger.getDbHelper(DbName).Query(ff).Tables[0];
-                                if (dtas.Rows.Count > 0)
+                                DataTable levelAuditType = SQLDBManger.getDbHelper(DbName).Query(ff).Tables[0];
+                                if (levelAuditType.Rows.Count > 0)
                                 {
-                                    if (dtas.Rows[0][0].ToString() == "0")
+                                    if (levelAuditType.Rows[0][0].ToString() == "0")
                                     {
                                         mResult = CMUnAuditing(DbName, nBillID, BillIndexType, OperatorId, AudExplain, szFunName, AudStat);
                                     }
                                     else
                                     {
                                         string gg = "select  COUNT(1) as counts   from V_BillAuditDetailRecord a where isnull(a.etypeid,'') not in ('" + OperatorId + "') and " + "\ta.IsAudit = 0 and VchType = '" + mVchType + "' and " + "\tVchcode = '" + nBillID + "' and Leveal='" + dtbb.Rows[0][0].ToString() + "'";
-                                        DataTable dfcc = SQLDBManger.getDbHelper(DbName).Query(gg).Tables[0];
+                                        DataTable otherAuditors = SQLDBManger.getDbHelper(DbName).Query(gg).Tables[0];
 
-                                        if (dfcc.Rows.Count > 0)
+                                        if (otherAuditors.Rows.Count > 0)
                                         {
-                                            if (dfcc.Rows[0][0].ToString() == "0") //等于0，说明没有其他人可以审核，则自己审核
+                                            if (otherAuditors.Rows[0][0].ToString() == "0") //等于0，说明没有其他人可以审核，则自己审核
                                             {
                                                 mResult = CMUnAuditing(DbName, nBillID, BillIndexType, OperatorId, AudExplain, szFunName, AudStat);
                                             }
@@ -146,24 +146,24 @@ namespace DBUtility.PhoneInterface
                                 }
                             }
                         }
-                        if (dtaa.Rows.Count == 1)
+                        if (auditnum.Rows.Count == 1)
                         {
                             string ff = "  select AuditType  from AuditDetail where  Vchtype='" + mVchType + "' and Leveal='1' ";
-                            DataTable dtas = SQLDBManger.getDbHelper(DbName).Query(ff).Tables[0];
-                            if (dtas.Rows.Count > 0)
+                            DataTable levelAuditType = SQLDBManger.getDbHelper(DbName).Query(ff).Tables[0];
+                            if (levelAuditType.Rows.Count > 0)
                             {
-                                if (dtas.Rows[0][0].ToString() == "0")
+                                if (levelAuditType.Rows[0][0].ToString() == "0")
                                 {
                                     mResult = CMUnAuditing(DbName, nBillID, BillIndexType, OperatorId, AudExplain, szFunName, AudStat);
                                 }
                                 else
                                 {
                                     string gg = "select  COUNT(1) as counts   from V_BillAuditDetailRecord a where isnull(a.etypeid,'') not in ('" + OperatorId + "') and " + "\ta.IsAudit = 0 and VchType = '" + mVchType + "' and " + "\tVchcode = '" + nBillID + "' and Leveal='1'";
-                                    DataTable dfcc = SQLDBManger.getDbHelper(DbName).Query(gg).Tables[0];
+                                    DataTable otherAuditors = SQLDBManger.getDbHelper(DbName).Query(gg).Tables[0];
 
-                                    if (dfcc.Rows.Count > 0)
+                                    if (otherAuditors.Rows.Count > 0)
                                     {
-                                        if (dfcc.Rows[0][0].ToString() == "0") //等于0，说明没有其他人可以审核，则自己审核
+                                        if (otherAuditors.Rows[0][0].ToString() == "0") //等于0，说明没有其他人可以审核，则自己审核
                                         {
                                             mResult = CMUnAuditing(DbName, nBillID, BillIndexType, OperatorId, AudExplain, szFunName, AudStat);
                                         }
@@ -880,9 +880,9 @@ namespace DBUtility.PhoneInterface
                     strzzz = " order by cast(Price as DECIMAL(10,2)) asc  ";
                 }
             }
-            string straa = "";
-            string strbb = "";
-            string strcc = "";
+            string ERightJoinStr = "";
+            string ERightWhereStr = "";
+            string BRightWhereStr = "";
             if (UserId == "00000")
             {
                 stra = " BType BT ";
@@ -897,7 +897,7 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     stra = " BType BT  left join Belrator_BRight W on W.RightID=BT.typeId   ";
-                    strcc = "  and w.Etypeid='" + UserId + "' ";
+                    BRightWhereStr = "  and w.Etypeid='" + UserId + "' ";
                 }
                 if (PNum == "1")
                 {
@@ -913,12 +913,12 @@ namespace DBUtility.PhoneInterface
                 }
                 if (ENum == "1")
                 {
-                    straa = "  ";
+                    ERightJoinStr = "  ";
                 }
                 else
                 {
-                    straa = " left join Belrator_ERight WE    on WE.RightID=A.EtypeId ";
-                    strbb = " and WE.Etypeid='" + UserId + "' ";
+                    ERightJoinStr = " left join Belrator_ERight WE    on WE.RightID=A.EtypeId ";
+                    ERightWhereStr = " and WE.Etypeid='" + UserId + "' ";
                 }
             }
 
@@ -932,10 +932,10 @@ namespace DBUtility.PhoneInterface
             sql.Append(" ELSE Cast(Cast(IsNull(B.MTotal,'0') as decimal(18,2)) as varchar(20)) END  as MTotal ");
             sql.Append("   From " + stra + " Left Join (  Select SubString(B.bTypeID,1,len('" + BTypeID_ + "')+" + j + ") as BTypeID,'' as Unit1,Sum(-B.Qty) as Qty,   ");
             sql.Append("  Case When Sum(B.QTY)<>0 Then IsNull(Sum(B.Total)/Sum(B.Qty),'0') Else '0' End as Price,  -Sum(B.DiscountTotal) as Total,-Sum(B.DiscountTotal-CostTotal) as MTotal ");
-            sql.Append("  From DlyNdx A  " + straa + ",DlySale B," + strb + " (A.VchType='11' Or A.VchType='45') and A.Draft='2' and A.RedOld='F'  and A.Vchcode=B.Vchcode and B.PTypeID=P.TypeID And P.Deleted='0'   " + strbb + "");
+            sql.Append("  From DlyNdx A  " + ERightJoinStr + ",DlySale B," + strb + " (A.VchType='11' Or A.VchType='45') and A.Draft='2' and A.RedOld='F'  and A.Vchcode=B.Vchcode and B.PTypeID=P.TypeID And P.Deleted='0'   " + ERightWhereStr + "");
             sql.Append("  and A.Date>='" + BeginDate + "' and A.Date<='" + EndDate + "' and P.TypeID LIKE '" + PTypeID_ + "%'  ");
             sql.Append("   And A.KTypeID like '" + KTypeID_ + "%' AND A.projectid like  '" + DTypeID_ + "%' and A.ETypeID like '" + ETypeID + "%'  and B.Qty<>0 Group By SubString(B.bTypeID,1,len('" + BTypeID_ + "')+" + j + ") ) B On BT.TypeID=SubString(B.bTypeID,1,len('" + BTypeID_ + "')+" + j + ")   ");
-            sql.Append("   Where  (BT.ParID ='" + BTypeID_ + "' Or (BT.TypeID='" + BTypeID_ + "' and BT.sonnum='0'))   " + strcc + strzzz);
+            sql.Append("   Where  (BT.ParID ='" + BTypeID_ + "' Or (BT.TypeID='" + BTypeID_ + "' and BT.sonnum='0'))   " + BRightWhereStr + strzzz);
             return SQLDBManger.getDbHelper(DbName).sql_table(sql.ToString(), dt);
         }
         public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
@@ -1755,7 +1755,7 @@ namespace DBUtility.PhoneInterface
             }
 
 
-            string sqa = "";
+            string strWhere = "";
             string aa = "";
             string bb = "";
             if (PTypeID_.Trim() == "00000")
@@ -1776,11 +1776,11 @@ namespace DBUtility.PhoneInterface
             }
             if (PTypeID_.Trim() != "")
             {
-                sqa = sqa + " and mm.ptypeid like '" + aa + "'";
+                strWhere = strWhere + " and mm.ptypeid like '" + aa + "'";
             }
             if (KTypeID_.Trim() != "")
             {
-                sqa = sqa + " and mm.ktypeid like '" + bb + "'";
+                strWhere = strWhere + " and mm.ktypeid like '" + bb + "'";
             }
             strSql.Append(" select ff.ptypeid PTypeID_,ptype.FullName PTypeName,ff.KtypeId KTypeID_,stock.FullName KTypeName,'' Unit,abs(ff.total) Total,ff.qty Qty ,case when abs(ff.qty)='0' then ff.total else abs(ff.total)/abs(ff.qty) END Price from   ( ");
             strSql.Append(" select mm.ptypeid ,mm.KtypeId, sum((mm.Qty+mm.waitinordrqty+mm.waitoutordrqty+mm.inqty-mm.OutOrderQty +mm.InOrderQty-mm.outqty -mm.waitoutordrqty)) qty, ");
@@ -1854,7 +1854,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append("	");
             strSql.Append("		) t GROUP BY PTypeID ,t.ktypeid ");
             strSql.Append("		 ) s GROUP BY ptypeid ,s.KtypeId ");
-            strSql.Append(" )mm where 1=1  " + sqa + "	group by mm.KtypeId,mm.ptypeid	) ff left join ptype on ff.ptypeid=ptype.typeId  left join Stock on Stock.typeId=ff.KtypeId   " + strzhal);
+            strSql.Append(" )mm where 1=1  " + strWhere + "	group by mm.KtypeId,mm.ptypeid	) ff left join ptype on ff.ptypeid=ptype.typeId  left join Stock on Stock.typeId=ff.KtypeId   " + strzhal);
 
             return DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
         }
@@ -1909,7 +1909,7 @@ namespace DBUtility.PhoneInterface
             {
                 czktype = KTypeID_ + "%";
             }
-            string straaa = "";
+            string PTable = "";
 
             #region 过滤仓库（）
             string str1szz = "";
@@ -1920,7 +1920,7 @@ namespace DBUtility.PhoneInterface
             string str6szz = "";
             if (UserId == "00001")
             {
-                straaa = " PType P ";
+                PTable = " PType P ";
                 str1szz = " GoodsStocks g where ";
                 str2szz = " Stock where ";
                 str3szz = "  ptype where ";
@@ -1932,13 +1932,13 @@ namespace DBUtility.PhoneInterface
             {
                 if (PNum == "1")
                 {
-                    straaa = " PType P ";
+                    PTable = " PType P ";
                     str3szz = " ptype where ";
                 }
                 else
                 {
                     str3szz = "  ptype , Belrator_PRight W  where W.RightID=ptype.typeid and w.Etypeid='" + UserId + "' and ";
-                    straaa = " (select * from PType P , Belrator_PRight W  where W.RightID=P.typeId and w.Etypeid='" + UserId + "')p ";
+                    PTable = " (select * from PType P , Belrator_PRight W  where W.RightID=P.typeId and w.Etypeid='" + UserId + "')p ";
                 }
                 if (KNum == "1")
                 {
@@ -1978,7 +1978,7 @@ namespace DBUtility.PhoneInterface
             sql.Append(" WHEN Cast(IsNull(g.Qty%p.UnitRate1,'0') as int)=IsNull(g.Qty%p.UnitRate1,'0') THEN Cast(Cast(IsNull(g.Qty%p.UnitRate1,'0')    ");
             sql.Append(" as decimal(18,0)) as varchar(20))  ELSE Cast(Cast(IsNull(g.Qty%p.UnitRate1,'0') as decimal(18,0)) as varchar(20)) END + P.Unit1 END   ");
             sql.Append(" end as Qty1   ");
-            sql.Append(" FROM   " + straaa);
+            sql.Append(" FROM   " + PTable);
             sql.Append(" LEFT JOIN ( ");
 
             sql.Append("     	select mm.ptypeid,(mm.Qty+mm.waitinordrqty+mm.waitoutordrqty+mm.inqty-mm.OutOrderQty +mm.InOrderQty-mm.outqty -mm.waitoutordrqty) qty,mm.total total from ( ");
