@@ -142,16 +142,16 @@ namespace DBUtility.PhoneInterface
                    saleprice10 = double.Parse((Ptype.SalePrice10.ToString() == "") ? "0" : Ptype.SalePrice10.ToString());
                    retailprice = double.Parse((Ptype.RetailPrice.ToString() == "") ? "0" : Ptype.RetailPrice.ToString());
 
-                   string noderStr = "";
+                   string str1 = "";
                    if (Ptype.Unit1.Trim() != "")
                    {
 
-                       noderStr = " insert into T_Jxc_PtypeUnit( BarCode,  PtypeId,nUnit,UnitName,UnitRate,RetailPrice,TradePrice1,TradePrice2,TradePrice3,TradePrice4," +
+                       str1 = " insert into T_Jxc_PtypeUnit( BarCode,  PtypeId,nUnit,UnitName,UnitRate,RetailPrice,TradePrice1,TradePrice2,TradePrice3,TradePrice4," +
                       " TradePrice5,tradeprice6,TradePrice7,tradeprice8,TradePrice9,  tradeprice10) " +
                " values('" + SqlValue(Ptype.Barcode) + "','" + (retStr) + "','1','" + SqlValue(Ptype.Unit1.Trim()) + "','1','" + retailprice + "','" + saleprice1.ToString() + "','" + saleprice2.ToString() +
                "','" + saleprice3.ToString() + "','" + saleprice4.ToString() + "','" + saleprice5.ToString() + "','" + saleprice6.ToString() + "','" + saleprice7.ToString() +
                "','" + saleprice8.ToString() + "','" + saleprice9.ToString() + "','" + saleprice10.ToString() + "') ";
-                       SQLDBManger.getDbHelper(DbName).ExecuteSql(noderStr.ToString());
+                       SQLDBManger.getDbHelper(DbName).ExecuteSql(str1.ToString());
                    }
 
                    if (Ptype.Unit2.Trim() != "")
@@ -199,11 +199,11 @@ namespace DBUtility.PhoneInterface
                            saleprice10 = double.Parse((Ptype.SalePrice10.ToString() == "") ? "0" : Ptype.SalePrice10.ToString()) * double.Parse((Ptype.UnitRate3.ToString() == "" ? "1" : Ptype.UnitRate3.ToString()));
                            retailprice = double.Parse((Ptype.RetailPrice.ToString() == "") ? "0" : Ptype.RetailPrice.ToString()) * double.Parse((Ptype.UnitRate3.ToString() == "" ? "1" : Ptype.UnitRate3.ToString()));
 
-                           string noderStr3 = " insert into T_Jxc_PtypeUnit(PtypeId,nUnit,UnitName,UnitRate,RetailPrice,TradePrice1,TradePrice2,TradePrice3,TradePrice4,TradePrice5,tradeprice6,TradePrice7,tradeprice8,TradePrice9,  tradeprice10) " +
+                           string str3 = " insert into T_Jxc_PtypeUnit(PtypeId,nUnit,UnitName,UnitRate,RetailPrice,TradePrice1,TradePrice2,TradePrice3,TradePrice4,TradePrice5,tradeprice6,TradePrice7,tradeprice8,TradePrice9,  tradeprice10) " +
                " values('" + (retStr) + "','3','" + SqlValue(Ptype.Unit3.Trim()) + "','" + (Ptype.UnitRate3 == "" ? "1" : Ptype.UnitRate3) + "','" + retailprice + "','" + saleprice1.ToString() + "','" + saleprice2.ToString() +
                "','" + saleprice3.ToString() + "','" + saleprice4.ToString() + "','" + saleprice5.ToString() + "','" + saleprice6.ToString() + "','" + saleprice7.ToString() +
                "','" + saleprice8.ToString() + "','" + saleprice9.ToString() + "','" + saleprice10.ToString() + "') ";
-                           SQLDBManger.getDbHelper(DbName).ExecuteSql(noderStr3.ToString());
+                           SQLDBManger.getDbHelper(DbName).ExecuteSql(str3.ToString());
                        }
                        catch
                        {
@@ -236,16 +236,16 @@ namespace DBUtility.PhoneInterface
                        fs1.Close();
                        try
                        {
-                           string noderStr4 = "select * from Belrator_PtypeImage where ptypeid_='"+ (retStr) + "'  and NubCount='"+ SqlValue(dtimage.Rows[i]["NubCount"].ToString())+"'  ";
-                           if (SQLDBManger.getDbHelper(DbName).Query(noderStr4).Tables[0].Rows.Count > 0)
+                           string imageSql = "select * from Belrator_PtypeImage where ptypeid_='"+ (retStr) + "'  and NubCount='"+ SqlValue(dtimage.Rows[i]["NubCount"].ToString())+"'  ";
+                           if (SQLDBManger.getDbHelper(DbName).Query(imageSql).Tables[0].Rows.Count > 0)
                            {
-                               noderStr4 = "  update  Belrator_PtypeImage set Image=@image where ptypeid_='" + (retStr) + "' and  NubCount='" + SqlValue(dtimage.Rows[i]["NubCount"].ToString())+"'  ";
+                               imageSql = "  update  Belrator_PtypeImage set Image=@image where ptypeid_='" + (retStr) + "' and  NubCount='" + SqlValue(dtimage.Rows[i]["NubCount"].ToString())+"'  ";
 
                            }
                            else {
-                               noderStr4 = string.Format("insert into  Belrator_PtypeImage values('{0}','{1}',@image,'{2}')",retStr,(i+1),DateTime.Now.ToString());
+                               imageSql = string.Format("insert into  Belrator_PtypeImage values('{0}','{1}',@image,'{2}')",retStr,(i+1),DateTime.Now.ToString());
                            }
-                           SQLDBManger.getDbHelper(DbName).Writre(noderStr4, filebit);
+                           SQLDBManger.getDbHelper(DbName).Writre(imageSql, filebit);
 
                        }
                        catch
@@ -253,18 +253,18 @@ namespace DBUtility.PhoneInterface
                        }
                        try
                        {
-                           string noderStr2 = "  SELECT xwImageOrder  FROM PTypeGraph WHERE Ptypeid='" + (retStr) + "' AND GraphOrder='"+(int.Parse(dtimage.Rows[i]["NubCount"].ToString().Trim())-1)+"'  ";
-                           DataTable dt = SQLDBManger.getDbHelper(DbName).Query(noderStr2).Tables[0];
+                           string xwImageSql = "  SELECT xwImageOrder  FROM PTypeGraph WHERE Ptypeid='" + (retStr) + "' AND GraphOrder='"+(int.Parse(dtimage.Rows[i]["NubCount"].ToString().Trim())-1)+"'  ";
+                           DataTable dt = SQLDBManger.getDbHelper(DbName).Query(xwImageSql).Tables[0];
                           
                            if (dt.Rows.Count>0)
                            {
-                               noderStr2 = "  update  xw_image set Img=@image where   ord='" + (dt.Rows[0]["xwImageOrder"].ToString().Trim()) + "' ";
-                               SQLDBManger.getDbHelper(DbName).Writre(noderStr2, filebit);
+                               xwImageSql = "  update  xw_image set Img=@image where   ord='" + (dt.Rows[0]["xwImageOrder"].ToString().Trim()) + "' ";
+                               SQLDBManger.getDbHelper(DbName).Writre(xwImageSql, filebit);
                            }
                            else
                            {
-                               noderStr2 = string.Format("insert into  xw_image(Img ) values( @image  )", retStr);
-                               SQLDBManger.getDbHelper(DbName).Writre(noderStr2, filebit);
+                               xwImageSql = string.Format("insert into  xw_image(Img ) values( @image  )", retStr);
+                               SQLDBManger.getDbHelper(DbName).Writre(xwImageSql, filebit);
                                int IMageOrder = 0;
                                string strss1 = "SELECT ISNULL(MAx(ord),'0')   FROM dbo.xw_image      ";
                                DataTable dt2 = SQLDBManger.getDbHelper(DbName).Query(strss1).Tables[0];
@@ -276,8 +276,8 @@ namespace DBUtility.PhoneInterface
                                {
                                    IMageOrder++;
                                }
-                               noderStr2 = " INSERT INTO  PTypeGraph(Ptypeid,GraphOrder,xwImageOrder ) values('" + (retStr) + "','"+ (int.Parse(dtimage.Rows[i]["NubCount"].ToString().Trim()) - 1) + "','"+IMageOrder+"') ";
-                               SQLDBManger.getDbHelper(DbName).Writre(noderStr2, filebit);
+                               xwImageSql = " INSERT INTO  PTypeGraph(Ptypeid,GraphOrder,xwImageOrder ) values('" + (retStr) + "','"+ (int.Parse(dtimage.Rows[i]["NubCount"].ToString().Trim()) - 1) + "','"+IMageOrder+"') ";
+                               SQLDBManger.getDbHelper(DbName).Writre(xwImageSql, filebit);
                            }
                          
 
