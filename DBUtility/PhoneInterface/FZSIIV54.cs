@@ -1478,28 +1478,28 @@ namespace DBUtility.PhoneInterface
         {
             getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder stringBuilder = new StringBuilder();
-            string dalya = "";
+            string from = "";
 
             string dy = "";
             if (UserID == "00000")
             {
-                dalya = " DlyA    ";
+                from = " DlyA    ";
             }
 
             if (ANum == "1")
             {
-                dalya = " DlyA    ";
+                from = " DlyA    ";
             }
             else
             {
-                dalya = " DlyA   left join (SELECT Etypeid,RightID,RState FROM dbo.Belrator_ARight GROUP BY Etypeid,RightID,RState) wa on DlyA.atypeid=wa.RightID   ";
+                from = " DlyA   left join (SELECT Etypeid,RightID,RState FROM dbo.Belrator_ARight GROUP BY Etypeid,RightID,RState) wa on DlyA.atypeid=wa.RightID   ";
                 dy = "  and wa.Etypeid='" + UserID + "'  ";
             }
 
             stringBuilder.Append(" SELECT dn.BtypeId BtypeID,btype.FullName BfullName, dn.EtypeId EtypeID,Employee.FullName EfullName,   a.TypeID AtypeID, dn.Date,  a.[fullname] AfullName,  da.[vchcode],  da.[vchtype] BillTypeID,VchType.Name BillTypeName, ISNULL(da.[total], 0) AS Total,  CASE WHEN da.total > 0 THEN ISNULL(da.total, 0)  " + "\r\n" +
             "   ELSE 0   END AS Increase,  CASE WHEN da.total < 0 THEN ABS(ISNULL(da.total, 0))  ELSE 0 END AS Reduce,  da.[date], ISNULL(dn.[number], '') AS number,  " + "\r\n" +
             "  ISNULL(dn.[summary], '') AS comment,  dn.redold,   da.redword   " + "\r\n" +
-            "  FROM    ( SELECT    *   FROM      atype    WHERE     [deleted] <> 1   ) a,   ( SELECT * FROM          " + dalya + "\r\n" +
+            "  FROM    ( SELECT    *   FROM      atype    WHERE     [deleted] <> 1   ) a,   ( SELECT * FROM          " + from + "\r\n" +
             "  WHERE      Date<= '" + EndDate + "'   AND Date >= '" + BeginDate + "'  " + dy + ") da LEFT JOIN dbo.VchType ON da.VchType=VchType.VchType," + "\r\n" +
             " ( SELECT * FROM      DlyNdx    WHERE     Date <= '" + EndDate + "'   AND Date >= '" + BeginDate + "' ) dn " + "\r\n" +
             " LEFT JOIN dbo.Employee ON Employee.TypeID=dn.EtypeId  LEFT JOIN dbo.Btype ON btype.TypeId=dn.BtypeId  " + "\r\n" +
