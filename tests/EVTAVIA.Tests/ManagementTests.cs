@@ -9,7 +9,7 @@ using Xunit;
 
 namespace EVTAVIA.Tests
 {
-    /// <summary>Issue 15: the site's management screens (J29-J38), in account set J15 (LanriRix, database J15Data; seed/J15*.sql), as the browser calls them.</summary>
+    /// <summary>J29-J38: the site's management screens, in account set J15 (LanriRix, database J15Data; seed/J15*.sql), as the browser calls them.</summary>
     [Collection("site")]
     public class ManagementTests
     {

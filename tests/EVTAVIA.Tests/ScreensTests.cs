@@ -4,7 +4,7 @@ using Xunit;
 
 namespace EVTAVIA.Tests
 {
-    /// <summary>Issue 8: the site's screens (Views/&lt;Controller&gt;/&lt;Action&gt;.cshtml) open after logging in.</summary>
+    /// <summary>The site's screens (Views/&lt;Controller&gt;/&lt;Action&gt;.cshtml) open after logging in.</summary>
     [Collection("site")]
     public class ScreensTests
     {

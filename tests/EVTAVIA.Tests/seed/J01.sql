@@ -1,4 +1,4 @@
--- Job helper issue 9 (J01-J03): account sets on RalmevelSystemData. J01 and J02 are in use (State '0'); J01X is
+-- Jobs J01-J03: account sets on RalmevelSystemData. J01 and J02 are in use (State '0'); J01X is
 -- closed (state '3'), as the registry holds a removed set. All three use the customer databases of their job.
 DELETE FROM Belrator_ZT WHERE ZTCode IN ('J01', 'J01X', 'J02')
 GO

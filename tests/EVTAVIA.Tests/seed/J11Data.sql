@@ -1,4 +1,4 @@
--- Job helper 11 (the phone's reports, J09-J14): the customer database J11Data (edition LanriRix), with the add-on's
+-- Jobs J09-J14 (the phone's reports): the customer database J11Data (edition LanriRix), with the add-on's
 -- Belrator_* right tables and the ERP's tables (PType, BType, Stock, Employee, Dlyndx, GoodsStocks...) as the host holds them,
 -- and the ERP's procedures the reports call, as plain statements over those tables.
 IF OBJECT_ID('Vchtype') IS NULL CREATE TABLE Vchtype (Vchtype int, VName nvarchar(50))

@@ -1,4 +1,4 @@
--- Job helper 11 (J09 production tasks): the customer database J11GData of the tobacco edition GMBV165, whose ERP tables
+-- Job J09 (production tasks): the customer database J11GData of the tobacco edition GMBV165, whose ERP tables
 -- (PType/Employee/Btype keyed by typeId, DlyndxSC/DlySC production bills, T_Jxc_PtypeUnit, WorkShop) differ from LanriRix's.
 IF OBJECT_ID('PType') IS NULL CREATE TABLE PType (typeId varchar(50), ParID varchar(50), UserCode varchar(50), FullName nvarchar(100), Standard nvarchar(50), Type nvarchar(50), Area nvarchar(50), Deleted int DEFAULT 0)
 GO

@@ -1,4 +1,4 @@
--- Job helper J12 (issue 12: customers, products, VIP cards, photos, work log, notices). Run on J12Data.
+-- Account set J12 (customers, products, VIP cards, photos, work log, notices). Run on J12Data.
 -- The customer database as the host holds it for the LanriRix edition: staff, the add-on's Belrator_* tables.
 DELETE FROM Belrator_User
 INSERT INTO Belrator_User (LoginID, LoginName, PassWord, IsStop, Deleted, SysType, ETypeID, STypeID) VALUES ('U1', 'zhang', '123', '0', '0', '1', '00001', '00001')

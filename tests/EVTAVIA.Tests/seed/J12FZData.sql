@@ -1,4 +1,4 @@
--- Job helper J12: member cards on a clothing (FZ) edition, whose ERP keeps them in VipCards/VipCardTypes and recharges through FZCardsFillMoneyPro. Run on J12FZData.
+-- Account set J12's member cards on a clothing (FZ) edition, whose ERP keeps them in VipCards/VipCardTypes and recharges through FZCardsFillMoneyPro. Run on J12FZData.
 IF OBJECT_ID('VipCardTypes') IS NULL CREATE TABLE VipCardTypes (OrderID int, name nvarchar(50))
 IF OBJECT_ID('VipCards') IS NULL CREATE TABLE VipCards (CardID int, CardNo varchar(50), CardTypeID int, CardState varchar(2), HandOutDate varchar(30), HandOutDept varchar(50), HolderName nvarchar(50), HolderTel varchar(50), HolderAdd nvarchar(200), HolderID varchar(50), Holderwork nvarchar(100), Birthday varchar(30), SaveMoney numeric(18,2), AllConsume numeric(18,2))
 DELETE FROM VipCardTypes

@@ -1,4 +1,4 @@
--- Job helper 15, J34: database J15CData of account set J15C (edition CMBV13): the ERP's sales bills (Dlyndx, DlySale, dlya), its base
+-- Job J34: database J15CData of account set J15C (edition CMBV13): the ERP's sales bills (Dlyndx, DlySale, dlya), its base
 -- tables and price units (T_Jxc_PtypeUnit), and the add-on's Belrator_User, Belrator_Sysdata and Belrator_IsCheckReport.
 -- Also sale order 2001 (DlyndxOrder, BakDlyOrder) for J09's order bill on CMBNETV135.
 IF OBJECT_ID('Dlyndx') IS NULL CREATE TABLE Dlyndx (Vchcode int, Vchtype int, Number varchar(50), Date varchar(30), btypeid varchar(50), etypeid varchar(50), ktypeid varchar(50), summary nvarchar(200))

@@ -1,4 +1,4 @@
--- Job helper 15 (management screens J29-J38): the customer database J15Data of account set J15 (edition LanriRix),
+-- Jobs J29-J38 (management screens): the customer database J15Data of account set J15 (edition LanriRix),
 -- with the add-on's Belrator_* tables and the ERP's tables (Employee, LoginUser, Btype, Ptype, Stock...) as the host holds them.
 -- the ERP's own tables
 IF OBJECT_ID('Employee') IS NULL CREATE TABLE Employee (ETypeID varchar(50), ParID varchar(50), Leveal int, SonNum int, SonCount int, ESonNum int, EUserCode varchar(50), EFullName nvarchar(100), EComment nvarchar(100), Deleted int DEFAULT 0, IsStop int DEFAULT 0)

@@ -1,4 +1,4 @@
--- Issue 8 (the site's screens): account set V8's customer database as the host holds it for the LanriRix edition. Run on V8Data.
+-- The site's screens: account set V8's customer database as the host holds it for the LanriRix edition. Run on V8Data.
 DELETE FROM Belrator_User
 GO
 INSERT INTO Belrator_User (LoginID, LoginName, PassWord, IsStop, Deleted, SysType, ETypeID, STypeID) VALUES ('00001', 'admin', '123', '0', '0', '1', '00001', '00001')
