@@ -23,7 +23,7 @@ namespace DBUtility
                 using (SqliteCommandBuilder builder = new SqliteCommandBuilder(adapter))
                 {
                     adapter.SelectCommand.Transaction = trans;
-                    adapter.InsertCommand = (SqliteCommand)builder.GetInsertCommand();
+                    adapter.InsertCommand = builder.GetInsertCommand();
                     adapter.InsertCommand.Transaction = trans;
                     // 表中有而查询结果没有的列（如 xiwamaxtime）写入 NULL
                     foreach (SqliteParameter parameter in adapter.InsertCommand.Parameters)

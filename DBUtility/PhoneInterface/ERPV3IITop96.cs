@@ -211,7 +211,7 @@ namespace DBUtility.PhoneInterface
                                         if (!string.IsNullOrEmpty(dtImg.Rows[js]["Image"].ToString().Trim()))
                                         {
                                             #region 图片
-                                            Bitmap mybitmap = (Bitmap)Bitmap.FromStream((Stream)new MemoryStream(Convert.FromBase64String(dtImg.Rows[js]["Image"].ToString().Trim())));
+                                            Bitmap mybitmap = (Bitmap)Bitmap.FromStream(new MemoryStream(Convert.FromBase64String(dtImg.Rows[js]["Image"].ToString().Trim())));
 
 
                                             // The folder is created on first use.

@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
             {
                 string sql_Namepy = "";
                 // An empty UserCode skips the duplicate check.
-                if ((bool)(itemModel.UserCode.ToString() != ""))
+                if (itemModel.UserCode.ToString() != "")
                 {
                     sql_Namepy = "  SELECT COUNT(*) num FROM dbo.Ptype WHERE UserCode='" + SqlText(itemModel.UserCode.ToString()) + "'  ";
 

@@ -41,12 +41,12 @@ namespace DBUtility.PhoneInterface
                 AudState = "";
             }
             IDataParameter[] param ={
-                 new SqlParameter("@cMode",(object)"MYAUDIT"),
-                 new SqlParameter("@vchcode",(object)"0"),
-                 new SqlParameter("@OperatorID",(object)OperatorId),
-                 new SqlParameter("@lpower",(object)"1"),
-                 new SqlParameter("@IfAudit",(object)AudState),
-                 new SqlParameter("@vcchcode",(object)BillCode)
+                 new SqlParameter("@cMode","MYAUDIT"),
+                 new SqlParameter("@vchcode","0"),
+                 new SqlParameter("@OperatorID",OperatorId),
+                 new SqlParameter("@lpower","1"),
+                 new SqlParameter("@IfAudit",AudState),
+                 new SqlParameter("@vcchcode",BillCode)
                                    };
             // Bills come first and set the shape of the returned table.
             dt = SQLDBManger.getDbHelper(DbName).RunProcedure("PR_BelratorAddDataToAuditingBill", param, dt);
@@ -54,12 +54,12 @@ namespace DBUtility.PhoneInterface
             // Fresh parameter objects for the second call; the first array is left with the first
             // command.
             IDataParameter[] param1 ={
-                 new SqlParameter("@cMode",(object)"MYAUDIT"),
-                 new SqlParameter("@vchcode",(object)"0"),
-                 new SqlParameter("@OperatorID",(object)OperatorId),
-                 new SqlParameter("@lpower",(object)"1"),
-                 new SqlParameter("@IfAudit",(object)AudState),
-                 new SqlParameter("@vcchcode",(object)BillCode)
+                 new SqlParameter("@cMode","MYAUDIT"),
+                 new SqlParameter("@vchcode","0"),
+                 new SqlParameter("@OperatorID",OperatorId),
+                 new SqlParameter("@lpower","1"),
+                 new SqlParameter("@IfAudit",AudState),
+                 new SqlParameter("@vcchcode",BillCode)
                                    };
             dt1 = SQLDBManger.getDbHelper(DbName).RunProcedure("PR_BelratorAddDataToAuditingBillorder", param1, dt1);
 

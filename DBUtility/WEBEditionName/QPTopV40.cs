@@ -550,7 +550,7 @@ namespace DBUtility.WEBEditionName
             }
             string sqlSearch1 = string.Format("SELECT DISTINCT TYPEID FROM PTYPE A LEFT JOIN BELRATOR_PTYPEIMAGE B ON A.TYPEID=B.PTYPEID_ {0}", conditionStr);
 
-            count = (int)SQLDBManger.getDbHelper(DBName).Query(sqlSearch1).Tables[0].Rows.Count;
+            count = SQLDBManger.getDbHelper(DBName).Query(sqlSearch1).Tables[0].Rows.Count;
             StringBuilder sub = new StringBuilder();
             sub.Append(string.Format("SELECT   *  FROM ( SELECT ROW_NUMBER()OVER(ORDER BY USERCODE)  NID, A.* FROM (SELECT DISTINCT A.TYPEID TYPEID_,PARID,LEVEAL,SONNUM,SONCOUNT,A.USERCODE,\r\n                                    '' AS BARCODE,FULLNAME, STANDARD,TYPE,AREA,NAME NAMEPY,ISNULL(USEFULLIFEDAY,0) AS USELIFEDAY,'' AS PERMITNO,''AS UNIT1, '' AS COLORIDLIST,'' AS SIZEIDLIST\r\n                                    ,COMMENT,'' ROWINDEX ,'' AS OBLIGATETAG,CASE WHEN B.NUB IS NULL THEN '无' ELSE '有' END AS ISIMG,S.HAVESTANDARD,S.NOSTANDARD FROM  PTYPE A LEFT JOIN BELRATOR_PTYPEIMAGE B \r\n                                    ON A.TYPEID=B.PTYPEID_ LEFT JOIN BELRATOR_PTYPESTOCKSTANDARDS S ON A.TYPEID=S.PTYPEID {0})A)T WHERE T.NID BETWEEN {1} AND {2}", conditionStr, page + 1, page + pagesize));
             return SQLDBManger.getDbHelper(DBName).Query(sub.ToString()).Tables[0];
