@@ -117,7 +117,7 @@ namespace EVTAVIA
             newcommunicate.Tel = obj.tel;
             newcommunicate.Content = obj.Content;
 
-            newcommunicate.Date = Convert.ToDateTime(DateTime.Now).ToString("yyyy-MM-dd HH:mm:ss");
+            newcommunicate.Date = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
             if (myCuss.MyCustomerCommunicateAdd(obj.DbName, newcommunicate) <= 0)
             {

@@ -309,7 +309,7 @@ namespace DBUtility.PhoneInterface
 
                if (SignType == "1")
                {
-                   if (DateTime.Compare(Convert.ToDateTime(kaoqinbegintimeer), Convert.ToDateTime(CHOICE_START)) >= 0)
+                   if (DateTime.Compare(kaoqinbegintimeer, Convert.ToDateTime(CHOICE_START)) >= 0)
                    {
                        //1不迟到，2迟到,0是还没到时间
                        STATE = "0";
@@ -360,7 +360,7 @@ namespace DBUtility.PhoneInterface
                }
                else if (SignType == "2")
                {
-                   if (DateTime.Compare(Convert.ToDateTime(kaoqinendtimeer), Convert.ToDateTime(CHOICE_START)) >= 0)
+                   if (DateTime.Compare(kaoqinendtimeer, Convert.ToDateTime(CHOICE_START)) >= 0)
                    {
                        //1不迟到，2迟到,0还没到时间
                        TimeSpan tsone = new TimeSpan(kaoqinendtimeer.Ticks);

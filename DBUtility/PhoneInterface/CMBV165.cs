@@ -581,7 +581,7 @@ namespace DBUtility.PhoneInterface
             // The new id is kept only when exactly one product row has this UserCode. With none or
             // several, Newptype stays empty, no units or pictures are written, and an empty string
             // is returned even though P_BAS_InsertP has already run.
-            string strSql = " select typeId from ptype where UserCode='" + SqlText(Convert.ToString(cc.UserCode)) + "' ";
+            string strSql = " select typeId from ptype where UserCode='" + SqlText(cc.UserCode) + "' ";
             if (DBManager.SQLDBManger.getDbHelper(DbName).Query(strSql).Tables[0].Rows.Count == 1)
                 {
                     Newptype = DtDtype.Rows[0][0].ToString();
@@ -625,7 +625,7 @@ namespace DBUtility.PhoneInterface
                         {
                             // The base unit is stored as nUnit 1 with rate 1 and unscaled prices.
                             // Only this unit gets the barcode.
-                            str = " insert into T_Jxc_PtypeUnit( BarCode,  PtypeId,nUnit,UnitName,UnitRate,RetailPrice,TradePrice1,TradePrice2,TradePrice3,TradePrice4,TradePrice5,tradeprice6,TradePrice7,tradeprice8,TradePrice9,  tradeprice10) values('" + SqlText(Convert.ToString(cc.Barcode)) + "','" + SqlText(Newptype) + "','1','" + SqlText(cc.Unit1.Trim()) + "','1','" + retailprice + "','" + tradeprice1 + "','" + tradeprice2 + "','" + tradeprice3 + "','" + tradeprice4 + "','" + tradeprice5 + "','" + tradeprice6 + "','" + tradeprice7 + "','" + tradeprice8 + "','" + tradeprice9 + "','" + tradeprice10 + "') ";
+                            str = " insert into T_Jxc_PtypeUnit( BarCode,  PtypeId,nUnit,UnitName,UnitRate,RetailPrice,TradePrice1,TradePrice2,TradePrice3,TradePrice4,TradePrice5,tradeprice6,TradePrice7,tradeprice8,TradePrice9,  tradeprice10) values('" + SqlText(cc.Barcode) + "','" + SqlText(Newptype) + "','1','" + SqlText(cc.Unit1.Trim()) + "','1','" + retailprice + "','" + tradeprice1 + "','" + tradeprice2 + "','" + tradeprice3 + "','" + tradeprice4 + "','" + tradeprice5 + "','" + tradeprice6 + "','" + tradeprice7 + "','" + tradeprice8 + "','" + tradeprice9 + "','" + tradeprice10 + "') ";
                             DBManager.SQLDBManger.getDbHelper(DbName).ExecuteSql(str.ToString());
                         }
                         // Second-unit prices are the base prices times UnitRate2. For example,

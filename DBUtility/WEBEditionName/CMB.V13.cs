@@ -865,7 +865,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         private static string SqlTrimmedName(string value)
         {
-            return "[" + Convert.ToString(value).Trim().Replace("]", "]]") + "]";
+            return "[" + value.Trim().Replace("]", "]]") + "]";
         }
     }
 }

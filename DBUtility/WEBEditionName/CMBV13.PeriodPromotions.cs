@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         private static string SqlName(string name)
         {
-            return "[" + Convert.ToString(name).Replace("]", "]]") + "]";
+            return "[" + name.Replace("]", "]]") + "]";
         }
 
         public bool CreatePromoPtype(string DBName)

@@ -493,7 +493,7 @@ namespace EVTAVIA.Controllers
             string[] strUrl = new string[800];
             if (Z_Num > 800)
             {
-                int YE = Convert.ToInt32(Math.Ceiling(Convert.ToDouble((Z_Num / 800d))));
+                int YE = Convert.ToInt32(Math.Ceiling(Z_Num / 800d));
                 string Url = string.Empty;
                 for (int p = 0; p < YE; p++)
                 {
@@ -557,7 +557,7 @@ namespace EVTAVIA.Controllers
                 string[] strUrl = new string[800];
                 if (Z_Num > 800)
                 {
-                    int YE = Convert.ToInt32(Math.Ceiling(Convert.ToDouble((Z_Num / 800d))));
+                    int YE = Convert.ToInt32(Math.Ceiling(Z_Num / 800d));
                     string Url =string.Empty;
                     for (int p = 0; p < YE; p++)
                     {
@@ -944,7 +944,7 @@ namespace EVTAVIA.Controllers
                                          int pagesize, int page)
         {
             DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetcustomerSelect(selType, nameORcode, pagesize, page, parid, DBName);
-            int totalCount = Convert.ToInt32(WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetcustomerSelect(selType, nameORcode, parid, DBName));
+            int totalCount = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetcustomerSelect(selType, nameORcode, parid, DBName);
             string json = DataToJson.ToJson(dt, totalCount);
             return Content(json);
         }
