@@ -336,7 +336,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
-            Billtype.GetBillTypeid(BillTypeID, EditionName).ToString().Trim();
+            Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
             BillNumberID = SafeIdList(BillNumberID); BillTypeID = SqlText(BillTypeID);
             StringBuilder strSql = new StringBuilder();
             string order = "";

@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessBillReport(string DbName,string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
 
-            Billtype.GetBillTypeid(BillTypeID, EditionName).ToString().Trim();
+            Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
 
             // BillNumberID is pasted into every "in(...)" clause below, so it has to be reduced to
             // plain numbers first.

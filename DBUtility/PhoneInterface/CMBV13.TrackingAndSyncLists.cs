@@ -180,7 +180,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql = new StringBuilder();
             DataTable mydt = new DataTable();
             string Wheres = "";
-            if (PTypeID.Trim().ToString() != "")
+            if (PTypeID.Trim() != "")
             {
                 try
                 {
@@ -200,7 +200,7 @@ namespace DBUtility.PhoneInterface
                     Wheres = " and  PT.PtypeID='" + EscapeSqlText(PTypeID) + "' ";
                 }
             }
-            if (BTypeID.Trim().ToString() != "")
+            if (BTypeID.Trim() != "")
             {
                 Wheres += " and PT.BtypeID='" + EscapeSqlText(BTypeID) + "' ";
             }

@@ -688,7 +688,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
-            Billtype.GetBillTypeid(BillTypeID, EditionName).ToString().Trim();
+            Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
             StringBuilder sb = new StringBuilder();
             string ss = "";
             if (SortID != null)

@@ -651,7 +651,7 @@ Where (TypeID like '00005%'
        }
        public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
        {
-           string FileBillID = Billtype.GetBillTypeid(BillTypeID, EditionName).ToString().Trim();
+           string FileBillID = Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
            StringBuilder strJoin = new StringBuilder();
            string order = "";
            if (SortID != null)

@@ -1124,7 +1124,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
-            Billtype.GetBillTypeid(BillTypeID, EditionName).ToString().Trim();
+            Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
             // BillTypeID is only used inside quotes, and doubling quotes keeps it one literal.
             BillTypeID = SqlSafe(BillTypeID);
             // BillNumberID is cut down to digits, commas and whitespace because it is spliced

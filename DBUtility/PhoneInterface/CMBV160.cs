@@ -1176,7 +1176,7 @@ namespace DBUtility.PhoneInterface
         }
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
-            bool bRes = Billtype.GetBillTypeid(BillTypeID, EditionName).ToString().Trim() == "";
+            bool bRes = Billtype.GetBillTypeid(BillTypeID, EditionName).Trim() == "";
             StringBuilder strSql = new StringBuilder();
             string strzhaly = "";
             if (SortID != null)

@@ -514,7 +514,7 @@ string   Distance, string LineID,string loginid,string GatherBTypeID)
        /// <returns></returns>
        public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
        {
-           string billName = Billtype.GetBillTypeid(BillTypeID, EditionName).ToString().Trim();
+           string billName = Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
            BillTypeID = SqlValue(BillTypeID);
            BillNumberID = SqlIdList(BillNumberID);
            StringBuilder sbSql = new StringBuilder();

@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
         {
             string BillDic = Billtype.GetBillTypeid(BillTypeID, EditionName);
-            if (BillDic.Trim().Trim() == "")
+            if (BillDic.Trim() == "")
             {
                 BillDic = "";
             }

@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
-            bool selectbilltypeid = Billtype.GetBillTypeid(BillTypeID, EditionName).ToString().Trim() == "";
+            bool selectbilltypeid = Billtype.GetBillTypeid(BillTypeID, EditionName).Trim() == "";
             // Every id list below is spliced straight into IN (...). After this call it holds only
             // comma-separated integers. For example, "'12', x ,007" becomes "12,7". Null or empty
             // input passes through unchanged.

@@ -289,7 +289,7 @@ namespace DBUtility.PhoneInterface
             sb.Append("   union all  ");
             sb.Append("   select isnull(sum(abs(totalmoney)),'0') total from BillIndex where billtype='45' and  draft='0'  AND BillDate>='" + BeginDate + "' and BillDate<='" + EndDate + "'  ");
             sb.Append("   )gg)ggg group by fffg.saleCount ");
-            return SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString().ToString(), dt);
+            return SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);
         }
 
         public override DataTable GetStockARTotalReport(string DbName, string stypeid, string KTypeID_, string Loginid)

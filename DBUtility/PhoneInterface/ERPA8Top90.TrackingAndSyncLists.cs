@@ -210,7 +210,7 @@ namespace DBUtility.PhoneInterface
             // PTypeID and BTypeID must not be null, because Trim is called on them. A single id
             // uses equality and a list uses IN. If building the list fails, the whole string is
             // compared with equality.
-            if (PTypeID.Trim().ToString() != "")
+            if (PTypeID.Trim() != "")
             {
                 try
                 {
@@ -228,7 +228,7 @@ namespace DBUtility.PhoneInterface
                     strIn = " and  a.PtypeID='" + EscapeSqlText(PTypeID) + "' ";
                 }
             }
-            if (BTypeID.Trim().ToString() != "")
+            if (BTypeID.Trim() != "")
             {
                 strIn = strIn + " and a.BtypeID='" + EscapeSqlText(BTypeID) + "' ";
             }

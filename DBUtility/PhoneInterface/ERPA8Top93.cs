@@ -161,7 +161,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql = new StringBuilder();
             DataTable dt = new DataTable();
             string wheresale = "";
-            if (PTypeID.Trim().ToString() != "")
+            if (PTypeID.Trim() != "")
             {
                 try
                 {
@@ -183,13 +183,13 @@ namespace DBUtility.PhoneInterface
 
             }
             // The customer filter is optional; an empty BTypeID leaves all customers in.
-            if (BTypeID.Trim().ToString() != "")
+            if (BTypeID.Trim() != "")
             {
                 wheresale = wheresale + " and sale.BtypeID='" + SqlEscape(BTypeID) + "' ";
             }
             string wherebuy = "";
             // The purchase side uses the same filters under the Buy alias.
-            if (PTypeID.Trim().ToString() != "")
+            if (PTypeID.Trim() != "")
             {
                 try
                 {
@@ -207,7 +207,7 @@ namespace DBUtility.PhoneInterface
                     wherebuy = " and  Buy.PtypeID='" + SqlEscape(PTypeID) + "' ";
                 }
             }
-            if (BTypeID.Trim().ToString() != "")
+            if (BTypeID.Trim() != "")
             {
                 wherebuy = wherebuy + " and Buy.BtypeID='" + SqlEscape(BTypeID) + "' ";
             }

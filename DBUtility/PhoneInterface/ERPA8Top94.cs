@@ -380,7 +380,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder sbWhere = new StringBuilder();
             DataTable dt = new DataTable();
             string whereDate = "";
-            if (PTypeID.Trim().ToString() != "")
+            if (PTypeID.Trim() != "")
             {
                 try
                 {
@@ -398,13 +398,13 @@ namespace DBUtility.PhoneInterface
                     whereDate = " and  sale.PtypeID='" + EscapeSql(PTypeID) + "' ";
                 }
             }
-            if (BTypeID.Trim().ToString() != "")
+            if (BTypeID.Trim() != "")
             {
                 whereDate = whereDate + " and sale.BtypeID='" + EscapeSql(BTypeID) + "' ";
 
             }
             string wherebuy = "";
-            if (PTypeID.Trim().ToString() != "")
+            if (PTypeID.Trim() != "")
             {
                 try
                 {
@@ -422,7 +422,7 @@ namespace DBUtility.PhoneInterface
                     wherebuy = " and  Buy.PtypeID='" + EscapeSql(PTypeID) + "' ";
                 }
             }
-            if (BTypeID.Trim().ToString() != "")
+            if (BTypeID.Trim() != "")
             {
                 wherebuy = wherebuy + " and Buy.BtypeID='" + EscapeSql(BTypeID) + "' ";
 

@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
             DataTable dataTable = new DataTable();
 
             string text = "";
-            if (PTypeID.Trim().ToString() != "")
+            if (PTypeID.Trim() != "")
             {
                 try
                 {
@@ -50,12 +50,12 @@ namespace DBUtility.PhoneInterface
                     text = " and  sale.PtypeID='" + EscapeSql(PTypeID) + "' ";
                 }
             }
-            if (BTypeID.Trim().ToString() != "")
+            if (BTypeID.Trim() != "")
             {
                 text = text + " and sale.BtypeID='" + EscapeSql(BTypeID) + "' ";
             }
             string text2 = "";
-            if (PTypeID.Trim().ToString() != "")
+            if (PTypeID.Trim() != "")
             {
                 try
                 {
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
                     text2 = " and  Buy.PtypeID='" + EscapeSql(PTypeID) + "' ";
                 }
             }
-            if (BTypeID.Trim().ToString() != "")
+            if (BTypeID.Trim() != "")
             {
                 text2 = text2 + " and Buy.BtypeID='" + EscapeSql(BTypeID) + "' ";
             }
@@ -601,7 +601,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
-            if (Billtype.GetBillTypeid(BillTypeID, EditionName).ToString().Trim() == "")
+            if (Billtype.GetBillTypeid(BillTypeID, EditionName).Trim() == "")
             {
             }
 

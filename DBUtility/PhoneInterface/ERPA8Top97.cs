@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
-            string str2 = Billtype.GetBillTypeid(BillTypeID, EditionName).ToString().Trim() ;
+            string str2 = Billtype.GetBillTypeid(BillTypeID, EditionName).Trim() ;
             StringBuilder strSql = new StringBuilder();
             string strOrder = "";
             // SortID "1"/"2" orders by quantity and "3"/"4" by amount. A null or any other value

@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSQL = new StringBuilder();
             DataTable dt = new DataTable();
             string where = "";
-            if (PTypeID.Trim().ToString() != "")
+            if (PTypeID.Trim() != "")
             {
                 try
                 {
@@ -38,7 +38,7 @@ namespace DBUtility.PhoneInterface
                    where = " and  a.PtypeID='" + EscapeSql(PTypeID) + "' ";
                 }
             }
-            if (BTypeID.Trim().ToString() != "")
+            if (BTypeID.Trim() != "")
             {
                 where = where + " and a.BtypeID='" + EscapeSql(BTypeID) + "' ";
             }

@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetBusinessBillReport(string DbName,string SortID,string IsBusiness, string BillTypeID, string BillNumberID)
         {
-            string strbillTypeid = Billtype.GetBillTypeid(BillTypeID, EditionName).ToString().Trim();
+            string strbillTypeid = Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
             BillNumberID = SqlInList(BillNumberID);
             BillTypeID = SqlText(BillTypeID);
 
@@ -660,7 +660,7 @@ namespace DBUtility.PhoneInterface
 
             string where = "";
 
-            if (PTypeID.Trim().ToString() != "")
+            if (PTypeID.Trim() != "")
             {
 
                 try
@@ -679,7 +679,7 @@ namespace DBUtility.PhoneInterface
                     where = " and  a.PtypeID='" + SqlText(PTypeID) + "' ";
                 }
             }
-            if (BTypeID.Trim().ToString() != "")
+            if (BTypeID.Trim() != "")
             {
                 where = where + " and a.BtypeID='" + SqlText(BTypeID) + "' ";
             }

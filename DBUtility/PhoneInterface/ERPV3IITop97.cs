@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
             string newwheres = "";
 
 
-            if (PTypeID.Trim().ToString() != "")
+            if (PTypeID.Trim() != "")
             {
                 PTypeID = SqlText(PTypeID).Replace("(", "").Replace(")", "");
                 try
@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
                     newwheres = " and  ptype.typeId='" + PTypeID + "' ";
                 }
             }
-            if (BTypeID.Trim().ToString() != "")
+            if (BTypeID.Trim() != "")
             {
                 newwhere += " and a.BtypeID='" + SqlText(BTypeID) + "' ";
             }
@@ -334,7 +334,7 @@ namespace DBUtility.PhoneInterface
         }
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
-            Billtype.GetBillTypeid(BillTypeID, EditionName).ToString().Trim();
+            Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
             BillNumberID = SqlInList(BillNumberID);
             StringBuilder sb = new StringBuilder();
             string sortsql = "";

@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             DataTable returnDT = new DataTable();
             string where = "";
-            if (PTypeID_.Trim().ToString() != "")
+            if (PTypeID_.Trim() != "")
             {
                 try
                 {
@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
                     where = " and  PTypeId='" + SqlText(PTypeID_) + "' ";
                 }
             }
-            if (BTypeID_.Trim().ToString() != "")
+            if (BTypeID_.Trim() != "")
             {
                 where = where + " and BtypeID='" + SqlText(BTypeID_) + "' ";
             }

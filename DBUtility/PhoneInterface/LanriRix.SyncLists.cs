@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
             string strWherePType = "";
             // PTypeID and BTypeID must not be null, because Trim throws on null. An empty PTypeID
             // applies no product filter.
-            if (PTypeID.Trim().ToString() != "")
+            if (PTypeID.Trim() != "")
             {
                 string safePTypeID = SqlEscape(PTypeID).Replace("(", "").Replace(")", "");
 
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
                     strWherePType = " and  ptype.PTypeId='" + safePTypeID + "' ";
                 }
             }
-            if (BTypeID.Trim().ToString() != "")
+            if (BTypeID.Trim() != "")
             {
                 // The BTypeID clause is appended after the quoting step so that commas in it are
                 // not turned into list separators. It narrows only the four price subqueries,

@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
             string BillType;
-            BillType = Billtype.GetBillTypeid(BillTypeID, EditionName).ToString().Trim();
+            BillType = Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
             BillNumberID = SqlInList(BillNumberID);
             StringBuilder strSql = new StringBuilder();
             String OrderBiilWhere = "";

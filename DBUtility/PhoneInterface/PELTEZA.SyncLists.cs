@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
 
             string strWhere = "";
 
-            if (PTypeID.Trim().ToString() != "")//多个商品数据
+            if (PTypeID.Trim() != "")//多个商品数据
             {
                 try
                 {
@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
 
             // The filter text uses the aliases p and b, and it is spliced into both the sale and
             // the buy subqueries. Both must keep those aliases.
-            if (BTypeID.Trim().ToString() != "")
+            if (BTypeID.Trim() != "")
             {
                 strWhere = strWhere + " and b.typeid='" + EscapeSqlText(BTypeID) + "' ";
             }

@@ -495,10 +495,10 @@ namespace DBUtility.PhoneInterface
             // An empty product or customer ID adds no condition, so both empty returns every price
             // record.
             string strCon = "";
-            if (PTypeID.Trim().ToString() != "")
+            if (PTypeID.Trim() != "")
             { strCon = strCon + "and a.PtypeID ='" + SqlEscape(PTypeID) + "'"; }
 
-            if (BTypeID.Trim().ToString() != "")
+            if (BTypeID.Trim() != "")
             { strCon = strCon + " and a.BtypeID='" + SqlEscape(BTypeID) + "' "; }
 
 

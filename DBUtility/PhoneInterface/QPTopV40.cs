@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface {
 
         #region 报表管理 业务单据查询
         public override DataTable GetBusinessBillReport(string DbName,string SortID, string IsBusiness, string BillTypeID, string BillNumberID) {
-            Billtype.GetBillTypeid(BillTypeID, EditionName).ToString().Trim();
+            Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
             BillNumberID = SqlIdList(BillNumberID);
             StringBuilder strsql = new StringBuilder();
             string appsql = "";

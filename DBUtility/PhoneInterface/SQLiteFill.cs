@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
                             // are skipped. The target is spelled "Image"; DataTable column lookup
                             // falls back to a case-insensitive match, so it also finds an "image"
                             // column.
-                            if (ds.Tables[0].Rows[i]["ImagesAddress"].ToString() != "".ToString())
+                            if (ds.Tables[0].Rows[i]["ImagesAddress"].ToString() != "")
                             {
                                 using (MemoryStream imgPF1 = new MemoryStream())
                                 {
@@ -527,7 +527,7 @@ namespace DBUtility.PhoneInterface
                     {
                         for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                         {
-                            if (ds.Tables[0].Rows[i]["ImagesAddress"].ToString() != "".ToString())
+                            if (ds.Tables[0].Rows[i]["ImagesAddress"].ToString() != "")
                             {
                                 string b64image = Convert.ToBase64String((byte[])ds.Tables[0].Rows[i]["ImagesAddress"]);
 

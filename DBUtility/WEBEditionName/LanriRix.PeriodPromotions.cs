@@ -521,7 +521,7 @@ namespace DBUtility.WEBEditionName
                                   EscapeSqlLiteral(dt.Rows[j]["summary"].ToString()), DateTime.Now);
 
                     int chlcount1 = SQLDBManger.getDbHelper(DBName).ExcueNoQuery(jhccodecoms);
-                    string hhbtype = dt.Rows[j]["btypeID"].ToString().ToString();
+                    string hhbtype = dt.Rows[j]["btypeID"].ToString();
                     string ktypeid = dt.Rows[j]["ktypeid"].ToString();
                     string etypeid = dt.Rows[j]["etypeid"].ToString();
 

@@ -1572,7 +1572,7 @@ namespace EVTAVIA.Controllers
             string zq = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetZHOUQI(DBName);
             if (zq != "0")
             {
-                string[] riqi = DateTime.Now.ToString("yyyy-MM").ToString().Split('-');
+                string[] riqi = DateTime.Now.ToString("yyyy-MM").Split('-');
                 int Year = int.Parse(riqi[0]);
                 string Month = riqi[1];
                 int imo = Thread.CurrentThread.CurrentUICulture.Calendar.GetDaysInMonth(Year, int.Parse(Month));
