@@ -67,8 +67,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override string ifdatecount(string weeks, string DBName)
         {
-            string kaoqindata = "";
-            return kaoqindata;
+            return "";
         }
 
         public override bool ifdatejiaban(string weeks, string DBName)
@@ -729,9 +728,7 @@ namespace DBUtility.WEBEditionName
 
         public override int GetCustomerCount(string name,string parid,string DBName)
         {
-            int count = 0;
-
-            return count;
+            return 0;
         }
 
         public override DataTable GetCustomerBack(int pagesize, int page, string parid, string DBName)
@@ -743,9 +740,7 @@ namespace DBUtility.WEBEditionName
 
         public override int GetCustomerCountBack(string parid, string DBName)
         {
-            int count = 0;
-
-            return count;
+            return 0;
         }
 
         public override DataTable GetIndustryType(string DBName)

@@ -392,8 +392,7 @@ namespace DBUtility.WEBEditionName
                  new SqlParameter("@EditionName",EditionName)
              };
             SQLDBManger.getDbHelper(DBName).IsRunProcedure("Belrator_DealersSetBaseRight", parameters);
-            int flage = 1;
-            return flage;
+            return 1;
         }
 
         /// <summary>
@@ -415,8 +414,7 @@ namespace DBUtility.WEBEditionName
                  new SqlParameter("@EditionName",EditionName)
              };
             SQLDBManger.getDbHelper(DBName).IsRunProcedure("Belrator_DealersSetBaseRight", parameters);
-            int flage = 1;
-            return flage;
+            return 1;
         }
 
         /// <summary>
@@ -433,8 +431,7 @@ namespace DBUtility.WEBEditionName
                  new SqlParameter("@EditionName",EditionName)
              };
             SQLDBManger.getDbHelper(DBName).IsRunProcedure("Belrator_DealersSetBaseRight", parameters);
-            int flage = 1;
-            return flage;
+            return 1;
 
         }
         /// <summary>
