@@ -8,7 +8,7 @@ namespace DBUtility
     /// <summary>
     /// 数据访问基础类 (SQL Server, System.Data.SqlClient)。
     /// One instance per database: SQLDBManger.getDbHelper sets connectionString (with the
-    /// database as Initial Catalog) and keeps the instance; 003 builds its own the same way.
+    /// database as Initial Catalog) and keeps the instance; the web app (EVTAVIA) builds its own the same way.
     /// Every call opens its own connection and closes it before returning.
     /// </summary>
     public class DbHelperSQL

@@ -8,7 +8,7 @@ namespace DBUtility
     public class PubConstant
     {
         /// <summary>
-        /// 连接 SQL Server 的串（不含数据库名），键 "ConnectionString"；003 在其后接 "; database=库名"
+        /// 连接 SQL Server 的串（不含数据库名），键 "ConnectionString"；EVTAVIA 在其后接 "; database=库名"
         /// </summary>
         public static string ConnectionString
         {
