@@ -495,7 +495,7 @@ namespace DBUtility.PhoneInterface
                             string[] colorids = LM.ColorIdList.Split(',');
                             for (int i = 0; i < colorids.Length; i++)
                             {
-                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeColor ( PtypeId, ColorId, TransferFlag ) VALUES  ( '" + SqlTextOrEmpty(dtt.Rows[0][0].ToString()) + "','" + SqlTextOrEmpty(colorids[i].ToString()) + "', '0' ) ");
+                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeColor ( PtypeId, ColorId, TransferFlag ) VALUES  ( '" + SqlTextOrEmpty(dtt.Rows[0][0].ToString()) + "','" + SqlTextOrEmpty(colorids[i]) + "', '0' ) ");
                             }
                         }
                         else
@@ -516,7 +516,7 @@ namespace DBUtility.PhoneInterface
                             string[] sizeids = LM.SizeIdList.Split(',');
                             for (int i = 0; i < sizeids.Length; i++)
                             {
-                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeSize ( PtypeId, SizeId, TransferFlag ) VALUES  ( '" + SqlTextOrEmpty(dtt.Rows[0][0].ToString()) + "','" + SqlTextOrEmpty(sizeids[i].ToString()) + "', '0' ) ");
+                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeSize ( PtypeId, SizeId, TransferFlag ) VALUES  ( '" + SqlTextOrEmpty(dtt.Rows[0][0].ToString()) + "','" + SqlTextOrEmpty(sizeids[i]) + "', '0' ) ");
                             }
                         }
                         else

@@ -467,7 +467,7 @@ namespace DBUtility.PhoneInterface
                                 string[] colorlist = p.ColorIdList.Split(',');
                                 for (int i = 0; i < colorlist.Length; i++)
                                 {
-                                    SQLDBManger.getDbHelper(DbName).ExecuteSql("delete from PtypeColor where PtypeId='" + SqlText(p.PTypeID_) + "' and ColorId='" + SqlText(colorlist[i].ToString()) + "' ;" + "INSERT INTO dbo.PtypeColor ( PtypeId, ColorId ) VALUES  ( '" + bardt.Rows[0][0].ToString() + "','" + SqlText(colorlist[i].ToString()) + "' ) ");
+                                    SQLDBManger.getDbHelper(DbName).ExecuteSql("delete from PtypeColor where PtypeId='" + SqlText(p.PTypeID_) + "' and ColorId='" + SqlText(colorlist[i]) + "' ;" + "INSERT INTO dbo.PtypeColor ( PtypeId, ColorId ) VALUES  ( '" + bardt.Rows[0][0].ToString() + "','" + SqlText(colorlist[i]) + "' ) ");
                                 }
                             }
                             else
@@ -488,7 +488,7 @@ namespace DBUtility.PhoneInterface
                                 string[] sizelist = p.SizeIdList.Split(',');
                                 for (int i = 0; i < sizelist.Length; i++)
                                 {
-                                    SQLDBManger.getDbHelper(DbName).ExecuteSql(" delete from PtypeSize where PtypeId='" + SqlText(p.PTypeID_) + "' and SizeId='" + SqlText(sizelist[i].ToString()) + "' ;" + "INSERT INTO dbo.PtypeSize ( PtypeId, SizeId ) VALUES  ( '" + bardt.Rows[0][0].ToString() + "','" + SqlText(sizelist[i].ToString()) + "' ) ");
+                                    SQLDBManger.getDbHelper(DbName).ExecuteSql(" delete from PtypeSize where PtypeId='" + SqlText(p.PTypeID_) + "' and SizeId='" + SqlText(sizelist[i]) + "' ;" + "INSERT INTO dbo.PtypeSize ( PtypeId, SizeId ) VALUES  ( '" + bardt.Rows[0][0].ToString() + "','" + SqlText(sizelist[i]) + "' ) ");
                                 }
                             }
                             else

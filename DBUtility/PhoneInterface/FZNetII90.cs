@@ -310,7 +310,7 @@ namespace DBUtility.PhoneInterface
                             for (int i = 0; i < seStockGroupsSplit.Length; i++)
                             {
 
-                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeColor ( PtypeId, ColorId, TransferFlag ) VALUES  ( @PtypeId,@ColorId, '0' ) ", new SqlParameter[] { new SqlParameter("@PtypeId", tok.Rows[0][0].ToString()), new SqlParameter("@ColorId", seStockGroupsSplit[i].ToString()) });
+                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeColor ( PtypeId, ColorId, TransferFlag ) VALUES  ( @PtypeId,@ColorId, '0' ) ", new SqlParameter[] { new SqlParameter("@PtypeId", tok.Rows[0][0].ToString()), new SqlParameter("@ColorId", seStockGroupsSplit[i]) });
                                 continue;
 
                             }
@@ -339,7 +339,7 @@ namespace DBUtility.PhoneInterface
 
 
 
-                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeSize ( PtypeId, SizeId, TransferFlag ) VALUES  ( @PtypeId,@SizeId, '0' ) ", new SqlParameter[] { new SqlParameter("@PtypeId", tok.Rows[0][0].ToString()), new SqlParameter("@SizeId", seStockGroupsSplit[i].ToString()) });
+                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeSize ( PtypeId, SizeId, TransferFlag ) VALUES  ( @PtypeId,@SizeId, '0' ) ", new SqlParameter[] { new SqlParameter("@PtypeId", tok.Rows[0][0].ToString()), new SqlParameter("@SizeId", seStockGroupsSplit[i]) });
                                 continue;
                             }
                         }
@@ -905,7 +905,7 @@ namespace DBUtility.PhoneInterface
                             for (int i = 0; i < seStockGroupsSplit.Length; i++)
                             {
 
-                                SQLDBManger.getDbHelper(DbName).ExecuteSql("delete from PtypeColor where PtypeId=@OldPtypeId and ColorId=@ColorId ;INSERT INTO dbo.PtypeColor ( PtypeId, ColorId, TransferFlag ) VALUES  ( @PtypeId,@ColorId, '0' ) ", new SqlParameter[] { new SqlParameter("@OldPtypeId", (object)ip.PTypeID_ ?? ""), new SqlParameter("@ColorId", seStockGroupsSplit[i].ToString()), new SqlParameter("@PtypeId", tok1.Rows[0][0].ToString()) });
+                                SQLDBManger.getDbHelper(DbName).ExecuteSql("delete from PtypeColor where PtypeId=@OldPtypeId and ColorId=@ColorId ;INSERT INTO dbo.PtypeColor ( PtypeId, ColorId, TransferFlag ) VALUES  ( @PtypeId,@ColorId, '0' ) ", new SqlParameter[] { new SqlParameter("@OldPtypeId", (object)ip.PTypeID_ ?? ""), new SqlParameter("@ColorId", seStockGroupsSplit[i]), new SqlParameter("@PtypeId", tok1.Rows[0][0].ToString()) });
                                 continue;
 
                             }
@@ -934,7 +934,7 @@ namespace DBUtility.PhoneInterface
 
 
 
-                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" delete from PtypeSize where PtypeId=@OldPtypeId and SizeId=@SizeId ;INSERT INTO dbo.PtypeSize ( PtypeId, SizeId, TransferFlag ) VALUES  ( @PtypeId,@SizeId, '0' ) ", new SqlParameter[] { new SqlParameter("@OldPtypeId", (object)ip.PTypeID_ ?? ""), new SqlParameter("@SizeId", seStockGroupsSplit[i].ToString()), new SqlParameter("@PtypeId", tok1.Rows[0][0].ToString()) });
+                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" delete from PtypeSize where PtypeId=@OldPtypeId and SizeId=@SizeId ;INSERT INTO dbo.PtypeSize ( PtypeId, SizeId, TransferFlag ) VALUES  ( @PtypeId,@SizeId, '0' ) ", new SqlParameter[] { new SqlParameter("@OldPtypeId", (object)ip.PTypeID_ ?? ""), new SqlParameter("@SizeId", seStockGroupsSplit[i]), new SqlParameter("@PtypeId", tok1.Rows[0][0].ToString()) });
                                 continue;
                             }
                         }

@@ -291,7 +291,7 @@ namespace DBUtility.PhoneInterface
                             string[] ColorIdList = para.ColorIdList.Split(',');
                             for (int i = 0; i < ColorIdList.Length; i++)
                             {
-                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeColor ( PtypeId, ColorId, TransferFlag ) VALUES  ( '" + dt1.Rows[0][0].ToString() + "','" + SqlEscape(ColorIdList[i].ToString()) + "', '0' ) ");
+                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeColor ( PtypeId, ColorId, TransferFlag ) VALUES  ( '" + dt1.Rows[0][0].ToString() + "','" + SqlEscape(ColorIdList[i]) + "', '0' ) ");
                             }
                         }
                         else
@@ -314,7 +314,7 @@ namespace DBUtility.PhoneInterface
                             string[] SizeIdList = para.SizeIdList.Split(',');
                             for (int i = 0; i < SizeIdList.Length; i++)
                             {
-                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeSize ( PtypeId, SizeId, TransferFlag ) VALUES  ( '" + dt1.Rows[0][0].ToString() + "','" + SqlEscape(SizeIdList[i].ToString()) + "', '0' ) ");
+                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeSize ( PtypeId, SizeId, TransferFlag ) VALUES  ( '" + dt1.Rows[0][0].ToString() + "','" + SqlEscape(SizeIdList[i]) + "', '0' ) ");
                             }
                         }
                         else

@@ -265,7 +265,7 @@ namespace DBUtility.PhoneInterface
                             string[] cder = modelp.ColorIdList.Split(',');
                             for (int bc = 0; bc < cder.Length; bc++)
                             {
-                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeColor ( PtypeId, ColorId ) VALUES  ( '" + dteq.Rows[0][0].ToString() + "','" + EscapeSqlValue(cder[bc].ToString()) + "' ) ");
+                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeColor ( PtypeId, ColorId ) VALUES  ( '" + dteq.Rows[0][0].ToString() + "','" + EscapeSqlValue(cder[bc]) + "' ) ");
                             }
                         }
                         else
@@ -286,7 +286,7 @@ namespace DBUtility.PhoneInterface
                             string[] cder = modelp.SizeIdList.Split(',');
                             for (int bc = 0; bc < cder.Length; bc++)
                             {
-                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeSize ( PtypeId, SizeId ) VALUES  ( '" + dteq.Rows[0][0].ToString() + "','" + EscapeSqlValue(cder[bc].ToString()) + "' ) ");
+                                SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeSize ( PtypeId, SizeId ) VALUES  ( '" + dteq.Rows[0][0].ToString() + "','" + EscapeSqlValue(cder[bc]) + "' ) ");
                             }
                         }
                         else

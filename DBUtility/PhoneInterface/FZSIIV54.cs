@@ -252,7 +252,7 @@ namespace DBUtility.PhoneInterface
                             string[] tqlist = IP.ColorIdList.Split(',');
                             for (int k = 0; k < tqlist.Length; k++)
                             {
-                                SqlParameter[] colorParms = new SqlParameter[] { new SqlParameter("@PtypeId", tq.Rows[0][0].ToString()), new SqlParameter("@ColorId", tqlist[k].ToString()) };
+                                SqlParameter[] colorParms = new SqlParameter[] { new SqlParameter("@PtypeId", tq.Rows[0][0].ToString()), new SqlParameter("@ColorId", tqlist[k]) };
                                 SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeColor ( PtypeId, ColorId ) VALUES  ( @PtypeId,@ColorId ) ", colorParms);
                             }
                         }
@@ -278,7 +278,7 @@ namespace DBUtility.PhoneInterface
                             string[] tqlist = IP.SizeIdList.Split(',');
                             for (int k = 0; k < tqlist.Length; k++)
                             {
-                                SqlParameter[] sizeParms = new SqlParameter[] { new SqlParameter("@PtypeId", tq.Rows[0][0].ToString()), new SqlParameter("@SizeId", tqlist[k].ToString()) };
+                                SqlParameter[] sizeParms = new SqlParameter[] { new SqlParameter("@PtypeId", tq.Rows[0][0].ToString()), new SqlParameter("@SizeId", tqlist[k]) };
                                 SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeSize ( PtypeId, SizeId ) VALUES  ( @PtypeId,@SizeId ) ", sizeParms);
                             }
                         }

@@ -257,7 +257,7 @@ namespace DBUtility.PhoneInterface
                                     { ','});
                                     for (int i = 0; i < colorIds.Length; i++)
                                     {
-                                        SQLDBManger.getDbHelper(DbName).ExecuteSql("delete from PtypeColor where PtypeId='" + EscapeSqlText(pfz.PTypeID_) + "' and ColorId='" + EscapeSqlText(colorIds[i].ToString()) + "' ;INSERT INTO dbo.PtypeColor ( PtypeId, ColorId ) VALUES  ( '" + EscapeSqlText(pfz.PTypeID_) + "','" + EscapeSqlText(colorIds[i].ToString()) + "' ) ");
+                                        SQLDBManger.getDbHelper(DbName).ExecuteSql("delete from PtypeColor where PtypeId='" + EscapeSqlText(pfz.PTypeID_) + "' and ColorId='" + EscapeSqlText(colorIds[i]) + "' ;INSERT INTO dbo.PtypeColor ( PtypeId, ColorId ) VALUES  ( '" + EscapeSqlText(pfz.PTypeID_) + "','" + EscapeSqlText(colorIds[i]) + "' ) ");
                                     }
                                 }
                                 else
@@ -279,7 +279,7 @@ namespace DBUtility.PhoneInterface
                                     { ','});
                                     for (int j = 0; j < sizeIds.Length; j++)
                                     {
-                                        SQLDBManger.getDbHelper(DbName).ExecuteSql("delete from PtypeSize where PtypeId='" + EscapeSqlText(pfz.PTypeID_) + "' and SizeId='" + EscapeSqlText(sizeIds[j].ToString()) + "' ; INSERT INTO dbo.PtypeSize ( PtypeId, SizeId ) VALUES  ( '" + EscapeSqlText(pfz.PTypeID_) + "','" + EscapeSqlText(sizeIds[j].ToString()) + "' ) ");
+                                        SQLDBManger.getDbHelper(DbName).ExecuteSql("delete from PtypeSize where PtypeId='" + EscapeSqlText(pfz.PTypeID_) + "' and SizeId='" + EscapeSqlText(sizeIds[j]) + "' ; INSERT INTO dbo.PtypeSize ( PtypeId, SizeId ) VALUES  ( '" + EscapeSqlText(pfz.PTypeID_) + "','" + EscapeSqlText(sizeIds[j]) + "' ) ");
                                     }
                                 }
                                 else

@@ -302,7 +302,7 @@ namespace DBUtility.PhoneInterface
                                 SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeColor "
                             + " ( PtypeId, ColorId ) "
                             + " VALUES  ( '" + table1.Rows[0][0].ToString() + "'," // PtypeId - int
-                            + "'" + SqlText(colorsizes[i].ToString()) + "' " // ColorId - int
+                            + "'" + SqlText(colorsizes[i]) + "' " // ColorId - int
                             + " ) ");
                             }
                         }
@@ -330,7 +330,7 @@ namespace DBUtility.PhoneInterface
                                 SQLDBManger.getDbHelper(DbName).ExecuteSql(" INSERT INTO dbo.PtypeSize "
                             + " ( PtypeId, SizeId ) "
                             + " VALUES  ( '" + table1.Rows[0][0].ToString() + "'," // PtypeId - int
-                            + "'" + SqlText(sizes[i].ToString()) + "') ");
+                            + "'" + SqlText(sizes[i]) + "') ");
                             }
                         }
                         else
