@@ -368,36 +368,36 @@ namespace DBUtility.PhoneInterface
             StringBuilder sb = new StringBuilder();
             string bbs = "";
             string ss = "";
-            String ptype = "";
+            String order = "";
             if (SortID != null)
             {
                 if (SortID.ToString().Trim() == "1")
                 {
-                    ptype = " order by cast(Qty as DECIMAL(10,2)) desc ";
+                    order = " order by cast(Qty as DECIMAL(10,2)) desc ";
                 }
                 else if (SortID.ToString().Trim() == "2")
                 {
-                    ptype = " order by cast(Qty as DECIMAL(10,2)) asc  ";
+                    order = " order by cast(Qty as DECIMAL(10,2)) asc  ";
 
                 }
                 else if (SortID.ToString().Trim() == "3")
                 {
-                    ptype = " order by cast(Total as DECIMAL(10,2)) desc  ";
+                    order = " order by cast(Total as DECIMAL(10,2)) desc  ";
 
                 }
                 else if (SortID.ToString().Trim() == "4")
                 {
-                    ptype = " order by cast(Total as DECIMAL(10,2)) asc  ";
+                    order = " order by cast(Total as DECIMAL(10,2)) asc  ";
 
                 }
                 else if (SortID.ToString().Trim() == "5")
                 {
-                    ptype = " order by cast(Price as DECIMAL(10,2)) desc  ";
+                    order = " order by cast(Price as DECIMAL(10,2)) desc  ";
 
                 }
                 else if (SortID.ToString().Trim() == "6")
                 {
-                    ptype = " order by cast(Price as DECIMAL(10,2)) asc  ";
+                    order = " order by cast(Price as DECIMAL(10,2)) asc  ";
 
                 }
             }
@@ -465,7 +465,7 @@ namespace DBUtility.PhoneInterface
             sb.Append("  From DlyNdx A  " + ERightJoinStr + ",DlySale B," + ss + " (A.VchType='11' Or A.VchType='45') and A.Draft='2' and A.RedOld='F'  and A.Vchcode=B.Vchcode and B.PTypeID=P.TypeID And P.Deleted='0'   " + ERightWhereStr);
             sb.Append("  and A.Date>='" + SqlText(BeginDate) + "' and A.Date<='" + SqlText(EndDate) + "' and P.TypeID LIKE '" + SqlText(PTypeID_) + "%'  ");
             sb.Append("   And A.KTypeID like '" + SqlText(KTypeID_) + "%' AND A.projectid like  '" + SqlText(DTypeID_) + "%' and A.ETypeID like '" + SqlText(ETypeID) + "%'  and B.Qty<>0 Group By SubString(B.bTypeID,1,len('" + SqlText(BTypeID_) + "')+" + j + ") ) B On BT.TypeID=SubString(B.bTypeID,1,len('" + SqlText(BTypeID_) + "')+" + j + ")   ");
-            sb.Append("   Where  (BT.ParID ='" + SqlText(BTypeID_) + "' Or (BT.TypeID='" + SqlText(BTypeID_) + "' and BT.sonnum='0'))   " + BRightWhereStr + ptype);
+            sb.Append("   Where  (BT.ParID ='" + SqlText(BTypeID_) + "' Or (BT.TypeID='" + SqlText(BTypeID_) + "' and BT.sonnum='0'))   " + BRightWhereStr + order);
 
 
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);

@@ -852,32 +852,32 @@ namespace DBUtility.PhoneInterface
             StringBuilder sql = new StringBuilder();
             string stra = "";
             string strb = "";
-            string strzzz = "";
+            string order = "";
             if (SortID != null)
             {
                 if (SortID.ToString().Trim() == "1")
                 {
-                    strzzz = " order by cast(Qty as DECIMAL(10,2)) desc ";
+                    order = " order by cast(Qty as DECIMAL(10,2)) desc ";
                 }
                 else if (SortID.ToString().Trim() == "2")
                 {
-                    strzzz = " order by cast(Qty as DECIMAL(10,2)) asc  ";
+                    order = " order by cast(Qty as DECIMAL(10,2)) asc  ";
                 }
                 else if (SortID.ToString().Trim() == "3")
                 {
-                    strzzz = " order by cast(Total as DECIMAL(10,2)) desc  ";
+                    order = " order by cast(Total as DECIMAL(10,2)) desc  ";
                 }
                 else if (SortID.ToString().Trim() == "4")
                 {
-                    strzzz = " order by cast(Total as DECIMAL(10,2)) asc  ";
+                    order = " order by cast(Total as DECIMAL(10,2)) asc  ";
                 }
                 else if (SortID.ToString().Trim() == "5")
                 {
-                    strzzz = " order by cast(Price as DECIMAL(10,2)) desc  ";
+                    order = " order by cast(Price as DECIMAL(10,2)) desc  ";
                 }
                 else if (SortID.ToString().Trim() == "6")
                 {
-                    strzzz = " order by cast(Price as DECIMAL(10,2)) asc  ";
+                    order = " order by cast(Price as DECIMAL(10,2)) asc  ";
                 }
             }
             string ERightJoinStr = "";
@@ -935,7 +935,7 @@ namespace DBUtility.PhoneInterface
             sql.Append("  From DlyNdx A  " + ERightJoinStr + ",DlySale B," + strb + " (A.VchType='11' Or A.VchType='45') and A.Draft='2' and A.RedOld='F'  and A.Vchcode=B.Vchcode and B.PTypeID=P.TypeID And P.Deleted='0'   " + ERightWhereStr + "");
             sql.Append("  and A.Date>='" + BeginDate + "' and A.Date<='" + EndDate + "' and P.TypeID LIKE '" + PTypeID_ + "%'  ");
             sql.Append("   And A.KTypeID like '" + KTypeID_ + "%' AND A.projectid like  '" + DTypeID_ + "%' and A.ETypeID like '" + ETypeID + "%'  and B.Qty<>0 Group By SubString(B.bTypeID,1,len('" + BTypeID_ + "')+" + j + ") ) B On BT.TypeID=SubString(B.bTypeID,1,len('" + BTypeID_ + "')+" + j + ")   ");
-            sql.Append("   Where  (BT.ParID ='" + BTypeID_ + "' Or (BT.TypeID='" + BTypeID_ + "' and BT.sonnum='0'))   " + BRightWhereStr + strzzz);
+            sql.Append("   Where  (BT.ParID ='" + BTypeID_ + "' Or (BT.TypeID='" + BTypeID_ + "' and BT.sonnum='0'))   " + BRightWhereStr + order);
             return SQLDBManger.getDbHelper(DbName).sql_table(sql.ToString(), dt);
         }
         public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
