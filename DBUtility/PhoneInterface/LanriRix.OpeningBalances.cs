@@ -297,24 +297,24 @@ namespace DBUtility.PhoneInterface
                     sortString = " order by case when cast(Sum(GS.Qty) as int)=0 then 0 else Sum(GS.Total)/Sum(GS.Qty) end asc  ";
                 }
             }
-            string kukkk="";
+            string tableGoodsStocks="";
             if(LoginID=="00000")
             {
-                kukkk=" ,GoodsStocks GS where ";
+                tableGoodsStocks=" ,GoodsStocks GS where ";
             }
             else if (KNum == "1")
             {
-                kukkk = " ,GoodsStocks GS where ";
+                tableGoodsStocks = " ,GoodsStocks GS where ";
             }
             else
             {
-                kukkk = "   , GoodsStocks GS, Belrator_KRight WK  where WK.RightID=s.KTypeID and WK.Etypeid='" + EscapeSql(LoginID) + "' and ";
+                tableGoodsStocks = "   , GoodsStocks GS, Belrator_KRight WK  where WK.RightID=s.KTypeID and WK.Etypeid='" + EscapeSql(LoginID) + "' and ";
             }
             str.Append("Select  P.PTypeID as PTypeID_,P.PFullName as PTypeName, P.Standard PStandard  , P.Type  PType,  s.KTypeID as KTypeID_,s.KFullName as KTypeName,  PU.Unit1 as Unit, ");
             str.Append("  CASE WHEN Cast(Sum(GS.Qty)  as int)=Sum(GS.Qty)  THEN Cast(Cast(Sum(GS.Qty)  as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(Sum(GS.Qty)  as decimal(18,2)) as varchar(20)) END as Qty,   ");
             str.Append("  CASE WHEN Cast(Sum(GS.Qty) AS int) =0  THEN  '0' else  CASE WHEN Cast(Sum(Total)/Sum(GS.Qty) as int)=Sum(Total)/Sum(GS.Qty) THEN Cast(Cast(Sum(Total)/Sum(GS.Qty) as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(Sum(Total)/Sum(GS.Qty) as decimal(18,2)) as varchar(20)) END end as Price, ");
             str.Append("  CASE WHEN Cast(Sum(GS.Qty) AS int) =0  THEN  '0' else  CASE WHEN Cast(Sum(Total) as int)=Sum(Total) THEN Cast(Cast(Sum(Total) as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(Sum(Total) as decimal(18,2)) as varchar(20)) END end  as Total  ");
-            str.Append("  From PType P,Stock S,xw_PtypeUnit PU  " + kukkk + " GS.PTypeID=P.PTypeID and GS.KTypeID=s.KTypeID And P.Deleted='0' and PU.IsBase='1' and PU.PTypeID=P.PTypeID and ((GS.PTypeID ='" + EscapeSql(PTypeID_) + "' and P.Psonnum='0')  Or (GS.PTypeID Like '" + EscapeSql(PTypeID_) + "%' and P.Psonnum<>'0')) and GS.KTypeID Like '" + EscapeSql(KTypeID_) + "%' Group By P.PTypeID,s.KTypeID,s.KFullName,P.PFullName,PU.Unit1,P.Standard , P.Type    " + sortString);
+            str.Append("  From PType P,Stock S,xw_PtypeUnit PU  " + tableGoodsStocks + " GS.PTypeID=P.PTypeID and GS.KTypeID=s.KTypeID And P.Deleted='0' and PU.IsBase='1' and PU.PTypeID=P.PTypeID and ((GS.PTypeID ='" + EscapeSql(PTypeID_) + "' and P.Psonnum='0')  Or (GS.PTypeID Like '" + EscapeSql(PTypeID_) + "%' and P.Psonnum<>'0')) and GS.KTypeID Like '" + EscapeSql(KTypeID_) + "%' Group By P.PTypeID,s.KTypeID,s.KFullName,P.PFullName,PU.Unit1,P.Standard , P.Type    " + sortString);
 
             return SQLDBManger.getDbHelper(DbName).sql_table(str.ToString(), dt);
 
