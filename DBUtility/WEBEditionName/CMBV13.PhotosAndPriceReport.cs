@@ -276,7 +276,7 @@ namespace DBUtility.WEBEditionName
                                         e.FullName ,n.Name ,bi.Date,d.debittotal  ,c.STATE order by  bi.Date  desc", pagesize, page, strWhere, strWherew);
 
 
-                    string strNewQechue = string.Format(@"SELECT w.BillNumberId 
+                    string strCountSql = string.Format(@"SELECT w.BillNumberId 
                                             FROM Dlyndx Bi 
                                             LEFT JOIN dlya d on bi.Vchcode=d.Vchcode and d.usedtype=2 
                                             LEFT JOIN Employee E ON  e.typeId=bi.etypeid
@@ -293,7 +293,7 @@ namespace DBUtility.WEBEditionName
                                         GROUP BY w.BillNumberId,bi.summary,NUMBER
                                         ,b.FullName ,s.FullName ,
                                         e.FullName ,n.Name ,bi.Date,d.debittotal  ,c.STATE ", strWhere, strWherew);
-                    DataTable dt1 = SQLDBManger.getDbHelper(DbName).Query(strNewQechue).Tables[0];
+                    DataTable dt1 = SQLDBManger.getDbHelper(DbName).Query(strCountSql).Tables[0];
                     count = dt1.Rows.Count;
 
 
@@ -357,7 +357,7 @@ namespace DBUtility.WEBEditionName
                                             ,b.FullName ,s.FullName ,
                                             e.FullName ,n.Name ,bi.Date,d.debittotal  ,c.STATE  order by  bi.Date  desc", pagesize, page, strsttfangshi, strWhere, strWherew);
 
-                        string strNewQechue = string.Format(@"SELECT w.BillNumberId 
+                        string strCountSql = string.Format(@"SELECT w.BillNumberId 
                                                 FROM Dlyndx Bi  
                                                LEFT JOIN dlya d on bi.Vchcode=d.Vchcode and d.usedtype=2 
                                                 LEFT JOIN Employee E ON  e.typeId=bi.etypeid
@@ -374,8 +374,8 @@ namespace DBUtility.WEBEditionName
                                             GROUP BY w.BillNumberId,bi.summary,NUMBER
                                             ,b.FullName ,s.FullName ,
                                             e.FullName ,n.Name ,bi.Date,d.debittotal  ,c.STATE ", strWhere, strWherew);
-                        DataTable strNewQechue1 = SQLDBManger.getDbHelper(DbName).Query(strNewQechue).Tables[0];
-                        count = strNewQechue1.Rows.Count;
+                        DataTable dt1 = SQLDBManger.getDbHelper(DbName).Query(strCountSql).Tables[0];
+                        count = dt1.Rows.Count;
                     }
                 }
                 dtSetttings = SQLDBManger.getDbHelper(DbName).Query(strNewQueDsql).Tables[0];
