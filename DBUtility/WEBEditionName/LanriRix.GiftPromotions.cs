@@ -31,11 +31,11 @@ namespace DBUtility.WEBEditionName
         {
             try
             {
-                string[] ussr = btypeid.Split(new char[] { ';' });
+                string[] btypeidArr = btypeid.Split(new char[] { ';' });
                 string aa = string.Empty;
-                for (int i = 0; i < ussr.Length; i++)
+                for (int i = 0; i < btypeidArr.Length; i++)
                 {
-                    string strnameid = ussr[i].Substring(0, ussr[i].IndexOf(","));
+                    string strnameid = btypeidArr[i].Substring(0, btypeidArr[i].IndexOf(","));
                     if (strnameid == "00000")
                     {
                         aa += string.Format(i == 0 ? "  p.soncount ={0}" : "  or  p.soncount ={0}", 0);
@@ -259,13 +259,13 @@ namespace DBUtility.WEBEditionName
             SavePromoStock(billnumberId, DBName);
             SavePromoBtype(billnumberId, DBName);
             SavePromoEmploee(billnumberId, DBName);
-            string[] ussr = check.Split(new char[] { ',' });
+            string[] PmDayDetail = check.Split(new char[] { ',' });
             string strSaveSql = string.Format(@"insert into Belrator_PromoRule values(
 		                                '{0}','{1}','{2}','1','{3}',
 		                                '{4}','{5}','{6}','{7}','{8}',
 		                                '{9}','{10}','{11}','{12}','0','0','1','1','1','1','','','','','','{13}'
 		                                )", EscapeSql(billnumberId), EscapeSql(billNid), EscapeSql(txtbfullname), EscapeSql(loginid), DateTime.Now.ToShortDateString().Replace("/", "-"),
-             EscapeSql(pmStartDate), EscapeSql(pmEndDate), ussr.Length, EscapeSql(check), EscapeSql(strdatename), EscapeSql(enddatename), SavePromoPtype(billnumberId, DBName).ToString(), EscapeSql(rsRemark), DateTime.Now, DBName);
+             EscapeSql(pmStartDate), EscapeSql(pmEndDate), PmDayDetail.Length, EscapeSql(check), EscapeSql(strdatename), EscapeSql(enddatename), SavePromoPtype(billnumberId, DBName).ToString(), EscapeSql(rsRemark), DateTime.Now, DBName);
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSaveSql) > 0 ? true : false;
         }
 
@@ -290,12 +290,12 @@ namespace DBUtility.WEBEditionName
             SavePromoEmploee(billnumberId, DBName);
             #endregion
             #region  修改促销单主表
-            string[] ussr = check.Split(new char[] { ',' });
+            string[] PmDayDetail = check.Split(new char[] { ',' });
             string strSaveSql = string.Format(@"update Belrator_PromoRule set 
                                             PromoName='{0}',PromoDayDetail='{1}',PromoDays='{2}',
                                             StartDate='{3}',EndDate='{4}',StartTime='{5}',
                                             EndTime='{6}',Commet='{7}',PromoPtypeQty='{8}' 
-                                            where BillNumberID='{9}'", EscapeSql(txtbfullname), EscapeSql(check), ussr.Length,
+                                            where BillNumberID='{9}'", EscapeSql(txtbfullname), EscapeSql(check), PmDayDetail.Length,
                                             EscapeSql(pmStartDate), EscapeSql(pmEndDate), EscapeSql(strdatename), EscapeSql(enddatename), EscapeSql(rsRemark), SavePromoPtype(billnumberId, DBName).ToString(), EscapeSql(billnumberId));
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSaveSql) > 0 ? true : false;
             #endregion
