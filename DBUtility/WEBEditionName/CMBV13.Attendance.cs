@@ -357,13 +357,13 @@ namespace DBUtility.WEBEditionName
                              }
                              else if (crossTable.Rows[i][liii].ToString().Trim().Contains(";"))
                              {
-                                 string[] sspp = crossTable.Rows[i][liii].ToString().Trim().Split(';');
-                                 string[] ss = sspp[0].Split(',');
+                                 string[] attview = crossTable.Rows[i][liii].ToString().Trim().Split(';');
+                                 string[] ss = attview[0].Split(',');
                                  string zhengchangss = ss[0];
-                                 string dsd = ss[1];
-                                 string[] xxx = sspp[1].Split(',');
-                                 string daka = xxx[0];
-                                 string dsdss = xxx[1];
+                                 string SignInTimer = ss[1];
+                                 string[] SignOut = attview[1].Split(',');
+                                 string daka = SignOut[0];
+                                 string SignOutTimer = SignOut[1];
                                  if (zhengchangss == "0")
                                  {
                                      if (daka == "0")
