@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface
                }
                catch (Exception es)
                {
-                   string eeeee = es.Message;
+                   string message = es.Message;
                }
 
 
@@ -140,7 +140,7 @@ namespace DBUtility.PhoneInterface
            }
            catch (Exception es)
            {
-               string eeeee = es.Message;
+               string message = es.Message;
                rlist.Add(new ReturnList() { Success = succes.ToString(), MsgType = es.Message, Detail = es.Message });
            }
            return rlist;
@@ -183,7 +183,7 @@ namespace DBUtility.PhoneInterface
            }
            catch (Exception es)
            {
-               string eeeee = es.Message;
+               string message = es.Message;
            }
            return userstatetable;
        }
@@ -423,7 +423,7 @@ namespace DBUtility.PhoneInterface
            }
            catch (Exception es)
            {
-               string eeeee = es.Message;
+               string message = es.Message;
                rlist.Add(new ReturnList() { Success = succes.ToString(), MsgType = es.Message, Detail = es.Message });
            }
            return rlist;
