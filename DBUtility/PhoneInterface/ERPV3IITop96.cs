@@ -105,8 +105,8 @@ namespace DBUtility.PhoneInterface
             // UserCode and FullName instead, and everything below runs only when exactly one row
             // matches. With zero or several matches no units or images are written and "" is
             // returned.
-            string sttt1 = "select typeid from ptype where usercode='" + SqlText(insertP.UserCode) + "' and fullname='" + SqlText(insertP.FullName) + "' ";
-            dataTable3 = SQLDBManger.getDbHelper(DbName).Query(sttt1).Tables[0];
+            string sql = "select typeid from ptype where usercode='" + SqlText(insertP.UserCode) + "' and fullname='" + SqlText(insertP.FullName) + "' ";
+            dataTable3 = SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
             if (dataTable3.Rows.Count == 1)
             {
                 result = dataTable3.Rows[0][0].ToString();
@@ -115,8 +115,8 @@ namespace DBUtility.PhoneInterface
                 // id replaces the placeholder unit ids set on the product.
                 if (insertP.Unit1 != "")
                 {
-                    string sttt = "   select * from PType_Units where FullName ='" + SqlText(insertP.Unit1) + "';";
-                    DataTable table = SQLDBManger.getDbHelper(DbName).Query(sttt).Tables[0];
+                    string sqlunits = "   select * from PType_Units where FullName ='" + SqlText(insertP.Unit1) + "';";
+                    DataTable table = SQLDBManger.getDbHelper(DbName).Query(sqlunits).Tables[0];
                     if (table.Rows.Count > 0)
                     {
                         string strSql = " update ptype set SaleUnitId='" + table.Rows[0]["UnitsId"].ToString() + "',BuyUnitId='" + table.Rows[0]["UnitsId"].ToString() + "',StockUnitId='" + table.Rows[0]["UnitsId"].ToString() + "',JobUnitId='" +table.Rows[0]["UnitsId"].ToString() + "',baseUnitId='" + table.Rows[0]["UnitsId"].ToString() + "' where usercode='" + SqlText(insertP.UserCode) + "' and fullname='" + SqlText(insertP.FullName) + "'   ";
@@ -132,8 +132,8 @@ namespace DBUtility.PhoneInterface
                         // It is then read back by FullName to get its UnitsId.
                         string ss = " insert into PType_Units (UserCode,FullName,Comment ) values('" + SqlText(insertP.Unit1) + "','" + SqlText(insertP.Unit1) + "','') ";
                         SQLDBManger.getDbHelper(DbName).ExecuteSql(ss);
-                        string sttt1x = "   select * from PType_Units where FullName ='" + SqlText(insertP.Unit1) + "';";
-                        DataTable tableS = SQLDBManger.getDbHelper(DbName).Query(sttt1x).Tables[0];
+                        string sqlunits1 = "   select * from PType_Units where FullName ='" + SqlText(insertP.Unit1) + "';";
+                        DataTable tableS = SQLDBManger.getDbHelper(DbName).Query(sqlunits1).Tables[0];
                         if (tableS.Rows.Count > 0)
                         {
                             sql2 = " INSERT INTO PType_Units_Ext(PtypeID,UnitsId,RateType,Rate,IsDefaultUnit,EntryCode) values('" + SqlText(dataTable3.Rows[0][0].ToString()) + "'," + tableS.Rows[0]["UnitsId"].ToString() + ",0,1,1,N''); ";
@@ -153,8 +153,8 @@ namespace DBUtility.PhoneInterface
                     {
                         insertP.UnitRate2 = "0";
                     }
-                    string sttt = "   select * from PType_Units where FullName ='" + SqlText(insertP.Unit2) + "';";
-                    DataTable table = SQLDBManger.getDbHelper(DbName).Query(sttt).Tables[0];
+                    string sqlunits = "   select * from PType_Units where FullName ='" + SqlText(insertP.Unit2) + "';";
+                    DataTable table = SQLDBManger.getDbHelper(DbName).Query(sqlunits).Tables[0];
                     if (table.Rows.Count > 0)
                     {
                         sql2 = sql2 + " INSERT INTO PType_Units_Ext(PtypeID,UnitsId,RateType,Rate,IsDefaultUnit,EntryCode) values('" + SqlText(dataTable3.Rows[0][0].ToString()) + "'," + table.Rows[0]["UnitsId"].ToString() + ",0," + SqlNumber(insertP.UnitRate2) + ",0,N''); ";
@@ -163,8 +163,8 @@ namespace DBUtility.PhoneInterface
                     {
                         string ss = " insert into PType_Units (UserCode,FullName,Comment ) values('" + SqlText(insertP.Unit2) + "','" + SqlText(insertP.Unit2) + "','') ";
                         SQLDBManger.getDbHelper(DbName).ExecuteSql(ss);
-                        string sttt1x = "   select * from PType_Units where FullName ='" + SqlText(insertP.Unit2) + "';";
-                        DataTable tableS = SQLDBManger.getDbHelper(DbName).Query(sttt1x).Tables[0];
+                        string sqlunits1 = "   select * from PType_Units where FullName ='" + SqlText(insertP.Unit2) + "';";
+                        DataTable tableS = SQLDBManger.getDbHelper(DbName).Query(sqlunits1).Tables[0];
                         if (tableS.Rows.Count > 0)
                         {
                             sql2 = sql2 + " INSERT INTO PType_Units_Ext(PtypeID,UnitsId,RateType,Rate,IsDefaultUnit,EntryCode) values('" + SqlText(dataTable3.Rows[0][0].ToString()) + "'," + tableS.Rows[0]["UnitsId"].ToString() + ",0," + SqlNumber(insertP.UnitRate2) + ",0,N''); ";
@@ -180,8 +180,8 @@ namespace DBUtility.PhoneInterface
                     {
                         insertP.UnitRate3 = "0";
                     }
-                    string sttt = "   select * from PType_Units where FullName ='" + SqlText(insertP.Unit3) + "';";
-                    DataTable table = SQLDBManger.getDbHelper(DbName).Query(sttt).Tables[0];
+                    string sqlunits = "   select * from PType_Units where FullName ='" + SqlText(insertP.Unit3) + "';";
+                    DataTable table = SQLDBManger.getDbHelper(DbName).Query(sqlunits).Tables[0];
                     if (table.Rows.Count > 0)
                     {
                         sql2 = sql2 + " INSERT INTO PType_Units_Ext(PtypeID,UnitsId,RateType,Rate,IsDefaultUnit,EntryCode) values('" + SqlText(dataTable3.Rows[0][0].ToString()) + "'," + table.Rows[0]["UnitsId"].ToString() + ",0," + SqlNumber(insertP.UnitRate3) + ",0,N''); ";
@@ -190,8 +190,8 @@ namespace DBUtility.PhoneInterface
                     {
                         string ss = " insert into PType_Units (UserCode,FullName,Comment ) values('" + SqlText(insertP.Unit3) + "','" + SqlText(insertP.Unit3) + "','') ";
                         SQLDBManger.getDbHelper(DbName).ExecuteSql(ss);
-                        string sttt1x = "   select * from PType_Units where FullName ='" + SqlText(insertP.Unit3) + "';";
-                        DataTable tableS = SQLDBManger.getDbHelper(DbName).Query(sttt1x).Tables[0];
+                        string sqlunits1 = "   select * from PType_Units where FullName ='" + SqlText(insertP.Unit3) + "';";
+                        DataTable tableS = SQLDBManger.getDbHelper(DbName).Query(sqlunits1).Tables[0];
                         if (tableS.Rows.Count > 0)
                         {
                             sql2 = sql2 + " INSERT INTO PType_Units_Ext(PtypeID,UnitsId,RateType,Rate,IsDefaultUnit,EntryCode) values('" + SqlText(dataTable3.Rows[0][0].ToString()) + "'," + tableS.Rows[0]["UnitsId"].ToString() + ",0," + SqlNumber(insertP.UnitRate3) + ",0,N''); ";
