@@ -110,9 +110,9 @@ namespace DBUtility.PhoneInterface
             XmlValue["volume"] = "0";
             string _typeid = "";
             tableSchema = SQLDBManger.getDbHelper(DbName).sql_table_cm("QP_Gp_InsertP", tableSchema, XmlValue).Copy();
-            string paaa = "select typeid from ptype where usercode='" + SqlText(pag.UserCode) + "' and fullname='" + SqlText(pag.FullName) + "' ";
+            string sqlptypeid = "select typeid from ptype where usercode='" + SqlText(pag.UserCode) + "' and fullname='" + SqlText(pag.FullName) + "' ";
             DataTable _td;
-            _td = SQLDBManger.getDbHelper(DbName).Query(paaa).Tables[0];
+            _td = SQLDBManger.getDbHelper(DbName).Query(sqlptypeid).Tables[0];
             if (_td.Rows.Count > 0)
             {
                 _typeid = _td.Rows[0][0].ToString();
