@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
             {
                 PTypeID = dt1.Rows[0][0].ToString();
                 //保存辅助单位
-                string sqlssss = "";
+                string strext = "";
                 if (list.Unit1 != "")
                 {
                     string sql3 = "   select * from PType_Units where FullName ='" + EscapeSql(list.Unit1) + "';";
@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface
                         string sql4 = " update ptype set SaleUnitId='" + dt3.Rows[0]["UnitsId"].ToString() + "',BuyUnitId='" + dt3.Rows[0]["UnitsId"].ToString() + "',StockUnitId='" + dt3.Rows[0]["UnitsId"].ToString() + "',JobUnitId='" + dt3.Rows[0]["UnitsId"].ToString() + "',baseUnitId='" + dt3.Rows[0]["UnitsId"].ToString() + "'  where usercode='" + EscapeSql(list.UserCode) + "' and fullname='" + EscapeSql(list.FullName) + "'   ";
                         SQLDBManger.getDbHelper(DbName).ExecuteSql(sql4);
                         //创建成功主要单位成功
-                        sqlssss = " INSERT INTO PType_Units_Ext(PtypeID,UnitsId,RateType,Rate,IsDefaultUnit,EntryCode) values('" + dt1.Rows[0][0].ToString() + "'," + dt3.Rows[0]["UnitsId"].ToString() + ",0,1,1,N''); ";
+                        strext = " INSERT INTO PType_Units_Ext(PtypeID,UnitsId,RateType,Rate,IsDefaultUnit,EntryCode) values('" + dt1.Rows[0][0].ToString() + "'," + dt3.Rows[0]["UnitsId"].ToString() + ",0,1,1,N''); ";
                     }
                     else
                     {
@@ -133,7 +133,7 @@ namespace DBUtility.PhoneInterface
                         DataTable dt2 = SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
                         if (dt2.Rows.Count > 0)
                         {
-                            sqlssss = " INSERT INTO PType_Units_Ext(PtypeID,UnitsId,RateType,Rate,IsDefaultUnit,EntryCode) values('" + dt1.Rows[0][0].ToString() + "'," + dt2.Rows[0]["UnitsId"].ToString() + ",0,1,1,N''); ";
+                            strext = " INSERT INTO PType_Units_Ext(PtypeID,UnitsId,RateType,Rate,IsDefaultUnit,EntryCode) values('" + dt1.Rows[0][0].ToString() + "'," + dt2.Rows[0]["UnitsId"].ToString() + ",0,1,1,N''); ";
                             //更新物料表数据
                             string sql2 = " update ptype set SaleUnitId='" + dt2.Rows[0]["UnitsId"].ToString() + "',BuyUnitId='" + dt2.Rows[0]["UnitsId"].ToString() + "',StockUnitId='" + dt2.Rows[0]["UnitsId"].ToString() + "',JobUnitId='" + dt2.Rows[0]["UnitsId"].ToString() + "',baseUnitId='" + dt2.Rows[0]["UnitsId"].ToString() + "',AssistantUnitId='" + dt2.Rows[0]["UnitsId"].ToString() + "' where usercode='" + EscapeSql(list.UserCode) + "' and fullname='" + EscapeSql(list.FullName) + "'   ";
                             SQLDBManger.getDbHelper(DbName).ExecuteSql(sql2);
@@ -150,7 +150,7 @@ namespace DBUtility.PhoneInterface
                     DataTable dt3 = SQLDBManger.getDbHelper(DbName).Query(sql3).Tables[0];
                     if (dt3.Rows.Count > 0)
                     {
-                        sqlssss = sqlssss + " INSERT INTO PType_Units_Ext(PtypeID,UnitsId,RateType,Rate,IsDefaultUnit,EntryCode) values('" + dt1.Rows[0][0].ToString() + "'," + dt3.Rows[0]["UnitsId"].ToString() + ",0,'" + EscapeSql(list.UnitRate2) + "',0,N''); ";
+                        strext = strext + " INSERT INTO PType_Units_Ext(PtypeID,UnitsId,RateType,Rate,IsDefaultUnit,EntryCode) values('" + dt1.Rows[0][0].ToString() + "'," + dt3.Rows[0]["UnitsId"].ToString() + ",0,'" + EscapeSql(list.UnitRate2) + "',0,N''); ";
                     }
                     else
                     {
@@ -160,7 +160,7 @@ namespace DBUtility.PhoneInterface
                         DataTable dt2 = SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
                         if (dt2.Rows.Count > 0)
                         {
-                            sqlssss = sqlssss + " INSERT INTO PType_Units_Ext(PtypeID,UnitsId,RateType,Rate,IsDefaultUnit,EntryCode) values('" + dt1.Rows[0][0].ToString() + "'," + dt2.Rows[0]["UnitsId"].ToString() + ",0,'" + EscapeSql(list.UnitRate2) + "',0,N''); ";
+                            strext = strext + " INSERT INTO PType_Units_Ext(PtypeID,UnitsId,RateType,Rate,IsDefaultUnit,EntryCode) values('" + dt1.Rows[0][0].ToString() + "'," + dt2.Rows[0]["UnitsId"].ToString() + ",0,'" + EscapeSql(list.UnitRate2) + "',0,N''); ";
                         }
                     }
                 }
@@ -174,7 +174,7 @@ namespace DBUtility.PhoneInterface
                     DataTable dt3 = SQLDBManger.getDbHelper(DbName).Query(sql3).Tables[0];
                     if (dt3.Rows.Count > 0)
                     {
-                        sqlssss = sqlssss + " INSERT INTO PType_Units_Ext(PtypeID,UnitsId,RateType,Rate,IsDefaultUnit,EntryCode) values('" + dt1.Rows[0][0].ToString() + "'," + dt3.Rows[0]["UnitsId"].ToString() + ",0,'" + EscapeSql(list.UnitRate3) + "',0,N''); ";
+                        strext = strext + " INSERT INTO PType_Units_Ext(PtypeID,UnitsId,RateType,Rate,IsDefaultUnit,EntryCode) values('" + dt1.Rows[0][0].ToString() + "'," + dt3.Rows[0]["UnitsId"].ToString() + ",0,'" + EscapeSql(list.UnitRate3) + "',0,N''); ";
                     }
                     else
                     {
@@ -184,11 +184,11 @@ namespace DBUtility.PhoneInterface
                         DataTable dt2 = SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
                         if (dt2.Rows.Count > 0)
                         {
-                            sqlssss = sqlssss + " INSERT INTO PType_Units_Ext(PtypeID,UnitsId,RateType,Rate,IsDefaultUnit,EntryCode) values('" + dt1.Rows[0][0].ToString() + "'," + dt2.Rows[0]["UnitsId"].ToString() + ",0,'" + EscapeSql(list.UnitRate3) + "',0,N''); ";
+                            strext = strext + " INSERT INTO PType_Units_Ext(PtypeID,UnitsId,RateType,Rate,IsDefaultUnit,EntryCode) values('" + dt1.Rows[0][0].ToString() + "'," + dt2.Rows[0]["UnitsId"].ToString() + ",0,'" + EscapeSql(list.UnitRate3) + "',0,N''); ";
                         }
                     }
                 }
-                SQLDBManger.getDbHelper(DbName).ExecuteSql(sqlssss);
+                SQLDBManger.getDbHelper(DbName).ExecuteSql(strext);
                 //保存图片
                 DataTable dt4 = new DataTable();
                 dt4 = ToDataTable(list.ImageList);
