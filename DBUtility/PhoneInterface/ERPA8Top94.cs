@@ -193,7 +193,7 @@ namespace DBUtility.PhoneInterface
                 DataTable dt4 = new DataTable();
                 dt4 = ToDataTable(list.ImageList);
                 //保存图片
-                int iii = dt4.Rows.Count;
+                int rowCount = dt4.Rows.Count;
                 for (var i = 0; i < dt4.Rows.Count; i++)
                 {
                     if (!string.IsNullOrEmpty(dt4.Rows[i]["Image"].ToString().Trim()))
