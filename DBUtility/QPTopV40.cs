@@ -553,8 +553,8 @@ namespace DBUtility
                        insertsqlstr;
                 for (int i = 0; i < value.Length; i++)
                 {
-                    string ssss = value[i].Substring(0, value[i].IndexOf(','));
-                    if (ssss == "00000")
+                    string strtypeid = value[i].Substring(0, value[i].IndexOf(','));
+                    if (strtypeid == "00000")
                     {
                         typeIdsql += (i == 0 ? "" : "  or") + string.Format("  soncount ={0}", 0);
                         strSql += (i == 0 ? "" : "  or") + string.Format("  soncount ={0}", 0);
@@ -563,13 +563,13 @@ namespace DBUtility
                     {
                         if (i == 0)
                         {
-                            typeIdsql += string.Format("  typeId like '{0}%'  and soncount ='0'", ssss);
-                            strSql += string.Format("  typeId like '{0}%'  and soncount ='0'", ssss);
+                            typeIdsql += string.Format("  typeId like '{0}%'  and soncount ='0'", strtypeid);
+                            strSql += string.Format("  typeId like '{0}%'  and soncount ='0'", strtypeid);
                         }
                         else
                         {
-                            typeIdsql += string.Format("  or  typeId like '{0}%' and soncount='0'", ssss);
-                            strSql += string.Format("  or  typeId like '{0}%' and soncount='0'", ssss);
+                            typeIdsql += string.Format("  or  typeId like '{0}%' and soncount='0'", strtypeid);
+                            strSql += string.Format("  or  typeId like '{0}%' and soncount='0'", strtypeid);
                         }
                     }
                 }
