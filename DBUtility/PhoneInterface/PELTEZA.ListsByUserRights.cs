@@ -123,10 +123,10 @@ namespace DBUtility.PhoneInterface
                         string SYSSYSTEM = "";
 
                         string strsql = "select * from belrator_sysdata where typename='UserPower'";
-                        DataTable dttt = SQLDBManger.getDbHelper(DBName).Query(strsql).Tables[0];
-                        if (dttt != null && dttt.Rows.Count > 0)
+                        DataTable dt = SQLDBManger.getDbHelper(DBName).Query(strsql).Tables[0];
+                        if (dt != null && dt.Rows.Count > 0)
                             {
-                                if (dttt.Rows[0]["typevalues"].ToString() == "是")
+                                if (dt.Rows[0]["typevalues"].ToString() == "是")
                                     {
                                         SysRight = "1";
                                     }
