@@ -570,10 +570,10 @@ namespace DBUtility.WEBEditionName
 
              bool ifWee = false;
              string cc = "   select COUNT(*) shu from belrator_userkaoqindate where KaoqinDate='" + SqlText(weeks) + "' and type='2'  ";
-             DataTable dddt = SQLDBManger.getDbHelper(DBName).Query(cc).Tables[0];
-             if (dddt.Rows.Count > 0)
+             DataTable dt = SQLDBManger.getDbHelper(DBName).Query(cc).Tables[0];
+             if (dt.Rows.Count > 0)
              {
-                 if (dddt.Rows[0][0].ToString() == "0")
+                 if (dt.Rows[0][0].ToString() == "0")
                  {
                      ifWee = false;
                  }
