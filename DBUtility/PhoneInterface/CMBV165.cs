@@ -706,7 +706,7 @@ namespace DBUtility.PhoneInterface
 
                                 // The field is Base64 image data. Bad data throws, and the outer
                                 // catch then ends all remaining pictures and units.
-                                Bitmap bbb = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(Convert.FromBase64String(dtImagtList.Rows[n]["Image"].ToString().Trim())));
+                                Bitmap bitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(Convert.FromBase64String(dtImagtList.Rows[n]["Image"].ToString().Trim())));
 
 
                                 #region 上传服务器同时操作数据库
@@ -726,8 +726,8 @@ namespace DBUtility.PhoneInterface
 
                                 string fileName1 = "UserData/ptype/" + imageName;
                                
-                                bbb.Save(System.Web.HttpContext.Current.Server.MapPath(fileName1));
-                                bbb.Dispose();
+                                bitmap.Save(System.Web.HttpContext.Current.Server.MapPath(fileName1));
+                                bitmap.Dispose();
                                 // The bytes stored in the database are read back from the saved
                                 // file. The database therefore holds what Bitmap.Save wrote, not
                                 // the uploaded bytes.
