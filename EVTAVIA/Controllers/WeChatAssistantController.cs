@@ -88,10 +88,10 @@ namespace EVTAVIA.Controllers
             model.Cfilldt = dt.Rows[0]["Cfilldt"].ToString();
             string url = System.Configuration.ConfigurationManager.AppSettings["WXSerUrl"];
             string newjson = JsonConvert.SerializeObject(model, new DataTableConverter());
-            DataTable xell = newweb.Newgetdatatable(" 1=1 and virtual='" + newvirtualmname + "' ");
-            if (xell != null && xell.Rows.Count > 0 && !string.IsNullOrEmpty(xell.Rows[0]["WXSerUrl"].ToString()))
+            DataTable dtCompany = newweb.Newgetdatatable(" 1=1 and virtual='" + newvirtualmname + "' ");
+            if (dtCompany != null && dtCompany.Rows.Count > 0 && !string.IsNullOrEmpty(dtCompany.Rows[0]["WXSerUrl"].ToString()))
             {
-                url = xell.Rows[0]["WXSerUrl"].ToString();
+                url = dtCompany.Rows[0]["WXSerUrl"].ToString();
             }
             return SeviceHelper.GETPage("http://" + url + "/WebService.asmx/DeleteUserWeiXin?jsonvalue=" + HttpUtility.UrlEncode(newjson));
         }
@@ -128,28 +128,28 @@ namespace EVTAVIA.Controllers
         private bool GetReadData()
         {
             string virtualname = readataVirual();
-            DataTable dscgs = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).Newgetdatatable(" 1=1 and virtual='" + virtualname + "' ");
-            if (dscgs != null && dscgs.Rows.Count > 0)
+            DataTable dtCompany = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).Newgetdatatable(" 1=1 and virtual='" + virtualname + "' ");
+            if (dtCompany != null && dtCompany.Rows.Count > 0)
             {
-                ViewBag.comparyid = dscgs.Rows[0]["sysid"].ToString();
-                ViewBag.userfullname = dscgs.Rows[0]["compary"].ToString();
-                ViewBag.hy = dscgs.Rows[0]["industry"].ToString();
-                string[] arry = dscgs.Rows[0]["area"].ToString().Split('-');
+                ViewBag.comparyid = dtCompany.Rows[0]["sysid"].ToString();
+                ViewBag.userfullname = dtCompany.Rows[0]["compary"].ToString();
+                ViewBag.hy = dtCompany.Rows[0]["industry"].ToString();
+                string[] arry = dtCompany.Rows[0]["area"].ToString().Split('-');
                 ViewBag.shen = arry[0];
                 ViewBag.shi = arry[1];//贵州省-贵阳市
-                ViewBag.person = dscgs.Rows[0]["person"].ToString();
-                ViewBag.persontel = dscgs.Rows[0]["mobile"].ToString();
-                if (string.IsNullOrEmpty(dscgs.Rows[0]["WXSerUrl"].ToString()))
+                ViewBag.person = dtCompany.Rows[0]["person"].ToString();
+                ViewBag.persontel = dtCompany.Rows[0]["mobile"].ToString();
+                if (string.IsNullOrEmpty(dtCompany.Rows[0]["WXSerUrl"].ToString()))
                 {
                     ViewBag.WXSerUrl = System.Configuration.ConfigurationManager.AppSettings["WXSerUrl"];
                 }
                 else
                 {
-                    ViewBag.WXSerUrl = dscgs.Rows[0]["WXSerUrl"].ToString();
+                    ViewBag.WXSerUrl = dtCompany.Rows[0]["WXSerUrl"].ToString();
                 }
-                ViewBag.comment = dscgs.Rows[0]["Comment"].ToString();
-                ViewBag.PCUrl = dscgs.Rows[0]["PCUrl"].ToString();
-                ViewBag.PCPort = dscgs.Rows[0]["PCPort"].ToString();
+                ViewBag.comment = dtCompany.Rows[0]["Comment"].ToString();
+                ViewBag.PCUrl = dtCompany.Rows[0]["PCUrl"].ToString();
+                ViewBag.PCPort = dtCompany.Rows[0]["PCPort"].ToString();
                 return true;
             }
 
@@ -240,8 +240,8 @@ namespace EVTAVIA.Controllers
         private bool issysid()
         {
             string virtualname = readataVirual();
-            DataTable dscgs = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).Newgetdatatable(" 1=1 and virtual='" + virtualname + "' ");
-            if (dscgs != null && dscgs.Rows.Count > 0)
+            DataTable dtCompany = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).Newgetdatatable(" 1=1 and virtual='" + virtualname + "' ");
+            if (dtCompany != null && dtCompany.Rows.Count > 0)
             {
                 return true;
             }
@@ -466,10 +466,10 @@ namespace EVTAVIA.Controllers
             model.Comment = dt.Rows[0]["Comment"].ToString();
             model.Cfilldt = dt.Rows[0]["Cfilldt"].ToString();
             string newjson = JsonConvert.SerializeObject(model, new DataTableConverter());
-            DataTable xell = newweb.Newgetdatatable(" 1=1 and virtual='" + newvirtualmname + "' ");
-            if (xell != null && xell.Rows.Count > 0 && !string.IsNullOrEmpty(xell.Rows[0]["WXSerUrl"].ToString()))
+            DataTable dtCompany = newweb.Newgetdatatable(" 1=1 and virtual='" + newvirtualmname + "' ");
+            if (dtCompany != null && dtCompany.Rows.Count > 0 && !string.IsNullOrEmpty(dtCompany.Rows[0]["WXSerUrl"].ToString()))
             {
-                url = xell.Rows[0]["WXSerUrl"].ToString();
+                url = dtCompany.Rows[0]["WXSerUrl"].ToString();
             }
             SeviceHelperr.GETPage("http://" + url + "/WebService.asmx/WxuserBaseInfo?jsonvalue=" + HttpUtility.UrlEncode(newjson));
         }
@@ -486,10 +486,10 @@ namespace EVTAVIA.Controllers
             if (EditionName.Contains("FZ")) { pcid = "ELBERIX" + pcid; }
             string pcidd = pcid;
             string url = System.Configuration.ConfigurationManager.AppSettings["WXSerUrl"];
-            DataTable xell = newweb.Newgetdatatable(" 1=1 and virtual='" + virtualname + "' ");
-            if (xell != null && xell.Rows.Count > 0 && !string.IsNullOrEmpty(xell.Rows[0]["WXSerUrl"].ToString()))
+            DataTable dtCompany = newweb.Newgetdatatable(" 1=1 and virtual='" + virtualname + "' ");
+            if (dtCompany != null && dtCompany.Rows.Count > 0 && !string.IsNullOrEmpty(dtCompany.Rows[0]["WXSerUrl"].ToString()))
             {
-                url = xell.Rows[0]["WXSerUrl"].ToString();
+                url = dtCompany.Rows[0]["WXSerUrl"].ToString();
             }
             return SeviceHelperr.GETPage("http://" + url + "/WebService.asmx/CheckWeiXinNo?wechatid=" + wechatid + "&pcid=" + pcidd);
         }
