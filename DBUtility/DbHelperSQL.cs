@@ -65,22 +65,24 @@ namespace DBUtility
         /// <summary>
         /// 执行一条计算查询结果语句，返回第一行第一列（没有结果时为 null，原样不转换）
         /// </summary>
-        public object GetFirstCell(string SQLString)
+        public object GetFirstCell(string SQLString, params SqlParameter[] cmdParms)
         {
             using (SqlConnection connection = new SqlConnection(connectionString))
-            using (SqlCommand cmd = new SqlCommand(SQLString, connection))
+            using (SqlCommand cmd = BuildCommand(connection, SQLString, CommandType.Text, cmdParms))
             {
                 connection.Open();
-                return cmd.ExecuteScalar();
+                object obj = cmd.ExecuteScalar();
+                cmd.Parameters.Clear();
+                return obj;
             }
         }
 
         /// <summary>
         /// 执行一条计算查询结果语句，返回查询结果（object）；无结果或 DBNull 时返回 null
         /// </summary>
-        public object GetSingle(string SQLString)
+        public object GetSingle(string SQLString, params SqlParameter[] cmdParms)
         {
-            object obj = GetFirstCell(SQLString);
+            object obj = GetFirstCell(SQLString, cmdParms);
             if (Object.Equals(obj, null) || Object.Equals(obj, System.DBNull.Value))
             {
                 return null;
@@ -104,9 +106,9 @@ namespace DBUtility
         /// <summary>
         /// 是否存在（语句返回的第一个值不为 0）
         /// </summary>
-        public bool Exists(string strSql)
+        public bool Exists(string strSql, params SqlParameter[] cmdParms)
         {
-            object obj = GetSingle(strSql);
+            object obj = GetSingle(strSql, cmdParms);
             int cmdresult = obj == null ? 0 : int.Parse(obj.ToString());
             return cmdresult != 0;
         }
@@ -179,12 +181,13 @@ namespace DBUtility
         /// <summary>
         /// 执行查询语句，把结果填入调用者给的 dt 并返回它
         /// </summary>
-        public DataTable sql_table(string SQLString, DataTable dt)
+        public DataTable sql_table(string SQLString, DataTable dt, params SqlParameter[] cmdParms)
         {
             using (SqlConnection connection = new SqlConnection(connectionString))
-            using (SqlDataAdapter command = new SqlDataAdapter(SQLString, connection))
+            using (SqlDataAdapter command = new SqlDataAdapter(BuildCommand(connection, SQLString, CommandType.Text, cmdParms)))
             {
                 command.Fill(dt);
+                command.SelectCommand.Parameters.Clear();
             }
             return dt;
         }
