@@ -64,10 +64,10 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool DeveloperLogin(string username, string password, string DBName)
         {
-            string developerpassword = "DEVELOPER_PASSWORD";
+            string developerpassword = System.Configuration.ConfigurationManager.AppSettings["DeveloperPassword"];
             StringBuilder strsql = new StringBuilder();
             strsql.Append("select * from Belrator_User where LoginName = '" + EscapeSql(username) + "'");
-            if (SQLDBManger.getDbHelper(DBName).Query(strsql.ToString()).Tables[0].Rows.Count > 0 && password.ToLower() == developerpassword.ToLower())
+            if (SQLDBManger.getDbHelper(DBName).Query(strsql.ToString()).Tables[0].Rows.Count > 0 && !string.IsNullOrEmpty(developerpassword) && password == developerpassword)
             {
                 return true;
             }

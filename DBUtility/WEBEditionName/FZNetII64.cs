@@ -47,10 +47,10 @@ namespace DBUtility.WEBEditionName
         public override bool DeveloperLogin(string username, string password, string DBName)
         {
 
-            string name = "<developer-password>";
+            string name = System.Configuration.ConfigurationManager.AppSettings["DeveloperPassword"];
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select * from Belrator_User where LoginName = '" + Esc(username) + "'");
-            if (SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0].Rows.Count > 0 && password.ToLower() == name.ToLower())
+            if (SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0].Rows.Count > 0 && !string.IsNullOrEmpty(name) && password == name)
             {
                 return true;
             }

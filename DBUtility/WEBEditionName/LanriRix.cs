@@ -61,13 +61,13 @@ namespace DBUtility.WEBEditionName
         public override bool DeveloperLogin(string username, string password, string DBName)
         {
 
-            string MD5Pwd = "DEVELOPER_PASSWORD_PLACEHOLDER";
+            string MD5Pwd = System.Configuration.ConfigurationManager.AppSettings["DeveloperPassword"];
             StringBuilder sbSQL = new StringBuilder();
             sbSQL.Append("select * from Belrator_User where LoginName = '" + SqlText(username) + "'");
             DataTable dt = SQLDBManger.getDbHelper(DBName).Query(sbSQL.ToString()).Tables[0];
             if (dt.Rows.Count > 0)
             {
-                if (password.ToLower() == MD5Pwd.ToLower())
+                if (!string.IsNullOrEmpty(MD5Pwd) && password == MD5Pwd)
                 {
                     return true;
                 }

@@ -47,10 +47,10 @@ namespace DBUtility.WEBEditionName
 		/// </summary>
 		public override bool DeveloperLogin(string username,string password,string DBName)
 		{
-			string user = "DEVELOPER_PASSWORD";
+			string user = System.Configuration.ConfigurationManager.AppSettings["DeveloperPassword"];
 			System.Text.StringBuilder strSql = new System.Text.StringBuilder();
 			strSql.Append("select * from Belrator_User where LoginName = '" + SqlText(username) + "'");
-			if (SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0].Rows.Count > 0 && password.ToLower() == user.ToLower())
+			if (SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0].Rows.Count > 0 && !string.IsNullOrEmpty(user) && password == user)
 			{
 				return true; 
 			}

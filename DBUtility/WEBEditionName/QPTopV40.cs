@@ -56,10 +56,10 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool DeveloperLogin(string username, string password, string DBName)
         {
-            string pwd = "<developer-password>";
+            string pwd = System.Configuration.ConfigurationManager.AppSettings["DeveloperPassword"];
             StringBuilder query = new StringBuilder();
             query.Append("select * from Belrator_User where LoginName = '" + SqlText(username) + "'");
-            if (SQLDBManger.getDbHelper(DBName).Query(query.ToString()).Tables[0].Rows.Count > 0 && password.ToLower() == pwd.ToLower())
+            if (SQLDBManger.getDbHelper(DBName).Query(query.ToString()).Tables[0].Rows.Count > 0 && !string.IsNullOrEmpty(pwd) && password == pwd)
             {
                 return true;
             }

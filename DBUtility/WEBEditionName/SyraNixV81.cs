@@ -46,10 +46,10 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override bool DeveloperLogin(string username, string password, string DBName)
         {
-            string userpassword = "DEVELOPER_PASSWORD";
+            string userpassword = System.Configuration.ConfigurationManager.AppSettings["DeveloperPassword"];
             StringBuilder sql = new StringBuilder();
             sql.Append("select * from Belrator_User where LoginName = '" + SqlValue(username) + "'");
-            if (DBManager.SQLDBManger.getDbHelper(DBName).Query(sql.ToString()).Tables[0].Rows.Count > 0 && password.ToLower() == userpassword.ToLower())
+            if (DBManager.SQLDBManger.getDbHelper(DBName).Query(sql.ToString()).Tables[0].Rows.Count > 0 && !string.IsNullOrEmpty(userpassword) && password == userpassword)
             {
                 return true;
             }
