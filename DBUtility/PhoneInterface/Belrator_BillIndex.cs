@@ -22,9 +22,9 @@ namespace DBUtility.PhoneInterface
             bool result = false;
 
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(" select draft from dlyndx where vchcode = '" + vchcode + "' ");
+            strSql.Append(" select draft from dlyndx where vchcode = @vchcode ");
 
-            DataTable serverTable = SQLDBManger.getDbHelper(DbName).Query(strSql.ToString()).Tables[0];
+            DataTable serverTable = SQLDBManger.getDbHelper(DbName).Query(strSql.ToString(), new SqlParameter("@vchcode", vchcode)).Tables[0];
 
             if (serverTable.Rows.Count > 0 && serverTable.Rows[0][0].ToString() == "2")
             {
@@ -131,8 +131,8 @@ namespace DBUtility.PhoneInterface
         public DataTable GetBtypecard(string DbName, string btypeid)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(" select Belrator_BtypeCardBillindex_list.*,Belrator_Units.FullName  from   Belrator_BtypeCardBillindex_list left join Belrator_Units on Belrator_Units.UnitID_=Belrator_BtypeCardBillindex_list.unitid where Billnumberid in (select Billnumberid from Belrator_BtypeCardBillindex where Btypeid='" + btypeid + "') ");
-            return SQLDBManger.getDbHelper(DbName).Query(strSql.ToString()).Tables[0];
+            strSql.Append(" select Belrator_BtypeCardBillindex_list.*,Belrator_Units.FullName  from   Belrator_BtypeCardBillindex_list left join Belrator_Units on Belrator_Units.UnitID_=Belrator_BtypeCardBillindex_list.unitid where Billnumberid in (select Billnumberid from Belrator_BtypeCardBillindex where Btypeid=@Btypeid) ");
+            return SQLDBManger.getDbHelper(DbName).Query(strSql.ToString(), new SqlParameter("@Btypeid", btypeid)).Tables[0];
         }
 
         /// <summary>
@@ -144,8 +144,8 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select count(1) from Belrator_BtypeCardBillindex");
-            strSql.Append(" where Btypeid='" + Btypeid + "' ");
-            return SQLDBManger.getDbHelper(DbName).Exists(strSql.ToString());
+            strSql.Append(" where Btypeid=@Btypeid ");
+            return SQLDBManger.getDbHelper(DbName).Exists(strSql.ToString(), new SqlParameter("@Btypeid", Btypeid));
         }
 
         /// <summary>
@@ -180,9 +180,11 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into   Belrator_BtypeCardBillindex(Billnumberid,Btypeid,etypeid,date,loginid,loginname,comment) ");
-            strSql.Append(" values('" + model.BillNumberID + "','" + model.BTypeID_ + "','" + model.ETypeID_ + "','" + model.BillDate + "','" + model.LoginId + "','" + model.LoginName + "','" + model.Comment + "') ");
+            strSql.Append(" values(@Billnumberid,@Btypeid,@etypeid,@date,@loginid,@loginname,@comment) ");
             strSql.Append(";select @@IDENTITY");
-            object obj = SQLDBManger.getDbHelper(DbName).GetSingle(strSql.ToString());
+            object obj = SQLDBManger.getDbHelper(DbName).GetSingle(strSql.ToString(), new SqlParameter("@Billnumberid", model.BillNumberID), new SqlParameter("@Btypeid", model.BTypeID_),
+                new SqlParameter("@etypeid", model.ETypeID_), new SqlParameter("@date", model.BillDate), new SqlParameter("@loginid", model.LoginId),
+                new SqlParameter("@loginname", model.LoginName), new SqlParameter("@comment", model.Comment));
             if (obj == null)
             {
                 return 0;
@@ -202,8 +204,8 @@ namespace DBUtility.PhoneInterface
             bool result = false;
 
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(" select draft from dlyndx where vchcode = '" + vchcode + "' ");
-            DataTable serverTable = stock.Query(strSql.ToString()).Tables[0];
+            strSql.Append(" select draft from dlyndx where vchcode = @vchcode ");
+            DataTable serverTable = stock.Query(strSql.ToString(), new SqlParameter("@vchcode", vchcode)).Tables[0];
 
             if (serverTable.Rows.Count > 0 && serverTable.Rows[0][0].ToString() == "2")
             {
@@ -220,8 +222,8 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("SELECT state  from Belrator_BillIndex ");
-            strSql.Append(" where BillNumberID='" + BillNumberID + "'  ");
-            DataTable serverTable = SQLDBManger.getDbHelper(DbName).Query(strSql.ToString()).Tables[0];
+            strSql.Append(" where BillNumberID=@BillNumberID  ");
+            DataTable serverTable = SQLDBManger.getDbHelper(DbName).Query(strSql.ToString(), new SqlParameter("@BillNumberID", BillNumberID)).Tables[0];
 
             string resultState = "";
             if (serverTable.Rows.Count > 0)
@@ -240,14 +242,16 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select count(1) from Belrator_BillIndex");
-            strSql.Append(" where BillNumberID='" + BillNumberID + "' ");
-            return SQLDBManger.getDbHelper(DbName).Exists(strSql.ToString());
+            strSql.Append(" where BillNumberID=@BillNumberID ");
+            return SQLDBManger.getDbHelper(DbName).Exists(strSql.ToString(), new SqlParameter("@BillNumberID", BillNumberID));
         }
 
         public int UpdateBill(string DbName, string Billnumberid, byte[] imageBytes)
         {
-            string sql = ""; sql = string.Format(@"  update  belrator_billindex set BillImage=@image where billnumberid='" + Billnumberid + "' ");
-            return SQLDBManger.getDbHelper(DbName).Writre(sql, imageBytes);
+            string sql = ""; sql = string.Format(@"  update  belrator_billindex set BillImage=@image where billnumberid=@billnumberid ");
+            SqlParameter image = new SqlParameter("@image", SqlDbType.Image);
+            image.Value = (object)imageBytes ?? DBNull.Value;
+            return SQLDBManger.getDbHelper(DbName).ExecuteSql(sql, image, new SqlParameter("@billnumberid", Billnumberid));
         }
 
         /// <summary>
@@ -258,154 +262,184 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql = new StringBuilder();
             StringBuilder strSql1 = new StringBuilder();
             StringBuilder strSql2 = new StringBuilder();
+            List<SqlParameter> parameters = new List<SqlParameter>();
             if (model.BillNumberID != null)
             {
                 strSql1.Append("BillNumberID,");
-                strSql2.Append("'" + model.BillNumberID + "',");
+                strSql2.Append("@BillNumberID,");
+                parameters.Add(new SqlParameter("@BillNumberID", model.BillNumberID));
             }
             if (model.LoginId != null)
             {
                 strSql1.Append("LoginId,");
-                strSql2.Append("'" + model.LoginId + "',");
+                strSql2.Append("@LoginId,");
+                parameters.Add(new SqlParameter("@LoginId", model.LoginId));
             }
 
             if (model.CargoID != null && !EditionName.Contains("FZ"))
             {
                 strSql1.Append("CargoID,");
-                strSql2.Append("'" + model.CargoID + "',");
+                strSql2.Append("@CargoID,");
+                parameters.Add(new SqlParameter("@CargoID", model.CargoID));
             }
             if (model.CargoID2 != null && !EditionName.Contains("FZ"))
             {
                 strSql1.Append("CargoID2,");
-                strSql2.Append("'" + model.CargoID2 + "',");
+                strSql2.Append("@CargoID2,");
+                parameters.Add(new SqlParameter("@CargoID2", model.CargoID2));
             }
 
             if (model.CargoName != null && !EditionName.Contains("FZ"))
             {
                 strSql1.Append("CargoName,");
-                strSql2.Append("'" + model.CargoName + "',");
+                strSql2.Append("@CargoName,");
+                parameters.Add(new SqlParameter("@CargoName", model.CargoName));
             }
             if (model.CargoName2 != null && !EditionName.Contains("FZ"))
             {
                 strSql1.Append("CargoName2,");
-                strSql2.Append("'" + model.CargoName2 + "',");
+                strSql2.Append("@CargoName2,");
+                parameters.Add(new SqlParameter("@CargoName2", model.CargoName2));
             }
 
             if (model.PosID != null)
             {
                 strSql1.Append("PosID,");
-                strSql2.Append("'" + model.PosID + "',");
+                strSql2.Append("@PosID,");
+                parameters.Add(new SqlParameter("@PosID", model.PosID));
             }
 
             if (model.LoginName != null)
             {
                 strSql1.Append("LoginName,");
-                strSql2.Append("'" + model.LoginName + "',");
+                strSql2.Append("@LoginName,");
+                parameters.Add(new SqlParameter("@LoginName", model.LoginName));
             }
             if (model.IfEditBill != null)
             {
                 strSql1.Append("IfEditBill,");
-                strSql2.Append("'" + model.IfEditBill + "',");
+                strSql2.Append("@IfEditBill,");
+                parameters.Add(new SqlParameter("@IfEditBill", model.IfEditBill));
             }
             if (model.UserTypeID != null)
             {
                 strSql1.Append("UserTypeID,");
-                strSql2.Append("'" + model.UserTypeID + "',");
+                strSql2.Append("@UserTypeID,");
+                parameters.Add(new SqlParameter("@UserTypeID", model.UserTypeID));
             }
             if (model.UserFullName != null)
             {
                 strSql1.Append("UserFullName,");
-                strSql2.Append("'" + model.UserFullName + "',");
+                strSql2.Append("@UserFullName,");
+                parameters.Add(new SqlParameter("@UserFullName", model.UserFullName));
             }
             if (model.LoginDate != null)
             {
                 strSql1.Append("LoginDate,");
-                strSql2.Append("'" + model.LoginDate + "',");
+                strSql2.Append("@LoginDate,");
+                parameters.Add(new SqlParameter("@LoginDate", model.LoginDate));
             }
             if (model.BillDate != null)
             {
                 strSql1.Append("BillDate,");
-                strSql2.Append("'" + model.BillDate + "',");
+                strSql2.Append("@BillDate,");
+                parameters.Add(new SqlParameter("@BillDate", model.BillDate));
             }
             if (model.BillType != null)
             {
                 strSql1.Append("BillType,");
-                strSql2.Append("'" + model.BillType + "',");
+                strSql2.Append("@BillType,");
+                parameters.Add(new SqlParameter("@BillType", model.BillType));
             }
             if (model.BillTypeID != null)
             {
                 strSql1.Append("BillTypeID,");
-                strSql2.Append("'" + model.BillTypeID + "',");
+                strSql2.Append("@BillTypeID,");
+                parameters.Add(new SqlParameter("@BillTypeID", model.BillTypeID));
             }
             if (model.BillCode != null)
             {
                 strSql1.Append("BillCode,");
-                strSql2.Append("'" + model.BillCode + "',");
+                strSql2.Append("@BillCode,");
+                parameters.Add(new SqlParameter("@BillCode", model.BillCode));
             }
             if (model.BTypeID_ != null)
             {
                 strSql1.Append("BTypeID_,");
-                strSql2.Append("'" + model.BTypeID_ + "',");
+                strSql2.Append("@BTypeID_,");
+                parameters.Add(new SqlParameter("@BTypeID_", model.BTypeID_));
             }
             if (model.KTypeID_ != null)
             {
                 strSql1.Append("KTypeID_,");
-                strSql2.Append("'" + model.KTypeID_ + "',");
+                strSql2.Append("@KTypeID_,");
+                parameters.Add(new SqlParameter("@KTypeID_", model.KTypeID_));
             }
             if (model.KTypeID2_ != null)
             {
                 strSql1.Append("KTypeID2_,");
-                strSql2.Append("'" + model.KTypeID2_ + "',");
+                strSql2.Append("@KTypeID2_,");
+                parameters.Add(new SqlParameter("@KTypeID2_", model.KTypeID2_));
             }
             if (model.ETypeID_ != null)
             {
                 strSql1.Append("ETypeID_,");
-                strSql2.Append("'" + model.ETypeID_ + "',");
+                strSql2.Append("@ETypeID_,");
+                parameters.Add(new SqlParameter("@ETypeID_", model.ETypeID_));
             }
             if (model.DTypeID_ != null)
             {
                 strSql1.Append("DTypeID_,");
-                strSql2.Append("'" + model.DTypeID_ + "',");
+                strSql2.Append("@DTypeID_,");
+                parameters.Add(new SqlParameter("@DTypeID_", model.DTypeID_));
             }
             if (model.sumQty != null)
             {
                 strSql1.Append("DlySumQty,");
-                strSql2.Append("'" + model.sumQty + "',");
+                strSql2.Append("@DlySumQty,");
+                parameters.Add(new SqlParameter("@DlySumQty", model.sumQty));
             }
             if (model.sumTotal != null)
             {
                 strSql1.Append("DlySumTotal,");
-                strSql2.Append("'" + model.sumTotal + "',");
+                strSql2.Append("@DlySumTotal,");
+                parameters.Add(new SqlParameter("@DlySumTotal", model.sumTotal));
             }
             if (model.PreferenceMoney != null && model.PreferenceMoney.ToString().Trim().Length != 0)
             {
                 strSql1.Append("PreferenceMoney,");
-                strSql2.Append("'" + model.PreferenceMoney + "',");
+                strSql2.Append("@PreferenceMoney,");
+                parameters.Add(new SqlParameter("@PreferenceMoney", model.PreferenceMoney));
             }
             if (model.PayATypeID_ != null && model.PayATypeID_.ToString().Trim().Length != 0)
             {
                 strSql1.Append("PayATypeID_,");
-                strSql2.Append("'" + model.PayATypeID_ + "',");
+                strSql2.Append("@PayATypeID_,");
+                parameters.Add(new SqlParameter("@PayATypeID_", model.PayATypeID_));
             }
             if (model.PayATypeName != null && model.PayATypeName.ToString().Trim().Length != 0)
             {
                 strSql1.Append("PayATypeName,");
-                strSql2.Append("'" + model.PayATypeName + "',");
+                strSql2.Append("@PayATypeName,");
+                parameters.Add(new SqlParameter("@PayATypeName", model.PayATypeName));
             }
             if (model.PayMoney != null && model.PayMoney.ToString().Trim().Length != 0)
             {
                 strSql1.Append("PayMoney,");
-                strSql2.Append("'" + model.PayMoney + "',");
+                strSql2.Append("@PayMoney,");
+                parameters.Add(new SqlParameter("@PayMoney", model.PayMoney));
             }
             if (model.PriceTrack != null)
             {
                 strSql1.Append("PriceTrack,");
-                strSql2.Append("'" + model.PriceTrack + "',");
+                strSql2.Append("@PriceTrack,");
+                parameters.Add(new SqlParameter("@PriceTrack", model.PriceTrack));
             }
             if (model.Comment != null)
             {
                 strSql1.Append("Comment,");
-                strSql2.Append("'" + model.Comment + "',");
+                strSql2.Append("@Comment,");
+                parameters.Add(new SqlParameter("@Comment", model.Comment));
             }
             if (model.State != null)
             {
@@ -416,24 +450,28 @@ namespace DBUtility.PhoneInterface
             if (model.Stypeid != null)
             {
                 strSql1.Append("STypeID_,");
-                strSql2.Append("'" + model.Stypeid + "',");
+                strSql2.Append("@STypeID_,");
+                parameters.Add(new SqlParameter("@STypeID_", model.Stypeid));
             }
             if (model.Stypeid2 != null)
             {
                 strSql1.Append("STypeID2_,");
-                strSql2.Append("'" + model.Stypeid2 + "',");
+                strSql2.Append("@STypeID2_,");
+                parameters.Add(new SqlParameter("@STypeID2_", model.Stypeid2));
             }
 
             if (model.VipCardID != null)
             {
                 strSql1.Append("VipCardID,");
-                strSql2.Append("'" + model.VipCardID + "',");
+                strSql2.Append("@VipCardID,");
+                parameters.Add(new SqlParameter("@VipCardID", model.VipCardID));
             }
 
             if (model.OrderCode != null)
             {
                 strSql1.Append(" OrderCode,");
-                strSql2.Append("'" + model.OrderCode + "',");
+                strSql2.Append("@OrderCode,");
+                parameters.Add(new SqlParameter("@OrderCode", model.OrderCode));
             }
 
             if (EditionName.Contains("FZ"))
@@ -441,12 +479,14 @@ namespace DBUtility.PhoneInterface
                 if (model.Explain != null)
                 {
                     strSql1.Append(" Explain,");
-                    strSql2.Append("'" + model.Explain + "',");
+                    strSql2.Append("@Explain,");
+                    parameters.Add(new SqlParameter("@Explain", model.Explain));
                 }
                 if (model.PHID != null)
                 {
                     strSql1.Append(" PHID,");
-                    strSql2.Append("'" + model.PHID + "',");
+                    strSql2.Append("@PHID,");
+                    parameters.Add(new SqlParameter("@PHID", model.PHID));
                 }
 
             }
@@ -458,7 +498,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(strSql2.ToString().Remove(strSql2.Length - 1));
             strSql.Append(")");
             strSql.Append(";select @@IDENTITY");
-            object obj = SQLDBManger.getDbHelper(DbName).GetSingle(strSql.ToString());
+            object obj = SQLDBManger.getDbHelper(DbName).GetSingle(strSql.ToString(), parameters.ToArray());
             if (obj == null)
             {
                 return 0;
@@ -475,10 +515,12 @@ namespace DBUtility.PhoneInterface
         public bool Update(string DbName, Model.Belrator_BillIndex model)
         {
             StringBuilder strSql = new StringBuilder();
+            List<SqlParameter> parameters = new List<SqlParameter>();
             strSql.Append("update Belrator_BillIndex set ");
             if (model.LoginId != null)
             {
-                strSql.Append("LoginId='" + model.LoginId + "',");
+                strSql.Append("LoginId=@LoginId,");
+                parameters.Add(new SqlParameter("@LoginId", model.LoginId));
             }
             else
             {
@@ -486,7 +528,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.LoginName != null)
             {
-                strSql.Append("LoginName='" + model.LoginName + "',");
+                strSql.Append("LoginName=@LoginName,");
+                parameters.Add(new SqlParameter("@LoginName", model.LoginName));
             }
             else
             {
@@ -494,7 +537,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.UserTypeID != null)
             {
-                strSql.Append("UserTypeID='" + model.UserTypeID + "',");
+                strSql.Append("UserTypeID=@UserTypeID,");
+                parameters.Add(new SqlParameter("@UserTypeID", model.UserTypeID));
             }
             else
             {
@@ -502,7 +546,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.UserFullName != null)
             {
-                strSql.Append("UserFullName='" + model.UserFullName + "',");
+                strSql.Append("UserFullName=@UserFullName,");
+                parameters.Add(new SqlParameter("@UserFullName", model.UserFullName));
             }
             else
             {
@@ -510,7 +555,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.LoginDate != null)
             {
-                strSql.Append("LoginDate='" + model.LoginDate + "',");
+                strSql.Append("LoginDate=@LoginDate,");
+                parameters.Add(new SqlParameter("@LoginDate", model.LoginDate));
             }
             else
             {
@@ -518,7 +564,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.BillDate != null)
             {
-                strSql.Append("BillDate='" + model.BillDate + "',");
+                strSql.Append("BillDate=@BillDate,");
+                parameters.Add(new SqlParameter("@BillDate", model.BillDate));
             }
             else
             {
@@ -526,7 +573,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.BillType != null)
             {
-                strSql.Append("BillType='" + model.BillType + "',");
+                strSql.Append("BillType=@BillType,");
+                parameters.Add(new SqlParameter("@BillType", model.BillType));
             }
             else
             {
@@ -534,7 +582,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.BillTypeID != null)
             {
-                strSql.Append("BillTypeID='" + model.BillTypeID + "',");
+                strSql.Append("BillTypeID=@BillTypeID,");
+                parameters.Add(new SqlParameter("@BillTypeID", model.BillTypeID));
             }
             else
             {
@@ -542,7 +591,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.BTypeID_ != null)
             {
-                strSql.Append("BTypeID_='" + model.BTypeID_ + "',");
+                strSql.Append("BTypeID_=@BTypeID_,");
+                parameters.Add(new SqlParameter("@BTypeID_", model.BTypeID_));
             }
             else
             {
@@ -550,7 +600,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.KTypeID_ != null)
             {
-                strSql.Append("KTypeID_='" + model.KTypeID_ + "',");
+                strSql.Append("KTypeID_=@KTypeID_,");
+                parameters.Add(new SqlParameter("@KTypeID_", model.KTypeID_));
             }
             else
             {
@@ -558,7 +609,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.KTypeID2_ != null)
             {
-                strSql.Append("KTypeID2_='" + model.KTypeID2_ + "',");
+                strSql.Append("KTypeID2_=@KTypeID2_,");
+                parameters.Add(new SqlParameter("@KTypeID2_", model.KTypeID2_));
             }
             else
             {
@@ -566,7 +618,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.ETypeID_ != null)
             {
-                strSql.Append("ETypeID_='" + model.ETypeID_ + "',");
+                strSql.Append("ETypeID_=@ETypeID_,");
+                parameters.Add(new SqlParameter("@ETypeID_", model.ETypeID_));
             }
             else
             {
@@ -574,7 +627,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.DTypeID_ != null)
             {
-                strSql.Append("DTypeID_='" + model.DTypeID_ + "',");
+                strSql.Append("DTypeID_=@DTypeID_,");
+                parameters.Add(new SqlParameter("@DTypeID_", model.DTypeID_));
             }
             else
             {
@@ -583,7 +637,8 @@ namespace DBUtility.PhoneInterface
 
             if (model.PreferenceMoney != null)
             {
-                strSql.Append("PreferenceMoney=" + model.PreferenceMoney + ",");
+                strSql.Append("PreferenceMoney=@PreferenceMoney,");
+                parameters.Add(new SqlParameter("@PreferenceMoney", model.PreferenceMoney));
             }
             else
             {
@@ -591,7 +646,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.PayATypeID_ != null)
             {
-                strSql.Append("PayATypeID_='" + model.PayATypeID_ + "',");
+                strSql.Append("PayATypeID_=@PayATypeID_,");
+                parameters.Add(new SqlParameter("@PayATypeID_", model.PayATypeID_));
             }
             else
             {
@@ -599,7 +655,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.PayATypeName != null)
             {
-                strSql.Append("PayATypeName='" + model.PayATypeName + "',");
+                strSql.Append("PayATypeName=@PayATypeName,");
+                parameters.Add(new SqlParameter("@PayATypeName", model.PayATypeName));
             }
             else
             {
@@ -607,7 +664,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.PayMoney != null)
             {
-                strSql.Append("PayMoney=" + model.PayMoney + ",");
+                strSql.Append("PayMoney=@PayMoney,");
+                parameters.Add(new SqlParameter("@PayMoney", model.PayMoney));
             }
             else
             {
@@ -615,7 +673,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.PriceTrack != null)
             {
-                strSql.Append("PriceTrack='" + model.PriceTrack + "',");
+                strSql.Append("PriceTrack=@PriceTrack,");
+                parameters.Add(new SqlParameter("@PriceTrack", model.PriceTrack));
             }
             else
             {
@@ -623,7 +682,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.Comment != null)
             {
-                strSql.Append("Comment='" + model.Comment + "',");
+                strSql.Append("Comment=@Comment,");
+                parameters.Add(new SqlParameter("@Comment", model.Comment));
             }
             else
             {
@@ -631,7 +691,8 @@ namespace DBUtility.PhoneInterface
             }
             if (model.State != null)
             {
-                strSql.Append("State=" + model.State + ",");
+                strSql.Append("State=@State,");
+                parameters.Add(new SqlParameter("@State", model.State));
             }
             else
             {
@@ -639,8 +700,9 @@ namespace DBUtility.PhoneInterface
             }
             int n = strSql.ToString().LastIndexOf(",");
             strSql.Remove(n, 1);
-            strSql.Append(" where Num=" + model.Num + "");
-            if (SQLDBManger.getDbHelper(DbName).ExecuteSql(strSql.ToString()) > 0)
+            strSql.Append(" where Num=@Num");
+            parameters.Add(new SqlParameter("@Num", model.Num));
+            if (SQLDBManger.getDbHelper(DbName).ExecuteSql(strSql.ToString(), parameters.ToArray()) > 0)
             {
                 return true;
             }
@@ -697,8 +759,16 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from Belrator_BillIndex ");
-            strSql.Append(" where Num in (" + Numlist + ")  ");
-            if (SQLDBManger.getDbHelper(DbName).ExecuteSql(strSql.ToString()) > 0)
+            List<string> names = new List<string>();
+            List<SqlParameter> parameters = new List<SqlParameter>();
+            foreach (string item in Numlist.Split(','))
+            {
+                string name = "@Num" + names.Count;
+                names.Add(name);
+                parameters.Add(new SqlParameter(name, int.Parse(item.Trim())));
+            }
+            strSql.Append(" where Num in (" + string.Join(",", names.ToArray()) + ")  ");
+            if (SQLDBManger.getDbHelper(DbName).ExecuteSql(strSql.ToString(), parameters.ToArray()) > 0)
             {
                 return true;
             }
@@ -907,8 +977,8 @@ namespace DBUtility.PhoneInterface
         public string GetDtypeId(string DbName, string typeid)
         {
             string dtypeid = string.Empty;
-            string sql = "SELECT b.typeid  FROM employee a JOIN Department b ON a.Department=b.FullName WHERE a.typeid='" + typeid + "'";
-            DataTable dtable = SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
+            string sql = "SELECT b.typeid  FROM employee a JOIN Department b ON a.Department=b.FullName WHERE a.typeid=@typeid";
+            DataTable dtable = SQLDBManger.getDbHelper(DbName).Query(sql, new SqlParameter("@typeid", typeid)).Tables[0];
             if (dtable.Rows.Count > 0) dtypeid = dtable.Rows[0][0].ToString();
             return dtypeid;
         }
