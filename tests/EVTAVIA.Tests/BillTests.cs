@@ -59,6 +59,13 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void BillWithAnApostropheInItsCommentAndLoginNameIsSubmitted()
+        {
+            Assert.Equal("SUC:1001", Upload(Bill("J06Data", "LanriRix", "J06-S4", "Comment=O'Neil's order", "LoginName=O'Neil")));
+            Assert.Equal("O'Neil's order", Site.Db("J06Data", "SELECT Comment FROM Belrator_BillIndex WHERE BillNumberID = 'J06-S4'").Rows[0][0].ToString());
+        }
+
+        [Fact]
         public void EditedBillReplacesItsDraftUnlessItsOriginalIsGoneOrUsed()
         {
             Assert.Equal("SUC:1001", Upload(Bill("J06Data", "LanriRix", "J06-S1")));
