@@ -205,11 +205,11 @@ namespace DBUtility
         }
 
         /// <summary>
-        /// 同 Write（参数 @image）
+        /// 同 Write（参数 @image），cmdParms 为语句的其他参数
         /// </summary>
-        public int Writre(string strSQL, byte[] fs)
+        public int Writre(string strSQL, byte[] fs, params SqlParameter[] cmdParms)
         {
-            return WriteBytes(strSQL, "@image", fs);
+            return WriteBytes(strSQL, "@image", fs, cmdParms);
         }
 
         /// <summary>
@@ -220,11 +220,13 @@ namespace DBUtility
             return WriteBytes(strSQL, "@TypeImage", fs);
         }
 
-        private int WriteBytes(string strSQL, string parameterName, byte[] fs)
+        private int WriteBytes(string strSQL, string parameterName, byte[] fs, params SqlParameter[] cmdParms)
         {
             SqlParameter myParameter = new SqlParameter(parameterName, SqlDbType.Image);
             myParameter.Value = (object)fs ?? DBNull.Value;
-            return ExecuteSql(strSQL, myParameter);
+            List<SqlParameter> parameters = new List<SqlParameter>(cmdParms);
+            parameters.Add(myParameter);
+            return ExecuteSql(strSQL, parameters.ToArray());
         }
 
         #endregion

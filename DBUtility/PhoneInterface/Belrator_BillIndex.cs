@@ -249,9 +249,7 @@ namespace DBUtility.PhoneInterface
         public int UpdateBill(string DbName, string Billnumberid, byte[] imageBytes)
         {
             string sql = ""; sql = string.Format(@"  update  belrator_billindex set BillImage=@image where billnumberid=@billnumberid ");
-            SqlParameter image = new SqlParameter("@image", SqlDbType.Image);
-            image.Value = (object)imageBytes ?? DBNull.Value;
-            return SQLDBManger.getDbHelper(DbName).ExecuteSql(sql, image, new SqlParameter("@billnumberid", Billnumberid));
+            return SQLDBManger.getDbHelper(DbName).Writre(sql, imageBytes, new SqlParameter("@billnumberid", Billnumberid));
         }
 
         /// <summary>
