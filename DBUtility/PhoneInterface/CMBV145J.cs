@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.Runtime.InteropServices;
 using System.Text;
 
@@ -428,6 +429,7 @@ namespace DBUtility.PhoneInterface
 
             System.Text.StringBuilder vSqlBuild = new StringBuilder();
             System.Data.DataTable vDT = new DataTable();
+            string vBillNumberIn = BillNumberInList(BillNumberID);
 
             string vOrderSql = "";
             if (SortID != null)
@@ -465,7 +467,7 @@ namespace DBUtility.PhoneInterface
                     {
                         vSqlBuild.Append(" select  a.Vchcode Vchcode,a.comment, a.dlyorder   OrderID,'' PassQty, '' AS PTypeId,at.UserCode PTypeCode, at.name PTypeName,'' KTypeCode,'' KTypeName,'' Unit,'' unitID_,'' UnitQty,'' Price,CASE WHEN Cast( abs(a.total)  as int)=  abs(a.total)");
                         vSqlBuild.Append(" THEN Cast(Cast(  abs(a.total)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(  abs(a.total)  ");
-                        vSqlBuild.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from bakdly a,atypecw at  where a.vchcode in ( " + BillNumberID + ") and a.vchtype='" + BillTypeID + "' ");
+                        vSqlBuild.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from bakdly a,atypecw at  where a.vchcode in ( " + vBillNumberIn + ") and a.vchtype=@BillTypeID ");
                         vSqlBuild.Append(" and a.atypeid=at.typeid  " + (vOrderSql.Contains("Total") ? vOrderSql : ""));
 
                     }
@@ -480,13 +482,13 @@ namespace DBUtility.PhoneInterface
                         vSqlBuild.Append(" CASE WHEN Cast(abs(a.DiscountPrice*t.UnitRate)  as int)= abs(a.DiscountPrice*t.UnitRate) THEN Cast(Cast(abs(a.DiscountPrice*t.UnitRate)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( abs(a.DiscountPrice*t.UnitRate)  as decimal(22,8)) as varchar(200)) END AS DiscountPrice,  ");
                         vSqlBuild.Append(" CASE WHEN Cast( abs(a.discounttotal)  as int)= abs(a.discounttotal)  THEN Cast(Cast( abs(a.discounttotal)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( abs(a.discounttotal)  as decimal(22,8)) as varchar(200)) END AS DiscountTotal, ");
                         vSqlBuild.Append(" CASE WHEN Cast( abs(isnull(b.preprice4,'0') )  as int)=abs(isnull(b.preprice4,'0') ) THEN Cast(Cast( abs(isnull(b.preprice4,'0') ) as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(isnull(b.preprice4,'0') ) as decimal(22,8)) as varchar(200)) END AS Retailprice, ");
-                        vSqlBuild.Append(" a.comment AS Remark,b.Type AS BarCode  from bakdly a LEFT JOIN stock d ON a.ktypeid=d.typeid  left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + BillNumberID + ")  ");
+                        vSqlBuild.Append(" a.comment AS Remark,b.Type AS BarCode  from bakdly a LEFT JOIN stock d ON a.ktypeid=d.typeid  left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + vBillNumberIn + ")  ");
                         vSqlBuild.Append("   group by vchcode,dlyorder)ss on ss.dlyorder=a.dlyorder   left join ptype b on a.ptypeid=b.typeId left join Stock  s on s.typeid =a.ktypeid left join T_Jxc_PtypeUnit t on a.PtypeId=t.PtypeId and a.Unit=t.nUnit  left join Belrator_Units ws on ws.FullName=t.UnitName   ");
-                        vSqlBuild.Append(" where  a.usedtype<>'2' and a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' " + vOrderSql);
+                        vSqlBuild.Append(" where  a.usedtype<>'2' and a.vchcode in (" + vBillNumberIn + ") and a.vchtype=@BillTypeID " + vOrderSql);
 
                     }
 
-                    vDT = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(vSqlBuild.ToString(), vDT);
+                    vDT = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(vSqlBuild.ToString(), vDT, BillParameters(BillNumberID, BillTypeID));
                     break;
                 case "Woolaudit":
                 case "Woolprocess":
@@ -494,9 +496,9 @@ namespace DBUtility.PhoneInterface
                     {
                         vSqlBuild.Append(" select  a.Vchcode Vchcode,a.comment, a.dlyorder   OrderID,'0' PassQty,  '' AS PTypeId,at.UserCode PTypeCode, at.name PTypeName,'' KTypeCode,'' KTypeName,'' Unit,'' unitID_,'' UnitQty,'' Price,CASE WHEN Cast( abs(a.total)  as int)=  abs(a.total)");
                         vSqlBuild.Append(" THEN Cast(Cast(  abs(a.total)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(  abs(a.total)  ");
-                        vSqlBuild.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from DlyA a,atypecw at  where a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' ");
+                        vSqlBuild.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from DlyA a,atypecw at  where a.vchcode in (" + vBillNumberIn + ") and a.vchtype=@BillTypeID ");
                         vSqlBuild.Append(" and a.atypeid=at.typeid and a.usedtype='1'  " + (vOrderSql.Contains("Total") ? vOrderSql : ""));
-                        vDT = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(vSqlBuild.ToString(), vDT);
+                        vDT = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(vSqlBuild.ToString(), vDT, BillParameters(BillNumberID, BillTypeID));
                     }
                     else
                     {
@@ -533,10 +535,10 @@ namespace DBUtility.PhoneInterface
                         vSqlBuild.Append("  CASE WHEN Cast( abs(a.discounttotal)  as int)= abs(a.discounttotal)  THEN Cast(Cast( abs(a.discounttotal)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( abs(a.discounttotal)  as decimal(22,8)) as varchar(200)) END AS DiscountTotal, ");
                         vSqlBuild.Append("  CASE WHEN Cast( abs(isnull(b.preprice4,'0') )  as int)=abs(isnull(b.preprice4,'0') ) THEN Cast(Cast( abs(isnull(b.preprice4,'0') ) as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(isnull(b.preprice4,'0') ) as decimal(22,8)) as varchar(200)) END AS Retailprice, ");
                         vSqlBuild.Append("  a.comment AS Remark,b.Type AS BarCode  ");
-                        vSqlBuild.Append("  from " + vBusinessNotInFrom + " LEFT JOIN stock d ON a.ktypeid=d.typeid  left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + BillNumberID + ")  ");
+                        vSqlBuild.Append("  from " + vBusinessNotInFrom + " LEFT JOIN stock d ON a.ktypeid=d.typeid  left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + vBillNumberIn + ")  ");
                         vSqlBuild.Append("   group by vchcode,dlyorder)ss on ss.dlyorder=a.dlyorder   left join ptype b on a.ptypeid=b.typeId left join Stock  s on s.typeid =a.ktypeid left join T_Jxc_PtypeUnit t on a.PtypeId=t.PtypeId and a.Unit=t.nUnit left join Belrator_Units ws on ws.FullName=t.UnitName  ");
-                        vSqlBuild.Append("  where  a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' " + vUsedTypeSql + "  " + vOrderSql);
-                        vDT = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(vSqlBuild.ToString(), vDT);
+                        vSqlBuild.Append("  where  a.vchcode in (" + vBillNumberIn + ") and a.vchtype=@BillTypeID " + vUsedTypeSql + "  " + vOrderSql);
+                        vDT = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(vSqlBuild.ToString(), vDT, BillParameters(BillNumberID, BillTypeID));
 
                         if (!vDT.Columns.Contains("PayMoneyAccount"))
                         {
@@ -552,8 +554,8 @@ namespace DBUtility.PhoneInterface
                             if (BillNumberID != "" || BillTypeID != "")
                             {
                                 vPayMoneyAccount = "";
-                                string vAccountSql = "  select acw.FullName,da.lendtotal from DlyA da,atypecw acw where da.atypeid=acw.typeId and da.vchcode in(" + BillNumberID + ") and da.vchtype='" + BillTypeID + "'  and da.usedtype='2'  ";
-                                System.Data.DataTable vAccountDT = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).Query(vAccountSql).Tables[0];
+                                string vAccountSql = "  select acw.FullName,da.lendtotal from DlyA da,atypecw acw where da.atypeid=acw.typeId and da.vchcode in(" + vBillNumberIn + ") and da.vchtype=@BillTypeID  and da.usedtype='2'  ";
+                                System.Data.DataTable vAccountDT = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).Query(vAccountSql, BillParameters(BillNumberID, BillTypeID)).Tables[0];
                                 if (vAccountDT.Rows.Count > 0)
                                 {
                                     for (int k = 0; k < vAccountDT.Rows.Count; k++)
@@ -562,8 +564,8 @@ namespace DBUtility.PhoneInterface
                                     }
                                     vRow["PayMoneyAccount"] = vPayMoneyAccount.Substring(1);
                                 }
-                                string vDisTotalSql = " select abs((abs(dx.Total)- sum(abs(da.total)) )) as distotal from DlyA da,DlyNdx dx where dx.Vchcode=da.vchcode and da.vchcode in(" + BillNumberID + ") and (da.usedtype='2' or da.usedtype='')  group by dx.Total ";
-                                System.Data.DataTable vDisTotalDT = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).Query(vDisTotalSql).Tables[0];
+                                string vDisTotalSql = " select abs((abs(dx.Total)- sum(abs(da.total)) )) as distotal from DlyA da,DlyNdx dx where dx.Vchcode=da.vchcode and da.vchcode in(" + vBillNumberIn + ") and (da.usedtype='2' or da.usedtype='')  group by dx.Total ";
+                                System.Data.DataTable vDisTotalDT = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).Query(vDisTotalSql, BillParameters(BillNumberID, BillTypeID)).Tables[0];
                                 if (vDisTotalDT.Rows.Count > 0)
                                 {
                                     vRow["distotal"] = vDisTotalDT.Rows[0][0].ToString();
@@ -606,10 +608,10 @@ namespace DBUtility.PhoneInterface
                     vSqlBuild.Append("    ELSE Cast(Cast( abs(CASE WHEN Cast( abs(a.Qty/t.UnitRate) as int)= abs(a.Qty/t.UnitRate) THEN Cast(Cast(abs(a.Qty/t.UnitRate) as decimal(22,8)) as varchar(200))  ");
                     vSqlBuild.Append("     ELSE Cast(Cast( abs(a.Qty/t.UnitRate) as decimal(22,8)) as varchar(200)) END-a.toqty/t.UnitRate) as decimal(22,8)) as decimal(22,8)) END as PassQty  ");
 
-                    vSqlBuild.Append(" from BakDlyOrder a LEFT JOIN stock d ON a.ktypeid=d.typeid  left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + BillNumberID + ")  ");
+                    vSqlBuild.Append(" from BakDlyOrder a LEFT JOIN stock d ON a.ktypeid=d.typeid  left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + vBillNumberIn + ")  ");
                     vSqlBuild.Append("   group by vchcode,dlyorder)ss on ss.dlyorder=a.dlyorder left join ptype b on a.ptypeid=b.typeId left join Stock  s on s.typeid =a.ktypeid  left join T_Jxc_PtypeUnit t on a.PtypeId=t.PtypeId and a.Unit=t.nUnit left join Belrator_Units ws on ws.FullName=t.UnitName   ");
-                    vSqlBuild.Append(" where a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' " + vOrderSql);
-                    vDT = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(vSqlBuild.ToString(), vDT);
+                    vSqlBuild.Append(" where a.vchcode in (" + vBillNumberIn + ") and a.vchtype=@BillTypeID " + vOrderSql);
+                    vDT = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(vSqlBuild.ToString(), vDT, BillParameters(BillNumberID, BillTypeID));
                     break;
 
                 default:
@@ -623,6 +625,43 @@ namespace DBUtility.PhoneInterface
             }
             return vDT;
 
+        }
+
+        /// <summary>
+        /// The parameter names of the bill numbers in the comma list BillNumberID, for its IN (...) lists:
+        /// "1001,1002" gives "@BillNumberID0,@BillNumberID1", null or "" gives "". BillParameters gives their values.
+        /// </summary>
+        private static string BillNumberInList(string BillNumberID)
+        {
+            if (string.IsNullOrEmpty(BillNumberID))
+            {
+                return "";
+            }
+            string[] vNames = BillNumberID.Split(',');
+            for (int i = 0; i < vNames.Length; i++)
+            {
+                vNames[i] = "@BillNumberID" + i;
+            }
+            return string.Join(",", vNames);
+        }
+
+        /// <summary>
+        /// The SQL parameters of the bill line queries: @BillTypeID, and the bill numbers that BillNumberInList names, each
+        /// without the blanks and quotes around it. New ones on each call, as a parameter belongs to one command at a time.
+        /// </summary>
+        private static SqlParameter[] BillParameters(string BillNumberID, string BillTypeID)
+        {
+            List<SqlParameter> vParameters = new List<SqlParameter>();
+            vParameters.Add(new SqlParameter("@BillTypeID", BillTypeID));
+            if (!string.IsNullOrEmpty(BillNumberID))
+            {
+                string[] vNumbers = BillNumberID.Split(',');
+                for (int i = 0; i < vNumbers.Length; i++)
+                {
+                    vParameters.Add(new SqlParameter("@BillNumberID" + i, vNumbers[i].Trim().Trim('\'')));
+                }
+            }
+            return vParameters.ToArray();
         }
 
         public override System.Data.DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
