@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 
@@ -476,6 +477,7 @@ namespace DBUtility.PhoneInterface
             Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
             StringBuilder sb = new StringBuilder();
             DataTable dt = new DataTable();
+            string billNumberIn = BillNumberInList(BillNumberID);
 
             string ss = "";
             if (SortID != null)
@@ -517,7 +519,7 @@ namespace DBUtility.PhoneInterface
                     {
                         sb.Append(" select  a.Vchcode Vchcode,a.comment, a.dlyorder   OrderID,'' PassQty, '' AS PTypeId,at.UserCode PTypeCode, at.name PTypeName,'' KTypeCode,'' KTypeName,'' Unit,'' unitID_,'' UnitQty,'' Price,CASE WHEN Cast( abs(a.total)  as int)=  abs(a.total)");
                         sb.Append(" THEN Cast(Cast(  abs(a.total)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(  abs(a.total)  ");
-                        sb.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from bakdly a,atypecw at  where a.vchcode in ( " + BillNumberID + ") and a.vchtype='" + BillTypeID + "' ");
+                        sb.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from bakdly a,atypecw at  where a.vchcode in ( " + billNumberIn + ") and a.vchtype=@BillTypeID ");
                         sb.Append(" and a.atypeid=at.typeid  " + (ss.Contains("Total") ? ss : ""));
                     }
                     else
@@ -532,12 +534,12 @@ namespace DBUtility.PhoneInterface
                         sb.Append(" CASE WHEN Cast(abs(a.DiscountPrice*t.UnitRate)  as int)= abs(a.DiscountPrice*t.UnitRate) THEN Cast(Cast(abs(a.DiscountPrice*t.UnitRate)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( abs(a.DiscountPrice*t.UnitRate)  as decimal(22,8)) as varchar(200)) END AS DiscountPrice,  ");
                         sb.Append(" CASE WHEN Cast( abs(a.discounttotal)  as int)= abs(a.discounttotal)  THEN Cast(Cast( abs(a.discounttotal)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( abs(a.discounttotal)  as decimal(22,8)) as varchar(200)) END AS DiscountTotal, ");
                         sb.Append(" CASE WHEN Cast( abs(isnull(b.preprice4,'0') )  as int)=abs(isnull(b.preprice4,'0') ) THEN Cast(Cast( abs(isnull(b.preprice4,'0') ) as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(isnull(b.preprice4,'0') ) as decimal(22,8)) as varchar(200)) END AS Retailprice, ");
-                        sb.Append(" a.comment AS Remark,b.Type AS BarCode  from bakdly a  LEFT JOIN stock d ON a.ktypeid=d.typeid  left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + BillNumberID + ")  ");
+                        sb.Append(" a.comment AS Remark,b.Type AS BarCode  from bakdly a  LEFT JOIN stock d ON a.ktypeid=d.typeid  left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + billNumberIn + ")  ");
                         sb.Append("   group by vchcode,dlyorder)ss on ss.dlyorder=a.dlyorder   left join ptype b on a.ptypeid=b.typeId left join Stock  s on s.typeid =a.ktypeid left join T_Jxc_PtypeUnit t on a.PtypeId=t.PtypeId and a.Unit=t.nUnit  left join Belrator_Units ws on ws.FullName=t.UnitName   ");
-                        sb.Append(" where  a.usedtype<>'2' and a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' " + ss);
+                        sb.Append(" where  a.usedtype<>'2' and a.vchcode in (" + billNumberIn + ") and a.vchtype=@BillTypeID " + ss);
 
                     }
-                    dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);
+                    dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt, BillParameters(BillNumberID, BillTypeID));
                     break;
                 case "Woolaudit":
                 case "Woolprocess":
@@ -545,10 +547,10 @@ namespace DBUtility.PhoneInterface
                     {
                         sb.Append(" select  a.Vchcode Vchcode,a.comment, a.dlyorder   OrderID,'0' PassQty,  '' AS PTypeId,at.UserCode PTypeCode, at.name PTypeName,'' KTypeCode,'' KTypeName,'' Unit,'' unitID_,'' UnitQty,'' Price,CASE WHEN Cast( abs(a.total)  as int)=  abs(a.total)");
                         sb.Append(" THEN Cast(Cast(  abs(a.total)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(  abs(a.total)  ");
-                        sb.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from DlyA a,atypecw at  where a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' ");
+                        sb.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from DlyA a,atypecw at  where a.vchcode in (" + billNumberIn + ") and a.vchtype=@BillTypeID ");
                         sb.Append(" and a.atypeid=at.typeid and a.usedtype='1'  " + (ss.Contains("Total") ? ss : ""));
 
-                        dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);
+                        dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt, BillParameters(BillNumberID, BillTypeID));
                     }
                     else
                     {
@@ -581,11 +583,11 @@ namespace DBUtility.PhoneInterface
                         sb.Append("  CASE WHEN Cast( abs(a.discounttotal)  as int)= abs(a.discounttotal)  THEN Cast(Cast( abs(a.discounttotal)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( abs(a.discounttotal)  as decimal(22,8)) as varchar(200)) END AS DiscountTotal, ");
                         sb.Append("  CASE WHEN Cast( abs(isnull(b.preprice4,'0') )  as int)=abs(isnull(b.preprice4,'0') ) THEN Cast(Cast( abs(isnull(b.preprice4,'0') ) as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(isnull(b.preprice4,'0') ) as decimal(22,8)) as varchar(200)) END AS Retailprice, ");
                         sb.Append("  a.comment AS Remark,b.Type AS BarCode  ");
-                        sb.Append("  from " + tablename + " LEFT JOIN stock d ON a.ktypeid=d.typeid  left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + BillNumberID + ")  ");
+                        sb.Append("  from " + tablename + " LEFT JOIN stock d ON a.ktypeid=d.typeid  left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + billNumberIn + ")  ");
                         sb.Append("   group by vchcode,dlyorder)ss on ss.dlyorder=a.dlyorder   left join ptype b on a.ptypeid=b.typeId left join Stock  s on s.typeid =a.ktypeid left join T_Jxc_PtypeUnit t on a.PtypeId=t.PtypeId and a.Unit=t.nUnit left join Belrator_Units ws on ws.FullName=t.UnitName  ");
-                        sb.Append("  where  a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' " + usedTypeFilter + "  " + ss);
+                        sb.Append("  where  a.vchcode in (" + billNumberIn + ") and a.vchtype=@BillTypeID " + usedTypeFilter + "  " + ss);
 
-                        dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);
+                        dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt, BillParameters(BillNumberID, BillTypeID));
                         if (!dt.Columns.Contains("PayMoneyAccount"))
                         {
                             dt.Columns.Add("PayMoneyAccount", typeof(string));
@@ -600,9 +602,9 @@ namespace DBUtility.PhoneInterface
                         {
                             if (BillNumberID != "" || BillTypeID != "")
                             {
-                                string sql_SATypename = "  select acw.FullName,da.lendtotal from DlyA da,atypecw acw where da.atypeid=acw.typeId and da.vchcode in(" + BillNumberID + ") and da.vchtype='" + BillTypeID + "'  and da.usedtype='2'  ";
+                                string sql_SATypename = "  select acw.FullName,da.lendtotal from DlyA da,atypecw acw where da.atypeid=acw.typeId and da.vchcode in(" + billNumberIn + ") and da.vchtype=@BillTypeID  and da.usedtype='2'  ";
 
-                                DataTable dtSATypename = DBManager.SQLDBManger.getDbHelper(DbName).Query(sql_SATypename).Tables[0];
+                                DataTable dtSATypename = DBManager.SQLDBManger.getDbHelper(DbName).Query(sql_SATypename, BillParameters(BillNumberID, BillTypeID)).Tables[0];
                                 if (dtSATypename.Rows.Count > 0)
                                 {
                                     string payAccounts = "";
@@ -613,9 +615,9 @@ namespace DBUtility.PhoneInterface
                                     dr["PayMoneyAccount"] = payAccounts.Substring(1);
                                 }
 
-                                string sql_SADistotal = " select abs((abs(dx.Total)- sum(abs(da.total)) )) as distotal from DlyA da,DlyNdx dx where dx.Vchcode=da.vchcode and da.vchcode in(" + BillNumberID + ") and (da.usedtype='2' or da.usedtype='')  group by dx.Total ";
+                                string sql_SADistotal = " select abs((abs(dx.Total)- sum(abs(da.total)) )) as distotal from DlyA da,DlyNdx dx where dx.Vchcode=da.vchcode and da.vchcode in(" + billNumberIn + ") and (da.usedtype='2' or da.usedtype='')  group by dx.Total ";
 
-                                DataTable dtSADistotal = DBManager.SQLDBManger.getDbHelper(DbName).Query(sql_SADistotal).Tables[0];
+                                DataTable dtSADistotal = DBManager.SQLDBManger.getDbHelper(DbName).Query(sql_SADistotal, BillParameters(BillNumberID, BillTypeID)).Tables[0];
                                 if (dtSADistotal.Rows.Count > 0)
                                 {
 
@@ -669,11 +671,11 @@ namespace DBUtility.PhoneInterface
                     sb.Append("   as varchar(200))  ELSE Cast(Cast( abs(a.Qty/t.UnitRate) as decimal(22,8)) as varchar(200)) END-a.toqty/t.UnitRate) as decimal(22,8)) as varchar(200))  ");
                     sb.Append("    ELSE Cast(Cast( abs(CASE WHEN Cast( abs(a.Qty/t.UnitRate) as int)= abs(a.Qty/t.UnitRate) THEN Cast(Cast(abs(a.Qty/t.UnitRate) as decimal(22,8)) as varchar(200))  ");
                     sb.Append("     ELSE Cast(Cast( abs(a.Qty/t.UnitRate) as decimal(22,8)) as varchar(200)) END-a.toqty/t.UnitRate) as decimal(22,8)) as decimal(22,8)) END as PassQty  ");
-                    sb.Append(" from BakDlyOrder a LEFT JOIN stock d ON a.ktypeid=d.typeid  left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + BillNumberID + ")  ");
+                    sb.Append(" from BakDlyOrder a LEFT JOIN stock d ON a.ktypeid=d.typeid  left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + billNumberIn + ")  ");
                     sb.Append("   group by vchcode,dlyorder)ss on ss.dlyorder=a.dlyorder left join ptype b on a.ptypeid=b.typeId left join Stock  s on s.typeid =a.ktypeid  left join T_Jxc_PtypeUnit t on a.PtypeId=t.PtypeId and a.Unit=t.nUnit left join Belrator_Units ws on ws.FullName=t.UnitName   ");
-                    sb.Append(" where a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' " + ss);
+                    sb.Append(" where a.vchcode in (" + billNumberIn + ") and a.vchtype=@BillTypeID " + ss);
 
-                    dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);
+                    dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt, BillParameters(BillNumberID, BillTypeID));
 
 
                     break;
@@ -684,6 +686,43 @@ namespace DBUtility.PhoneInterface
             }
 
             return dt;
+        }
+
+        /// <summary>
+        /// The parameter names of the bill numbers in the comma list BillNumberID, for its IN (...) lists:
+        /// "1001,1002" gives "@BillNumberID0,@BillNumberID1", null or "" gives "". BillParameters gives their values.
+        /// </summary>
+        private static string BillNumberInList(string BillNumberID)
+        {
+            if (string.IsNullOrEmpty(BillNumberID))
+            {
+                return "";
+            }
+            string[] names = BillNumberID.Split(',');
+            for (int i = 0; i < names.Length; i++)
+            {
+                names[i] = "@BillNumberID" + i;
+            }
+            return string.Join(",", names);
+        }
+
+        /// <summary>
+        /// The SQL parameters of the bill line queries: @BillTypeID, and the bill numbers that BillNumberInList names, each
+        /// without the blanks and quotes around it. New ones on each call, as a parameter belongs to one command at a time.
+        /// </summary>
+        private static SqlParameter[] BillParameters(string BillNumberID, string BillTypeID)
+        {
+            List<SqlParameter> parameters = new List<SqlParameter>();
+            parameters.Add(new SqlParameter("@BillTypeID", BillTypeID));
+            if (!string.IsNullOrEmpty(BillNumberID))
+            {
+                string[] numbers = BillNumberID.Split(',');
+                for (int i = 0; i < numbers.Length; i++)
+                {
+                    parameters.Add(new SqlParameter("@BillNumberID" + i, numbers[i].Trim().Trim('\'')));
+                }
+            }
+            return parameters.ToArray();
         }
 
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
