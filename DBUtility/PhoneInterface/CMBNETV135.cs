@@ -227,7 +227,7 @@ namespace DBUtility.PhoneInterface
                         {
                             strSql.Append(" select a.Vchcode Vchcode,a.comment, a.dlyorder   OrderID,'0' PassQty, '' AS PTypeId,at.UserCode PTypeCode, at.name PTypeName,'' KTypeCode,'' KTypeName,'' Unit,  '' unitID_, '' UnitQty,'' Price,CASE WHEN Cast( abs(a.total)  as int)=  abs(a.total)");
                             strSql.Append(" THEN Cast(Cast(  abs(a.total)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(  abs(a.total)  ");
-                            strSql.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from bakdly a,atypecw at  where a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' ");
+                            strSql.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from bakdly a,atypecw at  where a.vchcode in (" + BillNumberID + ") and a.vchtype=@BillTypeID ");
                             strSql.Append(" and a.atypeid=at.typeid   " + order);
                         }
                         else
@@ -242,7 +242,7 @@ namespace DBUtility.PhoneInterface
                             strSql.Append(" CASE WHEN Cast( abs(isnull(b.preprice4,'0') )  as int)=abs(isnull(b.preprice4,'0') ) THEN Cast(Cast( abs(isnull(b.preprice4,'0') ) as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(isnull(b.preprice4,'0') ) as decimal(22,8)) as varchar(200)) END AS Retailprice, ");
                             strSql.Append(" a.comment AS Remark,b.Type AS BarCode  from bakdly a LEFT JOIN stock d ON a.ktypeid=d.typeid    left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + BillNumberID + ")  ");
                             strSql.Append("   group by vchcode,dlyorder)ss on ss.dlyorder=a.dlyorder  left join ptype b on a.ptypeid=b.typeId left join Stock  s on s.typeid =a.ktypeid LEFT JOIN Belrator_PTypeUnits wp ON a.Unit=wp.UnitNum ");
-                            strSql.Append(" where  a.usedtype<>'2' and a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "'  AND b.typeId=wp.PTypeID_     " + order);
+                            strSql.Append(" where  a.usedtype<>'2' and a.vchcode in (" + BillNumberID + ") and a.vchtype=@BillTypeID  AND b.typeId=wp.PTypeID_     " + order);
                         }
                         break;
                     }
@@ -252,7 +252,7 @@ namespace DBUtility.PhoneInterface
                         {
                             strSql.Append(" select a.Vchcode Vchcode,a.comment, a.dlyorder   OrderID,'0' PassQty, '' AS PTypeId,at.UserCode PTypeCode, at.name PTypeName,'' KTypeCode,'' KTypeName,'' Unit,'' UnitQty,'' Price,  '' unitID_, CASE WHEN Cast( abs(a.total)  as int)=  abs(a.total)");
                             strSql.Append(" THEN Cast(Cast(  abs(a.total)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(  abs(a.total)  ");
-                            strSql.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from DlyA a,atypecw at  where a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' ");
+                            strSql.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from DlyA a,atypecw at  where a.vchcode in (" + BillNumberID + ") and a.vchtype=@BillTypeID ");
                             strSql.Append(" and a.atypeid=at.typeid and a.usedtype='1' " + order);
                         }
                         else
@@ -282,7 +282,7 @@ namespace DBUtility.PhoneInterface
                             strSql.Append("  a.comment AS Remark,b.Type AS BarCode  ");
                             strSql.Append("  from " + indexTB + " a LEFT JOIN stock d ON a.ktypeid=d.typeid  left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + BillNumberID + ")  ");
                             strSql.Append("   group by vchcode,dlyorder)ss on ss.dlyorder=a.dlyorder  left join ptype b on a.ptypeid=b.typeId left join Stock  s on s.typeid =a.ktypeid LEFT JOIN Belrator_PTypeUnits wp ON a.Unit=wp.UnitNum  ");
-                            strSql.Append("  where  a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' " + where + "  AND b.typeId=wp.PTypeID_ " + order);
+                            strSql.Append("  where  a.vchcode in (" + BillNumberID + ") and a.vchtype=@BillTypeID " + where + "  AND b.typeId=wp.PTypeID_ " + order);
                         }
                         break;
                     }
@@ -314,7 +314,7 @@ namespace DBUtility.PhoneInterface
                         strSql.Append("     ELSE Cast(Cast( abs(a.Qty) as decimal(22,8)) as varchar(200)) END-a.toqty) as decimal(22,8)) as decimal(22,8)) END as PassQty  ");
                         strSql.Append("  from Belrator_Units wu, BakDlyOrder a LEFT JOIN stock d ON a.ktypeid=d.typeid    left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + BillNumberID + ")  ");
                         strSql.Append("   group by vchcode,dlyorder)ss on ss.dlyorder=a.dlyorder left join ptype b on a.ptypeid=b.typeId left join Stock  s on s.typeid =a.ktypeid  LEFT JOIN Belrator_PTypeUnits wp ON a.Unit=wp.UnitNum  ");
-                        strSql.Append(" where a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' AND wu.FullName=(CASE WHEN a.Unit =1 THEN b.Unit1 ELSE  b.unit2 end)  " + order);
+                        strSql.Append(" where a.vchcode in (" + BillNumberID + ") and a.vchtype=@BillTypeID AND wu.FullName=(CASE WHEN a.Unit =1 THEN b.Unit1 ELSE  b.unit2 end)  " + order);
                         break;
                     }
                 default:
@@ -323,7 +323,7 @@ namespace DBUtility.PhoneInterface
                         break;
                     }
             }
-            return SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
+            return SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt, new SqlParameter("@BillTypeID", BillTypeID));
         }
         /// <summary>
         /// 查询一张单据的【表头】
