@@ -979,17 +979,17 @@ namespace DBUtility.PhoneInterface
                     {
                         strSql.Append(" select  a.Vchcode Vchcode,a.comment, a.dlyorder   OrderID,'' PassQty, '' AS PTypeId,at.UserCode PTypeCode, at.name PTypeName,'' KTypeCode,'' KTypeName,'' Unit,'' unitID_,'' UnitQty,'' Price,CASE WHEN Cast( abs(a.total)  as int)=  abs(a.total)");
                         strSql.Append(" THEN Cast(Cast(  abs(a.total)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(  abs(a.total)  ");
-                        strSql.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from bakdly a,atypecw at  where a.vchcode in ( " + BillNumberID + ") and a.vchtype='" + BillTypeID + "' ");
+                        strSql.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from bakdly a,atypecw at  where a.vchcode in ( " + BillNumberID + ") and a.vchtype=@BillTypeID ");
                         strSql.Append(" and a.atypeid=at.typeid  " + (strzhaly.Contains("Total") ? strzhaly : ""));
-                        dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
+                        dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt, new SqlParameter("@BillTypeID", BillTypeID));
                     }
                     else if (BillTypeID == "36")
                     {
                         strSql.Append(" select  a.Vchcode Vchcode,a.comment, a.dlyorder   OrderID,'' PassQty, '' AS PTypeId,at.UserCode PTypeCode, at.name PTypeName,'' KTypeCode,'' KTypeName,'' Unit,'' unitID_,'' UnitQty,'' Price,CASE WHEN Cast( abs(a.total)  as int)=  abs(a.total)");
                         strSql.Append(" THEN Cast(Cast(  abs(a.total)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(  abs(a.total)  ");
-                        strSql.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from bakdly a,atypecw at  where a.usedtype='1' and  a.vchcode in ( " + BillNumberID + ") and a.vchtype='" + BillTypeID + "' ");
+                        strSql.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from bakdly a,atypecw at  where a.usedtype='1' and  a.vchcode in ( " + BillNumberID + ") and a.vchtype=@BillTypeID ");
                         strSql.Append(" and a.atypeid=at.typeid  " + (strzhaly.Contains("Total") ? strzhaly : ""));
-                        dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
+                        dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt, new SqlParameter("@BillTypeID", BillTypeID));
                     }
                     //明细
                     else
@@ -1004,8 +1004,8 @@ namespace DBUtility.PhoneInterface
                         strSql.Append(" CASE WHEN Cast( abs(isnull(b.preprice4,'0') )  as int)=abs(isnull(b.preprice4,'0') ) THEN Cast(Cast( abs(isnull(b.preprice4,'0') ) as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(isnull(b.preprice4,'0') ) as decimal(22,8)) as varchar(200)) END AS Retailprice, ");
                         strSql.Append(" a.comment AS Remark,b.Type AS BarCode  from bakdly a LEFT JOIN stock d ON a.ktypeid=d.typeid   left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + BillNumberID + ")  ");
                         strSql.Append("   group by vchcode,dlyorder)ss on ss.dlyorder=a.dlyorder   left join ptype b on a.ptypeid=b.typeId left join Stock  s on s.typeid =a.ktypeid left join T_Jxc_PtypeUnit t on a.PtypeId=t.PtypeId and a.Unit=t.nUnit  left join Belrator_Units ws on ws.FullName=t.UnitName   ");
-                        strSql.Append(" where  a.usedtype<>'2' and a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' " + strzhaly);
-                        dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
+                        strSql.Append(" where  a.usedtype<>'2' and a.vchcode in (" + BillNumberID + ") and a.vchtype=@BillTypeID " + strzhaly);
+                        dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt, new SqlParameter("@BillTypeID", BillTypeID));
                     }
                     break;
                 case "Woolaudit":
@@ -1014,9 +1014,9 @@ namespace DBUtility.PhoneInterface
                     {
                         strSql.Append(" select  a.Vchcode Vchcode,a.comment, a.dlyorder   OrderID,'0' PassQty,  '' AS PTypeId,at.UserCode PTypeCode, at.name PTypeName,'' KTypeCode,'' KTypeName,'' Unit,'' unitID_,'' UnitQty,'' Price,CASE WHEN Cast( abs(a.total)  as int)=  abs(a.total)");
                         strSql.Append(" THEN Cast(Cast(  abs(a.total)  as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(  abs(a.total)  ");
-                        strSql.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from DlyA a,atypecw at  where a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' ");
+                        strSql.Append(" as decimal(22,8)) as varchar(200)) END as Total,'' Discount,'' DiscountPrice,'' DiscountTotal,'' Retailprice, a.comment AS Remark,'' BarCode from DlyA a,atypecw at  where a.vchcode in (" + BillNumberID + ") and a.vchtype=@BillTypeID ");
                         strSql.Append(" and a.atypeid=at.typeid and a.usedtype='1'  " + (strzhaly.Contains("Total") ? strzhaly : ""));
-                        dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
+                        dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt, new SqlParameter("@BillTypeID", BillTypeID));
                     }
                     else if (BillTypeID == "141" || BillTypeID == "21" || BillTypeID == "140")
                     {
@@ -1037,8 +1037,8 @@ namespace DBUtility.PhoneInterface
                         strSql.Append("  a.comment AS Remark,b.Type AS BarCode  ");
                         strSql.Append("  from " + strTableName + " LEFT JOIN stock d ON a.ktypeid=d.typeid   left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + BillNumberID + ")  ");
                         strSql.Append("   group by vchcode,dlyorder)ss on ss.dlyorder=a.dlyorder   left join ptype b on a.ptypeid=b.typeId left join Stock  s on s.typeid =a.ktypeid left join T_Jxc_PtypeUnit t on a.PtypeId=t.PtypeId and a.Unit=t.nUnit left join Belrator_Units ws on ws.FullName=t.UnitName  ");
-                        strSql.Append("  where  a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' " + strUsedWhere + "  " + strzhaly);
-                        dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
+                        strSql.Append("  where  a.vchcode in (" + BillNumberID + ") and a.vchtype=@BillTypeID " + strUsedWhere + "  " + strzhaly);
+                        dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt, new SqlParameter("@BillTypeID", BillTypeID));
                         if (!dt.Columns.Contains("PayMoneyAccount"))
                         {
                             dt.Columns.Add("PayMoneyAccount", typeof(string));
@@ -1051,8 +1051,8 @@ namespace DBUtility.PhoneInterface
                         {
                             if (BillNumberID != "" || BillTypeID != "")
                             {
-                                string strAccountSql = "  select acw.FullName,da.lendtotal from DlyA da,atypecw acw where da.atypeid=acw.typeId and da.vchcode in(" + BillNumberID + ") and da.vchtype='" + BillTypeID + "'  and da.usedtype='2'  ";
-                                DataTable dtAccount = SQLDBManger.getDbHelper(DbName).Query(strAccountSql).Tables[0];
+                                string strAccountSql = "  select acw.FullName,da.lendtotal from DlyA da,atypecw acw where da.atypeid=acw.typeId and da.vchcode in(" + BillNumberID + ") and da.vchtype=@BillTypeID  and da.usedtype='2'  ";
+                                DataTable dtAccount = SQLDBManger.getDbHelper(DbName).Query(strAccountSql, new SqlParameter("@BillTypeID", BillTypeID)).Tables[0];
                                 if (dtAccount.Rows.Count > 0)
                                 {
                                     string strPayAccount = "";
@@ -1093,8 +1093,8 @@ namespace DBUtility.PhoneInterface
                         strSql.Append("  a.comment AS Remark,b.Type AS BarCode  ");
                         strSql.Append("  from " + strTableName + " LEFT JOIN stock d ON a.ktypeid=d.typeid   left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + BillNumberID + ")  ");
                         strSql.Append("   group by vchcode,dlyorder)ss on ss.dlyorder=a.dlyorder   left join ptype b on a.ptypeid=b.typeId left join Stock  s on s.typeid =a.ktypeid left join T_Jxc_PtypeUnit t on a.PtypeId=t.PtypeId and a.Unit=t.nUnit left join Belrator_Units ws on ws.FullName=t.UnitName  ");
-                        strSql.Append("  where  a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "'  " + strzhaly);
-                        dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
+                        strSql.Append("  where  a.vchcode in (" + BillNumberID + ") and a.vchtype=@BillTypeID  " + strzhaly);
+                        dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt, new SqlParameter("@BillTypeID", BillTypeID));
                         if (!dt.Columns.Contains("PayMoneyAccount"))
                         {
                             dt.Columns.Add("PayMoneyAccount", typeof(string));
@@ -1107,8 +1107,8 @@ namespace DBUtility.PhoneInterface
                         {
                             if (BillNumberID != "" || BillTypeID != "")
                             {
-                                string strAccountSql = "  select acw.FullName,da.lendtotal from DlyA da,atypecw acw where da.atypeid=acw.typeId and da.vchcode in(" + BillNumberID + ") and da.vchtype='" + BillTypeID + "'  and da.usedtype='2'  ";
-                                DataTable dtAccount = SQLDBManger.getDbHelper(DbName).Query(strAccountSql).Tables[0];
+                                string strAccountSql = "  select acw.FullName,da.lendtotal from DlyA da,atypecw acw where da.atypeid=acw.typeId and da.vchcode in(" + BillNumberID + ") and da.vchtype=@BillTypeID  and da.usedtype='2'  ";
+                                DataTable dtAccount = SQLDBManger.getDbHelper(DbName).Query(strAccountSql, new SqlParameter("@BillTypeID", BillTypeID)).Tables[0];
                                 if (dtAccount.Rows.Count > 0)
                                 {
                                     string strPayAccount = "";
@@ -1163,8 +1163,8 @@ namespace DBUtility.PhoneInterface
                     strSql.Append("     ELSE Cast(Cast( abs(a.Qty/t.UnitRate) as decimal(22,8)) as varchar(200)) END-a.toqty/t.UnitRate) as decimal(22,8)) as decimal(22,8)) END as PassQty  ");
                     strSql.Append(" from BakDlyOrder a LEFT JOIN stock d ON a.ktypeid=d.typeid   left join (select vchcode,dlyorder,dbo.FN_Belrator_BillSerial(vchcode,dlyorder) as snlist from DlySN where vchcode  in ( " + BillNumberID + ")  ");
                     strSql.Append("   group by vchcode,dlyorder)ss on ss.dlyorder=a.dlyorder left join ptype b on a.ptypeid=b.typeId left join Stock  s on s.typeid =a.ktypeid  left join T_Jxc_PtypeUnit t on a.PtypeId=t.PtypeId and a.Unit=t.nUnit left join Belrator_Units ws on ws.FullName=t.UnitName   ");
-                    strSql.Append(" where a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' " + strzhaly);
-                    dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
+                    strSql.Append(" where a.vchcode in (" + BillNumberID + ") and a.vchtype=@BillTypeID " + strzhaly);
+                    dt = DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt, new SqlParameter("@BillTypeID", BillTypeID));
                     break;
                 default:
                     strSql.Append(" ");
