@@ -1611,6 +1611,7 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder sql = new StringBuilder();
             DataTable tok = new DataTable();
+            string billNumberIn = BillNumberInList(BillNumberID);
             string OrderBy = "  ";
             if (SortID != null)
             {
@@ -1658,7 +1659,7 @@ namespace DBUtility.PhoneInterface
                         sql.Append(" bakdlydetail e,size c,color d,  ");
                         sql.Append(" ptype b   where a.ptypeid=b.typeId    AND e.ColorID=d.ColorID  and s.TypeID<>'99999'  ");
                         sql.Append(" and  e.SizeID=c.SizeID  and a.DlyOrder=e.DlyOrder   and a.Vchcode=e.Vchcode     ");
-                        sql.Append("and a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "'   " + OrderBy);
+                        sql.Append("and a.vchcode in (" + billNumberIn + ") and a.vchtype=@BillTypeID   " + OrderBy);
                     }
                     if (BillTypeID == "24")
                     {
@@ -1675,7 +1676,7 @@ namespace DBUtility.PhoneInterface
                         sql.Append(" SaleBillDataDetail e,size c,color d,  ");
                         sql.Append(" ptype b  ,dlyndx l left join Stock  s on s.typeid =l.ktypeid left join stock on stock.TypeID=l.KtypeId2  where a.ptypeid=b.typeId    AND e.ColorID=d.ColorID   ");
                         sql.Append(" and  e.SizeID=c.SizeID  and a.DlyOrder=e.DlyOrder    and a.Vchcode=e.Vchcode    ");
-                        sql.Append("and a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "'  and a.Vchcode=l.Vchcode " + OrderBy);
+                        sql.Append("and a.vchcode in (" + billNumberIn + ") and a.vchtype=@BillTypeID  and a.Vchcode=l.Vchcode " + OrderBy);
                     }
                     else if (BillTypeID == "4")
                     {
@@ -1689,7 +1690,7 @@ namespace DBUtility.PhoneInterface
                         sql.Append("  '' DiscountTotal,      ");
                         sql.Append("   '' Retailprice,      '0' Remark, a.comment,'' BarCode, '' ColorID,'' Color,'' SizeID,'' Size  from      MoneyBillA    a left join   ");
                         sql.Append("     Stock  s on s.typeid =a.ktypeid    left join Atype on a.AtypeId=Atype.TypeID    ");
-                        sql.Append("where a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "'   GROUP by a.DlyOrder,a.vchcode,a.AtypeId,atype.UserCode,Atype.FullName,s.usercode,   s.fullname,a.Total,a.Comment,UsedType        ");
+                        sql.Append("where a.vchcode in (" + billNumberIn + ") and a.vchtype=@BillTypeID   GROUP by a.DlyOrder,a.vchcode,a.AtypeId,atype.UserCode,Atype.FullName,s.usercode,   s.fullname,a.Total,a.Comment,UsedType        ");
                     }
                     else if (BillTypeID == "34" || BillTypeID == "6")
                     {
@@ -1706,7 +1707,7 @@ namespace DBUtility.PhoneInterface
                         sql.Append(" BuyBillDataDetail e,size c,color d,  ");
                         sql.Append(" ptype b  where a.ptypeid=b.typeId    AND e.ColorID=d.ColorID   ");
                         sql.Append(" and  e.SizeID=c.SizeID  and a.DlyOrder=e.DlyOrder     ");
-                        sql.Append("and a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "'   " + OrderBy);
+                        sql.Append("and a.vchcode in (" + billNumberIn + ") and a.vchtype=@BillTypeID   " + OrderBy);
                     }
                     else if (BillTypeID == "11")
                     {
@@ -1723,7 +1724,7 @@ namespace DBUtility.PhoneInterface
                         sql.Append(" SaleBillDataDetail e,size c,color d,  ");
                         sql.Append(" ptype b  where a.ptypeid=b.typeId    AND e.ColorID=d.ColorID   ");
                         sql.Append(" and  e.SizeID=c.SizeID  and a.DlyOrder=e.DlyOrder    and a.Vchcode=e.Vchcode   ");
-                        sql.Append("and a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "'   " + OrderBy);
+                        sql.Append("and a.vchcode in (" + billNumberIn + ") and a.vchtype=@BillTypeID   " + OrderBy);
                     }
                     else if (BillTypeID == "12")
                     {
@@ -1740,7 +1741,7 @@ namespace DBUtility.PhoneInterface
                         sql.Append(" bakdlydetail e,size c,color d,  ");
                         sql.Append(" ptype b  where a.ptypeid=b.typeId    AND e.ColorID=d.ColorID   ");
                         sql.Append(" and  e.SizeID=c.SizeID  and a.DlyOrder=e.DlyOrder    and a.Vchcode=e.Vchcode   ");
-                        sql.Append("and a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "'   " + OrderBy);
+                        sql.Append("and a.vchcode in (" + billNumberIn + ") and a.vchtype=@BillTypeID   " + OrderBy);
                     }
                     else
                     {
@@ -1757,7 +1758,7 @@ namespace DBUtility.PhoneInterface
                         sql.Append(" bakdlydetail e,size c,color d,  ");
                         sql.Append(" ptype b  where a.ptypeid=b.typeId    AND e.ColorID=d.ColorID   ");
                         sql.Append(" and  e.SizeID=c.SizeID  and a.DlyOrder=e.DlyOrder   and a.Vchcode=e.Vchcode    ");
-                        sql.Append("and a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "'   " + OrderBy);
+                        sql.Append("and a.vchcode in (" + billNumberIn + ") and a.vchtype=@BillTypeID   " + OrderBy);
                     }
 
                     break;
@@ -1778,7 +1779,7 @@ namespace DBUtility.PhoneInterface
                         sql.Append(" DlyDataDetail e,size c,color d,  ");
                         sql.Append(" ptype b  where a.ptypeid=b.typeId    AND e.ColorID=d.ColorID  and s.TypeID<>'99999'     ");
                         sql.Append(" and  e.SizeID=c.SizeID and a.DlyOrder=e.DlyOrder  and a.Vchcode=e.Vchcode   ");
-                        sql.Append("and a.vchcode='" + BillNumberID + "' and a.vchtype='" + BillTypeID + "'   " + OrderBy);
+                        sql.Append("and a.vchcode=@BillNumberID and a.vchtype=@BillTypeID   " + OrderBy);
                     }
                     else if (BillTypeID == "24")
                     {
@@ -1795,7 +1796,7 @@ namespace DBUtility.PhoneInterface
                         sql.Append(" SaleBillDataDetail e,size c,color d,  ");
                         sql.Append(" ptype b   ,SaleBill l left join Stock  s on s.typeid =l.ktypeid left join stock on stock.TypeID=l.KtypeId2  where a.ptypeid=b.typeId    AND e.ColorID=d.ColorID   ");
                         sql.Append(" and  e.SizeID=c.SizeID  and a.DlyOrder=e.DlyOrder    and a.Vchcode=e.Vchcode    ");
-                        sql.Append("and a.vchcode='" + BillNumberID + "' and a.vchtype='" + BillTypeID + "'  and a.Vchcode=l.Vchcode " + OrderBy);
+                        sql.Append("and a.vchcode=@BillNumberID and a.vchtype=@BillTypeID  and a.Vchcode=l.Vchcode " + OrderBy);
                     }
                     else if (BillTypeID == "4")
                     {
@@ -1808,7 +1809,7 @@ namespace DBUtility.PhoneInterface
                         sql.Append("         '' DiscountTotal, ");
                         sql.Append("                  '' Retailprice,   '0' AS Remark,'' BarCode, '' ColorID,'' Color,'' SizeID,'' Size  from      DlyA    a ");
                         sql.Append("   left join        Stock  s on s.typeid =a.ktypeid    left join Atype on a.AtypeId=Atype.TypeID  ");
-                        sql.Append("   where a.vchcode='" + BillNumberID + "' and a.vchtype='" + BillTypeID + "'  and a.UsedType<>''    GROUP by a.AtypeId,atype.UserCode,Atype.FullName,s.usercode,  ");
+                        sql.Append("   where a.vchcode=@BillNumberID and a.vchtype=@BillTypeID  and a.UsedType<>''    GROUP by a.AtypeId,atype.UserCode,Atype.FullName,s.usercode,  ");
                         sql.Append("      s.fullname,a.Total,a.Comment ,UsedType    ");
                     }
                     else if (BillTypeID == "12")
@@ -1826,7 +1827,7 @@ namespace DBUtility.PhoneInterface
                         sql.Append(" DlyDataDetail e,size c,color d,  ");
                         sql.Append(" ptype b where a.ptypeid=b.typeId    AND e.ColorID=d.ColorID   ");
                         sql.Append(" and  e.SizeID=c.SizeID and a.DlyOrder=e.DlyOrder  and a.Vchcode=e.Vchcode  ");
-                        sql.Append(" and a.vchcode='" + BillNumberID + "' and a.vchtype='" + BillTypeID + "' " + OrderBy);
+                        sql.Append(" and a.vchcode=@BillNumberID and a.vchtype=@BillTypeID " + OrderBy);
                     }
                     else
                     {
@@ -1851,12 +1852,12 @@ namespace DBUtility.PhoneInterface
                         sql.Append(" DlyDataDetail e,size c,color d,  ");
                         sql.Append(" ptype b where a.ptypeid=b.typeId    AND e.ColorID=d.ColorID   ");
                         sql.Append(" and  e.SizeID=c.SizeID and a.DlyOrder=e.DlyOrder  and a.Vchcode=e.Vchcode  ");
-                        sql.Append(" and a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "' " + whereSql + "  " + OrderBy);
+                        sql.Append(" and a.vchcode in (" + billNumberIn + ") and a.vchtype=@BillTypeID " + whereSql + "  " + OrderBy);
                     }
 
                     break;
                 case "Woolorder":
-                    sql.Append("    select '1', a.DlyOrder DlyOrder, abs(a.BargainTotal) BargainTotal, abs(a.[Convert]) Preferential,a.ColorId ColorID,color.Name Color,bdtil.SizeID SizeID,size.Name Size, a.Vchcode,a.comment ,wu.UnitID_ unitID_, '1' UnitRate, a.DlyOrder OrderID ,a.DlyOrder,a.ptypeid AS PTypeId,'0.00' as distotal,isnull((select ac.fullname  from BakDly c,atype ac where c.vchcode in(" + BillNumberID + ") and c.vchtype='" + BillTypeID + "' and ac.typeid=c.atypeid and c.usedtype='2' and c.atypeid!='000040000390000' ),'') as PayMoneyAccount,a.Vchcode AS OrderID, b.TypeId AS PTypeId,b.Standard AS PStandard,b.Type AS PType,b.usercode AS PTypeCode,b.fullname AS PTypeName,s.usercode KTypeCode, s.fullname AS KTypeName, b.unit1 AS Unit,  ");
+                    sql.Append("    select '1', a.DlyOrder DlyOrder, abs(a.BargainTotal) BargainTotal, abs(a.[Convert]) Preferential,a.ColorId ColorID,color.Name Color,bdtil.SizeID SizeID,size.Name Size, a.Vchcode,a.comment ,wu.UnitID_ unitID_, '1' UnitRate, a.DlyOrder OrderID ,a.DlyOrder,a.ptypeid AS PTypeId,'0.00' as distotal,isnull((select ac.fullname  from BakDly c,atype ac where c.vchcode in(" + billNumberIn + ") and c.vchtype=@BillTypeID and ac.typeid=c.atypeid and c.usedtype='2' and c.atypeid!='000040000390000' ),'') as PayMoneyAccount,a.Vchcode AS OrderID, b.TypeId AS PTypeId,b.Standard AS PStandard,b.Type AS PType,b.usercode AS PTypeCode,b.fullname AS PTypeName,s.usercode KTypeCode, s.fullname AS KTypeName, b.unit1 AS Unit,  ");
                     sql.Append(" CASE WHEN Cast( abs(bdtil.Qty) as int)= abs(bdtil.Qty) THEN Cast(Cast(abs(bdtil.Qty) as decimal(20,8)) as varchar(2000))  ELSE Cast(Cast( abs(bdtil.Qty) as decimal(20,8)) as varchar(2000)) END as UnitQty,  ");
                     sql.Append("  CASE WHEN Cast( abs(a.Price)  as int)=abs(a.Price)  THEN Cast(Cast(abs(a.Price)   as decimal(20,8)) as varchar(2000))  ELSE Cast(Cast(abs(a.Price)   as decimal(20,8)) as varchar(2000)) END AS Price, ");
                     sql.Append("  CASE WHEN Cast( abs(bdtil.total)  as int)=  abs(bdtil.total)  THEN Cast(Cast(  abs(bdtil.total)  as decimal(20,8)) as varchar(2000))  ELSE Cast(Cast(  abs(bdtil.total)  as decimal(20,8)) as varchar(2000)) END as Total, ");
@@ -1869,7 +1870,7 @@ namespace DBUtility.PhoneInterface
                     sql.Append(" from BakDlyOrder a  left join BakDlyOrderDetail  bdtil on bdtil.DlyOrder= a.DlyOrder   left join Color on color.ColorID=a.ColorId left join size on size.SizeId=bdtil.SizeID   left join Stock  s on s.typeid =a.ktypeid ,  ");
                     sql.Append("  ptype b   left join Belrator_Units wu on wu.FullName=b.unit1  ");
                     sql.Append("  where a.ptypeid=b.typeId    ");
-                    sql.Append("  and a.vchcode in (" + BillNumberID + ") and a.vchtype='" + BillTypeID + "'  ");
+                    sql.Append("  and a.vchcode in (" + billNumberIn + ") and a.vchtype=@BillTypeID  ");
                     sql.Append("    group by    a.BargainTotal ,  a.[Convert] , ");
                     sql.Append("   a.ptypeid,a.discounttotal,a.Vchcode,b.typeid,b.Standard,b.Type,b.usercode,b.fullname,s.usercode  ");
                     sql.Append(" ,s.fullname,bdtil.Qty,a.ToQty,a.Price,a.DiscountPrice, bdtil.total ");
@@ -1879,8 +1880,46 @@ namespace DBUtility.PhoneInterface
                     sql.Append(" ");
                     break;
             }
-            tok = SQLDBManger.getDbHelper(DbName).sql_table(sql.ToString(), tok);
+            tok = SQLDBManger.getDbHelper(DbName).sql_table(sql.ToString(), tok, BillParameters(BillNumberID, BillTypeID));
             return tok;
+        }
+
+        /// <summary>
+        /// The parameter names of the bill numbers in the comma list BillNumberID, for its IN (...) lists:
+        /// "1001,1002" gives "@BillNumberID0,@BillNumberID1", null or "" gives "". BillParameters gives their values.
+        /// </summary>
+        private static string BillNumberInList(string BillNumberID)
+        {
+            if (string.IsNullOrEmpty(BillNumberID))
+            {
+                return "";
+            }
+            string[] names = BillNumberID.Split(',');
+            for (int i = 0; i < names.Length; i++)
+            {
+                names[i] = "@BillNumberID" + i;
+            }
+            return string.Join(",", names);
+        }
+
+        /// <summary>
+        /// The SQL parameters of the bill line query: @BillTypeID, @BillNumberID (the whole BillNumberID, where one bill
+        /// is compared), and the bill numbers that BillNumberInList names, each without the blanks and quotes around it.
+        /// </summary>
+        private static SqlParameter[] BillParameters(string BillNumberID, string BillTypeID)
+        {
+            List<SqlParameter> parameters = new List<SqlParameter>();
+            parameters.Add(new SqlParameter("@BillTypeID", BillTypeID));
+            parameters.Add(new SqlParameter("@BillNumberID", BillNumberID));
+            if (!string.IsNullOrEmpty(BillNumberID))
+            {
+                string[] numbers = BillNumberID.Split(',');
+                for (int i = 0; i < numbers.Length; i++)
+                {
+                    parameters.Add(new SqlParameter("@BillNumberID" + i, numbers[i].Trim().Trim('\'')));
+                }
+            }
+            return parameters.ToArray();
         }
 
 
