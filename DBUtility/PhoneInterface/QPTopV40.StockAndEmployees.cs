@@ -463,13 +463,21 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
+            // A warehouse right flag of "1" means every warehouse. Any other value joins the
+            // Belrator_KRight rows of this login, so only its warehouses are listed.
+            string strKRight = "";
+            if (KNum != "1")
+            {
+                strKRight = " inner join  Belrator_KRight W on w.RightID=s.TypeID and w.Etypeid='" + EscapeSql(LoginID) + "' ";
+            }
+
             StringBuilder sb = new StringBuilder();
             sb.Append("   Select  P.TypeID as PTypeID_,P.FullName as PTypeName, s.TypeID as KTypeID_,s.FullName as KTypeName,P.Standard PStandard  , P.Type  PType,p.unit1  as Unit,   ");
             sb.Append("  CASE WHEN Cast(Sum(GS.Qty)  as int)=Sum(GS.Qty)  THEN Cast(Cast(Sum(GS.Qty)  as decimal(18,2)) as varchar(20))   ");
             sb.Append("  ELSE Cast(Cast(Sum(GS.Qty)  as decimal(18,2)) as varchar(20)) END as Qty,    CASE WHEN Cast(Sum(Total)/Sum(GS.Qty) as int)=Sum(Total)/Sum(GS.Qty)  ");
             sb.Append("  THEN Cast(Cast(Sum(Total)/Sum(GS.Qty) as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(Sum(Total)/Sum(GS.Qty) as decimal(18,2)) as varchar(20)) END as Price,   ");
             sb.Append("  CASE WHEN Cast(Sum(Total) as int)=Sum(Total)  THEN Cast(Cast(Sum(Total) as decimal(18,2)) as varchar(20)) ELSE Cast(Cast(Sum(Total) as decimal(18,2)) as varchar(20)) END  as Total    ");
-            sb.Append("  From GoodsStocks GS,PType P,Stock S  ");
+            sb.Append("  From GoodsStocks GS,PType P,Stock S  " + strKRight);
             // Together the two branches let any product under the prefix pass, leaf or not,
             // whenever sonnum is not NULL.
             sb.Append("  Where GS.PRec=P.Rec and GS.KRec=s.Rec And P.Deleted='0' and ((P.TypeID Like '" + EscapeSql(PTypeID_) + "%' and P.sonnum='0')   ");
