@@ -495,6 +495,14 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
+            // A warehouse right flag of "1" means every warehouse. Any other value joins the
+            // Belrator_KRight rows of this login, so only its warehouses are listed.
+            string strKRight = "";
+            if (KNum != "1")
+            {
+                strKRight = " inner join  Belrator_KRight W on w.RightID=s.TypeID and w.Etypeid='" + EscapeSqlText(LoginID) + "' ";
+            }
+
             sql.Append("   Select  P.TypeID as PTypeID_,P.FullName as PTypeName, s.TypeID as KTypeID_,s.FullName as KTypeName,P.Standard PStandard  , P.Type  PType,p.unit1  as Unit,   ");
             sql.Append("  CASE WHEN Cast(Sum(GS.Qty)  as int)=Sum(GS.Qty)  THEN Cast(Cast(Sum(GS.Qty)  as decimal(18,2)) as varchar(20))   ");
             // Price is the weighted average Sum(Total)/Sum(Qty), e.g. totals 30 and 20 over
@@ -503,7 +511,7 @@ namespace DBUtility.PhoneInterface
             sql.Append("  ELSE Cast(Cast(Sum(GS.Qty)  as decimal(18,2)) as varchar(20)) END as Qty,    CASE WHEN Cast(Sum(Total)/Sum(GS.Qty) as int)=Sum(Total)/Sum(GS.Qty)  ");
             sql.Append("  THEN Cast(Cast(Sum(Total)/Sum(GS.Qty) as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(Sum(Total)/Sum(GS.Qty) as decimal(18,2)) as varchar(20)) END as Price,   ");
             sql.Append("  CASE WHEN Cast(Sum(Total) as int)=Sum(Total)  THEN Cast(Cast(Sum(Total) as decimal(18,2)) as varchar(20)) ELSE Cast(Cast(Sum(Total) as decimal(18,2)) as varchar(20)) END  as Total    ");
-            sql.Append("  From GoodsStocks GS,PType P,Stock S  ");
+            sql.Append("  From GoodsStocks GS,PType P,Stock S  " + strKRight);
             // Ids are hierarchical, so a prefix match returns the whole subtree of the given
             // product and store. The two sonnum branches together accept both leaf and parent
             // products.
