@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -105,6 +106,30 @@ namespace EVTAVIA.Tests
             var rows = Rows("GetStockReport", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\",\"LoginID\":\"00002\"");
             Assert.Equal("5.00", (string)Row(rows, "PTypeID_", "00001")["Qty"]);
             Assert.Equal("0.00", (string)Row(rows, "PTypeID_", "00002")["Qty"]);
+        }
+
+        [Fact]
+        public void J10_DealerStockListShowsOnlyTheWarehousesTheUserMaySee()
+        {
+            // QPTopV40 (J10QPData): P01 and P02 in warehouses K01 and K02; user 00002 may see K02 only (Belrator_KRight)
+            Site.Seed("J10QPData", "J10QP.sql");
+            const string qp = "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"DbName\":\"J10QPData\",\"EditionName\":\"QPTopV40\",\"SortID\":\"\",\"KTypeID_\":\"\",\"PTypeID_\":\"\",\"STypeID_\":\"\",\"CountNub\":\"1\"";
+            Func<string, string[]> stock = login => JArray.Parse(Site.Phone("DelarsGetStockAreaReport", "BelratorValue", "{" + qp + ",\"LoginID\":\"" + login + "\"}"))
+                .Select(r => (string)r["PTypeID_"] + ":" + (string)r["KTypeID_"]).OrderBy(s => s).ToArray();
+            Assert.Equal(new[] { "P01:K01", "P01:K02", "P02:K01", "P02:K02" }, stock("00000"));
+            Assert.Equal(new[] { "P01:K02", "P02:K02" }, stock("00002"));
+        }
+
+        [Fact]
+        public void J10_VirtualStockByWarehouseShowsOnlyWhatTheUserMaySee()
+        {
+            // CMBV158 (J10CMData): P01 and P02 in warehouses K01 and K02; user 00002 may see P01 (Belrator_PRight) in K02 (Belrator_KRight) only
+            Site.Seed("J10CMData", "J10CM.sql");
+            const string cm = "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"DbName\":\"J10CMData\",\"EditionName\":\"CMBV158\",\"SortID\":\"\",\"KTypeID_\":\"\",\"PTypeID_\":\"\",\"STypeID_\":\"\",\"CountNub\":\"1\"";
+            Func<string, string[]> stock = login => JArray.Parse(Site.Phone("GetXNStockAreaReport", "BelratorValue", "{" + cm + ",\"LoginID\":\"" + login + "\"}"))
+                .Select(r => (string)r["PTypeID_"] + ":" + (string)r["KTypeID_"]).OrderBy(s => s).ToArray();
+            Assert.Equal(new[] { "P01:K01", "P01:K02", "P02:K01", "P02:K02" }, stock("00001"));
+            Assert.Equal(new[] { "P01:K02" }, stock("00002"));
         }
 
         [Fact]
