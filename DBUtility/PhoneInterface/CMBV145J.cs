@@ -646,13 +646,15 @@ namespace DBUtility.PhoneInterface
         }
 
         /// <summary>
-        /// The SQL parameters of the bill line queries: @BillTypeID, and the bill numbers that BillNumberInList names, each
-        /// without the blanks and quotes around it. New ones on each call, as a parameter belongs to one command at a time.
+        /// The SQL parameters of the bill line and bill header queries: @BillTypeID, @BillNumberID (the whole BillNumberID,
+        /// where one bill is compared), and the bill numbers that BillNumberInList names, each without the blanks and quotes
+        /// around it. New ones on each call, as a parameter belongs to one command at a time.
         /// </summary>
         private static SqlParameter[] BillParameters(string BillNumberID, string BillTypeID)
         {
             List<SqlParameter> vParameters = new List<SqlParameter>();
             vParameters.Add(new SqlParameter("@BillTypeID", BillTypeID));
+            vParameters.Add(new SqlParameter("@BillNumberID", BillNumberID));
             if (!string.IsNullOrEmpty(BillNumberID))
             {
                 string[] vNumbers = BillNumberID.Split(',');
@@ -670,6 +672,7 @@ namespace DBUtility.PhoneInterface
             bool isDxt = (vVchTypeId.ToString().Trim() == "" ? true : false);
 
             System.Text.StringBuilder vSqlBuild = new StringBuilder();
+            string vBillNumberIn = BillNumberInList(BillNumberID);
 
             string vOrderSql = "";
             if (SortID != null)
@@ -709,15 +712,15 @@ namespace DBUtility.PhoneInterface
                         vSqlBuild.Append("  FROM T_Bill_Accessory_Ndx ndx,T_Bill_Accessory_Detail Dl ");
                         vSqlBuild.Append("  WHERE ndx.Id=Dl.ParId  ");
                         vSqlBuild.Append("  AND (Dl.Suffix='jpg' OR Dl.Suffix='png' OR Dl.Suffix='jpeg') ");
-                        vSqlBuild.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1   left join Stock d on a.ktypeid=d.typeId , ");
-                        vSqlBuild.Append(" (select SUM(QTY) AS qty FROM BakDly where Vchcode in(" + BillNumberID + ")) g,  ");
-                        vSqlBuild.Append(" (select SUM(total*(1-discount)) AS YouHui FROM BakDly where Vchcode in(" + BillNumberID + ")) h ");
-                        vSqlBuild.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + vOrderSql);
+                        vSqlBuild.Append("  AND ndx.VchCode=@BillNumberID) img ON  1=1   left join Stock d on a.ktypeid=d.typeId , ");
+                        vSqlBuild.Append(" (select SUM(QTY) AS qty FROM BakDly where Vchcode in(" + vBillNumberIn + ")) g,  ");
+                        vSqlBuild.Append(" (select SUM(total*(1-discount)) AS YouHui FROM BakDly where Vchcode in(" + vBillNumberIn + ")) h ");
+                        vSqlBuild.Append(" where a.vchcode in(" + vBillNumberIn + ")  and a.vchtype=@BillTypeID   " + vOrderSql);
                     }
                     else
                     {
-                        vSqlBuild.Append(" select '' STypeID,  (select top 1 ac.fullname  from BakDly c,atypecw ac where c.vchcode in(" + BillNumberID + ") and c.vchtype='" + BillTypeID + "' and  ");
-                        vSqlBuild.Append(" ac.typeid=c.atypeid and c.atypeid!='000040000390000'   and goodsno='0' and  c.usedtype='2'   ) as PayMoneyAccount, (select top 1 ac.typeid  from BakDly c,atypecw ac where c.vchcode in(" + BillNumberID + ") and c.vchtype='" + BillTypeID + "' and  ");
+                        vSqlBuild.Append(" select '' STypeID,  (select top 1 ac.fullname  from BakDly c,atypecw ac where c.vchcode in(" + vBillNumberIn + ") and c.vchtype=@BillTypeID and  ");
+                        vSqlBuild.Append(" ac.typeid=c.atypeid and c.atypeid!='000040000390000'   and goodsno='0' and  c.usedtype='2'   ) as PayMoneyAccount, (select top 1 ac.typeid  from BakDly c,atypecw ac where c.vchcode in(" + vBillNumberIn + ") and c.vchtype=@BillTypeID and  ");
                         vSqlBuild.Append(" ac.typeid=c.atypeid and c.atypeid!='000040000390000'   and goodsno='0' and  c.usedtype='2'   ) as PayATypeID, a.Vchcode BillID,a.VchType BillType,A.ktypeid2 kTypeID2_,S2.FullName KTypeName2,a.inputno CheckID,E2.fullname CheckName, ISNULL(c.FullName,'') as BTypeName,isnull(b.FullName,'')as ETypeName,ISNULL(de.FullName,'')as DTypeName, ISNULL(d.FullName,'')as KTypeName,  ");
                         vSqlBuild.Append(" ISNULL(a.summary,'')as Commnet,'' as Explain,a.NUMBER as BillCode,a.date as BillDate, '' bTypeID_,'' eTypeID_,'' kTypeID_,'' AS dTypeID_,  ");
                         vSqlBuild.Append(" CASE WHEN Cast( abs(g.qty) as int)= abs(g.qty)  THEN Cast(Cast( abs(g.qty) as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(g.qty)  as decimal(22,8)) as varchar(200)) END as SumQty , ");
@@ -730,12 +733,12 @@ namespace DBUtility.PhoneInterface
                         vSqlBuild.Append("  FROM T_Bill_Accessory_Ndx ndx,T_Bill_Accessory_Detail Dl ");
                         vSqlBuild.Append("  WHERE ndx.Id=Dl.ParId  ");
                         vSqlBuild.Append("  AND (Dl.Suffix='jpg' OR Dl.Suffix='png' OR Dl.Suffix='jpeg') ");
-                        vSqlBuild.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1  left join Stock d on a.ktypeid=d.typeId  ");
-                        vSqlBuild.Append(" LEFT JOIN (select BakDly.Vchcode, SUM(ABS(QTY/T.UnitRate))  AS qty FROM BakDly left join T_Jxc_PtypeUnit t on BakDly.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + BillNumberID + ") GROUP BY BakDly.Vchcode) g ON g.Vchcode=a.Vchcode  ");
-                        vSqlBuild.Append(" LEFT JOIN (select Vchcode, -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + BillNumberID + ") GROUP BY Vchcode) h ON h.Vchcode=a.Vchcode ");
+                        vSqlBuild.Append("  AND ndx.VchCode=@BillNumberID) img ON  1=1  left join Stock d on a.ktypeid=d.typeId  ");
+                        vSqlBuild.Append(" LEFT JOIN (select BakDly.Vchcode, SUM(ABS(QTY/T.UnitRate))  AS qty FROM BakDly left join T_Jxc_PtypeUnit t on BakDly.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + vBillNumberIn + ") GROUP BY BakDly.Vchcode) g ON g.Vchcode=a.Vchcode  ");
+                        vSqlBuild.Append(" LEFT JOIN (select Vchcode, -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + vBillNumberIn + ") GROUP BY Vchcode) h ON h.Vchcode=a.Vchcode ");
                         vSqlBuild.Append(" LEFT JOIN (select Vchcode, -SUM(TOTAL) AS SKTOTAL FROM BakDly  ");
-                        vSqlBuild.Append(" where  usedtype='2'  AND Vchcode in(" + BillNumberID + ") GROUP BY Vchcode) i ON i.Vchcode=a.Vchcode  ");
-                        vSqlBuild.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + vOrderSql);
+                        vSqlBuild.Append(" where  usedtype='2'  AND Vchcode in(" + vBillNumberIn + ") GROUP BY Vchcode) i ON i.Vchcode=a.Vchcode  ");
+                        vSqlBuild.Append(" where a.vchcode in(" + vBillNumberIn + ")  and a.vchtype=@BillTypeID   " + vOrderSql);
                     }
                     break;
                 case "Woolaudit":
@@ -754,12 +757,12 @@ namespace DBUtility.PhoneInterface
                         vSqlBuild.Append("  FROM T_Bill_Accessory_Ndx ndx,T_Bill_Accessory_Detail Dl ");
                         vSqlBuild.Append("  WHERE ndx.Id=Dl.ParId  ");
                         vSqlBuild.Append("  AND (Dl.Suffix='jpg' OR Dl.Suffix='png' OR Dl.Suffix='jpeg') ");
-                        vSqlBuild.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1  left join Stock d on a.ktypeid=d.typeId left join Btype c on a.btypeid=c.typeId, ");
-                        vSqlBuild.Append(" (select SUM(QTY) AS qty FROM Dlybuy where Vchcode in(" + BillNumberID + ")) g,  ");
-                        vSqlBuild.Append(" (select -SUM(debittotal) AS YouHui FROM DLYA where usedtype='1' and Vchcode in(" + BillNumberID + ")) h, ");
+                        vSqlBuild.Append("  AND ndx.VchCode=@BillNumberID) img ON  1=1  left join Stock d on a.ktypeid=d.typeId left join Btype c on a.btypeid=c.typeId, ");
+                        vSqlBuild.Append(" (select SUM(QTY) AS qty FROM Dlybuy where Vchcode in(" + vBillNumberIn + ")) g,  ");
+                        vSqlBuild.Append(" (select -SUM(debittotal) AS YouHui FROM DLYA where usedtype='1' and Vchcode in(" + vBillNumberIn + ")) h, ");
                         vSqlBuild.Append(" (select -SUM(TOTAL) AS SKTOTAL FROM DLYA  ");
-                        vSqlBuild.Append(" where( ATypeid LIKE '0000100005%' OR ATypeid LIKE '0000100004%' )and Vchcode in(" + BillNumberID + ") ) i ");
-                        vSqlBuild.Append("  where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + vOrderSql);
+                        vSqlBuild.Append(" where( ATypeid LIKE '0000100005%' OR ATypeid LIKE '0000100004%' )and Vchcode in(" + vBillNumberIn + ") ) i ");
+                        vSqlBuild.Append("  where a.vchcode in(" + vBillNumberIn + ")  and a.vchtype=@BillTypeID   " + vOrderSql);
                     }
                     else
                     {
@@ -773,8 +776,8 @@ namespace DBUtility.PhoneInterface
                             vBusinessNotInFrom = "Dlysale A";
                         }
 
-                        vSqlBuild.Append(" select '' STypeID, (select top 1 ac.fullname  from dlya c,atypecw ac where c.vchcode in(" + BillNumberID + ") and c.vchtype='" + BillTypeID + "' and  ");
-                        vSqlBuild.Append(" ac.typeid=c.atypeid and c.atypeid!='000040000390000'    and  c.usedtype='2'   ) as PayMoneyAccount, (select top 1 ac.typeid  from dlya c,atypecw ac where c.vchcode in(" + BillNumberID + ") and c.vchtype='" + BillTypeID + "' and  ");
+                        vSqlBuild.Append(" select '' STypeID, (select top 1 ac.fullname  from dlya c,atypecw ac where c.vchcode in(" + vBillNumberIn + ") and c.vchtype=@BillTypeID and  ");
+                        vSqlBuild.Append(" ac.typeid=c.atypeid and c.atypeid!='000040000390000'    and  c.usedtype='2'   ) as PayMoneyAccount, (select top 1 ac.typeid  from dlya c,atypecw ac where c.vchcode in(" + vBillNumberIn + ") and c.vchtype=@BillTypeID and  ");
                         vSqlBuild.Append(" ac.typeid=c.atypeid and c.atypeid!='000040000390000'     and  c.usedtype='2'   ) as PayATypeID,a.Vchcode BillID,a.VchType BillType,A.ktypeid2 kTypeID2_,S2.FullName KTypeName2,a.inputno CheckID,E2.fullname CheckName, ISNULL(c.FullName,'') as BTypeName,isnull(b.FullName,'')as ETypeName,ISNULL(de.FullName,'')as DTypeName, ISNULL(d.FullName,'')as KTypeName, ");
                         vSqlBuild.Append(" ISNULL(a.summary,'')as Commnet,'' as Explain,a.NUMBER as BillCode,a.date as BillDate,'' bTypeID_,'' eTypeID_,'' kTypeID_,'' AS dTypeID_, ");
                         vSqlBuild.Append(" CASE WHEN Cast( abs(g.qty) as int)= abs(g.qty)  THEN Cast(Cast( abs(g.qty) as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(g.qty)  as decimal(22,8)) as varchar(200)) END as SumQty , ");
@@ -787,12 +790,12 @@ namespace DBUtility.PhoneInterface
                         vSqlBuild.Append("  FROM T_Bill_Accessory_Ndx ndx,T_Bill_Accessory_Detail Dl ");
                         vSqlBuild.Append("  WHERE ndx.Id=Dl.ParId  ");
                         vSqlBuild.Append("  AND (Dl.Suffix='jpg' OR Dl.Suffix='png' OR Dl.Suffix='jpeg') ");
-                        vSqlBuild.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1  left join Stock d on a.ktypeid=d.typeId , ");
-                        vSqlBuild.Append(" (select SUM(ABS(QTY/T.UnitRate)) AS qty FROM " + vBusinessNotInFrom + "  left join T_Jxc_PtypeUnit t on A.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + BillNumberID + ")) g,  ");
-                        vSqlBuild.Append(" (select -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + BillNumberID + ")) h, ");
+                        vSqlBuild.Append("  AND ndx.VchCode=@BillNumberID) img ON  1=1  left join Stock d on a.ktypeid=d.typeId , ");
+                        vSqlBuild.Append(" (select SUM(ABS(QTY/T.UnitRate)) AS qty FROM " + vBusinessNotInFrom + "  left join T_Jxc_PtypeUnit t on A.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + vBillNumberIn + ")) g,  ");
+                        vSqlBuild.Append(" (select -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + vBillNumberIn + ")) h, ");
                         vSqlBuild.Append(" (select -SUM(TOTAL) AS SKTOTAL FROM DLYA");
-                        vSqlBuild.Append(" where  Vchcode in(" + BillNumberID + ")  AND usedtype='2' ) i ");
-                        vSqlBuild.Append("  where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + vOrderSql);
+                        vSqlBuild.Append(" where  Vchcode in(" + vBillNumberIn + ")  AND usedtype='2' ) i ");
+                        vSqlBuild.Append("  where a.vchcode in(" + vBillNumberIn + ")  and a.vchtype=@BillTypeID   " + vOrderSql);
 
                     }
                     break;
@@ -817,11 +820,11 @@ namespace DBUtility.PhoneInterface
                     vSqlBuild.Append("  FROM T_Bill_Accessory_Ndx ndx,T_Bill_Accessory_Detail Dl ");
                     vSqlBuild.Append("  WHERE ndx.Id=Dl.ParId  ");
                     vSqlBuild.Append("  AND (Dl.Suffix='jpg' OR Dl.Suffix='png' OR Dl.Suffix='jpeg') ");
-                    vSqlBuild.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1   left join Stock d on a.ktypeid=d.typeId left join (select Vchcode, SUM(toqty) ToQty  FROM    ");
+                    vSqlBuild.Append("  AND ndx.VchCode=@BillNumberID) img ON  1=1   left join Stock d on a.ktypeid=d.typeId left join (select Vchcode, SUM(toqty) ToQty  FROM    ");
                     vSqlBuild.Append(" BakDlyOrder   ");
-                    vSqlBuild.Append(" where Vchcode in(" + BillNumberID + ") group by  Vchcode  ) gg on gg.vchcode=a.vchcode left join    ");
-                    vSqlBuild.Append(" (select Vchcode,SUM(QTY/T.UnitRate) AS qty,sum(discounttotal) as Total FROM BakDlyOrder  left join T_Jxc_PtypeUnit t  on BakDlyOrder.PtypeId=t.PtypeId and BakDlyOrder.Unit=t.nUnit  where Vchcode in(" + BillNumberID + ") group by Vchcode) g on g.Vchcode=a.Vchcode  ");
-                    vSqlBuild.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   GROUP   BY a.orderover, a.auditleveal, a.vchcode,a.btypeid,a.Number,a.vchtype,");
+                    vSqlBuild.Append(" where Vchcode in(" + vBillNumberIn + ") group by  Vchcode  ) gg on gg.vchcode=a.vchcode left join    ");
+                    vSqlBuild.Append(" (select Vchcode,SUM(QTY/T.UnitRate) AS qty,sum(discounttotal) as Total FROM BakDlyOrder  left join T_Jxc_PtypeUnit t  on BakDlyOrder.PtypeId=t.PtypeId and BakDlyOrder.Unit=t.nUnit  where Vchcode in(" + vBillNumberIn + ") group by Vchcode) g on g.Vchcode=a.Vchcode  ");
+                    vSqlBuild.Append(" where a.vchcode in(" + vBillNumberIn + ")  and a.vchtype=@BillTypeID   GROUP   BY a.orderover, a.auditleveal, a.vchcode,a.btypeid,a.Number,a.vchtype,");
                     vSqlBuild.Append(" gg.ToQty ,c.typeId ,  a.date, c.usercode,c.fullname");
                     vSqlBuild.Append(" ,  b.usercode,b.fullname,DE.usercode,DE.fullname , ");
                     vSqlBuild.Append(" d.usercode,d.fullname,E2.fullname,a.inputno,a.etypeid,a.ktypeid,a.ProjectID,g.qty,g.Total,a.summary ,a.total,img.img       " + vOrderSql.Replace("a.Total", "g.Total"));
@@ -832,7 +835,7 @@ namespace DBUtility.PhoneInterface
             }
 
             System.Data.DataTable vDT = new DataTable();
-            return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(vSqlBuild.ToString(), vDT);
+            return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(vSqlBuild.ToString(), vDT, BillParameters(BillNumberID, BillTypeID));
 
         }
 
