@@ -707,13 +707,15 @@ namespace DBUtility.PhoneInterface
         }
 
         /// <summary>
-        /// The SQL parameters of the bill line queries: @BillTypeID, and the bill numbers that BillNumberInList names, each
-        /// without the blanks and quotes around it. New ones on each call, as a parameter belongs to one command at a time.
+        /// The SQL parameters of the bill line and bill header queries: @BillTypeID, @BillNumberID (the whole BillNumberID,
+        /// where one bill is compared), and the bill numbers that BillNumberInList names, each without the blanks and quotes
+        /// around it. New ones on each call, as a parameter belongs to one command at a time.
         /// </summary>
         private static SqlParameter[] BillParameters(string BillNumberID, string BillTypeID)
         {
             List<SqlParameter> parameters = new List<SqlParameter>();
             parameters.Add(new SqlParameter("@BillTypeID", BillTypeID));
+            parameters.Add(new SqlParameter("@BillNumberID", BillNumberID));
             if (!string.IsNullOrEmpty(BillNumberID))
             {
                 string[] numbers = BillNumberID.Split(',');
@@ -729,6 +731,7 @@ namespace DBUtility.PhoneInterface
         {
             Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();
             StringBuilder sb = new StringBuilder();
+            string billNumberIn = BillNumberInList(BillNumberID);
             string ss = "";
             if (SortID != null)
             {
@@ -769,16 +772,16 @@ namespace DBUtility.PhoneInterface
                         sb.Append("  FROM T_Bill_Accessory_Ndx ndx,T_Bill_Accessory_Detail Dl ");
                         sb.Append("  WHERE ndx.Id=Dl.ParId  ");
                         sb.Append("  AND (Dl.Suffix='jpg' OR Dl.Suffix='png' OR Dl.Suffix='jpeg') ");
-                        sb.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1  left join Stock d on a.ktypeid=d.typeId , ");
-                        sb.Append(" (select SUM(QTY) AS qty FROM BakDly where Vchcode in(" + BillNumberID + ")) g,  ");
-                        sb.Append(" (select SUM(total*(1-discount)) AS YouHui FROM BakDly where Vchcode in(" + BillNumberID + ")) h ");
-                        sb.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + ss + "");
+                        sb.Append("  AND ndx.VchCode=@BillNumberID) img ON  1=1  left join Stock d on a.ktypeid=d.typeId , ");
+                        sb.Append(" (select SUM(QTY) AS qty FROM BakDly where Vchcode in(" + billNumberIn + ")) g,  ");
+                        sb.Append(" (select SUM(total*(1-discount)) AS YouHui FROM BakDly where Vchcode in(" + billNumberIn + ")) h ");
+                        sb.Append(" where a.vchcode in(" + billNumberIn + ")  and a.vchtype=@BillTypeID   " + ss + "");
 
                     }
                     else
                     {
-                        sb.Append(" select '' STypeID,  (select top 1 ac.fullname  from BakDly c,atypecw ac where c.vchcode in(" + BillNumberID + ") and c.vchtype='" + BillTypeID + "' and  ");
-                        sb.Append(" ac.typeid=c.atypeid and c.atypeid!='000040000390000'   and goodsno='0' and  c.usedtype='2'   ) as PayMoneyAccount, (select top 1 ac.typeid  from BakDly c,atypecw ac where c.vchcode in(" + BillNumberID + ") and c.vchtype='" + BillTypeID + "' and  ");
+                        sb.Append(" select '' STypeID,  (select top 1 ac.fullname  from BakDly c,atypecw ac where c.vchcode in(" + billNumberIn + ") and c.vchtype=@BillTypeID and  ");
+                        sb.Append(" ac.typeid=c.atypeid and c.atypeid!='000040000390000'   and goodsno='0' and  c.usedtype='2'   ) as PayMoneyAccount, (select top 1 ac.typeid  from BakDly c,atypecw ac where c.vchcode in(" + billNumberIn + ") and c.vchtype=@BillTypeID and  ");
                         sb.Append(" ac.typeid=c.atypeid and c.atypeid!='000040000390000'   and goodsno='0' and  c.usedtype='2'   ) as PayATypeID, a.Vchcode BillID,a.VchType BillType,A.ktypeid2 kTypeID2_,S2.FullName KTypeName2,a.inputno CheckID,E2.fullname CheckName, ISNULL(c.FullName,'') as BTypeName,isnull(b.FullName,'')as ETypeName,ISNULL(de.FullName,'')as DTypeName, ISNULL(d.FullName,'')as KTypeName,  ");
                         sb.Append(" ISNULL(a.summary,'')as Commnet,'' as Explain,a.NUMBER as BillCode,a.date as BillDate, '' bTypeID_,'' eTypeID_,'' kTypeID_,'' AS dTypeID_,  ");
                         sb.Append(" CASE WHEN Cast( abs(g.qty) as int)= abs(g.qty)  THEN Cast(Cast( abs(g.qty) as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(g.qty)  as decimal(22,8)) as varchar(200)) END as SumQty , ");
@@ -793,12 +796,12 @@ namespace DBUtility.PhoneInterface
                         sb.Append("  FROM T_Bill_Accessory_Ndx ndx,T_Bill_Accessory_Detail Dl ");
                         sb.Append("  WHERE ndx.Id=Dl.ParId  ");
                         sb.Append("  AND (Dl.Suffix='jpg' OR Dl.Suffix='png' OR Dl.Suffix='jpeg') ");
-                        sb.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1  left join Stock d on a.ktypeid=d.typeId  ");
-                        sb.Append(" LEFT JOIN (select BakDly.Vchcode, SUM(ABS(QTY/T.UnitRate))  AS qty FROM BakDly left join T_Jxc_PtypeUnit t on BakDly.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + BillNumberID + ") GROUP BY BakDly.Vchcode) g ON g.Vchcode=a.Vchcode  ");
-                        sb.Append(" LEFT JOIN (select Vchcode, -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + BillNumberID + ") GROUP BY Vchcode) h ON h.Vchcode=a.Vchcode ");
+                        sb.Append("  AND ndx.VchCode=@BillNumberID) img ON  1=1  left join Stock d on a.ktypeid=d.typeId  ");
+                        sb.Append(" LEFT JOIN (select BakDly.Vchcode, SUM(ABS(QTY/T.UnitRate))  AS qty FROM BakDly left join T_Jxc_PtypeUnit t on BakDly.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + billNumberIn + ") GROUP BY BakDly.Vchcode) g ON g.Vchcode=a.Vchcode  ");
+                        sb.Append(" LEFT JOIN (select Vchcode, -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + billNumberIn + ") GROUP BY Vchcode) h ON h.Vchcode=a.Vchcode ");
                         sb.Append(" LEFT JOIN (select Vchcode, -SUM(TOTAL) AS SKTOTAL FROM DLYA  ");
-                        sb.Append(" where( ATypeid LIKE '0000100005%' OR ATypeid LIKE '0000100004%' )and Vchcode in(" + BillNumberID + ") GROUP BY Vchcode) i ON i.Vchcode=a.Vchcode  ");
-                        sb.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + ss + "");
+                        sb.Append(" where( ATypeid LIKE '0000100005%' OR ATypeid LIKE '0000100004%' )and Vchcode in(" + billNumberIn + ") GROUP BY Vchcode) i ON i.Vchcode=a.Vchcode  ");
+                        sb.Append(" where a.vchcode in(" + billNumberIn + ")  and a.vchtype=@BillTypeID   " + ss + "");
 
                     }
 
@@ -819,12 +822,12 @@ namespace DBUtility.PhoneInterface
                         sb.Append("  FROM T_Bill_Accessory_Ndx ndx,T_Bill_Accessory_Detail Dl ");
                         sb.Append("  WHERE ndx.Id=Dl.ParId  ");
                         sb.Append("  AND (Dl.Suffix='jpg' OR Dl.Suffix='png' OR Dl.Suffix='jpeg') ");
-                        sb.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1   left join Stock d on a.ktypeid=d.typeId left join Btype c on a.btypeid=c.typeId, ");
-                        sb.Append(" (select SUM(QTY) AS qty FROM Dlybuy where Vchcode in(" + BillNumberID + ")) g,  ");
-                        sb.Append(" (select -SUM(debittotal) AS YouHui FROM DLYA where usedtype='1' and Vchcode in(" + BillNumberID + ")) h, ");
+                        sb.Append("  AND ndx.VchCode=@BillNumberID) img ON  1=1   left join Stock d on a.ktypeid=d.typeId left join Btype c on a.btypeid=c.typeId, ");
+                        sb.Append(" (select SUM(QTY) AS qty FROM Dlybuy where Vchcode in(" + billNumberIn + ")) g,  ");
+                        sb.Append(" (select -SUM(debittotal) AS YouHui FROM DLYA where usedtype='1' and Vchcode in(" + billNumberIn + ")) h, ");
                         sb.Append(" (select -SUM(TOTAL) AS SKTOTAL FROM DLYA  ");
-                        sb.Append(" where( ATypeid LIKE '0000100005%' OR ATypeid LIKE '0000100004%' )and Vchcode in(" + BillNumberID + ") ) i ");
-                        sb.Append("  where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + ss + "");
+                        sb.Append(" where( ATypeid LIKE '0000100005%' OR ATypeid LIKE '0000100004%' )and Vchcode in(" + billNumberIn + ") ) i ");
+                        sb.Append("  where a.vchcode in(" + billNumberIn + ")  and a.vchtype=@BillTypeID   " + ss + "");
                     }
                     else
                     {
@@ -838,8 +841,8 @@ namespace DBUtility.PhoneInterface
                             tablename = "Dlysale A";
                         }
 
-                        sb.Append(" select '' STypeID, (select top 1 ac.fullname  from dlya c,atypecw ac where c.vchcode in(" + BillNumberID + ") and c.vchtype='" + BillTypeID + "' and  ");
-                        sb.Append(" ac.typeid=c.atypeid and c.atypeid!='000040000390000'     and  c.usedtype='2'   ) as PayMoneyAccount, (select top 1 ac.typeid  from dlya c,atypecw ac where c.vchcode in(" + BillNumberID + ") and c.vchtype='" + BillTypeID + "' and  ");
+                        sb.Append(" select '' STypeID, (select top 1 ac.fullname  from dlya c,atypecw ac where c.vchcode in(" + billNumberIn + ") and c.vchtype=@BillTypeID and  ");
+                        sb.Append(" ac.typeid=c.atypeid and c.atypeid!='000040000390000'     and  c.usedtype='2'   ) as PayMoneyAccount, (select top 1 ac.typeid  from dlya c,atypecw ac where c.vchcode in(" + billNumberIn + ") and c.vchtype=@BillTypeID and  ");
                         sb.Append(" ac.typeid=c.atypeid and c.atypeid!='000040000390000'    and  c.usedtype='2'   ) as PayATypeID,a.Vchcode BillID,a.VchType BillType,A.ktypeid2 kTypeID2_,S2.FullName KTypeName2,a.inputno CheckID,E2.fullname CheckName, ISNULL(c.FullName,'') as BTypeName,isnull(b.FullName,'')as ETypeName,ISNULL(de.FullName,'')as DTypeName, ISNULL(d.FullName,'')as KTypeName, ");
                         sb.Append(" ISNULL(a.summary,'')as Commnet,'' as Explain,a.NUMBER as BillCode,a.date as BillDate,'' bTypeID_,'' eTypeID_,'' kTypeID_,'' AS dTypeID_, ");
                         sb.Append(" CASE WHEN Cast( abs(g.qty) as int)= abs(g.qty)  THEN Cast(Cast( abs(g.qty) as decimal(22,8)) as varchar(200))  ELSE Cast(Cast(abs(g.qty)  as decimal(22,8)) as varchar(200)) END as SumQty , ");
@@ -854,12 +857,12 @@ namespace DBUtility.PhoneInterface
                         sb.Append("  FROM T_Bill_Accessory_Ndx ndx,T_Bill_Accessory_Detail Dl ");
                         sb.Append("  WHERE ndx.Id=Dl.ParId  ");
                         sb.Append("  AND (Dl.Suffix='jpg' OR Dl.Suffix='png' OR Dl.Suffix='jpeg') ");
-                        sb.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1  left join Stock d on a.ktypeid=d.typeId , ");
-                        sb.Append(" (select SUM(ABS(QTY/T.UnitRate)) AS qty FROM " + tablename + "  left join T_Jxc_PtypeUnit t on A.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + BillNumberID + ")) g,  ");
-                        sb.Append(" (select -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + BillNumberID + ")) h, ");
+                        sb.Append("  AND ndx.VchCode=@BillNumberID) img ON  1=1  left join Stock d on a.ktypeid=d.typeId , ");
+                        sb.Append(" (select SUM(ABS(QTY/T.UnitRate)) AS qty FROM " + tablename + "  left join T_Jxc_PtypeUnit t on A.PtypeId=t.PtypeId and Unit=t.nUnit  where Vchcode in(" + billNumberIn + ")) g,  ");
+                        sb.Append(" (select -SUM(debittotal) AS YouHui FROM DLYA where usedtype='6' and Vchcode in(" + billNumberIn + ")) h, ");
                         sb.Append(" (select -SUM(TOTAL) AS SKTOTAL FROM DLYA");
-                        sb.Append(" where  Vchcode in(" + BillNumberID + ")  AND usedtype='2' ) i ");
-                        sb.Append("  where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   " + ss + "");
+                        sb.Append(" where  Vchcode in(" + billNumberIn + ")  AND usedtype='2' ) i ");
+                        sb.Append("  where a.vchcode in(" + billNumberIn + ")  and a.vchtype=@BillTypeID   " + ss + "");
                     }
 
                     break;
@@ -885,11 +888,11 @@ namespace DBUtility.PhoneInterface
                     sb.Append("  FROM T_Bill_Accessory_Ndx ndx,T_Bill_Accessory_Detail Dl ");
                     sb.Append("  WHERE ndx.Id=Dl.ParId  ");
                     sb.Append("  AND (Dl.Suffix='jpg' OR Dl.Suffix='png' OR Dl.Suffix='jpeg') ");
-                    sb.Append("  AND ndx.VchCode='" + BillNumberID + "') img ON  1=1 left join Stock d on a.ktypeid=d.typeId left join (select Vchcode, SUM(toqty) ToQty  FROM    ");
+                    sb.Append("  AND ndx.VchCode=@BillNumberID) img ON  1=1 left join Stock d on a.ktypeid=d.typeId left join (select Vchcode, SUM(toqty) ToQty  FROM    ");
                     sb.Append(" BakDlyOrder   ");
-                    sb.Append(" where Vchcode in(" + BillNumberID + ") group by  Vchcode  ) gg on gg.vchcode=a.vchcode left join    ");
-                    sb.Append(" (select Vchcode,SUM(QTY/T.UnitRate) AS qty,sum(discounttotal) as Total FROM BakDlyOrder  left join T_Jxc_PtypeUnit t  on BakDlyOrder.PtypeId=t.PtypeId and BakDlyOrder.Unit=t.nUnit  where Vchcode in(" + BillNumberID + ") group by Vchcode) g on g.Vchcode=a.Vchcode  ");
-                    sb.Append(" where a.vchcode in(" + BillNumberID + ")  and a.vchtype='" + BillTypeID + "'   GROUP   BY a.orderover, a.auditleveal, a.vchcode,a.btypeid,a.Number,a.vchtype,");
+                    sb.Append(" where Vchcode in(" + billNumberIn + ") group by  Vchcode  ) gg on gg.vchcode=a.vchcode left join    ");
+                    sb.Append(" (select Vchcode,SUM(QTY/T.UnitRate) AS qty,sum(discounttotal) as Total FROM BakDlyOrder  left join T_Jxc_PtypeUnit t  on BakDlyOrder.PtypeId=t.PtypeId and BakDlyOrder.Unit=t.nUnit  where Vchcode in(" + billNumberIn + ") group by Vchcode) g on g.Vchcode=a.Vchcode  ");
+                    sb.Append(" where a.vchcode in(" + billNumberIn + ")  and a.vchtype=@BillTypeID   GROUP   BY a.orderover, a.auditleveal, a.vchcode,a.btypeid,a.Number,a.vchtype,");
                     sb.Append(" a.inputno,E2.fullname ,c.typeId ,  a.date, c.usercode,c.fullname");
                     sb.Append(" ,  b.fullname,a.etypeid,a.ktypeid,a.ProjectID,DE.usercode,DE.fullname , ");
                     sb.Append(" d.usercode,d.fullname,gg.ToQty,g.qty,g.Total,a.summary ,a.total,img.img       " + ss.Replace("a.Total", "g.Total") + "");
@@ -901,7 +904,7 @@ namespace DBUtility.PhoneInterface
             }
 
             DataTable dt = new DataTable();
-            return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);
+            return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt, BillParameters(BillNumberID, BillTypeID));
         }
 
         public override DataTable GetBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
