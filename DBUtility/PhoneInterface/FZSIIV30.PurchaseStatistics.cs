@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using DBUtility;
 using System.Data.SqlClient;
@@ -43,16 +44,16 @@ namespace DBUtility.PhoneInterface
                 string State = "";
                 if (!string.IsNullOrEmpty(ZT))
                 {
-                    State = " and a.IsOver='" + ZT + "' ";
+                    State = " and a.IsOver=@ZT ";
                 }
                 if (JHBeginDate != "" && JHEndDate != "")
                 {
-                    State += " and a.todate>='" + JHBeginDate + "' and a.todate<='" + JHEndDate + "'";
+                    State += " and a.todate>=@JHBeginDate and a.todate<=@JHEndDate";
                 }
                 string Order = "";
                 if (BillType != "")
                 {
-                    Order = " and a.vchtype = '" + BillType + "'";
+                    Order = " and a.vchtype = @BillType";
                 }
                 string WOAllowed = "";
                 string Permission4 = "";
@@ -62,7 +63,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    Permission4 += "   left join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid='" + UserID + "' ";
+                    Permission4 += "   left join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid=@UserID ";
                 }
                 if (KNum == "1")
                 {
@@ -70,7 +71,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    Permission4 += "  left join Belrator_KRight k on a.ktypeid=k.RightID   and k.Etypeid='" + UserID + "' ";
+                    Permission4 += "  left join Belrator_KRight k on a.ktypeid=k.RightID   and k.Etypeid=@UserID ";
                 }
                 string Permission3 = "";
                 string Permission5 = "";
@@ -82,7 +83,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    Permission5 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID   and kk.Etypeid='" + UserID + "' ";
+                    Permission5 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID   and kk.Etypeid=@UserID ";
                 }
                 if (!string.IsNullOrEmpty(PTypeID_))
                 {
@@ -99,10 +100,10 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            Permission3 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid='" + UserID + "' ";
+                            Permission3 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid=@UserID ";
                             if (KNum != "1")
                             {
-                                Permission3 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID   and wb.Etypeid='" + UserID + "'   and k.Etypeid='" + UserID + "'  ";
+                                Permission3 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID   and wb.Etypeid=@UserID   and k.Etypeid=@UserID  ";
                             }
                         }
                         if (PNum == "1")
@@ -111,12 +112,12 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            Permission5 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID    and kk.Etypeid='" + UserID + "' ";
+                            Permission5 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID    and kk.Etypeid=@UserID ";
                         }
                     }
                 }
 
-                Filter = " and  a.vchcode in (   select a.Vchcode from BakDlyOrder b " + Permission5 + ",DlyNdxOrder a   " + Permission6 + Permission3 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.Dtypeid like '" + DTypeID_ + "%'  and  (a.VchType='8'  or  a.VchType='7'  or  a.VchType='221' or  a.VchType='212' or  a.VchType='211'  )  and a.Number like '%" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.comment like '" + Comment + "%'  and a.Date>='" + BeginDate + "' " + Order + Permission2 + "  and a.Date<='" + EndDate + "' " + WOAllowed + "   group by a.Vchcode) ";
+                Filter = " and  a.vchcode in (   select a.Vchcode from BakDlyOrder b " + Permission5 + ",DlyNdxOrder a   " + Permission6 + Permission3 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.Dtypeid like @DTypeID + '%'  and  (a.VchType='8'  or  a.VchType='7'  or  a.VchType='221' or  a.VchType='212' or  a.VchType='211'  )  and a.Number like '%' + @BillCode + '%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.comment like @Comment + '%'  and a.Date>=@BeginDate " + Order + Permission2 + "  and a.Date<=@EndDate " + WOAllowed + "   group by a.Vchcode) ";
 
                 CmdTxt.Append("    select a.todate,  a.IsOver,a.vchcode BillNumberID,a.Number BillCode,a.vchtype BillTypeID,e.name BillType,  CONVERT(varchar(10),a.date,121) billdate ");
                 CmdTxt.Append("  ,c.typeid btypeid,   isnull(c.usercode,'')as BTypeCode,isnull(c.fullname,'')as BTypeName,  ");
@@ -129,9 +130,9 @@ namespace DBUtility.PhoneInterface
                 CmdTxt.Append(" group by b.Vchcode ) b,Vchtype e ,employee g,DlyNdxOrder a  " + Permission6 + " left join  btype c on  a.btypeid=c.typeId     " + Permission4 + " left join employee f on  f.typeid=a.etypeid left join Department DE   ");
                 CmdTxt.Append("    on a.Dtypeid=DE.TypeId  left join Stock d on a.ktypeid=d.typeId ");
                 CmdTxt.Append("   where a.vchcode=b.vchcode and a.vchtype=e.vchtype  and g. typeid=a.InputNo   and a.btypeid  ");
-                CmdTxt.Append("  like '" + BTypeID_ + "%'   " + Order + Permission2 + Permission1 + Filter);
-                CmdTxt.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'  and a.ktypeid like '" + KTypeID_ + "%'  and a.etypeid like '" + ETypeID_ + "%'  AND a.Dtypeid like '" + DTypeID_ + "%'   ");
-                CmdTxt.Append("  and a.Number like '%" + BillCode + "%'   and a.comment like  '" + Comment + "%'   " + State);
+                CmdTxt.Append("  like @BTypeID + '%'   " + Order + Permission2 + Permission1 + Filter);
+                CmdTxt.Append(" and a.Date>=@BeginDate and a.Date<=@EndDate  and a.ktypeid like @KTypeID + '%'  and a.etypeid like @ETypeID + '%'  AND a.Dtypeid like @DTypeID + '%'   ");
+                CmdTxt.Append("  and a.Number like '%' + @BillCode + '%'   and a.comment like  @Comment + '%'   " + State);
             }
             else
             {
@@ -140,7 +141,7 @@ namespace DBUtility.PhoneInterface
                 string Order = "";
                 if (BillType != "")
                 {
-                    Order = " and a.vchtype = '" + BillType + "'";
+                    Order = " and a.vchtype = @BillType";
                 }
                 if (IsBusiness.Trim() == "Woolprocess")
                 {
@@ -158,7 +159,7 @@ namespace DBUtility.PhoneInterface
 
                 if (DJTQ == "0")
                 {
-                    Permission7 = " and a.InputNo='" + ETypeID2_ + "' ";
+                    Permission7 = " and a.InputNo=@ETypeID2 ";
                 }
                 string Permission3 = "";
                 string Permission4 = "";
@@ -168,7 +169,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    Permission3 = Permission3 + "   left join Belrator_BRight wb on a.btypeid=wb.RightID  and wb.Etypeid='" + UserID + "' ";
+                    Permission3 = Permission3 + "   left join Belrator_BRight wb on a.btypeid=wb.RightID  and wb.Etypeid=@UserID ";
                 }
                 if (KNum == "1")
                 {
@@ -176,7 +177,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    Permission3 = Permission3 + "  left join Belrator_KRight k on a.ktypeid=k.RightID   and k.Etypeid='" + UserID + "'     left join Stock d on a.ktypeid=d.typeId ";
+                    Permission3 = Permission3 + "  left join Belrator_KRight k on a.ktypeid=k.RightID   and k.Etypeid=@UserID     left join Stock d on a.ktypeid=d.typeId ";
                 }
 
                 string Permission5 = "";
@@ -189,7 +190,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    Permission6 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID   and kk.Etypeid='" + UserID + "' ";
+                    Permission6 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID   and kk.Etypeid=@UserID ";
                 }
 
                 if (PTypeID_.ToString() != "")
@@ -207,10 +208,10 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            Permission5 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid='" + UserID + "'  ";
+                            Permission5 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid=@UserID  ";
                             if (KNum != "1")
                             {
-                                Permission5 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID    and wb.Etypeid='" + UserID + "' and k.Etypeid='" + UserID + "'  ";
+                                Permission5 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID    and wb.Etypeid=@UserID and k.Etypeid=@UserID  ";
                             }
                         }
                         if (PNum == "1")
@@ -219,7 +220,7 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            Permission6 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID    and kk.Etypeid='" + UserID + "' ";
+                            Permission6 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID    and kk.Etypeid=@UserID ";
                         }
                     }
                 }
@@ -228,17 +229,17 @@ namespace DBUtility.PhoneInterface
                 if (IsBusiness.Trim() == "Woolprocess")
                 {
                     Draft = "2";
-                    Filter = "and ( a.vchcode in (   select a.Vchcode from dlydata b   " + Permission6 + " ,DlyNdx a " + Permission1 + Permission5 + "  where a.vchcode=b.vchcode and  a.draft='" + Draft + "' and b.PtypeId like '" + PTypeID_ + "%' and  a.etypeid like  '" + ETypeID_ + "%'  and  a.Dtypeid like '" + DTypeID_ + "%' and  ( a.VchType='11'  or a.VchType='34' or a.VchType='45' or a.VchType='6' or a.VchType='17'or a.VchType='12' or a.VchType='222' or a.VchType='223' or a.VchType='218' or a.VchType='234' or a.VchType='24' or  a.VchType='100') and a.Number like  '%" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like  '" + KTypeID_ + "%'      and a.summary like '" + Comment + "%' " + Order + Permission7_1 + Permission2 + "and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'  group by a.Vchcode   ) ";
+                    Filter = "and ( a.vchcode in (   select a.Vchcode from dlydata b   " + Permission6 + " ,DlyNdx a " + Permission1 + Permission5 + "  where a.vchcode=b.vchcode and  a.draft='" + Draft + "' and b.PtypeId like @PTypeID + '%' and  a.etypeid like  @ETypeID + '%'  and  a.Dtypeid like @DTypeID + '%' and  ( a.VchType='11'  or a.VchType='34' or a.VchType='45' or a.VchType='6' or a.VchType='17'or a.VchType='12' or a.VchType='222' or a.VchType='223' or a.VchType='218' or a.VchType='234' or a.VchType='24' or  a.VchType='100') and a.Number like  '%' + @BillCode + '%' and a.btypeid like @BTypeID + '%' and a.ktypeid like  @KTypeID + '%'      and a.summary like @Comment + '%' " + Order + Permission7_1 + Permission2 + "and a.Date>=@BeginDate and a.Date<=@EndDate  group by a.Vchcode   ) ";
                     if (string.IsNullOrEmpty(PTypeID_))
                     {
-                        Filter += "OR a.vchcode in (   select a.Vchcode from dlya b   ,DlyNdx a " + Permission1 + Permission5 + "  where a.vchcode=b.vchcode and  a.draft='" + Draft + "' and  a.etypeid like  '" + ETypeID_ + "%'  and  a.Dtypeid like '" + DTypeID_ + "%'  and  ( a.VchType='4' ) and a.Number like  '%" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like  '" + KTypeID_ + "%'      and a.summary like '" + Comment + "%' " + Order + Permission7_1 + Permission2 + "and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'  group by a.Vchcode   ) ";
+                        Filter += "OR a.vchcode in (   select a.Vchcode from dlya b   ,DlyNdx a " + Permission1 + Permission5 + "  where a.vchcode=b.vchcode and  a.draft='" + Draft + "' and  a.etypeid like  @ETypeID + '%'  and  a.Dtypeid like @DTypeID + '%'  and  ( a.VchType='4' ) and a.Number like  '%' + @BillCode + '%' and a.btypeid like @BTypeID + '%' and a.ktypeid like  @KTypeID + '%'      and a.summary like @Comment + '%' " + Order + Permission7_1 + Permission2 + "and a.Date>=@BeginDate and a.Date<=@EndDate  group by a.Vchcode   ) ";
                     }
                     Filter += " ) ";
                 }
                 else if (IsBusiness.Trim() == "Wooldraft")
                 {
                     Draft = "1";
-                    Filter = " and  a.vchcode in (   select a.Vchcode from BakDly b " + Permission6 + ",DlyNdx a " + Permission1 + Permission5 + " where a.vchcode=b.vchcode and  a.draft='" + Draft + "' and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.Dtypeid like '" + DTypeID_ + "%'  and  (  a.VchType='11'  or a.VchType='34' or a.VchType='4' or a.VchType='45' or a.VchType='6' or a.VchType='17'or a.VchType='12' or a.VchType='222'or a.VchType='223' or a.VchType='218' or a.VchType='234' or a.VchType='24' or  a.VchType='100' )  and a.Number like '%" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'    " + Order + Permission7_1 + Permission2 + " and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'  group by a.Vchcode   ) ";
+                    Filter = " and  a.vchcode in (   select a.Vchcode from BakDly b " + Permission6 + ",DlyNdx a " + Permission1 + Permission5 + " where a.vchcode=b.vchcode and  a.draft='" + Draft + "' and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.Dtypeid like @DTypeID + '%'  and  (  a.VchType='11'  or a.VchType='34' or a.VchType='4' or a.VchType='45' or a.VchType='6' or a.VchType='17'or a.VchType='12' or a.VchType='222'or a.VchType='223' or a.VchType='218' or a.VchType='234' or a.VchType='24' or  a.VchType='100' )  and a.Number like '%' + @BillCode + '%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'    " + Order + Permission7_1 + Permission2 + " and a.summary like @Comment + '%'  and a.Date>=@BeginDate and a.Date<=@EndDate  group by a.Vchcode   ) ";
                 }
 
                 CmdTxt.Append(" select  kk.AtypeId,kk.FullName,kk.UserCode,kk.atyeptotal, a.vchcode BillNumberID,a.number BillCode,a.VchType BillTypeID,v.Name  BillType, CONVERT(varchar(10),a.Date,121) BillDate,  ");
@@ -252,14 +253,18 @@ namespace DBUtility.PhoneInterface
                 CmdTxt.Append(" on  Atype.TypeID=AtypeId  ");
                 CmdTxt.Append("  and UserCode is not null group by vchcode,AtypeId,UserCode,FullName,gg.total)kk  ");
                 CmdTxt.Append("  on kk.Vchcode=a.Vchcode    ");
-                CmdTxt.Append(" where draft='" + Draft + "'  and a.btypeid like '" + BTypeID_ + "%'  and a.RedOld ='F' and a.RedWord  ='F'  " + Permission2 + Permission4);
-                CmdTxt.Append(" and a.etypeid like '" + ETypeID_ + "%' " + Permission7 + " and a.ktypeid like '" + KTypeID_ + "%'   " + Filter);
-                CmdTxt.Append(" and a.number like '%" + BillCode + "%' " + Order + " and a.Comment like '%" + Comment + "%' ");
-                CmdTxt.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "' and redword='F'  " + OrderByStr);
+                CmdTxt.Append(" where draft='" + Draft + "'  and a.btypeid like @BTypeID + '%'  and a.RedOld ='F' and a.RedWord  ='F'  " + Permission2 + Permission4);
+                CmdTxt.Append(" and a.etypeid like @ETypeID + '%' " + Permission7 + " and a.ktypeid like @KTypeID + '%'   " + Filter);
+                CmdTxt.Append(" and a.number like '%' + @BillCode + '%' " + Order + " and a.Comment like '%' + @Comment + '%' ");
+                CmdTxt.Append(" and a.Date>=@BeginDate and a.Date<=@EndDate and redword='F'  " + OrderByStr);
             }
 
             System.Data.DataTable informationTable = new System.Data.DataTable();
-            informationTable = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).Query(CmdTxt.ToString()).Tables[0];
+            SqlParameter[] parameters = { new SqlParameter("@BTypeID", BTypeID_), new SqlParameter("@ETypeID", ETypeID_), new SqlParameter("@ETypeID2", ETypeID2_),
+                new SqlParameter("@KTypeID", KTypeID_), new SqlParameter("@DTypeID", DTypeID_), new SqlParameter("@PTypeID", PTypeID_), new SqlParameter("@BillCode", BillCode),
+                new SqlParameter("@BillType", BillType), new SqlParameter("@Comment", Comment), new SqlParameter("@BeginDate", BeginDate), new SqlParameter("@EndDate", EndDate),
+                new SqlParameter("@JHBeginDate", JHBeginDate), new SqlParameter("@JHEndDate", JHEndDate), new SqlParameter("@ZT", ZT), new SqlParameter("@UserID", UserID) };
+            informationTable = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).Query(CmdTxt.ToString(), parameters).Tables[0];
             return informationTable;
         }
 
@@ -309,7 +314,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                PType = " Belrator_PRight W left join PType P on W.RightID=P.typeId and w.Etypeid='" + UserId + "'";
+                PType = " Belrator_PRight W left join PType P on W.RightID=P.typeId and w.Etypeid=@UserId";
 
                 Permission3 = "AND B.PTypeID=w.rightid";
             }
@@ -321,7 +326,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                Type = " ,Belrator_BRight wb left join BType BT on BT.typeId=wb.RightID and wb.Etypeid='" + UserId + "' ";
+                Type = " ,Belrator_BRight wb left join BType BT on BT.typeId=wb.RightID and wb.Etypeid=@UserId ";
                 Permission1 = " and A.BTypeID=wb.RightID ";
             }
 
@@ -338,12 +343,13 @@ namespace DBUtility.PhoneInterface
             CmdTxt.Append(" and  B.PTypeID=P.TypeID " + Permission3 + " AND B.Vchcode =C.Vchcode  AND B.DlyOrder =C.DlyOrder    " + Permission2);
             CmdTxt.Append(" AND C.SizeID =E.SizeId AND C.ColorID=D.ColorID  AND P.Deleted='0' and  BT.TypeID=A.BTypeID " + Permission1 + "  ");
 
-            CmdTxt.Append(" and A.Date>= '" + BeginDate + "' and A.Date<='" + EndDate + "' ");
-            CmdTxt.Append(" and P.TypeID LIKE '" + PTypeID_ + "%'  and BT.TypeID  Like  '" + BTypeID_ + "%'   ");
-            CmdTxt.Append("  And A.KTypeID like '" + KTypeID_ + "%' and A.ETypeID like  '" + ETypeID + "%'    ");
+            CmdTxt.Append(" and A.Date>= @BeginDate and A.Date<=@EndDate ");
+            CmdTxt.Append(" and P.TypeID LIKE @PTypeID + '%'  and BT.TypeID  Like  @BTypeID + '%'   ");
+            CmdTxt.Append("  And A.KTypeID like @KTypeID + '%' and A.ETypeID like  @ETypeID + '%'    ");
             CmdTxt.Append(" GROUP BY  P.TypeID,P.UserCode,P.FullName, ");
             CmdTxt.Append(" P.Unit1, D.ColorID,D.Name,E.SizeID,E.Name,a.Date,BT.TypeId,BT.UserCode,BT.FullName " + OrderByStr);
-            informationTable = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(CmdTxt.ToString(), informationTable);
+            informationTable = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(CmdTxt.ToString(), informationTable, new SqlParameter("@BeginDate", BeginDate), new SqlParameter("@EndDate", EndDate),
+                new SqlParameter("@PTypeID", PTypeID_), new SqlParameter("@BTypeID", BTypeID_), new SqlParameter("@KTypeID", KTypeID_), new SqlParameter("@ETypeID", ETypeID), new SqlParameter("@UserId", UserId));
             return informationTable;
         }
 
@@ -370,7 +376,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    BelratorRight = " Belrator_PRight W left join PType P on W.RightID=P.typeId and w.Etypeid='" + UserId + "' ";
+                    BelratorRight = " Belrator_PRight W left join PType P on W.RightID=P.typeId and w.Etypeid=@UserId ";
                 }
                 if (BNum == "1")
                 {
@@ -380,18 +386,19 @@ namespace DBUtility.PhoneInterface
                 {
                     if (PNum == "1")
                     {
-                        BelratorRightControl = " ,Belrator_BRight w where w.RightID=b.BTypeID and w.Etypeid='" + UserId + "' and ";
+                        BelratorRightControl = " ,Belrator_BRight w where w.RightID=b.BTypeID and w.Etypeid=@UserId and ";
                     }
                     else
                     {
-                        BelratorRightControl = " ,Belrator_PRight wp,Belrator_BRight w where wp.RightID=b.PTypeID and w.RightID=b.BTypeID and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
+                        BelratorRightControl = " ,Belrator_PRight wp,Belrator_BRight w where wp.RightID=b.PTypeID and w.RightID=b.BTypeID and w.Etypeid=@UserId and wp.Etypeid=@UserId and ";
                     }
                 }
             }
             string Filter = "";
+            List<SqlParameter> parameters = new List<SqlParameter>();
             if (STypeID_.ToString().Trim() == "")
             {
-                Filter = "  And a.BranchID like '" + STypeID_ + "%'  ";
+                Filter = "  And a.BranchID like @STypeID + '%'  ";
             }
             else
             {
@@ -399,7 +406,7 @@ namespace DBUtility.PhoneInterface
                 rtn = STypeID_.Split(new char[] { ',' });
                 if (rtn.Length == 1)
                 {
-                    Filter = "  And a.BranchID like '" + STypeID_ + "%'  ";
+                    Filter = "  And a.BranchID like @STypeID + '%'  ";
                 }
                 else
                 {
@@ -407,16 +414,17 @@ namespace DBUtility.PhoneInterface
                     {
                         if (cnt == 0)
                         {
-                            Filter = Filter + "  And (a.BranchID like '" + rtn[cnt] + "%'  ";
+                            Filter = Filter + "  And (a.BranchID like @STypeID" + cnt + " + '%'  ";
                         }
                         else if (cnt == rtn.Length - 1)
                         {
-                            Filter = Filter + "  or a.BranchID like '" + rtn[cnt] + "%' ) ";
+                            Filter = Filter + "  or a.BranchID like @STypeID" + cnt + " + '%' ) ";
                         }
                         else
                         {
-                            Filter = Filter + "  or a.BranchID like '" + rtn[cnt] + "%'  ";
+                            Filter = Filter + "  or a.BranchID like @STypeID" + cnt + " + '%'  ";
                         }
+                        parameters.Add(new SqlParameter("@STypeID" + cnt, rtn[cnt]));
                     }
                 }
             }
@@ -426,18 +434,20 @@ namespace DBUtility.PhoneInterface
             CmdTxt.Append(" CASE WHEN Cast(Isnull(B.Price,'0') as int)=Isnull(B.Price,'0') THEN Cast(Cast(Isnull(B.Price,'0') as decimal(18,2)) as varchar(20)) ELSE Cast(Cast(Isnull(B.Price,'0') as decimal(18,1)) as varchar(20)) END  as Price,  ");
             CmdTxt.Append(" CASE WHEN Cast(IsNull(B.Total,'0') as int)=IsNull(B.Total,'0') THEN Cast(Cast(IsNull(B.Total,'0') as decimal(18,2)) as varchar(20))  ELSE Cast(Cast(IsNull(B.Total,'0') as decimal(18,1)) as varchar(20)) END  as Total ");
             CmdTxt.Append(" From " + BelratorRight + " Left Join  (  ");
-            CmdTxt.Append(" Select SubString(B.PTypeID,1,len('" + PTypeID_ + "')+" + j + ")  as PTypeID,   Sum(B.Qty) as Qty,  ");
+            CmdTxt.Append(" Select SubString(B.PTypeID,1,len(@PTypeID)+" + j + ")  as PTypeID,   Sum(B.Qty) as Qty,  ");
             CmdTxt.Append(" Case When Sum(B.Qty)<>'0' Then IsNull(Sum(B.Tax_total)/Sum(B.Qty),'0') Else '0' End as Price,  ");
             CmdTxt.Append(" Sum(B.Tax_total) as Total From Dlyndx A  " + BelratorRightControl1 + "  ,DlyData B  " + BelratorRightControl + " (A.vchtype='6' Or A.vchtype='7' Or A.vchtype='34' ) and A.RedOld='F' and A.Draft='2'  ");
             CmdTxt.Append(" and A.vchcode=B.vchcode  " + BelratorRightControl2 + Filter);
-            CmdTxt.Append(" and A.Date>='" + BeginDate + "'  and A.Date<='" + EndDate + "'  and A.BTypeID LIKE  '" + BTypeID_ + "%'  ");
-            CmdTxt.Append(" And A.KTypeID like '" + KTypeID_ + "%' and A.ETypeID like  '" + ETypeID + "%'  ");
-            CmdTxt.Append(" Group By SubString(B.PTypeID,1,len('" + PTypeID_ + "')+" + j + ")  ");
-            CmdTxt.Append(" ) B On SubString(B.PTypeID,1,len('" + PTypeID_ + "')+" + j + ")=P.TypeID   ");
+            CmdTxt.Append(" and A.Date>=@BeginDate  and A.Date<=@EndDate  and A.BTypeID LIKE  @BTypeID + '%'  ");
+            CmdTxt.Append(" And A.KTypeID like @KTypeID + '%' and A.ETypeID like  @ETypeID + '%'  ");
+            CmdTxt.Append(" Group By SubString(B.PTypeID,1,len(@PTypeID)+" + j + ")  ");
+            CmdTxt.Append(" ) B On SubString(B.PTypeID,1,len(@PTypeID)+" + j + ")=P.TypeID   ");
 
             CmdTxt.Append(" Where  P.Deleted='0'  ");
-            CmdTxt.Append(" and (P.ParID ='" + PTypeID_ + "'  Or (P.TypeID='" + PTypeID_ + "'  and P.sonnum='0')) ORDER BY Total DESC ");
-            informationTable = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(CmdTxt.ToString(), informationTable);
+            CmdTxt.Append(" and (P.ParID =@PTypeID  Or (P.TypeID=@PTypeID  and P.sonnum='0')) ORDER BY Total DESC ");
+            parameters.AddRange(new SqlParameter[] { new SqlParameter("@STypeID", STypeID_), new SqlParameter("@BeginDate", BeginDate), new SqlParameter("@EndDate", EndDate), new SqlParameter("@PTypeID", PTypeID_),
+                new SqlParameter("@BTypeID", BTypeID_), new SqlParameter("@KTypeID", KTypeID_), new SqlParameter("@ETypeID", ETypeID), new SqlParameter("@UserId", UserId) });
+            informationTable = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(CmdTxt.ToString(), informationTable, parameters.ToArray());
             return informationTable;
         }
         public override System.Data.DataTable GetProcurementSupplierStat(string DbName, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string DTypeID_, int j, string UserId)
@@ -467,7 +477,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    BelratorRight = " BType BT  inner join Belrator_BRight W on W.RightID=BT.typeId and w.Etypeid='" + UserId + "' ";
+                    BelratorRight = " BType BT  inner join Belrator_BRight W on W.RightID=BT.typeId and w.Etypeid=@UserId ";
                 }
                 if (PNum == "1")
                 {
@@ -477,11 +487,11 @@ namespace DBUtility.PhoneInterface
                 {
                     if (BNum == "1")
                     {
-                        BelratorRightControl = " Belrator_PRight Wp,PType P where Wp.RightID=P.typeId and wp.Etypeid='" + UserId + "' and  ";
+                        BelratorRightControl = " Belrator_PRight Wp,PType P where Wp.RightID=P.typeId and wp.Etypeid=@UserId and  ";
                     }
                     else
                     {
-                        BelratorRightControl = " Belrator_BRight w ,Belrator_PRight Wp,PType P where Wp.RightID=P.typeId and b.bTypeID=w.RightID and w.Etypeid='" + UserId + "' and wp.Etypeid='" + UserId + "' and ";
+                        BelratorRightControl = " Belrator_BRight w ,Belrator_PRight Wp,PType P where Wp.RightID=P.typeId and b.bTypeID=w.RightID and w.Etypeid=@UserId and wp.Etypeid=@UserId and ";
                     }
                 }
             }
@@ -490,16 +500,17 @@ namespace DBUtility.PhoneInterface
             CmdTxt.Append("  CASE WHEN Cast(ISNULL(B.Qty,0) as int)=ISNULL(B.Qty,0) THEN Cast(Cast(ISNULL(B.Qty,0) as decimal(18,2)) as varchar(20)) ELSE Cast(Cast(ISNULL(B.Qty,0) as decimal(18,2)) as varchar(20)) END as Qty , ");
             CmdTxt.Append("  CASE WHEN Cast(ISNULL(B.Price,0) as int)=ISNULL(B.Price,0) THEN Cast(Cast(ISNULL(B.Price,0) as decimal(18,2)) as varchar(20)) ELSE Cast(Cast(ISNULL(B.Price,0) as decimal(18,2)) as varchar(20)) END as Price ,");
             CmdTxt.Append("  CASE WHEN Cast(ISNULL(B.Total,0) as int)=ISNULL(B.Total,0) THEN Cast(Cast(ISNULL(B.Total,0) as decimal(18,2)) as varchar(20)) ELSE Cast(Cast(ISNULL(B.Total,0) as decimal(18,2)) as varchar(20)) END as Total ");
-            CmdTxt.Append("  From " + BelratorRight + " Left Join ( Select SubString(B.bTypeID,1,len('" + BTypeID_ + "')+" + j + ") as BTypeID,'' as Unit1,Sum(B.Qty) as Qty,  ");
+            CmdTxt.Append("  From " + BelratorRight + " Left Join ( Select SubString(B.bTypeID,1,len(@BTypeID)+" + j + ") as BTypeID,'' as Unit1,Sum(B.Qty) as Qty,  ");
             CmdTxt.Append("  Case When Sum(B.QTY)<>0 Then IsNull(Sum(B.DiscountTotal)/Sum(B.Qty),'0') Else '0' End as Price, -Sum(B.DiscountTotal) as Total  ");
             CmdTxt.Append("  From Dlyndx A  " + Type2 + "  ,dlydata B," + BelratorRightControl + " ");
             CmdTxt.Append("  (A.vchtype='6' Or A.vchtype='7' Or A.vchtype='34' ) and  A.Redold='F' and A.Draft='2'  ");
             CmdTxt.Append("  and A.Vchcode=B.Vchcode and B.PTypeID=P.TypeID And P.Deleted='0'  " + Filter);
-            CmdTxt.Append("  and A.Date>='" + BeginDate + "' and A.Date<='" + EndDate + "'  and P.TypeID LIKE  '" + PTypeID_ + "%'   ");
-            CmdTxt.Append("  And A.KTypeID like  '" + KTypeID_ + "%'  and A.ETypeID like  '" + ETypeID + "%'    Group By SubString(B.bTypeID,1,len('" + BTypeID_ + "')+" + j + ")   ");
-            CmdTxt.Append("  ) B On BT.TypeID=SubString(B.BTypeID,1,len('" + BTypeID_ + "')+" + j + ") Where  (BT.ParID ='" + BTypeID_ + "' Or (BT.TypeID='" + BTypeID_ + "'  and BT.Sonnum='0')) and bt.usertype!='1' and bt.usertype!='0' and bt.usertype!='6' and bt.usertype!='7'  " + Type);
+            CmdTxt.Append("  and A.Date>=@BeginDate and A.Date<=@EndDate  and P.TypeID LIKE  @PTypeID + '%'   ");
+            CmdTxt.Append("  And A.KTypeID like  @KTypeID + '%'  and A.ETypeID like  @ETypeID + '%'    Group By SubString(B.bTypeID,1,len(@BTypeID)+" + j + ")   ");
+            CmdTxt.Append("  ) B On BT.TypeID=SubString(B.BTypeID,1,len(@BTypeID)+" + j + ") Where  (BT.ParID =@BTypeID Or (BT.TypeID=@BTypeID  and BT.Sonnum='0')) and bt.usertype!='1' and bt.usertype!='0' and bt.usertype!='6' and bt.usertype!='7'  " + Type);
 
-            informationTable = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(CmdTxt.ToString(), informationTable);
+            informationTable = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(CmdTxt.ToString(), informationTable, new SqlParameter("@BeginDate", BeginDate), new SqlParameter("@EndDate", EndDate),
+                new SqlParameter("@PTypeID", PTypeID_), new SqlParameter("@BTypeID", BTypeID_), new SqlParameter("@KTypeID", KTypeID_), new SqlParameter("@ETypeID", ETypeID), new SqlParameter("@UserId", UserId));
             return informationTable;
         }
 
