@@ -40,6 +40,17 @@ namespace EVTAVIA.Tests
             Assert.Equal("40.00000000:120.00000000", (string)head["SumQty"] + ":" + (string)head["SumTotal"]);
         }
 
+        // the same fields on a clothing edition (FZSIIV30), whose reports read its own tables (J11SData)
+        static readonly string Fz = Who.Replace("J11Data", "J11SData").Replace("LanriRix", "FZSIIV30");
+
+        [Fact]
+        public void J09_BusinessHistoryFindsACommentWithAnApostrophe()
+        {
+            Site.Seed("J11SData", "J11S.sql");
+            var drafts = JArray.Parse(Call("GetBusinessInReport", "\"IsBusiness\":\"Wooldraft\",\"CountNub\":\"1\",\"Comment\":\"O'Neil\"", Fz));
+            Assert.Equal(new[] { "XS-2026-0101" }, Col(drafts, "BillCode"));
+        }
+
         [Fact]
         public void J09_ProductionTasksListTheUnfinishedBills()
         {
@@ -161,6 +172,14 @@ namespace EVTAVIA.Tests
             var today = Rows("GetTodaySaleInfo", "\"Cmode\":\"P\"").Single();
             Assert.Equal("00004", (string)today["TodayPtypeId_"]);
             Assert.Equal("90", (string)today["TodayTotal"]);
+        }
+
+        [Fact]
+        public void J11_ClothingPurchaseByGoodsCoversEveryBranchAsked()
+        {
+            Site.Seed("J11SData", "J11S.sql");
+            var buy = JArray.Parse(Call("GetProcurementGoodsStat", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\",\"STypeID_\":\"00001,00002\"", Fz)).Single();
+            Assert.Equal("T恤:XL:15.00", (string)buy["PTypeName"] + ":" + (string)buy["PStandard"] + ":" + (string)buy["Qty"]);   // branch 00003's purchase left out
         }
 
         [Fact]
