@@ -270,6 +270,8 @@ namespace DBUtility.PhoneInterface
 
         public override System.Data.DataTable GetProcurementDetailStat(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId)
         {
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+
             System.Data.DataTable informationTable = new System.Data.DataTable();
             System.Text.StringBuilder CmdTxt = new System.Text.StringBuilder();
             string OrderByStr = "";
@@ -452,6 +454,8 @@ namespace DBUtility.PhoneInterface
         }
         public override System.Data.DataTable GetProcurementSupplierStat(string DbName, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string DTypeID_, int j, string UserId)
         {
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+
             System.Data.DataTable informationTable = new System.Data.DataTable();
             System.Text.StringBuilder CmdTxt = new System.Text.StringBuilder();
             string BelratorRight = "";
