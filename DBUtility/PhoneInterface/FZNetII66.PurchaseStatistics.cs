@@ -12,6 +12,8 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetProcurementDetailStat(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId)
         {
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+
             STypeID_ = EscapeSqlText(STypeID_);
             BeginDate = EscapeSqlText(BeginDate);
             EndDate = EscapeSqlText(EndDate);
@@ -220,6 +222,8 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetProcurementSupplierStat(string DbName, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string DTypeID_, int j, string UserId)
         {
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+
             STypeID_ = EscapeSqlText(STypeID_);
             BeginDate = EscapeSqlText(BeginDate);
             EndDate = EscapeSqlText(EndDate);
