@@ -183,6 +183,16 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void J11_ClothingPurchaseBySupplierShowsOnlyTheUnitsTheUserMaySee()
+        {
+            Site.Seed("J11SData", "J11S.sql");
+            Call("GetProcurementGoodsStat", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\"", Fz);   // user 00001, who may see every unit, asks first
+            // user 00002 has the right to unit 00001 only (Belrator_BRight)
+            var mine = JArray.Parse(Call("GetProcurementSupplierStat", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"CountNub\":\"1\",\"LoginID\":\"00002\"", Fz));
+            Assert.Equal("华东超市:15.00", (string)mine.Single()["PTypeName"] + ":" + (string)mine.Single()["Qty"]);
+        }
+
+        [Fact]
         public void J12_ReceivablesPayablesCashAndExpenses()
         {
             var ap = Rows("GetBTypeAPTotalReport", "\"CodeWord\":\"WltWord\",\"CountNub\":\"1\"");
