@@ -260,10 +260,10 @@ namespace DBUtility.PhoneInterface
             }
 
             System.Data.DataTable informationTable = new System.Data.DataTable();
-            SqlParameter[] parameters = { new SqlParameter("@BTypeID", BTypeID_), new SqlParameter("@ETypeID", ETypeID_), new SqlParameter("@ETypeID2", ETypeID2_),
-                new SqlParameter("@KTypeID", KTypeID_), new SqlParameter("@DTypeID", DTypeID_), new SqlParameter("@PTypeID", PTypeID_), new SqlParameter("@BillCode", BillCode),
-                new SqlParameter("@BillType", BillType), new SqlParameter("@Comment", Comment), new SqlParameter("@BeginDate", BeginDate), new SqlParameter("@EndDate", EndDate),
-                new SqlParameter("@JHBeginDate", JHBeginDate), new SqlParameter("@JHEndDate", JHEndDate), new SqlParameter("@ZT", ZT), new SqlParameter("@UserID", UserID) };
+            SqlParameter[] parameters = { new SqlParameter("@BTypeID", BTypeID_ ?? ""), new SqlParameter("@ETypeID", ETypeID_ ?? ""), new SqlParameter("@ETypeID2", ETypeID2_ ?? ""),
+                new SqlParameter("@KTypeID", KTypeID_ ?? ""), new SqlParameter("@DTypeID", DTypeID_ ?? ""), new SqlParameter("@PTypeID", PTypeID_ ?? ""), new SqlParameter("@BillCode", BillCode ?? ""),
+                new SqlParameter("@BillType", BillType ?? ""), new SqlParameter("@Comment", Comment ?? ""), new SqlParameter("@BeginDate", BeginDate ?? ""), new SqlParameter("@EndDate", EndDate ?? ""),
+                new SqlParameter("@JHBeginDate", JHBeginDate ?? ""), new SqlParameter("@JHEndDate", JHEndDate ?? ""), new SqlParameter("@ZT", ZT ?? ""), new SqlParameter("@UserID", UserID ?? "") };
             informationTable = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).Query(CmdTxt.ToString(), parameters).Tables[0];
             return informationTable;
         }
@@ -350,8 +350,8 @@ namespace DBUtility.PhoneInterface
             CmdTxt.Append("  And A.KTypeID like @KTypeID + '%' and A.ETypeID like  @ETypeID + '%'    ");
             CmdTxt.Append(" GROUP BY  P.TypeID,P.UserCode,P.FullName, ");
             CmdTxt.Append(" P.Unit1, D.ColorID,D.Name,E.SizeID,E.Name,a.Date,BT.TypeId,BT.UserCode,BT.FullName " + OrderByStr);
-            informationTable = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(CmdTxt.ToString(), informationTable, new SqlParameter("@BeginDate", BeginDate), new SqlParameter("@EndDate", EndDate),
-                new SqlParameter("@PTypeID", PTypeID_), new SqlParameter("@BTypeID", BTypeID_), new SqlParameter("@KTypeID", KTypeID_), new SqlParameter("@ETypeID", ETypeID), new SqlParameter("@UserId", UserId));
+            informationTable = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(CmdTxt.ToString(), informationTable, new SqlParameter("@BeginDate", BeginDate ?? ""), new SqlParameter("@EndDate", EndDate ?? ""),
+                new SqlParameter("@PTypeID", PTypeID_ ?? ""), new SqlParameter("@BTypeID", BTypeID_ ?? ""), new SqlParameter("@KTypeID", KTypeID_ ?? ""), new SqlParameter("@ETypeID", ETypeID ?? ""), new SqlParameter("@UserId", UserId ?? ""));
             return informationTable;
         }
 
@@ -447,8 +447,8 @@ namespace DBUtility.PhoneInterface
 
             CmdTxt.Append(" Where  P.Deleted='0'  ");
             CmdTxt.Append(" and (P.ParID =@PTypeID  Or (P.TypeID=@PTypeID  and P.sonnum='0')) ORDER BY Total DESC ");
-            parameters.AddRange(new SqlParameter[] { new SqlParameter("@STypeID", STypeID_), new SqlParameter("@BeginDate", BeginDate), new SqlParameter("@EndDate", EndDate), new SqlParameter("@PTypeID", PTypeID_),
-                new SqlParameter("@BTypeID", BTypeID_), new SqlParameter("@KTypeID", KTypeID_), new SqlParameter("@ETypeID", ETypeID), new SqlParameter("@UserId", UserId) });
+            parameters.AddRange(new SqlParameter[] { new SqlParameter("@STypeID", STypeID_ ?? ""), new SqlParameter("@BeginDate", BeginDate ?? ""), new SqlParameter("@EndDate", EndDate ?? ""), new SqlParameter("@PTypeID", PTypeID_ ?? ""),
+                new SqlParameter("@BTypeID", BTypeID_ ?? ""), new SqlParameter("@KTypeID", KTypeID_ ?? ""), new SqlParameter("@ETypeID", ETypeID ?? ""), new SqlParameter("@UserId", UserId ?? "") });
             informationTable = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(CmdTxt.ToString(), informationTable, parameters.ToArray());
             return informationTable;
         }
@@ -513,8 +513,8 @@ namespace DBUtility.PhoneInterface
             CmdTxt.Append("  And A.KTypeID like  @KTypeID + '%'  and A.ETypeID like  @ETypeID + '%'    Group By SubString(B.bTypeID,1,len(@BTypeID)+" + j + ")   ");
             CmdTxt.Append("  ) B On BT.TypeID=SubString(B.BTypeID,1,len(@BTypeID)+" + j + ") Where  (BT.ParID =@BTypeID Or (BT.TypeID=@BTypeID  and BT.Sonnum='0')) and bt.usertype!='1' and bt.usertype!='0' and bt.usertype!='6' and bt.usertype!='7'  " + Type);
 
-            informationTable = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(CmdTxt.ToString(), informationTable, new SqlParameter("@BeginDate", BeginDate), new SqlParameter("@EndDate", EndDate),
-                new SqlParameter("@PTypeID", PTypeID_), new SqlParameter("@BTypeID", BTypeID_), new SqlParameter("@KTypeID", KTypeID_), new SqlParameter("@ETypeID", ETypeID), new SqlParameter("@UserId", UserId));
+            informationTable = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(CmdTxt.ToString(), informationTable, new SqlParameter("@BeginDate", BeginDate ?? ""), new SqlParameter("@EndDate", EndDate ?? ""),
+                new SqlParameter("@PTypeID", PTypeID_ ?? ""), new SqlParameter("@BTypeID", BTypeID_ ?? ""), new SqlParameter("@KTypeID", KTypeID_ ?? ""), new SqlParameter("@ETypeID", ETypeID ?? ""), new SqlParameter("@UserId", UserId ?? ""));
             return informationTable;
         }
 
