@@ -950,7 +950,7 @@ namespace DBUtility.PhoneInterface
             }
             if (BillType != "")
             {
-                ugs = " and a.vchtype = '" + BillType + "'";
+                ugs = " and a.vchtype = @BillType";
             }
 
             String jhss = "";
@@ -980,14 +980,14 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             ass1 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  ";
-                            kss1 = " and wb.Etypeid='" + UserID + "' ";
+                            kss1 = " and wb.Etypeid=@UserID ";
                             if (KNum == "1")
                             {
                             }
                             else
                             {
                                 ass1 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID  ";
-                                kss1 = " and wb.Etypeid='" + UserID + "' ";
+                                kss1 = " and wb.Etypeid=@UserID ";
                             }
 
                         }
@@ -998,7 +998,7 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             eess1 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID   ";
-                            kss1 = kss1 + " and kk.Etypeid='" + UserID + "'  ";
+                            kss1 = kss1 + " and kk.Etypeid=@UserID  ";
                         }
                         if (ENum == "1")
                         {
@@ -1007,7 +1007,7 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             kss = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                            ass = " and kE.Etypeid='" + UserID + "' ";
+                            ass = " and kE.Etypeid=@UserID ";
                         }
                         if (ENum == "1")
                         {
@@ -1016,11 +1016,11 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             kss = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                            ass = " and kE.Etypeid='" + UserID + "' ";
+                            ass = " and kE.Etypeid=@UserID ";
                         }
                     }
                     String aaa = "";
-                    jhss = " and  a.vchcode in (   select a.Vchcode from BakDlyOrder b " + eess1 + ",DlyNdxOrder a " + kss + ass1 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (a.VchType='150'  or  a.VchType='151' )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'    " + kss1 + ass + " and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "' " + aaa + "  group by a.Vchcode) ";
+                    jhss = " and  a.vchcode in (   select a.Vchcode from BakDlyOrder b " + eess1 + ",DlyNdxOrder a " + kss + ass1 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (a.VchType='150'  or  a.VchType='151' )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'    " + kss1 + ass + " and a.summary like '" + Comment + "%'  and a.Date>=@BeginDate and a.Date<=@EndDate " + aaa + "  group by a.Vchcode) ";
                 }
                 if (ZT != "")
                 {
@@ -1066,14 +1066,14 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         ass1 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  ";
-                        kss1 = " and wb.Etypeid='" + UserID + "' ";
+                        kss1 = " and wb.Etypeid=@UserID ";
                         if (KNum == "1")
                         {
                         }
                         else
                         {
                             ass1 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID  ";
-                            kss1 = " and wb.Etypeid='" + UserID + "' and k.Etypeid='" + UserID + "' ";
+                            kss1 = " and wb.Etypeid=@UserID and k.Etypeid=@UserID ";
                         }
 
                     }
@@ -1092,7 +1092,7 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         kss = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                        ass = " and kE.Etypeid='" + UserID + "' ";
+                        ass = " and kE.Etypeid=@UserID ";
                     }
                     if (ENum == "1")
                     {
@@ -1101,7 +1101,7 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         kss = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                        ass = " and kE.Etypeid='" + UserID + "' ";
+                        ass = " and kE.Etypeid=@UserID ";
                     }
                 }
                 sb.Append(" select  a.orderover IsOver, a.auditleveal Ifaudit, a.vchcode BillNumberID,a.btypeid btypeid,a.Number BillCode,a.vchtype BillTypeID,e.name BillType,c.typeId btypeid,  CONVERT(varchar(10),a.date,121) BillDate,    ");
@@ -1111,10 +1111,10 @@ namespace DBUtility.PhoneInterface
                 sb.Append(" CASE WHEN Cast( a.Total as int)= a.Total THEN Cast(Cast( a.Total as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( a.Total as decimal(22,8)) as varchar(200)) END as Total    ");
                 sb.Append(" from Vchtype e ,employee g,  DlyndxOrder a  " + kss + ass1 + " left join employee f on  f.typeid=a.etypeid left join  btype c on  a.btypeid=c.typeId left join Department DE on a.projectid=DE.typeId ");
                 sb.Append(" left join Stock d on  d.typeid=a.ktypeId   ");
-                sb.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like '" + BTypeID_ + "%' ");
-                sb.Append(" and a.ktypeid like '" + KTypeID_ + "%'   AND a.projectid like '" + DTypeID_ + "%' ");
-                sb.Append(" and a.etypeid like '" + ETypeID_ + "%'  and a.Number like '" + BillCode + "%' " + ass + ugs + " and a.summary like '" + Comment + "%'    ");
-                sb.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "' and (a.vchtype='150' or a.vchtype='151') and  A.draft='2'     " + jhss + eess + kss1 + "");
+                sb.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like @BTypeID + '%' ");
+                sb.Append(" and a.ktypeid like @KTypeID + '%'   AND a.projectid like @DTypeID + '%' ");
+                sb.Append(" and a.etypeid like @ETypeID + '%'  and a.Number like '" + BillCode + "%' " + ass + ugs + " and a.summary like '" + Comment + "%'    ");
+                sb.Append(" and a.Date>=@BeginDate and a.Date<=@EndDate and (a.vchtype='150' or a.vchtype='151') and  A.draft='2'     " + jhss + eess + kss1 + "");
 
                 sb.Append("     " + ss + "");
             }
@@ -1148,14 +1148,14 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             ass1 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   ";
-                            wss = "  and wb.Etypeid='" + UserID + "'  ";
+                            wss = "  and wb.Etypeid=@UserID  ";
                             if (KNum == "1")
                             {
                             }
                             else
                             {
                                 ass1 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   left join Belrator_KRight k on a.ktypeid=k.RightID    ";
-                                wss = "  and wb.Etypeid='" + UserID + "' and k.Etypeid='" + UserID + "'    ";
+                                wss = "  and wb.Etypeid=@UserID and k.Etypeid=@UserID    ";
                             }
                         }
                         if (PNum == "1")
@@ -1165,7 +1165,7 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             eess1 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID   ";
-                            wss = wss + "  and kk.Etypeid='" + UserID + "'   ";
+                            wss = wss + "  and kk.Etypeid=@UserID   ";
                         }
                         if (ENum == "1")
                         {
@@ -1174,7 +1174,7 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             kss = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                            ass = " and kE.Etypeid='" + UserID + "' ";
+                            ass = " and kE.Etypeid=@UserID ";
                         }
                     }
 
@@ -1182,12 +1182,12 @@ namespace DBUtility.PhoneInterface
                     if (IsBusiness.Trim() == "Woolprocess")
                     {
                         ss1 = "2";
-                        jhss = " and  a.vchcode in (   select a.Vchcode from Dlybuy b " + eess1 + ",DlyNdx a " + kss + ass1 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (a.vchtype='34' or  a.vchtype='6'      )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + wss + ass + "   group by a.Vchcode      union all   select a.Vchcode from Dlysale b " + eess1 + ",DlyNdx a " + kss + ass1 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (  a.vchtype='45' or a.vchtype='11' or a.vchtype='45'     )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + wss + ass + "  group by a.Vchcode       union all   select a.Vchcode from DlyOther b " + eess1 + ",DlyNdx a " + kss + ass1 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (    a.vchtype='17' or a.vchtype='12' or a.vchtype='21' )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + wss + ass + "   group by a.Vchcode    ) ";
+                        jhss = " and  a.vchcode in (   select a.Vchcode from Dlybuy b " + eess1 + ",DlyNdx a " + kss + ass1 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (a.vchtype='34' or  a.vchtype='6'      )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like '" + Comment + "%'  and a.Date>=@BeginDate and a.Date<=@EndDate   " + wss + ass + "   group by a.Vchcode      union all   select a.Vchcode from Dlysale b " + eess1 + ",DlyNdx a " + kss + ass1 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (  a.vchtype='45' or a.vchtype='11' or a.vchtype='45'     )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like '" + Comment + "%'  and a.Date>=@BeginDate and a.Date<=@EndDate   " + wss + ass + "  group by a.Vchcode       union all   select a.Vchcode from DlyOther b " + eess1 + ",DlyNdx a " + kss + ass1 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (    a.vchtype='17' or a.vchtype='12' or a.vchtype='21' )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like '" + Comment + "%'  and a.Date>=@BeginDate and a.Date<=@EndDate   " + wss + ass + "   group by a.Vchcode    ) ";
                     }
                     else if (IsBusiness.Trim() == "Wooldraft")
                     {
                         ss1 = "1";
-                        jhss = " and  a.vchcode in (   select a.Vchcode from BakDly b " + eess1 + ",DlyNdx a " + kss + ass1 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='17' or a.vchtype='12' or a.vchtype='6' or a.vchtype='12' or a.vchtype='21'  or a.vchtype='140'  or a.vchtype='141' )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + wss + ass + " and a.AuditState='-1' group by a.Vchcode) ";
+                        jhss = " and  a.vchcode in (   select a.Vchcode from BakDly b " + eess1 + ",DlyNdx a " + kss + ass1 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='17' or a.vchtype='12' or a.vchtype='6' or a.vchtype='12' or a.vchtype='21'  or a.vchtype='140'  or a.vchtype='141' )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like '" + Comment + "%'  and a.Date>=@BeginDate and a.Date<=@EndDate   " + wss + ass + " and a.AuditState='-1' group by a.Vchcode) ";
                     }
 
 
@@ -1203,7 +1203,7 @@ namespace DBUtility.PhoneInterface
                 }
                 if (DJTQ == "0")
                 {
-                    type = " and a.InputNo='" + ETypeID2_ + "' ";
+                    type = " and a.InputNo=@ETypeID2 ";
                 }
 
                 if (UserID == "00001")
@@ -1224,7 +1224,7 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         kss2 = " left join  btype c on  a.btypeid=c.typeId left join Belrator_BRight wb on c.typeid=wb.RightID   ";
-                        type1 = " and wb.Etypeid='" + UserID + "'   ";
+                        type1 = " and wb.Etypeid=@UserID   ";
                     }
 
                     if (KNum == "1")
@@ -1235,7 +1235,7 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         ass1 = " left join Stock d on  d.typeid=a.ktypeId left join Belrator_KRight k on d.typeid=k.RightID  ";
-                        kss3 = "  and k.Etypeid='" + UserID + "'  ";
+                        kss3 = "  and k.Etypeid=@UserID  ";
                     }
                     if (ENum == "1")
                     {
@@ -1244,7 +1244,7 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         kss = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                        ass = " and kE.Etypeid='" + UserID + "' ";
+                        ass = " and kE.Etypeid=@UserID ";
                     }
 
                 }
@@ -1258,10 +1258,10 @@ namespace DBUtility.PhoneInterface
                 sb.Append(" CASE WHEN Cast( a.Total as int)= a.Total THEN Cast(Cast( a.Total as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( a.Total as decimal(22,8)) as varchar(200)) END as Total    ");
 
                 sb.Append(" from Vchtype e ,employee g,Dlyndx a " + kss + "  left join employee f on  f.typeid=a.etypeid " + kss2 + ass1 + " left join Department DE on a.projectid=DE.typeId ");
-                sb.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like '" + BTypeID_ + "%' " + ass);
-                sb.Append(" and draft='" + ss1 + "'   and a.ktypeid like '" + KTypeID_ + "%'   AND a.projectid like '" + DTypeID_ + "%' ");
-                sb.Append(" and a.etypeid like '" + ETypeID_ + "%' " + type + "  and a.Number like '" + BillCode + "%'  and a.RedWord='F' " + ugs + " and a.summary like '" + Comment + "%' " + type1 + kss3 + "");
-                sb.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   and (  a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='6' or a.vchtype='21'  or a.vchtype='140' or a.vchtype='12' or a.vchtype='141' or a.vchtype='17' ) " + jhss + "   ");
+                sb.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like @BTypeID + '%' " + ass);
+                sb.Append(" and draft='" + ss1 + "'   and a.ktypeid like @KTypeID + '%'   AND a.projectid like @DTypeID + '%' ");
+                sb.Append(" and a.etypeid like @ETypeID + '%' " + type + "  and a.Number like '" + BillCode + "%'  and a.RedWord='F' " + ugs + " and a.summary like '" + Comment + "%' " + type1 + kss3 + "");
+                sb.Append(" and a.Date>=@BeginDate and a.Date<=@EndDate   and (  a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='6' or a.vchtype='21'  or a.vchtype='140' or a.vchtype='12' or a.vchtype='141' or a.vchtype='17' ) " + jhss + "   ");
 
                 if (PTypeID_.ToString() == "")
                 {
@@ -1270,11 +1270,11 @@ namespace DBUtility.PhoneInterface
                     sb.Append(" isnull(c.usercode,'')as BTypeCode,isnull(c.fullname,'')as BTypeName,  isnull(f.usercode,'') as ETypeCode,isnull(f.fullname,'') as ETypeName,DE.usercode DTypeCode,DE.fullname DTypeName,'' as KTypeCode, '' as KTypeName,g.fullname UserName,a.summary Comment,    ");
                     sb.Append(" CASE WHEN Cast( a.Total as int)= a.Total THEN Cast(Cast( a.Total as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( a.Total as decimal(22,8)) as varchar(200)) END as Total    ");
                     sb.Append(" from Vchtype e ,employee g,Dlyndx a  " + kss + " left join employee f on  f.typeid=a.etypeid " + kss2 + ass1 + " left join Department DE on a.projectid=DE.typeId ");
-                    sb.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like '" + BTypeID_ + "%' " + ass);
-                    sb.Append(" and draft='" + ss1 + "'   and a.ktypeid like '" + KTypeID_ + "%'  AND a.projectid like '" + DTypeID_ + "%'  ");
-                    sb.Append(" and a.etypeid like '" + ETypeID_ + "%' " + type + "  and a.Number like '" + BillCode + "%'  and a.RedWord='F' " + ugs + " and a.summary like '" + Comment + "%' " + type1 + kss3 + "");
+                    sb.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like @BTypeID + '%' " + ass);
+                    sb.Append(" and draft='" + ss1 + "'   and a.ktypeid like @KTypeID + '%'  AND a.projectid like @DTypeID + '%'  ");
+                    sb.Append(" and a.etypeid like @ETypeID + '%' " + type + "  and a.Number like '" + BillCode + "%'  and a.RedWord='F' " + ugs + " and a.summary like '" + Comment + "%' " + type1 + kss3 + "");
 
-                    sb.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   and (a.vchtype='66' or a.vchtype='4' or a.vchtype='36' or a.vchtype='35' or a.vchtype='93')    ");
+                    sb.Append(" and a.Date>=@BeginDate and a.Date<=@EndDate   and (a.vchtype='66' or a.vchtype='4' or a.vchtype='36' or a.vchtype='35' or a.vchtype='93')    ");
 
                 }
 
@@ -1283,7 +1283,9 @@ namespace DBUtility.PhoneInterface
 
             }
             dt = new DataTable();
-            return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt);
+            return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(sb.ToString(), dt, new SqlParameter("@BTypeID", BTypeID_ ?? ""), new SqlParameter("@ETypeID", ETypeID_ ?? ""), new SqlParameter("@ETypeID2", ETypeID2_ ?? ""),
+                new SqlParameter("@KTypeID", KTypeID_ ?? ""), new SqlParameter("@DTypeID", DTypeID_ ?? ""), new SqlParameter("@PTypeID", PTypeID_ ?? ""),
+                new SqlParameter("@BillType", BillType ?? ""), new SqlParameter("@BeginDate", BeginDate ?? ""), new SqlParameter("@EndDate", EndDate ?? ""), new SqlParameter("@UserID", UserID ?? ""));
 
         }
 
