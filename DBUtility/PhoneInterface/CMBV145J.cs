@@ -881,7 +881,7 @@ namespace DBUtility.PhoneInterface
 
             if (BillType != "")
             {
-                vBilltype = " and a.vchtype = '" + BillType + "'";
+                vBilltype = " and a.vchtype = @BillType";
             }
             if (IsBusiness.Trim() == "Woolorder")
             {
@@ -910,11 +910,11 @@ namespace DBUtility.PhoneInterface
                         {
 
                             vBtypeKuoHao = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  ";
-                            vEtypeKuoHao = " and wb.Etypeid='" + UserID + "' ";
+                            vEtypeKuoHao = " and wb.Etypeid=@UserID ";
                             if (KNum != "1")
                             {
                                 vBtypeKuoHao = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID  ";
-                                vEtypeKuoHao = " and wb.Etypeid='" + UserID + "' ";
+                                vEtypeKuoHao = " and wb.Etypeid=@UserID ";
 
                             }
                         }
@@ -928,7 +928,7 @@ namespace DBUtility.PhoneInterface
                         {
 
                             vPtypeKuoHao = " left join Belrator_pRight kk on b.PtypeId=kk.RightID   ";
-                            vEtypeKuoHao = vEtypeKuoHao + " and kk.Etypeid='" + UserID + "'  ";
+                            vEtypeKuoHao = vEtypeKuoHao + " and kk.Etypeid=@UserID  ";
                         }
                         if (ENum == "1")
                         {
@@ -937,14 +937,14 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             vEtypeId = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                            vEtypeKuohu = " and kE.Etypeid='" + UserID + "' ";
+                            vEtypeKuohu = " and kE.Etypeid=@UserID ";
                         }
                         //详细权限end
                     }
                     string vDwSql = "";
 
 
-                    vUserRightSql = " and  a.vchcode in (   select a.Vchcode from BakDlyOrder b " + vPtypeKuoHao + ",DlyNdxOrder a " + vEtypeId + vBtypeKuoHao + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (a.VchType='150'  or  a.VchType='151' )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'    " + vEtypeKuoHao + vEtypeKuohu + " and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "' " + vDwSql + "  group by a.Vchcode) ";
+                    vUserRightSql = " and  a.vchcode in (   select a.Vchcode from BakDlyOrder b " + vPtypeKuoHao + ",DlyNdxOrder a " + vEtypeId + vBtypeKuoHao + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (a.VchType='150'  or  a.VchType='151' )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'    " + vEtypeKuoHao + vEtypeKuohu + " and a.summary like '" + Comment + "%'  and a.Date>=@BeginDate and a.Date<=@EndDate " + vDwSql + "  group by a.Vchcode) ";
                 }
                 if (ZT != "")
                 {
@@ -991,12 +991,12 @@ namespace DBUtility.PhoneInterface
                     {
 
                         vBtypeKuoHao = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  ";
-                        vEtypeKuoHao = " and wb.Etypeid='" + UserID + "' ";
+                        vEtypeKuoHao = " and wb.Etypeid=@UserID ";
 
                         if (KNum != "1")
                         {
                             vBtypeKuoHao = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID  ";
-                            vEtypeKuoHao = " and wb.Etypeid='" + UserID + "' and k.Etypeid='" + UserID + "' ";
+                            vEtypeKuoHao = " and wb.Etypeid=@UserID and k.Etypeid=@UserID ";
 
                         }
 
@@ -1020,7 +1020,7 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         vEtypeId = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                        vEtypeKuohu = " and kE.Etypeid='" + UserID + "' ";
+                        vEtypeKuohu = " and kE.Etypeid=@UserID ";
                     }
                     //详细权限end
                 }
@@ -1031,10 +1031,10 @@ namespace DBUtility.PhoneInterface
                 vSqlBuild.Append(" CASE WHEN Cast( a.Total as int)= a.Total THEN Cast(Cast( a.Total as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( a.Total as decimal(22,8)) as varchar(200)) END as Total    ");
                 vSqlBuild.Append(" from Vchtype e ,employee g ,DlyndxOrder a  " + vEtypeId + vBtypeKuoHao + " left join employee f on  f.typeid=a.etypeid left join  btype c on  a.btypeid=c.typeId left join Department DE on a.projectid=DE.typeId ");
                 vSqlBuild.Append(" left join Stock d on  d.typeid=a.ktypeId   ");
-                vSqlBuild.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like '" + BTypeID_ + "%' ");
-                vSqlBuild.Append(" and a.ktypeid like '" + KTypeID_ + "%'   AND a.projectid like '" + DTypeID_ + "%' ");
-                vSqlBuild.Append(" and a.etypeid like '" + ETypeID_ + "%'  and a.Number like '" + BillCode + "%' " + vEtypeKuohu + vBilltype + " and a.summary like '" + Comment + "%'    ");
-                vSqlBuild.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "' and (a.vchtype='150' or a.vchtype='151') and  A.draft='2'     " + vUserRightSql + ZtSql + vEtypeKuoHao);
+                vSqlBuild.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like @BTypeID + '%' ");
+                vSqlBuild.Append(" and a.ktypeid like @KTypeID + '%'   AND a.projectid like @DTypeID + '%' ");
+                vSqlBuild.Append(" and a.etypeid like @ETypeID + '%'  and a.Number like '" + BillCode + "%' " + vEtypeKuohu + vBilltype + " and a.summary like '" + Comment + "%'    ");
+                vSqlBuild.Append(" and a.Date>=@BeginDate and a.Date<=@EndDate and (a.vchtype='150' or a.vchtype='151') and  A.draft='2'     " + vUserRightSql + ZtSql + vEtypeKuoHao);
 
                 vSqlBuild.Append("    " + vOrderSql);
             }
@@ -1071,12 +1071,12 @@ namespace DBUtility.PhoneInterface
                         {
 
                             vBtypeKuoHao = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   ";
-                            EtypeID = "  and wb.Etypeid='" + UserID + "'  ";
+                            EtypeID = "  and wb.Etypeid=@UserID  ";
                             if (KNum != "1")
                             {
 
                                 vBtypeKuoHao = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   left join Belrator_KRight k on a.ktypeid=k.RightID    ";
-                                EtypeID = "  and wb.Etypeid='" + UserID + "' and k.Etypeid='" + UserID + "'    ";
+                                EtypeID = "  and wb.Etypeid=@UserID and k.Etypeid=@UserID    ";
 
                             }
 
@@ -1091,7 +1091,7 @@ namespace DBUtility.PhoneInterface
                         {
 
                             vPtypeKuoHao = " left join Belrator_pRight kk on b.PtypeId=kk.RightID   ";
-                            EtypeID = EtypeID + "  and kk.Etypeid='" + UserID + "'   ";
+                            EtypeID = EtypeID + "  and kk.Etypeid=@UserID   ";
                         }
                         //详细权限end
                         if (ENum == "1")
@@ -1101,7 +1101,7 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             vEtypeId = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                            vEtypeKuohu = " and kE.Etypeid='" + UserID + "' ";
+                            vEtypeKuohu = " and kE.Etypeid=@UserID ";
                         }
                     }
 
@@ -1109,13 +1109,13 @@ namespace DBUtility.PhoneInterface
                     {
                         vDraft = "2";
 
-                        vUserRightSql = " and  a.vchcode in (   select a.Vchcode from Dlybuy b " + vPtypeKuoHao + ",DlyNdx a " + vEtypeId + vBtypeKuoHao + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (a.vchtype='34' or  a.vchtype='6'      )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + EtypeID + vEtypeKuohu + "   group by a.Vchcode      union all   select a.Vchcode from Dlysale b " + vPtypeKuoHao + ",DlyNdx a " + vEtypeId + vBtypeKuoHao + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (  a.vchtype='45' or a.vchtype='11' or a.vchtype='45'     )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + EtypeID + vEtypeKuohu + "  group by a.Vchcode       union all   select a.Vchcode from DlyOther b " + vPtypeKuoHao + ",DlyNdx a " + vEtypeId + vBtypeKuoHao + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (    a.vchtype='17' or a.vchtype='12' or a.vchtype='21' )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + EtypeID + vEtypeKuohu + "   group by a.Vchcode    ) ";
+                        vUserRightSql = " and  a.vchcode in (   select a.Vchcode from Dlybuy b " + vPtypeKuoHao + ",DlyNdx a " + vEtypeId + vBtypeKuoHao + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (a.vchtype='34' or  a.vchtype='6'      )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like '" + Comment + "%'  and a.Date>=@BeginDate and a.Date<=@EndDate   " + EtypeID + vEtypeKuohu + "   group by a.Vchcode      union all   select a.Vchcode from Dlysale b " + vPtypeKuoHao + ",DlyNdx a " + vEtypeId + vBtypeKuoHao + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (  a.vchtype='45' or a.vchtype='11' or a.vchtype='45'     )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like '" + Comment + "%'  and a.Date>=@BeginDate and a.Date<=@EndDate   " + EtypeID + vEtypeKuohu + "  group by a.Vchcode       union all   select a.Vchcode from DlyOther b " + vPtypeKuoHao + ",DlyNdx a " + vEtypeId + vBtypeKuoHao + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (    a.vchtype='17' or a.vchtype='12' or a.vchtype='21' )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like '" + Comment + "%'  and a.Date>=@BeginDate and a.Date<=@EndDate   " + EtypeID + vEtypeKuohu + "   group by a.Vchcode    ) ";
                     }
                     else if (IsBusiness.Trim() == "Wooldraft")
                     {
                         vDraft = "1";
 
-                        vUserRightSql = " and  a.vchcode in (   select a.Vchcode from BakDly b " + vPtypeKuoHao + ",DlyNdx a " + vEtypeId + vBtypeKuoHao + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='17' or a.vchtype='12' or a.vchtype='6' or a.vchtype='12' or a.vchtype='21'  or a.vchtype='140'  or a.vchtype='141' )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + EtypeID + vEtypeKuohu + " and a.AuditState='-1' group by a.Vchcode) ";
+                        vUserRightSql = " and  a.vchcode in (   select a.Vchcode from BakDly b " + vPtypeKuoHao + ",DlyNdx a " + vEtypeId + vBtypeKuoHao + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='17' or a.vchtype='12' or a.vchtype='6' or a.vchtype='12' or a.vchtype='21'  or a.vchtype='140'  or a.vchtype='141' )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like '" + Comment + "%'  and a.Date>=@BeginDate and a.Date<=@EndDate   " + EtypeID + vEtypeKuohu + " and a.AuditState='-1' group by a.Vchcode) ";
                     }
                 }
 
@@ -1129,7 +1129,7 @@ namespace DBUtility.PhoneInterface
                 }
                 if (DJTQ == "0")
                 {
-                    vEtypeKuoHao = " and a.InputNo='" + ETypeID2_ + "' ";
+                    vEtypeKuoHao = " and a.InputNo=@ETypeID2 ";
                 }
 
                 if (UserID == "00001")
@@ -1151,7 +1151,7 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         vSqlBuildFromRight = " left join  btype c on  a.btypeid=c.typeId left join Belrator_BRight wb on c.typeid=wb.RightID   ";
-                        vBTypeLink = " and wb.Etypeid='" + UserID + "'   ";
+                        vBTypeLink = " and wb.Etypeid=@UserID   ";
 
                     }
 
@@ -1166,7 +1166,7 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         vSqlBuildFrom = " left join Stock d on  d.typeid=a.ktypeId left join Belrator_KRight k on d.typeid=k.RightID  ";
-                        vKTypeLink = "  and k.Etypeid='" + UserID + "'  ";
+                        vKTypeLink = "  and k.Etypeid=@UserID  ";
 
                     }
 
@@ -1178,7 +1178,7 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         vEtypeId = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                        vEtypeKuohu = " and kE.Etypeid='" + UserID + "' ";
+                        vEtypeKuohu = " and kE.Etypeid=@UserID ";
                     }
                 }
                 vSqlBuild.Append(" SELECT * FROM( ");
@@ -1186,10 +1186,10 @@ namespace DBUtility.PhoneInterface
                 vSqlBuild.Append(" isnull(c.usercode,'')as BTypeCode,isnull(c.fullname,'')as BTypeName,  isnull(f.usercode,'') as ETypeCode,isnull(f.fullname,'') as ETypeName,DE.usercode DTypeCode,DE.fullname DTypeName,isnull(d.usercode,'') as KTypeCode, isnull(d.fullname,'')as KTypeName,g.fullname UserName,a.summary Comment,    ");
                 vSqlBuild.Append(" CASE WHEN Cast( a.Total as int)= a.Total THEN Cast(Cast( a.Total as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( a.Total as decimal(22,8)) as varchar(200)) END as Total    ");
                 vSqlBuild.Append(" from Vchtype e ,employee g,Dlyndx a " + vEtypeId + "  left join employee f on  f.typeid=a.etypeid " + vSqlBuildFromRight + vSqlBuildFrom + " left join Department DE on a.projectid=DE.typeId ");
-                vSqlBuild.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like '" + BTypeID_ + "%' " + vEtypeKuohu);
-                vSqlBuild.Append(" and draft='" + vDraft + "'   and a.ktypeid like '" + KTypeID_ + "%'   AND a.projectid like '" + DTypeID_ + "%' ");
-                vSqlBuild.Append(" and a.etypeid like '" + ETypeID_ + "%' " + vEtypeKuoHao + "  and a.Number like '" + BillCode + "%'  and a.RedWord='F' " + vBilltype + " and a.summary like '" + Comment + "%' " + vBTypeLink + vKTypeLink);
-                vSqlBuild.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   and (  a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='6' or a.vchtype='21'  or a.vchtype='140' or a.vchtype='12' or a.vchtype='141' or a.vchtype='17' ) " + vUserRightSql + "   ");
+                vSqlBuild.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like @BTypeID + '%' " + vEtypeKuohu);
+                vSqlBuild.Append(" and draft='" + vDraft + "'   and a.ktypeid like @KTypeID + '%'   AND a.projectid like @DTypeID + '%' ");
+                vSqlBuild.Append(" and a.etypeid like @ETypeID + '%' " + vEtypeKuoHao + "  and a.Number like '" + BillCode + "%'  and a.RedWord='F' " + vBilltype + " and a.summary like '" + Comment + "%' " + vBTypeLink + vKTypeLink);
+                vSqlBuild.Append(" and a.Date>=@BeginDate and a.Date<=@EndDate   and (  a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='6' or a.vchtype='21'  or a.vchtype='140' or a.vchtype='12' or a.vchtype='141' or a.vchtype='17' ) " + vUserRightSql + "   ");
 
                 if (PTypeID_.ToString() == "")
                 {
@@ -1197,15 +1197,17 @@ namespace DBUtility.PhoneInterface
                     vSqlBuild.Append(" isnull(c.usercode,'')as BTypeCode,isnull(c.fullname,'')as BTypeName,  isnull(f.usercode,'') as ETypeCode,isnull(f.fullname,'') as ETypeName,DE.usercode DTypeCode,DE.fullname DTypeName,'' as KTypeCode, '' as KTypeName,g.fullname UserName,a.summary Comment,    ");
                     vSqlBuild.Append(" CASE WHEN Cast( a.Total as int)= a.Total THEN Cast(Cast( a.Total as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( a.Total as decimal(22,8)) as varchar(200)) END as Total    ");
                     vSqlBuild.Append(" from Vchtype e ,employee g,Dlyndx a  " + vEtypeId + " left join employee f on  f.typeid=a.etypeid " + vSqlBuildFromRight + vSqlBuildFrom + " left join Department DE on a.projectid=DE.typeId ");
-                    vSqlBuild.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like '" + BTypeID_ + "%' " + vEtypeKuohu);
-                    vSqlBuild.Append(" and draft='" + vDraft + "'   and a.ktypeid like '" + KTypeID_ + "%'  AND a.projectid like '" + DTypeID_ + "%'  ");
-                    vSqlBuild.Append(" and a.etypeid like '" + ETypeID_ + "%' " + vEtypeKuoHao + "  and a.Number like '" + BillCode + "%'  and a.RedWord='F' " + vBilltype + " and a.summary like '" + Comment + "%' " + vBTypeLink + vKTypeLink);
-                    vSqlBuild.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   and (a.vchtype='66' or a.vchtype='93' or a.vchtype='4' or a.vchtype='36' or a.vchtype='35')    ");
+                    vSqlBuild.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like @BTypeID + '%' " + vEtypeKuohu);
+                    vSqlBuild.Append(" and draft='" + vDraft + "'   and a.ktypeid like @KTypeID + '%'  AND a.projectid like @DTypeID + '%'  ");
+                    vSqlBuild.Append(" and a.etypeid like @ETypeID + '%' " + vEtypeKuoHao + "  and a.Number like '" + BillCode + "%'  and a.RedWord='F' " + vBilltype + " and a.summary like '" + Comment + "%' " + vBTypeLink + vKTypeLink);
+                    vSqlBuild.Append(" and a.Date>=@BeginDate and a.Date<=@EndDate   and (a.vchtype='66' or a.vchtype='93' or a.vchtype='4' or a.vchtype='36' or a.vchtype='35')    ");
                 }
                 vSqlBuild.Append(" )AA   " + vOrderSql);
             }
             System.Data.DataTable vDT = new DataTable();
-            return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(vSqlBuild.ToString(), vDT);
+            return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(vSqlBuild.ToString(), vDT, new SqlParameter("@BTypeID", BTypeID_ ?? ""), new SqlParameter("@ETypeID", ETypeID_ ?? ""), new SqlParameter("@ETypeID2", ETypeID2_ ?? ""),
+                new SqlParameter("@KTypeID", KTypeID_ ?? ""), new SqlParameter("@DTypeID", DTypeID_ ?? ""), new SqlParameter("@PTypeID", PTypeID_ ?? ""),
+                new SqlParameter("@BillType", BillType ?? ""), new SqlParameter("@BeginDate", BeginDate ?? ""), new SqlParameter("@EndDate", EndDate ?? ""), new SqlParameter("@UserID", UserID ?? ""));
         }
         public override System.Data.DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
         {
