@@ -1443,7 +1443,7 @@ namespace DBUtility.PhoneInterface
             }
             if (BillType != "")
             {
-                str9 = " and a.vchtype = '" + BillType + "'";
+                str9 = " and a.vchtype = @BillType";
             }
             string straa = "";
             if (IsBusiness.Trim() == "Woolorder")
@@ -1466,11 +1466,11 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             str6 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  ";
-                            str5 = " and wb.Etypeid='" + UserID + "' ";
+                            str5 = " and wb.Etypeid=@UserID ";
                             if (KNum != "1")
                             {
                                 str6 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID  ";
-                                str5 = " and wb.Etypeid='" + UserID + "' ";
+                                str5 = " and wb.Etypeid=@UserID ";
                             }
                         }
                         if (PNum == "1")
@@ -1478,24 +1478,24 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             str7 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID   ";
-                            str5 = str5 + " and kk.Etypeid='" + UserID + "'  ";
+                            str5 = str5 + " and kk.Etypeid=@UserID  ";
                         }
                         if (ENum == "1")
                             str = "";
                         else
                         {
                             str = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                            str1 = " and kE.Etypeid='" + UserID + "' ";
+                            str1 = " and kE.Etypeid=@UserID ";
                         }
                         if (ENum == "1")
                             str = "";
                         else
                         {
                             str = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                            str1 = " and kE.Etypeid='" + UserID + "' ";
+                            str1 = " and kE.Etypeid=@UserID ";
                         }
                     }
-                    straa = " and  a.vchcode in (   select a.Vchcode from BakDlyOrder b " + str7 + ",DlyNdxOrder a " + str + str6 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (a.VchType='150'  or  a.VchType='151' )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'    " + str5 + str1 + " and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   group by a.Vchcode) ";
+                    straa = " and  a.vchcode in (   select a.Vchcode from BakDlyOrder b " + str7 + ",DlyNdxOrder a " + str + str6 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (a.VchType='150'  or  a.VchType='151' )  and a.Number like @BillCode + '%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'    " + str5 + str1 + " and a.summary like @Comment + '%'  and a.Date>=@BeginDate and a.Date<=@EndDate   group by a.Vchcode) ";
                     #endregion
                 }
 
@@ -1538,11 +1538,11 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         str6 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  ";
-                        str5 = " and wb.Etypeid='" + UserID + "' ";
+                        str5 = " and wb.Etypeid=@UserID ";
                         if (KNum != "1")
                         {
                             str6 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID  ";
-                            str5 = " and wb.Etypeid='" + UserID + "' and k.Etypeid='" + UserID + "' ";
+                            str5 = " and wb.Etypeid=@UserID and k.Etypeid=@UserID ";
                         }
                     }
                     if (PNum == "1")
@@ -1550,21 +1550,21 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         str7 = " , Belrator_pRight kk     ";
-                        string strcciq = " and kk.Etypeid='" + UserID + "' and  bb.PtypeId=kk.RightID  ";
+                        string strcciq = " and kk.Etypeid=@UserID and  bb.PtypeId=kk.RightID  ";
                     }
                     if (ENum == "1")
                         str = "";
                     else
                     {
                         str = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                        str1 = " and kE.Etypeid='" + UserID + "' ";
+                        str1 = " and kE.Etypeid=@UserID ";
                     }
                     if (ENum == "1")
                         str = "";
                     else
                     {
                         str = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                        str1 = " and kE.Etypeid='" + UserID + "' ";
+                        str1 = " and kE.Etypeid=@UserID ";
                     }
                 }
                 strSql.Append(" select  a.orderover IsOver, a.auditleveal Ifaudit, a.vchcode BillNumberID,a.btypeid btypeid,a.Number BillCode,a.vchtype BillTypeID,e.name BillType,c.typeId btypeid,  CONVERT(varchar(10),a.date,121) BillDate,    ");
@@ -1572,10 +1572,10 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(" CASE WHEN Cast( a.Total as int)= a.Total THEN Cast(Cast( a.Total as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( a.Total as decimal(22,8)) as varchar(200)) END as Total    ");
                 strSql.Append(" from Vchtype e ,employee g,  DlyndxOrder a  " + str + str6 + " left join employee f on  f.typeid=a.etypeid left join  btype c on  a.btypeid=c.typeId left join Department DE on a.projectid=DE.typeId ");
                 strSql.Append(" left join Stock d on  d.typeid=a.ktypeId   ");
-                strSql.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like '" + BTypeID_ + "%' ");
-                strSql.Append(" and a.ktypeid like '" + KTypeID_ + "%'   AND a.projectid like '" + DTypeID_ + "%' ");
-                strSql.Append(" and a.etypeid like '" + SqlText(ETypeID_) + "%'  and a.Number like '" + SqlText(BillCode) + "%' " + str1 + str9 + " and a.summary like '" + SqlText(Comment) + "%'    ");
-                strSql.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "' and (a.vchtype='150' or a.vchtype='151') and  A.draft='2'     " + straa + str3 + str2 + str5);
+                strSql.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like @BTypeID + '%' ");
+                strSql.Append(" and a.ktypeid like @KTypeID + '%'   AND a.projectid like @DTypeID + '%' ");
+                strSql.Append(" and a.etypeid like @ETypeID + '%'  and a.Number like @BillCode + '%' " + str1 + str9 + " and a.summary like @Comment + '%'    ");
+                strSql.Append(" and a.Date>=@BeginDate and a.Date<=@EndDate and (a.vchtype='150' or a.vchtype='151') and  A.draft='2'     " + straa + str3 + str2 + str5);
                 strSql.Append("    " + strzhaly);
             }
             else
@@ -1605,11 +1605,11 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             str6 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   ";
-                            str0 = "  and wb.Etypeid='" + UserID + "'  ";
+                            str0 = "  and wb.Etypeid=@UserID  ";
                             if (KNum != "1")
                             {
                                 str6 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   left join Belrator_KRight k on a.ktypeid=k.RightID    ";
-                                str0 = "  and wb.Etypeid='" + UserID + "' and k.Etypeid='" + UserID + "'    ";
+                                str0 = "  and wb.Etypeid=@UserID and k.Etypeid=@UserID    ";
                             }
                         }
                         if (PNum == "1")
@@ -1617,25 +1617,25 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             strz = " left join Belrator_pRight kk on b.PtypeId=kk.RightID   ";
-                            str0 = str0 + "  and kk.Etypeid='" + UserID + "'   ";
+                            str0 = str0 + "  and kk.Etypeid=@UserID   ";
                         }
                         if (ENum == "1")
                             str = "";
                         else
                         {
                             str = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                            str1 = " and kE.Etypeid='" + UserID + "' ";
+                            str1 = " and kE.Etypeid=@UserID ";
                         }
                     }
                     if (IsBusiness.Trim() == "Woolprocess")
                     {
                         str100 = "2";
-                        straa = " and  a.vchcode in (   select a.Vchcode from Dlybuy b " + strz + ",DlyNdx a " + str + str6 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (a.vchtype='34' or  a.vchtype='6'      )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + str0 + str1 + "   group by a.Vchcode      union all   select a.Vchcode from Dlysale b " + strz + ",DlyNdx a " + str + str6 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (  a.vchtype='45' or a.vchtype='11' or a.vchtype='45'     )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + str0 + str1 + "  group by a.Vchcode       union all   select a.Vchcode from DlyOther b " + strz + ",DlyNdx a " + str + str6 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (    a.vchtype='17' or a.vchtype='12' or a.vchtype='21' )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + str0 + str1 + "   group by a.Vchcode    ) ";
+                        straa = " and  a.vchcode in (   select a.Vchcode from Dlybuy b " + strz + ",DlyNdx a " + str + str6 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (a.vchtype='34' or  a.vchtype='6'      )  and a.Number like @BillCode + '%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like @Comment + '%'  and a.Date>=@BeginDate and a.Date<=@EndDate   " + str0 + str1 + "   group by a.Vchcode      union all   select a.Vchcode from Dlysale b " + strz + ",DlyNdx a " + str + str6 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (  a.vchtype='45' or a.vchtype='11' or a.vchtype='45'     )  and a.Number like @BillCode + '%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like @Comment + '%'  and a.Date>=@BeginDate and a.Date<=@EndDate   " + str0 + str1 + "  group by a.Vchcode       union all   select a.Vchcode from DlyOther b " + strz + ",DlyNdx a " + str + str6 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (    a.vchtype='17' or a.vchtype='12' or a.vchtype='21' )  and a.Number like @BillCode + '%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like @Comment + '%'  and a.Date>=@BeginDate and a.Date<=@EndDate   " + str0 + str1 + "   group by a.Vchcode    ) ";
                     }
                     else if (IsBusiness.Trim() == "Wooldraft")
                     {
                         str100 = "1";
-                        straa = " and  a.vchcode in (   select a.Vchcode from BakDly b " + strz + ",DlyNdx a " + str + str6 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='17' or a.vchtype='12' or a.vchtype='6' or a.vchtype='12' or a.vchtype='21'  or a.vchtype='140'  or a.vchtype='141' )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + str0 + str1 + " group by a.Vchcode) ";
+                        straa = " and  a.vchcode in (   select a.Vchcode from BakDly b " + strz + ",DlyNdx a " + str + str6 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='17' or a.vchtype='12' or a.vchtype='6' or a.vchtype='12' or a.vchtype='21'  or a.vchtype='140'  or a.vchtype='141' )  and a.Number like @BillCode + '%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like @Comment + '%'  and a.Date>=@BeginDate and a.Date<=@EndDate   " + str0 + str1 + " group by a.Vchcode) ";
                     }
                     #endregion
                 }
@@ -1651,7 +1651,7 @@ namespace DBUtility.PhoneInterface
 
                 if (DJTQ == "0")
                 {
-                    str8 = " and a.InputNo='" + ETypeID2_ + "' ";
+                    str8 = " and a.InputNo=@ETypeID2 ";
                 }
                 if (UserID == "00001")
                 {
@@ -1670,7 +1670,7 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         straa9 = " left join  btype c on  a.btypeid=c.typeId left join Belrator_BRight wb on c.typeid=wb.RightID   ";
-                        str90 = " and wb.Etypeid='" + UserID + "'   ";
+                        str90 = " and wb.Etypeid=@UserID   ";
                     }
                     if (KNum == "1")
                     {
@@ -1680,14 +1680,14 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         strz = " left join Stock d on  d.typeid=a.ktypeId left join Belrator_KRight k on d.typeid=k.RightID  ";
-                        str5 = "  and k.Etypeid='" + UserID + "'  ";
+                        str5 = "  and k.Etypeid=@UserID  ";
                     }
                     if (ENum == "1")
                         str = "";
                     else
                     {
                         str = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                        str1 = " and kE.Etypeid='" + UserID + "' ";
+                        str1 = " and kE.Etypeid=@UserID ";
                     }
                 }
 
@@ -1697,26 +1697,28 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(" isnull(c.usercode,'')as BTypeCode,isnull(c.fullname,'')as BTypeName,  isnull(f.usercode,'') as ETypeCode,isnull(f.fullname,'') as ETypeName,DE.usercode DTypeCode,DE.fullname DTypeName,isnull(d.usercode,'') as KTypeCode, isnull(d.fullname,'')as KTypeName,g.fullname UserName,a.summary Comment,    ");
                 strSql.Append(" CASE WHEN Cast( a.Total as int)= a.Total THEN Cast(Cast( a.Total as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( a.Total as decimal(22,8)) as varchar(200)) END as Total    ");
                 strSql.Append(" from Vchtype e ,employee g,Dlyndx a " + str + "  left join employee f on  f.typeid=a.etypeid " + straa9 + strz + " left join Department DE on a.projectid=DE.typeId ");
-                strSql.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like '" + BTypeID_ + "%' " + str1);
-                strSql.Append(" and draft='" + str100 + "'   and a.ktypeid like '" + KTypeID_ + "%'   AND a.projectid like '" + DTypeID_ + "%' ");
-                strSql.Append(" and a.etypeid like '" + ETypeID_ + "%' " + str8 + "  and a.Number like '" + BillCode + "%'  and a.RedWord='F' " + str9 + " and a.summary like '" + Comment + "%' " + str90 + str5);
-                strSql.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   and (  a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='6' or a.vchtype='21'  or a.vchtype='140' or a.vchtype='12' or a.vchtype='141' or a.vchtype='17' ) " + straa + "   ");
+                strSql.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like @BTypeID + '%' " + str1);
+                strSql.Append(" and draft='" + str100 + "'   and a.ktypeid like @KTypeID + '%'   AND a.projectid like @DTypeID + '%' ");
+                strSql.Append(" and a.etypeid like @ETypeID + '%' " + str8 + "  and a.Number like @BillCode + '%'  and a.RedWord='F' " + str9 + " and a.summary like @Comment + '%' " + str90 + str5);
+                strSql.Append(" and a.Date>=@BeginDate and a.Date<=@EndDate   and (  a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='6' or a.vchtype='21'  or a.vchtype='140' or a.vchtype='12' or a.vchtype='141' or a.vchtype='17' ) " + straa + "   ");
                 if (PTypeID_.ToString() == "")
                 {
                     strSql.Append("  union all   select a.vchcode BillNumberID,a.btypeid btypeid,a.Number BillCode,a.vchtype BillTypeID,e.name BillType,  CONVERT(varchar(10),a.date,121) BillDate,    ");
                     strSql.Append(" isnull(c.usercode,'')as BTypeCode,isnull(c.fullname,'')as BTypeName,  isnull(f.usercode,'') as ETypeCode,isnull(f.fullname,'') as ETypeName,DE.usercode DTypeCode,DE.fullname DTypeName,'' as KTypeCode, '' as KTypeName,g.fullname UserName,a.summary Comment,    ");
                     strSql.Append(" CASE WHEN Cast( a.Total as int)= a.Total THEN Cast(Cast( a.Total as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( a.Total as decimal(22,8)) as varchar(200)) END as Total    ");
                     strSql.Append(" from Vchtype e ,employee g,Dlyndx a  " + str + " left join employee f on  f.typeid=a.etypeid " + straa9 + strz + " left join Department DE on a.projectid=DE.typeId ");
-                    strSql.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like '" + BTypeID_ + "%' " + str1);
-                    strSql.Append(" and draft='" + str100 + "'   and a.ktypeid like '" + KTypeID_ + "%'  AND a.projectid like '" + DTypeID_ + "%'  ");
-                    strSql.Append(" and a.etypeid like '" + ETypeID_ + "%' " + str8 + "  and a.Number like '" + BillCode + "%'  and a.RedWord='F' " + str9 + " and a.summary like '" + Comment + "%' " + str90 + str5);
-                    strSql.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   and (a.vchtype='66' or a.vchtype='93' or a.vchtype='4' or a.vchtype='36' or a.vchtype='35')    ");
+                    strSql.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like @BTypeID + '%' " + str1);
+                    strSql.Append(" and draft='" + str100 + "'   and a.ktypeid like @KTypeID + '%'  AND a.projectid like @DTypeID + '%'  ");
+                    strSql.Append(" and a.etypeid like @ETypeID + '%' " + str8 + "  and a.Number like @BillCode + '%'  and a.RedWord='F' " + str9 + " and a.summary like @Comment + '%' " + str90 + str5);
+                    strSql.Append(" and a.Date>=@BeginDate and a.Date<=@EndDate   and (a.vchtype='66' or a.vchtype='93' or a.vchtype='4' or a.vchtype='36' or a.vchtype='35')    ");
                 }
                 strSql.Append(" )AA   " + strzhaly);
             }
 
             DataTable dt = new DataTable();
-            return DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
+            return DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt, new SqlParameter("@BTypeID", BTypeID_ ?? ""), new SqlParameter("@ETypeID", ETypeID_ ?? ""), new SqlParameter("@ETypeID2", ETypeID2_ ?? ""),
+                new SqlParameter("@KTypeID", KTypeID_ ?? ""), new SqlParameter("@DTypeID", DTypeID_ ?? ""), new SqlParameter("@PTypeID", PTypeID_ ?? ""), new SqlParameter("@BillCode", BillCode ?? ""), new SqlParameter("@Comment", Comment ?? ""),
+                new SqlParameter("@BillType", BillType ?? ""), new SqlParameter("@BeginDate", BeginDate ?? ""), new SqlParameter("@EndDate", EndDate ?? ""), new SqlParameter("@UserID", UserID ?? ""));
         }
         public override DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
         {
