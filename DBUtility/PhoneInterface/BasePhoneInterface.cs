@@ -738,6 +738,44 @@ namespace DBUtility.PhoneInterface
         }
 
         /// <summary>
+        /// 单据编号列表 BillNumberID（逗号分隔）在 IN (...) 中的参数名："1001,1002" 得 "@BillNumberID0,@BillNumberID1"，
+        /// null 或 "" 得 ""；其值由 BillParameters 给出。
+        /// </summary>
+        protected static string BillNumberInList(string BillNumberID)
+        {
+            if (string.IsNullOrEmpty(BillNumberID))
+            {
+                return "";
+            }
+            string[] names = BillNumberID.Split(',');
+            for (int i = 0; i < names.Length; i++)
+            {
+                names[i] = "@BillNumberID" + i;
+            }
+            return string.Join(",", names);
+        }
+
+        /// <summary>
+        /// 单据明细和单据头查询的 SQL 参数：@BillTypeID、@BillNumberID（整个 BillNumberID，比较单张单据时用），
+        /// 以及 BillNumberInList 所列的各单据编号（去掉两边的空格和引号）。每次调用都新建：一个参数同时只能属于一条命令。
+        /// </summary>
+        protected static SqlParameter[] BillParameters(string BillNumberID, string BillTypeID)
+        {
+            List<SqlParameter> parameters = new List<SqlParameter>();
+            parameters.Add(new SqlParameter("@BillTypeID", BillTypeID));
+            parameters.Add(new SqlParameter("@BillNumberID", BillNumberID));
+            if (!string.IsNullOrEmpty(BillNumberID))
+            {
+                string[] numbers = BillNumberID.Split(',');
+                for (int i = 0; i < numbers.Length; i++)
+                {
+                    parameters.Add(new SqlParameter("@BillNumberID" + i, numbers[i].Trim().Trim('\'')));
+                }
+            }
+            return parameters.ToArray();
+        }
+
+        /// <summary>
         /// 保存新增单位的经纬度（Belrator_Latitude 每个单位一行：有则改，无则加）。
         /// </summary>
         protected void savedata(string DbName, string btypeid, string Longitude, string Latitude)

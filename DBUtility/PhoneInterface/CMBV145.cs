@@ -688,45 +688,6 @@ namespace DBUtility.PhoneInterface
             return dt;
         }
 
-        /// <summary>
-        /// The parameter names of the bill numbers in the comma list BillNumberID, for its IN (...) lists:
-        /// "1001,1002" gives "@BillNumberID0,@BillNumberID1", null or "" gives "". BillParameters gives their values.
-        /// </summary>
-        private static string BillNumberInList(string BillNumberID)
-        {
-            if (string.IsNullOrEmpty(BillNumberID))
-            {
-                return "";
-            }
-            string[] names = BillNumberID.Split(',');
-            for (int i = 0; i < names.Length; i++)
-            {
-                names[i] = "@BillNumberID" + i;
-            }
-            return string.Join(",", names);
-        }
-
-        /// <summary>
-        /// The SQL parameters of the bill line and bill header queries: @BillTypeID, @BillNumberID (the whole BillNumberID,
-        /// where one bill is compared), and the bill numbers that BillNumberInList names, each without the blanks and quotes
-        /// around it. New ones on each call, as a parameter belongs to one command at a time.
-        /// </summary>
-        private static SqlParameter[] BillParameters(string BillNumberID, string BillTypeID)
-        {
-            List<SqlParameter> parameters = new List<SqlParameter>();
-            parameters.Add(new SqlParameter("@BillTypeID", BillTypeID));
-            parameters.Add(new SqlParameter("@BillNumberID", BillNumberID));
-            if (!string.IsNullOrEmpty(BillNumberID))
-            {
-                string[] numbers = BillNumberID.Split(',');
-                for (int i = 0; i < numbers.Length; i++)
-                {
-                    parameters.Add(new SqlParameter("@BillNumberID" + i, numbers[i].Trim().Trim('\'')));
-                }
-            }
-            return parameters.ToArray();
-        }
-
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
             Billtype.GetBillTypeid(BillTypeID, EditionName).Trim();

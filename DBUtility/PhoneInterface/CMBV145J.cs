@@ -627,45 +627,6 @@ namespace DBUtility.PhoneInterface
 
         }
 
-        /// <summary>
-        /// The parameter names of the bill numbers in the comma list BillNumberID, for its IN (...) lists:
-        /// "1001,1002" gives "@BillNumberID0,@BillNumberID1", null or "" gives "". BillParameters gives their values.
-        /// </summary>
-        private static string BillNumberInList(string BillNumberID)
-        {
-            if (string.IsNullOrEmpty(BillNumberID))
-            {
-                return "";
-            }
-            string[] vNames = BillNumberID.Split(',');
-            for (int i = 0; i < vNames.Length; i++)
-            {
-                vNames[i] = "@BillNumberID" + i;
-            }
-            return string.Join(",", vNames);
-        }
-
-        /// <summary>
-        /// The SQL parameters of the bill line and bill header queries: @BillTypeID, @BillNumberID (the whole BillNumberID,
-        /// where one bill is compared), and the bill numbers that BillNumberInList names, each without the blanks and quotes
-        /// around it. New ones on each call, as a parameter belongs to one command at a time.
-        /// </summary>
-        private static SqlParameter[] BillParameters(string BillNumberID, string BillTypeID)
-        {
-            List<SqlParameter> vParameters = new List<SqlParameter>();
-            vParameters.Add(new SqlParameter("@BillTypeID", BillTypeID));
-            vParameters.Add(new SqlParameter("@BillNumberID", BillNumberID));
-            if (!string.IsNullOrEmpty(BillNumberID))
-            {
-                string[] vNumbers = BillNumberID.Split(',');
-                for (int i = 0; i < vNumbers.Length; i++)
-                {
-                    vParameters.Add(new SqlParameter("@BillNumberID" + i, vNumbers[i].Trim().Trim('\'')));
-                }
-            }
-            return vParameters.ToArray();
-        }
-
         public override System.Data.DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
             string vVchTypeId = Billtype.GetBillTypeid(BillTypeID, EditionName);
