@@ -1159,35 +1159,36 @@ namespace DBUtility.PhoneInterface
             string WhereSql = "";
             this.ENum = "1";
             String where = "";
+            List<SqlParameter> parameters = new List<SqlParameter>();
 
             if (IsBusiness == "Woolorder")
             {
                 string whereBill = "";
                 if (!string.IsNullOrEmpty(BillType))
                 {
-                    whereBill = " and  a.vchtype='" + BillType + "' ";
+                    whereBill = " and  a.vchtype=@BillType ";
                 }
                 string ztsql = "";
 
                 if (!string.IsNullOrEmpty(ZT))
                 {
-                    ztsql = " and a.IsOver='" + ZT + "' ";
+                    ztsql = " and a.IsOver=@ZT ";
                 }
                 if (JHBeginDate != "" && JHEndDate != "")
                 {
-                    ztsql += " and a.todate>='" + JHBeginDate + "' and a.todate<='" + JHEndDate + "'";
+                    ztsql += " and a.todate>=@JHBeginDate and a.todate<=@JHEndDate";
 
                 }
                 if (STypeID_.ToString().Trim() == "")
                 {
-                    where = "  And a.BranchID like '" + STypeID_ + "%'  ";
+                    where = "  And a.BranchID like @STypeID + '%'  ";
                 }
                 else
                 {
                     string[] strSplit = STypeID_.Split(',');
                     if (strSplit.Length == 1)
                     {
-                        where = "  And a.BranchID like '" + STypeID_ + "%'  ";
+                        where = "  And a.BranchID like @STypeID + '%'  ";
                     }
                     else
                     {
@@ -1195,16 +1196,17 @@ namespace DBUtility.PhoneInterface
                         {
                             if (i == 0)
                             {
-                                where = where + "  And (a.BranchID like '" + strSplit[i] + "%'  ";
+                                where = where + "  And (a.BranchID like @STypeID" + i + " + '%'  ";
                             }
                             else if (i == strSplit.Length - 1)
                             {
-                                where = where + "  or a.BranchID like '" + strSplit[i] + "%' ) ";
+                                where = where + "  or a.BranchID like @STypeID" + i + " + '%' ) ";
                             }
                             else
                             {
-                                where = where + "  or a.BranchID like '" + strSplit[i] + "%'  ";
+                                where = where + "  or a.BranchID like @STypeID" + i + " + '%'  ";
                             }
+                            parameters.Add(new SqlParameter("@STypeID" + i, strSplit[i]));
                         }
                     }
 
@@ -1218,7 +1220,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    bsql = bsql + "   left join Belrator_BRight wb on c.typeid=wb.RightID  and wb.Etypeid='" + UserID + "' ";
+                    bsql = bsql + "   left join Belrator_BRight wb on c.typeid=wb.RightID  and wb.Etypeid=@UserID ";
                 }
                 if (this.KNum == "1")
                 {
@@ -1226,7 +1228,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    bsql = bsql + "  left join Stock d on a.ktypeid=d.typeId   left join Belrator_KRight k on d.typeid=k.RightID   and k.Etypeid='" + UserID + "' ";
+                    bsql = bsql + "  left join Stock d on a.ktypeid=d.typeId   left join Belrator_KRight k on d.typeid=k.RightID   and k.Etypeid=@UserID ";
                 }
                 string aaa = "";
                 string bbb = "";
@@ -1248,11 +1250,11 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            aaa = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid='" + UserID + "' ";
+                            aaa = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid=@UserID ";
 
                             if (this.KNum != "1")
                             {
-                                aaa = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID   and wb.Etypeid='" + UserID + "'   and k.Etypeid='" + UserID + "'  ";
+                                aaa = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID   and wb.Etypeid=@UserID   and k.Etypeid=@UserID  ";
                             }
                         }
                         if (this.PNum == "1")
@@ -1262,11 +1264,11 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            bbb = " left join Belrator_pRight kk on b.PtypeId=kk.RightID    and kk.Etypeid='" + UserID + "' ";
+                            bbb = " left join Belrator_pRight kk on b.PtypeId=kk.RightID    and kk.Etypeid=@UserID ";
                         }
 
                     }
-                    ddd = " and  a.vchcode in (   select a.Vchcode from BakDlyOrder b " + bbb + ",DlyNdxOrder a   " + bsql1 + aaa + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.Dtypeid like '" + DTypeID_ + "%'  and  (a.VchType='8'  or  a.VchType='7' )  and a.Number like '%" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'    " + whereBill + " and a.comment like '" + Comment + "%'  and a.Date>='" + BeginDate + "' " + WhereSql + "  and a.Date<='" + EndDate + "'  " + ccc + "   group by a.Vchcode) ";
+                    ddd = " and  a.vchcode in (   select a.Vchcode from BakDlyOrder b " + bbb + ",DlyNdxOrder a   " + bsql1 + aaa + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like @ETypeID + '%'  and  a.Dtypeid like @DTypeID + '%'  and  (a.VchType='8'  or  a.VchType='7' )  and a.Number like '%' + @BillCode + '%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'    " + whereBill + " and a.comment like @Comment + '%'  and a.Date>=@BeginDate " + WhereSql + "  and a.Date<=@EndDate  " + ccc + "   group by a.Vchcode) ";
                 }
 
                 sql.Append("    select   a.todate, a.IsOver,a.vchcode BillNumberID,a.Number BillCode,a.vchtype BillTypeID,e.name BillType,  CONVERT(varchar(10),a.date,121) billdate ");
@@ -1280,11 +1282,11 @@ namespace DBUtility.PhoneInterface
                 sql.Append(" group by b.Vchcode ) b,Vchtype e ,employee g,DlyNdxOrder a  " + bsql1 + " left join  btype c on  a.btypeid=c.typeId  left join Stock dd on  dd.typeid=a.ktypeId  " + bsql + " left join employee f on  f.typeid=a.etypeid left join Department DE ");
                 sql.Append("    on a.Dtypeid=DE.TypeId  ");
                 sql.Append("   where a.vchcode=b.vchcode and a.vchtype=e.vchtype  and g. typeid=a.InputNo   and a.btypeid  ");
-                sql.Append("  like '" + BTypeID_ + "%'   " + whereBill + WhereSql + selectSql + where);
+                sql.Append("  like @BTypeID + '%'   " + whereBill + WhereSql + selectSql + where);
 
-                sql.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'    and a.ktypeid like '" + KTypeID_ + "%'  and a.etypeid like '" + ETypeID_ + "%'  AND a.Dtypeid like '" + DTypeID_ + "%'   " + ddd);
+                sql.Append(" and a.Date>=@BeginDate and a.Date<=@EndDate    and a.ktypeid like @KTypeID + '%'  and a.etypeid like @ETypeID + '%'  AND a.Dtypeid like @DTypeID + '%'   " + ddd);
 
-                sql.Append("  and a.Number like '%" + BillCode + "%'   and a.comment like  '" + Comment + "%'   " + ztsql);
+                sql.Append("  and a.Number like '%' + @BillCode + '%'   and a.comment like  @Comment + '%'   " + ztsql);
 
             }
             else
@@ -1294,14 +1296,14 @@ namespace DBUtility.PhoneInterface
                 string draftInfo = "asaa";
                 if (STypeID_.ToString().Trim() == "")
                 {
-                    where = "  And ( a.BranchID like '" + STypeID_ + "%' or a.BranchID2 like '" + STypeID_ + "%' ) ";
+                    where = "  And ( a.BranchID like @STypeID + '%' or a.BranchID2 like @STypeID + '%' ) ";
                 }
                 else
                 {
                     string[] strSplit = STypeID_.Split(',');
                     if (strSplit.Length == 1)
                     {
-                        where = "  And ( a.BranchID like '" + STypeID_ + "%' or a.BranchID2 like '" + STypeID_ + "%' )  ";
+                        where = "  And ( a.BranchID like @STypeID + '%' or a.BranchID2 like @STypeID + '%' )  ";
                     }
                     else
                     {
@@ -1309,16 +1311,17 @@ namespace DBUtility.PhoneInterface
                         {
                             if (i == 0)
                             {
-                                where = where + "  And ( (a.BranchID like '" + strSplit[i] + "%' or a.BranchID2 like '" + strSplit[i] + "%' )  ";
+                                where = where + "  And ( (a.BranchID like @STypeID" + i + " + '%' or a.BranchID2 like @STypeID" + i + " + '%' )  ";
                             }
                             else if (i == strSplit.Length - 1)
                             {
-                                where = where + "  or ( a.BranchID like '" + strSplit[i] + "%'or a.BranchID2 like '" + strSplit[i] + "%')  ) ";
+                                where = where + "  or ( a.BranchID like @STypeID" + i + " + '%'or a.BranchID2 like @STypeID" + i + " + '%')  ) ";
                             }
                             else
                             {
-                                where = where + "  or ( a.BranchID like '" + strSplit[i] + "%' or a.BranchID2 like '" + strSplit[i] + "%' )  ";
+                                where = where + "  or ( a.BranchID like @STypeID" + i + " + '%' or a.BranchID2 like @STypeID" + i + " + '%' )  ";
                             }
+                            parameters.Add(new SqlParameter("@STypeID" + i, strSplit[i]));
                         }
                     }
 
@@ -1346,7 +1349,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    whereType = "  left join Belrator_BRight wb on b.typeid=wb.RightID   and wb.Etypeid='" + UserID + "' ";
+                    whereType = "  left join Belrator_BRight wb on b.typeid=wb.RightID   and wb.Etypeid=@UserID ";
                 }
                 if (PTypeID_.ToString() != "")
                 {
@@ -1358,10 +1361,10 @@ namespace DBUtility.PhoneInterface
                     {
                         if (this.BNum != "1")
                         {
-                            whereType = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  and wb.Etypeid='" + UserID + "'  ";
+                            whereType = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  and wb.Etypeid=@UserID  ";
                             if (this.KNum != "1")
                             {
-                                whereType = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID    and wb.Etypeid='" + UserID + "' and k.Etypeid='" + UserID + "'  ";
+                                whereType = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID    and wb.Etypeid=@UserID and k.Etypeid=@UserID  ";
                             }
 
                         }
@@ -1372,7 +1375,7 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            whereDraft = " left join Belrator_pRight kk on b.PtypeId=kk.RightID  and kk.Etypeid='" + UserID + "' ";
+                            whereDraft = " left join Belrator_pRight kk on b.PtypeId=kk.RightID  and kk.Etypeid=@UserID ";
                         }
 
                     }
@@ -1409,24 +1412,28 @@ namespace DBUtility.PhoneInterface
                 sql.AppendLine("(CASE WHEN a.vchtype in (224,232,235,236) THEN a.BranchId ELSE  ");
                 sql.AppendLine("(CASE WHEN BranchId2='' OR ISNULL(BranchId2,'')='' THEN a.BranchId ELSE a.BranchId2 END)  END) ");
                 sql.AppendLine(" END) ");
-                sql.AppendLine("where 1=1  and a.date BETWEEN '" + BeginDate + "' AND '" + EndDate + "'  ");
+                sql.AppendLine("where 1=1  and a.date BETWEEN @BeginDate AND @EndDate  ");
 
                 if (!string.IsNullOrEmpty(PTypeID_))
                 {
 
-                    sql.AppendLine(" and bb.ptypeid like '" + PTypeID_ + "%'  ");
+                    sql.AppendLine(" and bb.ptypeid like @PTypeID + '%'  ");
                 }
                 if (!string.IsNullOrEmpty(BillType))
                 {
-                    sql.AppendLine("  and  a.vchtype='" + BillType + "'");
+                    sql.AppendLine("  and  a.vchtype=@BillType");
                 }
-                sql.AppendLine("and a.number like '%" + BillCode + "%' and a.Comment like '%" + Comment + "%' ");
-                sql.AppendLine("  and a.btypeid like '" + BTypeID_ + "%'  and a.etypeid like '" + ETypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'   " + where);
+                sql.AppendLine("and a.number like '%' + @BillCode + '%' and a.Comment like '%' + @Comment + '%' ");
+                sql.AppendLine("  and a.btypeid like @BTypeID + '%'  and a.etypeid like @ETypeID + '%' and a.ktypeid like @KTypeID + '%'   " + where);
                 sql.AppendLine(" and a.vchtype <> 222 and a.vchtype <> 232 and a.vchtype <> 234  and a.draft='" + draftInfo + "' ) temp ");
                 sql.AppendLine(" ORDER BY temp.accounttime ");
 
             }
-            return SQLDBManger.getDbHelper(DbName).Query(sql.ToString()).Tables[0];
+            parameters.AddRange(new SqlParameter[] { new SqlParameter("@STypeID", STypeID_ ?? ""), new SqlParameter("@BTypeID", BTypeID_ ?? ""), new SqlParameter("@ETypeID", ETypeID_ ?? ""),
+                new SqlParameter("@KTypeID", KTypeID_ ?? ""), new SqlParameter("@DTypeID", DTypeID_ ?? ""), new SqlParameter("@PTypeID", PTypeID_ ?? ""), new SqlParameter("@BillCode", BillCode ?? ""),
+                new SqlParameter("@BillType", BillType ?? ""), new SqlParameter("@Comment", Comment ?? ""), new SqlParameter("@BeginDate", BeginDate ?? ""), new SqlParameter("@EndDate", EndDate ?? ""),
+                new SqlParameter("@JHBeginDate", JHBeginDate ?? ""), new SqlParameter("@JHEndDate", JHEndDate ?? ""), new SqlParameter("@ZT", ZT ?? ""), new SqlParameter("@UserID", UserID ?? "") });
+            return SQLDBManger.getDbHelper(DbName).Query(sql.ToString(), parameters.ToArray()).Tables[0];
 
         }
 
