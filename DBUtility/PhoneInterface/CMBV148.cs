@@ -873,7 +873,7 @@ Where (TypeID like '00005%'
            }
            if (BillType != "")
            {
-               Ty_BillType = " and a.vchtype = '" + BillType + "'";
+               Ty_BillType = " and a.vchtype = @BillType";
            }
            string leftWhere = "";
            string joinSql = "";
@@ -902,11 +902,11 @@ Where (TypeID like '00005%'
                            else
                            {
                                Left2 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  ";
-                               Where = " and wb.Etypeid='" + UserID + "' ";
+                               Where = " and wb.Etypeid=@UserID ";
                                if (KNum != "1")
                                {
                                    Left2 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID  ";
-                                   Where = " and wb.Etypeid='" + UserID + "' ";
+                                   Where = " and wb.Etypeid=@UserID ";
                                }
                            }
                            if (PNum == "1")
@@ -916,7 +916,7 @@ Where (TypeID like '00005%'
                            else
                            {
                                Where2 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID   ";
-                               Where = Where + " and kk.Etypeid='" + UserID + "'  ";
+                               Where = Where + " and kk.Etypeid=@UserID  ";
                            }
                            if (ENum == "1")
                            {
@@ -925,7 +925,7 @@ Where (TypeID like '00005%'
                            else
                            {
                                Left = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                               leftWhere = " and kE.Etypeid='" + UserID + "' ";
+                               leftWhere = " and kE.Etypeid=@UserID ";
                            }
                            if (ENum == "1")
                            {
@@ -934,13 +934,13 @@ Where (TypeID like '00005%'
                            else
                            {
                                Left = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                               leftWhere = " and kE.Etypeid='" + UserID + "' ";
+                               leftWhere = " and kE.Etypeid=@UserID ";
                            }
                        }
                        string PTypeDjSql = "";
-                       joinSql = " and  a.vchcode in (   select a.Vchcode from BakDlyOrder b " + Where2 + ",DlyNdxOrder a " + Left + Left2 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'  " +
-                          " and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (a.VchType='150'  or  a.VchType='151' )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'    " + Where + leftWhere +
-                               " and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "' " + PTypeDjSql + "  group by a.Vchcode) ";
+                       joinSql = " and  a.vchcode in (   select a.Vchcode from BakDlyOrder b " + Where2 + ",DlyNdxOrder a " + Left + Left2 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'  " +
+                          " and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (a.VchType='150'  or  a.VchType='151' )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'    " + Where + leftWhere +
+                               " and a.summary like '" + Comment + "%'  and a.Date>=@BeginDate and a.Date<=@EndDate " + PTypeDjSql + "  group by a.Vchcode) ";
                    }
 
                    if (ZT != "")
@@ -988,11 +988,11 @@ Where (TypeID like '00005%'
                        else
                        {
                            Left2 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  ";
-                           Where = " and wb.Etypeid='" + UserID + "' ";
+                           Where = " and wb.Etypeid=@UserID ";
                            if (KNum != "1")
                            {
                                Left2 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID  ";
-                               Where = " and wb.Etypeid='" + UserID + "' and k.Etypeid='" + UserID + "' ";
+                               Where = " and wb.Etypeid=@UserID and k.Etypeid=@UserID ";
                            }
                        }
                        if (PNum == "1")
@@ -1011,7 +1011,7 @@ Where (TypeID like '00005%'
                        else
                        {
                            Left = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                           leftWhere = " and kE.Etypeid='" + UserID + "' ";
+                           leftWhere = " and kE.Etypeid=@UserID ";
                        }
                        if (ENum == "1")
                        {
@@ -1021,7 +1021,7 @@ Where (TypeID like '00005%'
                        else
                        {
                            Left = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                           leftWhere = " and kE.Etypeid='" + UserID + "' ";
+                           leftWhere = " and kE.Etypeid=@UserID ";
                        }
                    }
                    strJoin.Append(" select  a.orderover IsOver, a.auditleveal Ifaudit, a.vchcode BillNumberID,a.btypeid btypeid,a.Number BillCode,a.vchtype BillTypeID,e.name BillType,c.typeId btypeid,  CONVERT(varchar(10),a.date,121) BillDate,    ");
@@ -1029,10 +1029,10 @@ Where (TypeID like '00005%'
                    strJoin.Append(" CASE WHEN Cast( a.Total as int)= a.Total THEN Cast(Cast( a.Total as decimal(18,2)) as varchar(20))  ELSE Cast(Cast( a.Total as decimal(18,2)) as varchar(20)) END as Total    ");
                    strJoin.Append(" from Vchtype e ,employee g  ,DlyndxOrder a  " + Left + Left2 + " left join employee f on  f.typeid=a.etypeid left join  btype c on  a.btypeid=c.typeId left join Department DE on a.projectid=DE.typeId ");
                    strJoin.Append(" left join Stock d on  d.typeid=a.ktypeId   ");
-                   strJoin.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like '" + BTypeID_ + "%' ");
-                   strJoin.Append(" and a.ktypeid like '" + KTypeID_ + "%'   AND a.projectid like '" + DTypeID_ + "%' ");
-                   strJoin.Append(" and a.etypeid like '" + ETypeID_ + "%'  and a.Number like '" + BillCode + "%' " + leftWhere + Ty_BillType + " and a.summary like '" + Comment + "%'    ");
-                   strJoin.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "' and (a.vchtype='150' or a.vchtype='151') and " + " " + " A.draft='2'     " + joinSql + Tw_left + lxp_sql + Where);
+                   strJoin.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like @BTypeID + '%' ");
+                   strJoin.Append(" and a.ktypeid like @KTypeID + '%'   AND a.projectid like @DTypeID + '%' ");
+                   strJoin.Append(" and a.etypeid like @ETypeID + '%'  and a.Number like '" + BillCode + "%' " + leftWhere + Ty_BillType + " and a.summary like '" + Comment + "%'    ");
+                   strJoin.Append(" and a.Date>=@BeginDate and a.Date<=@EndDate and (a.vchtype='150' or a.vchtype='151') and " + " " + " A.draft='2'     " + joinSql + Tw_left + lxp_sql + Where);
                    strJoin.Append("    " + order);
                    break;
                default:
@@ -1060,11 +1060,11 @@ Where (TypeID like '00005%'
                            else
                            {
                                Where3 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   ";
-                               PTypeDjSql = "  and wb.Etypeid='" + UserID + "'  ";
+                               PTypeDjSql = "  and wb.Etypeid=@UserID  ";
                                if (KNum != "1")
                                {
                                    Where3 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   left join Belrator_KRight k on a.ktypeid=k.RightID    ";
-                                   PTypeDjSql = "  and wb.Etypeid='" + UserID + "' and k.Etypeid='" + UserID + "'    ";
+                                   PTypeDjSql = "  and wb.Etypeid=@UserID and k.Etypeid=@UserID    ";
                                }
                            }
                            if (PNum == "1")
@@ -1074,7 +1074,7 @@ Where (TypeID like '00005%'
                            else
                            {
                                Left3 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID   ";
-                               PTypeDjSql = PTypeDjSql + "  and kk.Etypeid='" + UserID + "'   ";
+                               PTypeDjSql = PTypeDjSql + "  and kk.Etypeid=@UserID   ";
                            }
                            if (ENum == "1")
                            {
@@ -1083,27 +1083,27 @@ Where (TypeID like '00005%'
                            else
                            {
                                Left = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                               leftWhere = " and kE.Etypeid='" + UserID + "' ";
+                               leftWhere = " and kE.Etypeid=@UserID ";
                            }
                        }
                        if (IsBusiness.Trim() == "Woolprocess")
                        {
                            joinSql2 = "2";
-                           joinSql = " and  a.vchcode in (   select a.Vchcode from Dlybuy b " + Left3 + ",DlyNdx a " + Left + Where3 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'  " +
-                              " and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (a.vchtype='34' or  a.vchtype='6'      )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + PTypeDjSql + leftWhere + "   group by a.Vchcode " +
+                           joinSql = " and  a.vchcode in (   select a.Vchcode from Dlybuy b " + Left3 + ",DlyNdx a " + Left + Where3 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'  " +
+                              " and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (a.vchtype='34' or  a.vchtype='6'      )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like '" + Comment + "%'  and a.Date>=@BeginDate and a.Date<=@EndDate   " + PTypeDjSql + leftWhere + "   group by a.Vchcode " +
                                "     union all " +
-                               "   select a.Vchcode from Dlysale b " + Left3 + ",DlyNdx a " + Left + Where3 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'  " +
-                               " and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (  a.vchtype='45' or a.vchtype='11' or a.vchtype='45'     )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + PTypeDjSql + leftWhere + "  group by a.Vchcode " +
+                               "   select a.Vchcode from Dlysale b " + Left3 + ",DlyNdx a " + Left + Where3 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'  " +
+                               " and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (  a.vchtype='45' or a.vchtype='11' or a.vchtype='45'     )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like '" + Comment + "%'  and a.Date>=@BeginDate and a.Date<=@EndDate   " + PTypeDjSql + leftWhere + "  group by a.Vchcode " +
                                "      union all " +
-                               "   select a.Vchcode from DlyOther b " + Left3 + ",DlyNdx a " + Left + Where3 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'  " +
-                               " and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (    a.vchtype='17' or a.vchtype='12' or a.vchtype='21' )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + PTypeDjSql + leftWhere + "   group by a.Vchcode" +
+                               "   select a.Vchcode from DlyOther b " + Left3 + ",DlyNdx a " + Left + Where3 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'  " +
+                               " and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (    a.vchtype='17' or a.vchtype='12' or a.vchtype='21' )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like '" + Comment + "%'  and a.Date>=@BeginDate and a.Date<=@EndDate   " + PTypeDjSql + leftWhere + "   group by a.Vchcode" +
                                "   ) ";
                        }
                        else if (IsBusiness.Trim() == "Wooldraft")
                        {
                            joinSql2 = "1";
-                           joinSql = " and  a.vchcode in (   select a.Vchcode from BakDly b " + Left3 + ",DlyNdx a " + Left + Where3 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'  " +
-                                " and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='17' or a.vchtype='12' or a.vchtype='6' or a.vchtype='12' or a.vchtype='21'  or a.vchtype='140'  or a.vchtype='141' )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + PTypeDjSql + leftWhere + " and a.AuditState='-1' group by a.Vchcode) ";
+                           joinSql = " and  a.vchcode in (   select a.Vchcode from BakDly b " + Left3 + ",DlyNdx a " + Left + Where3 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'  " +
+                                " and  a.etypeid like @ETypeID + '%'  and  a.projectid like @DTypeID + '%'  and  (a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='17' or a.vchtype='12' or a.vchtype='6' or a.vchtype='12' or a.vchtype='21'  or a.vchtype='140'  or a.vchtype='141' )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like '" + Comment + "%'  and a.Date>=@BeginDate and a.Date<=@EndDate   " + PTypeDjSql + leftWhere + " and a.AuditState='-1' group by a.Vchcode) ";
                        }
                    }
 
@@ -1117,7 +1117,7 @@ Where (TypeID like '00005%'
                    }
                    if (DJTQ == "0")
                    {
-                       jhsql = " and a.InputNo='" + ETypeID2_ + "' ";
+                       jhsql = " and a.InputNo=@ETypeID2 ";
                    }
                    if (UserID == "00001")
                    {
@@ -1136,7 +1136,7 @@ Where (TypeID like '00005%'
                        else
                        {
                            LeftWhare = " left join  btype c on  a.btypeid=c.typeId left join Belrator_BRight wb on c.typeid=wb.RightID   ";
-                           LeftWhare2 = " and wb.Etypeid='" + UserID + "'   ";
+                           LeftWhare2 = " and wb.Etypeid=@UserID   ";
                        }
                        if (KNum == "1")
                        {
@@ -1146,7 +1146,7 @@ Where (TypeID like '00005%'
                        else
                        {
                            lxp_Left2 = " left join Stock d on  d.typeid=a.ktypeId left join Belrator_KRight k on d.typeid=k.RightID  ";
-                           Wherealias = "  and k.Etypeid='" + UserID + "'  ";
+                           Wherealias = "  and k.Etypeid=@UserID  ";
                        }
                        if (ENum == "1")
                        {
@@ -1155,7 +1155,7 @@ Where (TypeID like '00005%'
                        else
                        {
                            Left = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                           leftWhere = " and kE.Etypeid='" + UserID + "' ";
+                           leftWhere = " and kE.Etypeid=@UserID ";
                        }
                    }
                    strJoin.Append(" SELECT * FROM( ");
@@ -1163,26 +1163,28 @@ Where (TypeID like '00005%'
                    strJoin.Append(" isnull(c.usercode,'')as BTypeCode,isnull(c.fullname,'')as BTypeName,  isnull(f.usercode,'') as ETypeCode,isnull(f.fullname,'') as ETypeName,DE.usercode DTypeCode,DE.fullname DTypeName,isnull(d.usercode,'') as KTypeCode, isnull(d.fullname,'')as KTypeName,g.fullname UserName,a.summary Comment,    ");
                    strJoin.Append(" CASE WHEN Cast( a.Total as int)= a.Total THEN Cast(Cast( a.Total as decimal(18,2)) as varchar(20))  ELSE Cast(Cast( a.Total as decimal(18,2)) as varchar(20)) END as Total    ");
                    strJoin.Append(" from Vchtype e ,employee g,Dlyndx a " + Left + " left join employee f on  f.typeid=a.etypeid " + LeftWhare + lxp_Left2 + " left join Department DE on a.projectid=DE.typeId ");
-                   strJoin.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like '" + BTypeID_ + "%' " + leftWhere);
-                   strJoin.Append(" and draft='" + joinSql2 + "'   and a.ktypeid like '" + KTypeID_ + "%'   AND a.projectid like '" + DTypeID_ + "%' ");
-                   strJoin.Append(" and a.etypeid like '" + ETypeID_ + "%' " + jhsql + "  and a.Number like '" + BillCode + "%'  and a.RedWord='F' " + Ty_BillType + " and a.summary like '" + Comment + "%' " + LeftWhare2 + Wherealias);
-                   strJoin.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   and (  a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='6' or a.vchtype='21'  or a.vchtype='140' or a.vchtype='12' or a.vchtype='141' or a.vchtype='17' ) " + joinSql + "   ");
+                   strJoin.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like @BTypeID + '%' " + leftWhere);
+                   strJoin.Append(" and draft='" + joinSql2 + "'   and a.ktypeid like @KTypeID + '%'   AND a.projectid like @DTypeID + '%' ");
+                   strJoin.Append(" and a.etypeid like @ETypeID + '%' " + jhsql + "  and a.Number like '" + BillCode + "%'  and a.RedWord='F' " + Ty_BillType + " and a.summary like '" + Comment + "%' " + LeftWhare2 + Wherealias);
+                   strJoin.Append(" and a.Date>=@BeginDate and a.Date<=@EndDate   and (  a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='6' or a.vchtype='21'  or a.vchtype='140' or a.vchtype='12' or a.vchtype='141' or a.vchtype='17' ) " + joinSql + "   ");
                    if (PTypeID_.ToString() == "")
                    {
                        strJoin.Append("  union all   select a.vchcode BillNumberID,a.btypeid btypeid,a.Number BillCode,a.vchtype BillTypeID,e.name BillType,  CONVERT(varchar(10),a.date,121) BillDate,    ");
                        strJoin.Append(" isnull(c.usercode,'')as BTypeCode,isnull(c.fullname,'')as BTypeName,  isnull(f.usercode,'') as ETypeCode,isnull(f.fullname,'') as ETypeName,DE.usercode DTypeCode,DE.fullname DTypeName,'' as KTypeCode, '' as KTypeName,g.fullname UserName,a.summary Comment,    ");
                        strJoin.Append(" CASE WHEN Cast( a.Total as int)= a.Total THEN Cast(Cast( a.Total as decimal(18,2)) as varchar(20))  ELSE Cast(Cast( a.Total as decimal(18,2)) as varchar(20)) END as Total    ");
                        strJoin.Append(" from Vchtype e ,employee g,Dlyndx a  " + Left + " left join employee f on  f.typeid=a.etypeid " + LeftWhare + lxp_Left2 + " left join Department DE on a.projectid=DE.typeId ");
-                       strJoin.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like '" + BTypeID_ + "%' " + leftWhere);
-                       strJoin.Append(" and draft='" + joinSql2 + "'   and a.ktypeid like '" + KTypeID_ + "%'  AND a.projectid like '" + DTypeID_ + "%'  ");
-                       strJoin.Append(" and a.etypeid like '" + ETypeID_ + "%' " + jhsql + "  and a.Number like '" + BillCode + "%'  and a.RedWord='F' " + Ty_BillType + " and a.summary like '" + Comment + "%' " + LeftWhare2 + Wherealias);
-                       strJoin.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   and (a.vchtype='66' or a.vchtype='93' or a.vchtype='4' or a.vchtype='36' or a.vchtype='35')    ");
+                       strJoin.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like @BTypeID + '%' " + leftWhere);
+                       strJoin.Append(" and draft='" + joinSql2 + "'   and a.ktypeid like @KTypeID + '%'  AND a.projectid like @DTypeID + '%'  ");
+                       strJoin.Append(" and a.etypeid like @ETypeID + '%' " + jhsql + "  and a.Number like '" + BillCode + "%'  and a.RedWord='F' " + Ty_BillType + " and a.summary like '" + Comment + "%' " + LeftWhare2 + Wherealias);
+                       strJoin.Append(" and a.Date>=@BeginDate and a.Date<=@EndDate   and (a.vchtype='66' or a.vchtype='93' or a.vchtype='4' or a.vchtype='36' or a.vchtype='35')    ");
                    }
                    strJoin.Append(" )AA   " + order);
                    break;
            }
            tb = new DataTable();
-           return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strJoin.ToString(), tb);
+           return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(strJoin.ToString(), tb, new SqlParameter("@BTypeID", BTypeID_ ?? ""), new SqlParameter("@ETypeID", ETypeID_ ?? ""), new SqlParameter("@ETypeID2", ETypeID2_ ?? ""),
+               new SqlParameter("@KTypeID", KTypeID_ ?? ""), new SqlParameter("@DTypeID", DTypeID_ ?? ""), new SqlParameter("@PTypeID", PTypeID_ ?? ""), new SqlParameter("@BillType", BillType ?? ""),
+               new SqlParameter("@BeginDate", BeginDate ?? ""), new SqlParameter("@EndDate", EndDate ?? ""), new SqlParameter("@UserID", UserID ?? ""));
 
        }
        public override DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
