@@ -558,11 +558,11 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             str9 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  ";
-                            str8 = " and wb.Etypeid='" + UserID + "' ";
+                            str8 = " and wb.Etypeid=@UserID ";
                             if (KNum != "1")
                             {
                                 str9 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID  ";
-                                str8 = " and wb.Etypeid='" + UserID + "' ";
+                                str8 = " and wb.Etypeid=@UserID ";
                             }
 
                         }
@@ -573,7 +573,7 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             str10 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID   ";
-                            str8 = str8 + " and kk.Etypeid='" + UserID + "'  ";
+                            str8 = str8 + " and kk.Etypeid=@UserID  ";
                         }
                         if (ENum == "1")
                         {
@@ -582,11 +582,11 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             strSql1 = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                            strSql2 = " and kE.Etypeid='" + UserID + "' ";
+                            strSql2 = " and kE.Etypeid=@UserID ";
                         }
                     }
                     string str11 = "";
-                    str7 = " and  a.vchcode in (   select a.Vchcode from BakDlyOrder b " + str10 + ",DlyNdxOrder a " + strSql1 + str9 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (a.VchType='150'  or  a.VchType='151' )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'    " + str8 + strSql2 + " and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "' " + str11 + "  group by a.Vchcode) ";
+                    str7 = " and  a.vchcode in (   select a.Vchcode from BakDlyOrder b " + str10 + ",DlyNdxOrder a " + strSql1 + str9 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like @DTypeID + '%'  and  (a.VchType='150'  or  a.VchType='151' )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'    " + str8 + strSql2 + " and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "' " + str11 + "  group by a.Vchcode) ";
                 }
                 if (ZT != "")
                 {
@@ -617,11 +617,11 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         str9 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  ";
-                        str8 = " and wb.Etypeid='" + UserID + "' ";
+                        str8 = " and wb.Etypeid=@UserID ";
                         if (KNum != "1")
                         {
                             str9 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID  ";
-                            str8 = " and wb.Etypeid='" + UserID + "' and k.Etypeid='" + UserID + "' ";
+                            str8 = " and wb.Etypeid=@UserID and k.Etypeid=@UserID ";
                         }
                     }
                     if (PNum == "1")
@@ -631,7 +631,7 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         str10 = " , Belrator_pRight kk     ";
-                        strPRight = " and kk.Etypeid='" + UserID + "' and  bb.PtypeId=kk.RightID  ";
+                        strPRight = " and kk.Etypeid=@UserID and  bb.PtypeId=kk.RightID  ";
                     }
                     if (ENum == "1")
                     {
@@ -640,7 +640,7 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         strSql1 = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                        strSql2 = " and kE.Etypeid='" + UserID + "' ";
+                        strSql2 = " and kE.Etypeid=@UserID ";
                     }
                 }
                 strSql.Append(" select  a.orderover IsOver, a.auditleveal Ifaudit, a.vchcode BillNumberID,a.btypeid btypeid,a.Number BillCode,a.vchtype BillTypeID,e.name BillType,c.typeId btypeid,  CONVERT(varchar(10),a.date,121) BillDate,    ");
@@ -648,8 +648,8 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(" CASE WHEN Cast( a.Total as int)= a.Total THEN Cast(Cast( a.Total as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( a.Total as decimal(22,8)) as varchar(200)) END as Total    ");
                 strSql.Append(" from Vchtype e ,employee g, (select vchcode from BakDlyOrder bb  " + str10 + " where 1=1 " + strPRight + " group by  vchcode) b ,DlyndxOrder a  " + strSql1 + str9 + " left join employee f on  f.typeid=a.etypeid left join  btype c on  a.btypeid=c.typeId left join Department DE on a.projectid=DE.typeId ");
                 strSql.Append(" left join Stock d on  d.typeid=a.ktypeId   ");
-                strSql.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo  and a.vchcode=b.vchcode  and  a.btypeid like '" + BTypeID_ + "%' ");
-                strSql.Append(" and a.ktypeid like '" + KTypeID_ + "%'   AND a.projectid like '" + DTypeID_ + "%' ");
+                strSql.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo  and a.vchcode=b.vchcode  and  a.btypeid like @BTypeID + '%' ");
+                strSql.Append(" and a.ktypeid like @KTypeID + '%'   AND a.projectid like @DTypeID + '%' ");
                 strSql.Append(" and a.etypeid like '" + ETypeID_ + "%'  and a.Number like '" + BillCode + "%' " + strSql2 + strSql5 + " and a.summary like '" + Comment + "%'    ");
                 strSql.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "' and (a.vchtype='150' or a.vchtype='151') and  A.draft='2'     " + str7 + strSql3 + strPNum + str8);
                 strSql.Append(" GROUP BY  a.orderover, a.auditleveal, a.vchcode,a.btypeid,a.Number,a.vchtype,  ");
@@ -682,11 +682,11 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             Pwhere1 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   ";
-                            strSqlXTB = "  and wb.Etypeid='" + UserID + "'  ";
+                            strSqlXTB = "  and wb.Etypeid=@UserID  ";
                             if (KNum != "1")
                             {
                                 Pwhere1 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   left join Belrator_KRight k on a.ktypeid=k.RightID    ";
-                                strSqlXTB = "  and wb.Etypeid='" + UserID + "' and k.Etypeid='" + UserID + "'    ";
+                                strSqlXTB = "  and wb.Etypeid=@UserID and k.Etypeid=@UserID    ";
                             }
 
                         }
@@ -697,7 +697,7 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             Bwhere = " left join Belrator_pRight kk on b.PtypeId=kk.RightID   ";
-                            strSqlXTB = strSqlXTB + "  and kk.Etypeid='" + UserID + "'   ";
+                            strSqlXTB = strSqlXTB + "  and kk.Etypeid=@UserID   ";
                         }
                         if (ENum == "1")
                         {
@@ -706,20 +706,20 @@ namespace DBUtility.PhoneInterface
                         else
                         {
                             strSql1 = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                            strSql2 = " and kE.Etypeid='" + UserID + "' ";
+                            strSql2 = " and kE.Etypeid=@UserID ";
                         }
                     }
                     if (IsBusiness.Trim() == "Woolprocess")
                     {
                         IsBll = "2";
-                        str7 = " and  a.vchcode in (   select a.Vchcode from Dlybuy b " + Bwhere + ",DlyNdx a " + strSql1 + Pwhere1 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (a.vchtype='34' or  a.vchtype='6'      )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + strSqlXTB + strSql2 + "   group by a.Vchcode  " +
-                            "    union all   select a.Vchcode from Dlysale b " + Bwhere + ",DlyNdx a " + strSql1 + Pwhere1 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (  a.vchtype='45' or a.vchtype='11' or a.vchtype='45'     )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + strSqlXTB + strSql2 + "  group by a.Vchcode " +
-                            "    union all   select a.Vchcode from DlyOther b " + Bwhere + ",DlyNdx a " + strSql1 + Pwhere1 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (    a.vchtype='17' or a.vchtype='12' or a.vchtype='21' )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + strSqlXTB + strSql2 + "   group by a.Vchcode    ) ";
+                        str7 = " and  a.vchcode in (   select a.Vchcode from Dlybuy b " + Bwhere + ",DlyNdx a " + strSql1 + Pwhere1 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like @DTypeID + '%'  and  (a.vchtype='34' or  a.vchtype='6'      )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + strSqlXTB + strSql2 + "   group by a.Vchcode  " +
+                            "    union all   select a.Vchcode from Dlysale b " + Bwhere + ",DlyNdx a " + strSql1 + Pwhere1 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like @DTypeID + '%'  and  (  a.vchtype='45' or a.vchtype='11' or a.vchtype='45'     )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + strSqlXTB + strSql2 + "  group by a.Vchcode " +
+                            "    union all   select a.Vchcode from DlyOther b " + Bwhere + ",DlyNdx a " + strSql1 + Pwhere1 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like @DTypeID + '%'  and  (    a.vchtype='17' or a.vchtype='12' or a.vchtype='21' )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + strSqlXTB + strSql2 + "   group by a.Vchcode    ) ";
                     }
                     else if (IsBusiness.Trim() == "Wooldraft")
                     {
                         IsBll = "1";
-                        str7 = " and  a.vchcode in (   select a.Vchcode from BakDly b " + Bwhere + ",DlyNdx a " + strSql1 + Pwhere1 + " where a.Vchcode=b.Vchcode and b.PtypeId like '" + PTypeID_ + "%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like '" + DTypeID_ + "%'  and  (a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='17' or a.vchtype='12' or a.vchtype='6' or a.vchtype='12' or a.vchtype='21'  or a.vchtype='140'  or a.vchtype='141' )  and a.Number like '" + BillCode + "%' and a.btypeid like '" + BTypeID_ + "%' and a.ktypeid like '" + KTypeID_ + "%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + strSqlXTB + strSql2 + " and a.AuditState='-1' group by a.Vchcode) ";
+                        str7 = " and  a.vchcode in (   select a.Vchcode from BakDly b " + Bwhere + ",DlyNdx a " + strSql1 + Pwhere1 + " where a.Vchcode=b.Vchcode and b.PtypeId like @PTypeID + '%'   and  a.etypeid like '" + ETypeID_ + "%'  and  a.projectid like @DTypeID + '%'  and  (a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='17' or a.vchtype='12' or a.vchtype='6' or a.vchtype='12' or a.vchtype='21'  or a.vchtype='140'  or a.vchtype='141' )  and a.Number like '" + BillCode + "%' and a.btypeid like @BTypeID + '%' and a.ktypeid like @KTypeID + '%'     and a.summary like '" + Comment + "%'  and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   " + strSqlXTB + strSql2 + " and a.AuditState='-1' group by a.Vchcode) ";
                     }
                 }
                 if (IsBusiness.Trim() == "Woolprocess")
@@ -729,7 +729,7 @@ namespace DBUtility.PhoneInterface
                 string strSql8 = "";
                 if (DJTQ == "0")
                 {
-                    strSql8 = " and a.InputNo='" + ETypeID2_ + "' ";
+                    strSql8 = " and a.InputNo=@ETypeID2 ";
                 }
                 if (UserID == "00001")
                 {
@@ -741,9 +741,9 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     if (BNum == "1") { strSql9 = " left join  btype c on  a.btypeid=c.typeId "; strSql10 = ""; }
-                    else { strSql9 = " left join  btype c on  a.btypeid=c.typeId left join Belrator_BRight wb on c.typeid=wb.RightID   "; strSql10 = " and wb.Etypeid='" + UserID + "'   "; }
+                    else { strSql9 = " left join  btype c on  a.btypeid=c.typeId left join Belrator_BRight wb on c.typeid=wb.RightID   "; strSql10 = " and wb.Etypeid=@UserID   "; }
                     if (KNum == "1") { strSql4 = " left join Stock d on  d.typeid=a.ktypeId "; strSql11 = ""; }
-                    else { strSql4 = " left join Stock d on  d.typeid=a.ktypeId left join Belrator_KRight k on d.typeid=k.RightID  "; strSql11 = "  and k.Etypeid='" + UserID + "'  "; }
+                    else { strSql4 = " left join Stock d on  d.typeid=a.ktypeId left join Belrator_KRight k on d.typeid=k.RightID  "; strSql11 = "  and k.Etypeid=@UserID  "; }
                     if (ENum == "1")
                     {
                         strSql1 = "";
@@ -751,7 +751,7 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         strSql1 = " LEFT JOIN  Belrator_ERight kE on a.EtypeId=kE.RightID ";
-                        strSql2 = " and kE.Etypeid='" + UserID + "' ";
+                        strSql2 = " and kE.Etypeid=@UserID ";
                     }
                 }
                 strSql.Append(" SELECT * FROM( ");
@@ -759,9 +759,9 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(" isnull(c.usercode,'')as BTypeCode,isnull(c.fullname,'')as BTypeName,  isnull(f.usercode,'') as ETypeCode,isnull(f.fullname,'') as ETypeName,DE.usercode DTypeCode,DE.fullname DTypeName,isnull(d.usercode,'') as KTypeCode, isnull(d.fullname,'')as KTypeName,g.fullname UserName,a.summary Comment,    ");
                 strSql.Append(" CASE WHEN Cast( a.Total as int)= a.Total THEN Cast(Cast( a.Total as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( a.Total as decimal(22,8)) as varchar(200)) END as Total    ");
                 strSql.Append(" from Vchtype e ,employee g,Dlyndx a " + strSql1 + "  left join employee f on  f.typeid=a.etypeid " + strSql9 + strSql4 + " left join Department DE on a.projectid=DE.typeId ");
-                strSql.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like '" + BTypeID_ + "%' " + strSql2);
+                strSql.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like @BTypeID + '%' " + strSql2);
 
-                strSql.Append(" and draft='" + IsBll + "'   and a.ktypeid like '" + KTypeID_ + "%'   AND a.projectid like '" + DTypeID_ + "%' ");
+                strSql.Append(" and draft='" + IsBll + "'   and a.ktypeid like @KTypeID + '%'   AND a.projectid like @DTypeID + '%' ");
                 strSql.Append(" and a.etypeid like '" + ETypeID_ + "%' " + strSql8 + "  and a.Number like '" + BillCode + "%'  and a.RedWord='F' " + strSql5 + " and a.summary like '" + Comment + "%' " + strSql10 + strSql11);
                 strSql.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   and (  a.vchtype='34' or a.vchtype='45' or a.vchtype='11' or a.vchtype='6' or a.vchtype='21'  or a.vchtype='140' or a.vchtype='12' or a.vchtype='141' or a.vchtype='17' ) " + str7 + "   ");
                 if (PTypeID_.ToString() == "")
@@ -770,15 +770,16 @@ namespace DBUtility.PhoneInterface
                     strSql.Append(" isnull(c.usercode,'')as BTypeCode,isnull(c.fullname,'')as BTypeName,  isnull(f.usercode,'') as ETypeCode,isnull(f.fullname,'') as ETypeName,DE.usercode DTypeCode,DE.fullname DTypeName,'' as KTypeCode, '' as KTypeName,g.fullname UserName,a.summary Comment,    ");
                     strSql.Append(" CASE WHEN Cast( a.Total as int)= a.Total THEN Cast(Cast( a.Total as decimal(22,8)) as varchar(200))  ELSE Cast(Cast( a.Total as decimal(22,8)) as varchar(200)) END as Total    ");
                     strSql.Append(" from Vchtype e ,employee g,Dlyndx a  " + strSql1 + " left join employee f on  f.typeid=a.etypeid " + strSql9 + strSql4 + " left join Department DE on a.projectid=DE.typeId ");
-                    strSql.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like '" + BTypeID_ + "%' " + strSql2);
-                    strSql.Append(" and draft='" + IsBll + "'   and a.ktypeid like '" + KTypeID_ + "%'  AND a.projectid like '" + DTypeID_ + "%'  ");
+                    strSql.Append(" where  a.vchtype=e.vchtype  and g.typeid=a.InputNo   and  a.btypeid like @BTypeID + '%' " + strSql2);
+                    strSql.Append(" and draft='" + IsBll + "'   and a.ktypeid like @KTypeID + '%'  AND a.projectid like @DTypeID + '%'  ");
                     strSql.Append(" and a.etypeid like '" + ETypeID_ + "%' " + strSql8 + "  and a.Number like '" + BillCode + "%'  and a.RedWord='F' " + strSql5 + " and a.summary like '" + Comment + "%' " + strSql10 + strSql11);
                     strSql.Append(" and a.Date>='" + BeginDate + "' and a.Date<='" + EndDate + "'   and (a.vchtype='66' or a.vchtype='4' or a.vchtype='36' or a.vchtype='35')    ");
                 }
                 strSql.Append(" )AA   " + order);
             }
             DataTable dt = new DataTable();
-            return SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt);
+            return SQLDBManger.getDbHelper(DbName).sql_table(strSql.ToString(), dt, new SqlParameter("@BTypeID", BTypeID_ ?? ""), new SqlParameter("@ETypeID2", ETypeID2_ ?? ""), new SqlParameter("@KTypeID", KTypeID_ ?? ""),
+                new SqlParameter("@DTypeID", DTypeID_ ?? ""), new SqlParameter("@PTypeID", PTypeID_ ?? ""), new SqlParameter("@UserID", UserID ?? ""));
         }
     }
 }
