@@ -738,6 +738,25 @@ namespace DBUtility.PhoneInterface
         }
 
         /// <summary>
+        /// 虚拟库存按仓库（GetXNStockAreaReport）的权限条件：登录 00001 或权限标志为 "1" 的看全部商品（仓库），
+        /// 其他人只看 Belrator_PRight（Belrator_KRight）里给该登录的，同 GetXNStockReport。
+        /// </summary>
+        protected static string XNStockRightsWhere(string PTypeColumn, string KTypeColumn, string LoginID, string PNum, string KNum)
+        {
+            string where = "";
+            string login = LoginID == null ? null : LoginID.Replace("'", "''");
+            if (LoginID != "00001" && PNum != "1")
+            {
+                where = where + " and " + PTypeColumn + " in (select RightID from Belrator_PRight where Etypeid='" + login + "')";
+            }
+            if (LoginID != "00001" && KNum != "1")
+            {
+                where = where + " and " + KTypeColumn + " in (select RightID from Belrator_KRight where Etypeid='" + login + "')";
+            }
+            return where;
+        }
+
+        /// <summary>
         /// 单据编号列表 BillNumberID（逗号分隔）在 IN (...) 中的参数名："1001,1002" 得 "@BillNumberID0,@BillNumberID1"，
         /// null 或 "" 得 ""；其值由 BillParameters 给出。
         /// </summary>

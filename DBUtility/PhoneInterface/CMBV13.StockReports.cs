@@ -471,17 +471,7 @@ namespace DBUtility.PhoneInterface
             {
                 tj = tj + " and c.KtypeId='" + KTypeID_ + "'";
             }
-            // Login "00001" and a right flag of "1" see every product or warehouse. Anyone else
-            // sees only those listed for the login in Belrator_PRight and Belrator_KRight, as in
-            // GetXNStockReport.
-            if (LoginID != "00001" && PNum != "1")
-            {
-                tj = tj + " and c.ptypeId in (select RightID from Belrator_PRight where Etypeid='" + EscapeSqlValue(LoginID) + "')";
-            }
-            if (LoginID != "00001" && KNum != "1")
-            {
-                tj = tj + " and c.KtypeId in (select RightID from Belrator_KRight where Etypeid='" + EscapeSqlValue(LoginID) + "')";
-            }
+            tj = tj + XNStockRightsWhere("c.ptypeId", "c.KtypeId", LoginID, PNum, KNum);
 
             // "00000" stands for all products, so the prefix becomes '%'.
             if (PTypeID_.Trim() == "00000")

@@ -1054,17 +1054,7 @@ namespace DBUtility.PhoneInterface
             {
                 Where = Where + " and mm.ktypeid like '" + KTypeID_ + "%'";
             }
-            // Login "00001" and a right flag of "1" see every product or warehouse. Anyone else
-            // sees only those listed for the login in Belrator_PRight and Belrator_KRight, as in
-            // GetXNStockReport.
-            if (LoginID != "00001" && PNum != "1")
-            {
-                Where = Where + " and mm.ptypeid in (select RightID from Belrator_PRight where Etypeid='" + EscapeSqlText(LoginID) + "')";
-            }
-            if (LoginID != "00001" && KNum != "1")
-            {
-                Where = Where + " and mm.ktypeid in (select RightID from Belrator_KRight where Etypeid='" + EscapeSqlText(LoginID) + "')";
-            }
+            Where = Where + XNStockRightsWhere("mm.ptypeid", "mm.ktypeid", LoginID, PNum, KNum);
 
             strSql.Length = 0;
             strSql.Append(" select ff.ptypeid PTypeID_,ptype.FullName PTypeName,ff.KtypeId KTypeID_,stock.FullName KTypeName,'' Unit,abs(ff.total) Total,ff.qty Qty ,case when abs(ff.qty)='0' then ff.total else abs(ff.total)/abs(ff.qty) END Price from   ( ");

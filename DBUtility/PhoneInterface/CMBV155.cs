@@ -779,17 +779,7 @@ namespace DBUtility.PhoneInterface
             {
                 PTypeWhereStr = PTypeWhereStr + " and mm.ktypeid like '" + KTypeID_ + "%'";
             }
-            // Login "00001" and a right flag of "1" see every product or warehouse. Anyone else
-            // sees only those listed for the login in Belrator_PRight and Belrator_KRight, as in
-            // GetXNStockReport.
-            if (LoginID != "00001" && PNum != "1")
-            {
-                PTypeWhereStr = PTypeWhereStr + " and mm.ptypeid in (select RightID from Belrator_PRight where Etypeid='" + SqlSafe(LoginID) + "')";
-            }
-            if (LoginID != "00001" && KNum != "1")
-            {
-                PTypeWhereStr = PTypeWhereStr + " and mm.ktypeid in (select RightID from Belrator_KRight where Etypeid='" + SqlSafe(LoginID) + "')";
-            }
+            PTypeWhereStr = PTypeWhereStr + XNStockRightsWhere("mm.ptypeid", "mm.ktypeid", LoginID, PNum, KNum);
 
             strSql.Append(" select  ff.ptypeid PTypeID_,ptype.FullName PTypeName,ff.KtypeId KTypeID_,stock.FullName KTypeName, ");
             // abs(ff.qty)='0' converts the literal to a number, so it is a zero test. For zero

@@ -512,17 +512,7 @@ namespace DBUtility.PhoneInterface
             {
                 StockWhere = StockWhere + " and mm.ktypeid like '" + SafeSql(KTypeID_) + "%'";
             }
-            // Login "00001" and a right flag of "1" see every product or warehouse. Anyone else
-            // sees only those listed for the login in Belrator_PRight and Belrator_KRight, as in
-            // GetXNStockReport.
-            if (LoginID != "00001" && PNum != "1")
-            {
-                StockWhere = StockWhere + " and mm.ptypeid in (select RightID from Belrator_PRight where Etypeid='" + SafeSql(LoginID) + "')";
-            }
-            if (LoginID != "00001" && KNum != "1")
-            {
-                StockWhere = StockWhere + " and mm.ktypeid in (select RightID from Belrator_KRight where Etypeid='" + SafeSql(LoginID) + "')";
-            }
+            StockWhere = StockWhere + XNStockRightsWhere("mm.ptypeid", "mm.ktypeid", LoginID, PNum, KNum);
             strSql.Append(" select ff.ptypeid PTypeID_,ptype.FullName PTypeName,ff.KtypeId KTypeID_,stock.FullName KTypeName,'' Unit," +
                 "abs(ff.total) Total,ff.qty Qty ,case when abs(ff.qty)='0' then ff.total else abs(ff.total)/abs(ff.qty) END Price from   ( ");
             strSql.Append(" select mm.ptypeid ,mm.KtypeId, sum((mm.Qty+mm.waitinordrqty+mm.waitoutordrqty+mm.inqty-mm.OutOrderQty +mm.InOrderQty-mm.outqty -mm.waitoutordrqty)) qty, ");

@@ -578,17 +578,7 @@ namespace DBUtility.PhoneInterface
             {
                 StrWhere = StrWhere + " and mm.ktypeid like '" + Ptypeid + "'";
             }
-            // Login "00001" and a right flag of "1" see every product or warehouse. Anyone else
-            // sees only those listed for the login in Belrator_PRight and Belrator_KRight, as in
-            // GetXNStockReport.
-            if (LoginID != "00001" && PNum != "1")
-            {
-                StrWhere = StrWhere + " and mm.ptypeid in (select RightID from Belrator_PRight where Etypeid='" + EscapeSqlValue(LoginID) + "')";
-            }
-            if (LoginID != "00001" && KNum != "1")
-            {
-                StrWhere = StrWhere + " and mm.ktypeid in (select RightID from Belrator_KRight where Etypeid='" + EscapeSqlValue(LoginID) + "')";
-            }
+            StrWhere = StrWhere + XNStockRightsWhere("mm.ptypeid", "mm.ktypeid", LoginID, PNum, KNum);
 
             #region   商品结存余量统计报表 
 
