@@ -29,7 +29,7 @@
 //     as SQLite computes the rows of a window in its order
 // 22. a `+` chain also counts as strings after (..) or ISNULL/COALESCE(..) that hold a string concatenation
 // A select-list item cast to decimal(p,s) goes out as decimal(p,s).
-// Functions added to SQLite: getdate, newid, len, datalength, charindex, datediff, dateadd, datepart, year, month, day,
+// Functions added to SQLite: getdate, newid, len, datalength, charindex, patindex, datediff, dateadd, datepart, year, month, day,
 //   left, right, stuff, tsql_convert, tsql_var, tsql_set, and each scalar function of __funcs;
 //   views sysobjects (name, id, xtype U/V/P/FN/IF; name compared case-insensitively) and sys_objects (name, object_id, type).
 // Handled here, not by SQLite: USE db; DECLARE @v type [= x]; SET @v = x; SELECT @v = x[, ..] [FROM ..];
@@ -100,6 +100,7 @@ namespace SqlServerStandIn
             conn.CreateFunction("stuff", (string s, long start, long n, string r) => s == null || start < 1 || start > s.Length || n < 0 ? null : s.Substring(0, (int)start - 1) + r + s.Substring((int)Math.Min(s.Length, start - 1 + n)));
             conn.CreateFunction("charindex", (object[] a) => a[0] is DBNull || a[1] is DBNull || a[0] == null || a[1] == null ? (object)DBNull.Value :
                 (long)(Str(a[1]).IndexOf(Str(a[0]), a.Length > 2 ? Math.Max(0, (int)System.Convert.ToInt64(a[2]) - 1) : 0, StringComparison.OrdinalIgnoreCase) + 1));
+            conn.CreateFunction("patindex", (object p, object s) => Null(p) || Null(s) ? (object)DBNull.Value : PatIndex(Str(p), Str(s)));
             conn.CreateFunction("datalength", (object v) => Null(v) ? (long?)null : v is byte[] b ? b.Length : Encoding.Unicode.GetByteCount(Str(v)));
             conn.CreateFunction("year", (object d) => Null(d) ? (long?)null : Date(d).Year);
             conn.CreateFunction("month", (object d) => Null(d) ? (long?)null : Date(d).Month);
@@ -111,6 +112,31 @@ namespace SqlServerStandIn
             conn.CreateFunction("tsql_var", (string n) => { object v; assigning.Vars.TryGetValue(n, out v); return Stored(v) ?? DBNull.Value; });
             conn.CreateFunction("tsql_set", (string n, object v) => { assigning.Vars[n] = Null(v) ? null : v; return v; });
             foreach (var f in Run("SELECT name FROM __funcs WHERE returns <> 'TABLE'", new Scope(), null, false)) Register((string)f[0]);
+        }
+
+        // PATINDEX(pattern, s): the place (from 1) where the LIKE pattern (% _ [..], case ignored) first matches in s, or 0;
+        // a pattern that does not start with % must match from the first character
+        static long PatIndex(string p, string s)
+        {
+            string rest = p.TrimStart('%');
+            var re = new System.Text.RegularExpressions.Regex("^" + LikeRegex(rest) + "$", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+            for (int i = 0; i <= (rest.Length == p.Length ? 0 : s.Length); i++)
+                if (re.IsMatch(s.Substring(i))) return i + 1;
+            return 0;
+        }
+
+        static string LikeRegex(string p)
+        {
+            var r = new StringBuilder();
+            for (int i = 0; i < p.Length; i++)
+            {
+                int end = p[i] == '[' ? p.IndexOf(']', i + 1) : -1;
+                if (p[i] == '%') r.Append(".*");
+                else if (p[i] == '_') r.Append('.');
+                else if (end > i + 1) { r.Append('[').Append(p.Substring(i + 1, end - i - 1).Replace("\\", "\\\\")).Append(']'); i = end; }
+                else r.Append(System.Text.RegularExpressions.Regex.Escape(p[i].ToString()));
+            }
+            return r.ToString();
         }
 
         // ---------- values ----------
