@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
                 TyWhere = " BType B ";
                 sbWhere.Append(" where ");
             }
-            if (BNum == "1") //管理员可以看到所经销商的信息  
+            else if (BNum == "1") //管理员可以看到所经销商的信息  
             {
                 TyWhere = " BType B ";
                 sbWhere.Append(" where ");
@@ -152,7 +152,7 @@ namespace DBUtility.PhoneInterface
                 TyWhere = " BType B ";
                 sbWhere.Append(" where ");
             }
-            if (BNum == "1") //管理员可以看到所经销商的信息  
+            else if (BNum == "1") //管理员可以看到所经销商的信息  
             {
                 TyWhere = " BType B ";
                 sbWhere.Append(" where ");

@@ -217,6 +217,19 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void J12_DealerReceivablesOnTheERPEditionForAnAdminWhoMaySeeEveryUnit()
+        {
+            // ERPA8Top90 (J12AData): admin 00001 may see every unit (Belrator_BRight); the balances he opens first read that right
+            Site.Seed("J12AData", "J12A.sql");
+            const string erp = "\"DbName\":\"J12AData\",\"EditionName\":\"ERPA8Top90\",\"LoginID\":\"00001\",\"STypeID_\":\"\",\"KTypeID_\":\"\",\"BTypeID_\":\"\",\"CountNub\":\"1\"";
+            Site.Phone("GetStockARTotalReport", "BelratorValue", "{" + erp + ",\"CodeWord\":\"CODE_WORD_PLACEHOLDER\"}");
+            Func<string, string[]> ap = method => JArray.Parse(Site.Phone(method, "BelratorValue", "{" + erp + ",\"CodeWord\":\"WltWord\"}"))
+                .Select(r => r["BTypeName"] + ":" + r["ARTotal"] + ":" + r["APTotal"]).ToArray();
+            Assert.Equal(new[] { "华东超市:500.00:0.00", "饮料厂:0.00:800.00" }, ap("GetDealersBTypeAPTotalReport"));
+            Assert.Equal(new[] { "华东超市:500.00:0.00", "饮料厂:0.00:800.00" }, ap("GetDealersBTypeAPTotalLinearReport"));
+        }
+
+        [Fact]
         public void J13_TodaysBusinessSummary()
         {
             var day = Rows("TodayDataa", "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\"").Single();
