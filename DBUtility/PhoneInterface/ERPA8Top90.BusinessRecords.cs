@@ -539,7 +539,7 @@ namespace DBUtility.PhoneInterface
                }
            }
            starttime = new DataTable();
-           starttime = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(SqlStr.ToString(), starttime);
+           starttime = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).sql_table(" SELECT [StartDate] FROM [MonthProc] WHERE [MonthNo]='本期'; ", starttime);
            if (starttime.Rows.Count > 0)
            {
                st = starttime.Rows[0][0].ToString();
