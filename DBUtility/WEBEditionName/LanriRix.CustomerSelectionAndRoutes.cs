@@ -302,18 +302,18 @@ namespace DBUtility.WEBEditionName
                         SELECT TOP {0}  E.*,D.LOGINNAME ENAME
 	                        FROM DBO.BELRATOR_USER D,(
 			                        SELECT  A.EMPLOYEEID,A.BTYPEID,A.QIANTYPE, A.LONGITUDE,A.LATITUDE,
-			                        C.FULLNAME LNAME,B.BFULLNAME BNAME,A.TIME,A.ENDTIME,'' INTIME,'' OUTTIME,A.ADDRESS BFADDRESS,A.ACCURACY,b.AREA ADDRESS  
+			                        C.FULLNAME LNAME,B.BFULLNAME BNAME,A.TIME,A.ENDTIME,'' INTIME,'' OUTTIME,A.ADDRESS BFADDRESS,A.ACCURACY,b.AREA ADDRESS,A.NUB  
 				                        FROM DBO.BELRATOR_SIGNING A 
 				                        LEFT JOIN  BTYPE B  ON  A.BTYPEID=B.BTYPEID  
 				                        LEFT JOIN  BELRATOR_BTYPECUSLODE  FF ON  FF.BTYPEID=B.BTYPEID   AND A.LODEID=FF.LODEID   
 				                        LEFT JOIN  BELRATOR_BTYPELODE C ON   FF.LODEID=C.NUM  AND A.LODEID=C.NUM  
 			                        WHERE  1=1 {2}) E
-                          WHERE D.LOGINID=E.EMPLOYEEID AND   E.QIANTYPE='1'  AND D.Num
+                          WHERE D.LOGINID=E.EMPLOYEEID AND   E.QIANTYPE='1'  AND E.NUB
 			                        NOT IN (
-			                        SELECT TOP {1} D.Num
+			                        SELECT TOP {1} E.NUB
 				                        FROM DBO.BELRATOR_USER D,(
 						                        SELECT  A.EMPLOYEEID,A.BTYPEID,A.QIANTYPE, A.LONGITUDE,A.LATITUDE,
-						                        C.FULLNAME LNAME,B.BFULLNAME BNAME,A.TIME,A.ENDTIME,'' INTIME,'' OUTTIME,A.ADDRESS BFADDRESS,A.ACCURACY,b.AREA ADDRESS  
+						                        C.FULLNAME LNAME,B.BFULLNAME BNAME,A.TIME,A.ENDTIME,'' INTIME,'' OUTTIME,A.ADDRESS BFADDRESS,A.ACCURACY,b.AREA ADDRESS,A.NUB  
 						                        FROM DBO.BELRATOR_SIGNING A 
 						                        LEFT JOIN  BTYPE B  ON  A.BTYPEID=B.BTYPEID  
 						                        LEFT JOIN  BELRATOR_BTYPECUSLODE  FF ON  FF.BTYPEID=B.BTYPEID   AND A.LODEID=FF.LODEID   

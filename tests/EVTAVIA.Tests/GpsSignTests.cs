@@ -40,6 +40,17 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void SiteItineraryPagesThroughOnePersonsCheckIns()
+        {
+            Assert.Equal("true", FieldWork.Sign("U01", "张三", "1", "B01", "0", "116.31"));   // arrives at 华联超市
+            Assert.Equal("true", FieldWork.Sign("U01", "张三", "1", "B02", "0", "116.32"));   // then at 物美超市
+            var site = FieldWork.Browser();
+            var names = new[] { "0", "1" }.Select(page => (string)JObject.Parse(site.Get("/DataQuery/GetBtypeSignList?EtypeId=U01&customerId=&stardate=" + FieldWork.Today
+                + "&enddate=" + FieldWork.Today + "&pagesize=1&page=" + page + "&maxAccuracy=&minAccuracy="))["rows"].Single()["BNAME"]);
+            Assert.Equal(new[] { "华联超市", "物美超市" }, names.OrderBy(n => n, System.StringComparer.Ordinal));   // one a page, the second page holds the other
+        }
+
+        [Fact]
         public void AutomaticCheckInSettingsReachEveryChosenPerson()
         {
             var site = FieldWork.Browser();
