@@ -37,7 +37,7 @@ namespace EVTAVIA.Controllers
                 ViewBag.SysType = Request.QueryString["SysType"];
                 ViewBag.STypeID_ = Request.QueryString["STypeID_"];
                 ViewBag.TypeID_ = Request.QueryString["TypeID_"];
-                ViewBag.PassWord = Request.QueryString["PassWord"];
+                ViewBag.PassWord = global::DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).GetSingle("select PassWord from Belrator_User where LoginID=@LoginID", new System.Data.SqlClient.SqlParameter("@LoginID", Request.QueryString["LoginID"] ?? ""));
                 ViewBag.ETypeID_ = Request.QueryString["ETypeID_"];
                 ViewBag.EFullName = Request.QueryString["EFullName"];
                 ViewBag.LoginID = Request.QueryString["LoginID"];

@@ -72,6 +72,17 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void J29_UpdatePageOpenedByTheUsersIdSavesItsPassword()
+        {
+            Site.Db("J15Data", "DELETE FROM Belrator_User WHERE LoginID='U29P'");
+            Assert.Equal("新增成功！", Post("/WLTManage/NewOrUpdateUser", "Operation", "new", "LoginID", "U29P", "LoginName", "pass29", "PassWord", "p29", "Emplore", "E002,李四", "Comment", ""));
+            // the list opens the update page with the user's id and names, not the password; the page's save form holds the stored one
+            Assert.Contains("PassWord <input name=\"PassWord\" value=\"p29\" />", Get("/WLTManage/NewUserRights?Operation=update&LoginID=U29P&LoginName=pass29"));
+            Assert.Equal("修改成功！", Post("/WLTManage/NewOrUpdateUser", "Operation", "update", "LoginID", "U29P", "LoginName", "pass29b", "PassWord", "p29", "Emplore", "E002,李四", "Comment", ""));
+            Assert.Contains("\"Result\":true", Login("U29P", "p29"));
+        }
+
+        [Fact]
         public void J29_StoppedUserCannotLogInUntilRestored()
         {
             Site.Db("J15Data", "DELETE FROM Belrator_User WHERE LoginID='U29S'");
