@@ -201,7 +201,7 @@ namespace EVTAVIA.Controllers
             {
                 TableValue += "<td> <img onclick=GetImgList('" + row["orderid"].ToString() + "')  " +
                                 "src='../BootStrap/img/demo/imagetip.png' alt='无法读取图片' width='100px' /> " +
-                                 "<br/> <span style='text-align:center;'>" + row["FullName"].ToString() + "</span></td>";
+                                 "<br/> <span style='text-align:center;'>" + HttpUtility.HtmlEncode(row["FullName"].ToString()) + "</span></td>";
                 //当一行显示6个的时候需要换行
                 i++;
                 if (i == 6)
@@ -360,7 +360,7 @@ namespace EVTAVIA.Controllers
             {
                 for (int i = 0; i < dtlist.Count; i++)
                 {
-                    TableValue += "<tr><td colspan='6'>" + dtlist[i].viewName + "</td></tr><tr>";
+                    TableValue += "<tr><td colspan='6'>" + HttpUtility.HtmlEncode(dtlist[i].viewName) + "</td></tr><tr>";
                     int groupcount = dtlist[i].Lupimage.Count;
                     if (groupcount != 0)
                     {

@@ -59,6 +59,16 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void PhotoSummaryShowsACustomerNameWithAmpersandAndAngleBracketsAsText()
+        {
+            Site.Db(FieldJobs.Db, "INSERT INTO btype (btypeid, parid, bfullname, isStop, deleted) VALUES ('00032', '00000', N'A&B <East>', '0', '0');"
+                + " INSERT INTO Belrator_UpLoadImage (BillId, Btypeid, etypeid, deleted) VALUES ('PH-J12-32', '00032', '', '0');"
+                + " INSERT INTO Belrator_UpLoadImage_list (BillId, ImgIn, ImageTypeID, deleted) VALUES ('PH-J12-32', 'UserData/x.jpg', '00001', '0')");
+            var page = FieldJobs.Browser().Post("/DataQuery/PhotoList", "pagetype", "btypename", "btypeid", "00032");
+            Assert.Contains("<span style='text-align:center;'>A&amp;B &lt;East&gt;</span>", page);
+        }
+
+        [Fact]
         public void APhotoRowWithoutAPictureGetsNoPath()
         {
             string[] stored = new string[0];
