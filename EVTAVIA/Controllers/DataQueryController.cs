@@ -635,7 +635,7 @@ namespace EVTAVIA.Controllers
         /// 下载图片方法 2014-07-02
         /// </summary>
         /// <param name="filePath">查询路径</param>
-        /// <param name="type">删除文件类型【 为空：只下载   del :下载并删除文件】</param>
+        /// <param name="type">删除文件类型【 为空：只下载   del :下载并删除文件（只删 .zip 压缩包）】</param>
         public void down(string filePath, string type)
         {
             try
@@ -656,7 +656,7 @@ namespace EVTAVIA.Controllers
                 Response.Flush();
                 if (!string.IsNullOrEmpty(type))
                 {
-                    if (type == "del")
+                    if (type == "del" && Path.GetExtension(filePath).Equals(".zip", StringComparison.OrdinalIgnoreCase))
                     {
                         System.IO.File.Delete(filePath);
                     }
@@ -677,8 +677,8 @@ namespace EVTAVIA.Controllers
         {
             foreach (var u in url.Split(';'))
             {
-                string mapped = Server.MapPath(u);
-                if (IsUnderUserData(mapped) && System.IO.File.Exists(mapped)==true)
+                string mapped = Server.MapPath("~/UserData/" + Path.GetFileName(u));
+                if (IsUnderUserData(mapped) && Path.GetExtension(mapped).Equals(".zip", StringComparison.OrdinalIgnoreCase) && System.IO.File.Exists(mapped)==true)
                 {
                     System.IO.File.Delete(mapped);
                 }

@@ -59,6 +59,22 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void ZipDeletesLeaveAPhotoGivenInsteadOfAZip()
+        {
+            string[] stored = new string[0];
+            var http = FieldJobs.Browser();
+            try
+            {
+                Assert.Equal("[{\"ReturnValues\":\"SUC\"}]", Upload("PH-J12-3", "00001", "2026-12-13 10:03:35"));
+                stored = Site.Db(FieldJobs.Db, "select ImgIn from Belrator_UpLoadImage_list where BillId='PH-J12-3'").Rows.Cast<System.Data.DataRow>().Select(r => (string)r[0]).ToArray();
+                http.GetAsync("/DataQuery/DelZip?url=" + System.Uri.EscapeDataString("~/" + stored[0])).Wait();
+                http.GetByteArrayAsync("/DataQuery/down?type=del&filePath=" + System.Uri.EscapeDataString("~/" + stored[0])).Wait();
+                Assert.True(File.Exists(FieldJobs.File(stored[0])), stored[0]);
+            }
+            finally { FieldJobs.Delete(stored); }
+        }
+
+        [Fact]
         public void PhotoSummaryShowsACustomerNameWithAmpersandAndAngleBracketsAsText()
         {
             Site.Db(FieldJobs.Db, "INSERT INTO btype (btypeid, parid, bfullname, isStop, deleted) VALUES ('00032', '00000', N'A&B <East>', '0', '0');"
