@@ -681,7 +681,7 @@ namespace EVTAVIA.Controllers
             }
             ViewBag.BtypeName = Request["Btypename"];
             ViewBag.BtypeID = Request["Btypeid"];
-            ViewBag.PassWord = Request["PassWord"];
+            ViewBag.PassWord = global::DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).GetSingle("select PassWord from Belrator_DealersUser where LoginID=@LoginID and Deleted='0'", new System.Data.SqlClient.SqlParameter("@LoginID", Request["LoginID"] ?? ""));
             ViewBag.Comment = Request["Comment"];
             ViewBag.LoginID = Request["LoginID"];
             return View();

@@ -75,6 +75,8 @@ namespace EVTAVIA.Tests
             Assert.Equal("操作成功！", Post("/DealerEdition/LoginSetAndIsStop", "loginid", "J24D2", "operation", "stop", "loginsetorisstop", "0"));
             Assert.Equal("1", Cell("select loginset from Belrator_DealersUser where LoginID='J24D1'"));
             Assert.Equal("1", Cell("select IsStop from Belrator_DealersUser where LoginID='J24D2'"));
+            // the list opens a dealer's update page by its id, not its password; the page's save form holds the stored one
+            Assert.Contains("password <input name=\"password\" value=\"1\" />", http.Get("/DealerEdition/UpdateDealerUserRights?LoginID=J24D1"));
             Assert.Equal("处理异常，请联系管理员！", Post("/DealerEdition/LoginSetAndIsStop", "operation", "stop"));
 
             Assert.Equal("保存成功！", Post("/DealerEdition/UpdateDealerRights", "selval", "A02:J24D1:1"));
