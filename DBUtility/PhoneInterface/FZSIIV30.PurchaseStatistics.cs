@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    Permission4 += "   left join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid=@UserID ";
+                    Permission4 += "   inner join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid=@UserID ";
                 }
                 if (KNum == "1")
                 {
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    Permission4 += "  left join Belrator_KRight k on a.ktypeid=k.RightID   and k.Etypeid=@UserID ";
+                    Permission4 += "  inner join Belrator_KRight k on a.ktypeid=k.RightID   and k.Etypeid=@UserID ";
                 }
                 string Permission3 = "";
                 string Permission5 = "";
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    Permission5 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID   and kk.Etypeid=@UserID ";
+                    Permission5 = " inner join Belrator_pRight kk on b.PtypeId=kk.RightID   and kk.Etypeid=@UserID ";
                 }
                 if (!string.IsNullOrEmpty(PTypeID_))
                 {
@@ -100,10 +100,10 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            Permission3 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid=@UserID ";
+                            Permission3 = "  inner join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid=@UserID ";
                             if (KNum != "1")
                             {
-                                Permission3 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID   and wb.Etypeid=@UserID   and k.Etypeid=@UserID  ";
+                                Permission3 = "  inner join Belrator_BRight wb on a.btypeid=wb.RightID  inner join Belrator_KRight k on a.ktypeid=k.RightID   and wb.Etypeid=@UserID   and k.Etypeid=@UserID  ";
                             }
                         }
                         if (PNum == "1")
@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            Permission5 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID    and kk.Etypeid=@UserID ";
+                            Permission5 = " inner join Belrator_pRight kk on b.PtypeId=kk.RightID    and kk.Etypeid=@UserID ";
                         }
                     }
                 }
