@@ -169,7 +169,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    Permission3 = Permission3 + "   left join Belrator_BRight wb on a.btypeid=wb.RightID  and wb.Etypeid=@UserID ";
+                    Permission3 = Permission3 + "   inner join Belrator_BRight wb on a.btypeid=wb.RightID  and wb.Etypeid=@UserID ";
                 }
                 if (KNum == "1")
                 {
@@ -177,7 +177,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    Permission3 = Permission3 + "  left join Belrator_KRight k on a.ktypeid=k.RightID   and k.Etypeid=@UserID     left join Stock d on a.ktypeid=d.typeId ";
+                    Permission3 = Permission3 + "  inner join Belrator_KRight k on a.ktypeid=k.RightID   and k.Etypeid=@UserID     left join Stock d on a.ktypeid=d.typeId ";
                 }
 
                 string Permission5 = "";
@@ -190,7 +190,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    Permission6 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID   and kk.Etypeid=@UserID ";
+                    Permission6 = " inner join Belrator_pRight kk on b.PtypeId=kk.RightID   and kk.Etypeid=@UserID ";
                 }
 
                 if (PTypeID_.ToString() != "")
@@ -208,10 +208,10 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            Permission5 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid=@UserID  ";
+                            Permission5 = "  inner join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid=@UserID  ";
                             if (KNum != "1")
                             {
-                                Permission5 = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID    and wb.Etypeid=@UserID and k.Etypeid=@UserID  ";
+                                Permission5 = "  inner join Belrator_BRight wb on a.btypeid=wb.RightID  inner join Belrator_KRight k on a.ktypeid=k.RightID    and wb.Etypeid=@UserID and k.Etypeid=@UserID  ";
                             }
                         }
                         if (PNum == "1")
@@ -220,7 +220,7 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            Permission6 = " left join Belrator_pRight kk on b.PtypeId=kk.RightID    and kk.Etypeid=@UserID ";
+                            Permission6 = " inner join Belrator_pRight kk on b.PtypeId=kk.RightID    and kk.Etypeid=@UserID ";
                         }
                     }
                 }

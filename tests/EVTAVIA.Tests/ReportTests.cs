@@ -52,6 +52,15 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void J09_BusinessHistoryShowsOnlyTheUnitsTheUserMaySee()
+        {
+            Site.Seed("J11SData", "J11S.sql");
+            // user 00002 has the right to unit 00001 only (Belrator_BRight): JH-2026-0103, from unit 00002, is not his
+            var posted = JArray.Parse(Call("GetBusinessInReport", "\"IsBusiness\":\"Woolprocess\",\"CountNub\":\"1\",\"LoginID\":\"00002\"", Fz));
+            Assert.Equal(new[] { "JH-2026-0101", "JH-2026-0102" }, Col(posted, "BillCode").OrderBy(c => c));
+        }
+
+        [Fact]
         public void J09_ProductionTasksListTheUnfinishedBills()
         {
             // production tasks are the tobacco edition's (GMBV165), on its own tables (J11GData)
