@@ -1152,7 +1152,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, String BillType, string Comment,
             string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
         {
-
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder sql = new StringBuilder();
 
             string selectSql = "";
@@ -1220,7 +1220,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    bsql = bsql + "   left join Belrator_BRight wb on c.typeid=wb.RightID  and wb.Etypeid=@UserID ";
+                    bsql = bsql + "   inner join Belrator_BRight wb on c.typeid=wb.RightID  and wb.Etypeid=@UserID ";
                 }
                 if (this.KNum == "1")
                 {
@@ -1228,7 +1228,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    bsql = bsql + "  left join Stock d on a.ktypeid=d.typeId   left join Belrator_KRight k on d.typeid=k.RightID   and k.Etypeid=@UserID ";
+                    bsql = bsql + "  left join Stock d on a.ktypeid=d.typeId   inner join Belrator_KRight k on d.typeid=k.RightID   and k.Etypeid=@UserID ";
                 }
                 string aaa = "";
                 string bbb = "";
@@ -1250,11 +1250,11 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            aaa = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid=@UserID ";
+                            aaa = "  inner join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid=@UserID ";
 
                             if (this.KNum != "1")
                             {
-                                aaa = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID   and wb.Etypeid=@UserID   and k.Etypeid=@UserID  ";
+                                aaa = "  inner join Belrator_BRight wb on a.btypeid=wb.RightID  inner join Belrator_KRight k on a.ktypeid=k.RightID   and wb.Etypeid=@UserID   and k.Etypeid=@UserID  ";
                             }
                         }
                         if (this.PNum == "1")
@@ -1264,7 +1264,7 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            bbb = " left join Belrator_pRight kk on b.PtypeId=kk.RightID    and kk.Etypeid=@UserID ";
+                            bbb = " inner join Belrator_pRight kk on b.PtypeId=kk.RightID    and kk.Etypeid=@UserID ";
                         }
 
                     }
@@ -1349,7 +1349,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    whereType = "  left join Belrator_BRight wb on b.typeid=wb.RightID   and wb.Etypeid=@UserID ";
+                    whereType = "  inner join Belrator_BRight wb on b.typeid=wb.RightID   and wb.Etypeid=@UserID ";
                 }
                 if (PTypeID_.ToString() != "")
                 {
@@ -1361,10 +1361,10 @@ namespace DBUtility.PhoneInterface
                     {
                         if (this.BNum != "1")
                         {
-                            whereType = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  and wb.Etypeid=@UserID  ";
+                            whereType = "  inner join Belrator_BRight wb on a.btypeid=wb.RightID  and wb.Etypeid=@UserID  ";
                             if (this.KNum != "1")
                             {
-                                whereType = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID    and wb.Etypeid=@UserID and k.Etypeid=@UserID  ";
+                                whereType = "  inner join Belrator_BRight wb on a.btypeid=wb.RightID  inner join Belrator_KRight k on a.ktypeid=k.RightID    and wb.Etypeid=@UserID and k.Etypeid=@UserID  ";
                             }
 
                         }
@@ -1375,7 +1375,7 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            whereDraft = " left join Belrator_pRight kk on b.PtypeId=kk.RightID  and kk.Etypeid=@UserID ";
+                            whereDraft = " inner join Belrator_pRight kk on bb.PtypeId=kk.RightID  and kk.Etypeid=@UserID ";
                         }
 
                     }
