@@ -212,15 +212,15 @@ namespace DBUtility.PhoneInterface
                     }
                     else
                     {
-                        srcsql1 = srcsql1 + "   left join Belrator_BRight wb on c.typeid=wb.RightID   and wb.Etypeid='" + UserID + "' ";
+                        srcsql1 = srcsql1 + "   inner join Belrator_BRight wb on c.typeid=wb.RightID   and wb.Etypeid='" + UserID + "' ";
                     }
                     if (KNum == "1")
                     {
-                        srcsql1 += " left join Stock d on a.ktypeid=dd.typeId ";
+                        srcsql1 += " left join Stock d on a.ktypeid=d.typeId ";
                     }
                     else
                     {
-                        srcsql1 = srcsql1 + "   left join Belrator_KRight k on dd.typeid=k.RightID  and k.Etypeid='" + UserID + "' ";
+                        srcsql1 = srcsql1 + "   inner join Belrator_KRight k on dd.typeid=k.RightID  and k.Etypeid='" + UserID + "' ";
                     }
                 }
 
@@ -241,10 +241,10 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            cncasePT = "  left join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid='" + UserID + "' ";
+                            cncasePT = "  inner join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid='" + UserID + "' ";
                             if (KNum != "1")
                             {
-                                cncasePT = "  left join Belrator_BRight wb on a.btypeid=wb.RightID  left join Belrator_KRight k on a.ktypeid=k.RightID    and wb.Etypeid='" + UserID + "'   and k.Etypeid='" + UserID + "'  ";
+                                cncasePT = "  inner join Belrator_BRight wb on a.btypeid=wb.RightID  inner join Belrator_KRight k on a.ktypeid=k.RightID    and wb.Etypeid='" + UserID + "'   and k.Etypeid='" + UserID + "'  ";
                             }
                         }
                         if (PNum == "1")
@@ -253,7 +253,7 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            wcasePT = " left join Belrator_pRight kk on b.PtypeId=kk.RightID     and kk.Etypeid='" + UserID + "' ";
+                            wcasePT = " inner join Belrator_pRight kk on b.PtypeId=kk.RightID     and kk.Etypeid='" + UserID + "' ";
                         }
                     }
 
@@ -357,7 +357,7 @@ namespace DBUtility.PhoneInterface
                             Bcase1 = " left join  btype c on a.btypeid=c.typeId  left join Belrator_BRight wb on a.btypeid=wb.RightID   and wb.Etypeid='" + UserID + "'  ";
                             if (KNum != "1")
                             {
-                                Bcase1 = " left join  btype c on a.btypeid=c.typeId  left join Belrator_BRight wb on a.btypeid=wb.RightID  and wb.Etypeid='" + UserID + "'  left join Belrator_KRight k on a.ktypeid=k.RightID  and k.Etypeid='" + UserID + "'  ";
+                                Bcase1 = " left join  btype c on a.btypeid=c.typeId  left join Belrator_BRight wb on a.btypeid=wb.RightID  and wb.Etypeid='" + UserID + "'  inner join Belrator_KRight k on a.ktypeid=k.RightID  and k.Etypeid='" + UserID + "'  ";
                             }
                         }
 
@@ -367,7 +367,7 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            wcasePT = " left join BakDly b on a.vchcode=b.Vchcode left join Belrator_pRight kk on b.PtypeId=kk.RightID   and kk.Etypeid='" + UserID + "' ";
+                            wcasePT = " left join BakDly b on a.vchcode=b.Vchcode inner join Belrator_pRight kk on b.PtypeId=kk.RightID   and kk.Etypeid='" + UserID + "' ";
                         }
                     }
                 }
