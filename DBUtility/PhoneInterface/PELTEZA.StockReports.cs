@@ -213,6 +213,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
         {
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder MySql = new StringBuilder();
 
             PTypeID_ = EscapeSqlLiteral(PTypeID_);
@@ -224,7 +225,7 @@ namespace DBUtility.PhoneInterface
  cast(isnull(sum(g.qty),0) as numeric(18,4)) as qty,  cast(isnull(sum(g.total),0) as numeric(18,4)) as total   
                            from goodsstocks g inner join ptype p on g.prec = p.rec and p.deleted=0  and p.status<>1   
                            inner join Stock k on g.krec = k.rec    
-                            WHERE p.typeId LIKE '" + PTypeID_ + "%' AND k.typeId LIKE '" + KTypeID_ + "%'  group by k.typeid ,k.FullName ,p.typeId ,p.FullName ");
+                            WHERE p.typeId LIKE '" + PTypeID_ + "%' AND k.typeId LIKE '" + KTypeID_ + "%' " + XNStockRightsWhere("p.typeId", "k.typeId", LoginID, PNum, KNum) + " group by k.typeid ,k.FullName ,p.typeId ,p.FullName ");
             DataTable dt = new DataTable();
 
             return SQLDBManger.getDbHelper(DbName).sql_table(MySql.ToString(), dt);

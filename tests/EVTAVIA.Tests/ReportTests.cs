@@ -153,6 +153,18 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void J10_VirtualStockByWarehouseOnPELTEZAShowsOnlyWhatTheUserMaySee()
+        {
+            // PELTEZA (J10PZData): P01 and P02 in warehouses K01 and K02; user 00002 may see P01 (Belrator_PRight) in K02 (Belrator_KRight) only
+            Site.Seed("J10PZData", "J10PZ.sql");
+            const string pz = "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"DbName\":\"J10PZData\",\"EditionName\":\"PELTEZA\",\"SortID\":\"\",\"KTypeID_\":\"\",\"PTypeID_\":\"\",\"STypeID_\":\"\",\"CountNub\":\"1\"";
+            Func<string, string[]> stock = login => JArray.Parse(Site.Phone("GetXNStockAreaReport", "BelratorValue", "{" + pz + ",\"LoginID\":\"" + login + "\"}"))
+                .Select(r => (string)r["PTypeID_"] + ":" + (string)r["KTypeID_"]).OrderBy(s => s).ToArray();
+            Assert.Equal(new[] { "P01:K01", "P01:K02", "P02:K01", "P02:K02" }, stock("00001"));
+            Assert.Equal(new[] { "P01:K02" }, stock("00002"));
+        }
+
+        [Fact]
         public void J10_ClothingStockDetailCoversEveryWarehouseAsked()
         {
             // the clothing edition (FZNetII66) reads stock per colour and size from its own tables (J10FZData)
