@@ -47,6 +47,7 @@ namespace DBUtility.PhoneInterface
 
         public override System.Data.DataTable GetXNStockAreaReport(string DbName,string SortID, string STypeID_, string KTypeID_, string PTypeID_,string KNum, string PNum, string LoginID)
         {
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder T = new StringBuilder();
             string wherestring = "";
             // SortID 1 to 6 picks quantity, amount or price, each descending then ascending. Any
@@ -94,7 +95,7 @@ namespace DBUtility.PhoneInterface
                                          F_GetAllBaseTypeId('00001',11)  AS A  INNER JOIN (SELECT Typeid FROM F_GetManDetailSType('00001')) s  ON A.TypeId=s.Typeid) s ");
             // A null or empty type ID yields "like '%'" and matches everything. Only quotes are
             // escaped, so % and _ in the input still act as wildcards.
-            T.Append("ON k.STypeId=s.TypeId   )sk on (sk.typeid=g.ktypeid)   WHERE g.Ptypeid like '" + EscapeSqlText(PTypeID_) + "%'  and sk.TypeId like '" + EscapeSqlText(KTypeID_) + "%'");
+            T.Append("ON k.STypeId=s.TypeId   )sk on (sk.typeid=g.ktypeid)   WHERE g.Ptypeid like '" + EscapeSqlText(PTypeID_) + "%'  and sk.TypeId like '" + EscapeSqlText(KTypeID_) + "%'" + XNStockRightsWhere("g.Ptypeid", "g.KtypeId", LoginID, PNum, KNum));
             T.Append("  GROUP BY g.PtypeId,g.KtypeId,g.price,g.Qty  ) C INNER JOIN	dbo.PType P ON (C.PTypeid = P.Typeid )  INNER JOIN	dbo.Stock S " +
                 "ON (C.KTypeid = S.typeid)   " + wherestring);
 
