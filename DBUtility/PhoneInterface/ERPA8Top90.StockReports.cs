@@ -171,7 +171,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(" Inner Join F_GetManPTypeAll('00001') p1 on (p1.typeid=g.Ptypeid) ");
             sb.Append(" Inner Join (");
             sb.Append(" " + KTypeWhere + " )sk on (sk.typeid=g.ktypeid)  ");
-            sb.Append(" WHERE g.Ptypeid like '" + PTypeID_ + "%'  and sk.TypeId like '" + (KTypeID_.Contains(",") ? "" : KTypeID_) + "%' ");
+            sb.Append(" WHERE g.Ptypeid like '" + PTypeID_ + "%'  and sk.TypeId like '" + (KTypeID_.Contains(",") ? "" : KTypeID_) + "%' " + XNStockRightsWhere("g.Ptypeid", "g.KtypeId", LoginID, PNum, KNum));
             sb.Append(" GROUP BY q.PtypeId, q.KtypeId,g.price ");
             sb.Append(" ) C INNER JOIN	dbo.PType P ON (C.PTypeid = P.Typeid ) ");
             sb.Append(" 	INNER JOIN	dbo.Stock S ON (C.KTypeid = S.typeid)  " + SortIDString);

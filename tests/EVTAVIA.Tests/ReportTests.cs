@@ -152,13 +152,16 @@ namespace EVTAVIA.Tests
             Assert.Equal(new[] { "P01:K02" }, stock("00002"));
         }
 
-        [Fact]
-        public void J10_VirtualStockByWarehouseOnPELTEZAShowsOnlyWhatTheUserMaySee()
+        [Theory]
+        [InlineData("PELTEZA", "J10PZData", "J10PZ.sql")]
+        [InlineData("QPTopV40", "J10ERPData", "J10ERP.sql")]
+        [InlineData("ERPA8Top90", "J10ERPData", "J10ERP.sql")]
+        public void J10_VirtualStockByWarehouseOnOtherEditionsShowsOnlyWhatTheUserMaySee(string edition, string db, string seed)
         {
-            // PELTEZA (J10PZData): P01 and P02 in warehouses K01 and K02; user 00002 may see P01 (Belrator_PRight) in K02 (Belrator_KRight) only
-            Site.Seed("J10PZData", "J10PZ.sql");
-            const string pz = "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"DbName\":\"J10PZData\",\"EditionName\":\"PELTEZA\",\"SortID\":\"\",\"KTypeID_\":\"\",\"PTypeID_\":\"\",\"STypeID_\":\"\",\"CountNub\":\"1\"";
-            Func<string, string[]> stock = login => JArray.Parse(Site.Phone("GetXNStockAreaReport", "BelratorValue", "{" + pz + ",\"LoginID\":\"" + login + "\"}"))
+            // P01 and P02 in warehouses K01 and K02; user 00002 may see P01 (Belrator_PRight) in K02 (Belrator_KRight) only
+            Site.Seed(db, seed);
+            string ask = "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"DbName\":\"" + db + "\",\"EditionName\":\"" + edition + "\",\"SortID\":\"\",\"KTypeID_\":\"\",\"PTypeID_\":\"\",\"STypeID_\":\"\",\"CountNub\":\"1\"";
+            Func<string, string[]> stock = login => JArray.Parse(Site.Phone("GetXNStockAreaReport", "BelratorValue", "{" + ask + ",\"LoginID\":\"" + login + "\"}"))
                 .Select(r => (string)r["PTypeID_"] + ":" + (string)r["KTypeID_"]).OrderBy(s => s).ToArray();
             Assert.Equal(new[] { "P01:K01", "P01:K02", "P02:K01", "P02:K02" }, stock("00001"));
             Assert.Equal(new[] { "P01:K02" }, stock("00002"));
