@@ -140,23 +140,12 @@ namespace EVTAVIA.Tests
             Assert.Equal(new[] { "P01:K02", "P02:K02" }, stock("00002"));
         }
 
-        [Fact]
-        public void J10_VirtualStockByWarehouseShowsOnlyWhatTheUserMaySee()
-        {
-            // CMBV158 (J10CMData): P01 and P02 in warehouses K01 and K02; user 00002 may see P01 (Belrator_PRight) in K02 (Belrator_KRight) only
-            Site.Seed("J10CMData", "J10CM.sql");
-            const string cm = "\"CodeWord\":\"CODE_WORD_PLACEHOLDER\",\"DbName\":\"J10CMData\",\"EditionName\":\"CMBV158\",\"SortID\":\"\",\"KTypeID_\":\"\",\"PTypeID_\":\"\",\"STypeID_\":\"\",\"CountNub\":\"1\"";
-            Func<string, string[]> stock = login => JArray.Parse(Site.Phone("GetXNStockAreaReport", "BelratorValue", "{" + cm + ",\"LoginID\":\"" + login + "\"}"))
-                .Select(r => (string)r["PTypeID_"] + ":" + (string)r["KTypeID_"]).OrderBy(s => s).ToArray();
-            Assert.Equal(new[] { "P01:K01", "P01:K02", "P02:K01", "P02:K02" }, stock("00001"));
-            Assert.Equal(new[] { "P01:K02" }, stock("00002"));
-        }
-
         [Theory]
+        [InlineData("CMBV158", "J10CMData", "J10CM.sql")]
         [InlineData("PELTEZA", "J10PZData", "J10PZ.sql")]
         [InlineData("QPTopV40", "J10ERPData", "J10ERP.sql")]
         [InlineData("ERPA8Top90", "J10ERPData", "J10ERP.sql")]
-        public void J10_VirtualStockByWarehouseOnOtherEditionsShowsOnlyWhatTheUserMaySee(string edition, string db, string seed)
+        public void J10_VirtualStockByWarehouseShowsOnlyWhatTheUserMaySee(string edition, string db, string seed)
         {
             // P01 and P02 in warehouses K01 and K02; user 00002 may see P01 (Belrator_PRight) in K02 (Belrator_KRight) only
             Site.Seed(db, seed);
