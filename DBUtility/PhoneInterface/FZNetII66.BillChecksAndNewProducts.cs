@@ -171,7 +171,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql1 = new StringBuilder();
             if (billtypeid == "7" || billtypeid == "8")
             {
-                strSql1.Append(" SELECT  CAST(SUM(ToQty)  AS DECIMAL(10,0)) AS ToQty FROM DlyNdxOrder WHERE  vchcode='" + SqlTextOrEmpty(vchcode) + "' ");
+                strSql1.Append(" SELECT  CAST(ISNULL(SUM(ToQty),0)  AS DECIMAL(10,0)) AS ToQty FROM DlyNdxOrder WHERE  vchcode='" + SqlTextOrEmpty(vchcode) + "' ");
 
             }
 
@@ -195,7 +195,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql1 = new StringBuilder();
             if (billtypeid == "7" || billtypeid == "8")
             {
-                strSql1.Append(" SELECT  CAST(SUM(ToQty)  AS DECIMAL(10,0)) AS ToQty FROM DlyNdxOrder WHERE  vchcode='" + SqlTextOrEmpty(vchcode) + "' ");
+                strSql1.Append(" SELECT  CAST(ISNULL(SUM(ToQty),0)  AS DECIMAL(10,0)) AS ToQty FROM DlyNdxOrder WHERE  vchcode='" + SqlTextOrEmpty(vchcode) + "' ");
 
             }
 

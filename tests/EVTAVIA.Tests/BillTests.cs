@@ -76,6 +76,8 @@ namespace EVTAVIA.Tests
             Assert.Equal("提交修改的单据，原始单据已不存在！", Upload(Bill("J06Data", "LanriRix", "J06-S3", "IfEditBill=1", "OrderCode=999")));
             Assert.Equal("提交修改的订单，原始单据已经引用过！", Upload(Bill("J06Data", "LanriRix", "J06-O1", "BillTypeID=8", "BillType=SaleOrder", "IfEditBill=1", "OrderCode=500")));
             Assert.Equal(0, Site.Db("J06Data", "SELECT * FROM Belrator_BillIndex WHERE BillNumberID IN ('J06-S3', 'J06-O1')").Rows.Count);
+            // the clothing edition: an order that no bill has drawn on (ToQty still empty) is neither used nor over
+            Assert.Equal("SUC:901", Upload(Bill("J06FZData", "FZNetII66", "J06-FO1", "BillTypeID=8", "BillType=SaleOrder", "IfEditBill=1", "OrderCode=700")));
         }
 
         [Fact]

@@ -1,6 +1,6 @@
 -- J06 (bills from the phone) on a clothing ERP: database J06FZData, edition FZNetII66, where a bill can be posted from the
 -- phone (DlyAccount) and the ERP hands out bill numbers. The phone's bill tables, the ERP's drafts (DlyNdx) with their
--- sale lines (SaleBillData/SaleBillDataDetail), stock (GoodsStocks), and stand-ins for the ERP's procedures.
+-- sale lines (SaleBillData/SaleBillDataDetail), orders (DlyNdxOrder), stock (GoodsStocks), and stand-ins for the ERP's procedures.
 IF OBJECT_ID('DlyNdx') IS NULL CREATE TABLE DlyNdx (Vchcode int, Number varchar(50), VchType int, Date varchar(30), BtypeId varchar(50), EtypeId varchar(50), KtypeId varchar(50), Draft int, Total numeric(18,4), Comment nvarchar(200))
 GO
 IF OBJECT_ID('SaleBillData') IS NULL CREATE TABLE SaleBillData (Vchcode int, DlyOrder int, PHRows int, PtypeId varchar(50), KtypeId varchar(50), Qty numeric(18,4), Price numeric(18,4))
@@ -9,13 +9,17 @@ IF OBJECT_ID('SaleBillDataDetail') IS NULL CREATE TABLE SaleBillDataDetail (Vchc
 GO
 IF OBJECT_ID('GoodsStocks') IS NULL CREATE TABLE GoodsStocks (PtypeId varchar(50), KtypeId varchar(50), Qty numeric(18,4))
 GO
-DELETE FROM Belrator_BillIndex; DELETE FROM Belrator_BillIndex_List; DELETE FROM DlyNdx; DELETE FROM SaleBillData; DELETE FROM SaleBillDataDetail; DELETE FROM GoodsStocks
+IF OBJECT_ID('DlyNdxOrder') IS NULL CREATE TABLE DlyNdxOrder (Vchcode int, Number varchar(50), VchType int, Date varchar(30), BtypeId varchar(50), ToQty numeric(18,4))
+GO
+DELETE FROM Belrator_BillIndex; DELETE FROM Belrator_BillIndex_List; DELETE FROM DlyNdx; DELETE FROM SaleBillData; DELETE FROM SaleBillDataDetail; DELETE FROM GoodsStocks; DELETE FROM DlyNdxOrder
 GO
 -- product 00001 has 10 in store 00001, product 00002 only 1
 INSERT INTO GoodsStocks (PtypeId, KtypeId, Qty) VALUES ('00001', '00001', 10)
 INSERT INTO GoodsStocks (PtypeId, KtypeId, Qty) VALUES ('00002', '00001', 1)
 -- a sale already posted under number XS-2026-0009
 INSERT INTO DlyNdx (Vchcode, Number, VchType, Date, BtypeId, EtypeId, KtypeId, Draft, Total, Comment) VALUES (900, 'XS-2026-0009', 11, '2026-12-01', '00001', '00001', '00001', 2, 10, '')
+-- a sale order (vchcode 700) that no bill has drawn on yet: its ToQty is still empty
+INSERT INTO DlyNdxOrder (Vchcode, Number, VchType, Date, BtypeId) VALUES (700, 'DD-2026-0700', 8, '2026-12-01', '00001')
 GO
 -- The ERP's next bill number for a bill type and date.
 IF OBJECT_ID('PR_Belrator_GetGraspBillCode') IS NOT NULL DROP PROCEDURE PR_Belrator_GetGraspBillCode
