@@ -259,7 +259,7 @@ namespace DBUtility.PhoneInterface
                 DataTable da = SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
                 if (da.Rows.Count > 0)
                 {
-                    if (da.Rows.Count >= 1)
+                    if (da.Rows.Count > 1)
                     {
                         string sql1 = " Select SonLeveal From  BillAuditProcessNdx  WHERE  vchtype = '" + SqlLiteral(BillType) + "' and vchcode = '" + SqlLiteral(BillNumberId) + "' ";
                         DataTable dtt = SQLDBManger.getDbHelper(DbName).Query(sql1).Tables[0];

@@ -1,3 +1,4 @@
+using System.Data;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -6,7 +7,8 @@ using static EVTAVIA.Tests.ReportTests;
 namespace EVTAVIA.Tests
 {
     /// <summary>J08: approving and un-approving bills from the phone (GetApproved, GetNoApproved, GetReview, GetSplit, GetAndits,
-    /// GetAudit) on a LanriRix database (J08Data); a bill's approval history (GetBillDateorPerson), which LanriRix lacks, on QPTopV40 (J08QPData).</summary>
+    /// GetAudit) on a LanriRix database (J08Data); a bill's approval history (GetBillDateorPerson), which LanriRix lacks, on QPTopV40 (J08QPData);
+    /// the audit steps of a CM edition's bills (GetAudit, GetAndits) on CMBV13 (J08CMData).</summary>
     [Collection("site")]
     public class ApprovalTests
     {
@@ -44,6 +46,22 @@ namespace EVTAVIA.Tests
             Assert.Equal("SUC", Call("GetReview", "\"NBillID\":\"802\",\"AudStat\":\"1\",\"AudExplain\":\"\",\"BillIndexType\":\"8\",\"strReturnBillCode\":\"\"", Who));
             Assert.Equal("SUC", Call("GetAudit", Bill("803", "8"), Who));
             Assert.Equal(new[] { "803:审核完成" }, Bills("GetNoApproved", "3"));
+        }
+
+        // CMBV13 (J08CMData): sales (11) have one audit level, purchases (34) two; sale 901 stands at level 1, purchase 902 at none yet
+        const string Cm = "\"DbName\":\"J08CMData\",\"EditionName\":\"CMBV13\",\"STypeID_\":\"00000\",\"ETypeID_\":\"00001\"";
+
+        static string Runs(string bill)
+        {
+            return string.Join(",", Site.Db("J08CMData", "SELECT Step, COUNT(*) FROM AuditRun WHERE Vchcode = @p0 GROUP BY Step ORDER BY Step", bill).Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]));
+        }
+
+        [Fact]
+        public void CMAuditRunsItsProceduresOnceForAOneLevelSetup()
+        {
+            Site.Seed("J08CMData", "J08CM.sql");
+            Assert.Equal("SUC", Call("GetAudit", Bill("901", "11"), Cm));
+            Assert.Equal("audit:1,unaudit:1", Runs("901"));
         }
 
         [Fact]
