@@ -263,6 +263,11 @@ namespace DBUtility.PhoneInterface
                     {
                         string sql1 = " Select SonLeveal From  BillAuditProcessNdx  WHERE  vchtype = '" + SqlLiteral(BillType) + "' and vchcode = '" + SqlLiteral(BillNumberId) + "' ";
                         DataTable dtt = SQLDBManger.getDbHelper(DbName).Query(sql1).Tables[0];
+                        // No row yet: the bill has no current audit level, so there is nothing to audit.
+                        if (dtt.Rows.Count == 0)
+                        {
+                            return false;
+                        }
                         //审核流程级别
                         string sql2 = "      select top 1  Leveal from BillAuditDetailRecord where VchType = '" + SqlLiteral(BillType) + "' and Vchcode = '" + SqlLiteral(BillNumberId) + "' and Leveal >'" + dtt.Rows[0][0].ToString() + "'";
                         if (SQLDBManger.getDbHelper(DbName).Query(sql2).Tables[0].Rows.Count > 0)

@@ -64,6 +64,15 @@ namespace EVTAVIA.Tests
             Assert.Equal("audit:1,unaudit:1", Runs("901"));
         }
 
+        [Theory]
+        [InlineData("CMBV13")]
+        public void CMAuditOfABillWithoutACurrentLevelRunsNothing(string edition)
+        {
+            Site.Seed("J08CMData", "J08CM.sql");
+            Assert.Equal("SUC", Call("GetAudit", Bill("902", "34"), Cm.Replace("CMBV13", edition)));
+            Assert.Equal("", Runs("902"));
+        }
+
         [Fact]
         public void ApprovalHistoryOfABill()
         {
