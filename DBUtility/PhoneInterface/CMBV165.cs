@@ -362,9 +362,13 @@ namespace DBUtility.PhoneInterface
                         if (a2.Rows.Count > 1)
                         {
                             // BillAuditProcessNdx holds the bill's current level. Its first row is
-                            // used as that level below.
+                            // used as that level below; with no row yet there is nothing to audit.
                             string strSql1 = " Select SonLeveal From  BillAuditProcessNdx  WHERE  vchtype = '" + SqlText(BillType) + "' and vchcode = '" + SqlText(BillNumberId) + "' ";
                             DataTable dt0 = SQLDBManger.getDbHelper(DbName).Query(strSql1).Tables[0];
+                            if (dt0.Rows.Count == 0)
+                            {
+                                return false;
+                            }
                             string strSql33 = "      select top 1  Leveal from BillAuditDetailRecord where VchType = '" + SqlText(BillType) + "' and Vchcode = '" + SqlText(BillNumberId) + "' and Leveal >'" + SqlText(dt0.Rows[0][0].ToString()) + "'";
                             // The result of PR_CMUnAuditing is not captured on this path, so the
                             // method reports the initial true after it.

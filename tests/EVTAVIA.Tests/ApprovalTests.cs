@@ -66,6 +66,7 @@ namespace EVTAVIA.Tests
 
         [Theory]
         [InlineData("CMBV13")]
+        [InlineData("CMBV165")]
         public void CMAuditOfABillWithoutACurrentLevelRunsNothing(string edition)
         {
             Site.Seed("J08CMData", "J08CM.sql");
