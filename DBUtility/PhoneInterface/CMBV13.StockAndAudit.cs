@@ -151,11 +151,11 @@ namespace DBUtility.PhoneInterface
             string BillTypeID = Billtype.GetBillTypeid(BillIndexType, EditionName).Trim();
             if (BillIndexType == "300")
             {
-                BillIndexType = "150";
+                BillIndexType = "151";
             }
             if (BillIndexType == "301")
             {
-                BillIndexType = "151";
+                BillIndexType = "150";
             }
             string sql = " select TOP 1 AuditOpinion Reason ,'1' Auditing from AuditProcess where Vchcode='" + SqlLiteral(BillNumberId) + "' and EtypeID='" + SqlLiteral(OperatorId) + "' and Vchtype ='" + SqlLiteral(BillIndexType) + "'    ORDER BY id DESC ";
             return SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];

@@ -75,6 +75,13 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void CMAuditOpinionOfASaleOrderInERPNumbering()
+        {
+            Site.Seed("J08CMData", "J08CM.sql");
+            Assert.Equal("数量确认", (string)JArray.Parse(Call("GetAndits", Bill("903", "300"), Cm)).Single()["Reason"]);
+        }
+
+        [Fact]
         public void ApprovalHistoryOfABill()
         {
             var log = JArray.Parse(Site.Phone("GetBillDateorPerson", "BelratorValue",
