@@ -167,11 +167,11 @@ namespace DBUtility.PhoneInterface
                 {
                     if (ZT == "0")
                     {
-                        zt = " and a.draft='1' ";
+                        zt = " and a.orderover='0' and a.userover='0' ";
                     }
                     else if (ZT == "1")
                     {
-                        zt = " and a.draft='1' ";
+                        zt = " and (a.orderover='1' or a.userover='1') ";
                     }
                 }
 

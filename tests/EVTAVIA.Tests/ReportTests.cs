@@ -100,6 +100,17 @@ namespace EVTAVIA.Tests
             Assert.Equal("DD-2001:好又多超市:5.00000000:60.00000000", head["BillCode"] + ":" + head["BTypeName"] + ":" + head["SumQty"] + ":" + head["SumTotal"]);
         }
 
+        [Theory]
+        [InlineData("GetBusinessInReport")]
+        public void J09_OrdersByStateOnTheCMEdition(string method)
+        {
+            // CMBV13 (J15CData): saved sale order 2001 is open, 2002 finished (orderover 1); state 0 asks for open orders, 1 for finished ones
+            Site.Seed("J15CData", "J15CData.sql");
+            string cm = Who.Replace("J11Data", "J15CData").Replace("LanriRix", "CMBV13").Replace("-05-", "-12-");
+            foreach (var state in new[] { "0:DD-2001", "1:DD-2002" })
+                Assert.Equal(state.Substring(2), (string)JArray.Parse(Call(method, "\"IsBusiness\":\"Woolorder\",\"CountNub\":\"1\",\"ZT\":\"" + state[0] + "\"", cm)).Single()["BillCode"]);
+        }
+
         [Fact]
         public void J10_StockReportComesInPagesByCountNub()
         {

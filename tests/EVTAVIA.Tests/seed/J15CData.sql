@@ -1,6 +1,7 @@
 -- Job J34: database J15CData of account set J15C (edition CMBV13): the ERP's sales bills (Dlyndx, DlySale, dlya), its base
 -- tables and price units (T_Jxc_PtypeUnit), and the add-on's Belrator_User, Belrator_Sysdata and Belrator_IsCheckReport.
--- Also sale order 2001 (DlyndxOrder, BakDlyOrder) for J09's order bill on CMBNETV135.
+-- Also sale order 2001 (DlyndxOrder, BakDlyOrder) for J09's order bill on CMBNETV135, and finished sale order 2002 (orderover 1)
+-- for J09's order report by state on CMBV13.
 IF OBJECT_ID('Dlyndx') IS NULL CREATE TABLE Dlyndx (Vchcode int, Vchtype int, Number varchar(50), Date varchar(30), btypeid varchar(50), etypeid varchar(50), ktypeid varchar(50), summary nvarchar(200))
 GO
 IF OBJECT_ID('DlySale') IS NULL CREATE TABLE DlySale (Vchcode int, Date varchar(30), ptypeid varchar(50), Qty decimal(18,4), Price decimal(18,4), DiscountPrice decimal(18,4), unit int, DetailSign varchar(10), Comment nvarchar(200))
@@ -21,7 +22,7 @@ IF OBJECT_ID('T_Jxc_PtypeUnit') IS NULL CREATE TABLE T_Jxc_PtypeUnit (PtypeId va
 GO
 IF OBJECT_ID('Department') IS NULL CREATE TABLE Department (typeId varchar(50), UserCode varchar(50), FullName nvarchar(100))
 GO
-IF OBJECT_ID('DlyndxOrder') IS NULL CREATE TABLE DlyndxOrder (Vchcode int, Vchtype int, Number varchar(50), Date varchar(30), btypeid varchar(50), etypeid varchar(50), ktypeid varchar(50), ProjectID varchar(50), InputNo varchar(50), summary nvarchar(200), Total decimal(18,4), orderover int, auditleveal int)
+IF OBJECT_ID('DlyndxOrder') IS NULL CREATE TABLE DlyndxOrder (Vchcode int, Vchtype int, Number varchar(50), Date varchar(30), btypeid varchar(50), etypeid varchar(50), ktypeid varchar(50), ProjectID varchar(50), InputNo varchar(50), summary nvarchar(200), Total decimal(18,4), orderover int, userover int, draft int, auditleveal int)
 GO
 IF OBJECT_ID('BakDlyOrder') IS NULL CREATE TABLE BakDlyOrder (Vchcode int, PtypeId varchar(50), Unit int, Qty decimal(18,4), ToQty decimal(18,4), DiscountTotal decimal(18,4))
 GO
@@ -44,6 +45,7 @@ GO
 INSERT INTO Belrator_User (SysType, LoginID, LoginName, PassWord, IsStop, Deleted) VALUES (0, '00000', 'admin', 'pw15', '0', '0')
 INSERT INTO Belrator_Sysdata (TypeName, FullName, TypeValues) VALUES ('SaleReportPriceSet', '变价比较', '1,按客户预设售价类型')
 INSERT INTO Vchtype (Vchtype, Name) VALUES (11, '销售单')
+INSERT INTO Vchtype (Vchtype, Name) VALUES (151, '销售订单')
 INSERT INTO Employee (typeId, UserCode, FullName) VALUES ('E1', 'E1', '张三')
 INSERT INTO Btype (typeId, UserCode, FullName, preprice) VALUES ('B1', 'B1', '好又多超市', 1)
 INSERT INTO Btype (typeId, UserCode, FullName, preprice) VALUES ('B2', 'B2', '便利店', 3)
@@ -57,5 +59,6 @@ INSERT INTO DlySale (Vchcode, Date, ptypeid, Qty, Price, DiscountPrice, unit, De
 INSERT INTO dlya (Vchcode, usedtype, debittotal) VALUES (101, 2, 90)
 INSERT INTO dlya (Vchcode, usedtype, debittotal) VALUES (102, 2, 60)
 INSERT INTO Department (typeId, UserCode, FullName) VALUES ('D1', 'D1', '销售部')
-INSERT INTO DlyndxOrder (Vchcode, Vchtype, Number, Date, btypeid, etypeid, ktypeid, ProjectID, InputNo, summary, Total, orderover, auditleveal) VALUES (2001, 151, 'DD-2001', '2026-12-10', 'B1', 'E1', 'K1', 'D1', 'E1', '周五送货', 60, 0, 0)
+INSERT INTO DlyndxOrder (Vchcode, Vchtype, Number, Date, btypeid, etypeid, ktypeid, ProjectID, InputNo, summary, Total, orderover, userover, draft, auditleveal) VALUES (2001, 151, 'DD-2001', '2026-12-10', 'B1', 'E1', 'K1', 'D1', 'E1', '周五送货', 60, 0, 0, 2, 0)
+INSERT INTO DlyndxOrder (Vchcode, Vchtype, Number, Date, btypeid, etypeid, ktypeid, ProjectID, InputNo, summary, Total, orderover, userover, draft, auditleveal) VALUES (2002, 151, 'DD-2002', '2026-12-11', 'B1', 'E1', 'K1', 'D1', 'E1', '', 24, 1, 0, 2, 0)
 INSERT INTO BakDlyOrder (Vchcode, PtypeId, Unit, Qty, ToQty, DiscountTotal) VALUES (2001, 'P1', 1, 5, 0, 60)
