@@ -172,11 +172,11 @@ namespace DBUtility.PhoneInterface
                 {
                     if (ZT == "0")
                     {
-                        str7 = " and a.draft='1' ";
+                        str7 = " and a.orderover='0' and a.userover='0' ";
                     }
                     else if (ZT == "1")
                     {
-                        str7 = " and a.draft='1' ";
+                        str7 = " and (a.orderover='1' or a.userover='1') ";
                     }
                 }
                 if ((editionName == "CMNET148") || (editionName == "CMBV145J") || (editionName == "CMBNETV135") || (editionName == "GMBV148") || (editionName == "CMBV145") || (editionName == "CMBV148") || (editionName == "CMBV151") || (editionName == "CMBV155") || (editionName == "CMBV158") || (editionName == "CMBV160") || (editionName == "CMBV165") || (editionName == "CMBV170"))

@@ -102,6 +102,7 @@ namespace EVTAVIA.Tests
 
         [Theory]
         [InlineData("GetBusinessInReport")]
+        [InlineData("GetDealersBusinessInReport")]
         public void J09_OrdersByStateOnTheCMEdition(string method)
         {
             // CMBV13 (J15CData): saved sale order 2001 is open, 2002 finished (orderover 1); state 0 asks for open orders, 1 for finished ones
