@@ -7,8 +7,8 @@ namespace DBUtility
     /// <summary>
     /// Maps document type codes to English names and back, separately for each software edition.
     /// Each edition family numbers its documents differently, so the same code can mean different
-    /// things depending on EditionName. For example, in GetBillType "7" is BuyOrder for HH editions
-    /// but SaleOrder for FZ editions. Every lookup is an exact, case-sensitive string comparison,
+    /// things depending on EditionName. For example, in GetBillType "93" is QtsrBill for ERP editions
+    /// but OtherCollectionBill for CM editions. Every lookup is an exact, case-sensitive string comparison,
     /// so "034", " 34" or "sale" match nothing. Unknown editions or codes never throw: the string
     /// methods return "" and the table method leaves the row's name as it was.
     /// </summary>
@@ -312,10 +312,9 @@ namespace DBUtility
                         billTypeName = "SCZZBill";
                     }
                     break;
-                // In this method the FZ numbering reads 8 as BuyOrder and 7 as SaleOrder, the
-                // reverse of the HH block above. Its other codes match the ERP block: cash 158,
-                // other in/out 201/202, SaleBackChange 160. Keep both blocks in view when editing
-                // either one.
+                // The FZ numbering reads 7 as BuyOrder and 8 as SaleOrder, as the HH block above
+                // and as GetBillTypeid and GetBillTypeName do for FZ. Its other codes match the ERP
+                // block: cash 158, other in/out 201/202, SaleBackChange 160.
                 case "FZNetII64":
                 case "FZNetII66":
                 case "FZNetII81":
@@ -338,11 +337,11 @@ namespace DBUtility
                     {
                         billTypeName = "Sale";
                     }
-                    else if (BillType == "8")
+                    else if (BillType == "7")
                     {
                         billTypeName = "BuyOrder";
                     }
-                    else if (BillType == "7")
+                    else if (BillType == "8")
                     {
                         billTypeName = "SaleOrder";
                     }

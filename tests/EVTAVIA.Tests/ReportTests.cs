@@ -242,6 +242,15 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void J12_ClothingCustomerLedgerNamesASaleOrderAsSuch()
+        {
+            // FZNetII66 (J12FZData): the ledger's row for sale order 5001 (vchtype 8) carries its type's name for the phone
+            Site.Seed("J12FZData", "J12FZData.sql");
+            var row = JArray.Parse(Call("GetReceivableListReportfz", "\"CodeWord\":\"WltWord\",\"CountNub\":\"1\"", "\"DbName\":\"J12FZData\",\"EditionName\":\"FZNetII66\",\"STypeID_\":\"\",\"BTypeID_\":\"\",\"BeginDate\":\"2026-05-01\",\"EndDate\":\"2026-05-31\"")).Single();
+            Assert.Equal("XD-5001:销售订单:SaleOrder", row["BillCode"] + ":" + row["BillName"] + ":" + row["BillType"]);
+        }
+
+        [Fact]
         public void J12_DealerReceivablesOnTheERPEditionForAnAdminWhoMaySeeEveryUnit()
         {
             // ERPA8Top90 (J12AData): admin 00001 may see every unit (Belrator_BRight); the balances he opens first read that right

@@ -20,3 +20,15 @@ CREATE PROCEDURE FN_FZSetVipCard @CardId varchar(100), @HolderName varchar(100),
 INSERT INTO VipCards (CardID, CardNo, CardTypeID, CardState, HandOutDate, HandOutDept, HolderName, HolderTel, HolderAdd, HolderID, Holderwork, Birthday, SaveMoney, AllConsume) VALUES (3, @CardNo, 1, '0', @HandOutDate, @BranchID, @HolderName, @HolderTel, '', '', '', @Birthday, 0, 0)
 SELECT CardID FROM VipCards WHERE CardNo = @CardNo
 GO
+-- The ERP's customer ledger on FZNetII66 (GetReceivableListReportfz): the opening balance (FZGetCurrentTotal_btype) and the
+-- ledger's rows (FZMXZBGetAllList_CS), here sale order 5001 (vchtype 8) with its advance receipt of 100.
+IF OBJECT_ID('FZGetCurrentTotal_btype') IS NOT NULL DROP PROCEDURE FZGetCurrentTotal_btype
+GO
+CREATE PROCEDURE FZGetCurrentTotal_btype @szSelect varchar(20), @szAtypeid varchar(50), @szPtypeid varchar(50), @szBtypeid varchar(50), @szEtypeid varchar(50), @szKtypeid varchar(50), @Enddate varchar(30), @dQty varchar(20), @dTotal varchar(20), @BranchId varchar(50), @OperatorId varchar(50), @IsStop int, @includeYS int, @includeYF int, @containsWayQty int AS
+SELECT 0 AS Total
+GO
+IF OBJECT_ID('FZMXZBGetAllList_CS') IS NOT NULL DROP PROCEDURE FZMXZBGetAllList_CS
+GO
+CREATE PROCEDURE FZMXZBGetAllList_CS @cMode varchar(10), @szAtypeId varchar(50), @szPtypeId varchar(50), @szBtypeId varchar(50), @szEtypeId varchar(50), @szKtypeId varchar(50), @szPeriod varchar(20), @szBeginData varchar(30), @szEndData varchar(30), @ifjs varchar(2), @ifstop varchar(2), @ifdraft varchar(2), @ifpost varchar(2), @SaleTraitname varchar(50), @deptid varchar(50), @CustType varchar(20), @Branchid varchar(50), @OperatorId varchar(50), @IncludeYSYF varchar(2), @attrib varchar(10), @attribTypeid varchar(10) AS
+SELECT 5001 AS vchcode, '2026-05-02' AS date, 'XD-5001' AS number, '' AS Comment, 8 AS vchtype, 100 AS increase, 0 AS reduce
+GO
