@@ -1420,13 +1420,13 @@ namespace EVTAVIA.Controllers
             string str = string.Empty;
             DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetAttendanceStatLat(employeeid, time, DBName);
             int rowscount = dt.Rows.Count;
-            if (rowscount <= 1)///当只有一行时
+            if (rowscount == 1)///当只有一行时
             {
                 EmployeeName = dt.Rows[0]["EmployeeName"].ToString().Trim();
                 str = dt.Rows[0]["longitude"].ToString().Trim() + "," + dt.Rows[0]["latitude"].ToString().Trim() +
                      "," + Convert.ToDateTime(dt.Rows[0]["Time"].ToString()).ToString("yyyy-MM-dd HH:mm") + dt.Rows[0]["fullname"].ToString().Trim() + "   1   *" + EmployeeName;
             }
-            else
+            else if (rowscount > 1)
             {
                 str = dt.Rows[0]["longitude"].ToString().Trim() + "," + dt.Rows[0]["latitude"].ToString().Trim() +
                         "," + Convert.ToDateTime(dt.Rows[0]["Time"].ToString()).ToString("yyyy-MM-dd HH:mm") + "   " + dt.Rows[0]["fullname"].ToString().Trim() + "    1";

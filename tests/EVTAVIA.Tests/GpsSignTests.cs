@@ -37,7 +37,8 @@ namespace EVTAVIA.Tests
             Assert.Equal("华联超市", (string)visits["rows"].Single()["BNAME"]);
             Assert.Equal(2, (int)JObject.Parse(site.Get("/DataQuery/GetAttendanceList?stardate=" + FieldWork.Today + "&enddate=" + FieldWork.Today + "&employeeId=U01&zt=&pagesize=10&page=0"))["total"]);
             Assert.Contains("★张三", site.Get("/DataQuery/ShowSignMap?employeeid=U01&time=" + FieldWork.Today));
-            Assert.Contains("<p>str: </p>", site.Get("/DataQuery/ShowSignMap?employeeid=U02&time=" + FieldWork.Today));   // 李四 has not signed in: nothing to show
+            foreach (var map in new[] { "ShowSignMap", "ShowSignDetailMap" })   // 李四 has not signed in: nothing to show
+                Assert.Contains("<p>str: </p>", site.Get("/DataQuery/" + map + "?employeeid=U02&time=" + FieldWork.Today));
         }
 
         [Fact]
