@@ -639,7 +639,7 @@ namespace DBUtility.WEBEditionName
         public abstract int SetDealerProducer(string btypeid, string fullname, string DBName);
         public abstract bool SethttpPricQty(string price, string qty, string billNid, string DBName);
         public abstract int SetNextDealerUsers(string id, string name, string DBName);
-        public abstract bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string DBName);
+        public abstract bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string billNid, string DBName);
         public abstract bool SetPrices(string price, string billNumberID, string DBName);
         public virtual int SetProducer(string btypeid, string fullname, string DBName)
         {

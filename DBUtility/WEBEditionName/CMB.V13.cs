@@ -174,7 +174,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="field">要设置的属性列名[2016-09-22]</param>
         /// <param name="tyepid">要设置的商品编号[2016-09-22]</param>
         /// <returns>bool</returns>
-        public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string DBName)
+        public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string billNid, string DBName)
         {
             string Sql = string.Format(@"update HttpPromoPtype set {0}='{1}' where typeId_='{2}'", SqlTrimmedName(field), SqlText(value), SqlText(tyepid));
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(Sql) > 0;

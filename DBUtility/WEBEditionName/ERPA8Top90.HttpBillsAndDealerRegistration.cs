@@ -201,7 +201,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="value">值</param>
         /// <param name="field">值类型price为价格，qty为数量，Comment为描述</param>
         /// <param name="tyepid">商品Id</param>
-        public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string DBName)
+        public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string billNid, string DBName)
         {
             string column = field == null ? null : "[" + field.Replace("]", "]]") + "]";
             string str = string.Format(@"update HttpPromoPtype set {0}='{1}' where typeId_='{2}'", column, SqlText(value), SqlText(tyepid));

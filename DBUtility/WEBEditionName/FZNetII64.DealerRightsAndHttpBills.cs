@@ -751,7 +751,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// 修改指定促销计划商品信息
         /// <returns></returns>
-        public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string DBName)
+        public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string billNid, string DBName)
         {
             // The filter is on typeId_ alone, so the row for this product changes in every bill
             // held in the table.

@@ -270,7 +270,7 @@ namespace DBUtility.WEBEditionName
         /// Date:2014-05-14
         /// desc:设置修改，行价格和行数量
         /// </summary>
-        public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string DBName)
+        public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string billNid, string DBName)
         {
             string Sql = string.Format("update HttpPromoPtype set {0}='{1}' where typeId_='{2}'",
                                         SqlName(field), SqlText(value), SqlText(tyepid));

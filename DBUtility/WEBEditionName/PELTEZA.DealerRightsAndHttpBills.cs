@@ -729,7 +729,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="tyepid">对应的typeid</param>
         /// <param name="DBName">库名</param>
         /// <returns></returns>
-        public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string DBName)
+        public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string billNid, string DBName)
         {
             string strSql = string.Format(@"update HttpPromoPtype set {0}='{1}' where typeId_='{2}'", SqlName(field), SqlText(value), SqlText(tyepid));
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql) > 0;

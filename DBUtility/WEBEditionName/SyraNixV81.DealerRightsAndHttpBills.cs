@@ -632,14 +632,14 @@ namespace DBUtility.WEBEditionName
             return DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sql) > 0;
         }
 
-        public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string DBName)
+        public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string billNid, string DBName)
         {
             string column = HttpPromoPtypeEditableColumns.FirstOrDefault(c => string.Equals(c, field, StringComparison.OrdinalIgnoreCase));
             if (column == null)
             {
                 return false;
             }
-            string sql = string.Format("update HttpPromoPtype set [{0}]='{1}' where typeId_='{2}'", column, SqlText(value), SqlText(tyepid));
+            string sql = string.Format("update HttpPromoPtype set [{0}]='{1}' where typeId_='{2}' and BillNumberID='{3}'", column, SqlText(value), SqlText(tyepid), SqlText(billNid));
             return DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sql) > 0;
         }
 

@@ -104,9 +104,9 @@ namespace EVTAVIA.Controllers
             }
             return Content("ok");
         }
-        public ActionResult SetPriceOrQtyOrComment(string value, string field, string typeid)
+        public ActionResult SetPriceOrQtyOrComment(string value, string field, string typeid, string billNid)
         {
-            if (!WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).SetPriceOrQtyOrComment(value, field, typeid, DBName))
+            if (!WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).SetPriceOrQtyOrComment(value, field, typeid, billNid, DBName))
             {
                 return Content("err");
             }

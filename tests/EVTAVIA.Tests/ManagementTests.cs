@@ -336,6 +336,19 @@ namespace EVTAVIA.Tests
             Assert.Equal(2L, Convert.ToInt64(Site.Db("J15Data", "SELECT COUNT(*) FROM Belrator_HttpBillindex_list WHERE BillId=@p0", bills[1]).Rows[0][0]));
         }
 
+        [Theory]
+        [InlineData("J15S", "J15CData")]   // SyraNixV81
+        public void J35_EditingALineOfOneVisitSignOffBillKeepsTheSameProductInAnotherBill(string accountSet, string db)
+        {
+            Site.Seed("J15CData", "J15CData.sql");
+            var http = Site.Browser(accountSet, "admin", "pw15");
+            string[] bills = { "H" + Guid.NewGuid().ToString("N").Substring(0, 8), "H" + Guid.NewGuid().ToString("N").Substring(0, 8) };
+            http.Get("/Shop/GetHttpPtype?billNid=" + bills[0] + "&pagesize=10&page=0");   // makes the work table
+            Site.Db(db, "INSERT INTO HttpPromoPtype (BillNumberID, TypeId_, Price, qty) VALUES (@p0, 'P1', '0', '1'), (@p1, 'P1', '0', '1')", bills[0], bills[1]);
+            Assert.Equal("ok", http.Get("/Shop/SetPriceOrQtyOrComment?value=9&field=Price&typeid=P1&billNid=" + bills[0]));
+            Assert.Equal(bills[0], string.Join(",", Site.Db(db, "SELECT BillNumberID FROM HttpPromoPtype WHERE Price='9' AND BillNumberID IN (@p0, @p1)", bills[0], bills[1]).Rows.Cast<System.Data.DataRow>().Select(r => r[0])));
+        }
+
         [Fact]
         public void J35_ManagerJurisdictionIsSavedListedAndDeleted()
         {
