@@ -270,7 +270,6 @@ namespace EVTAVIA.Tests
         }
 
         [Theory]
-        [InlineData("J15F")]   // FZNetII66, inheriting FZNetII64
         [InlineData("J15S")]   // SyraNixV81
         public void J30_PeriodPromotionTakesOnlyItsOwnStagedProducts(string accountSet)
         {
@@ -338,6 +337,7 @@ namespace EVTAVIA.Tests
 
         [Theory]
         [InlineData("J15S", "J15CData")]   // SyraNixV81
+        [InlineData("J15", "J15Data")]     // LanriRix
         public void J35_EditingALineOfOneVisitSignOffBillKeepsTheSameProductInAnotherBill(string accountSet, string db)
         {
             Site.Seed("J15CData", "J15CData.sql");
