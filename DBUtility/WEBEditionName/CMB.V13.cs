@@ -176,7 +176,7 @@ namespace DBUtility.WEBEditionName
         /// <returns>bool</returns>
         public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string billNid, string DBName)
         {
-            string Sql = string.Format(@"update HttpPromoPtype set {0}='{1}' where typeId_='{2}'", SqlTrimmedName(field), SqlText(value), SqlText(tyepid));
+            string Sql = string.Format(@"update HttpPromoPtype set {0}='{1}' where typeId_='{2}' and BillNumberID='{3}'", SqlTrimmedName(field), SqlText(value), SqlText(tyepid), SqlText(billNid));
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(Sql) > 0;
         }
         /// <summary>

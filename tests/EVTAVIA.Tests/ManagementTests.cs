@@ -338,6 +338,7 @@ namespace EVTAVIA.Tests
         [Theory]
         [InlineData("J15S", "J15CData")]   // SyraNixV81
         [InlineData("J15", "J15Data")]     // LanriRix
+        [InlineData("J15C", "J15CData")]   // CMBV13
         public void J35_EditingALineOfOneVisitSignOffBillKeepsTheSameProductInAnotherBill(string accountSet, string db)
         {
             Site.Seed("J15CData", "J15CData.sql");
