@@ -753,9 +753,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string billNid, string DBName)
         {
-            // The filter is on typeId_ alone, so the row for this product changes in every bill
-            // held in the table.
-            string sqlwhere = string.Format(@"update HttpPromoPtype set {0}='{1}' where typeId_='{2}'", SqlName(field), SqlValue(value), SqlValue(tyepid));
+            string sqlwhere = string.Format(@"update HttpPromoPtype set {0}='{1}' where typeId_='{2}' and BillNumberID='{3}'", SqlName(field), SqlValue(value), SqlValue(tyepid), SqlValue(billNid));
             //操作数据库
             DbHelperSQL dbm = SQLDBManger.getDbHelper(DBName);
             return dbm.ExcueNoQuery(sqlwhere) > 0;

@@ -270,6 +270,7 @@ namespace EVTAVIA.Tests
         }
 
         [Theory]
+        [InlineData("J15F")]   // FZNetII66, inheriting FZNetII64
         [InlineData("J15S")]   // SyraNixV81
         public void J30_PeriodPromotionTakesOnlyItsOwnStagedProducts(string accountSet)
         {
@@ -339,6 +340,7 @@ namespace EVTAVIA.Tests
         [InlineData("J15S", "J15CData")]   // SyraNixV81
         [InlineData("J15", "J15Data")]     // LanriRix
         [InlineData("J15C", "J15CData")]   // CMBV13
+        [InlineData("J15F", "J15CData")]   // FZNetII66, inheriting FZNetII64
         public void J35_EditingALineOfOneVisitSignOffBillKeepsTheSameProductInAnotherBill(string accountSet, string db)
         {
             Site.Seed("J15CData", "J15CData.sql");
