@@ -204,7 +204,7 @@ namespace DBUtility.WEBEditionName
         public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string billNid, string DBName)
         {
             string column = field == null ? null : "[" + field.Replace("]", "]]") + "]";
-            string str = string.Format(@"update HttpPromoPtype set {0}='{1}' where typeId_='{2}'", column, SqlText(value), SqlText(tyepid));
+            string str = string.Format(@"update HttpPromoPtype set {0}='{1}' where typeId_='{2}' and BillNumberID='{3}'", column, SqlText(value), SqlText(tyepid), SqlText(billNid));
             return SQLDBManger.getDbHelper(DBName).ExcueNoQuery(str) > 0;
         }
         //判断线网版购物方案中是否有数量或价格不大于零的商品，有则返回true
