@@ -731,7 +731,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string billNid, string DBName)
         {
-            string strSql = string.Format(@"update HttpPromoPtype set {0}='{1}' where typeId_='{2}'", SqlName(field), SqlText(value), SqlText(tyepid));
+            string strSql = string.Format(@"update HttpPromoPtype set {0}='{1}' where typeId_='{2}' and BillNumberID='{3}'", SqlName(field), SqlText(value), SqlText(tyepid), SqlText(billNid));
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(strSql) > 0;
         }
 
