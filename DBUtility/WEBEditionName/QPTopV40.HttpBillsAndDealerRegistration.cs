@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string billNid, string DBName)
         {
-            string sqlupdate=string.Format(@"update HttpPromoPtype set {0}='{1}' where typeId_='{2}'",QuoteName(field),Esc(value),Esc(tyepid));
+            string sqlupdate=string.Format(@"update HttpPromoPtype set {0}='{1}' where typeId_='{2}' and BillNumberID='{3}'",QuoteName(field),Esc(value),Esc(tyepid),Esc(billNid));
 
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(sqlupdate) > 0;
         }
