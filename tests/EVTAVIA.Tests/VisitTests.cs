@@ -106,6 +106,8 @@ namespace EVTAVIA.Tests
 
             Assert.Equal("保存成功！", site.Post("/Shop/SaveCallPlanning", "etypeid", "U01", "etypename", "张三", "strdate", FieldWork.Today, "enddate", FieldWork.Today,
                 "customer", "B01:华联超市:朝阳区,B02:物美超市:海淀区"));
+            Assert.Equal(new[] { "B01", "B02" }, new[] { "0", "1" }.Select(page => (string)JObject.Parse(site.Get("/Shop/GetCallPlanningDetailTableList?pagesize=1&page=" + page
+                + "&etypeid=U01&billdate=" + FieldWork.Today))["dTable"].Single()["CUSTOMERID"]));   // one customer a page, the second page holds the other
             Assert.Equal("true", FieldWork.Sign("U01", "张三", "1", "B01", "0", "116.31"));
             Assert.Equal("true", FieldWork.Sign("U01", "张三", "1", "B01", "1", "116.31"));
             var plan = JObject.Parse(site.Get("/Shop/GetViewVisitList?pagesize=10&page=0&begindate=" + FieldWork.Today + "&enddate=" + FieldWork.Today))["dTable"].Single();
