@@ -157,8 +157,8 @@ namespace DBUtility.WEBEditionName
                                         SELECT top {2} A.Num
                                            FROM BELRATOR_USER A 
                                            LEFT JOIN BELRATOR_AUTOSIGNSET B ON A.LOGINID = B.LOGINID 
-                                        WHERE A.DELETED = 0 {1}
-                                        )", pagesize, where, page));
+                                        WHERE A.DELETED = 0 {1} ORDER BY A.Num
+                                        ) ORDER BY A.Num", pagesize, where, page));
             return SQLDBManger.getDbHelper(DBName).Query(strSql.ToString()).Tables[0];
         }
 
