@@ -113,8 +113,8 @@ namespace DBUtility.WEBEditionName
                                         SELECT top {2} A.Num
                                            FROM BELRATOR_USER A 
                                            LEFT JOIN BELRATOR_AUTOSIGNSET B ON A.LOGINID = B.LOGINID 
-                                        WHERE A.DELETED = 0 {0}
-                                        )", where, pagesize, page));
+                                        WHERE A.DELETED = 0 {0} ORDER BY A.Num
+                                        ) ORDER BY A.Num", where, pagesize, page));
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).Query(strSql1.ToString()).Tables[0];
 
         }
