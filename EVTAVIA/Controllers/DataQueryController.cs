@@ -1522,9 +1522,9 @@ namespace EVTAVIA.Controllers
                     DataRow dr=dtdata.NewRow();
                     dr["ID"] = i+1;
                     dr["BNAME"] = dt.Rows[i]["username"].ToString();
-                    dr["DAYS"] = GetWorkDay();
+                    dr["DAYS"] = dt.Rows[i]["Days"].ToString();
                     dr["ZCDAYS"] = dt.Rows[i]["WorkDays"].ToString();
-                    dr["YCDAYS"] = GetWorkDay() - double.Parse(dt.Rows[i]["WorkDays"].ToString());
+                    dr["YCDAYS"] = double.Parse(dt.Rows[i]["Days"].ToString()) - double.Parse(dt.Rows[i]["WorkDays"].ToString());
                     dtdata.Rows.Add(dr);
                 }
             }
