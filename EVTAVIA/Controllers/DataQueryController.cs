@@ -1480,7 +1480,7 @@ namespace EVTAVIA.Controllers
                 DataTable dtdata = dt.Clone();
                 if (dt.Rows.Count > 0)
                 {
-                    for (int i = page; i < page + pagesize && i < dt.Rows.Count; i++)
+                    for (int i = 0; i < pagesize && i < dt.Rows.Count; i++)
                     {
                         dtdata.Rows.Add(dt.Rows[i].ItemArray);
                     }
@@ -1488,7 +1488,7 @@ namespace EVTAVIA.Controllers
                 AjaxTableResult<object> dTable = new AjaxTableResult<object>();
                 dTable.dTable = dtdata;
                 dTable.Result = true;
-                dTable.Total = dt.Rows.Count;
+                dTable.Total = totalCount;
                 return Content(JsonConvert.SerializeObject(dTable));
             }
             catch (Exception ex)

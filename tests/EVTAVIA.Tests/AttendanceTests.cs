@@ -56,6 +56,8 @@ namespace EVTAVIA.Tests
             var excel = site.GetAsync("/DataQuery/GetExcelUserKaoQin?loginid=U01&aStrDate=" + FieldWork.Today + "&aEndDate=" + FieldWork.Today + "&pageSize=10&page=0").Result;
             Assert.Equal("application/vnd.ms-excel", excel.Content.Headers.ContentType.MediaType);
             Assert.Equal(new byte[] { 0xD0, 0xCF, 0x11, 0xE0 }, excel.Content.ReadAsByteArrayAsync().Result.Take(4).ToArray());
+            var second = JObject.Parse(site.Get("/DataQuery/GetKaoQianCountList?employeeid=&month=2026-02&pagesize=1&page=1"));
+            Assert.Equal("U02 28 2", (string)second["dTable"].Single()["EmployeeID"] + " " + (string)second["dTable"].Single()["Days"] + " " + (int)second["Total"]);   // the second of two
             var february = site.GetAsync("/DataQuery/GetExcelKaoQianCountList?employeeid=&month=2026-02&pagesize=10&page=0").Result.Content.ReadAsByteArrayAsync().Result;
             Assert.Contains("\u0002\u0000\u0000" + "28", System.Text.Encoding.GetEncoding("iso-8859-1").GetString(february));   // every day a workday: February 2026 has 28 (a string of the sheet's string table)
         }
