@@ -340,7 +340,7 @@ namespace DBUtility.PhoneInterface
             strSql1.Append(" Update Belrator_PriceType Set Type='';");
 
             strSql1.Append(" Update Belrator_PriceType Set Type='DefaultSalePrice'");
-            strSql1.Append(" Where PriceName='" + DefaultPrivilegePrice + "';");
+            strSql1.Append(" Where PriceName='PreSalePrice" + DefaultPrivilegePrice + "';");
             if (SQLDBManger.getDbHelper(DbName).ExecuteSql(strSql1.ToString()) < 0)
             {
                 return flag;

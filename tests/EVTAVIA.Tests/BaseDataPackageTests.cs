@@ -101,5 +101,14 @@ namespace EVTAVIA.Tests
             Assert.Equal("J04Data.zip", Package("UpdateWltDatabase", edition: "FZNetII66"));
             Assert.Contains("UserPower", Rows("J04Data.zip", "SELECT TypeName FROM Belrator_Sysdata"));
         }
+
+        [Fact]
+        public void QPEditionMarksItsFirstSalePriceAsTheDefault()
+        {
+            // the per-table download first fills the price types; on QPTopV40 sale price 1 is the default
+            Site.Seed("J04QPData", "J04QP.sql");
+            Site.Phone("UpdateWltCYDatabase", "BelratorValue", "{\"EditionName\":\"QPTopV40\",\"XiwamaxTime\":\"\",\"XiwamaxNumber\":\"0\",\"Table\":\"Belrator_UserPriceLimit\",\"DbName\":\"J04QPData\"}");
+            Assert.Equal("PreSalePrice1|批发价", string.Join(",", Site.Db("J04QPData", "SELECT PriceName, FullName FROM Belrator_PriceType WHERE Type='DefaultSalePrice'").Rows.Cast<System.Data.DataRow>().Select(r => r[0] + "|" + r[1])));
+        }
     }
 }
