@@ -109,7 +109,7 @@ namespace DBUtility.PhoneInterface
                 stringBuilder.Append(" custvalue2,custvalue3,custvalue4,custvalue5,custvalue6 from bakdly) b  on a.vchcode=b.vchcode Where 1=1   ");
                 stringBuilder.Append(" and a.vchtype in (212,218,230,232,224)   ");
                 stringBuilder.Append(" and (exists(select 1 from FN_GetStockListOfBranchIni('00000','','') l where l.ktypeid=a.ktypeid OR l.ktypeid=a.ktypeid2) OR a.KtypeId = '' )  ");
-                stringBuilder.Append(" and a.vchtype=224 " + text + "  and (a.draft =2 and a.CheckAndAccept<>2 and redold='F' or (a.draft =2 and a.CheckAndAccept=2  ");
+                stringBuilder.Append(" " + text + "  and (a.draft =2 and a.CheckAndAccept<>2 and redold='F' or (a.draft =2 and a.CheckAndAccept=2  ");
                 stringBuilder.Append(" and redold='F' and a.vchtype = 230))  ");
             }
             else
