@@ -1,3 +1,4 @@
+using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -42,6 +43,17 @@ namespace EVTAVIA.Tests
 
             Assert.Equal("此单据已经验收！", Upload("UpLoadBillAcceptanceServer", "J07-Y2", "BillTypeID=212", "BillType=YanHuo", "OrderCode=700", "STypeID_=00002", "KTypeID_=00002"));
             Assert.Null(Course("1", "CODE_WORD_PLACEHOLDER"));
+        }
+
+        [Fact]
+        public void ApprovedBillsOnFZNetII66ListEveryBillType()
+        {
+            // FZNetII66 (J07FZData) reads the ERP's tables: approved are distribution bill 800 (224) and transfer 801 (230, accepted)
+            Site.Seed("J07FZData", "J07FZ.sql");
+            var approved = JArray.Parse(Site.Phone("FZSearchFZGetBillCourse", "BelratorValue", "{\"CodeWord\":\"WltWord\",\"EditionName\":\"FZNetII66\",\"DbName\":\"J07FZData\","
+                + "\"BeginDate\":\"2026-12-01\",\"EndDate\":\"2026-12-31\",\"State\":\"2\",\"EtypeID_\":\"\",\"BillCode\":\"\",\"KtypeID_\":\"\",\"KtypeID2_\":\"\","
+                + "\"PtypeID_\":\"\",\"SaveBeginDate\":\"\",\"SaveEnddate\":\"\",\"CountNub\":\"1\",\"LoginID\":\"00000\",\"StypeID_\":\"\"}"));
+            Assert.Equal(new[] { "800:224", "801:230" }, approved.Select(r => r["BillNumberId"] + ":" + r["BillTypeID"]).OrderBy(s => s));
         }
 
         [Fact]
