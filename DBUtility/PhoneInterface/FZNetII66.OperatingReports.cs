@@ -591,7 +591,7 @@ namespace DBUtility.PhoneInterface
             sbsql.Append(" FROM      SendBillData S INNER JOIN Sendbilldatadetail ds ");
             sbsql.Append(" ON s.dlyorder = ds.dlyorder AND s.vchcode = ds.vchcode " + From1);
             sbsql.Append(" WHERE  " + WhereCharge + "     p.TypeID=s.PtypeId  AND  S.[date] between '" + BeginDate + "' and '" + EndDate + "'  ");
-            sbsql.Append(" AND s.redold = 'F'  AND s.Draft=2    " + Wheremytype + "   and s.pTypeID LIKE  '" + PTypeID_ + "%'  ");
+            sbsql.Append(" AND s.redold = 'F'  AND s.Draft=2    " + Wheremytype + "   and  s.ETypeID like  '" + ETypeID + "%'   and s.pTypeID LIKE  '" + PTypeID_ + "%'  ");
             sbsql.Append(" AND s.vchtype IN(222,224) ");
             sbsql.Append(" AND s.Dtypeid LIKE  '%' " + KTypeName + BTypeName);
             sbsql.Append(" GROUP BY  s.bTypeID ");
