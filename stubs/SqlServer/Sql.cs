@@ -230,7 +230,7 @@ namespace SqlServerStandIn
                         if (long.TryParse(Str(v).Trim(), NumberStyles.Integer, Inv, out l)) return l;
                         throw new SqlFail("Conversion failed when converting the varchar value '" + Str(v) + "' to data type " + baseType + ".", 245);
                     }
-                case "decimal": case "numeric": case "money": case "smallmoney":
+                case "decimal": case "dec": case "numeric": case "money": case "smallmoney":
                     {
                         decimal m;
                         if (!decimal.TryParse(Str(v).Trim(), NumberStyles.Float, Inv, out m)) throw new SqlFail("Error converting data type varchar to numeric.", 8114);

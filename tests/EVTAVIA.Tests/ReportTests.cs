@@ -200,6 +200,17 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void J11_ClothingCustomerSalesOfOneEmployeeLeaveOutOthersDeliveries()
+        {
+            // FZNetII66 (J11FZData): customer 00001 bought 3 from employee 00001 and took 2 on a delivery bill of employee 00002
+            Site.Seed("J11FZData", "J11FZ.sql");
+            string fz = Who.Replace("J11Data", "J11FZData").Replace("LanriRix", "FZNetII66").Replace("\"LoginID\":\"00001\"", "\"LoginID\":\"00000\"");
+            Func<string, string> qty = etype => (string)JArray.Parse(Call("GetBTypeSaleReport", "\"CodeWord\":\"WltWord\",\"CountNub\":\"1\",\"SortID\":\"1\",\"ETypeID_\":\"" + etype + "\"", fz.Replace("\"ETypeID_\":\"\",", ""))).Single()["Qty"];
+            Assert.Equal("5.00", qty(""));
+            Assert.Equal("3.00", qty("00001"));
+        }
+
+        [Fact]
         public void J11_ClothingPurchaseByGoodsCoversEveryBranchAsked()
         {
             Site.Seed("J11SData", "J11S.sql");
