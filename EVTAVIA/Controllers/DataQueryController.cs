@@ -1323,7 +1323,7 @@ namespace EVTAVIA.Controllers
                     else
                     {
                         str = str + "*" + dt.Rows[i - 1]["EmployeeName"].ToString().Trim() + "#" + dt.Rows[i]["longitude"].ToString().Trim() + "," + dt.Rows[i]["latitude"].ToString().Trim() +
-                              "," + Convert.ToDateTime(dt.Rows[rowscount - 1]["Time"].ToString()).ToString("yyyy-MM-dd HH:mm") + dt.Rows[rowscount - 1]["fullname"].ToString().Trim() + "   " + rowscount + "  ";
+                              "," + Convert.ToDateTime(dt.Rows[i]["Time"].ToString()).ToString("yyyy-MM-dd HH:mm") + dt.Rows[i]["fullname"].ToString().Trim() + "   " + (i + 1) + "  ";
                     }
                 }
                 str = str + "|" + dt.Rows[rowscount - 1]["longitude"].ToString().Trim() + "," + dt.Rows[rowscount - 1]["latitude"].ToString().Trim() +
@@ -1441,7 +1441,7 @@ namespace EVTAVIA.Controllers
                     else
                     {
                         str = str + "*" + dt.Rows[i - 1]["EmployeeName"].ToString().Trim() + "#" + dt.Rows[i]["longitude"].ToString().Trim() + "," + dt.Rows[i]["latitude"].ToString().Trim() +
-                              "," + Convert.ToDateTime(dt.Rows[rowscount - 1]["Time"].ToString()).ToString("yyyy-MM-dd HH:mm") + dt.Rows[rowscount - 1]["fullname"].ToString().Trim() + "   " + rowscount + "  ";
+                              "," + Convert.ToDateTime(dt.Rows[i]["Time"].ToString()).ToString("yyyy-MM-dd HH:mm") + dt.Rows[i]["fullname"].ToString().Trim() + "   " + (i + 1) + "  ";
                     }
                 }
                 str = str + "|" + dt.Rows[rowscount - 1]["longitude"].ToString().Trim() + "," + dt.Rows[rowscount - 1]["latitude"].ToString().Trim() +
