@@ -2002,8 +2002,8 @@ namespace EVTAVIA.Controllers
                 rowa.CreateCell(6).SetCellValue(dt.Rows[i]["UNITNAME"].ToString());
                 rowa.CreateCell(7).SetCellValue(dt.Rows[i]["QTY"].ToString());
                 rowa.CreateCell(8).SetCellValue(dt.Rows[i]["MAXLIMIT"].ToString());
-                rowa.CreateCell(9).SetCellValue(dt.Rows[i]["MINLIMIT"].ToString());
-                rowa.CreateCell(10).SetCellValue(dt.Rows[i]["MAXCHA"].ToString());
+                rowa.CreateCell(9).SetCellValue(dt.Rows[i]["MAXCHA"].ToString());
+                rowa.CreateCell(10).SetCellValue(dt.Rows[i]["MINLIMIT"].ToString());
                 rowa.CreateCell(11).SetCellValue(dt.Rows[i]["MINCHA"].ToString());
                 rowa.CreateCell(12).SetCellValue(dt.Rows[i]["COMMENT"].ToString());
             }
