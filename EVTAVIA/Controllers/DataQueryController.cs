@@ -1326,7 +1326,8 @@ namespace EVTAVIA.Controllers
                               "," + Convert.ToDateTime(dt.Rows[i]["Time"].ToString()).ToString("yyyy-MM-dd HH:mm") + dt.Rows[i]["fullname"].ToString().Trim() + "   " + (i + 1) + "  ";
                     }
                 }
-                str = str + "|" + dt.Rows[rowscount - 1]["longitude"].ToString().Trim() + "," + dt.Rows[rowscount - 1]["latitude"].ToString().Trim() +
+                str = str + (dt.Rows[rowscount - 1]["EmployeeID"].ToString().Trim() == dt.Rows[rowscount - 2]["EmployeeID"].ToString().Trim() ? "|" : "*" + dt.Rows[rowscount - 2]["EmployeeName"].ToString().Trim() + "#") +
+                      dt.Rows[rowscount - 1]["longitude"].ToString().Trim() + "," + dt.Rows[rowscount - 1]["latitude"].ToString().Trim() +
                       "," + Convert.ToDateTime(dt.Rows[rowscount - 1]["Time"].ToString()).ToString("yyyy-MM-dd HH:mm") + "   " + dt.Rows[rowscount - 1]["fullname"].ToString().Trim() + "   " + rowscount + "  ★"
                     + dt.Rows[rowscount - 1]["EmployeeName"].ToString().Trim();
             }
@@ -1444,7 +1445,8 @@ namespace EVTAVIA.Controllers
                               "," + Convert.ToDateTime(dt.Rows[i]["Time"].ToString()).ToString("yyyy-MM-dd HH:mm") + dt.Rows[i]["fullname"].ToString().Trim() + "   " + (i + 1) + "  ";
                     }
                 }
-                str = str + "|" + dt.Rows[rowscount - 1]["longitude"].ToString().Trim() + "," + dt.Rows[rowscount - 1]["latitude"].ToString().Trim() +
+                str = str + (dt.Rows[rowscount - 1]["EmployeeID"].ToString().Trim() == dt.Rows[rowscount - 2]["EmployeeID"].ToString().Trim() ? "|" : "*" + dt.Rows[rowscount - 2]["EmployeeName"].ToString().Trim() + "#") +
+                      dt.Rows[rowscount - 1]["longitude"].ToString().Trim() + "," + dt.Rows[rowscount - 1]["latitude"].ToString().Trim() +
                       "," + Convert.ToDateTime(dt.Rows[rowscount - 1]["Time"].ToString()).ToString("yyyy-MM-dd HH:mm") + "   " + dt.Rows[rowscount - 1]["fullname"].ToString().Trim() + "   " + rowscount + "  *"
                     + dt.Rows[rowscount - 1]["EmployeeName"].ToString().Trim();
             }
