@@ -216,7 +216,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetSimpleCallPlannings(string DBName)
         {
             StringBuilder strsql = new StringBuilder();
-            strsql.Append(@"select a.billid, a.etypename, a.BillDate, a.enddate,a.days,a.ETypeid,a.loginid,t.cusCount,a.xiwamaxtime from Belrator_EmBaiCusPlan a 
+            strsql.Append(@"select distinct a.billid, a.etypename, a.BillDate, a.enddate,a.days,a.ETypeid,a.loginid,t.cusCount,a.xiwamaxtime from Belrator_EmBaiCusPlan a 
                                         left join Belrator_EmBaiCusPlan_list b on a.billid = b.billid
                                         left join(select a.billid, count(b.billid) as cusCount  from Belrator_EmBaiCusPlan a
                                         left join Belrator_EmBaiCusPlan_list b on a.billid = b.billid group by a.billid) t on t.billid = a.billid ");
