@@ -129,6 +129,7 @@ namespace EVTAVIA.Tests
             Assert.Equal("保存成功！", site.Post("/Shop/SaveSimpleSelectCusByLode", "unionStr", "U01:张三:" + lode));
             var plan = JObject.Parse(site.Get("/Shop/GetSimpleCallPlanningTableList?pagesize=10&page=0&begindate=" + FieldWork.Today + "&enddate=" + FieldWork.Today))["dTable"].Single();
             Assert.Equal("U01:2", (string)plan["ETYPEID"] + ":" + (string)plan["CUSCOUNT"]);
+            Assert.Contains("<p>cusid: U01</p>", site.Get("/Shop/V_NewSimpleCallPlanning"));   // the plan once, not once for each of its customers
         }
     }
 }
