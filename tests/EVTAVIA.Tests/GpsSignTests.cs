@@ -42,6 +42,25 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void SignMapOfEveryoneGivesEachPersonsPointsTheirOwnTimeAndCustomer()
+        {
+            // rows by person, newest first: 张三 10:00 物美 and 09:00 华联, 李四 12:00 华联 and 11:00 物美, 王五 08:00 物美 only
+            foreach (var p in new[] { "U01:张三:09:00:B01:116.31", "U01:张三:10:00:B02:116.32", "U02:李四:11:00:B02:116.34", "U02:李四:12:00:B01:116.33", "U03:王五:08:00:B02:116.35" })
+            {
+                var f = p.Split(':');
+                Site.Db(FieldWork.Db, "insert into Belrator_Signing (EmployeeID, EmployeeName, Time, BtypeID, longitude, latitude) values (@p0, @p1, @p2, @p3, @p4, '39.90')",
+                    f[0], f[1], FieldWork.Today + " " + f[2] + ":" + f[3] + ":00", f[4], f[5]);
+            }
+            var site = FieldWork.Browser();
+            foreach (var map in new[] { "ShowSignMap", "ShowSignDetailMap" })
+            {
+                string str = site.Get("/DataQuery/" + map + "?employeeid=&time=" + FieldWork.Today);
+                Assert.Contains("*张三#116.33,39.90," + FieldWork.Today + " 12:00华联超市   3  |116.34,39.90,", str);   // 李四's first point is his own
+                Assert.Contains("*李四#116.35,39.90," + FieldWork.Today + " 08:00   物美超市   5  ", str);   // 王五's one point is his, not on 李四's track
+            }
+        }
+
+        [Fact]
         public void SiteItineraryPagesThroughOnePersonsCheckIns()
         {
             Assert.Equal("true", FieldWork.Sign("U01", "张三", "1", "B01", "0", "116.31"));   // arrives at 华联超市
