@@ -368,6 +368,19 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void J35_ManagerJurisdictionPagesOnTheSyraNixEdition()
+        {
+            // SyraNixV81 (account set J15S, database J15CData): a manager with two salesmen, one a page, the second page holds the other
+            Site.Seed("J15CData", "J15CData.sql");
+            Site.Db("J15CData", "DELETE FROM Belrator_User WHERE LoginID IN ('M35','S35','T35'); DELETE FROM Belrator_UserRight WHERE LoginID='M35';"
+                + "INSERT INTO Belrator_User (SysType, LoginID, LoginName, PassWord, IsStop, Deleted) VALUES (0, 'M35', 'manager35', 'p', '0', '0'), (0, 'S35', 'sales35', 'p', '0', '0'), (0, 'T35', 'tele35', 'p', '0', '0');"
+                + "INSERT INTO Belrator_UserRight (LoginID, RightID) VALUES ('M35', 'S35'), ('M35', 'T35')");
+            var http = Site.Browser("J15S", "admin", "pw15");
+            Assert.Equal(new[] { "sales35", "tele35" }, new[] { "0", "1" }.Select(page => (string)JObject.Parse(http.Get("/Shop/GetJurisdictionTableList?pagesize=1&page=" + page
+                + "&etypeid=M35&fullname=manager35"))["dTable"].Single()["LOGINNAME"]));
+        }
+
+        [Fact]
         public void J36_PickListsFilterByNameAndClass()
         {
             Assert.Equal(2, (int)JObject.Parse(Get("/CommonSelector/GetClientName?selType=2&nameORcode=&parid=00000&pagesize=10&page=0"))["total"]);
