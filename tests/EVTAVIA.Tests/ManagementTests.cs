@@ -228,6 +228,12 @@ namespace EVTAVIA.Tests
             Assert.Equal("保存成功！", Get("/DataQuery/CheckCusPtypeAlarmSet?btypeid=B001"));
             var kept = JObject.Parse(Get("/DataQuery/GetCusPtypeAlarmSet?btypeid=B001&pageSize=10&page=0"))["dTable"].Single();
             Assert.Equal("P001 瓶 50 5", kept["typeId"] + " " + kept["unitname"] + " " + kept["max"] + " " + kept["min"]);
+            Site.Db("J15Data", "DELETE FROM belrator_cusstock WHERE BillNumberID='CS33'; DELETE FROM belrator_cusstock_list WHERE BillNumberID='CS33';"
+                + "INSERT INTO belrator_cusstock (BillNumberID, BillTypeID, BillDate, ETypeID_, BTypeID_, KTypeID_) VALUES ('CS33', '520', '2026-12-03', 'E001', 'B001', 'K001');"
+                + "INSERT INTO belrator_cusstock_list (BillNumberID, PTypeID_, KTypeID_, UintName, PDAQty, Comment) VALUES ('CS33', 'P001', 'K001', '瓶', '12', '')");
+            var stock = web.GetAsync("/DataQuery/GetExcelPtypeStock?StartTime=&EndTime=&cusid=B001&empid=&pageSize=10&page=0").Result.Content.ReadAsByteArrayAsync().Result;
+            Assert.Contains("\u0002\u0000\u0000" + "50" + "\u0004\u0000\u0000" + "38.0" + "\u0001\u0000\u0000" + "5" + "\u0003\u0000\u0000" + "7.0",   // upper limit, its difference, lower limit, its difference
+                System.Text.Encoding.GetEncoding("iso-8859-1").GetString(stock));   // (the strings of the sheet's string table, in the order of the columns)
         }
 
         [Fact]
