@@ -280,7 +280,7 @@ namespace DBUtility.PhoneInterface
                             ps[3] = new SqlParameter("@szEtypeID", OperatorId);
                             ps[4] = new SqlParameter("@szDate", time);
                             ps[5] = new SqlParameter("@szMessage", "");
-                            SQLDBManger.getDbHelper(DbName).IsRunProcedure("PR_CMUnAuditing", ps);
+                            IfAudit = SQLDBManger.getDbHelper(DbName).IsRunProcedure("PR_CMUnAuditing", ps);
 
                         }
                         else
@@ -318,7 +318,7 @@ namespace DBUtility.PhoneInterface
                                             ps[3] = new SqlParameter("@szEtypeID", OperatorId);
                                             ps[4] = new SqlParameter("@szDate", time);
                                             ps[5] = new SqlParameter("@szMessage", "");
-                                            SQLDBManger.getDbHelper(DbName).IsRunProcedure("PR_CMUnAuditing", ps);
+                                            IfAudit = SQLDBManger.getDbHelper(DbName).IsRunProcedure("PR_CMUnAuditing", ps);
                                         }
                                     }
                                 }
