@@ -328,8 +328,6 @@ namespace DBUtility.PhoneInterface
         {
             Billtype.GetBillTypeid(BillType, EditionName).Trim();
 
-            // Starts as true, so paths that run a procedure without capturing its result report
-            // success.
             bool beApproval = true;
             // Unlike GetReview, the mapped code replaces BillType itself. Both the queries and the
             // procedures therefore use 150 or 151 for a 301 or 300 bill.
@@ -370,14 +368,12 @@ namespace DBUtility.PhoneInterface
                                 return false;
                             }
                             string strSql33 = "      select top 1  Leveal from BillAuditDetailRecord where VchType = '" + SqlText(BillType) + "' and Vchcode = '" + SqlText(BillNumberId) + "' and Leveal >'" + SqlText(dt0.Rows[0][0].ToString()) + "'";
-                            // The result of PR_CMUnAuditing is not captured on this path, so the
-                            // method reports the initial true after it.
                             if (SQLDBManger.getDbHelper(DbName).Query(strSql33).Tables[0].Rows.Count > 0)
                             {
                                 //反审核至首步骤
                                 string szDateCh1 = System.DateTime.Now.ToString();
                                 SqlParameter[] arrSQLPars_one = new SqlParameter[6] { new SqlParameter("@cMode", "U"), new SqlParameter("@nVchcode", BillNumberId), new SqlParameter("@nVchtype", BillType), new SqlParameter("@szEtypeID", OperatorId), new SqlParameter("@szDate", szDateCh1), new SqlParameter("@szMessage", "") };
-                                DBManager.SQLDBManger.getDbHelper(DbName).IsRunProcedure("PR_CMUnAuditing", arrSQLPars_one);
+                                beApproval = DBManager.SQLDBManger.getDbHelper(DbName).IsRunProcedure("PR_CMUnAuditing", arrSQLPars_one);
                                 
                             }
                             else
@@ -396,7 +392,7 @@ namespace DBUtility.PhoneInterface
                                         // Only pending level-1 records of other operators are
                                         // counted here, whatever the current level is. A count of
                                         // 0 approves through CMAuditing; otherwise PR_CMUnAuditing
-                                        // runs and its result is not kept.
+                                        // runs and its result is returned.
                                         string strSql3 = "select  COUNT(1) as counts   from V_BillAuditDetailRecord a where isnull(a.etypeid,'') not in ('" + SqlText(OperatorId) + "') and \ta.IsAudit = 0 and VchType = '" + SqlText(BillType) + "' and \tVchcode = '" + SqlText(BillNumberId) + "' and Leveal='1'";
                                         DataTable dt2 = SQLDBManger.getDbHelper(DbName).Query(strSql3).Tables[0];
                                         if (dt2.Rows.Count > 0)
@@ -411,7 +407,7 @@ namespace DBUtility.PhoneInterface
                                                 //反审核
                                                 string szDateCh = System.DateTime.Now.ToString();
                                                 SqlParameter[] arrSQLPars = new SqlParameter[6] { new SqlParameter("@cMode", "U"), new SqlParameter("@nVchcode", BillNumberId), new SqlParameter("@nVchtype", BillType), new SqlParameter("@szEtypeID", OperatorId), new SqlParameter("@szDate", szDateCh), new SqlParameter("@szMessage", "") };
-                                                DBManager.SQLDBManger.getDbHelper(DbName).IsRunProcedure("PR_CMUnAuditing", arrSQLPars);
+                                                beApproval = DBManager.SQLDBManger.getDbHelper(DbName).IsRunProcedure("PR_CMUnAuditing", arrSQLPars);
                                                 
                                             }
                                         }
