@@ -654,6 +654,7 @@ namespace DBUtility.WEBEditionName
                            " left join Belrator_user s on s.LoginID=u.etypeid " +
                            " where  l.deleted!='1'" +
                            " and   u.Btypeid ='" + SqlEscape(BTYPEID) + "'  " +
+                           " and u.deleted=0 " +
                            " ORDER BY billdate DESC , imgin  ";
 
             DataTable dt = SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
@@ -685,6 +686,7 @@ namespace DBUtility.WEBEditionName
                            " left join Belrator_user s on s.LoginID=u.etypeid " +
                            " where l.deleted!='1'" +
                            " and  u.etypeid ='" + SqlEscape(ETYPEID) + "'  " +
+                           " and u.deleted=0 " +
                            " ORDER BY billdate DESC , imgin  ";
 
             DataTable dt = SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
@@ -715,6 +717,7 @@ namespace DBUtility.WEBEditionName
                            " left join Belrator_user s on s.LoginID=u.etypeid " +
                            " where  l.deleted!='1'" +
                            " and l.ImageTypeID  ='" + SqlEscape(TYPEID) + "'  " +
+                           " and u.deleted=0 " +
                            " ORDER BY billdate DESC , imgin  ";
             DataTable dt = SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
 
@@ -745,6 +748,7 @@ namespace DBUtility.WEBEditionName
                            " left join Belrator_user s on s.LoginID=u.etypeid " +
                            " where  l.deleted!='1'" +
                            " and SUBSTRING(u.billdate,0,11)  ='" + SqlEscape(Date) + "'   " +
+                           " and u.deleted=0 " +
                            " group by ImgIn,l.COMMENT,t.Typename,s.LoginName,u.etypeid,l.times,u.billdate " +
                            "  " +
                            " " +

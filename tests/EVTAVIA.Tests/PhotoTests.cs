@@ -120,6 +120,27 @@ namespace EVTAVIA.Tests
             foreach (var p in pages) Assert.Equal(alone[p.i % 2], p.page);
         }
 
+        [Theory]
+        [InlineData("CMBV13")]
+        [InlineData("LanriRix")]
+        [InlineData("PELTEZA")]
+        [InlineData("QPTopV40")]
+        [InlineData("ERPA8Top90")]
+        public void PhotoBrowserLeavesOutTheImagesOfADeletedUploadBill(string edition)
+        {
+            // the flat image lists of a customer, an employee, a type and a day skip a bill marked deleted, as the grouped pages do (account set J12X on J12's database)
+            Site.Db("RalmevelSystemData", "DELETE FROM Belrator_ZT WHERE ZTCode='J12X'; INSERT INTO Belrator_ZT (ZTCode, ZTName, EditionName, SqlDatatBase, State, Virtual) VALUES ('J12X', 'J12 photos', @p0, 'J12Data', '0', '')", edition);
+            Site.Db(FieldJobs.Db, "INSERT INTO Belrator_UpLoadImage (BillId, Btypeid, billdate, etypeid, address, deleted) VALUES ('PX-1', 'BX', '2026-12-15 10:00:00', 'EX', '', '0'), ('PX-2', 'BX', '2026-12-15 11:00:00', 'EX', '', '1');"
+                + " INSERT INTO Belrator_UpLoadImage_list (BillId, ImgIn, ImageTypeID, Times, Comment, deleted) VALUES ('PX-1', 'UserData/a/kept.jpg', '0000X', '10:00', '', '0'), ('PX-2', 'UserData/a/gone.jpg', '0000X', '11:00', '', '0')");
+            var http = Site.Browser("J12X", "zhang", "123");
+            foreach (var view in new[] { "btypename BX", "emporename EX", "ptypetype 0000X", "imagetime 2026-12-15" })
+            {
+                var list = http.Post("/DataQuery/DetailImageViewShow", "pageType", view.Split(' ')[0], "pid", view.Split(' ')[1], "dateType", "today");
+                Assert.Contains("kept.jpg", list);
+                Assert.DoesNotContain("gone.jpg", list);
+            }
+        }
+
         [Fact]
         public void PhotoTypesAreAddedOnceAndStopped()
         {
