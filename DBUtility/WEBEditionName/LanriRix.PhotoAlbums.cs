@@ -427,7 +427,7 @@ namespace DBUtility.WEBEditionName
             {
                 CAST = " SUBSTRING (u.billdate,0,8) billdate ";
             }
-            string SQLSTRING = "  SELECT REPLACE(imgin,'\\','/') src ,REPLACE(imgin,'','/') thumb,l.COMMENT," + CAST + ",t.Typename,s.LoginName,u.etypeid,l.times  FROM Belrator_UpLoadImage_list l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and   u.Btypeid ='" + Esc(BTYPEID) + "'   ORDER BY billdate DESC , imgin  ";
+            string SQLSTRING = "  SELECT REPLACE(imgin,'\\','/') src ,REPLACE(imgin,'','/') thumb,l.COMMENT," + CAST + ",t.Typename,s.LoginName,u.etypeid,l.times  FROM Belrator_UpLoadImage_list l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and   u.Btypeid ='" + Esc(BTYPEID) + "' and u.deleted=0   ORDER BY billdate DESC , imgin  ";
             return SQLDBManger.getDbHelper(DbName).Query(SQLSTRING).Tables[0]; 
         }
         /// <summary>
@@ -444,7 +444,7 @@ namespace DBUtility.WEBEditionName
             {
                 CAST = " SUBSTRING (u.billdate,0,8) billdate ";
             }
-            string SQLSTRING = "  SELECT  REPLACE(imgin,'\\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + CAST + ",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where l.deleted!='1' and  u.etypeid ='" + Esc(ETYPEID) + "'   ORDER BY billdate DESC , imgin  ";
+            string SQLSTRING = "  SELECT  REPLACE(imgin,'\\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + CAST + ",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where l.deleted!='1' and  u.etypeid ='" + Esc(ETYPEID) + "' and u.deleted=0   ORDER BY billdate DESC , imgin  ";
             return SQLDBManger.getDbHelper(DbName).Query(SQLSTRING).Tables[0];
         }
         /// <summary>
@@ -461,7 +461,7 @@ namespace DBUtility.WEBEditionName
             {
                 CAST = " SUBSTRING (u.billdate,0,8) billdate ";
             }
-            string SQLSTRING = "  SELECT  REPLACE(imgin,'\\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + CAST + ",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list  l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and l.ImageTypeID  ='" + Esc(TYPEID) + "'  ORDER BY billdate DESC , imgin  ";
+            string SQLSTRING = "  SELECT  REPLACE(imgin,'\\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + CAST + ",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list  l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and l.ImageTypeID  ='" + Esc(TYPEID) + "' and u.deleted=0  ORDER BY billdate DESC , imgin  ";
             return SQLDBManger.getDbHelper(DbName).Query(SQLSTRING).Tables[0];
         }
 
@@ -479,7 +479,7 @@ namespace DBUtility.WEBEditionName
             {
                 CAST = " SUBSTRING (u.billdate,0,8) billdate ";
             }
-            string SQLSTRING = "  SELECT  REPLACE(imgin,'\\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + CAST + ",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list  l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and SUBSTRING(u.billdate,0,11)  ='" + Esc(Date) + "'   group by ImgIn,l.COMMENT,t.Typename,s.LoginName,u.etypeid,l.times,u.billdate   ORDER BY billdate DESC , imgin  ";
+            string SQLSTRING = "  SELECT  REPLACE(imgin,'\\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + CAST + ",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list  l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and SUBSTRING(u.billdate,0,11)  ='" + Esc(Date) + "' and u.deleted=0   group by ImgIn,l.COMMENT,t.Typename,s.LoginName,u.etypeid,l.times,u.billdate   ORDER BY billdate DESC , imgin  ";
             return SQLDBManger.getDbHelper(DbName).Query(SQLSTRING).Tables[0];
         }
     }
