@@ -342,9 +342,8 @@ namespace DBUtility.WEBEditionName
                 datetpe = " SUBSTRING (u.billdate,0,8) billdate ";
             }
 
-            // Unlike the album builders, this filters only on the list table's deleted flag and
-            // orders newest first.
-            string sql = @"  SELECT REPLACE(imgin,'\','/') src ,REPLACE(imgin,'','/') thumb,l.COMMENT," + datetpe + @",t.Typename,s.LoginName,u.etypeid,l.times  FROM Belrator_UpLoadImage_list l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and   u.Btypeid ='" + SqlText(BTYPEID) + @"'   ORDER BY billdate DESC , imgin  ";
+            // Unlike the album builders, this orders newest first.
+            string sql = @"  SELECT REPLACE(imgin,'\','/') src ,REPLACE(imgin,'','/') thumb,l.COMMENT," + datetpe + @",t.Typename,s.LoginName,u.etypeid,l.times  FROM Belrator_UpLoadImage_list l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and   u.Btypeid ='" + SqlText(BTYPEID) + @"' and u.deleted=0   ORDER BY billdate DESC , imgin  ";
             return SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
         }
 
@@ -364,7 +363,7 @@ namespace DBUtility.WEBEditionName
                 datetpe = " SUBSTRING (u.billdate,0,8) billdate ";
             }
 
-            string sql = @"  SELECT  REPLACE(imgin,'\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + datetpe + @",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where l.deleted!='1' and  u.etypeid ='" + SqlText(ETYPEID) + @"'   ORDER BY billdate DESC , imgin  ";
+            string sql = @"  SELECT  REPLACE(imgin,'\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + datetpe + @",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where l.deleted!='1' and  u.etypeid ='" + SqlText(ETYPEID) + @"' and u.deleted=0   ORDER BY billdate DESC , imgin  ";
 
             return SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
 
@@ -386,7 +385,7 @@ namespace DBUtility.WEBEditionName
                 datetpe = " SUBSTRING (u.billdate,0,8) billdate ";
             }
 
-            string sql = @"  SELECT  REPLACE(imgin,'\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + datetpe + @",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list  l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and l.ImageTypeID  ='" + SqlText(TYPEID) + @"'  ORDER BY billdate DESC , imgin  ";
+            string sql = @"  SELECT  REPLACE(imgin,'\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + datetpe + @",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list  l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and l.ImageTypeID  ='" + SqlText(TYPEID) + @"' and u.deleted=0  ORDER BY billdate DESC , imgin  ";
 
             return SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
 
@@ -411,7 +410,7 @@ namespace DBUtility.WEBEditionName
 
             // The filter always compares the 10-character day prefix, whatever choosetype is.
             // choosetype only changes the billdate column that is returned.
-            string sql = @"  SELECT  REPLACE(imgin,'\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + datetpe + @",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list  l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and SUBSTRING(u.billdate,0,11)  ='" + SqlText(Date) + @"'   group by ImgIn,l.COMMENT,t.Typename,s.LoginName,u.etypeid,l.times,u.billdate   ORDER BY billdate DESC , imgin  ";
+            string sql = @"  SELECT  REPLACE(imgin,'\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + datetpe + @",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list  l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and SUBSTRING(u.billdate,0,11)  ='" + SqlText(Date) + @"' and u.deleted=0   group by ImgIn,l.COMMENT,t.Typename,s.LoginName,u.etypeid,l.times,u.billdate   ORDER BY billdate DESC , imgin  ";
 
             return SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
 
