@@ -503,7 +503,7 @@ namespace DBUtility.WEBEditionName
                       + " left join Belrator_ImageType t on t.TypelId=l.imagetypeid "
                       + " left join Belrator_user s on s.LoginID=u.etypeid "
                       + " where  l.deleted!='1' and "
-                      + "   u.Btypeid ='" + SqlText(BTYPEID) + "' "
+                      + "   u.Btypeid ='" + SqlText(BTYPEID) + "' and u.deleted=0 "
                       + "  ORDER BY billdate DESC , imgin  ";
             // Returns the raw rows, with src and thumb built from imgin, sorted by truncated
             // billdate descending and then by imgin.
@@ -535,7 +535,7 @@ namespace DBUtility.WEBEditionName
                       + " left join Belrator_ImageType t on t.TypelId=l.imagetypeid "
                       + " left join Belrator_user s on s.LoginID=u.etypeid "
                       + " where l.deleted!='1' and "
-                      + "  u.etypeid ='" + SqlText(ETYPEID) + "' "
+                      + "  u.etypeid ='" + SqlText(ETYPEID) + "' and u.deleted=0 "
                       + "  ORDER BY billdate DESC , imgin  ";
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
         }
@@ -565,7 +565,7 @@ namespace DBUtility.WEBEditionName
                       + " left join Belrator_ImageType t on t.TypelId=l.imagetypeid "
                       + " left join Belrator_user s on s.LoginID=u.etypeid "
                       + " where  l.deleted!='1' and "
-                      + " l.ImageTypeID  ='" + SqlText(TYPEID) + "' "
+                      + " l.ImageTypeID  ='" + SqlText(TYPEID) + "' and u.deleted=0 "
                       + "  ORDER BY billdate DESC , imgin  ";
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
         }
@@ -595,7 +595,7 @@ namespace DBUtility.WEBEditionName
                       + " left join Belrator_ImageType t on t.TypelId=l.imagetypeid "
                       + " left join Belrator_user s on s.LoginID=u.etypeid "
                       + " where  l.deleted!='1' and "
-                      + "SUBSTRING(u.billdate,0,11)  ='" + SqlText(Date) + "' "
+                      + "SUBSTRING(u.billdate,0,11)  ='" + SqlText(Date) + "' and u.deleted=0 "
                       + "  group by ImgIn,l.COMMENT,t.Typename,s.LoginName,u.etypeid,l.times,u.billdate   ORDER BY billdate DESC , imgin  ";
             return DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).Query(sql).Tables[0];
         }
