@@ -557,9 +557,8 @@ namespace DBUtility.WEBEditionName
             {
                 imagedate = " SUBSTRING (u.billdate,0,8) billdate ";
             }
-            // Returns the rows as they are, with src and thumb columns, newest billdate first. The
-            // only deletion filter here is l.deleted!='1'.
-            string sqlimage = "  SELECT REPLACE(imgin,'\\','/') src ,REPLACE(imgin,'','/') thumb,l.COMMENT," + imagedate + ",t.Typename,s.LoginName,u.etypeid,l.times  FROM Belrator_UpLoadImage_list l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and   u.Btypeid ='" + SqlText(BTYPEID) + "'   ORDER BY billdate DESC , imgin   ";
+            // Returns the rows as they are, with src and thumb columns, newest billdate first.
+            string sqlimage = "  SELECT REPLACE(imgin,'\\','/') src ,REPLACE(imgin,'','/') thumb,l.COMMENT," + imagedate + ",t.Typename,s.LoginName,u.etypeid,l.times  FROM Belrator_UpLoadImage_list l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and   u.Btypeid ='" + SqlText(BTYPEID) + "' and u.deleted=0   ORDER BY billdate DESC , imgin   ";
             DataTable dt = SQLDBManger.getDbHelper(DbName).Query(sqlimage).Tables[0];
             return dt;
         }
@@ -581,7 +580,7 @@ namespace DBUtility.WEBEditionName
                 imagedate = " SUBSTRING (u.billdate,0,8) billdate ";
             }
             // Same shape as the customer gallery, filtered on the employee id.
-            string sqlimage = "  SELECT  REPLACE(imgin,'\\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + imagedate + ",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where l.deleted!='1' and  u.etypeid ='" + SqlText(ETYPEID) + "'   ORDER BY billdate DESC , imgin  ";
+            string sqlimage = "  SELECT  REPLACE(imgin,'\\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + imagedate + ",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where l.deleted!='1' and  u.etypeid ='" + SqlText(ETYPEID) + "' and u.deleted=0   ORDER BY billdate DESC , imgin  ";
             DataTable dt = SQLDBManger.getDbHelper(DbName).Query(sqlimage).Tables[0];
             return dt;
         }
@@ -603,7 +602,7 @@ namespace DBUtility.WEBEditionName
                 imagedate = " SUBSTRING (u.billdate,0,8) billdate ";
             }
             // Same shape as the customer gallery, filtered on the image type id.
-            string sqlimage = "  SELECT  REPLACE(imgin,'\\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + imagedate + ",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list  l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and l.ImageTypeID  ='" + SqlText(TYPEID) + "'  ORDER BY billdate DESC , imgin  ";
+            string sqlimage = "  SELECT  REPLACE(imgin,'\\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + imagedate + ",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list  l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and l.ImageTypeID  ='" + SqlText(TYPEID) + "' and u.deleted=0  ORDER BY billdate DESC , imgin  ";
             DataTable dt = SQLDBManger.getDbHelper(DbName).Query(sqlimage).Tables[0];
             return dt;
         }
@@ -626,7 +625,7 @@ namespace DBUtility.WEBEditionName
             }
             // Uses the same 10-character prefix filter as the grouped date list. The GROUP BY
             // folds rows that are equal in every listed column.
-            string sqlimage = "  SELECT  REPLACE(imgin,'\\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + imagedate + ",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list  l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and SUBSTRING(u.billdate,0,11)  ='" + SqlText(Date) + "'   group by ImgIn,l.COMMENT,t.Typename,s.LoginName,u.etypeid,l.times,u.billdate   ORDER BY billdate DESC , imgin  ";
+            string sqlimage = "  SELECT  REPLACE(imgin,'\\','/') src , REPLACE(imgin,'','/') thumb,l.COMMENT," + imagedate + ",t.Typename,s.LoginName,u.etypeid,l.times   FROM Belrator_UpLoadImage_list  l left join Belrator_UpLoadImage u on u.BillId=l.BillId  left join Belrator_ImageType t on t.TypelId=l.imagetypeid left join Belrator_user s on s.LoginID=u.etypeid where  l.deleted!='1' and SUBSTRING(u.billdate,0,11)  ='" + SqlText(Date) + "' and u.deleted=0   group by ImgIn,l.COMMENT,t.Typename,s.LoginName,u.etypeid,l.times,u.billdate   ORDER BY billdate DESC , imgin  ";
             DataTable dt = SQLDBManger.getDbHelper(DbName).Query(sqlimage).Tables[0];
             return dt;
         }
