@@ -292,7 +292,7 @@ namespace DBUtility.PhoneInterface
                 AudState = "1";
             }
             IDataParameter[] parameters =  {
-                                   new SqlParameter("@nVchtype", "0"),//单据类型
+                                   new SqlParameter("@nVchtype", string.IsNullOrEmpty(BillTypeID) ? "0" : BillTypeID),//单据类型
                                     new SqlParameter("@szBtypeID", "00000"),//往来单位
                                     new SqlParameter("@szEtypeID", "00000"),//经手人
                                     new SqlParameter("@szBeginDate",StartDate),//开始日期
@@ -305,8 +305,8 @@ namespace DBUtility.PhoneInterface
                                     new SqlParameter("@PageIndex", "0"), 
                                     new SqlParameter("@PageTotal", "")  
                                      };
-            // The procedure is always called with type 0, customer and employee '00000', no
-            // paging, and ShowAll 0. Only the dates, operator and audit flag vary.
+            // The procedure is always called with customer and employee '00000', no paging, and
+            // ShowAll 0. Only the bill type (0 when none is asked), dates, operator and audit flag vary.
             Dt = SQLDBManger.getDbHelper(DbName).RunProcedure("PR_CMQuery", parameters, Dt);
             //给表添加列集合
             if (!Dt.Columns.Contains("BtypeName"))

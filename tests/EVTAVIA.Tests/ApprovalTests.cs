@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -8,7 +9,7 @@ namespace EVTAVIA.Tests
 {
     /// <summary>J08: approving and un-approving bills from the phone (GetApproved, GetNoApproved, GetReview, GetSplit, GetAndits,
     /// GetAudit) on a LanriRix database (J08Data); a bill's approval history (GetBillDateorPerson), which LanriRix lacks, on QPTopV40 (J08QPData);
-    /// the audit steps of a CM edition's bills (GetAudit, GetAndits) on CMBV13 (J08CMData).</summary>
+    /// the audit steps of a CM edition's bills (GetAudit, GetAndits) and its bills to audit (GetApproved) on CMBV13 (J08CMData).</summary>
     [Collection("site")]
     public class ApprovalTests
     {
@@ -79,6 +80,17 @@ namespace EVTAVIA.Tests
         {
             Site.Seed("J08CMData", "J08CM.sql");
             Assert.Equal("数量确认", (string)JArray.Parse(Call("GetAndits", Bill("903", "300"), Cm)).Single()["Reason"]);
+        }
+
+        [Fact]
+        public void CMBillsToAuditOfTheTypeAsked()
+        {
+            Site.Seed("J08CMData", "J08CM.sql");
+            string cm165 = Cm.Replace("CMBV13", "CMBV165"); // CMBV165 lists CMBV13's rows (IsNoApproved); the phone's list takes no CMBV13 rows
+            Func<string, string[]> bills = type => JArray.Parse(Call("GetApproved", "\"IfAudit\":\"0\",\"BeginDate\":\"2026-12-01\",\"EndDate\":\"2026-12-31\",\"BillCode\":\"\",\"BillTypeID\":\"" + type + "\",\"Comment\":\"\"", cm165))
+                .Select(b => (string)b["BillNumberID"]).ToArray();
+            Assert.Equal(new[] { "904", "905" }, bills(""));
+            Assert.Equal(new[] { "904" }, bills("Sale"));
         }
 
         [Fact]
