@@ -607,7 +607,7 @@ namespace DBUtility.PhoneInterface
 
             #region 
             IDataParameter[] parameters ={   
-                                        new SqlParameter("@nVchtype", "0"),   //必填
+                                        new SqlParameter("@nVchtype", string.IsNullOrEmpty(BillTypeID) ? "0" : BillTypeID),   //必填
                                         new SqlParameter("@szBtypeID", "00000"),  //必填
                                         new SqlParameter("@szEtypeID", "00000"),
                                         new SqlParameter("@szBeginDate", StartDate),
