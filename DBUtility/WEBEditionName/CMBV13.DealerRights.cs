@@ -407,7 +407,7 @@ namespace DBUtility.WEBEditionName
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             if(!string.IsNullOrEmpty(begindate) && string.IsNullOrEmpty(enddate))
             {
-                strSql.Append(" AND CONVERT(varchar, CREATETIME, 120 )='" + SqlText(begindate) + "'");
+                strSql.Append(" AND CONVERT(varchar, CREATETIME, 120 )>='" + SqlText(begindate) + "'");
             }
             else if(string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
             {
