@@ -525,7 +525,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder sqlwhere = new StringBuilder();
             if (!string.IsNullOrEmpty(begindate) && string.IsNullOrEmpty(enddate))
             {
-                sqlwhere.Append(" AND CONVERT(varchar, CREATETIME, 120 )='" + begindate + "'");
+                sqlwhere.Append(" AND CONVERT(varchar, CREATETIME, 120 )>='" + begindate + "'");
             }
             else if (string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
             {
