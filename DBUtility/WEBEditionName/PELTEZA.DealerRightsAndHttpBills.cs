@@ -331,7 +331,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strWhere = new StringBuilder();
             if (!string.IsNullOrEmpty(begindate) && string.IsNullOrEmpty(enddate))
             {
-                strWhere.Append(" AND CONVERT(varchar, CREATETIME, 120 )='" + SqlText(begindate) + "'");
+                strWhere.Append(" AND CONVERT(varchar, CREATETIME, 120 )>='" + SqlText(begindate) + "'");
             }
             else if (string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
             {
