@@ -309,7 +309,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder sbWhere = new StringBuilder();
             if (!string.IsNullOrEmpty(begindate) && string.IsNullOrEmpty(enddate))
             {
-                sbWhere.Append(" AND CONVERT(varchar, CREATETIME, 120 )='" + begindate + "'");
+                sbWhere.Append(" AND CONVERT(varchar, CREATETIME, 120 )>='" + begindate + "'");
             }
             else if (string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
             {
