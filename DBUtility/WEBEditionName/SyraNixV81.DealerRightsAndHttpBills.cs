@@ -284,7 +284,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder tWhere = new StringBuilder();
             if (!string.IsNullOrEmpty(begindate) && string.IsNullOrEmpty(enddate))
             {
-                tWhere.Append(" AND CONVERT(varchar, CREATETIME, 120 )='" + SqlText(begindate) + "'");
+                tWhere.Append(" AND CONVERT(varchar, CREATETIME, 120 )>='" + SqlText(begindate) + "'");
             }
             else if (string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
             {
